@@ -1,0 +1,10 @@
+namespace EvmeVio.Application.Workout
+{
+  public enum PeriodReminderTypes
+  {
+    PeriodReminder,
+    CheckUpReminder,
+    WorkoutReminder,
+    UserDefinedReminder
+  }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using EvmeVio.Application;
+using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.Factories;
+using EvmeVio.Application.General;
+using EvmeVio.Application.Modules;
+using EvmeVio.Application.Statistics;
+using EvmeVio.GUI.Controls;
+
+namespace EvmeVio.Modules.MuscleChecks.MCGesaessmuskulaturKraft
+{
+    /// <summary>
+    /// Right-side report view of a MCGesaessmuskulaturKraft ModuleData record.
+    /// </summary>
+    public class ReportWrapperRight : ModuleData
+    {
+        /// <summary>
+        /// The stored row type this wrapper reads from.
+        /// </summary>
+        public override Type WrappedType
+        {
+            get
+            {
+                return typeof(ModuleData);
+            }
+        }
+
+        /// <summary>
+        /// The cast throws for any other type. Ids and both sides are copied unchanged.
+        /// </summary>
+        public override void FromWrappedData(AbstractModuleData data)
+        {
+            ModuleData parent = (ModuleData)data;
+            this.CheckId = parent.CheckId;
+            this.CustomerId = parent.CustomerId;
+            this.DBId = parent.DBId;
+            this.InternalId = parent.InternalId;
+            this.RightValue = parent.RightValue;
+            this.LockedRight = parent.LockedRight;
+            this.LeftValue = parent.LeftValue;
+            this.LockedLeft = parent.LockedLeft;
+        }
+
+        public override IScale CreateReportScale()
+        {
+            return new ScaleRenderer(ScaleType.Relative);
+        }
+
+        /// <summary>
+        /// Empty input returns a boxed int 0. Example: 1, 2 and 2 give 5 / 3 = 1.666…, which rounds
+        /// to 1.67.
+        /// </summary>
+        public override object CreateAverage(IReportParameter[] parameter)
+        {
+            if (parameter.Length == 0)
+                return 0;
+            return Math.Round(parameter.Sum(param => (double)param.Parameter) / (double)parameter.Length, 2);
+        }
+
+        /// <summary>
+        /// Null skips the entry when the right value is locked, outside 0–120 (inclusive), or the
+        /// check is missing or deleted.
+        /// </summary>
+        public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)
+        {
+            if (RightValue < 0 || RightValue > 120 || LockedRight || relatedCheck == null || relatedCheck.IsDeleted)
+                return null;
+            return new ReportParameter(InternalId, relatedCheck.CheckDate, typeof(double), (double)RightValue, MCCalculator.GetScaleValue(RightValue, false));
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using EvmeVio.Application;
+using EvmeVio.Application.Controller;
+using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.Database;
+using EvmeVio.Application.Database.Attributes;
+using EvmeVio.Application.General;
+using EvmeVio.Application.Modules;
+using EvmeVio.Application.Statistics;
+using EvmeVio.GUI.Controls;
+using EvmeVio.Modules.GUIEntry.UserControls;
+
+namespace EvmeVio.Modules.MuscleChecks.MCGrosserBrustmuskelFlex
+{
+    /// <summary>
+    /// Stored in table MCGrosserBrustmuskelFlex. This class reports the left side, and
+    /// ReportWrapperRight reports the right side.
+    /// </summary>
+    [DataTable("MCGrosserBrustmuskelFlex")]
+    public class ModuleData: MCModuleData
+    {
+        /// <summary>
+        /// Mean rounded to 2 decimals. Empty input returns a boxed int 0, and each Parameter must
+        /// be a boxed double. Example: 90 and 95 give 92.5.
+        /// </summary>
+        public override object CreateAverage(IReportParameter[] parameter)
+        {
+            if (parameter.Length == 0)
+                return 0;
+            return Math.Round(parameter.Sum(param => (double)param.Parameter) / (double)parameter.Length, 2);
+        }
+
+        public override IScale CreateReportScale()
+        {
+            return new ScaleRenderer(ScaleType.Relative);
+        }
+
+        /// <summary>
+        /// Left side only. It gives null when locked, outside 0–120 (inclusive), or when the check
+        /// is missing or deleted.
+        /// </summary>
+        public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)
+        {
+            if (LeftValue < 0 || LeftValue > 120 || LockedLeft || relatedCheck == null || relatedCheck.IsDeleted)
+                return null;
+            return new ReportParameter(InternalId, relatedCheck.CheckDate, typeof(double), (double)LeftValue, MCCalculator.GetScaleValue(LeftValue, false));
+        }
+
+        /// <summary>
+        /// Activation code required for this test.
+        /// </summary>
+        public override int GetActivationCode()
+        {
+            return 8482;
+        }
+    }
+}

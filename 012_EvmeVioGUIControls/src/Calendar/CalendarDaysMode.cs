@@ -1,0 +1,8 @@
+namespace EvmeVio.GUI.Controls.Calendar
+{
+    public enum CalendarDaysMode
+    {
+        Short,
+        Expanded
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvmeVio.GUI.Controls.Calendar
+{
+    public enum CalendarItemImageAlign
+    {
+        North,
+        South,
+        East,
+        West,
+        NorthWest
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvmeVio.GUI.Controls.CalendarControls
+{
+    public enum AppointmentIterationDeleteQuestionResult
+    {
+        DeleteSingle,
+        DeleteAll,
+        DeleteFollowing,
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvmeVio.GUI.Controls.CalendarControls.Controller
+{
+    public enum CalendarMode
+    {
+        Appointment,
+        WorkShift,
+        Resource,
+    }
+}

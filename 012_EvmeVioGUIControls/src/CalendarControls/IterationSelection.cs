@@ -1,0 +1,10 @@
+namespace EvmeVio.GUI.Controls.CalendarControls
+{
+    public enum IterationSelection
+    {
+        None,
+        All,
+        Single,
+        Following,
+    }
+}

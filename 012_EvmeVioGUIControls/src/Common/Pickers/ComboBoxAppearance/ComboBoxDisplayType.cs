@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace EvmeVio.GUI.Controls.Common.Pickers.ComboBoxAppearance
+{
+    public enum ComboBoxDisplayType
+    {
+        Readonly,
+        Editable,
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvmeVio.GUI.Controls.Common.SearchList
+{
+    public enum LetterChooserTypes
+    {
+        Filter,
+        Scroll
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvmeVio.GUI.Controls.Modules
+{
+    public interface IWaitingCanceledListener
+    {
+        void WaitingCanceled();
+    }
+}

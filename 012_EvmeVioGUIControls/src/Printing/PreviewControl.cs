@@ -1,0 +1,4 @@
+namespace EvmeVio.GUI.Controls.Printing
+{
+    public delegate void DocumentSelectedEventHander(string id);
+}

@@ -1,0 +1,7 @@
+namespace EvmeVio.GUI.Controls.TouchControls
+{
+    public enum TouchMode
+    {
+        Down, Up, Move
+    }
+}

@@ -1,0 +1,16 @@
+using EvmeVio.Application.Database.Attributes;
+
+namespace EvmeVio.Modules.FunctionalMovementScreen.FMSTrunkStabilityPushUp
+{
+    [DataTable("FMSTrunkStabilityPushUp")]
+    public class ModuleData : FMSModuleData
+    {
+        /// <summary>
+        /// Same activation code as the other FMS test modules.
+        /// </summary>
+        public override long GetActivationCode()
+        {
+            return 8480;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvmeVio.Modules.FunctionalMovementScreen
+{
+    /// <summary>
+    /// Returns the print result for the given customer.
+    /// </summary>
+    public delegate FMSPrintResult GetFMSPrintData(string customerId);
+}

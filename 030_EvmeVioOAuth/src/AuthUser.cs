@@ -1,0 +1,49 @@
+using System;
+using System.Linq;
+using EvmeVio.OAuth.Json;
+
+namespace EvmeVio.OAuth
+{
+    public class AuthUser
+    {
+        public string Username { get; set; }
+        public string Password { get; set; }
+
+        public string ToApiKey()
+        {
+            var aes = new SimpleAES();
+            var json = "{\"username\":\"" + Username + "\",\"password\":\"" + Password + "\"}";
+            return aes.EncryptToString(json);
+        }
+
+        public static AuthUser CreateFromApiKey(string apiKey)
+        {
+            var aes = new SimpleAES();
+            var decryptString = aes.DecryptString(apiKey);
+            try
+            {
+                var jsmParser = new JsmParser();
+                var parse = jsmParser.Parse(decryptString.ToCharArray(), decryptString.Length);
+                var jToken = jsmParser.BuildValueTokens(parse, decryptString);
+                var user = new AuthUser();
+                jToken.FirstOrDefault()?.Children.ForEach(
+                    c =>
+                    {
+                        if (c.Value == "username")
+                        {
+                            user.Username = c.Children.FirstOrDefault()?.Value;
+                        }
+                        if (c.Value == "password")
+                        {
+                            user.Password = c.Children.FirstOrDefault()?.Value;
+                        }
+                    });
+                return user;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(string.Format("Invalid json {0}", decryptString), ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvmeVio.OAuth
+{
+    public static class Configuration
+    {
+        public static string UrlBase { get; set; } = "http://oauth.tokenhost.example/";
+        public static bool DefaultBrowser { get; set; } = true;
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvmeVio.OAuth.Json
+{
+    public class JObject
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using EvmeVio.Entities.Evaluation;
+using EvmeVio.Entities.Mappings.NHibernate;
+using NHibernate.Mapping.ByCode;
+
+namespace EvmeVio.Entities.Mappings.NHibernate.Evaluation
+{
+    /// <summary>
+    /// Maps the hurdle step result; the property Note is stored in the column Comment.
+    /// </summary>
+    public class MCFmsHurdleStepEntityMapping : MCEntityMapping<MCFmsHurdleStep>
+    {
+        public MCFmsHurdleStepEntityMapping()
+        {
+            Table("FMSHurdleStep");
+
+            // Length 36 holds a hyphenated GUID string.
+            Map(m => m.CheckId).Column("checkId").Length(36);
+            Map(m => m.CustomerId).Column("customerId");
+            Map(m => m.Points).Column("Points");
+            Map(m => m.Note).Column("Comment").Length(4096);
+        }
+
+        protected override string DomainIdColumnName
+        {
+            // Same InternalId column name as the other screen tables.
+            get { return "InternalId"; }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using EvmeVio.Components.APIWrapper.OAuth.Json;
+
+namespace EvmeVio.Components.APIWrapper.OAuth
+{
+    /// <summary>
+    /// Credentials carried inside an encrypted API key as a JSON object with username and password
+    /// fields.
+    /// </summary>
+    internal class AuthUser
+    {
+        public string Username { get; set; }
+        public string Password { get; set; }
+
+        /// <summary>
+        /// Inverse of CreateFromApiKey: the key decrypts back to this JSON.
+        /// </summary>
+        public string ToApiKey()
+        {
+            var aes = new SimpleAES();
+            var json = "{\"username\":\"" + Username + "\",\"password\":\"" + Password + "\"}";
+            var apiKey = aes.EncryptToString(json);
+            return apiKey;
+        }
+
+        /// <summary>
+        /// Fields absent from the JSON stay null. Decryption errors propagate as they are, while
+        /// parse errors are wrapped in a plain Exception.
+        /// </summary>
+        internal static AuthUser CreateFromApiKey(string apiKey)
+        {
+            var simpleAes = new SimpleAES();
+            var json = simpleAes.DecryptString(apiKey);
+            try
+            {
+                var parser = new JsmParser();
+                var tokens = parser.Parse(json.ToCharArray(), json.Length);
+                var t = parser.BuildValueTokens(tokens, json);
+                var user = new AuthUser();
+                t.FirstOrDefault()?.Children.ForEach(c =>
+                {
+                    if (c.Value == "username")
+                        user.Username = c.Children.FirstOrDefault()?.Value;
+                    if (c.Value == "password")
+                        user.Password = c.Children.FirstOrDefault()?.Value;
+                });
+                return user;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception($"Invalid json {json}", ex);
+            }
+        }
+    }
+}

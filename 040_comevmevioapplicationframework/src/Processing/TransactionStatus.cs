@@ -1,0 +1,12 @@
+namespace com.evmevio.applicationframework.Processing
+{
+    /// <summary>
+    /// Lifecycle states reported by ITransaction.Status.
+    /// </summary>
+    public enum TransactionStatus
+    {
+        Open,
+        WasCommited,
+        WasRolledBack
+    }
+}

@@ -1,0 +1,16 @@
+namespace EvmeVio.Modules.BackCheck.MeasureModule.RumpfExtensionFlexion
+{
+    using EvmeVio.Application;
+    using EvmeVio.Application.Database.Attributes;
+    using EvmeVio.Application.Statistics;
+
+    using EvmeVio.GUI.Controls;
+
+    /// <summary>
+    /// Stored in its own table; all stored fields are inherited from BackCheckModuleData.
+    /// </summary>
+    [DataTable("BackCheckRumpfExtensionFlexion")]
+    public class ModuleData : BackCheckModuleData
+    {
+    }
+}

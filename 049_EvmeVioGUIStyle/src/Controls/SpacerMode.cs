@@ -1,0 +1,13 @@
+namespace EvmeVio.GUI.Style.Controls
+{
+	/// <summary>
+	/// Enumeration of modes, spacer is possible to display
+	/// </summary>
+	public enum SpacerMode
+	{
+		/// <summary>
+		/// Says which sides of a spacer get a divider line.
+		/// </summary>
+		NoLine = 0, LeftLine = 1, RightLine = 2, BothLines  = 3
+	}
+}

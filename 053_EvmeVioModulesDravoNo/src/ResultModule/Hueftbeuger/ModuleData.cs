@@ -1,0 +1,16 @@
+using EvmeVio.Application.Database;
+using EvmeVio.Application.Database.Attributes;
+using EvmeVio.Application.Statistics;
+using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.Modules;
+
+namespace EvmeVio.Modules.DravoNo.ResultModule.Hueftbeuger
+{
+    /// <summary>
+    /// Stored in its own table; all fields come from SellazoModuleData.
+    /// </summary>
+    [DataTable("DravoNoHueftbeuger")]
+    public class ModuleData : SellazoModuleData
+    {
+    }
+}

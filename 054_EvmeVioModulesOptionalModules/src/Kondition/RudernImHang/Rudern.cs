@@ -1,0 +1,69 @@
+using System.Windows.Forms;
+using System.Data;
+
+using log4net;
+
+using EvmeVio.Application.Modules;
+using EvmeVio.Application.Database.Attributes;
+using EvmeVio.Application.Licensing;
+using EvmeVio.Application.Globalization;
+using EvmeVio.GUI.Controls;
+using EvmeVio.GUI.Controls.Modules;
+using EvmeVio.Application.Statistics;
+using EvmeVio.GUI.Outout;
+using EvmeVio.Application.Broker;
+
+namespace EvmeVio.Modules.OptionalModules.Kondition.RudernImHang
+{
+    #region module
+
+    /// <summary>
+    /// Rowing test module; forwards each value change to the result module through its watcher.
+    /// </summary>
+    public class Module : EvmeVio.Modules.RequiredModules.SimpleTestModuleBase.SimpleTestModule
+    {
+        #region test module
+
+        public Module()
+        {
+            _watcher = new KonditionDataWatcher();
+        }
+
+        protected override void RegisterWatchers(IModuleBroker broker)
+        {
+            // ID must match the "RudernImHang" key the result module subscribes to, and the event
+            // name must match too.
+            broker.AddModuleDataWatcher(ID, "DataChanged", _watcher);
+
+            // Called after our watcher is added so the base class still registers its own
+            // watchers.
+            base.RegisterWatchers(broker);
+        }
+
+        protected override void OnValueChanged(string value)
+        {
+            // Raw text goes out; parsing and the fallback to 0 happen in the event args.
+            _watcher.EmitData(value);
+        }
+        readonly KonditionDataWatcher _watcher;
+        #endregion
+
+        #region abstract methods
+
+        #endregion
+    }
+    #endregion
+
+    #region data
+
+    [DataTable("RudernImHang")]
+    public class ModuleData : EvmeVio.Modules.RequiredModules.SimpleTestModuleBase.SimpleTestModuleData
+    {
+        public override IScale CreateReportScale()
+        {
+            return new ScaleRenderer(ScaleType.Kondition);
+        }
+    }
+
+    #endregion
+}

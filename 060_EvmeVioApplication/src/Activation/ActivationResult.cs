@@ -1,0 +1,10 @@
+namespace EvmeVio.Application.Activation
+{
+    public class ActivationResult
+    {
+        public int Status { get; set; }
+        public string Error { get; set; }
+        public string Token { get; set; }
+        public string Secret { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace EvmeVio.Application.Activation
+{
+    /// <summary>
+    /// Outcome of an upgrade request. The values are explicit and must stay stable.
+    /// </summary>
+    public enum UpgradeStatus
+    {
+        Nothing = 0,
+        ApiCallFailed = 1,
+        AcceptedByApi = 2,
+        DeniedByApi = 3,
+    }
+}

@@ -1,0 +1,12 @@
+namespace EvmeVio.Application.Modules
+{
+    /// <summary>
+    /// OK is zero, so a default value reports success.
+    /// </summary>
+    public enum WriteCheckDataResponse
+    {
+        OK,
+        CustomerIdIsNull,
+        CheckDataValidFailed,
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvmeVio.Application.OnlineInvitation
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class ItemConverters
+    {
+
+    }
+}

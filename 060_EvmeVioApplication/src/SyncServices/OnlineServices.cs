@@ -1,0 +1,20 @@
+namespace EvmeVio.Application.SyncServices
+{
+    /// <summary>
+    /// Unknwown sits between the numbered services, so inserting members would shift
+    /// LanvaRioV3Pro.
+    /// </summary>
+    public enum OnlineServices
+    {
+        Common,
+        LanvaRioV3,
+        Unknwown,
+        LanvaRioV3Pro
+    }
+
+    public enum OnlineServiceActions
+    {
+        AddService,
+        RemoveService
+    }
+}

@@ -1,0 +1,17 @@
+using EvmeVio.BL.Entities;
+using System.ComponentModel.DataAnnotations;
+using System.Data.Entity.ModelConfiguration;
+
+namespace EvmeVio.Entities.CoursePlanner
+{
+    /// <summary>
+    /// Room entry with change logging from its base class; RelatedLocation holds the location
+    /// reference as a string.
+    /// </summary>
+    public class MCRoomMetaData : MCChangeLoggedEntity
+    {
+        public virtual string Name { get; set; }
+        public virtual string Description { get; set; }
+        public virtual string RelatedLocation { get; set; }
+    }
+}

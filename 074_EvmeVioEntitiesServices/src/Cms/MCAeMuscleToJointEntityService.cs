@@ -1,0 +1,22 @@
+using EvmeVio.ApplicationFramework.Database;
+using EvmeVio.ApplicationFramework.Services;
+using EvmeVio.BL.Repositories;
+using EvmeVio.BL.Repositories.Cms;
+using EvmeVio.BL.Services;
+
+namespace EvmeVio.Entities.Services.Cms
+{
+    /// <summary>
+    /// Entity service for the link between muscles and joints; it adds no queries beyond those
+    /// inherited from the base service.
+    /// </summary>
+    public class MCAeMuscleToJointEntityService : MCEntityService<IMCAeMuscleToJointRepository, Entities.Cms.MCAeMuscleToJoint>
+    {
+        public MCAeMuscleToJointEntityService(
+            IRepositoryFactory repositoryFactory,
+            IEntityMerger entityMerger)
+            : base(repositoryFactory, entityMerger)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using EvmeVio.ApplicationFramework.Database;
+using EvmeVio.ApplicationFramework.Services;
+using EvmeVio.BL.Repositories.Evaluation;
+using EvmeVio.BL.Services;
+using EvmeVio.Entities.Evaluation;
+
+namespace EvmeVio.Entities.Services.Evaluation
+{
+    /// <summary>
+    /// Entity service for checks; it adds no queries beyond those inherited from the base service.
+    /// </summary>
+    public class MCCheckEntityService : MCEntityService<IMCCheckRepository, MCCheck>
+    {
+        public MCCheckEntityService(IRepositoryFactory repositoryFactory, IEntityMerger entityMerger) : base(repositoryFactory, entityMerger)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using EvmeVio.ApplicationFramework.Database;
+using EvmeVio.ApplicationFramework.Services;
+using EvmeVio.BL.Repositories.Evaluation;
+using EvmeVio.BL.Services;
+using EvmeVio.Entities.Evaluation;
+
+namespace EvmeVio.Entities.Services.Evaluation
+{
+    /// <summary>
+    /// Entity service for active straight leg raise screening results; it adds no queries beyond
+    /// those inherited from the base service.
+    /// </summary>
+    public class MCFmsActiveStraightLegRaiseEntityService : MCEntityService<IMCFmsActiveStraightLegRaiseRepository, MCFmsActiveStraightLegRaise>
+    {
+        public MCFmsActiveStraightLegRaiseEntityService(IRepositoryFactory repositoryFactory, IEntityMerger entityMerger) : base(repositoryFactory, entityMerger)
+        {
+        }
+    }
+}

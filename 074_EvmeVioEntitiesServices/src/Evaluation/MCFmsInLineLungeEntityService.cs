@@ -1,0 +1,19 @@
+using EvmeVio.ApplicationFramework.Database;
+using EvmeVio.ApplicationFramework.Services;
+using EvmeVio.BL.Repositories.Evaluation;
+using EvmeVio.BL.Services;
+using EvmeVio.Entities.Evaluation;
+
+namespace EvmeVio.Entities.Services.Evaluation
+{
+    /// <summary>
+    /// Entity service for in-line lunge screening results; it adds no queries beyond those
+    /// inherited from the base service.
+    /// </summary>
+    public class MCFmsInLineLungeEntityService : MCEntityService<IMCFmsInLineLungeRepository, MCFmsInLineLunge>
+    {
+        public MCFmsInLineLungeEntityService(IRepositoryFactory repositoryFactory, IEntityMerger entityMerger) : base(repositoryFactory, entityMerger)
+        {
+        }
+    }
+}

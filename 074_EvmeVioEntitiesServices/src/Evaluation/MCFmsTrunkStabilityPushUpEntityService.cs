@@ -1,0 +1,20 @@
+using EvmeVio.ApplicationFramework.Database;
+using EvmeVio.ApplicationFramework.Services;
+using EvmeVio.BL.Repositories.Evaluation;
+using EvmeVio.BL.Services;
+using EvmeVio.Entities.Evaluation;
+
+namespace EvmeVio.Entities.Services.Evaluation
+{
+    /// <summary>
+    /// Entity service for trunk stability push-up screening results; it adds no queries beyond
+    /// those inherited from the base service.
+    /// </summary>
+    public class MCFmsTrunkStabilityPushUpEntityService
+        : MCEntityService<IMCFmsTrunkStabilityPushUpRepository, MCFmsTrunkStabilityPushUp>
+    {
+        public MCFmsTrunkStabilityPushUpEntityService(IRepositoryFactory repositoryFactory, IEntityMerger entityMerger) : base(repositoryFactory, entityMerger)
+        {
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using EvmeVio.Application.Modules;
+using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.Statistics;
+
+namespace EvmeVio.Modules.EasyTorque.Auswertung.Abductoren
+{
+    /// <summary>
+    /// Report view of a stored abductor record that presents only the right side; it adds no fields
+    /// of its own.
+    /// </summary>
+    public class ReportWrapperRight : ModuleData
+    {
+        public override Type WrappedType { get { return typeof(Modules.EasyTorque.Auswertung.Abductoren.ModuleData); } }
+
+        public override void FromWrappedData(AbstractModuleData data)
+        {
+            // The cast throws if the data is not the abductor ModuleData named by WrappedType.
+            Modules.EasyTorque.Auswertung.Abductoren.ModuleData d = (Modules.EasyTorque.Auswertung.Abductoren.ModuleData)data;
+            // Both sides are copied even though only the right is reported; a field added to
+            // ModuleData must also be copied here.
+            this.CheckId = d.CheckId;
+            this.CustomerId = d.CustomerId;
+            this.DBId = d.DBId;
+            this.InternalId = d.InternalId;
+            this.ProzentL = d.ProzentL;
+            this.ProzentR = d.ProzentR;
+            this.MaximalNewtonL = d.MaximalNewtonL;
+            this.MaximalNewtonR = d.MaximalNewtonR;
+            this.MeasurementL = d.MeasurementL;
+            this.MeasurementR = d.MeasurementR;
+            this.MaximalKraftL = d.MaximalKraftL;
+            this.MaximalKraftR = d.MaximalKraftR;
+            this.SkalaL = d.SkalaL;
+            this.SkalaR = d.SkalaR;
+        }
+
+        public override IScale CreateReportScale()
+        {
+            // No scale of its own is created for this wrapper.
+            return null;
+        }
+
+        public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)
+        {
+            // Only the right reading is checked here, so a negative left value does not hide the
+            // right result.
+            if (MaximalNewtonR < 0d || relatedCheck == null || relatedCheck.IsDeleted)
+            {
+                return null;
+            }
+
+            // ProzentR is truncated toward zero before rating, so 79.9 is rated as 79.
+            return new ReportParameter(InternalId, relatedCheck.CheckDate, MaximalNewtonR.GetType(), Math.Round(MaximalNewtonR, 2),
+                MCCalculator.GetScaleValue((int)ProzentR, false)
+                );
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace EvmeVio.Modules.Endurance.Auswertung
+{
+	/// <summary> Dataservice delegate </summary>
+	public delegate DiagrammDataResult GetDiagrammImage(EvmeVio.Modules.Endurance.Stufentest.StufentestDataset dataset, int width, int height, int skalar);
+}

@@ -1,0 +1,6 @@
+namespace EvmeVio.Dtos.Cms
+{
+    public class AeFracture : AeBasicListEntry
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using EvmeVio.BL.Dtos;
+
+namespace EvmeVio.Dtos.CoursePlanner
+{
+    public class RoomMetaData : MCChangeLoggedDto
+    {
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string RelatedLocation { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace EvmeVio.Dtos.Evaluation
+{
+    public class ActivationEvaluationRequest
+    {
+        public DateTime From { get; set; }
+        public DateTime To { get; set; }
+        public bool HideInternalProfiles { get; set; }
+        public string LocationId { get; set; }
+
+        public bool AsCsv { get; set; }
+        public string CsvPart { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvmeVio.StartUp
+{
+    public partial class Form1
+    {
+    }
+}
