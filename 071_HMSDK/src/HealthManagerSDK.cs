@@ -508,6 +508,22 @@ namespace HMSDK
             }
         }
 
+        unsafe private static SerialNumber GetDeviceSerialNumberUnsafe(byte[] deviceId)
+        {
+            SerialNumber serialNumberSafe = new SerialNumber();
+            fixed (byte* deviceIdUnsafe = new byte[2])
+            {
+                SerialNumberUnsafe* serialNumberUnsafe = (SerialNumberUnsafe*)Wrapper.HMCSDK_GetDeviceSerialNumber(deviceIdUnsafe);
+                CopyArray(deviceIdUnsafe, deviceId, 2);
+                CopyArray(serialNumberUnsafe->serialNumber, serialNumberSafe.serialNumber, 2);
+                serialNumberSafe.productionWeek = serialNumberUnsafe->productionWeek;
+                serialNumberSafe.productionYear = serialNumberUnsafe->productionYear;
+                serialNumberSafe.deviceType = (DeviceType)serialNumberUnsafe->deviceType;
+                CopyArray(serialNumberUnsafe->itemNumber, serialNumberSafe.itemNumber, 3);
+            }
+            return serialNumberSafe;
+        }
+
         unsafe private static Firmware GetDeviceFirmwareUnsafe(byte[] deviceId)
         {
             Firmware firmwareSafe = new Firmware();

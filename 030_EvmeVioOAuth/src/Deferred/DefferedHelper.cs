@@ -25,13 +25,13 @@ namespace EvmeVio.OAuth.Deferred
                 {
                     var result = when(progress =>
                     {
-                        promise.InvokeProgress(progress);
+                        promise.OnProgress(progress);
                     });
-                    promise.InvokeSuccess(result);
+                    promise.OnDone(result);
                 }
                 catch (Exception ex)
                 {
-                    promise.InvokeFailure(ex as TFail);
+                    promise.OnFail(ex as TFail);
                 }
             });
             thread.Start();
