@@ -122,6 +122,8 @@ namespace EvmeVio.Service
             _logger = new System.Diagnostics.EventLog();
             ((ISupportInitialize)(_logger)).BeginInit();
             ServiceName = "EvmeVioService";
+            CanPauseAndContinue = true;
+            CanShutdown = true;
             ((ISupportInitialize)(_logger)).EndInit();
         }
     }

@@ -9,6 +9,7 @@ using System.ServiceProcess;
 using System.Text;
 using EvmeVio.License.API;
 using EvmeVio.License.API.API;
+using EvmeVio.License.API.Authentication;
 using EvmeVio.License.API.Exceptions;
 using EvmeVio.Service.Api.LicenseService;
 using EvmeVio.Localization;
