@@ -902,12 +902,26 @@ namespace JW_Common
         BMI_GRADUATION_MARK = 2,
         PBF_GRADUATION_MARK = 3,
         MBF_GRADUATION_MARK = 4,
-        SLM_GRADUATION_MARK = 5
+        SLM_GRADUATION_MARK = 5,
+
+        // The names the graph drawing code and the device classes use for the same marks.
+        Weight = WEIGHT_GRADUATION_MARK,
+        Body_Weight = WEIGHT_GRADUATION_MARK,
+        BMI = BMI_GRADUATION_MARK,
+        Body_Mass_Index = BMI_GRADUATION_MARK,
+        PBF = PBF_GRADUATION_MARK,
+        MBF = MBF_GRADUATION_MARK,
+        Body_Fat_Mass = MBF_GRADUATION_MARK,
+        SLM = SLM_GRADUATION_MARK,
+        Soft_Lean_Mass = SLM_GRADUATION_MARK,
+        To_Body_Water = 6,
+        Thin_Lean = 7
     }
 
     public enum enm_Align
     {
-        Left = 0, Right = 1, Center = 2, Top = 3, Bottom = 4, Middle = 5
+        Left = 0, Right = 1, Center = 2, Top = 3, Bottom = 4, Middle = 5,
+        Align_Left = Left, Align_Middle = Middle
     }
 
     public enum enm_Direction
@@ -1015,7 +1029,68 @@ namespace JW_Common
         /// <summary>
         /// unknow error
         /// </summary>
-        UNKNOW = 100
+        UNKNOW = 100,
+        #endregion
+
+        #region names the serial port class uses for the states above
+        eSend_Logo = LOGO_SEND_STATE,
+        eSend_LogoImg = LOGO_SEND_IMG_STATE,
+        eSend_LogoEnd = LOGO_SEND_COMP_STATE,
+        eSend_Number = MEMBER_SEND_STATE,
+        eSend_NumberImg = MEMBER_SEND_IMG_STATE,
+        eSend_NumberOld = MEMBER_SEND_PRE_DATA_STATE,
+        eSend_NumberEnd = MEMBER_SEND_COMP_STATE,
+        eSend_Data = DATA_REC_STATE,
+        eSend_DataRECV = DATA_REC_COMP_STATE,
+        ePort_MachineConn = PORT_MACHINE_CONNECT,
+        ePort_MachineDisConn = PORT_MACHINE_DISCONNECT,
+        ePort_Conn = PORT_SERIAL_CONNECT,
+        ePort_DisConn = PORT_SERIAL_DISCONNECT,
+        eData_Stay = LOOP_STATE,
+        eRevDate_Stay = LOOP_STATE_STAY,
+        eRevDate_Weight_Ready = LOOP_STATE_MEASURE_WEIGHT,
+        eRevDate_Gender_Wait = LOOP_STATE_INPUT_GENDER,
+        eRevDate_Age_Wait = LOOP_STATE_INPUT_AGE,
+        eRevDate_Height_Wait = LOOP_STATE_INPUT_HEIGHT,
+        eRevDate_Measure_RUN = LOOP_STATE_MEASUREING,
+        eRevDate_Result = LOOP_STATE_COMPLETE_DISPLAY,
+        eRevDate_SetUP = LOOP_STATE_SETTING,
+        eRevDate_NumberCall_Wait = LOOP_STATE_INITIAL,
+        eRevDate_NumberInput_Wait = LOOP_STATE_INPUT_MEMBER_INFO,
+        eCom_Err_CheckBCC = ERROR_CHECKSUM,
+        eCom_Err_OpenCOM = ERROR_OPEN,
+        eCom_Err_RecevieTimout = ERROR_TIMEOUT_STATE,
+        eCom_Err_Normal = ERROR_STATE,
+        eCom_Unknow = UNKNOW,
+        #endregion
+
+        #region X-CONTACT 357 device states (SYS_STATUS numbers as the device class notes them)
+        ksStatusRequestMeasureInfoOK = 3,
+        ksStatusInfoReceiveOK = 7,
+        ksStatusMeasureOK = 9,
+        ksStatusInfoReceive = 10,
+        ksStatusMeasureFinish = 50,
+        ksStatusScalar_Ready = 52,
+        ksStatusCMD_Proceeding = 54,
+        ksStatusAnalysis = 55,
+        ksStatusWaitForPWOFF = 56,
+        ksStatusToolOK = 57,
+        ksStatusMemberSetting = 58,
+        ksStatusMonitor_Ready = 60,
+        ksStatusDataReceive = 101,
+        ksStatusMeasureInfoFinish = 102,
+        ksStatusSend_Error = 103,
+        #endregion
+
+        #region XBIA 900 device states
+        Logo_Send = LOGO_SEND_STATE,
+        Member_Send = MEMBER_SEND_STATE,
+        Error = ERROR_STATE,
+        Ready = 104,
+        Send_Member_Command = 105,
+        Send_Logo_Header_Size = 106,
+        Send_Logo_File = 107,
+        Mode_Change_1P_to_3P = 108
         #endregion
     }
 

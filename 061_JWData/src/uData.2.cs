@@ -13,7 +13,7 @@ namespace JW_Data
 		/// interface field, then joins INTERFACE_PROTOCOL rows 1 onward with sSeparate. Row 0 is
 		/// logged but is never part of the returned line.
 		/// </summary>
-		public string GetMemberInterfaceData(string strTempProtocol, JW_Common.uCommon.Member_Info typeSendMemberInfo, string sSeparate)
+		public string GetMemberInterfaceData(string strTempProtocol, Member_Info typeSendMemberInfo, string sSeparate)
 		{
 			int intRowI = 0;
 			int intDataJudge = 0;

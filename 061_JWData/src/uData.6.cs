@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using JW_Common.V1._0._0;
 using JW_Common;
 
 namespace JW_Data
@@ -11,7 +10,7 @@ namespace JW_Data
     /// device field position, DB column name and SQL type. Every lookup below reads the row count
     /// as Length / 3, so adding a fourth element to any row breaks those loops.
     /// </summary>
-    public abstract class uData
+    public abstract partial class uData
     {
         #region "Version 1.0.0.0 TempDataManager Table"
 
@@ -932,10 +931,13 @@ namespace JW_Data
         public static string strHipUnderLine = string.Empty;
 
         /// <summary>
-        /// Each concrete device class supplies its own processing. The time is passed by ref, so
-        /// the override may replace the caller's value.
+        /// A device class may supply its own processing; none of the device classes here does, so
+        /// the base does nothing. The time is passed by ref, so an override may replace the
+        /// caller's value.
         /// </summary>
-        public abstract void DataManage(ref DateTime pdtDATETIME);
+        public virtual void DataManage(ref DateTime pdtDATETIME)
+        {
+        }
 
         #region "Get DB 컬럼명에 해당하는 프로토콜 위치 조회"
 
@@ -1017,7 +1019,7 @@ namespace JW_Data
             // Each name is followed by CRLF, including the last one, so a non-empty result always
             // ends with a line break. An empty table gives an empty builder.
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
             for (int i = 0; i < MACHINE_CALC_XC357.Length / 3; i++)
             {
@@ -1049,7 +1051,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XBIA900_CALC()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
 
             for (int i = 0; i < MACHINE_CALC_XBIA900.Length / 3; i++)
@@ -1081,7 +1083,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XC357_PROTOCOL()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
             for (int i = 0; i < MACHINE_PROTOCOL_XC357.Length / 3; i++)
             {
@@ -1113,7 +1115,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XBIA900_PROTOCOL()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
 
             for (int i = 0; i < MACHINE_PROTOCOL_XBIA900.Length / 3; i++)
@@ -1146,7 +1148,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XC357_INTERFACE()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
             for (int i = 0; i < INTERFACE_PROTOCOL_XC357.Length / 3; i++)
             {
@@ -1178,7 +1180,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XBIA900_INTERFACE()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
 
             for (int i = 0; i < INTERFACE_PROTOCOL_XBIA900.Length / 3; i++)
@@ -1213,7 +1215,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XC357_CALC_NO_NUMBER()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
             for (int i = 0; i < MACHINE_CALC_XC357.Length / 3; i++)
             {
@@ -1245,7 +1247,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XBIA900_CALC_NO_NUMBER()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
 
             for (int i = 0; i < MACHINE_CALC_XBIA900.Length / 3; i++)
@@ -1273,7 +1275,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XC357_PROTOCOL_NO_NUMBER()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
             for (int i = 0; i < MACHINE_PROTOCOL_XC357.Length / 3; i++)
             {
@@ -1302,7 +1304,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XBIA900_PROTOCOL_NO_NUMBER()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
 
             for (int i = 0; i < MACHINE_PROTOCOL_XBIA900.Length / 3; i++)
@@ -1330,7 +1332,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XC357_INTERFACE_NO_NUMBER()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
             for (int i = 0; i < INTERFACE_PROTOCOL_XC357.Length / 3; i++)
             {
@@ -1357,7 +1359,7 @@ namespace JW_Data
         public static StringBuilder GetDBColumnName_XBIA900_INTERFACE_NO_NUMBER()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
 
             for (int i = 0; i < INTERFACE_PROTOCOL_XBIA900.Length / 3; i++)
@@ -1434,7 +1436,7 @@ namespace JW_Data
         public static StringBuilder GetDBINFOColumnName_XC357_INTERFACE_NO_NUMBER()
         {
             StringBuilder strbReturn = new StringBuilder();
-            string strColumnSeparator = cmCHAR.CRLF;
+            string strColumnSeparator = uCOM.CS_LF;
 
             for (int i = 0; i < INFO_PROTOCOL.Length / 3; i++)
             {

@@ -149,34 +149,8 @@ namespace JW_Data
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		protected const string cstrNoneWHRorVSR = "None";
 
-		/// <summary>
-		/// These per-model tables are private, and their contents are assigned elsewhere in the
-		/// partial class. Init only copies references, so they need to be filled before Init runs,
-		/// or the active table takes the null.
-		/// </summary>
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string[,] MACHINE_PROTOCOL_XC357;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string[,] MACHINE_PROTOCOL_XBIA900;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string[,] INTERFACE_PROTOCOL_XC357;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string[,] INTERFACE_PROTOCOL_XBIA900;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string[,] INTERFACE_PROTOCOL_TOTAL_TEMP;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string[,] MACHINE_CALC_XC357;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string[,] MACHINE_CALC_XBIA900;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		protected uData.Member_Info typeMemberInfo;
+		protected Member_Info typeMemberInfo;
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		protected uData.Member_Weight_Info typeWeightMeasureInfo;
@@ -298,12 +272,6 @@ namespace JW_Data
 		private string[,] _MACHINE_CALC;
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		protected string strWHRorVSR;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		protected string strDataWHRorVSR;
-
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		protected bool bPBF3ProLess;
 
 		/// <summary>
@@ -387,22 +355,22 @@ namespace JW_Data
 			// null.
 			if (this.m_COM.gs_SYS_MachineName == "X-CONTACT 357")
 			{
-				this.MACHINE_PROTOCOL = this.MACHINE_PROTOCOL_XC357;
-				this.INTERFACE_PROTOCOL = this.INTERFACE_PROTOCOL_XC357;
+				this.MACHINE_PROTOCOL = MACHINE_PROTOCOL_XC357;
+				this.INTERFACE_PROTOCOL = INTERFACE_PROTOCOL_XC357;
 				// Both models share the same total table, so only the machine, interface and calc
 				// tables differ per model.
-				this.INTERFACE_PROTOCOL_TOTAL = this.INTERFACE_PROTOCOL_TOTAL_TEMP;
-				this.MACHINE_CALC = this.MACHINE_CALC_XC357;
+				this.INTERFACE_PROTOCOL_TOTAL = INTERFACE_PROTOCOL_TOTAL_TEMP;
+				this.MACHINE_CALC = MACHINE_CALC_XC357;
 				// This return only skips the second name test. Both branches end the method, so
 				// nothing added after the if blocks would run for this model.
 				return;
 			}
 			if (this.m_COM.gs_SYS_MachineName == "XBIA 900")
 			{
-				this.MACHINE_PROTOCOL = this.MACHINE_PROTOCOL_XBIA900;
-				this.INTERFACE_PROTOCOL = this.INTERFACE_PROTOCOL_XBIA900;
-				this.INTERFACE_PROTOCOL_TOTAL = this.INTERFACE_PROTOCOL_TOTAL_TEMP;
-				this.MACHINE_CALC = this.MACHINE_CALC_XBIA900;
+				this.MACHINE_PROTOCOL = MACHINE_PROTOCOL_XBIA900;
+				this.INTERFACE_PROTOCOL = INTERFACE_PROTOCOL_XBIA900;
+				this.INTERFACE_PROTOCOL_TOTAL = INTERFACE_PROTOCOL_TOTAL_TEMP;
+				this.MACHINE_CALC = MACHINE_CALC_XBIA900;
 			}
 		}
 	}

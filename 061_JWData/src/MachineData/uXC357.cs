@@ -1087,7 +1087,7 @@ namespace JW_Data.MachineData
                 else if (sRecCMD.Equals("B"))
                 {
                     // Protocol Data Send Finish
-                    if (byteRecData[2] == JW_Common.uCOM.cnASCII_ACK)
+                    if (byteRecData[2] == JW_Common.uCOM.CS_ACK)
                     {
                         // The ACK only advances the state from ksStatusDataReceive. An ACK
                         // arriving in any other state is ignored, so a late or duplicate reply
@@ -1101,7 +1101,7 @@ namespace JW_Data.MachineData
                 else if (sRecCMD.Equals("P"))
                 {
                     // Confirm Measurement Data Request(Result)
-                    if (byteRecData[2] == JW_Common.uCOM.cnASCII_ACK)
+                    if (byteRecData[2] == JW_Common.uCOM.CS_ACK)
                     {
                         // As with "B", the ACK is honoured only while waiting in
                         // ksStatusMeasureInfoFinish.

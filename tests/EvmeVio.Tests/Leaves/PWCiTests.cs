@@ -1,0 +1,152 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+
+namespace EvmeVio.Tests.Leaves
+{
+    /// <summary>
+    /// Runs PWCi.exe as the interface starts it: "-s" with file switches, in its own process.
+    /// PWCi reads its tables beside the exe, so each test copies the exe into a folder of its own
+    /// together with the tables it needs.
+    /// </summary>
+    public class PWCiTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "pwci-" + Guid.NewGuid().ToString("N"));
+
+        public PWCiTests()
+        {
+            Directory.CreateDirectory(_dir);
+            File.Copy(typeof(PWCi.MainUI).Assembly.Location, Path.Combine(_dir, "PWCi.exe"));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        private void Write(string name, string xml)
+        {
+            File.WriteAllText(Path.Combine(_dir, name), xml);
+        }
+
+        private int RunPWCi(string arguments)
+        {
+            var start = new ProcessStartInfo("mono", "PWCi.exe " + arguments)
+            {
+                WorkingDirectory = _dir,
+                UseShellExecute = false,
+            };
+            using (var process = Process.Start(start))
+            {
+                if (!process.WaitForExit(60000))
+                {
+                    process.Kill();
+                    throw new TimeoutException("PWCi did not finish: " + arguments);
+                }
+                return process.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void ConfigureWritesTheStepTestConfigurationForThePerson()
+        {
+            Write("TargetPulse.xml", @"<TargetPulseSelection>
+  <TargetPulseRows minAge=""30"" maxAge=""49"" gender=""0"" NeutralHeartRateMin=""50"" NeutralHeartRateMax=""80""
+    TargetPulseNoTraining=""120"" TargetPulseSomeTraining=""125"" TargetPulseModerateTraining=""130"" TargetPulseGoodTraining=""135"" TargetPulseVeryGoodTraining=""140"" />
+</TargetPulseSelection>");
+            Write("LoadScheme.xml", @"<LoadSchemeTable>
+  <LoadSchemeDefinitions MinAge=""30"" MaxAge=""49"" MaxWeightUntrained=""70"" MaxWeightSomewhatTrained=""80"" MaxWeightModeratelyTrained=""90"" MaxWeightWellTrained=""100"" MaxWeightVeryWellTrained=""110"">
+    <LoadScheme>HollmannVenrath</LoadScheme>
+    <Gender>Male</Gender>
+  </LoadSchemeDefinitions>
+</LoadSchemeTable>");
+            Write("prep.xml", @"<PWCiConfiguratorParameterSet>
+  <gender>Male</gender><weight>80</weight><age>40</age><trainlevel>MediumTraining</trainlevel><neutralHeartRate>60</neutralHeartRate>
+</PWCiConfiguratorParameterSet>");
+
+            Assert.Equal(0, RunPWCi("-s -p:prep.xml -c:config.xml"));
+
+            var config = XDocument.Load(Path.Combine(_dir, "config.xml")).Root;
+            Assert.Equal("stufentestConfigData", config.Name.LocalName);
+            Assert.Equal("130", config.Element("pWCTargetPulse").Value);
+            Assert.Equal("HollmannVenrath", config.Element("loadScheme").Value);
+            Assert.Equal("BicycleErgometer", config.Element("equipment").Value);
+            Assert.Equal("50", config.Element("loadAtStartup").Value);
+        }
+
+        [Fact]
+        public void EvaluateWritesRatingAndTrainingPulses()
+        {
+            Write("PWCEvaluation.xml", @"<TrainPulseTable>
+  <trainPulseRows minAge=""30"" maxAge=""49"" minPWC=""1.5"" maxPWC=""2.5"" evaluation=""2"" faktor=""0.6""><Gender>Male</Gender></trainPulseRows>
+</TrainPulseTable>");
+            Write("data.xml", @"<PWCData>
+  <gender>Male</gender><powerPerKG>2</powerPerKG><trainlevel>MediumTraining</trainlevel><neutralHeartRate>60</neutralHeartRate><weight>80</weight><age>40</age>
+</PWCData>");
+
+            Assert.Equal(0, RunPWCi("-s -d:data.xml -e:evaluation.xml"));
+
+            var result = XDocument.Load(Path.Combine(_dir, "evaluation.xml")).Root;
+            Assert.Equal("PWCEvaluation", result.Name.LocalName);
+            Assert.Equal("2", result.Element("evaluation").Value);
+            // resting 60, age 40, factor 0.6: bicycle 60 + 0.6 * (220 - 40 - 60), fat burner 10 lower
+            Assert.Equal("132", result.Element("trainPulseBicycle").Value);
+            Assert.Equal("122", result.Element("trainPulseFatBurnerBicycle").Value);
+            Assert.Equal("138", result.Element("trainPulseFullBodyMovement").Value);
+            Assert.Equal("126", result.Element("trainPulseRecom").Value);
+            Assert.Equal("123", result.Element("trainPulseUpperbody").Value);
+        }
+
+        /// <summary>
+        /// A preparation file without a configuration file name: PWCi says so in a message box and
+        /// ends with -1, writing nothing. The switches are set as the command line sets them; the
+        /// message box is closed by a timer on the same thread.
+        /// </summary>
+        [Fact]
+        public void MissingFileNameShowsMessageAndReturnsMinusOne()
+        {
+            var main = typeof(PWCi.MainUI).Assembly.GetType("PWCi.MainProject");
+            var prep = main.GetField("_preparationDataFile", BindingFlags.NonPublic | BindingFlags.Static);
+            var run = main.GetMethod("RunCommandlineStyle", BindingFlags.NonPublic | BindingFlags.Static);
+
+            int result = 0;
+            string shown = null;
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        shown = form.GetType().Name;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                prep.SetValue(null, Path.Combine(_dir, "prep.xml"));
+                try
+                {
+                    result = (int)run.Invoke(null, null);
+                }
+                finally
+                {
+                    prep.SetValue(null, "");
+                    timer.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the message box was not closed");
+
+            Assert.Equal(-1, result);
+            Assert.Contains("MessageBox", shown);
+            Assert.Empty(Directory.GetFiles(_dir, "*.xml"));
+        }
+    }
+}
