@@ -39,7 +39,7 @@ namespace EvmeVio.Application
     /// The message is passed by ref so that a processor can alter it before later processors see
     /// it.
     /// </summary>
-    public delegate void ProcessWindowMessageDelegate(ref Message msg);
+    public delegate void ProcessWindowMessageDelegate(ref System.Windows.Forms.Message msg);
 
     public delegate void TutorialButtonEventHandler(object sender, TutorialButtonEventArgs args);
 
@@ -122,7 +122,7 @@ namespace EvmeVio.Application
         /// Raises OnAlert with the given severity and text.
         /// </summary>
         void InvokeAlert(AlertType laert, string text);
-        void LogReminderManagerParameters(ReminderConfig config, string callerId);
+        void LogReminderManagerParameters(Reminder.ReminderConfig config, string callerId);
         /// <summary>
         /// Duration of the most recent database operation, in milliseconds.
         /// </summary>

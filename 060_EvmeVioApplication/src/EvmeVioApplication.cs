@@ -23,7 +23,6 @@ namespace EvmeVio.Application
     using System.Windows.Threading;
 
     using CustomerRelationManagement;
-    using Resources;
     using Actions;
     using Activation;
     using Configuration;
@@ -34,12 +33,8 @@ namespace EvmeVio.Application
     using Statistics;
     using Tools.IniFiles;
     using Tools.OnlineObserver;
-    using WebServer;
-    using Main;
     using log4net;
-    using SyncServices.MCSync;
     using Reminder;
-    using Database.BDO;
     using System.Collections;
 
     public class EvmeVioApplication : IEvmeVioApplication, IDisposable
@@ -143,7 +138,7 @@ namespace EvmeVio.Application
         #endregion Definitions
 
 
-        public void LogReminderManagerParameters(ReminderConfig config, string callerId)
+        public void LogReminderManagerParameters(Reminder.ReminderConfig config, string callerId)
         {
         }
 

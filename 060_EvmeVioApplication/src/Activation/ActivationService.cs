@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using log4net;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Service.Api;
 using Newtonsoft.Json;
 using RestSharp;
 using RestSharp.Authenticators;

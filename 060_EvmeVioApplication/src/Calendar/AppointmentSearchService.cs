@@ -7,7 +7,6 @@ using EvmeVio.Application.Calendar.Repositories;
 using EvmeVio.Application.Calendar.Services;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Dongle.UserManagement;
-using EvmeVio.Application.ServiceAgents.YellowModels;
 using Itenso.TimePeriod;
 
 namespace EvmeVio.Application.Calendar

@@ -9,7 +9,6 @@ namespace EvmeVio.Application.Calendar
     using EvmeVio.Application.Database;
     using EvmeVio.Application.Dongle.UserManagement;
     using EvmeVio.Application.Extensions;
-    using EvmeVio.Application.Resources;
 
     /// <summary>
     /// Used to copy calendar days.

@@ -5,7 +5,6 @@ namespace EvmeVio.Application.CustomerRelationManagement
 	using System.IO;
 	using System.Xml.Serialization;
 
-	using DataTypes;
 	using DataObjects;
 
 	using log4net;

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using EvmeVio.Application.CheckManagement;
-using EvmeVio.Application.CheckUp;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Dongle;
-using EvmeVio.Application.DynamicCheck;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Printing;
 using EvmeVio.Application.Reminder;

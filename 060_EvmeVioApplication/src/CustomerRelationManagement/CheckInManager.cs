@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
-using EvmeVio.Service.Api;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.ResourceFiles;
 using EvmeVio.Localization;

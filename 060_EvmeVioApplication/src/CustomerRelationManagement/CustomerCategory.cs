@@ -3,7 +3,6 @@ using EvmeVio.Application.DataObjects;
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using EvmeVio.Application.Theming;
 
 namespace EvmeVio.Application.CustomerRelationManagement
 {

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using log4net;
-using EvmeVio.Localization.CustomerData;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.Database.DataSource;
-using EvmeVio.Localization.Messages;
-using EvmeVio.Localization.Runs;
 using EvmeVio.Application.Interfaces;
 using Customer = EvmeVio.Application.DataObjects.Customer;
 

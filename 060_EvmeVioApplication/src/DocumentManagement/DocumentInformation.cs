@@ -2,15 +2,6 @@ using System;
 using System.ComponentModel;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Localization.BaseDataBackend;
-using EvmeVio.Localization.CheckList;
-using EvmeVio.Localization.CustomerData;
-using EvmeVio.Localization.CustomerInformations;
-using EvmeVio.Localization.DeviceInformation;
-using EvmeVio.Localization.Extended;
-using EvmeVio.Localization.Messages;
-using EvmeVio.Localization.Runs;
-using EvmeVio.Localization.SystemInterfaces;
 
 namespace EvmeVio.Application.DocumentManagement
 {

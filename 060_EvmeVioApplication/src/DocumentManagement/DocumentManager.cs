@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using EvmeVio.Application.Tools.WebServer;
 using EvmeVio.Application.Interfaces;
-using EvmeVio.Localization.SystemInterfaces;
 
 namespace EvmeVio.Application.DocumentManagement
 {

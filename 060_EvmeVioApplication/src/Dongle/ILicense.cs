@@ -39,7 +39,7 @@ namespace EvmeVio.Application.Dongle
 		User GetUser(byte[] md5Id);
 		User[] GetLicenseUsers();
 
-		LicenseData GetLicenseData();
+		DataObjects.LicenseData GetLicenseData();
 		Image GetUserlogo();
 	}
 }

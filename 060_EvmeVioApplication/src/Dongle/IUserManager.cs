@@ -16,7 +16,7 @@ namespace EvmeVio.Application.Dongle {
         /// </summary>
         bool DongleUnplugInProgress { get; set; }
         User GetCurrentUser ();
-        LicenseData GetCurrentLicense ();
+        DataObjects.LicenseData GetCurrentLicense ();
         Image GetUserlogo ();
 
         event EventHandler UserLoggedOff;

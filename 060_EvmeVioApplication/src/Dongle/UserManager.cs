@@ -11,7 +11,6 @@ using EvmeVio.Application.Dongle.SystemBound;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Messaging;
-using EvmeVio.Application.Misc;
 using EvmeVio.Application.Properties;
 using EvmeVio.Localization;
 using System;
@@ -365,7 +364,7 @@ namespace EvmeVio.Application.Dongle
             }
         }
 
-        public LicenseData GetCurrentLicense()
+        public DataObjects.LicenseData GetCurrentLicense()
         {
             return License.GetLicenseData();
         }
@@ -462,7 +461,7 @@ namespace EvmeVio.Application.Dongle
 
         public User GetHardwareLockUser()
         {
-            LicenseData ld = License.GetLicenseData();
+            DataObjects.LicenseData ld = License.GetLicenseData();
             if (!License.IsHardwareLocked)
                 return null;
             return new User(ld.ID, ld.Name, ld.IsOpen ? "AD" : "SL", true, ld.Email);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using log4net;
 using EvmeVio.Localization;
+using EvmeVio.Application.Configuration;
 
 namespace EvmeVio.Application.Interfaces
 {

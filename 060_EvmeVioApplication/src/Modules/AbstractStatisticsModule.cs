@@ -3,8 +3,7 @@ using System.Xml;
 using log4net;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.Model.Data;
-using EvmeVio.Application.Model.Statistics;
+using EvmeVio.Application.Statistics;
 
 namespace EvmeVio.Application.Modules
 {

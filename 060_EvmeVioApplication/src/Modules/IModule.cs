@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Drawing;
-using EvmeVio.Resources;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Interfaces;

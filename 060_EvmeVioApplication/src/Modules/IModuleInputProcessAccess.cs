@@ -1,4 +1,3 @@
-using EvmeVio.Application.DataExchange;
 using EvmeVio.Application.DataObjects;
 
 namespace EvmeVio.Application.Modules

@@ -7,7 +7,6 @@ using System.Xml;
 using System.Xml.Schema;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.UserClasses;
 using EvmeVio.Application.Statistics;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Globalization;

@@ -1,6 +1,5 @@
 using System;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.DataExchange;
 
 namespace EvmeVio.Application.Modules
 {

@@ -10,7 +10,6 @@ using log4net;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.Database.Exceptions;
 using EvmeVio.Application.DocumentManagement;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Printing;

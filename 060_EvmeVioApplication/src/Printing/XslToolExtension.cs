@@ -1,6 +1,5 @@
 namespace EvmeVio.Application.Printing
 {
-    using EvmeVio.Application.Settings.UserControls;
     using System;
     using System.Xml;
     using System.Xml.Xsl;

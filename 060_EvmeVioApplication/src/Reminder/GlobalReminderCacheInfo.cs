@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Itenso.TimePeriod;
-using EvmeVio.Application.Configuration.Attributes;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database.Attributes;

@@ -1,6 +1,5 @@
 using System;
 using EvmeVio.Application.Configuration;
-using EvmeVio.Application.Configuration.Attributes;
 using EvmeVio.Application.DataObjects;
 using Itenso.TimePeriod;
 using System.Xml.Serialization;

@@ -5,8 +5,6 @@ using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
 using log4net;
 using EvmeVio.Application.Configuration;
-using EvmeVio.Application.ServiceApi;
-using EvmeVio.Service.Api.Services.Reminder.Resources;
 using System.Linq;
 
 namespace EvmeVio.Application.Reminder

@@ -1,7 +1,6 @@
 using System;
 using log4net;
 using EvmeVio.Application.Printing;
-using EvmeVio.Application.Utils;
 
 namespace EvmeVio.Application.Statistics
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using log4net;
 using EvmeVio.Application.Database;
 using EvmeVio.Localization;
-using EvmeVio.Service.SyncService;
 using NodaTime;
 
 namespace EvmeVio.Application.SyncServices

@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
-using EvmeVio.Application.Tools.Base64;
 
 namespace EvmeVio.Application.Tools
 {

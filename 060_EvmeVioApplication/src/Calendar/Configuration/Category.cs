@@ -4,8 +4,6 @@ using Newtonsoft.Json;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Serialization;
-using EvmeVio.Application.CalendarSync.Model;
-using EvmeVio.Application.CalendarSync.Model.Addons;
 using EvmeVio.Localization;
 using Argument = System.EventArgs;
 using EventHandler = System.EventHandler;

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.IO;
 
-using EvmeVio.Service;
 
 namespace EvmeVio.Application.Calendar.Configuration
 {

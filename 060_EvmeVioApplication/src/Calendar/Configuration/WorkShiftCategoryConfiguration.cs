@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 
-using EvmeVio.Service;
 using System.Configuration;
 
 namespace EvmeVio.Application.Calendar.Configuration

@@ -9,12 +9,9 @@ using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Calendar.Services;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Dongle.UserManagement;
-using EvmeVio.Application.Resources.Integration.BookingOrigins;
 using EvmeVio.Application.SyncServices;
 using EvmeVio.Application.SyncServices.SyncItemBuilder;
 using EvmeVio.Localization;
-using EvmeVio.Properties;
-using MedoMCSyncApi;
 
 namespace EvmeVio.Application.Calendar.Repositories
 {

@@ -2,7 +2,6 @@ using System;
 using EvmeVio.Application.Calendar.Repositories;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.Misc;
 using EvmeVio.Application.Reminder;
 using EvmeVio.Localization;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Calendar.Repositories;
-using EvmeVio.Application.Calendar.ViewModel;
 
 namespace EvmeVio.Application.Calendar.Services
 {

@@ -9,7 +9,7 @@ namespace EvmeVio.Application.Database.Attributes
     public class DataFieldIndex : Attribute
     {
         private readonly string _keyName;
-        private readonly Boolean _unique;
+        private Boolean _unique;
 
         public DataFieldIndex(string keyName, Boolean unique)
         {
@@ -25,6 +25,21 @@ namespace EvmeVio.Application.Database.Attributes
             _unique = unique;
         }
 
+        /// <summary>
+        /// Index with a generated name; Unique is set as a named argument.
+        /// </summary>
+        public DataFieldIndex()
+        {
+        }
+
+        /// <summary>
+        /// Named index; IsUnique is set as a named argument.
+        /// </summary>
+        public DataFieldIndex(string keyName)
+        {
+            _keyName = keyName;
+        }
+
         #region Properties
 
         public string KeyName
@@ -35,6 +50,13 @@ namespace EvmeVio.Application.Database.Attributes
         public Boolean Unique
         {
             get { return _unique; }
+            set { _unique = value; }
+        }
+
+        public Boolean IsUnique
+        {
+            get { return _unique; }
+            set { _unique = value; }
         }
 
         #endregion

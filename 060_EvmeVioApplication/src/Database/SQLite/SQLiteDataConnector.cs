@@ -1,6 +1,11 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
+using SQLiteCommand = Mono.Data.Sqlite.SqliteCommand;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
+using SQLiteDataAdapter = Mono.Data.Sqlite.SqliteDataAdapter;
+using SQLiteDataReader = Mono.Data.Sqlite.SqliteDataReader;
+using SQLiteException = Mono.Data.Sqlite.SqliteException;
+using SQLiteParameter = Mono.Data.Sqlite.SqliteParameter;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -12,7 +17,6 @@ using EvmeVio.Localization;
 
 using System.Data.Common;
 using System.Linq;
-using EvmeVio.Service.Api;
 
 #endregion
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 
 namespace EvmeVio.Application.Database.SQLite
 {

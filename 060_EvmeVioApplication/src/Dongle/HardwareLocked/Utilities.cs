@@ -3,7 +3,6 @@ using System.Management;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Text;
-using EvmeVio.Application.Tools.Registry;
 using Microsoft.Win32;
 
 namespace EvmeVio.Application.Dongle.HardwareLocked

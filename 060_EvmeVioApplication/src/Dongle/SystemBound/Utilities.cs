@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Win32;
 using System.Management;
-using EvmeVio.Application.Tools.Registry;
 
 namespace EvmeVio.Application.Dongle.SystemBound
 {

@@ -1,6 +1,4 @@
-using EvmeVio.Application.CodeLibrary.Mage;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.CodeLibrary.FileIO;
 
 namespace EvmeVio.Application.Interfaces.Thedex
 {

@@ -1,7 +1,5 @@
 using System;
-using EvmeVio.Application.CodeLibrary.Mage;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.CodeLibrary.FileIO;
 
 namespace EvmeVio.Application.Interfaces.Thedex
 {

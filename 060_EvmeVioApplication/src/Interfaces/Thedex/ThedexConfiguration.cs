@@ -1,5 +1,4 @@
 using System.IO;
-using EvmeVio.Application.CodeLibrary.Mage;
 using System;
 using System.Text;
 using System.Xml.Serialization;

@@ -1,4 +1,3 @@
-using EvmeVio.Application.CodeLibrary.Mage;
 
 namespace EvmeVio.Application.Interfaces.Thedex
 {

@@ -1,11 +1,7 @@
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.PersonalisedMessaging;
 
-using EvmeVio.Application.Utilities.Communication.Events;
-using EvmeVio.BaseTypes.Attachments;
-using EvmeVio.BaseTypes.Messaging;
 using EvmeVio.Localization;
 
 using EvmeVio.Application.CustomerRelationManagement;

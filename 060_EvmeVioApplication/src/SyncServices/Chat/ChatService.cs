@@ -2,8 +2,6 @@ using log4net;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.Enums;
-using EvmeVio.Application.Statiscics;
 using EvmeVio.Application.SyncServices.ApiConnector;
 using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
 using EvmeVio.Application.SyncServices.TrainingFeedback;

@@ -1,19 +1,9 @@
 using EvmeVio.Application.Calendar;
-using EvmeVio.Application.Customer;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Messaging;
-using EvmeVio.Application.PersonalisedMessaging;
-using EvmeVio.Application.PersonalisedMessaging.NotificationPrinter;
-using EvmeVio.Application.SecurityManagement;
-using EvmeVio.Application.SupportFunctions;
-using EvmeVio.Application.SupportFunctions.Localization;
-using EvmeVio.Application.Utilities;
-using EvmeVio.Application.Utilities.BarcodeHelper;
 
-using EvmeVio.Application.Utilities.Communication.Events;
-using EvmeVio.BaseTypes.Messaging;
 using EvmeVio.Localization;
 
 using log4net;

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using log4net;
-using EvmeVio.Application.DataObjects.Logging;
-using EvmeVio.Application.Logging.Workspace;
 
 namespace EvmeVio.Application.Tools.DLLTests {
     public class DLLChecks {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
-using EvmeVio.Application.Tools.Base64;
 using log4net;
 using System.Net;
 

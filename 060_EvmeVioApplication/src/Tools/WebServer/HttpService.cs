@@ -1,7 +1,6 @@
 using System;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Tools.WebServer.Commands;
-using EvmeVio.Application.Tools.WebServer.Interfaces;
 using log4net;
 
 namespace EvmeVio.Application.Tools.WebServer

@@ -8,8 +8,6 @@ using Newtonsoft.Json;
 using log4net;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Repositories;
-using EvmeVio.Application.SyncServices.CalendarSync;
-using EvmeVio.Application.TrainingPlanning.Repositories;
 using System.Windows.Forms;
 using EvmeVio.Localization;
 using Application_Texts = EvmeVio.Localization.Application;

@@ -4,12 +4,9 @@ using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
 using EvmeVio.Application.Database;
-using Evmevio.Application.Database.V2;
 using log4net;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Repositories;
-using EvmeVio.Application.SyncServices.CalendarSync;
-using EvmeVio.Application.TrainingPlanning.Repositories;
 
 namespace EvmeVio.Application.SyncServices.ApiConnector.EventHandler
 {

@@ -9,7 +9,6 @@ using log4net;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Repositories;
 using EvmeVio.Localization;
-using EvmeVio.Application.Calendar.Keys;
 
 namespace EvmeVio.Application.SyncServices.ApiConnector.EventHandler
 {

@@ -6,11 +6,8 @@ using Newtonsoft.Json;
 using System;
 using log4net;
 using EvmeVio.Application.Database;
-using Evmevio.Application.Database.V2;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Repositories;
-using EvmeVio.Application.SyncServices.CalendarSync;
-using EvmeVio.Application.TrainingPlanning.Repositories;
 using CustomerDTO = EvmeVio.Application.EvmeVioAPI.DTOs.CustomerDTO;
 
 namespace EvmeVio.Application.SyncServices.ApiConnector.EventHandler

@@ -4,11 +4,8 @@ using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
 using EvmeVio.Application.Database;
-using Evmevio.Application.Database.V2;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Repositories;
-using EvmeVio.Application.SyncServices.CalendarSync;
-using EvmeVio.Application.TrainingPlanning.Repositories;
 
 namespace EvmeVio.Application.SyncServices.ApiConnector.EventHandler
 {

@@ -2,9 +2,7 @@ using System;
 using log4net;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.DataObjects.QueryOptions;
 using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
-using EvmeVio.Service.Api.Models;
 using Newtonsoft.Json;
 
 namespace EvmeVio.Application.SyncServices.ApiConnector.EventHandler

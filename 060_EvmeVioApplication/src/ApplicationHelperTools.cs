@@ -1,0 +1,577 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml;
+using EvmeVio.Application.Globalization;
+using log4net;
+
+namespace EvmeVio.Application
+{
+    /// <summary>
+    /// Helpers the whole application shares: path placeholders, ids, date and text helpers, the
+    /// dialogs the GUI registers (warnings, questions, confirmations), logging of database and
+    /// REST calls and of critical errors, version information.
+    /// </summary>
+    public static class ApplicationHelperTools
+    {
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(ApplicationHelperTools));
+
+        /// <summary>
+        /// Stands for "no date" in date fields, which cannot be null.
+        /// </summary>
+        public static readonly DateTime DateTimeMinValue = new DateTime(1900, 1, 1);
+
+        public static readonly DateTime DateTimeMaxValue = new DateTime(9999, 12, 31);
+
+        /// <summary>
+        /// Separates the note from the public note when both are kept in one text.
+        /// </summary>
+        private const string PublicNotesSeparator = "\r\n---\r\n";
+
+        #region Dialogs registered by the GUI
+
+        public static Action<string, string, bool, bool> ShowWarningAction;
+        public static Func<string, string, DialogResult> ShowQuestionFunc;
+        public static Action<string> ShowConfirmAction;
+
+        /// <summary>
+        /// Shows the warning through the registered handler; without one it is only logged.
+        /// </summary>
+        public static void ShowWarning(string message, string description, bool allowEmail = false, bool allowSearchUpdate = false)
+        {
+            Logger.Warn(message + " " + description);
+            ShowWarningAction?.Invoke(message, description, allowEmail, allowSearchUpdate);
+        }
+
+        public static void ShowConfirm(string message)
+        {
+            Logger.Info(message);
+            ShowConfirmAction?.Invoke(message);
+        }
+
+        /// <summary>
+        /// Asks through the registered handler; without one the answer is Yes, so work goes on
+        /// as the default choice of the dialog would.
+        /// </summary>
+        public static DialogResult ShowQuestion(string headline, string description)
+        {
+            Logger.Info(headline + " " + description);
+            return ShowQuestionFunc != null ? ShowQuestionFunc(headline, description) : DialogResult.Yes;
+        }
+
+        #endregion
+
+        #region Paths
+
+        public static string ApplicationPath
+        {
+            get
+            {
+                return Path.GetDirectoryName(typeof(ApplicationHelperTools).Assembly.Location);
+            }
+        }
+
+        public static string GetApplicationPath()
+        {
+            return ApplicationPath;
+        }
+
+        private static string StartParameter(string key)
+        {
+            var app = EvmeVioApplication.Instance;
+            if (app?.StartUpParameter != null && app.StartUpParameter.ContainsKey(key))
+                return app.StartUpParameter[key];
+            return null;
+        }
+
+        private static string FolderSuffix
+        {
+            get
+            {
+                string suffix = StartParameter("userFolderSuffix");
+                return string.IsNullOrEmpty(suffix) ? string.Empty : "_" + suffix;
+            }
+        }
+
+        /// <summary>
+        /// The common data folder: the iniPath start parameter (where settings.ini lies), else
+        /// "evmevio" under the common application data, with the user folder suffix.
+        /// </summary>
+        public static string CommonUserPath
+        {
+            get
+            {
+                return StartParameter("iniPath") ??
+                       Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "evmevio") + FolderSuffix;
+            }
+        }
+
+        public static string UserPath
+        {
+            get
+            {
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "evmevio") + FolderSuffix;
+            }
+        }
+
+        /// <summary>
+        /// Replaces the path placeholders ($APPLICATION_PATH, $INTERNAL_CONFIG_PATH,
+        /// $COMMON_USER_PATH, $COMMON_USER_CONFIG_PATH, $USER_PATH, $USER_CONFIG_PATH, $LANGUAGE).
+        /// </summary>
+        public static string ProcessPath(string path)
+        {
+            if (path == null)
+                return null;
+
+            return path
+                .Replace("$INTERNAL_CONFIG_PATH", Path.Combine(ApplicationPath, "config"))
+                .Replace("$APPLICATION_PATH", ApplicationPath)
+                .Replace("$COMMON_USER_CONFIG_PATH", Path.Combine(CommonUserPath, "config"))
+                .Replace("$COMMON_USER_PATH", CommonUserPath)
+                .Replace("$USER_CONFIG_PATH", Path.Combine(UserPath, "config"))
+                .Replace("$USER_PATH", UserPath)
+                .Replace("$LANGUAGE", GlobalizationManager.LanguageCode);
+        }
+
+        /// <summary>
+        /// Turns a path under $APPLICATION_URL (the application folder) into a file URL.
+        /// </summary>
+        public static string ProcessURLPath(string path)
+        {
+            if (path == null)
+                return null;
+
+            string processed = ProcessPath(path.Replace("$APPLICATION_URL", ApplicationPath));
+            if (processed.Contains("://"))
+                return processed;
+            return new Uri(Path.GetFullPath(processed)).AbsoluteUri;
+        }
+
+        public static string ProgramFiles()
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+        }
+
+        public static string ProgramFilesx86()
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
+        }
+
+        public static bool IsRunningIn64BitMode
+        {
+            get { return Environment.Is64BitProcess; }
+        }
+
+        #endregion
+
+        #region Ids, text and dates
+
+        /// <summary>
+        /// New id for data objects: a GUID string (36 characters).
+        /// </summary>
+        public static string CreateId()
+        {
+            return Guid.NewGuid().ToString();
+        }
+
+        /// <summary>
+        /// Fills {0}, {1}, ... with the parameters; text without parameters stays as it is.
+        /// </summary>
+        public static string FillParams(string text, params object[] parameter)
+        {
+            if (text == null || parameter == null || parameter.Length == 0)
+                return text;
+            try
+            {
+                return string.Format(text, parameter);
+            }
+            catch (FormatException)
+            {
+                return text;
+            }
+        }
+
+        public static DateTime SetSecondsToZero(DateTime date)
+        {
+            return new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, 0, date.Kind);
+        }
+
+        /// <summary>
+        /// A date before <see cref="DateTimeMinValue"/> is stored as that value.
+        /// </summary>
+        public static DateTime CheckDateTime(DateTime date)
+        {
+            return date < DateTimeMinValue ? DateTimeMinValue : date;
+        }
+
+        public static DateTime? TryParseExact(string value, string format, IFormatProvider provider)
+        {
+            DateTime result;
+            if (DateTime.TryParseExact(value, format, provider, DateTimeStyles.None, out result))
+                return result;
+            return null;
+        }
+
+        /// <summary>
+        /// Reads an iCalendar UTC time ("yyyyMMddTHHmmssZ") as local time; null when it does
+        /// not have that form.
+        /// </summary>
+        public static DateTime? ReadZuluDateTimeString(string value)
+        {
+            DateTime result;
+            if (value != null && DateTime.TryParseExact(value.Trim(), new[] { "yyyyMMdd'T'HHmmss'Z'", "yyyy-MM-dd'T'HH:mm:ss'Z'", "yyyy-MM-dd'T'HH:mm:ss.FFFFFFF'Z'" },
+                CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out result))
+                return result.ToLocalTime();
+            return null;
+        }
+
+        public static Guid? ConvertToNullableGuid(string value)
+        {
+            Guid guid;
+            return Guid.TryParse(value, out guid) ? guid : (Guid?)null;
+        }
+
+        public static string GetEnumName<T>(T value)
+        {
+            return Enum.GetName(typeof(T), value);
+        }
+
+        public static bool IsValidEmail(string email)
+        {
+            if (string.IsNullOrWhiteSpace(email))
+                return false;
+            return Regex.IsMatch(email.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+        }
+
+        public static string TrimStringLength(string value, int length)
+        {
+            return value != null && value.Length > length ? value.Substring(0, length) : value;
+        }
+
+        public static string TruncateString(string value, int length)
+        {
+            return TrimStringLength(value, length);
+        }
+
+        public static string RemoveIllegalCharacters(string value, string replacement)
+        {
+            if (value == null)
+                return null;
+            foreach (char c in Path.GetInvalidFileNameChars())
+                value = value.Replace(c.ToString(), replacement);
+            return value;
+        }
+
+        /// <summary>
+        /// Splits "Given Name Last" at the last blank: returns the given name(s), gives the last
+        /// name through <paramref name="lastName"/>; a single word is the last name.
+        /// </summary>
+        public static string SplitNameString(string name, out string lastName)
+        {
+            name = (name ?? string.Empty).Trim();
+            int index = name.LastIndexOf(' ');
+            if (index < 0)
+            {
+                lastName = name;
+                return string.Empty;
+            }
+            lastName = name.Substring(index + 1);
+            return name.Substring(0, index).Trim();
+        }
+
+        public static string GetInitials(string name)
+        {
+            if (string.IsNullOrWhiteSpace(name))
+                return string.Empty;
+            return string.Concat(name.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(p => char.ToUpper(p[0])));
+        }
+
+        /// <summary>
+        /// First given name with the initial of the next part, e.g. "Anna M.".
+        /// </summary>
+        public static string GetShortenedFirstName(string name)
+        {
+            if (string.IsNullOrWhiteSpace(name))
+                return string.Empty;
+            var parts = name.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            return parts.Length == 1 ? parts[0] : parts[0] + " " + parts[1][0] + ".";
+        }
+
+        /// <summary>
+        /// Joins note and public note into one text; <see cref="SplitAppointmentNotes"/> is the
+        /// reverse.
+        /// </summary>
+        public static string JoinAppointmentNotes(string note, string publicNotes)
+        {
+            if (string.IsNullOrEmpty(publicNotes))
+                return note ?? string.Empty;
+            return (note ?? string.Empty) + PublicNotesSeparator + publicNotes;
+        }
+
+        /// <summary>
+        /// Returns { note, public note }.
+        /// </summary>
+        public static string[] SplitAppointmentNotes(string text)
+        {
+            text = text ?? string.Empty;
+            int index = text.IndexOf(PublicNotesSeparator, StringComparison.Ordinal);
+            if (index < 0)
+                return new[] { text, string.Empty };
+            return new[] { text.Substring(0, index), text.Substring(index + PublicNotesSeparator.Length) };
+        }
+
+        public static byte[] FileToByteArray(string file)
+        {
+            return File.ReadAllBytes(file);
+        }
+
+        public static string ByteArrayToString(byte[] bytes)
+        {
+            return bytes == null ? null : string.Join(":", bytes);
+        }
+
+        /// <summary>
+        /// True when the text is a byte list in the form written by EncodeConnectionString.
+        /// </summary>
+        public static bool IsEncryptedbyteArray(string value, char separator)
+        {
+            if (string.IsNullOrEmpty(value))
+                return false;
+            byte b;
+            return value.Split(separator).All(p => byte.TryParse(p, out b));
+        }
+
+        /// <summary>
+        /// Connection strings and tokens are kept unreadable in the configuration: protected for
+        /// this machine and written as a byte list separated by ':'.
+        /// </summary>
+        public static string EncodeConnectionString(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return value;
+            byte[] data = System.Security.Cryptography.ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null,
+                System.Security.Cryptography.DataProtectionScope.LocalMachine);
+            return ByteArrayToString(data);
+        }
+
+        /// <summary>
+        /// Reverse of <see cref="EncodeConnectionString"/>; a plain value is returned as it is.
+        /// </summary>
+        public static string DecodeConnectionString(string value)
+        {
+            if (!IsEncryptedbyteArray(value, ':'))
+                return value;
+            try
+            {
+                byte[] data = value.Split(':').Select(byte.Parse).ToArray();
+                return Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(data, null,
+                    System.Security.Cryptography.DataProtectionScope.LocalMachine));
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Cannot decode connection string", e);
+                return value;
+            }
+        }
+
+        /// <summary>
+        /// The connection string of a connector configuration: the "connectionString" element
+        /// or attribute, decoded.
+        /// </summary>
+        public static string GetConnectionString(XmlNode configurationNode)
+        {
+            XmlNode node = configurationNode?.SelectSingleNode("connectionString") ?? configurationNode?.Attributes?["connectionString"];
+            string value = node?.InnerText;
+            return ProcessPath(DecodeConnectionString(value));
+        }
+
+        #endregion
+
+        #region Version
+
+        public static Version GetVersion()
+        {
+            return (Assembly.GetEntryAssembly() ?? typeof(ApplicationHelperTools).Assembly).GetName().Version;
+        }
+
+        public static string GetStringVersion()
+        {
+            return "Version " + GetVersion();
+        }
+
+        public static string GetShortVersionString()
+        {
+            Version v = GetVersion();
+            return v.Major + "." + v.Minor;
+        }
+
+        public static DateTime RetrieveLinkerTimestamp()
+        {
+            return File.GetLastWriteTime(typeof(ApplicationHelperTools).Assembly.Location);
+        }
+
+        #endregion
+
+        #region Logging
+
+        public static void SvensDebugs(string text)
+        {
+            Logger.Debug(text);
+        }
+
+        public static void RalnonorDebugs(string text)
+        {
+            Logger.Debug(text);
+        }
+
+        public static void FastLog(string source, string text)
+        {
+            LogManager.GetLogger(source).Info(text);
+        }
+
+        public static void ResourceTrack(string label)
+        {
+            Process process = Process.GetCurrentProcess();
+            Logger.Debug(label + ": memory " + process.WorkingSet64 / 1024 + " KB, handles " + process.HandleCount);
+        }
+
+        public enum MemsizeOutputDimension
+        {
+            Byte,
+            KiloByte,
+            MegaByte
+        }
+
+        public static void MemoryTrack(string label, MemsizeOutputDimension dimension)
+        {
+            long bytes = GC.GetTotalMemory(false);
+            double value = dimension == MemsizeOutputDimension.MegaByte ? bytes / 1048576.0 :
+                dimension == MemsizeOutputDimension.KiloByte ? bytes / 1024.0 : bytes;
+            Logger.Debug(label + ": " + value.ToString("0.0") + " " + dimension);
+        }
+
+        /// <summary>
+        /// Name of the calling method <paramref name="depth"/> frames up, as "Type.Method".
+        /// </summary>
+        public static string GetCallingMethod(int depth)
+        {
+            MethodBase method = new StackTrace().GetFrame(depth + 1)?.GetMethod();
+            return method == null ? string.Empty : method.DeclaringType?.Name + "." + method.Name;
+        }
+
+        public static void LogDatabaseCommand(string operation, string timing, string tableName, IDbCommand command, string caller = null)
+        {
+            var text = new StringBuilder();
+            text.Append(operation).Append(" (").Append(timing).Append(") ").Append(tableName).Append(": ").Append(command?.CommandText);
+            if (command != null)
+                foreach (IDataParameter p in command.Parameters)
+                    text.Append(" ").Append(p.ParameterName).Append("=").Append(p.Value);
+            if (!string.IsNullOrEmpty(caller))
+                text.Append(" <- ").Append(caller);
+            LogManager.GetLogger("DatabaseTracking").Info(text.ToString());
+        }
+
+        private static readonly Queue<double> DatabaseTimings = new Queue<double>();
+
+        public static void AddDatebaseTimingValue(double millis)
+        {
+            lock (DatabaseTimings)
+            {
+                DatabaseTimings.Enqueue(millis);
+                while (DatabaseTimings.Count > 100)
+                    DatabaseTimings.Dequeue();
+            }
+        }
+
+        public static double AverageDatabaseTiming()
+        {
+            lock (DatabaseTimings)
+            {
+                return DatabaseTimings.Count == 0 ? 0 : DatabaseTimings.Average();
+            }
+        }
+
+        /// <summary>
+        /// Last error of a database connection test; null when the test passed.
+        /// </summary>
+        public static Exception DataBaseTestError { get; set; }
+
+        public static void RestLogger(RestSharp.IRestRequest request, RestSharp.IRestResponse response)
+        {
+            if (EvmeVioApplication.Instance == null || !EvmeVioApplication.Instance.RESTLogging)
+                return;
+            LogManager.GetLogger("REST").Info(request?.Method + " " + response?.ResponseUri + " -> " + (int?)response?.StatusCode + " " + response?.Content);
+        }
+
+        /// <summary>
+        /// Status, headers and error of a response without its content, for error logs.
+        /// </summary>
+        public static string StripResponseData(RestSharp.IRestResponse response)
+        {
+            if (response == null)
+                return null;
+            return (int)response.StatusCode + " " + response.StatusDescription + " " + response.ResponseUri + " " + response.ErrorMessage;
+        }
+
+        /// <summary>
+        /// Writes the error with its data to the critical error log ("critical.log" in the common
+        /// user path) and to the application log.
+        /// </summary>
+        public static void LogCriticalError(Exception error, string data, string source, string additionalInformation)
+        {
+            Logger.Error(source + ": " + data + " " + additionalInformation, error);
+            try
+            {
+                string file = Path.Combine(CommonUserPath, "critical.log");
+                Directory.CreateDirectory(CommonUserPath);
+                File.AppendAllText(file, DateTime.Now.ToString("s") + " " + source + "\r\n" + error + "\r\n" + data + "\r\n" + additionalInformation + "\r\n\r\n");
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Cannot write critical error log", e);
+            }
+        }
+
+        #endregion
+
+        #region System
+
+        public static PingReply Ping(string host, out Exception error)
+        {
+            error = null;
+            try
+            {
+                using (var ping = new System.Net.NetworkInformation.Ping())
+                    return ping.Send(host, 3000);
+            }
+            catch (Exception e)
+            {
+                error = e;
+                return null;
+            }
+        }
+
+        public static void ExternalBrowserNavigate(string url)
+        {
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Cannot open " + url, e);
+            }
+        }
+
+        #endregion
+    }
+}
