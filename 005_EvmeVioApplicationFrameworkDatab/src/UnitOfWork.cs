@@ -32,6 +32,14 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate
             Session.Dispose();
         }
 
+        /// <summary>
+        /// Writes the pending changes of the session; an open transaction stays open.
+        /// </summary>
+        public override void Commit()
+        {
+            Session.Flush();
+        }
+
         public override IUnitOfWorkTransaction WithTransaction()
         {
             _logger.Debug("Creating transaction");

@@ -59,7 +59,7 @@ namespace EvmeVio.ApplicationFramework.Automapper
             var newMap = new MapperConfiguration(cfg =>
             {
                 var map = ConfigureCustomEntityDtoMaps<TDto>(cfg.CreateMap(entity, dto));
-                map.ForAllMembers(opts => opts.Condition((src) => src != null));
+                map.ForAllMembers(opts => opts.Condition((src, dest, srcMember) => srcMember != null));
             }).CreateMapper();
             // Must run under the caller's lock; a second Add with the same key would throw.
             Mappers.Add(mapId, newMap);
@@ -92,7 +92,7 @@ namespace EvmeVio.ApplicationFramework.Automapper
             {
                 var map = ConfigureCustomDtoEntityMaps<TEntity>(cfg.CreateMap(dto, entity));
                 // Null source members are skipped, leaving the new record's defaults in place.
-                map.ForAllMembers(opts => opts.Condition((src) => src != null));
+                map.ForAllMembers(opts => opts.Condition((src, dest, srcMember) => srcMember != null));
             }).CreateMapper();
             Mappers.Add(mapId, newMap);
             return newMap;

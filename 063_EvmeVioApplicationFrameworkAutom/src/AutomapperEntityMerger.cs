@@ -54,7 +54,7 @@ namespace EvmeVio.ApplicationFramework.Automapper
                 // members they configure too.
                 var map = ConfigureCustomMaps<TEntity, TId>(cfg.CreateMap(type, type));
                 // A null in the new record leaves the old value untouched rather than clearing it.
-                map.ForAllMembers(opts => opts.Condition((src) => src != null));
+                map.ForAllMembers(opts => opts.Condition((src, dest, srcMember) => srcMember != null));
             }).CreateMapper();
             // Not locked here; callers must hold the lock on Mappers.
             Mappers.Add(type.FullName, newMap);

@@ -23,7 +23,8 @@ namespace EvmeVio.Entities.Mappings.NHibernate.Evaluation
 		public MCAppointmentMapping()
 		{
             this.Table("Appointment");
-			this.Map(c => c.AppointmentId).Column("AppointmentId").Length(36);
+			// The base mapping writes the column as the domain id, so AppointmentId only reads it.
+			this.Map(c => c.AppointmentId).Column("AppointmentId").Length(36).Not.Insert().Not.Update();
 			this.Map(c => c.UserId).Column("UserId").Length(36);
 			this.Map(c => c.Title).Column("Title").Length(255);
 			// Begin and End go to DateBegin and DateEnd, and both are indexed for range queries.

@@ -25,8 +25,9 @@ namespace EvmeVio.Entities.Mappings.NHibernate.Evaluation
 			this.Map(c => c.DefaultProfile).Column("DefaultProfile").Length(36);
 			this.Map(c => c.Description).Column("Description").Length(2048);
 			this.Map(c => c.DisplayName).Column("DisplayName").Length(255);
-			// LocationId goes to InternalId, the column named by DomainIdColumnName below.
-			this.Map(c => c.LocationId).Column("InternalId").Length(36);
+			// LocationId goes to InternalId, the column named by DomainIdColumnName below; the base
+			// mapping writes that column as the domain id, so LocationId only reads it.
+			this.Map(c => c.LocationId).Column("InternalId").Length(36).Not.Insert().Not.Update();
 			this.Map(c => c.Internet).Column("Internet").Length(50);
 			// PersonEmail is stored in Email and capped at 35 characters, so longer addresses will
 			// not fit.

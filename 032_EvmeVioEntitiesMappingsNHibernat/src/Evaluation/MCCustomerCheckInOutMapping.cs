@@ -23,7 +23,9 @@ namespace EvmeVio.Entities.Mappings.NHibernate.Evaluation
 			this.Map(c => c.CheckInOrOut).Column("CheckInOutType").Length(50);
 			this.Map(c => c.CheckInOutDate).Column("CheckInOutDate");
 			this.Map(c => c.CRMLocationId).Column("CRMLocationId").Length(36);
-			this.Map(c => c.CustomerId).Column("CustomerId").Length(36);
+			// The column is also the domain column written by the base mapping, so this property only
+			// reads it.
+			this.Map(c => c.CustomerId).Column("CustomerId").Length(36).Not.Insert().Not.Update();
 		}
 
 		protected override string DomainIdColumnName

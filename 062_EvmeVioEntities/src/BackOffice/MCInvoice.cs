@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using System.Data.Entity.ModelConfiguration;
 using EvmeVio.BL.Entities;
 
 namespace EvmeVio.Entities.BackOffice

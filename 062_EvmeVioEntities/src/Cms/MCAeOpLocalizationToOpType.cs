@@ -1,4 +1,3 @@
-using System.Data.Entity.ModelConfiguration;
 using EvmeVio.BL.Entities;
 
 namespace EvmeVio.Entities.Cms

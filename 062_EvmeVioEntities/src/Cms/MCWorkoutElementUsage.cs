@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using System.Data.Entity.ModelConfiguration;
 using EvmeVio.BL.Entities;
 
 namespace EvmeVio.Entities.Cms

@@ -1,6 +1,5 @@
 using EvmeVio.BL.Entities;
 using System.ComponentModel.DataAnnotations;
-using System.Data.Entity.ModelConfiguration;
 using System.Web;
 
 namespace EvmeVio.Entities.Common

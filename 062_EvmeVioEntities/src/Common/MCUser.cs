@@ -1,7 +1,6 @@
 using EvmeVio.BL.Entities;
 using System;
 using System.ComponentModel.DataAnnotations;
-using System.Data.Entity.ModelConfiguration;
 using System.Web;
 
 namespace EvmeVio.Entities.Common

@@ -1,6 +1,5 @@
 using EvmeVio.BL.Entities;
 using System.ComponentModel.DataAnnotations;
-using System.Data.Entity.ModelConfiguration;
 
 namespace EvmeVio.Entities.CoursePlanner
 {

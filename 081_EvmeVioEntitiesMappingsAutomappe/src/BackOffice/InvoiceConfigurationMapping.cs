@@ -26,6 +26,10 @@ namespace EvmeVio.Entities.Mappings.Automapper.BackOffice
                         : ((MCInvoiceConfiguration)entity).TaxRates.Split(",".ToCharArray())
                             .Select(token => double.Parse(token.Trim(), CultureInfo.InvariantCulture)).ToArray()));
 
+            // The transfer object spells this flag TeamGroupEditabtle, so it is carried over by hand.
+            mappingExpression.ForMember(nameof(InvoiceConfiguration.TeamGroupEditabtle),
+                expression => expression.MapFrom(entity => ((MCInvoiceConfiguration)entity).TeamGroupEditable));
+
             return mappingExpression;
         }
 
@@ -38,6 +42,9 @@ namespace EvmeVio.Entities.Mappings.Automapper.BackOffice
                 .MapFrom(dto => ((InvoiceConfiguration)dto).TaxRates == null ? string.Empty :
                     string.Join(",", ((InvoiceConfiguration)dto).TaxRates.Select(t =>
                                         t.ToString(CultureInfo.InvariantCulture)))));
+
+            mappingExpression.ForMember(nameof(MCInvoiceConfiguration.TeamGroupEditable),
+                expression => expression.MapFrom(dto => ((InvoiceConfiguration)dto).TeamGroupEditabtle));
 
             return mappingExpression;
         }

@@ -1,0 +1,7 @@
+namespace EvmeVio.ApplicationFramework.Database
+{
+    public interface IUnitOfWorkFactory
+    {
+        IUnitOfWork Create();
+    }
+}

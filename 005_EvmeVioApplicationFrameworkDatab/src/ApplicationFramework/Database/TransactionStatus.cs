@@ -1,0 +1,9 @@
+namespace EvmeVio.ApplicationFramework.Database
+{
+    public enum TransactionStatus
+    {
+        Open,
+        Commited,
+        RolledBack
+    }
+}
