@@ -31,7 +31,7 @@ namespace com.evmevio.applicationframework.Processing
         private void CreateRoutes()
         {
             var param = MethodBehaviour;
-            Func<object, object> post = param == HttpMethodBeahavior.IfPostThenUpdateIfPutThenCreate ? (Func<object, object>)Update : Create, put = param == HttpMethodBeahavior.IfPostThenCreateIfPutThenUpdate ? (Func<object, object>)Create : Update;
+            Func<object, object> post = param == HttpMethodBeahavior.IfPutThenCreateIfPostThenUpdate ? (Func<object, object>)Update : Create, put = param == HttpMethodBeahavior.IfPutThenCreateIfPostThenUpdate ? (Func<object, object>)Create : Update;
 
             this.Get["/"] = GetAll;
             this.Get["/{id}"] = GetById;

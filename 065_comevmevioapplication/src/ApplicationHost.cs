@@ -5,7 +5,6 @@ using log4net;
 using Microsoft.AspNet.SignalR;
 using Microsoft.Owin;
 using Microsoft.Owin.Cors;
-using Microsoft.Owin.Logging;
 using Nancy.Owin;
 using Owin;
 using GertJvR.Owin.UrlRewrite;

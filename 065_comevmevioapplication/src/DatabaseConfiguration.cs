@@ -6,7 +6,7 @@ using com.evmevio.applicationframework.Database.Mono;
 using com.evmevio.applicationframework.Extensions;
 using FluentNHibernate.Cfg.Db;
 using log4net;
-using NHibernate.Cfg;
+using Configuration = NHibernate.Cfg.Configuration;
 using NHibernate.Tool.hbm2ddl;
 
 namespace com.evmevio.application

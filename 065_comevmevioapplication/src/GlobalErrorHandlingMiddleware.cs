@@ -3,7 +3,6 @@ using System.IO;
 using System.Threading.Tasks;
 using log4net;
 using Microsoft.Owin;
-using Microsoft.Owin.Logging;
 
 namespace com.evmevio.application
 {

@@ -5,6 +5,7 @@ using System.IO;
 using log4net;
 using EvmeVio.ApplicationFramework;
 using EvmeVio.ApplicationFramework.Components;
+using EvmeVio.License.API;
 
 namespace EvmeVio.Components.Licensing
 {
@@ -84,6 +85,11 @@ namespace EvmeVio.Components.Licensing
         var datapath = Context.Settings["application", "datapath"];
         var serial = Context.Settings["application", "serial"];
         var key = Context.Settings["application", "licensekey"];
+        // The licence server address comes from the setting application.licenseserverurl where
+        // one is given.
+        var licenseServerUrl = Context.Settings["application", "licenseserverurl"];
+        if (!string.IsNullOrEmpty(licenseServerUrl))
+            ApiConfiguration.BaseUrl = licenseServerUrl;
 
         UpdateLocalLicense(datapath, serial, key);
         _lastUpdateFromApi = DateTime.Now;

@@ -3,6 +3,8 @@ using System.IO;
 using System.Net;
 using log4net;
 using EvmeVio.Components.APIWrapper.OAuth;
+using Authorization = EvmeVio.OAuth.Authorization;
+using AuthorizationManager = EvmeVio.OAuth.OAuth;
 
 namespace EvmeVio.Components.APIWrapper.RestSharp
 {

@@ -35,7 +35,7 @@ namespace EvmeVio.Components.FileStorage.LocalFileSystem
             {
                 LogManager.GetLogger(GetType()).Error(e);
                 // The rethrown exception drops the inner exception; the cause is only in the log.
-                throw new Exception(string.Format("Cannot read file {0}", MapPath(bucketName, id)));
+                throw new Exception(string.Format("Cannot read file {0}/{1}", bucketName, id));
             }
         }
 
@@ -52,7 +52,7 @@ namespace EvmeVio.Components.FileStorage.LocalFileSystem
             {
                 LogManager.GetLogger(GetType()).Error(e);
                 // An argument error from MapPath is also caught here, logged and wrapped.
-                throw new Exception(string.Format("Cannot save file {0}.", MapPath(bucketName, id)), e);
+                throw new Exception(string.Format("Cannot save file {0}/{1}.", bucketName, id), e);
             }
         }
 

@@ -1,0 +1,23 @@
+// Stand-in for Nancy (not served): the state of one request while it is handled.
+using System.Collections.Generic;
+using Nancy.ModelBinding;
+using Nancy.Security;
+
+namespace Nancy
+{
+    public class NancyContext
+    {
+        public Request Request { get; set; }
+
+        public Response Response { get; set; }
+
+        public IUserIdentity CurrentUser { get; set; }
+
+        /// <summary>
+        /// The values captured by the route, e.g. Id for "/checks/{Id}".
+        /// </summary>
+        public dynamic Parameters { get; set; } = new DynamicDictionary();
+
+        internal IEnumerable<IModelBinder> ModelBinders { get; set; } = new IModelBinder[0];
+    }
+}
