@@ -573,5 +573,26 @@ namespace EvmeVio.Application
         }
 
         #endregion
+        /// <summary>
+        /// The sender address of e-mails: the licence's address when the configuration says so,
+        /// else the address entered there.
+        /// </summary>
+        public static string GetSenderEmail(Tools.Email.ServerConfiguration configuration)
+        {
+            if (configuration.UseSenderAddressFromLicense)
+                return EvmeVioApplication.Instance.UserManager.GetCurrentLicense().Email;
+            return configuration.SenderAddress;
+        }
+
+        /// <summary>
+        /// The reply-to address of e-mails: the user's own address when there is one, else the
+        /// sender address; never null.
+        /// </summary>
+        public static string GetReplyToEmail(this DataObjects.User user, Tools.Email.UserConfiguration configuration)
+        {
+            if (user != null && !string.IsNullOrEmpty(user.Email))
+                return user.Email;
+            return GetSenderEmail(configuration.ServerConfiguration) ?? "";
+        }
     }
 }

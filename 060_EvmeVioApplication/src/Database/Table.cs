@@ -5,6 +5,7 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using EvmeVio.Application.Database.Attributes;
+using DataTable = EvmeVio.Application.Database.Attributes.DataTable;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Dongle;
 using EvmeVio.Localization;

@@ -16,6 +16,10 @@ namespace EvmeVio.Application.Dongle {
         /// </summary>
         bool DongleUnplugInProgress { get; set; }
         User GetCurrentUser ();
+        /// <summary>
+        /// The user of the last log-in; rows written are marked as created and changed by this user.
+        /// </summary>
+        User LastLoggedInUser { get; }
         DataObjects.LicenseData GetCurrentLicense ();
         Image GetUserlogo ();
 

@@ -307,7 +307,7 @@ namespace EvmeVio.Application.Dongle
 
         internal ILicense License { get; private set; } = null;
 
-        internal User LastLoggedInUser { get; private set; }
+        public User LastLoggedInUser { get; private set; }
 
         private void CreateLicense(IInitCallback callback)
         {

@@ -1,3 +1,4 @@
+using EvmeVio.Application.DataExchange;
 using EvmeVio.Application.DataObjects;
 
 namespace EvmeVio.Application.Modules

@@ -1,5 +1,6 @@
 using System;
 using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.DataExchange;
 
 namespace EvmeVio.Application.Modules
 {

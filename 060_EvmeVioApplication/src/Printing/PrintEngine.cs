@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Xsl;
-using Aspose.BarCode;
 using org.apache.fop.apps;
 using org.apache.fop.configuration;
 using org.apache.fop.image;

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Xsl;
-using Aspose;
-using Aspose.BarCode;
 using log4net;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Database;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Itenso.TimePeriod;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database.Attributes;
@@ -9,7 +8,6 @@ using EvmeVio.Application.Configuration;
 using System.Xml.Serialization;
 using EvmeVio.Application.CustomerRelationManagement;
 using System.Threading;
-using DDay.iCal;
 using EvmeVio.Application.Tools.WebServer;
 using EvmeVio.Application.Tools;
 

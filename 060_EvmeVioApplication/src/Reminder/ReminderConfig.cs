@@ -1,9 +1,7 @@
 using System;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.DataObjects;
-using Itenso.TimePeriod;
 using System.Xml.Serialization;
-using EvmeVioConfigTools = EvmeVio.Application.Configuration.Tools;
 using System.Xml.Linq;
 
 namespace EvmeVio.Application.Reminder

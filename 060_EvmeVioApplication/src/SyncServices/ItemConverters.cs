@@ -27,7 +27,6 @@ using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
 using EvmeVio.Application.Tools;
 using EvmeVio.Localization;
 using Newtonsoft.Json;
-using SharpRaven.Data;
 using Convert = System.Convert;
 
 namespace EvmeVio.Application.SyncServices

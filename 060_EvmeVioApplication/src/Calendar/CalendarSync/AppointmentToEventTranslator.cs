@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DDay.Collections;
 using DDay.iCal;
 using log4net;
 using EvmeVio.Application.Calendar.Repositories;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using DDay.iCal;
 using EvmeVio.Localization;
-using Appointment = Resources.GutscheinKasse.DB.Appointment;
 
 namespace EvmeVio.Application.Calendar.iCal
 {

@@ -8,7 +8,6 @@ using System.Threading;
 using log4net;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Localization;
-using Appointment = Resources.GutscheinKasse.DB.Appointment;
 
 namespace EvmeVio.Application.Calendar.iCal
 {

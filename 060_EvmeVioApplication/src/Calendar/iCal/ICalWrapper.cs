@@ -5,7 +5,6 @@ using System.Linq;
 using DDay.iCal;
 using EvmeVio.Application.Dongle.UserManagement;
 using log4net;
-using Appointment = Resources.GutscheinKasse.DB.Appointment;
 
 namespace EvmeVio.Application.Calendar.iCal
 {

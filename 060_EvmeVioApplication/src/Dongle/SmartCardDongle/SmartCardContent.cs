@@ -1,5 +1,4 @@
 using EvmeVio.Application.Dongle.SCardDongle;
-using Subsembly.SmartCard;
 
 namespace EvmeVio.Application.Dongle.SmartCardDongle
 {

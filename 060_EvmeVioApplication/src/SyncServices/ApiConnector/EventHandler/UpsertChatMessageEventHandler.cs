@@ -8,7 +8,7 @@ using log4net;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Repositories;
-using CustomerDTO = EvmeVio.Application.EvmeVioAPI.DTOs.CustomerDTO;
+using CustomerDTO = EvmeVio.Application.SyncServices.ApiConnector.DTOs.CustomerDTO;
 
 namespace EvmeVio.Application.SyncServices.ApiConnector.EventHandler
 {

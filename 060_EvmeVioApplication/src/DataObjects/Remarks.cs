@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvmeVio.Application.Database;
+using EvmeVio.Application.Modules;
+
+namespace EvmeVio.Application.DataObjects
+{
+    /// <summary>
+    /// The remark texts of a check, per customer and remark type: type 0 holds the customer
+    /// remarks, type 1 the private notes of the trainer. Each text is one RemarkDatabaseObject row
+    /// keyed by check, customer and type.
+    /// </summary>
+    public class Remarks
+    {
+        private readonly Dictionary<Customer, Check> _checks;
+        private readonly Dictionary<Customer, Dictionary<int, RemarkDatabaseObject>> _rows =
+            new Dictionary<Customer, Dictionary<int, RemarkDatabaseObject>>();
+
+        public Remarks(Dictionary<Customer, Check> checks)
+        {
+            _checks = checks;
+        }
+
+        /// <summary>
+        /// Returns the text of the given type, or an empty string when there is none.
+        /// </summary>
+        public string GetRemark(int type, Customer customer)
+        {
+            Dictionary<int, RemarkDatabaseObject> rows;
+            RemarkDatabaseObject row;
+            if (customer != null && _rows.TryGetValue(customer, out rows) && rows.TryGetValue(type, out row))
+                return row.Text;
+            return "";
+        }
+
+        public void SetRemark(int type, Customer customer, string text)
+        {
+            if (customer == null)
+                return;
+            GetRow(type, customer).Text = text ?? "";
+        }
+
+        /// <summary>
+        /// Writes the texts of the customers in <paramref name="checks"/> to their check: rows
+        /// already stored are updated, new ones inserted.
+        /// </summary>
+        public void Save(int session, Dictionary<Customer, Check> checks)
+        {
+            foreach (KeyValuePair<Customer, Check> pair in checks)
+            {
+                Dictionary<int, RemarkDatabaseObject> rows;
+                if (!_rows.TryGetValue(pair.Key, out rows))
+                    continue;
+
+                foreach (RemarkDatabaseObject row in rows.Values)
+                {
+                    string checkId = pair.Value.Internal.CheckID;
+                    if (row.DBId >= 0 && row.CheckId != checkId)
+                    {
+                        // The texts move to another check: they become new rows of that check.
+                        row.DBId = -1;
+                        row.InternalId = ApplicationHelperTools.CreateId();
+                    }
+                    row.CheckId = checkId;
+                    row.CustomerId = pair.Key.Internal.InternalId;
+
+                    if (row.DBId < 0)
+                        EvmeVioApplication.Instance.Datalayer.InsertDataObject(session, row);
+                    else
+                        EvmeVioApplication.Instance.Datalayer.UpdateDataObject(session, false, row);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the stored texts of the customers in <paramref name="checks"/>.
+        /// </summary>
+        public void Load(int session, Dictionary<Customer, Check> checks)
+        {
+            foreach (KeyValuePair<Customer, Check> pair in checks)
+            {
+                AbstractDataObject[] objects = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(
+                    session, typeof(RemarkDatabaseObject),
+                    "CheckId='" + AbstractModuleData.EscapeSqlValue(pair.Value.Internal.CheckID) +
+                    "' AND CustomerId='" + AbstractModuleData.EscapeSqlValue(pair.Key.Internal.InternalId) + "'",
+                    null, false);
+
+                var rows = new Dictionary<int, RemarkDatabaseObject>();
+                foreach (RemarkDatabaseObject row in objects.Cast<RemarkDatabaseObject>())
+                    rows[row.RemarkType] = row;
+                _rows[pair.Key] = rows;
+            }
+        }
+
+        private RemarkDatabaseObject GetRow(int type, Customer customer)
+        {
+            Dictionary<int, RemarkDatabaseObject> rows;
+            if (!_rows.TryGetValue(customer, out rows))
+                _rows[customer] = rows = new Dictionary<int, RemarkDatabaseObject>();
+
+            RemarkDatabaseObject row;
+            if (!rows.TryGetValue(type, out row))
+                rows[type] = row = new RemarkDatabaseObject { RemarkType = type, InternalId = ApplicationHelperTools.CreateId() };
+            return row;
+        }
+    }
+}
