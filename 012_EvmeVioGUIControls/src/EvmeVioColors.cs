@@ -8,7 +8,6 @@ using EvmeVio.Application;
 using EvmeVio.Application.Configuration;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Controls.Configuration;
-using EvmeVio.GUI.Controls.Editors;
 
 namespace EvmeVio.GUI.Controls
 {

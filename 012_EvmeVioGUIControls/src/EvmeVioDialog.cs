@@ -8,16 +8,12 @@ using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Controls;
-using EvmeVio.GUI.Controls.Analyse;
-using EvmeVio.GUI.Controls.Measurement;
 using EvmeVio.GUI.Controls.Tools;
-using EvmeVio.GUI.Camera;
 using EvmeVio.Localization;
 using EvmeVio.Application;
 
 namespace EvmeVio.GUI.Controls
 {
-    public delegate void EvmeVioDialogSubmitEventHandler(object sender, SubmitEventArgs e);
 
     public class SubmitEventArgs
     {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using EvmeVio.Application;
-using EvmeVio.Application.Config;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Common.PopupControls;

@@ -15,8 +15,6 @@ using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.Database.MySqlConnection;
 using EvmeVio.Application.Dongle;
 using EvmeVio.Application.Dongle.UserManagement;
-using EvmeVio.GUI.Controls.ViewModel;
-using EvmeVio.GUI.Controls.ViewModel.Generic.Commands;
 using EvmeVio.GUI.Style;
 using EvmeVio.Localization;
 

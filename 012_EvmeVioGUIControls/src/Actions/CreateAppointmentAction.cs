@@ -6,7 +6,6 @@ using EvmeVio.GUI.Controls.CalendarControls;
 using System.Windows.Forms;
 using EvmeVio.Application.Reminder;
 using EvmeVio.Localization;
-using EvmeVio.GUI.Controls.Windows;
 using EvmeVio.Application.Calendar.Configuration;
 
 namespace EvmeVio.GUI.Controls.Actions

@@ -11,6 +11,7 @@ using EvmeVio.Application.Modules;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Aktion die überprüft ob ein CheckUp für einen ausgewählten Kunden bereits angefangen wurde und diese Fortsetzten kann oder eine neues erstellt
     /// </summary>

@@ -4,6 +4,7 @@ using EvmeVio.Application.Modules;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Carries the result of a single-customer check-up setup. On cancel, every reference is null;
     /// in the continue case, Check and LastCheck are the same object.

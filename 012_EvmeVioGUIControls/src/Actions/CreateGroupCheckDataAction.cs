@@ -12,6 +12,8 @@ using EvmeVio.GUI.Controls.Check;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Group = EvmeVio.Application.DataObjects.Group;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Aktion zum erzeugen der Checks für alle Kunden einer Gruppe
     /// </summary>

@@ -6,6 +6,8 @@ using EvmeVio.Application.Modules;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Group = EvmeVio.Application.DataObjects.Group;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Eventargumente der CheckGroupAction
     /// </summary>

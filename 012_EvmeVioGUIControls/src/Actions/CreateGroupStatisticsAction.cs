@@ -18,6 +18,7 @@ using EvmeVio.Application.Calendar.Configuration;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Group = EvmeVio.Application.DataObjects.Group;
     /// <summary>
     /// Aktion zum Erstellen der Statistik iener Gruppe
     /// </summary>

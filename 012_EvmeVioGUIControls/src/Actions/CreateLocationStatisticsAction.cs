@@ -6,7 +6,6 @@ using log4net;
 using EvmeVio.Application;
 using EvmeVio.Application.Actions;
 using EvmeVio.Application.CustomerRelationManagement;
-using EvmeVio.Application.Exceptions;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls.Common;

@@ -3,7 +3,6 @@ using log4net;
 using EvmeVio.Application;
 using EvmeVio.Application.Actions;
 using EvmeVio.Application.CustomerRelationManagement;
-using EvmeVio.Application.Exceptions;
 using EvmeVio.Application.Globalization;
 
 namespace EvmeVio.GUI.Controls.Actions

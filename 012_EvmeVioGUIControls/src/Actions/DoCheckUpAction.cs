@@ -16,6 +16,8 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Runs a check-up for one client: CreateCheckData supplies the new and previous check, prior
     /// module states load in the background, then a modal check-up window is shown.

@@ -17,6 +17,9 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Group = EvmeVio.Application.DataObjects.Group;
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Group variant of the check-up: every customer of the group gets a current and previous check
     /// and is locked in one database session during the dialog.

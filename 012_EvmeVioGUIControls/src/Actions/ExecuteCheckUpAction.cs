@@ -3,7 +3,6 @@ using System.ComponentModel;
 using log4net;
 using EvmeVio.Application;
 using EvmeVio.Application.Actions;
-using EvmeVio.Application.Communications;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.DocumentManagement;
 using EvmeVio.Application.Modules;

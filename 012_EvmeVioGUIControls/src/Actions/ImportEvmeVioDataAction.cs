@@ -14,6 +14,7 @@ using EvmeVio.Application.Interfaces.EvmeVioImport;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Check = EvmeVio.Application.DataObjects.Check;
     using Customer = EvmeVio.Application.DataObjects.Customer;
 
     /// <summary>

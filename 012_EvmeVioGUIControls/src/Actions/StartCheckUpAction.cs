@@ -2,7 +2,6 @@ using log4net;
 using log4net.Config;
 using EvmeVio.Application;
 using EvmeVio.Application.Actions;
-using EvmeVio.Application.Localization;
 
 namespace EvmeVio.GUI.Controls.Actions
 {

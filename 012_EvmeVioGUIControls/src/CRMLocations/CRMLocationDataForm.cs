@@ -7,7 +7,6 @@ using System.Net;
 using log4net;
 
 using EvmeVio.Application;
-using EvmeVio.Application.Common;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.SyncServices;

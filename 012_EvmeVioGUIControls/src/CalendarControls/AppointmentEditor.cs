@@ -20,14 +20,13 @@ using EvmeVio.GUI.Controls.Calendar.EvmeVio;
 using EvmeVio.GUI.Controls.CalendarControls.Controller;
 using EvmeVio.GUI.Controls.Cockpit;
 using EvmeVio.GUI.Controls.Common.PopupControls;
-using EvmeVio.GUI.Controls.Controls.Calendar;
-using EvmeVio.GUI.Controls.Controls.Calendar.EvmeVio;
 using EvmeVio.Localization;
 using System.Linq;
 using EvmeVio.Application.Database;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using Application = EvmeVio.Localization.Application;
     using Configuration = EvmeVio.Application.Calendar.Configuration;
     using CalendarSync = EvmeVio.Application.CalendarSync;
@@ -197,7 +196,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                     appointment.IsCanceled = true;
                     // The cancel mail goes out before the delete so the appointment data is still
                     // complete when the calendar attachment is built.
-                    SendMailNotifications(CalendarManager, EmailTemplate.AppointmentCanceled, appointment.Participants, appointment.CategoryObject, appointment, appointment.ActualBegin, AllowedCalendarMethod.CANCEL);
+                    SendMailNotifications(CalendarManager, EmailTemplate.AppointmentCanceled, appointment.Participants, appointment.CategoryObject, appointment, appointment.ActualBegin, AllowedCalendarMethod.Cancel);
                 }
             }
 
@@ -298,7 +297,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 if (deleteQuestionDialog.DialogResult == DeleteCancelResult.Cancel)
                 {
                     appointment.IsCanceled = true;
-                    SendMailNotifications(CalendarManager, EmailTemplate.AppointmentCanceled, appointment.Participants, appointment.CategoryObject, appointment, appointment.ActualBegin, AllowedCalendarMethod.CANCEL);
+                    SendMailNotifications(CalendarManager, EmailTemplate.AppointmentCanceled, appointment.Participants, appointment.CategoryObject, appointment, appointment.ActualBegin, AllowedCalendarMethod.Cancel);
                 }
             }
             // For a template the day becomes a deleted exception, so the series stays and the day
@@ -1165,7 +1164,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         /// off, for online booked or online course appointments, when mail is not configured, or
         /// when the user declines in Ask mode.
         /// </summary>
-        public static void SendMailNotifications(CalendarManager calendarManager, string emailTemplateType, IEnumerable<AppointmentCustomerRelation> participants, Category selectedCategory, Appointment appointment, DateTime previousAppointmentDate, AllowedCalendarMethod method = AllowedCalendarMethod.REQUEST)
+        public static void SendMailNotifications(CalendarManager calendarManager, string emailTemplateType, IEnumerable<AppointmentCustomerRelation> participants, Category selectedCategory, Appointment appointment, DateTime previousAppointmentDate, AllowedCalendarMethod method = AllowedCalendarMethod.Request)
         {
             if (calendarManager.Configuration.NotifyParticipant == Configuration.NotifyParticipant.Never)
             {

@@ -2,7 +2,6 @@
 
 using System;
 using System.Drawing;
-using GERMAN_GUITools_DLL;
 using EvmeVio.GUI.Style.Controls.ListBox;
 
 #endregion

@@ -1,11 +1,9 @@
 namespace EvmeVio.GUI.Controls.CalendarControls
 {
-    using global::WeekPickerExtended;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using log4net;
     using EvmeVio.Application;
     using EvmeVio.Application.Calendar;
-    using EvmeVio.Application.Calendar.CRM;
-    using EvmeVio.Application.Calendar.CRM.Workspaces;
     using EvmeVio.Application.Calendar.Configuration;
     using EvmeVio.Application.Calendar.Services;
     using EvmeVio.Application.DataObjects;

@@ -5,7 +5,6 @@ using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer;
-using GERMAN_GUITools_DLL;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.Localization;
 

@@ -2,7 +2,6 @@ using System;
 using EvmeVio.Application;
 using EvmeVio.Application.DataObjects;
 using System.Windows.Forms;
-using EvmeVio.GUI.Controls.Controlliner;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using log4net;
 

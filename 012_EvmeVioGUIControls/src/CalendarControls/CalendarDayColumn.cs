@@ -3,7 +3,6 @@ using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Dongle.UserManagement;
-using EvmeVio.Application.Media;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer;
 using EvmeVio.GUI.Controls.CalendarControls.Controller;

@@ -6,7 +6,6 @@ using EvmeVio.GUI.Controls.CalendarControls.Controller;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.Localization;
 using EvmeVio.GUI.Controls.Common.PopupControls;
-using EvmeVio.Application.Calendar.DataObjects;
 using EvmeVio.GUI.Controls.MainFrame;
 using EvmeVio.GUI.Style.Controls.ExtendedListView;
 using EvmeVio.GUI.Style.Properties;

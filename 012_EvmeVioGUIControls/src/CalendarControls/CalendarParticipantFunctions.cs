@@ -6,6 +6,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Funktionen für den Teilnehmer-Bereich
     /// </summary>

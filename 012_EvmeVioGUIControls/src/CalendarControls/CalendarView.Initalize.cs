@@ -10,7 +10,6 @@ using EvmeVio.Application.SyncServices;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.CalendarControls.CalendarImport;
 using EvmeVio.GUI.Controls.CalendarControls.Controller;
-using EvmeVio.GUI.Controls.CalendarControls.Enums;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Style;

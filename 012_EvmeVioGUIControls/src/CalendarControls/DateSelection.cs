@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.Application.Calendar.Services;
 using EvmeVio.GUI.Controls.Common.ToolBar;
+using ToolBarButton = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton;
 using EvmeVio.GUI.Controls.Properties;
 
 namespace EvmeVio.GUI.Controls.CalendarControls

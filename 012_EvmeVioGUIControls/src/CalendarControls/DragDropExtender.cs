@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Configuration;
-using EvmeVio.Application.Calendar.ExtensionMethods;
 using EvmeVio.GUI.Controls.Calendar;
 using EvmeVio.GUI.Controls.CalendarControls.Controller;
 using Appointment = EvmeVio.Application.Calendar.Appointment;

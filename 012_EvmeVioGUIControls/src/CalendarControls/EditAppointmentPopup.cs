@@ -10,10 +10,8 @@ using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.Commands;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Calendar.Configuration;
-using EvmeVio.Application.Communication.Contacts;
 using EvmeVio.Application.BackOffice;
 
 using EvmeVio.GUI.Controls.Calendar;
@@ -21,8 +19,6 @@ using EvmeVio.GUI.Controls.CalendarControls.Controller;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Controls.Common.ToolBar;
 using EvmeVio.GUI.Controls.Customer;
-using EvmeVio.GUI.Controls.Commands;
-using EvmeVio.GUI.Controls.Communication;
 
 using static EvmeVio.Localization.Application;
 

@@ -18,11 +18,9 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Properties;
-using EvmeVio.Application.Utilities;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Controls.CalendarControls.Controller;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.GUI.Controls.ControlExtensions;
 using EvmeVio.GUI.Controls.Customer;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.GUI.Style.Controls.ListBox;
@@ -34,6 +32,7 @@ using EvmeVioUI = EvmeVio.GUI.Controls.Common.EvmeVioUI;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     public partial class EditAppointmentWindow : EditAppointmentControl
     {
         private readonly AttendanceService _attendanceService = new AttendanceService();

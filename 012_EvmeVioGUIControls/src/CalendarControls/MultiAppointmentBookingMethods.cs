@@ -11,6 +11,7 @@ using LocalizationStrings = EvmeVio.Localization.Application;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Builds and sends one summary email for several appointments booked together, with one
     /// calendar attachment per appointment.

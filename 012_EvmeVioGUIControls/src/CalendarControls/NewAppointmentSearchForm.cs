@@ -21,6 +21,7 @@ using EvmeVio.Application.CustomerRelationManagement;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     public partial class NewAppointmentSearchForm : UserControl
     {
         private readonly CalendarManager _calendarManager = EvmeVioApplication.Instance.CalendarManager;

@@ -8,7 +8,6 @@ using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Calendar.Services;
-using EvmeVio.Application.CrmSystem;
 using EvmeVio.GUI.Controls.Calendar;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer;

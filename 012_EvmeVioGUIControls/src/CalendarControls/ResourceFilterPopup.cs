@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.CustomerRelationManagement;
-using EvmeVio.Localization.Tools;
+using static EvmeVio.Localization.Tools;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.Application;

@@ -6,7 +6,6 @@ using System.Linq;
 using EvmeVio.Application;
 using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Repositories;
 using EvmeVio.GUI.Controls.Common.TreeView.TreeNodes;
 using EvmeVio.GUI.Controls.Properties;
 using EvmeVio.GUI.Controls.TouchControls;

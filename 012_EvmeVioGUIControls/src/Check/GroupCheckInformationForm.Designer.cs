@@ -1,6 +1,5 @@
 using EvmeVio.GUI.Controls.Common.ToolBar;
 using EvmeVio.GUI.Controls.TouchControls;
-using EvmeVio.GUI.Controls.TouchControls.Keyboard;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.ListBox;

@@ -9,7 +9,6 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Common.ToolBar;
-using EvmeVio.GUI.Controls.TouchControls.Keyboard;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.GUI.Style.Controls.Toolbar;
@@ -18,12 +17,14 @@ using EvmeVio.Application.Globalization;
 
 namespace EvmeVio.GUI.Controls.Check
 {
+    using Group = EvmeVio.Application.DataObjects.Group;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using Check = EvmeVio.Application.DataObjects.Check;
 
 	/// <summary>
 	/// Form to pick a check template and create checks for all customers of a group.
 	/// </summary>
-	public class GroupCheckInformationForm : ActionForm
+	public partial class GroupCheckInformationForm : ActionForm
 	{
         private static readonly ILog Logger = LogManager.GetLogger(typeof(GroupCheckInformationForm));
 

@@ -7,15 +7,14 @@ using log4net;
 using EvmeVio.Application;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.Datalayer;
 using EvmeVio.Application.Modules;
-using EvmeVio.GUI.Controls.Common.User;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Check
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     public partial class CheckInformationForm : EvmeVio.GUI.Controls.Actions.ActionForm
     {
         /// <summary>

@@ -1,5 +1,7 @@
 namespace EvmeVio.GUI.Controls.Cockpit
 {
+    using Group = EvmeVio.Application.DataObjects.Group;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -25,6 +25,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Cockpit
 {
+	using Customer = EvmeVio.Application.DataObjects.Customer;
 	public class CockpitSearch : UserControl
 	{
 		private bool _processTextChange = true;

@@ -6,15 +6,10 @@ using EvmeVio.Application;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.Dongle;
 using EvmeVio.Application.Dongle.UserManagement;
-using EvmeVio.Application.Localization;
-using EvmeVio.Application.Packaging;
-using EvmeVio.DataAccess;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.DataAccess.Database;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Renderer;
 using EvmeVio.GUI.Style.FormHelper;
-using EvmeVio.Licensing;
 using EvmeVio.Localization;
 using System.Net.Mail;
 

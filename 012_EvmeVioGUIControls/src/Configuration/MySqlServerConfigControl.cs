@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Database.MySqlConnection;
-using EvmeVio.Application.Provider;
 using EvmeVio.GUI.Controls.Common;
 using System.Text;
 using EvmeVio.Localization;

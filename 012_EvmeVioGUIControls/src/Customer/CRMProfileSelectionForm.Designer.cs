@@ -33,7 +33,7 @@ namespace EvmeVio.GUI.Controls.Customer
             this._buttonCreate = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();
             this._buttonEdit = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();
             this._buttonDelete = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();
-            this._bottomPanel = new EvmeVio.GUI.Controls.Common.BottomPanel();
+            this._bottomPanel = new EvmeVio.GUI.Style.Controls.BottomPanel();
             this._buttonOk = new System.Windows.Forms.Button();
             this._toolBar.SuspendLayout();
             this._bottomPanel.SuspendLayout();

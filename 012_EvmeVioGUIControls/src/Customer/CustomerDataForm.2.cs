@@ -2,28 +2,19 @@ namespace EvmeVio.GUI.Controls.Customer
 {
     #region using
     using DShowNET;
-    using DShowNET.Device;
     using log4net;
     using EvmeVio.Application;
-    using EvmeVio.Application.Billing;
     using EvmeVio.Application.Configuration;
     using EvmeVio.Application.CustomerRelationManagement;
-    using EvmeVio.Application.CustomerRelationManagement.CheckIn;
     using EvmeVio.Application.DataObjects;
-    using EvmeVio.Application.DataObjects.Customer;
     using EvmeVio.Application.Database;
-    using EvmeVio.Application.Database.DataLogging;
     using EvmeVio.Application.Globalization;
-    using EvmeVio.Application.Interfaces.ClubLiga;
     using EvmeVio.Application.Interfaces.EvmeVioImport;
     using EvmeVio.Application.Messaging;
-    using EvmeVio.Application.Permissions;
-    using EvmeVio.Application.Server;
     using EvmeVio.Application.Tools.Imaging;
     using EvmeVio.GUI.Controls.Actions;
     using EvmeVio.GUI.Controls.Common;
     using EvmeVio.GUI.Controls.Dialogs;
-    using EvmeVio.GUI.Controls.People;
     using EvmeVio.GUI.Style;
     using EvmeVio.GUI.Style.Controls.ComboBox;
     using EvmeVio.GUI.Style.Controls.ListBox;
@@ -511,7 +502,7 @@ namespace EvmeVio.GUI.Controls.Customer
             }
         }
 
-        private void action_ActionFinished(Application.Actions.IAction sender, Application.Actions.ActionEventArgs args)
+        private void action_ActionFinished(EvmeVio.Application.Actions.IAction sender, EvmeVio.Application.Actions.ActionEventArgs args)
         {
             CustomerImportActionEventArgs cargs = args as CustomerImportActionEventArgs;
             // The import replaces the form's customer with the imported one and marks it as

@@ -10,7 +10,6 @@ using EvmeVio.Application;
 using EvmeVio.Application.Actions;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.XmlParser;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.DocumentManagement;
 using EvmeVio.Application.Tools.Imaging;
@@ -18,7 +17,7 @@ using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Dialogs;
 using EvmeVio.GUI.Controls.Modules;
-using EvmeVio.Localization.Tools;
+using static EvmeVio.Localization.Tools;
 
 using log4net;
 
@@ -34,7 +33,6 @@ namespace EvmeVio.GUI.Controls.Customer
 	public partial class CustomerDataForm : ActionForm, ICustomerIdentificationHandler
 	{
 		#region members
-		private delegate void CustomerIdentificatedDelegate(CustomerIdentificationEventArgs args, EvmeVio.Application.DataObjects.Customer customer);
 		#endregion
 
 		#region backgroundworker events

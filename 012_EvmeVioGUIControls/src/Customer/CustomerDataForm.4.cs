@@ -1,19 +1,12 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EvmeVio.Application;
-using EvmeVio.Application.CardReader;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.DataObjects.CRM;
-using EvmeVio.Application.DataObjects.Organization;
-using EvmeVio.Application.DocumentDisplay;
-using EvmeVio.Application.Infrastructure;
-using EvmeVio.Application.Interfaces.KVK;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.GUI.Controls.SearchEngine;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.Localization;
-using EvmeVio.Localization.Tools;
+using static EvmeVio.Localization.Tools;
 using log4net;
 
 namespace EvmeVio.GUI.Controls.Customer

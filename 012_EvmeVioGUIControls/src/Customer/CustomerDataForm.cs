@@ -8,23 +8,20 @@ using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Tools.Imaging;
-using EvmeVio.Application.Tools.xml;
 using EvmeVio.GUI.Controls.Common.ToolBar;
 using EvmeVio.GUI.Controls.Customer.Addons;
 using EvmeVio.GUI.Controls.TouchControls;
-using EvmeVio.GUI.Controls.WindowsToolBar;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.GUI.Style.Controls.Tabbing;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.Localization;
-using EvmeVio.Localization.Tools;
+using static EvmeVio.Localization.Tools;
 using Microsoft.Win32;
 using log4net;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.Application.Configuration;
-using EvmeVio.Application.Import;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
@@ -56,7 +53,7 @@ namespace EvmeVio.GUI.Controls.Customer
     private Button _buttonLoadImage;
     private Label _labelImage;
     private PictureBox _picture;
-    private OpenFileDialog _openImageDialog;
+    private System.Windows.Forms.OpenFileDialog _openImageDialog;
     private MaskedTextBox _textCustomerCode;
     private Label _labelCustomerCode;
     private PictureBox _pictureErrorName;

@@ -29,7 +29,7 @@ namespace EvmeVio.GUI.Controls.Customer
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CustomerImportForm));
-			this._bottomPanel = new EvmeVio.GUI.Controls.Common.BottomPanel();
+			this._bottomPanel = new EvmeVio.GUI.Style.Controls.BottomPanel();
 			this._buttonCancel = new System.Windows.Forms.Button();
 			this.label1 = new System.Windows.Forms.Label();
 			this.contentGroupBox1 = new EvmeVio.GUI.Controls.Common.ContentGroupBox();
@@ -225,7 +225,7 @@ namespace EvmeVio.GUI.Controls.Customer
 
 		private EvmeVio.GUI.Controls.Common.NaviButton _buttonImportThedexTheorg;
 		private EvmeVio.GUI.Controls.Common.NaviButton _buttonImportKVK;
-		private EvmeVio.GUI.Controls.Common.BottomPanel _bottomPanel;
+		private EvmeVio.GUI.Style.Controls.BottomPanel _bottomPanel;
 		private System.Windows.Forms.Button _buttonCancel;
 		private System.Windows.Forms.Label label1;
 		private EvmeVio.GUI.Controls.Common.ContentGroupBox contentGroupBox1;

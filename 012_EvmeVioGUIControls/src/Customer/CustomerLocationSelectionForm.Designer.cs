@@ -6,7 +6,7 @@ namespace EvmeVio.GUI.Controls.Customer
         /// Erforderliche Designervariable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private EvmeVio.GUI.Controls.Common.BottomPanel _bottomPanel;
+        private EvmeVio.GUI.Style.Controls.BottomPanel _bottomPanel;
         private System.Windows.Forms.Button _buttonOk;
         private System.Windows.Forms.Label _labelHeadline;
         private CustomerLocationList locationList;
@@ -38,7 +38,7 @@ namespace EvmeVio.GUI.Controls.Customer
         private void InitializeComponent()
         {
             this._labelHeadline = new System.Windows.Forms.Label();
-            this._bottomPanel = new EvmeVio.GUI.Controls.Common.BottomPanel();
+            this._bottomPanel = new EvmeVio.GUI.Style.Controls.BottomPanel();
             this._buttonOk = new System.Windows.Forms.Button();
             this.locationList = new EvmeVio.GUI.Controls.Customer.CustomerLocationList();
             this._buttonDeleteLocation = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();

@@ -6,7 +6,7 @@ namespace EvmeVio.GUI.Controls.Customer
         /// Erforderliche Designervariable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private EvmeVio.GUI.Controls.Common.BottomPanel _bottomPanel;
+        private EvmeVio.GUI.Style.Controls.BottomPanel _bottomPanel;
         private System.Windows.Forms.Label _labelHeadline;
         private CustomerLocationList locationList;
         private System.Windows.Forms.Button _buttonCancel;
@@ -33,7 +33,7 @@ namespace EvmeVio.GUI.Controls.Customer
         /// </summary>
         private void InitializeComponent()
         {
-            this._bottomPanel = new EvmeVio.GUI.Controls.Common.BottomPanel();
+            this._bottomPanel = new EvmeVio.GUI.Style.Controls.BottomPanel();
             this._buttonCancel = new System.Windows.Forms.Button();
             this._buttonOk = new System.Windows.Forms.Button();
             this._labelHeadline = new System.Windows.Forms.Label();

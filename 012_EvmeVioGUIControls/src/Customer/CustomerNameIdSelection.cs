@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using EvmeVio.Application.Constants;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.GUI.Style;
 using EvmeVio.Application;
@@ -9,16 +8,7 @@ using System.Drawing.Design;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Style.Controls.Form;
 using EvmeVio.GUI.Style.Controls.ListBox;
-using EvmeVio.Application.Communication;
-using EvmeVio.Application.Sound;
-using EvmeVio.Application.Resources;
-using EvmeVio.Application.ProcessingLogic;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.Application.Events;
-using EvmeVio.Application.Monitor.Management;
-using EvmeVio.Application.Communication.Protocol;
-using EvmeVio.GUI.Controls.Tickets;
-using EvmeVio.Application.Common;
 
 namespace EvmeVio.GUI.Controls.Customer
 {

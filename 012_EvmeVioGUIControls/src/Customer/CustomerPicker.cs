@@ -20,7 +20,6 @@ namespace EvmeVio.GUI.Controls.Customer
     /// Raised with the customer of a tile that was double-clicked; the second argument is that
     /// tile's customer.
     /// </summary>
-    public delegate void CustomerSelectedEventHandler(object sender, Application.DataObjects.Customer c);
 
     public partial class CustomerPicker : UserControl
     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using EvmeVio.Application.ProcessingLogic;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.Form;

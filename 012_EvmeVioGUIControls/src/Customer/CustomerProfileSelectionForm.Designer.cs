@@ -15,7 +15,7 @@ namespace EvmeVio.GUI.Controls.Customer
 
         private void InitializeComponent()
         {
-            this._bottomPanel = new EvmeVio.GUI.Controls.Common.BottomPanel();
+            this._bottomPanel = new EvmeVio.GUI.Style.Controls.BottomPanel();
             this._buttonOk = new System.Windows.Forms.Button();
             this._labelHeadline = new System.Windows.Forms.Label();
             this.profileList = new EvmeVio.GUI.Controls.Customer.CustomerProfileList();
@@ -157,7 +157,7 @@ namespace EvmeVio.GUI.Controls.Customer
             this.PerformLayout();
         }
 
-        private EvmeVio.GUI.Controls.Common.BottomPanel _bottomPanel;
+        private EvmeVio.GUI.Style.Controls.BottomPanel _bottomPanel;
         private System.Windows.Forms.Button _buttonOk;
         private System.Windows.Forms.Label _labelHeadline;
         private EvmeVio.GUI.Controls.Customer.CustomerProfileList profileList;

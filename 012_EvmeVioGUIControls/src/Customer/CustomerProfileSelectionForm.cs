@@ -1,13 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EvmeVio.Application.Action;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Sound;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.GUI.Controls.ContentPresenters;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Controls.Common.ToolBar;
 using EvmeVio.Application.CustomerRelationManagement;

@@ -13,7 +13,6 @@ using log4net;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
-    public delegate void CustomerSelectedEventHandler(object sender, Application.DataObjects.Customer customer);
 
     /// <summary>
     /// Search box and result picker combined; a typed pattern feeds the picker, and its events are

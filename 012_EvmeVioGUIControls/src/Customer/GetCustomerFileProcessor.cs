@@ -14,7 +14,6 @@ using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Reminder;
-using EvmeVio.Application.Security;
 using EvmeVio.Application.Tools;
 using EvmeVio.Application.Tools.Markdown;
 using EvmeVio.Application.SyncServices;

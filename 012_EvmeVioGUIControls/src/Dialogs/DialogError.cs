@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Localization;
-using EvmeVio.GUI.Controls.Update;
 
 namespace EvmeVio.GUI.Controls.Dialogs
 {

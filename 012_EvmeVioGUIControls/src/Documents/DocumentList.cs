@@ -12,7 +12,6 @@ using EvmeVio.GUI.Style.Controls.ListBox;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using EvmeVio.Application.Broker;
-using EvmeVio.GUI.Controls.Ranges;
 
 namespace EvmeVio.GUI.Controls.Documents
 {

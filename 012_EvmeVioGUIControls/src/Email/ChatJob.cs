@@ -4,8 +4,6 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Messaging;
 using EvmeVio.Application.SyncServices;
 using EvmeVio.Application.SyncServices.Chat;
-using EvmeVio.Application.SyncServices.SyncObjects;
-using EvmeVio.Application.SyncServices.Tools;
 using EvmeVio.Application.Tools.Email;
 using EvmeVio.GUI.Controls.Email;
 using EvmeVio.Localization;
@@ -20,6 +18,7 @@ using System.Web;
 
 namespace EvmeVio.GUI.Controls.Email
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Sends one templated chat message per recipient on a BackgroundWorker, appends each outcome
     /// to Protocol and can email that log afterwards.

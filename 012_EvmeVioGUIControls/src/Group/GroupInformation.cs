@@ -1,4 +1,3 @@
-using EvmeVio.Localization.Localizables;
 using System.Drawing;
 using System.Windows.Forms;
 

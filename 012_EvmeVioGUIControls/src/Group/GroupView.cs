@@ -21,7 +21,7 @@ using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.ActionBar;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.GUI.Style.Controls.Toolbar;
-using EvmeVio.Localization.Tools;
+using static EvmeVio.Localization.Tools;
 
 namespace EvmeVio.GUI.Controls.Group {
   /// <summary>

@@ -9,7 +9,6 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Reminder;
 using EvmeVio.Application.Tools.WebServer;
 using EvmeVio.Localization;
-using EvmeVio.Localization.Globalization;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Reminder;
 using EvmeVio.GUI.Style;

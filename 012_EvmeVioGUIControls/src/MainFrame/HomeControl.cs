@@ -13,7 +13,6 @@ using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.GUI.Controls.Actions;
-using EvmeVio.GUI.Controls.Administration;
 
 namespace EvmeVio.GUI.Controls.MainFrame
 {

@@ -1,6 +1,7 @@
 using EvmeVio.Application.Messaging;
 using System.Drawing;
 using System.Windows.Forms;
+using Message = EvmeVio.Application.Messaging.Message;
 
 namespace EvmeVio.GUI.Controls.MainFrame {
     public partial class MessageListItem : UserControl {

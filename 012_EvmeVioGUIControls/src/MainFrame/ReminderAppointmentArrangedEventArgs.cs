@@ -5,6 +5,7 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Reminder;
 
 namespace EvmeVio.GUI.Controls.MainFrame {
+	using Customer = EvmeVio.Application.DataObjects.Customer;
 	/// <summary>
 	/// Carries what is needed to book an appointment from a reminder; SucceededCallback receives
 	/// the booked date so the caller can finish the reminder afterwards.

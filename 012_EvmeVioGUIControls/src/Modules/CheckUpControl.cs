@@ -1,20 +1,17 @@
 namespace EvmeVio.GUI.Controls.Modules
 {
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using log4net;
     using EvmeVio.Application;
     using EvmeVio.Application.Broker;
-    using EvmeVio.Application.DataLayer;
     using EvmeVio.Application.DataObjects;
     using EvmeVio.Application.DocumentManagement;
     using EvmeVio.Application.Extensions;
     using EvmeVio.Application.Globalization;
-    using EvmeVio.Application.HelperTools;
     using EvmeVio.Application.Modules;
     using EvmeVio.GUI.Controls.Common;
     using EvmeVio.GUI.Controls.Documents;
-    using EvmeVio.GUI.Controls.Modules.Survey;
-    using EvmeVio.GUI.Controls.Modules.Summary;
-    using EvmeVio.GUI.Controls.Survey;
     using EvmeVio.GUI.Controls.TouchControls;
     using EvmeVio.GUI.Style;
     using EvmeVio.GUI.Style.Controls;

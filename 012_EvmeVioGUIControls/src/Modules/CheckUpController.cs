@@ -8,38 +8,25 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using DevComponents.DotNetBar.Controls;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Printing;
-using EvmeVio.Application.ApplicationAccessLayer;
-using EvmeVio.Application.RestServices;
 using EvmeVio.GUI.Controls.Properties;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using EvmeVio.Weighing;
-using EvmeVio.GUI.Controls.PDF;
 using EvmeVio.Localization;
-using EvmeVio.GUI.Controls.Scan;
 using System.Linq;
 using EvmeVio.Application;
 using System.Net.Sockets;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Localization;
-using EvmeVio.Application.DataAccessLayer;
 using EvmeVio.Application.DocumentManagement;
-using EvmeVio.Application.SessionManagement;
 using DDay.iCal;
-using EvmeVio.GUI.Controls.LeveledRemarks;
-using EvmeVio.GUI.Controls.Modules.Evaluations;
-using EvmeVio.GUI.Controls.Products.ProductOverview;
-using EvmeVio.GUI.Controls.ReportCenter;
-using EvmeVio.ConfigDialog;
 
 namespace EvmeVio.GUI.Controls.Modules
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using Application = global::EvmeVio.Localization.Application;
 
     /// <summary>

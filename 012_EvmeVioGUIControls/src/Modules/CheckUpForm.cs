@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.Application;
-using EvmeVio.Application.Localization;
-using EvmeVio.Weighing;
 using EvmeVio.GUI.Style;
 using EvmeVio.Localization;
 

@@ -10,6 +10,7 @@ using EvmeVio.GUI.Style;
 
 namespace EvmeVio.GUI.Controls.Modules
 {
+	using Customer = EvmeVio.Application.DataObjects.Customer;
 	/// <summary>
 	/// Control for choosing the current <see cref="Customer"/> out of a set.
 	/// </summary>

@@ -15,6 +15,7 @@ using EvmeVio.GUI.Style.Controls.Tabbing;
 using EvmeVio.Application.DataObjects;
 
 namespace EvmeVio.GUI.Controls.Modules {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
 
 	/// <summary>
 	/// Container for single modules

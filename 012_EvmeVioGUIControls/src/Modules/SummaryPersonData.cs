@@ -10,6 +10,7 @@ using EvmeVio.Application.DataObjects;
 
 namespace EvmeVio.GUI.Controls.Modules
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Summary block showing a short patient header: photo or placeholder icon, name and birth
     /// date.

@@ -1,5 +1,4 @@
 using EvmeVio.Application;
-using EvmeVio.Application.Controllers;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls.Common;

@@ -1,5 +1,7 @@
 namespace EvmeVio.GUI.Controls.Printing
 {
+	using Check = EvmeVio.Application.DataObjects.Check;
+	using Customer = EvmeVio.Application.DataObjects.Customer;
 	using EvmeVio.Application;
 	using EvmeVio.Application.DataObjects;
 	using System;

@@ -17,6 +17,7 @@ using Check = EvmeVio.Application.DataObjects.Check;
 
 namespace EvmeVio.GUI.Controls.Printing
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     public class DocumentViewer : Control
     {
         private Customer _currentCustomer;

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Drawing;
 using System.Drawing.Printing;
 using EvmeVio.Application.Printing;
-using EvmeVio.Application.Events;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Globalization;

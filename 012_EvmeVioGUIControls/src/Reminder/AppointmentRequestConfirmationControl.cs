@@ -11,6 +11,7 @@ using EvmeVio.GUI.Style.Controls.Toolbar;
 
 namespace EvmeVio.GUI.Controls.Reminder
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using Application = EvmeVio.Localization.Application;
 
     public partial class AppointmentRequestConfirmationControl : UserControl

@@ -14,6 +14,8 @@ using EvmeVio.Application.SyncServices.Chat;
 
 namespace EvmeVio.GUI.Controls.Reminder
 {
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using Application = EvmeVio.Localization.Application;
 
     /// <summary>

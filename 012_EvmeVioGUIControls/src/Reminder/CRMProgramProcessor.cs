@@ -7,6 +7,7 @@ using EvmeVio.Application.DataObjects;
 using log4net;
 
 namespace EvmeVio.GUI.Controls.Reminder {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Steps each customer through the command list of the program tied to their CRM category,
     /// keeping position, triggers and a return stack in CRMProgramState.

@@ -17,6 +17,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Reminder
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     public partial class ChatControl : UserControl
     {
         private bool _sending;

@@ -10,6 +10,8 @@ using EvmeVio.Application.Database;
 using EvmeVio.GUI.Style;
 
 namespace EvmeVio.GUI.Controls.Reminder {
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Dieses Reminder-Item bildet eine Chat-Nachricht im Reminder-Center ab und ermöglicht das direkte Beantworten der Nachricht.
     /// </summary>

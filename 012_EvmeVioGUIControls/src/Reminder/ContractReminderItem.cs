@@ -8,6 +8,8 @@ using EvmeVio.GUI.Controls.Reminder;
 
 namespace EvmeVio.GUI.Controls.Reminder
 {
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     [Serializable]
     public class ContractReminderItem : BaseReminderItem
     {

@@ -10,6 +10,7 @@ using EvmeVio.Application.Reminder;
 
 namespace EvmeVio.GUI.Controls.Reminder
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Provides chat and appointment request reminders.
     /// </summary>

@@ -5,7 +5,6 @@ using System.Xml;
 using EvmeVio.Application;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Tools.WebServer;
-using EvmeVio.Application.Tools.Data;
 using EvmeVio.GUI.Controls.Customer;
 using System.Drawing;
 using EvmeVio.Application.Reminder;

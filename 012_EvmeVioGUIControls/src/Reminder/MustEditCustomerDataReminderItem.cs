@@ -6,6 +6,8 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Reminder;
 
 namespace EvmeVio.GUI.Controls.Reminder {
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
 
     [Serializable]
     public class MustEditCustomerDataReminderItem : BaseReminderItem {

@@ -3,6 +3,8 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Reminder {
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
 
     [Serializable]
     public class PeriodReminderItem : BaseReminderItem {

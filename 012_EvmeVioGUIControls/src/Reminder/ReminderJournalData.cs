@@ -31,6 +31,7 @@ using Configuration = EvmeVio.Application.Reminder.Configuration;
 
 namespace EvmeVio.GUI.Controls.Reminder
 {
+	using Customer = EvmeVio.Application.DataObjects.Customer;
 	public partial class ReminderJournalData : UserControl
 	{
 		private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(typeof(ReminderJournalData));

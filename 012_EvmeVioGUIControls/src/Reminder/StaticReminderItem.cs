@@ -7,6 +7,7 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Reminder;
 namespace EvmeVio.GUI.Controls.Reminder
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// Carries only a customer and a type. Id, due date, resolving and XML output throw
     /// NotSupportedException.

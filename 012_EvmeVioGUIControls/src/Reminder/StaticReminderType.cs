@@ -1,18 +1,12 @@
 using System.Windows.Forms;
 using EvmeVio.Application;
-using EvmeVio.Application.Localization;
-using EvmeVio.DataAccess;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.FormHelper;
 using EvmeVio.GUI.Style.Renderer;
-using EvmeVio.Licensing;
 using EvmeVio.Localization;
 using EvmeVio.Application.DataObjects;
 using System.IO.Compression;
-using EvmeVio.Application.OnlineCommunication;
-using EvmeVio.Application.OnlineCommunication.Model;
-using EvmeVio.Application.Logging;
 using EvmeVio.GUI.Controls.Common.BallonTips;
 using EvmeVio.GUI.Controls.Email;
 

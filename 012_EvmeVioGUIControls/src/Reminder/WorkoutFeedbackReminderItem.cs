@@ -5,6 +5,8 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Tools.Cryptography;
 
 namespace EvmeVio.GUI.Controls.Reminder {
+    using Check = EvmeVio.Application.DataObjects.Check;
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     [Serializable]
     public class WorkoutFeedbackReminderItem : BaseReminderItem {
 

@@ -9,24 +9,16 @@ using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.Dongle;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.License;
 using EvmeVio.Application.SyncServices.ApiConnector;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Controls.Configuration;
-using EvmeVio.GUI.Controls.Sample.ExerciseData;
 using Itenso.TimePeriod;
-using EvmeVio.GUI.Controls.Chart;
 using TimePeriodCalc = EvmeVio.Application.Dongle.Calc.TimePeriodCalc;
 using EvmeVio.Application.Calendar.Services;
 using System.IO;
-using EvmeVio.Application.Globalization.Types;
-using EvmeVio.GUI.Controls.CustomerControls;
 using EvmeVio.GUI.Controls.TouchControls;
-using EvmeVio.GUI.Controls.Sample.Choreo;
-using EvmeVio.Application.CheckUpDocuments;
-using EvmeVio.Application.Calendar.CalendarExport;
-using EvmeVio.Localization.Tools;
+using static EvmeVio.Localization.Tools;
 
 namespace EvmeVio.GUI.Controls.TeamMember
 {

@@ -14,7 +14,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
 
 		private EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton _buttonDeleteTeamMember;
 
-		private EvmeVio.GUI.Controls.Common.BottomPanel _bottomPanel;
+		private EvmeVio.GUI.Style.Controls.BottomPanel _bottomPanel;
 
 		private System.Windows.Forms.Button _buttonOk;
 
@@ -172,7 +172,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
 			this._buttonCreateTeamMember = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();
 			this._buttonEditTeamMember = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();
 			this._buttonDeleteTeamMember = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();
-			this._bottomPanel = new EvmeVio.GUI.Controls.Common.BottomPanel();
+			this._bottomPanel = new EvmeVio.GUI.Style.Controls.BottomPanel();
 			this._buttonOk = new System.Windows.Forms.Button();
 			this._toolBar = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarPanel();
 			this._bottomPanel.SuspendLayout();

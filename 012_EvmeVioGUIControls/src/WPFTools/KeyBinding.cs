@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.ComponentModel;
-using EvmeVio.GUI.Controls.ViewModel.Generic.Commands;
 
 namespace EvmeVio.GUI.Controls.WPFTools
 {

@@ -7,12 +7,10 @@ using log4net;
 using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Configuration;
-using EvmeVio.Application.Calendar.Updates;
 using EvmeVio.GUI.Calendar;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer;
 using EvmeVio.GUI.Style;
 using EvmeVio.Localization;
-using GDIPlusX;
 
 namespace EvmeVio.GUI.Controls.Calendar.EvmeVio
 {

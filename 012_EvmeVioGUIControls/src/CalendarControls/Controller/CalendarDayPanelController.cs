@@ -8,14 +8,10 @@ using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Calendar.Services;
-using EvmeVio.Application.Configuration.User;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.Dongle.CRM;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.Reminder;
-using EvmeVio.GUI.Controls.Buttons;
 using EvmeVio.Localization;
-using EvmeVio.Localization.Model;
 
 namespace EvmeVio.GUI.Controls.CalendarControls.Controller {
     /// <summary>

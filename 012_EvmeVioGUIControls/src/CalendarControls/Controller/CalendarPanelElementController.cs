@@ -2,7 +2,6 @@ using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Calendar.Services;
-using EvmeVio.Application.Common.Text;
 using EvmeVio.Application.Dongle;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.Extensions;

@@ -10,7 +10,6 @@ using EvmeVio.Application.Calendar.Services;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.GUI.Controls.Calendar;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer;
-using EvmeVio.GUI.Controls.CommandControls.TeamCalendarControls;
 
 namespace EvmeVio.GUI.Controls.CalendarControls.Controller
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Models.Operations;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.GUI.Modern.Controls.SearchList;
 using EvmeVio.GUI.Style;

@@ -3,7 +3,6 @@ using EvmeVio.Application.Configuration;
 using EvmeVio.GUI.Controls.Configuration.CRMProgram;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.Localization;
-using EvmeVio.Model;
 
 namespace EvmeVio.GUI.Controls.Configuration.CRMProgram
 {

@@ -8,7 +8,6 @@ using EvmeVio.Application;
 using EvmeVio.Application.BackOffice;
 using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Calendar.Services;
-using EvmeVio.Application.Client;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Extensions;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Configuration;
-using EvmeVio.GUI.Common;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.ListBox;

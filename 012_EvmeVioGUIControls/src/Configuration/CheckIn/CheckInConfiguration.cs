@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.Configuration;
-using EvmeVio.Application.Formatting;
 using EvmeVio.GUI.Controls.Dialogs;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;

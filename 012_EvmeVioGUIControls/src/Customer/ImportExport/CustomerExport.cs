@@ -12,6 +12,7 @@ using System.Linq;
 
 namespace EvmeVio.GUI.Controls.Customer.ImportExport
 {
+    using Group = EvmeVio.Application.DataObjects.Group;
     /// <summary>
     /// Exports customers to CSV or text files and hosts the customer-list actions for groups,
     /// statistics, group workouts and invitations.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using EvmeVio.GUI.Controls.Customer.ImportExport.ExportHandler;
 
 namespace EvmeVio.GUI.Controls.Customer.ImportExport
 {

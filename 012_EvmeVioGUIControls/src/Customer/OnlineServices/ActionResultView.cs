@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.DataObjects.Enums;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.Localization;

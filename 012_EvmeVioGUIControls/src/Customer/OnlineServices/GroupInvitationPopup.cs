@@ -1,11 +1,11 @@
 namespace EvmeVio.GUI.Controls.Customer.OnlineServices
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     using System;
     using System.Linq;
     using System.Windows.Forms;
     using Application;
     using GUI.Style;
-    using Work;
     using Application.Database;
     using System.Collections.Generic;
     using EvmeVio.Localization;

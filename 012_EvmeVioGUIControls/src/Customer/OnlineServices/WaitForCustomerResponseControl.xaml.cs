@@ -1,5 +1,3 @@
-using EvmeVio.Application.BackgroundTasks.Customer.SymplysAPI;
-using EvmeVio.Application.BackgroundTasks.Customer.SymplysAPI.Responses;
 using EvmeVio.Application.DataObjects;
 using System.Windows.Controls;
 using Localization = EvmeVio.GUI.LocalizationAccessToPropertiesValues;

@@ -4,8 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Calendar;
-using EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer.ItemContent;
-using EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer.ItemContent.Themes;
 using EvmeVio.GUI.Style;
 
 namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Dongle.UserManagement;
-using EvmeVio.GUI.Controls.Calendar.Configuration;
 using EvmeVio.Localization;
 using EvmeVio.GUI.Style;
 

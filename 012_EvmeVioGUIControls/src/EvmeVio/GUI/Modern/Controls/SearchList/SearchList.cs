@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using EvmeVio.Application.ImageProviders;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.GUI.Controls.Common;
 
