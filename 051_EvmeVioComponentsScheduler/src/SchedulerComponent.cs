@@ -1,5 +1,4 @@
 using EvmeVio.ApplicationFramework;
-using EvmeVio.ApplicationFramework.Communication.Targets;
 using EvmeVio.ApplicationFramework.Components;
 using System;
 using System.Collections.Generic;

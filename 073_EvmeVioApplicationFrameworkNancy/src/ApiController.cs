@@ -199,12 +199,17 @@ namespace EvmeVio.ApplicationFramework.Nancy
         }
 
         /// <summary>
-        /// Runs before each session; anonymous requests skip authorization entirely.
+        /// Runs before each session; anonymous requests are not authorized.
         /// </summary>
         protected override void BeforeCreateSession()
         {
             if (Context.CurrentUser == null)
+            {
+                // The context keeps the user per thread and a thread serves many requests, so the
+                // user of an earlier request is cleared rather than reused.
+                _context.Authorize(null);
                 return;
+            }
 
             var currentUser = Context.CurrentUser;
             var username = currentUser.UserName;

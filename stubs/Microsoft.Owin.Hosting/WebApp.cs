@@ -16,6 +16,10 @@ namespace Microsoft.Owin.Hosting
             var builder = new AppBuilder();
             builder.Properties["host.OnAppDisposing"] = disposing.Token;
             builder.Properties["host.Addresses"] = options.Urls;
+            foreach (var setting in options.Settings)
+            {
+                builder.Properties[setting.Key] = setting.Value;
+            }
 
             startup(builder);
 
@@ -32,6 +36,18 @@ namespace Microsoft.Owin.Hosting
             }
 
             return server;
+        }
+
+        /// <summary>
+        /// The startup class is built with its parameterless constructor and its
+        /// Configuration(IAppBuilder) method composes the application.
+        /// </summary>
+        public static IDisposable Start<TStartup>(StartOptions options)
+        {
+            var startup = Activator.CreateInstance<TStartup>();
+            var configuration = typeof(TStartup).GetMethod("Configuration", new[] { typeof(IAppBuilder) })
+                                ?? throw new MissingMethodException(typeof(TStartup).FullName, "Configuration");
+            return Start(options, app => configuration.Invoke(startup, new object[] { app }));
         }
     }
 }

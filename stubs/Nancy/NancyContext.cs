@@ -18,6 +18,11 @@ namespace Nancy
         /// </summary>
         public dynamic Parameters { get; set; } = new DynamicDictionary();
 
+        /// <summary>
+        /// The folder of the root path provider; files of AsFile are relative to it.
+        /// </summary>
+        internal string RootPath { get; set; }
+
         internal IEnumerable<IModelBinder> ModelBinders { get; set; } = new IModelBinder[0];
     }
 }

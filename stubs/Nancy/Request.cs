@@ -17,11 +17,16 @@ namespace Nancy
             Body = new RequestStream(body);
             Query = Parse(query);
             Form = new DynamicDictionary();
+            Files = new List<HttpFile>();
             if (Headers.ContentType.StartsWith("application/x-www-form-urlencoded", StringComparison.OrdinalIgnoreCase))
             {
                 var reader = new StreamReader(Body, Encoding.UTF8);
                 Form = Parse(reader.ReadToEnd());
                 Body.Position = 0;
+            }
+            else if (Headers.ContentType.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase))
+            {
+                MultipartFormData.Parse(Headers.ContentType, Body, (IList<HttpFile>) Files, (DynamicDictionary) Form);
             }
         }
 
@@ -39,6 +44,11 @@ namespace Nancy
         public dynamic Query { get; }
 
         public dynamic Form { get; }
+
+        /// <summary>
+        /// The files of a multipart/form-data body.
+        /// </summary>
+        public IEnumerable<HttpFile> Files { get; }
 
         private static DynamicDictionary Parse(string text)
         {

@@ -1,11 +1,13 @@
-// Stand-in for Nancy (not served): the request headers, names matched without regard to case.
+// Stand-in for Nancy (not served): the request headers, names matched without regard to case;
+// enumerated as name and values, with the names as the client sent them.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Nancy
 {
-    public class RequestHeaders
+    public class RequestHeaders : IEnumerable<KeyValuePair<string, IEnumerable<string>>>
     {
         private readonly IDictionary<string, IEnumerable<string>> _headers;
 
@@ -24,5 +26,15 @@ namespace Nancy
         public string ContentType => this["Content-Type"].FirstOrDefault() ?? string.Empty;
 
         public string Authorization => this["Authorization"].FirstOrDefault() ?? string.Empty;
+
+        public IEnumerator<KeyValuePair<string, IEnumerable<string>>> GetEnumerator()
+        {
+            return _headers.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 }

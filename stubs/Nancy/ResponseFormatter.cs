@@ -1,4 +1,5 @@
-// Stand-in for Nancy (not served): module.Response builds JSON, text and stream responses.
+// Stand-in for Nancy (not served): module.Response builds JSON, text, file and stream responses.
+using System;
 using System.IO;
 using System.Text;
 using Nancy.Json;
@@ -10,6 +11,12 @@ namespace Nancy
     public interface IResponseFormatter
     {
         NancyContext Context { get; }
+
+        /// <summary>
+        /// A member of the formatter (not an extension) so that it can be called with a dynamic
+        /// model.
+        /// </summary>
+        Response AsJson<TModel>(TModel model, HttpStatusCode statusCode = HttpStatusCode.OK);
     }
 
     public class DefaultResponseFormatter : IResponseFormatter
@@ -20,15 +27,41 @@ namespace Nancy
         }
 
         public NancyContext Context { get; }
+
+        public Response AsJson<TModel>(TModel model, HttpStatusCode statusCode = HttpStatusCode.OK)
+        {
+            return FormatterExtensions.JsonResponse(model, statusCode);
+        }
     }
 
     public static class FormatterExtensions
     {
         private static readonly Encoding Utf8 = new UTF8Encoding(false);
 
-        public static Response AsJson<TModel>(this IResponseFormatter formatter, TModel model, HttpStatusCode statusCode = HttpStatusCode.OK)
+        /// <summary>
+        /// A file below the application root ("Content/index.html"); one that is missing or lies
+        /// outside the root is answered with 404.
+        /// </summary>
+        public static Response AsFile(this IResponseFormatter formatter, string applicationRelativeFilePath, string contentType)
         {
-            return JsonResponse(model, statusCode);
+            var rootPath = Path.GetFullPath(formatter.Context?.RootPath ?? AppDomain.CurrentDomain.BaseDirectory);
+            var file = Path.GetFullPath(Path.Combine(rootPath, applicationRelativeFilePath.Replace('/', Path.DirectorySeparatorChar)));
+            if (!file.StartsWith(rootPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar) || !File.Exists(file))
+            {
+                return new Response { StatusCode = HttpStatusCode.NotFound };
+            }
+
+            return new Response
+            {
+                ContentType = contentType,
+                Contents = stream =>
+                {
+                    using (var input = File.OpenRead(file))
+                    {
+                        input.CopyTo(stream);
+                    }
+                }
+            };
         }
 
         public static Response AsText(this IResponseFormatter formatter, string contents, string contentType)

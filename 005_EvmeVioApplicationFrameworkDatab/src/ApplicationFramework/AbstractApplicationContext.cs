@@ -1,5 +1,6 @@
 using System;
 using Autofac;
+using EvmeVio.ApplicationFramework.Communication;
 using EvmeVio.ApplicationFramework.Configuration;
 
 namespace EvmeVio.ApplicationFramework
@@ -18,6 +19,8 @@ namespace EvmeVio.ApplicationFramework
         public ILifetimeScope Container { get; }
 
         public IApplicationSettings Settings { get; set; }
+
+        public ICommunicationHub CommunicationHub { get; } = new CommunicationHub();
 
         public T Resolve<T>()
         {

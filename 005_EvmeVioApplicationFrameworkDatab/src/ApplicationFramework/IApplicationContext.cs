@@ -1,4 +1,5 @@
 using Autofac;
+using EvmeVio.ApplicationFramework.Communication;
 using EvmeVio.ApplicationFramework.Configuration;
 
 namespace EvmeVio.ApplicationFramework
@@ -14,6 +15,11 @@ namespace EvmeVio.ApplicationFramework
         /// Set by the start-up code, usually to Options.Settings.
         /// </summary>
         IApplicationSettings Settings { get; set; }
+
+        /// <summary>
+        /// Messages of the application to its listeners (the scheduler reports its jobs here).
+        /// </summary>
+        ICommunicationHub CommunicationHub { get; }
 
         T Resolve<T>();
 

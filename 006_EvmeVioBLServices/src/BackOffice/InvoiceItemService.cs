@@ -5,7 +5,6 @@ using EvmeVio.ApplicationFramework;
 using EvmeVio.ApplicationFramework.Database;
 using EvmeVio.ApplicationFramework.DtoEntityMapping;
 using EvmeVio.BL.Dtos;
-using EvmeVio.BL.Services.GenericServices;
 using EvmeVio.Dtos.BackOffice;
 using EvmeVio.Entities.BackOffice;
 using EvmeVio.Entities.Services.BackOffice;

@@ -14,7 +14,7 @@ using EvmeVio.Components.PrintService;
 
 namespace EvmeVio.BL.Services.BackOffice
 {
-	public class InvoiceLayoutService : ChangeLogApiService<Dtos.BackOffice.InvoiceLayout, MCInvoiceLayout, MCInvoiceLayoutEntityService>
+	public class InvoiceLayoutService : ChangeLogApiService<EvmeVio.Dtos.BackOffice.InvoiceLayout, MCInvoiceLayout, MCInvoiceLayoutEntityService>
 	{
 		private readonly IApplicationContext _context;
 		
@@ -24,7 +24,7 @@ namespace EvmeVio.BL.Services.BackOffice
 			_context = context;
 		}
 
-		public override Dtos.BackOffice.InvoiceLayout GetById(IUnitOfWork unitOfWork, string id)
+		public override EvmeVio.Dtos.BackOffice.InvoiceLayout GetById(IUnitOfWork unitOfWork, string id)
 		{
 			// A blank id falls back to the first non-deleted layout, which is null when none
 			// exists.
@@ -34,10 +34,10 @@ namespace EvmeVio.BL.Services.BackOffice
 			}
 			var defaultLayout = EntityService.GetNonDeleted(unitOfWork).FirstOrDefault();
 
-			return defaultLayout == null ? null : Mapper.Map<Dtos.BackOffice.InvoiceLayout>(defaultLayout);
+			return defaultLayout == null ? null : Mapper.Map<EvmeVio.Dtos.BackOffice.InvoiceLayout>(defaultLayout);
 		}
 
-	    public Dtos.BackOffice.InvoiceLayout CreateFromPdf(IUnitOfWork unitOfWork, MemoryStream pdfStream)
+	    public EvmeVio.Dtos.BackOffice.InvoiceLayout CreateFromPdf(IUnitOfWork unitOfWork, MemoryStream pdfStream)
 	    {
             // Soft-deletes every existing layout before the new one is created, so at most one
             // non-deleted layout remains; ToList forces the lazy Select to run.
@@ -89,7 +89,7 @@ namespace EvmeVio.BL.Services.BackOffice
 		        entity.FooterHeightPageOne = 100;
 		        entity.FooterHeightOtherPages = 100;
 				var result = EntityService.Create(unitOfWork, entity);
-				return Mapper.Map<Dtos.BackOffice.InvoiceLayout>(result);
+				return Mapper.Map<EvmeVio.Dtos.BackOffice.InvoiceLayout>(result);
         }
 
 		public Stream GetLayoutImage(IUnitOfWork unitOfWork, string id, int page)

@@ -1,5 +1,4 @@
 using EvmeVio.ApplicationFramework.DtoEntityMapping;
-using EvmeVio.CommonAPILayer;
 using EvmeVio.Dtos.Common;
 using EvmeVio.Entities.Common;
 using EvmeVio.Entities.Services.Common;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using EvmeVio.ApplicationFramework.Database;
 using EvmeVio.ApplicationFramework.DtoEntityMapping;
 using EvmeVio.BL.Services;
-using EvmeVio.CommonAPILayer;
 using EvmeVio.Dtos.Common;
 using EvmeVio.Entities.Common;
 using EvmeVio.Entities.Services.Common;

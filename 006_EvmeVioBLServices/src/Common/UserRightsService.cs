@@ -2,7 +2,6 @@ using System;
 using EvmeVio.ApplicationFramework.Database;
 using EvmeVio.ApplicationFramework.DtoEntityMapping;
 using EvmeVio.BL.Extensions;
-using EvmeVio.CommonAPILayer;
 using EvmeVio.Dtos.Common;
 using EvmeVio.Entities.Common;
 using EvmeVio.Entities.Services.Common;

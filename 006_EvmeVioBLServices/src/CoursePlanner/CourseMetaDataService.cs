@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvmeVio.ApplicationFramework.Database;
 using EvmeVio.ApplicationFramework.DtoEntityMapping;
-using EvmeVio.CommonAPILayer;
 using EvmeVio.Dtos.CoursePlanner;
 using EvmeVio.Entities.CoursePlanner;
 using EvmeVio.Entities.Services.CoursePlanner;

@@ -1,5 +1,4 @@
 using EvmeVio.ApplicationFramework.DtoEntityMapping;
-using EvmeVio.CommonAPILayer;
 using EvmeVio.Dtos.CoursePlanner;
 using EvmeVio.Entities.CoursePlanner;
 using EvmeVio.Entities.Services.CoursePlanner;

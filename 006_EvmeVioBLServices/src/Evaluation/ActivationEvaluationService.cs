@@ -7,6 +7,7 @@ using EvmeVio.ApplicationFramework;
 using EvmeVio.ApplicationFramework.Database;
 using EvmeVio.ApplicationFramework.Services;
 using EvmeVio.BL.Services.BackOffice;
+using EvmeVio.Dtos.BackOffice;
 using EvmeVio.Dtos.Evaluation;
 using EvmeVio.Entities.BackOffice;
 using EvmeVio.Entities.Services.BackOffice;
@@ -35,7 +36,7 @@ namespace EvmeVio.BL.Services.Evaluation
             var customers = this._customerEntityService.GetByCreatedDate(unitOfWork, model.From, model.To, model.LocationId).ToList();
             // Sorted by display name so the per-profile rows are added in alphabetical order.
             var profiles = this._customerService.GetAvailableProfiles(unitOfWork).OrderBy(p => p.DisplayName).ToList();
-            var defaultProfile = profiles.FirstOrDefault(p => p.StandardProfileType == StandardProfileType.Default);
+            var defaultProfile = profiles.FirstOrDefault(p => p.StandardProfileType == StandardProfileType.CreateCustomer);
 
             var rs = new ActivationEvaluationResponse();
 
@@ -91,8 +92,8 @@ namespace EvmeVio.BL.Services.Evaluation
             List<CustomerProfile> profiles)
         {
             // Customers with any other gender value are counted in neither total.
-            result.GenderResult.Male = customers.Count(c => c.Gender == Gender.Male);
-            result.GenderResult.Female = customers.Count(c => c.Gender == Gender.Female);
+            result.GenderResult.Male = customers.Count(c => c.Gender == (int)Gender.Male);
+            result.GenderResult.Female = customers.Count(c => c.Gender == (int)Gender.Female);
 
             foreach (var profile in profiles)
             {
@@ -102,8 +103,8 @@ namespace EvmeVio.BL.Services.Evaluation
                     // this order.
                     var ValueModelGender = new[]
                     {
-                        customers.Count(c => c.CRMCategoryId == profile.CategoryId && c.Gender == Gender.Male),
-                        customers.Count(c => c.CRMCategoryId == profile.CategoryId && c.Gender == Gender.Female)
+                        customers.Count(c => c.CRMCategoryId == profile.CategoryId && c.Gender == (int)Gender.Male),
+                        customers.Count(c => c.CRMCategoryId == profile.CategoryId && c.Gender == (int)Gender.Female)
                     };
 
                     // A row is added when at least one of the two counts is non-zero.

@@ -1,5 +1,4 @@
 using EvmeVio.Components.PrintService;
-using EvmeVio.Components.PrintService.Models;
 using EvmeVio.ApplicationFramework.Database;
 using EvmeVio.ApplicationFramework;
 using EvmeVio.Entities.BackOffice;
@@ -7,7 +6,6 @@ using EvmeVio.Entities.Services.BackOffice;
 using EvmeVio.ApplicationFramework.Services;
 using EvmeVio.BL.Services.BackOffice;
 using EvmeVio.Dtos.Evaluation;
-using EvmeVio.Dtos.PrintService;
 using System;
 using System.Collections.Generic;
 using System.Linq;

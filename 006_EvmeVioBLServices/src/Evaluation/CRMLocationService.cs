@@ -1,5 +1,4 @@
 using EvmeVio.ApplicationFramework.DtoEntityMapping;
-using EvmeVio.CommonAPILayer;
 using EvmeVio.Dtos.Evaluation;
 using EvmeVio.Entities.Evaluation;
 using EvmeVio.Entities.Services.Evaluation;

@@ -9,7 +9,6 @@ using EvmeVio.ApplicationFramework.Services;
 using EvmeVio.ApplicationFramework.Utils;
 using EvmeVio.BL.Entities;
 using EvmeVio.BL.Extensions;
-using EvmeVio.CommonAPILayer;
 using EvmeVio.Components.PrintService;
 using EvmeVio.Components.PrintService.Layouts;
 using EvmeVio.Dtos.Evaluation;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvmeVio.ApplicationFramework.Database;
 using EvmeVio.ApplicationFramework.DtoEntityMapping;
-using EvmeVio.CommonAPILayer;
 using EvmeVio.Dtos.Evaluation;
 using EvmeVio.Entities.Evaluation;
 using EvmeVio.Entities.Services.Evaluation;

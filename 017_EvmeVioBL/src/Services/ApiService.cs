@@ -47,7 +47,7 @@ namespace EvmeVio.BL.Services{
                    GetByQueryFallback(unitOfWork, query);
         }
 
-        protected IEnumerable<MCDto> GetQueryResult(IUnitOfWork unitOfWork, dynamic query){
+        protected IEnumerable<TDto> GetQueryResult(IUnitOfWork unitOfWork, dynamic query){
             var queryTypes = new List<Type>();
             var queryValues = new List<object>();
             MethodInfo serviceMethodInfo;

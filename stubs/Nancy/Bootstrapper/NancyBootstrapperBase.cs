@@ -41,9 +41,11 @@ namespace Nancy.Bootstrapper
             ConfigureConventions(Conventions);
             ApplicationStartup(ApplicationContainer, ApplicationPipelines);
 
-            // Every module is built once here to read its routes; requests get new instances.
+            // Every module is built once here to read its routes; requests get new instances. A
+            // module the container cannot build (one of another program whose assembly lies in the
+            // same folder) gets no routes.
             var routes = moduleTypes
-                .SelectMany(type => GetModule(ApplicationContainer, type).Routes.Select((route, index) => new RouteEntry(type, index, route)))
+                .SelectMany(type => ReadRoutes(type).Select((route, index) => new RouteEntry(type, index, route)))
                 .ToList();
             var binders = GetLoadedTypes()
                 .Where(t => typeof(IModelBinder).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
@@ -86,6 +88,19 @@ namespace Nancy.Bootstrapper
 
         protected virtual void RequestStartup(TContainer container, IPipelines pipelines, NancyContext context)
         {
+        }
+
+        private IEnumerable<Route> ReadRoutes(Type moduleType)
+        {
+            try
+            {
+                return GetModule(ApplicationContainer, moduleType).Routes.ToList();
+            }
+            catch (Exception e)
+            {
+                System.Diagnostics.Trace.TraceWarning($"Module {moduleType.FullName} left out: {e.Message}");
+                return Enumerable.Empty<Route>();
+            }
         }
 
         private RequestLifetime BeginRequest(NancyContext context)

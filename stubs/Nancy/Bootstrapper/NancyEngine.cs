@@ -1,5 +1,6 @@
 // Stand-in for Nancy (not served): handles one request: static content, then the best matching
-// route (literal segments before captures), then the after-request pipeline.
+// route (literal segments before captures), then the after-request pipeline. An OPTIONS request
+// for a path that has routes of other methods is answered 200 with those methods in "Allow".
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,7 +35,7 @@ namespace Nancy.Bootstrapper
 
         public async Task<NancyContext> HandleRequest(Request request, CancellationToken cancellationToken)
         {
-            var context = new NancyContext { Request = request, ModelBinders = _binders };
+            var context = new NancyContext { Request = request, ModelBinders = _binders, RootPath = _rootPath };
             using (var lifetime = _beginRequest(context))
             {
                 try
@@ -74,6 +75,12 @@ namespace Nancy.Bootstrapper
 
             if (match == null)
             {
+                var allowed = _routes.Where(route => Match(route.Segments, segments) != null).Select(route => route.Method).Distinct().ToList();
+                if (string.Equals(context.Request.Method, "OPTIONS", StringComparison.OrdinalIgnoreCase) && allowed.Any())
+                {
+                    return new Response().WithHeader("Allow", string.Join(", ", allowed));
+                }
+
                 return new Response { StatusCode = HttpStatusCode.NotFound };
             }
 

@@ -1,5 +1,6 @@
 // Stand-in for Nancy (not served): app.UseNancy() initialises the bootstrapper and adds the
 // middleware handing OWIN requests to the Nancy engine; the bootstrapper is disposed with the host.
+// Without a bootstrapper in the options, the application's own bootstrapper class is used.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +19,13 @@ namespace Owin
         {
             var options = new NancyOptions();
             configuration?.Invoke(options);
-            var bootstrapper = options.Bootstrapper;
+            return builder.UseNancy(options);
+        }
+
+        public static IAppBuilder UseNancy(this IAppBuilder builder, NancyOptions options = null)
+        {
+            options = options ?? new NancyOptions();
+            var bootstrapper = options.Bootstrapper ?? Nancy.Bootstrapper.NancyBootstrapperLocator.Locate();
             bootstrapper.Initialise();
             var engine = bootstrapper.GetEngine();
 

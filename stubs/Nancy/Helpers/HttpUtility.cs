@@ -1,0 +1,27 @@
+// Stand-in for Nancy (not served): URL and HTML encoding helpers, handed on to System.Web.
+namespace Nancy.Helpers
+{
+    public static class HttpUtility
+    {
+        /// <summary>
+        /// "%20" and "+" become spaces; UTF-8 escapes become their characters.
+        /// </summary>
+        public static string UrlDecode(string text)
+        {
+            return System.Web.HttpUtility.UrlDecode(text);
+        }
+
+        public static string UrlEncode(string text)
+        {
+            return System.Web.HttpUtility.UrlEncode(text);
+        }
+
+        /// <summary>
+        /// &lt;, &gt;, &amp; and quotes become entities; null stays null.
+        /// </summary>
+        public static string HtmlEncode(string text)
+        {
+            return System.Web.HttpUtility.HtmlEncode(text);
+        }
+    }
+}
