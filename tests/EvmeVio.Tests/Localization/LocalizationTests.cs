@@ -21,19 +21,19 @@ namespace EvmeVio.Tests.Localization
         [Fact]
         public void LookupsReturnTheTextsForTheCultureAskedFor()
         {
-            CultureInfo application = EvmeVio.Localization.Application.Culture, common = Common.Culture, current = LocalizationProperties.CurrentCulture;
+            CultureInfo application = EvmeVio.Localization.Application.Culture, common = EvmeVio.Localization.Common.Culture, current = LocalizationProperties.CurrentCulture;
             try
             {
                 foreach (var language in new[] { "de-DE", "en-US" })
                 {
                     var culture = CultureInfo.CreateSpecificCulture(language);
                     EvmeVio.Localization.Application.Culture = culture;
-                    Common.Culture = culture;
+                    EvmeVio.Localization.Common.Culture = culture;
                     LocalizationProperties.CurrentCulture = culture;
 
                     Assert.Equal("Voller Kalender", EvmeVio.Localization.Application.CalendarDefaultView_ButtonFullSizeView);
                     Assert.Equal("Your license is about to expire", EvmeVio.Localization.Application.ActivationNotification_AboutToExpireHeadline);
-                    Assert.Equal("Ja", Common.Yes);
+                    Assert.Equal("Ja", EvmeVio.Localization.Common.Yes);
                     // An enum value without a text of its own is shown by its name.
                     Assert.Equal("Monday", Tools.GetLocalizedEnumValue(DayOfWeek.Monday));
                 }
@@ -41,7 +41,7 @@ namespace EvmeVio.Tests.Localization
             finally
             {
                 EvmeVio.Localization.Application.Culture = application;
-                Common.Culture = common;
+                EvmeVio.Localization.Common.Culture = common;
                 LocalizationProperties.CurrentCulture = current;
             }
         }
