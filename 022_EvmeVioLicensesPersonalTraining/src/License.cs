@@ -25,7 +25,7 @@ namespace EvmeVio.Licenses.PersonalTraining
 		}
 
 		public override LicenseType LicenseType { get { return LicenseType.PersonalTrainer; } }
-		public override VersionType VersionType { get { return VersionType.Pro; } }
+		public override VersionType VersionType { get { return VersionType.Professional; } }
 
 		public override string GetLicenseTypeString()
 		{

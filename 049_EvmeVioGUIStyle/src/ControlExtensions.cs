@@ -76,5 +76,35 @@ namespace EvmeVio.GUI.Style
         public static float AutoScaleHeightF(this Control control, float v, SizeF autoScaleDimensions) {
             return autoScaleDimensions.Height == 0 || autoScaleDimensions.Height == 96 ? v : v * autoScaleDimensions.Height / 96;
         }
+
+        /// <summary>
+        /// True when the control and all its parents are visible, its form is not minimized and
+        /// some of it lies on a screen.
+        /// </summary>
+        public static bool IsControlVisibleToUser(this Control control) {
+            if (!control.IsHandleCreated)
+                return false;
+            for (Control c = control; c != null; c = c.Parent) {
+                if (!c.Visible)
+                    return false;
+            }
+            Form form = control.FindForm();
+            if (form != null && form.WindowState == FormWindowState.Minimized)
+                return false;
+            Rectangle bounds = control.RectangleToScreen(control.ClientRectangle);
+            foreach (Screen screen in Screen.AllScreens) {
+                if (screen.Bounds.IntersectsWith(bounds))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// True when the control's form is the active form of the application.
+        /// </summary>
+        public static bool IsInForegroundWindow(this Control control) {
+            Form form = control.FindForm();
+            return form != null && Form.ActiveForm == form;
+        }
     }   
 }

@@ -146,9 +146,10 @@ namespace EvmeVio.GUI.Style
         }
 
         public static void RenderReminderDate(Graphics graphics, Rectangle dateRect, IJournaledReminderItem item, bool over, bool renderBorder = true) {
-            // Monitored or matched reminders show their follow-up date, others their due date.
-            var date = item.Status == (int) ReminderStatus.Monitored || item.Status == (int) ReminderStatus.Matched ? item.FollowUpDate : item.DueDate;
-            ReminderRenderType type = item.GetDisplayType();
+            // Reminders followed up or given an appointment show their follow-up date, others their
+            // due date.
+            var date = item.Status == (int) ReminderItemStatus.FollowUp || item.Status == (int) ReminderItemStatus.AppointmentGiven ? item.FollowUpDate : item.DueDate;
+            ReminderRenderType type = (ReminderRenderType) item.GetDisplayType();
             // Hover always uses the full product colour; otherwise pending is yellow, active green
             // and any other type red.
             Color color = !over ? (type == ReminderRenderType.Pending ? EvmeVioStyle.Yellow : (type == ReminderRenderType.Active ? EvmeVioStyle.Green : EvmeVioStyle.Red)) : EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull);

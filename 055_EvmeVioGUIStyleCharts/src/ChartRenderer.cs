@@ -61,9 +61,9 @@ namespace EvmeVio.GUI.Style.Charts
             double[] valuesX = graphListX.ToArray();
             double[] valuesY = graphListY.ToArray();
 
-            BarItem curve = zedChartPane.AddBar(null, valuesX, valuesY, EvmeVioStyle.GetProductColor(ColorGraduations.Maximum));
+            BarItem curve = zedChartPane.AddBar(null, valuesX, valuesY, EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull));
 
-            curve.Bar.Fill = new Fill(new SolidBrush(EvmeVioStyle.GetProductColor(ColorGraduations.Maximum)));
+            curve.Bar.Fill = new Fill(new SolidBrush(EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull)));
             curve.Bar.Border.IsVisible = false;
             // With DateAsOrdinal, every day of the month gets its own evenly spaced slot,
             // including days with zero hours.
@@ -108,13 +108,13 @@ namespace EvmeVio.GUI.Style.Charts
 
             // Only weekdays with at least one check-in get a slice. Each weekday has its own fixed
             // colour, so colours stay the same between customers.
-            if (checkinDays[DayOfWeek.Monday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Monday], EvmeVioStyle.GetProductColor(ColorGraduations.Maximum), 0, Localization.Common.Weekdays_Monday);
-            if (checkinDays[DayOfWeek.Tuesday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Tuesday], EvmeVioStyle.GetProductColor(ColorGraduations.Extreme), 0, Localization.Common.Weekdays_Tuesday);
-            if (checkinDays[DayOfWeek.Wednesday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Wednesday], EvmeVioStyle.GetProductColor(ColorGraduations.VeryStrong), 0, Localization.Common.Weekdays_Wednesday);
-            if (checkinDays[DayOfWeek.Thursday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Thursday], EvmeVioStyle.GetProductColor(ColorGraduations.Strong), 0, Localization.Common.Weekdays_Thursday);
-            if (checkinDays[DayOfWeek.Friday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Friday], EvmeVioStyle.GetProductColor(ColorGraduations.Medium), 0, Localization.Common.Weekdays_Friday);
-            if (checkinDays[DayOfWeek.Saturday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Saturday], EvmeVioStyle.GetProductColor(ColorGraduations.Light), 0, Localization.Common.Weekdays_Saturday);
-            if (checkinDays[DayOfWeek.Sunday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Sunday], EvmeVioStyle.GetProductColor(ColorGraduations.Lightest), 0, Localization.Common.Weekdays_Sunday);
+            if (checkinDays[DayOfWeek.Monday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Monday], EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull), 0, Localization.Common.Weekdays_Monday);
+            if (checkinDays[DayOfWeek.Tuesday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Tuesday], EvmeVioStyle.GetProductColor(ColorGraduations.Color85), 0, Localization.Common.Weekdays_Tuesday);
+            if (checkinDays[DayOfWeek.Wednesday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Wednesday], EvmeVioStyle.GetProductColor(ColorGraduations.Color70), 0, Localization.Common.Weekdays_Wednesday);
+            if (checkinDays[DayOfWeek.Thursday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Thursday], EvmeVioStyle.GetProductColor(ColorGraduations.Color55), 0, Localization.Common.Weekdays_Thursday);
+            if (checkinDays[DayOfWeek.Friday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Friday], EvmeVioStyle.GetProductColor(ColorGraduations.Color40), 0, Localization.Common.Weekdays_Friday);
+            if (checkinDays[DayOfWeek.Saturday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Saturday], EvmeVioStyle.GetProductColor(ColorGraduations.Color25), 0, Localization.Common.Weekdays_Saturday);
+            if (checkinDays[DayOfWeek.Sunday] > 0) zedChartPane.AddPieSlice(checkinDays[DayOfWeek.Sunday], EvmeVioStyle.GetProductColor(ColorGraduations.Color10), 0, Localization.Common.Weekdays_Sunday);
 
             foreach (PieItem curve in zedChartPane.CurveList)
             {
@@ -192,7 +192,7 @@ namespace EvmeVio.GUI.Style.Charts
 
             List<double> graphDataValues = new List<double>(graphData.Values);
             double[] valuesY = graphDataValues.ToArray();
-            zedChartPane.AddCurve(null, null, valuesY, EvmeVioStyle.GetProductColor(ColorGraduations.Maximum), SymbolType.Circle);
+            zedChartPane.AddCurve(null, null, valuesY, EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull), SymbolType.Circle);
 
             zedChartPane.XAxis.Type = AxisType.Text;
             zedChartPane.XAxis.Scale.TextLabels = new List<string>(graphData.Keys).ToArray();
@@ -252,7 +252,7 @@ namespace EvmeVio.GUI.Style.Charts
                 zedChartPane.XAxis.Type = AxisType.DateAsOrdinal;
 				zedChartPane.XAxis.Scale.Format = LocalizationProperties.LocalizedShortDatePattern;
 
-                zedChartPane.AddCurve(null, graphDataX.ToArray(), graphDataY.ToArray(), EvmeVioStyle.GetProductColor(ColorGraduations.Maximum), SymbolType.Circle);
+                zedChartPane.AddCurve(null, graphDataX.ToArray(), graphDataY.ToArray(), EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull), SymbolType.Circle);
 
                 try
                 {
@@ -277,7 +277,7 @@ namespace EvmeVio.GUI.Style.Charts
         /// <summary>
         /// Passing init resets the cycle; without it the index advances by one, wrapping over 0..4.
         /// With init 4 the next call without an argument wraps to 0, so the first slice gets
-        /// Medium, then Strong, and so on. The index is a shared static field, so it is also shared
+        /// Color40, then Color55, and so on. The index is a shared static field, so it is also shared
         /// by charts drawn at the same time.
         /// </summary>
         private static ColorGraduations ColourCycle(int init = -1)
@@ -295,17 +295,17 @@ namespace EvmeVio.GUI.Style.Charts
             switch (ColourCycleIndex)
             {
                 case 0:
-                    return ColorGraduations.Medium;
+                    return ColorGraduations.Color40;
                 case 1:
-                    return ColorGraduations.Strong;
+                    return ColorGraduations.Color55;
                 case 2:
-                    return ColorGraduations.VeryStrong;
+                    return ColorGraduations.Color70;
                 case 3:
-                    return ColorGraduations.Extreme;
+                    return ColorGraduations.Color85;
                 case 4:
-                    return ColorGraduations.Maximum;
+                    return ColorGraduations.ColorFull;
                 default:
-                    return ColorGraduations.Lightest;
+                    return ColorGraduations.Color10;
             }
         }
 
@@ -488,7 +488,7 @@ namespace EvmeVio.GUI.Style.Charts
             for (int i = 0; i < data.Keys.Count; ++i)
                 list.Add(Convert.ToDouble(i));
 
-            zedChartPane.AddBar(null, list.ToArray(), values, EvmeVioStyle.GetProductColor(ColorGraduations.Maximum));
+            zedChartPane.AddBar(null, list.ToArray(), values, EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull));
             zedChartPane.XAxis.Type = AxisType.Text;
             zedChartPane.XAxis.Scale.TextLabels = data.Keys.ToArray();
 

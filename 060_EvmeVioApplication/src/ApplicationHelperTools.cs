@@ -594,5 +594,355 @@ namespace EvmeVio.Application
                 return user.Email;
             return GetSenderEmail(configuration.ServerConfiguration) ?? "";
         }
+
+        #region Start checks
+
+        /// <summary>
+        /// Logs other running instances of this program; two instances on one database get in
+        /// each other's way.
+        /// </summary>
+        public static void CheckRunningProcesses()
+        {
+            try
+            {
+                var current = Process.GetCurrentProcess();
+                var others = Process.GetProcessesByName(current.ProcessName).Where(p => p.Id != current.Id).ToArray();
+                if (others.Length > 0)
+                    Logger.Warn(others.Length + " other instance(s) of " + current.ProcessName + " running: " + string.Join(", ", others.Select(p => p.Id)));
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Cannot check running processes", e);
+            }
+        }
+
+        /// <summary>
+        /// True when the viewer DLL of PDF Architect 2 (ax-pdf-viewer.dll) is installed in one of the
+        /// program folders; it is the file the application offers to remove.
+        /// </summary>
+        public static bool CheckForPDFArchitect()
+        {
+            foreach (var programFiles in new[] { ProgramFiles(), ProgramFilesx86() })
+            {
+                if (string.IsNullOrEmpty(programFiles))
+                    continue;
+                if (File.Exists(Path.Combine(Path.Combine(programFiles, "PDF Architect 2"), "ax-pdf-viewer.dll")))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Hands the entries an earlier run left in the critical error log (see
+        /// <see cref="LogCriticalError"/>) to the application log and starts the log anew.
+        /// </summary>
+        public static void CheckCriticalErrorLog()
+        {
+            try
+            {
+                string file = Path.Combine(CommonUserPath, "critical.log");
+                if (!File.Exists(file))
+                    return;
+                string entries = File.ReadAllText(file);
+                if (entries.Length > 0)
+                    Logger.Error("Critical errors of an earlier run:\r\n" + entries);
+                File.Delete(file);
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Cannot check critical error log", e);
+            }
+        }
+
+        /// <summary>
+        /// Returns the first data folder (common user path, user path) the program cannot write to,
+        /// or an empty string when all can be written.
+        /// </summary>
+        public static string CheckFolderPermissions()
+        {
+            foreach (var folder in new[] { CommonUserPath, UserPath })
+            {
+                try
+                {
+                    Directory.CreateDirectory(folder);
+                    string probe = Path.Combine(folder, CreateId() + ".tmp");
+                    File.WriteAllText(probe, string.Empty);
+                    File.Delete(probe);
+                }
+                catch (Exception e)
+                {
+                    Logger.Error("No write permission on " + folder, e);
+                    return folder;
+                }
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Stores the version of this program as the database version ("DatabaseVersion" property),
+        /// after a database check brought the tables up to it.
+        /// </summary>
+        public static void UpdateDatabaseVersionAttribute()
+        {
+            var datalayer = EvmeVioApplication.Instance.Datalayer;
+            var version = GetVersion().ToString();
+            var properties = datalayer.SelectDataObjects(typeof(Database.DatabaseProperties), "PropertyKey='DatabaseVersion'");
+            if (properties != null && properties.Length > 0)
+            {
+                var property = (Database.DatabaseProperties)properties[0];
+                property.Value = version;
+                datalayer.UpdateDataObject(false, property);
+            }
+            else
+            {
+                datalayer.InsertDataObject(new Database.DatabaseProperties { Key = "DatabaseVersion", Value = version });
+            }
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetGuiResources(IntPtr hProcess, int uiFlags);
+
+        private const int GR_USEROBJECTS = 1;
+
+        /// <summary>
+        /// Number of window-system (USER) objects this process holds; 0 where the system does not
+        /// tell.
+        /// </summary>
+        public static int GetUserObjects()
+        {
+            try
+            {
+                return GetGuiResources(Process.GetCurrentProcess().Handle, GR_USEROBJECTS);
+            }
+            catch (Exception e)
+            {
+                Logger.Debug("Cannot read the number of user objects", e);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Most window-system (USER) objects a process may hold: the USERProcessHandleQuota of the
+        /// system, 10000 (the system's default) when it is not set.
+        /// </summary>
+        public static int GetMaximumUserObjects()
+        {
+            try
+            {
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Windows"))
+                {
+                    var value = key?.GetValue("USERProcessHandleQuota");
+                    if (value is int)
+                        return (int)value;
+                }
+            }
+            catch (Exception e)
+            {
+                Logger.Debug("Cannot read USERProcessHandleQuota", e);
+            }
+            return 10000;
+        }
+
+        /// <summary>
+        /// Downloads <paramref name="url"/> into <paramref name="file"/>, replacing an existing file
+        /// only once the download succeeded (it goes to file + ".tmp" first). False, and the old file
+        /// kept, when the download fails.
+        /// </summary>
+        public static bool DownloadFileWithoutDelete(ref System.Net.WebClient client, string url, string file)
+        {
+            string tmp = file + ".tmp";
+            try
+            {
+                client.DownloadFile(url, tmp);
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Cannot download " + url, e);
+                if (File.Exists(tmp))
+                    File.Delete(tmp);
+                return false;
+            }
+
+            File.Copy(tmp, file, true);
+            File.Delete(tmp);
+            return true;
+        }
+
+        #endregion
+
+        #region Helpers of the GUI parts
+
+        /// <summary>
+        /// Bit width of the operating system (32 or 64).
+        /// </summary>
+        public static int GetBits
+        {
+            get { return Environment.Is64BitOperatingSystem ? 64 : 32; }
+        }
+
+        /// <summary>
+        /// Works out the last date of a recurrence rule between two dates; the workout GUI sets it
+        /// (the rule parser lives there).
+        /// </summary>
+        public static Func<string, DateTime, DateTime, DateTime> GetLastReccurenceAction;
+
+        /// <summary>
+        /// Last date of the recurrence <paramref name="rrule"/>; the end date while no
+        /// <see cref="GetLastReccurenceAction"/> is set.
+        /// </summary>
+        public static DateTime GetLastReccurrence(string rrule, DateTime startDate, DateTime endDate)
+        {
+            return GetLastReccurenceAction != null ? GetLastReccurenceAction(rrule, startDate, endDate) : endDate;
+        }
+
+        /// <summary>
+        /// The average time of the last database operations as a status: up to 10 ms very good,
+        /// 25 ms good, 50 ms average, 100 ms slowed, 250 ms slow, above that bad.
+        /// </summary>
+        public static DatabaseStatus AverageDatabaseTimingStatus
+        {
+            get
+            {
+                double average = AverageDatabaseTiming();
+                if (average <= 10)
+                    return DatabaseStatus.VeryGood;
+                if (average <= 25)
+                    return DatabaseStatus.Good;
+                if (average <= 50)
+                    return DatabaseStatus.Average;
+                if (average <= 100)
+                    return DatabaseStatus.Slowed;
+                if (average <= 250)
+                    return DatabaseStatus.Slow;
+                return DatabaseStatus.Bad;
+            }
+        }
+
+        /// <summary>
+        /// Tests the database by opening and closing a session. While that fails,
+        /// <paramref name="askToWait"/> decides whether to wait (the status window shows meanwhile)
+        /// and test again; false when the user gives up. The last failure is kept in
+        /// <see cref="DataBaseTestError"/>.
+        /// </summary>
+        public static bool CheckAndWaitForDatabaseConnection(Func<bool> askToWait, IStatusForm statusForm)
+        {
+            while (true)
+            {
+                try
+                {
+                    var datalayer = EvmeVioApplication.Instance.Datalayer;
+                    datalayer.CloseSession(datalayer.OpenSession());
+                    DataBaseTestError = null;
+                    return true;
+                }
+                catch (Exception e)
+                {
+                    DataBaseTestError = e;
+                    Logger.Error("Database connection test failed", e);
+                }
+
+                if (askToWait == null || !askToWait())
+                    return false;
+
+                statusForm?.Show(null);
+                System.Threading.Thread.Sleep(2000);
+                statusForm?.Hide();
+            }
+        }
+
+        /// <summary>
+        /// True for no image or a disposed one.
+        /// </summary>
+        public static bool ImageIsNUllOrDisposed(System.Drawing.Image image)
+        {
+            if (image == null)
+                return true;
+            try
+            {
+                return image.Width <= 0;
+            }
+            catch (ArgumentException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// The e-mail address a customer uses for the online services: the alternative address
+        /// when one is set, else the contact address.
+        /// </summary>
+        public static string GetOnlineEmail(DataObjects.Customer customer)
+        {
+            if (customer == null)
+                return null;
+            return !string.IsNullOrEmpty(customer.OnlineServiceAlternativeEmail?.Trim())
+                ? customer.OnlineServiceAlternativeEmail
+                : customer.Contact.Email;
+        }
+
+        /// <summary>
+        /// Keeps the team members of the current CRM location and those without a location; all
+        /// of them while no location is current.
+        /// </summary>
+        public static List<Dongle.UserManagement.ITeamMember> FilterTeamMemberListByCurrentLocation(List<Dongle.UserManagement.ITeamMember> teamMembers)
+        {
+            var location = EvmeVioApplication.Instance?.CRM?.CurrentLocation;
+            if (teamMembers == null || location == null)
+                return teamMembers;
+            return teamMembers.Where(t => string.IsNullOrEmpty(t.CRMLocationId) || t.CRMLocationId == location.Id).ToList();
+        }
+
+        private const string LanvaRioAttributeTypePrefix = "mc_";
+
+        /// <summary>
+        /// The lanvaRio form of an attribute type: the plain type with the "mc_" prefix.
+        /// </summary>
+        public static string LanvaRioAttributeTypeMapper(string attributeType)
+        {
+            if (string.IsNullOrEmpty(attributeType) || attributeType.StartsWith(LanvaRioAttributeTypePrefix))
+                return attributeType;
+            return LanvaRioAttributeTypePrefix + attributeType;
+        }
+
+        /// <summary>
+        /// The plain form of a lanvaRio attribute type: without the "mc_" prefix.
+        /// </summary>
+        public static string LanvaRioAttributeTypeReverseMapper(string attributeType)
+        {
+            if (string.IsNullOrEmpty(attributeType) || !attributeType.StartsWith(LanvaRioAttributeTypePrefix))
+                return attributeType;
+            return attributeType.Substring(LanvaRioAttributeTypePrefix.Length);
+        }
+
+        /// <summary>
+        /// State of a Windows service; a running service counts as active.
+        /// </summary>
+        public enum ServiceStatus
+        {
+            NotFound,
+            Inactive,
+            Active,
+            Running = Active
+        }
+
+        /// <summary>
+        /// State of the Windows service <paramref name="serviceName"/>; NotFound where it is not
+        /// installed or the system has no service control.
+        /// </summary>
+        public static ServiceStatus CheckWindowsService(string serviceName)
+        {
+            try
+            {
+                using (var service = new System.ServiceProcess.ServiceController(serviceName))
+                    return service.Status == System.ServiceProcess.ServiceControllerStatus.Running ? ServiceStatus.Running : ServiceStatus.Inactive;
+            }
+            catch (Exception e)
+            {
+                Logger.Debug("Service " + serviceName + " not found", e);
+                return ServiceStatus.NotFound;
+            }
+        }
+
+        #endregion
     }
 }

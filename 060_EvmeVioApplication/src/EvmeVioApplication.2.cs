@@ -199,7 +199,7 @@ namespace EvmeVio.Application
     /// </summary>
     public enum DatabaseStatus
     {
-        Verygood,
+        VeryGood,
         Good,
         Average,
         Slowed,

@@ -6,17 +6,17 @@ namespace EvmeVio.Application
     /// <summary>
     /// Base of the application's coded exceptions. The message is looked up by error code in the
     /// system dictionary of the exception's error group ("datalayer", "usermanager", ...) and
-    /// filled with the parameters.
+    /// filled with the parameters. Raised as it is, it belongs to the "miscellaneous" group.
     /// </summary>
-    public abstract class EvmeVioException : Exception
+    public class EvmeVioException : Exception
     {
-        protected EvmeVioException(int errorcode, params object[] parameter)
+        public EvmeVioException(int errorcode, params object[] parameter)
         {
             ErrorCode = errorcode;
             Parameter = parameter;
         }
 
-        protected EvmeVioException(int errorcode, Exception innerException, params object[] parameter)
+        public EvmeVioException(int errorcode, Exception innerException, params object[] parameter)
             : base(null, innerException)
         {
             ErrorCode = errorcode;
@@ -27,7 +27,7 @@ namespace EvmeVio.Application
 
         public object[] Parameter { get; }
 
-        public abstract string ErrorGroupName { get; }
+        public virtual string ErrorGroupName { get { return "miscellaneous"; } }
 
         public override string Message
         {

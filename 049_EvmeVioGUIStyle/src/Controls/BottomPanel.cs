@@ -23,7 +23,7 @@ namespace EvmeVio.GUI.Style.Controls
         {
             e.Graphics.Clear(EvmeVioStyle.Background);
 
-            Image raster = Resources.background_raster;
+            Image raster = Properties.Resources.background_raster;
 
             for (int ypos = 0; ypos < Height; ypos += raster.Height)
             {

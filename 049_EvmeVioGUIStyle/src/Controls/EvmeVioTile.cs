@@ -159,7 +159,7 @@ namespace EvmeVio.GUI.Style.Controls
             var boxrect = new Rectangle(0, 0, Width - 1, Height - 1);
             var bartext = new Rectangle(1, Height - TextHeight, Width - 2, TextHeight);
 
-            Bitmap raster = Resources.background_box;
+            Bitmap raster = Properties.Resources.background_box;
             // Centres the box background horizontally at the top, shifted one pixel right.
             pe.Graphics.DrawImage(raster, (Width / 2f - raster.Width / 2f) + 1,0);
 
@@ -227,7 +227,7 @@ namespace EvmeVio.GUI.Style.Controls
         {
             if (Selected)
             {
-                EvmeVioRenderer.RenderRoundedIcon(g, imgposition, Resources.icon_tile_selected_white,
+                EvmeVioRenderer.RenderRoundedIcon(g, imgposition, Properties.Resources.icon_tile_selected_white,
                                                     EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull), Color.Transparent);
             }
             else if (Image != null)

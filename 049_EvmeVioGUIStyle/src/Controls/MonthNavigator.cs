@@ -248,7 +248,7 @@ namespace EvmeVio.GUI.Style.Controls
             this._buttonDayPrevious.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this._buttonDayPrevious.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this._buttonDayPrevious.FlatStyle = FlatStyle.Flat;
-            this._buttonDayPrevious.Image = Resources.icon_arrowleft_greydark;
+            this._buttonDayPrevious.Image = Properties.Resources.icon_arrowleft_greydark;
             this._buttonDayPrevious.Location = new Point(0, 0);
             this._buttonDayPrevious.Name = "_buttonDayPrevious";
             this._buttonDayPrevious.Size = new Size(30, 40);
@@ -265,7 +265,7 @@ namespace EvmeVio.GUI.Style.Controls
             this._buttonDayNext.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this._buttonDayNext.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this._buttonDayNext.FlatStyle = FlatStyle.Flat;
-            this._buttonDayNext.Image = Resources.icon_arrowright_greydark;
+            this._buttonDayNext.Image = Properties.Resources.icon_arrowright_greydark;
             this._buttonDayNext.Location = new Point(370, 0);
             this._buttonDayNext.Name = "_buttonDayNext";
             this._buttonDayNext.Size = new Size(30, 40);

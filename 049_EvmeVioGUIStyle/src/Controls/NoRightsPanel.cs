@@ -88,7 +88,7 @@ namespace EvmeVio.GUI.Style.Controls
             // _labelImage
             // 
             this._labelImage.Anchor = AnchorStyles.None;
-            this._labelImage.Image = Resources.icon_circleexclamationmark;
+            this._labelImage.Image = Properties.Resources.icon_circleexclamationmark;
             this._labelImage.Location = new Point(160, 210);
             this._labelImage.Name = "_labelImage";
             this._labelImage.Size = new Size(130, 100);

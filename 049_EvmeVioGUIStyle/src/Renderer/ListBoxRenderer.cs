@@ -12,7 +12,7 @@ namespace EvmeVio.GUI.Style.Renderer
             graphics.SetClip(itemBounds);
             graphics.Clear(EvmeVioStyle.Background);
             // Any non-default style gets the grey fill.
-            if (style != ListBoxItemRenderStyle.Default)
+            if (style != ListBoxItemRenderStyle.Normal)
             {
                 using (Brush backgroundFill = EvmeVioRendererHelper.CreateBrushFromColor(EvmeVioStyle.Gray_10))
                 {

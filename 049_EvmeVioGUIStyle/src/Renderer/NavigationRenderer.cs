@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using EvmeVio.Application;
-using EvmeVio.GUI.Style.Controls.Navigation;
+using MainNavigation = EvmeVio.GUI.Style.Controls.Navigation.MainNavigation;
 
 namespace EvmeVio.GUI.Style.Renderer
 {

@@ -51,7 +51,7 @@ namespace EvmeVio.Application.Calendar
         public DateTime LastGoogleUpdate { get; set; }
         public string ExternalId { get; set; }
         public bool IsIterationTemplate { get; set; }
-        public IterationType IterationType = IterationType.NoIteration;
+        public IterationType IterationType = IterationType.None;
         public List<DateTime> IterationShowDates { get; internal set; }
         public string CustomIterationTemplateId { get; set; }
         public string ResourceId { get; set; }
@@ -61,7 +61,7 @@ namespace EvmeVio.Application.Calendar
         public string UnknownParticipantsString { get; set; }
         public string ExternalProperties { get; set; }
         public List<DateTime> IterationExceptionDates { get; set; }
-        public IList<AppointmentCustomerRelation> Participants { get; private set; }
+        public IList<AppointmentCustomerRelation> Participants { get; private set; } = new List<AppointmentCustomerRelation>();
 
         private Category _category;
 
@@ -182,13 +182,13 @@ namespace EvmeVio.Application.Calendar
             {
                 // For a series, the occurrence date set through the setter wins over Begin. Begin
                 // carries the date of the series start.
-                if (IterationType != IterationType.NoIteration && _actualIterationBegin.HasValue)
+                if (IterationType != IterationType.None && _actualIterationBegin.HasValue)
                     return _actualIterationBegin.Value;
                 return Begin;
             }
             set
             {
-                if (IterationType != IterationType.NoIteration)
+                if (IterationType != IterationType.None)
                 {
                     // For a recurring appointment this keeps the stored date and takes only the
                     // time of day from the value. Setting 2024-03-05 14:30 on a series that begins
@@ -209,13 +209,13 @@ namespace EvmeVio.Application.Calendar
             get
             {
                 // Returns the occurrence end if one was set, otherwise the stored End.
-                if (IterationType != IterationType.NoIteration && _actualIterationEnd.HasValue)
+                if (IterationType != IterationType.None && _actualIterationEnd.HasValue)
                     return _actualIterationEnd.Value;
                 return End;
             }
             set
             {
-                if (IterationType != IterationType.NoIteration)
+                if (IterationType != IterationType.None)
                 {
                     // Same rule as ActualBegin: the series keeps its End date and only the time of
                     // day changes.
@@ -280,7 +280,7 @@ namespace EvmeVio.Application.Calendar
 
         public string CreatedBy { get; set; }
         public string SyncToken { get; set; }
-		public List<IAlarm> Alarms { get; set; }
+		public List<IAlarm> Alarms { get; set; } = new List<IAlarm>();
         public int DBId { get; internal set; }
         public DateTime LastEditedOn { get; internal set; }
         public DateTime CreatedOn { get; internal set; }
@@ -744,9 +744,9 @@ namespace EvmeVio.Application.Calendar
         private string CreateSyncAttendeesErrorNotice(SyncItemStatus status, bool bookingIntoAppointment)
         {
             if (bookingIntoAppointment)
-                return string.Format(Localization.Application.AppointmentCustomerRelation_BookingInFailed, Title, $"{ActualBegin.ToString(LocalizationProperties.CurrentCulture.DateTimeFormat.ShortDatePattern)} {Tools.GetStartTimeString(ActualBegin)}", ApplicationHelperTools.GetEnumName(status));
+                return string.Format(Localization.Application.AppointmentCustomerRelation_BookingInFailed, Title, $"{ActualBegin.ToString(LocalizationProperties.CurrentCulture.DateTimeFormat.ShortDatePattern)} {Localization.Tools.GetStartTimeString(ActualBegin)}", ApplicationHelperTools.GetEnumName(status));
             else
-                return string.Format(Localization.Application.AppointmentCustomerRelation_BookingOutFailed, Title, $"{ActualBegin.ToString(LocalizationProperties.CurrentCulture.DateTimeFormat.ShortDatePattern)} {Tools.GetStartTimeString(ActualBegin)}", ApplicationHelperTools.GetEnumName(status));
+                return string.Format(Localization.Application.AppointmentCustomerRelation_BookingOutFailed, Title, $"{ActualBegin.ToString(LocalizationProperties.CurrentCulture.DateTimeFormat.ShortDatePattern)} {Localization.Tools.GetStartTimeString(ActualBegin)}", ApplicationHelperTools.GetEnumName(status));
         }
 
         /// <summary>
@@ -956,7 +956,7 @@ namespace EvmeVio.Application.Calendar
             return newAppointment;
         }
 
-        public object CloneWithoutParticipants()
+        public Appointment CloneWithoutParticipants()
         {
             return new Appointment
             {

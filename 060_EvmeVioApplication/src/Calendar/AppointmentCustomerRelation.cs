@@ -143,7 +143,7 @@ namespace EvmeVio.Application.Calendar
             // This constructor reads CRMInformation without a null check, while the public
             // constructor guards it and falls back to an empty string.
             this.CustomerProfileId = customer.CRMInformation.CRMCategoryId;
-            this.CustomerFullName = customer.Name.LocalizedCustomerFullName(customer.GivenName);
+            this.CustomerFullName = Localization.LocalizationProperties.LocalizedCustomerFullName(customer.Name, customer.GivenName);
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace EvmeVio.Application.Calendar
                 // Denormalised copies of customer data so relation queries need not join the
                 // customer table; a later change to the customer is not reflected here.
                 this.CustomerProfileId = customer.CRMInformation != null ? customer.CRMInformation.CRMCategoryId : string.Empty;
-                this.CustomerFullName = customer.Name.LocalizedCustomerFullName(customer.GivenName);
+                this.CustomerFullName = Localization.LocalizationProperties.LocalizedCustomerFullName(customer.Name, customer.GivenName);
             }
             else
             {

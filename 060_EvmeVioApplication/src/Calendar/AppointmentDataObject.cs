@@ -259,6 +259,15 @@ namespace EvmeVio.Application.Calendar
         }
 
         /// <summary>
+        /// Orders rows of one appointment: the highest Version first, equal versions by DBId.
+        /// </summary>
+        private static int DBVersionComparer(AppointmentDataObject x, AppointmentDataObject y)
+        {
+            int result = y.Version.CompareTo(x.Version);
+            return result != 0 ? result : x.DBId.CompareTo(y.DBId);
+        }
+
+        /// <summary>
         /// The new way of properties check: on service api
         /// </summary>
 		internal bool CheckIfAppointmentNeedsSyncApiService()

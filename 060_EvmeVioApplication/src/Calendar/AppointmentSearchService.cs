@@ -134,7 +134,7 @@ namespace EvmeVio.Application.Calendar
             // to 2 April does.
             if (CachedDatabaseReply == null || parameters.StartDate < CacheStartDate || parameters.EndDate > CacheEndDate)
             {
-                CachedDatabaseReply = AppointmentRepository.GetAppointmentsForSearchForm(parameters.StartDate, parameters.EndDate, sessionId);
+                CachedDatabaseReply = AppointmentRepository.GetAppointmentsForSearchForm(parameters.StartDate, parameters.EndDate, sessionId, false);
                 CacheStartDate = parameters.StartDate;
                 CacheEndDate = parameters.EndDate;
             }
@@ -426,7 +426,7 @@ namespace EvmeVio.Application.Calendar
                 // Inactive members are skipped. Members not always shown in the calendar are
                 // skipped too, except the current user.
                 if (!teamMember.IsActive) continue;
-                if (teamMember.ShowInCalendar != TeamMemberCalendarVisibility.Always && teamMember.TeamMemberId != currentUser.TeamMemberId) continue;
+                if (teamMember.ShowInCalendar != CalendarVisibility.Visible && teamMember.TeamMemberId != currentUser.TeamMemberId) continue;
 
                 for (var date = parameters.StartDate.Date; date < parameters.EndDate; date = date.AddDays(1))
                 {

@@ -165,7 +165,7 @@ namespace EvmeVio.Application.Calendar
                                     continue;
                                 // Only plain single appointments are copied; series templates and
                                 // series instances are left out.
-                                if (dayDataAppointment.IsIterationTemplate || !String.IsNullOrEmpty(dayDataAppointment.IterationTemplateId) || dayDataAppointment.IterationType != AppointmentIterationTypes.Single)
+                                if (dayDataAppointment.IsIterationTemplate || !String.IsNullOrEmpty(dayDataAppointment.IterationTemplateId) || dayDataAppointment.IterationType != Application.CalendarSync.IterationType.None)
                                     continue;
                                 var copyTask = task.CopyParticipants ? (Appointment)dayDataAppointment.Clone() : dayDataAppointment.CloneWithoutParticipants();
                                 // A fresh id makes the copy a new appointment, and each
@@ -286,7 +286,7 @@ namespace EvmeVio.Application.Calendar
                                     continue;
                                 if (dayDataAppointment.IsOnlineBooked || dayDataAppointment.IsOnlineCourse)
                                     continue;
-                                if (dayDataAppointment.IsIterationTemplate || !String.IsNullOrEmpty(dayDataAppointment.IterationTemplateId) || dayDataAppointment.IterationType != AppointmentIterationTypes.Single)
+                                if (dayDataAppointment.IsIterationTemplate || !String.IsNullOrEmpty(dayDataAppointment.IterationTemplateId) || dayDataAppointment.IterationType != Application.CalendarSync.IterationType.None)
                                     continue;
                                 var copyTask = task.CopyParticipants ? (Appointment) dayDataAppointment.Clone() : dayDataAppointment.CloneWithoutParticipants();
                                 copyTask.AppointmentId = Guid.NewGuid().ToString();

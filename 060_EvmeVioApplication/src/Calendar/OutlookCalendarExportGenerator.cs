@@ -45,10 +45,10 @@ namespace EvmeVio.Application.Calendar
             item.UID = appointment.AppointmentId;
             // Sequence 1 on a cancel is higher than the 0 sent on publish, so the client treats
             // the cancel as the newer version.
-            item.Sequence = method == AllowedCalendarMethod.PUBLISH ? 0 : 1;
-            item.Status = method == AllowedCalendarMethod.PUBLISH ? EventStatus.Confirmed : EventStatus.Cancelled;
+            item.Sequence = method == AllowedCalendarMethod.Publish ? 0 : 1;
+            item.Status = method == AllowedCalendarMethod.Publish ? EventStatus.Confirmed : EventStatus.Cancelled;
 
-            if (method == AllowedCalendarMethod.PUBLISH)
+            if (method == AllowedCalendarMethod.Publish)
             {
                 // Two display reminders are added only on publish: two hours and one day before
                 // the start.
@@ -181,9 +181,9 @@ namespace EvmeVio.Application.Calendar
                 item.Description = ApplicationHelperTools.JoinAppointmentNotes(bookedAppointment.Note, bookedAppointment.PublicNotes);
                 item.IsAllDay = false;
                 item.UID = bookedAppointment.AppointmentId;
-                item.Sequence = method == AllowedCalendarMethod.PUBLISH ? 0 : 1;
-                item.Status = method == AllowedCalendarMethod.PUBLISH ? EventStatus.Confirmed : EventStatus.Cancelled;
-                if (method == AllowedCalendarMethod.PUBLISH)
+                item.Sequence = method == AllowedCalendarMethod.Publish ? 0 : 1;
+                item.Status = method == AllowedCalendarMethod.Publish ? EventStatus.Confirmed : EventStatus.Cancelled;
+                if (method == AllowedCalendarMethod.Publish)
                 {
                     item.Alarms.Add(new Alarm { Trigger = new Trigger(new TimeSpan(-2, 0, 0)), Action = AlarmAction.Display, Description = "Reminder" });
                     item.Alarms.Add(new Alarm { Trigger = new Trigger(new TimeSpan(-1, 0, 0, 0)), Action = AlarmAction.Display, Description = "Reminder" });
@@ -253,9 +253,9 @@ namespace EvmeVio.Application.Calendar
                 item.Description = ApplicationHelperTools.JoinAppointmentNotes(bookedAppointment.Note, bookedAppointment.PublicNotes);
                 item.IsAllDay = false;
                 item.UID = bookedAppointment.AppointmentId;
-                item.Sequence = method == AllowedCalendarMethod.PUBLISH ? 0 : 1;
-                item.Status = method == AllowedCalendarMethod.PUBLISH ? EventStatus.Confirmed : EventStatus.Cancelled;
-                if (method == AllowedCalendarMethod.PUBLISH)
+                item.Sequence = method == AllowedCalendarMethod.Publish ? 0 : 1;
+                item.Status = method == AllowedCalendarMethod.Publish ? EventStatus.Confirmed : EventStatus.Cancelled;
+                if (method == AllowedCalendarMethod.Publish)
                 {
                     item.Alarms.Add(new Alarm { Trigger = new Trigger(new TimeSpan(-2, 0, 0)), Action = AlarmAction.Display, Description = "Reminder" });
                     item.Alarms.Add(new Alarm { Trigger = new Trigger(new TimeSpan(-1, 0, 0, 0)), Action = AlarmAction.Display, Description = "Reminder" });
@@ -352,7 +352,7 @@ namespace EvmeVio.Application.Calendar
             string where = "IterationTemplateId = '" + iterationTemplateId?.Replace("'", "''") + "'";
             return
                 EvmeVioApplication.Instance.Datalayer.SelectDataObjects(sessionId, typeof(CustomIterationTemplate),
-                    where: where).Cast<CustomIterationTemplate>().FirstOrDefault();
+                    filter: where).Cast<CustomIterationTemplate>().FirstOrDefault();
         }
 
         private static CustomIterationTemplate CreateNewIterationTemplate(IEvent iEvent)

@@ -1,5 +1,4 @@
 using System;
-using Globalization = EvmeVio.Application.Globalization.GlobalizationManager;
 namespace EvmeVio.Application.DataObjects
 {
     /// <summary>
@@ -43,7 +42,7 @@ namespace EvmeVio.Application.DataObjects
         {
             // The format string is looked up under the Customer type, not CustomerInternal.
             // Parameters in order: version, short date of last change, editor.
-            var line = Globalization.Instance.GetString(typeof(Customer), "customerInfoString");
+            var line = Globalization.GlobalizationManager.Instance.GetString(typeof(Customer), "customerInfoString");
             return ApplicationHelperTools.FillParams(line, new object[] { Version, LastChange.ToShortDateString(), ChangedBy });
         }
     }

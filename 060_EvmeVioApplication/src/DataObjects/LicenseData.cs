@@ -8,7 +8,7 @@ namespace EvmeVio.Application.DataObjects
         /// <summary>
         /// Holds the values as passed, with no validation; null strings are kept as null.
         /// </summary>
-        public LicenseData(long licenseCode, string licenseType, string updaterCompatibleLicenseType, LicenseType licenseUserTypeEnum, VersionType versionType, string licenseJobId, string id, string serial, string name, string business, string address, string zip, string city, string phone, string fax, string cell, string internet, string email, bool isOpen, string locationId, int maxCustomersPerMonth, int maxCustomersPerYear, string apiCode, string productIdentifier, string contractNo)
+        public LicenseData(long licenseCode, string licenseType, string updaterCompatibleLicenseType, LicenseUserType licenseUserTypeEnum, VersionType versionType, string licenseJobId, string id, string serial, string name, string business, string address, string zip, string city, string phone, string fax, string cell, string internet, string email, bool isOpen, string locationId, int maxCustomersPerMonth, int maxCustomersPerYear, string apiCode, string productIdentifier, string contractNo)
         {
             this.LicenseType = licenseType;
             this.UpdaterCompatibleLicenseType = updaterCompatibleLicenseType;
@@ -57,7 +57,7 @@ namespace EvmeVio.Application.DataObjects
         public string Internet { get; private set; }
         public string Email { get; private set; }
         public string LocationId { get; private set; }
-        public LicenseType LicenseUserType { get; private set; }
+        public LicenseUserType LicenseUserType { get; private set; }
         public string ProductIdentifier { get; private set; }
         public int MaxCustomersPerMonth { get; private set; }
         public int MaxCustomersPerYear { get; private set; }

@@ -6,7 +6,8 @@ namespace EvmeVio.Application.Database
     /// <summary>
     /// Base of every stored data object. The Table class reads the public fields carrying a
     /// DataField attribute (these included) and fills DBId, Version, Created, LastChange,
-    /// CreatedBy, ChangedBy and LocationId on insert and update.
+    /// CreatedBy, ChangedBy and LocationId on insert and update; State and LastSync belong to the
+    /// synchronisation.
     /// </summary>
     [Serializable]
     public abstract class AbstractDataObject
@@ -39,5 +40,17 @@ namespace EvmeVio.Application.Database
         /// </summary>
         [DataField("locationId", false, DataFieldTypes.VarChar, 36)]
         public string LocationId;
+
+        /// <summary>
+        /// State of the row as the synchronisation keeps it (for example deleted on the server).
+        /// </summary>
+        [DataField("State", false, DataFieldTypes.Integer)]
+        public int State;
+
+        /// <summary>
+        /// When the row was last synchronised; MinValue while it never was.
+        /// </summary>
+        [DataField("LastSync", false, DataFieldTypes.Date)]
+        public DateTime LastSync = DateTime.MinValue;
     }
 }

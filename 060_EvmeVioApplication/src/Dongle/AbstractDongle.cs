@@ -9,6 +9,19 @@ namespace EvmeVio.Application.Dongle
     /// </summary>
     public abstract class AbstractDongleData
     {
+        /// <summary>
+        /// Marker our cards carry (bytes 32 to 36). The maker's marker is not part of this build, so
+        /// no card is taken as one of ours.
+        /// </summary>
+        protected const string EvmeVioDescriptor = null;
+
+        /// <summary>
+        /// Drops the content when the carrier is removed; the base holds nothing.
+        /// </summary>
+        public virtual void Dispose()
+        {
+        }
+
         internal virtual string GetUserId()
         {
             return null;

@@ -44,6 +44,20 @@ namespace EvmeVio.Application.Dongle
 
         public virtual int ContentLevel { get { return 0; } }
 
+        /// <summary>
+        /// An open licence names no user (unpersonalized), a licence with one named user is a
+        /// single-user licence, several named users are personalized.
+        /// </summary>
+        public LicenseUserType LicenseUserType
+        {
+            get
+            {
+                if (IsOpenLicense)
+                    return LicenseUserType.Unpersonalized;
+                return IsSingleUser ? LicenseUserType.Single : LicenseUserType.Personalized;
+            }
+        }
+
         public bool IsValid
         {
             get
@@ -127,7 +141,7 @@ namespace EvmeVio.Application.Dongle
                 return null;
 
             return new DataObjects.LicenseData(LicenseCode, GetLicenseTypeString(), GetUpdaterCompatibleLicenseTypeString(),
-                LicenseType, VersionType, GetLicenseJobIdentifier(), _data.Id, _data.Serial, _data.Name, _data.Business,
+                LicenseUserType, VersionType, GetLicenseJobIdentifier(), _data.Id, _data.Serial, _data.Name, _data.Business,
                 _data.Street, _data.PLZ, _data.City, _data.Phone, _data.Fax, _data.Cellphone, _data.Internet, _data.Email,
                 _data.IsOpenLicense, _data.Id, _data.MaxCustomersPerMonth, _data.MaxCustomersPerYear, _data.ApiCode,
                 ProductIdentifier, _data.ContractNo);

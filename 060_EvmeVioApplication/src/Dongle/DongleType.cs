@@ -12,5 +12,9 @@ namespace EvmeVio.Application.Dongle
         SmartCard = 4,
         SystemBound = 5,
         HardwareLocked = 6,
+        /// <summary>
+        /// No carrier chosen yet; the user manager refuses to start with it.
+        /// </summary>
+        Default = 7,
     }
 }

@@ -6,6 +6,7 @@ namespace EvmeVio.Application.Dongle
 	public enum LicenseType
 	{
 		SingleUser = 0,
-		MultiUser = 1
+		MultiUser = 1,
+		PersonalTrainer = 2
 	}
 }

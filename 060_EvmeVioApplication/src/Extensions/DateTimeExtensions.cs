@@ -33,6 +33,38 @@ namespace EvmeVio.Application
         }
 
         /// <summary>
+        /// Seconds since 1970-01-01 00:00 UTC.
+        /// </summary>
+        public static long ToUnixTimestamp(this DateTime date)
+        {
+            return (long)(date.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+        }
+
+        /// <summary>
+        /// The first day (00:00) of the date's month.
+        /// </summary>
+        public static DateTime First(this DateTime date)
+        {
+            return new DateTime(date.Year, date.Month, 1);
+        }
+
+        /// <summary>
+        /// The last day (00:00) of the date's month.
+        /// </summary>
+        public static DateTime Last(this DateTime date)
+        {
+            return date.First().AddMonths(1).AddDays(-1);
+        }
+
+        /// <summary>
+        /// The last given weekday (00:00) of the date's month.
+        /// </summary>
+        public static DateTime Last(this DateTime date, DayOfWeek dayOfWeek)
+        {
+            return date.GetDayInMonth(dayOfWeek, 999);
+        }
+
+        /// <summary>
         /// The n-th given weekday of the date's month (1 = first ... 5 = fifth, 999 = last), or
         /// DateTime.MinValue when the month has no such day.
         /// </summary>

@@ -260,7 +260,7 @@ namespace EvmeVio.Application.Messaging
         private void LoadNewsFeed()
         {
             // A disabled online status skips the download, so the cached file is used unchanged.
-            if (EvmeVioApplication.Instance != null && EvmeVioApplication.Instance.OnlineStatus != OnlineStatus.Disabled)
+            if (EvmeVioApplication.Instance != null && EvmeVioApplication.Instance.OnlineStatus != Tools.OnlineObserver.OnlineStatus.Disconnected)
             {
                 var request = WebRequest.Create(EvmeVioApplication.Instance.Configuration.CommonConfig.NewsReaderConfig.Service);
                 request.Timeout = EvmeVioApplication.Instance.Configuration.CommonConfig.NewsReaderConfig.TimeOut;

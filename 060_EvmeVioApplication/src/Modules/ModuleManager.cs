@@ -113,14 +113,15 @@ namespace EvmeVio.Application.Modules {
 
             // Created for its side effects only; the instance is not kept here.
             new ModuleApplicationContext (
-                manager:     this,
-                database:    new ModuleDatalayerBridge (_application.Datalayer),
-                mail:        null,
-                network:     null,
-                print:       null,
-                gui:         _guiInterface,
-                device:      null,
-                cachepath:   moduleConfigPath);
+                moduleAccess:       this,
+                dataAccess:         new ModuleDatalayerBridge (_application.Datalayer),
+                ressourceAccess:    null,
+                printAccess:        null,
+                workoutAccess:      null,
+                inputprocessAccess: _guiInterface,
+                studio:             null,
+                configPath:         moduleConfigPath,
+                reminder:           null);
 
             // Order matters: modules are loaded and reset before the template, structure and state
             // managers, which take the factory as input.

@@ -39,7 +39,7 @@ namespace EvmeVio.Application.Printing {
       var printDefinitions = new List<ICustomPrintDefinition>( customeDefinitions.Values );
 
       using ( var xslReader = new StringReader( ( ( PrintManager )EvmeVioApplication.Instance.Printing ).CreatePrintLayout( template, modules, printDefinitions.ToArray() ) ) ) {
-        string fixedXsl = xslReader.ReadToEnd().ProcessURLPath();
+        string fixedXsl = ApplicationHelperTools.ProcessURLPath(xslReader.ReadToEnd());
         xslt.Load( new XmlTextReader( new StringReader( fixedXsl ) ) );
       }
 
@@ -51,7 +51,7 @@ namespace EvmeVio.Application.Printing {
       var enc = new UTF8Encoding(false); //non BOM !
       using ( var stream = new FileStream( templateFile, FileMode.Open, FileAccess.Read ) )
       using ( var sr = new StreamReader(stream, enc ) ) {
-        var fixedXsl = ( sr.ReadToEnd().ProcessURLPath() );
+        var fixedXsl = ( ApplicationHelperTools.ProcessURLPath(sr.ReadToEnd()) );
         xslt.Load( new XmlTextReader( new StringReader( fixedXsl ) ) );
       }
 
@@ -60,7 +60,7 @@ namespace EvmeVio.Application.Printing {
 
     public byte[] RenderSummary( string xml, Dictionary<string, Image> images ) {
       var printingConfig = EvmeVioApplication.Instance.Printing.GetPrintTemplate();
-      return RenderCustom( xml, images, printingConfig.SummaryTemplate.ProcessPath() );
+      return RenderCustom( xml, images, ApplicationHelperTools.ProcessPath(printingConfig.SummaryTemplate) );
     }
   }
 }

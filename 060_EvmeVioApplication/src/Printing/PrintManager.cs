@@ -423,7 +423,7 @@ namespace EvmeVio.Application.Printing
                     docInfo.CustomId = customId;
                     //update info
                     _app.Datalayer.UpdateDataObject(session, true, docInfo);
-                    if (_app.Configuration.CommonConfig.PrintingConfig.Destination == PrintingDestination.Database)
+                    if (_app.Configuration.CommonConfig.PrintingConfig.Destination == UserFileDestination.Database)
                     {
                         // Read outside the session passed in, so rows written in this session may
                         // not be seen yet.
@@ -469,7 +469,7 @@ namespace EvmeVio.Application.Printing
                 };
                 
                 _app.Datalayer.InsertDataObject(session, docInfoNew);
-                if (_app.Configuration.CommonConfig.PrintingConfig.Destination == PrintingDestination.Database)
+                if (_app.Configuration.CommonConfig.PrintingConfig.Destination == UserFileDestination.Database)
                 {
                 var pdfdata2 = new PDFDataDatabaseObject
                 {
@@ -605,7 +605,7 @@ namespace EvmeVio.Application.Printing
 
                 }
             }
-            if (_app.Configuration.CommonConfig.PrintingConfig.Destination == PrintingDestination.Database)
+            if (_app.Configuration.CommonConfig.PrintingConfig.Destination == UserFileDestination.Database)
             {
                 // The document saved last is served from memory without opening a session.
                 if (LastCreatedPDFId != null && _lastCreatedPdfData != null && LastCreatedPDFId == id)
@@ -647,7 +647,7 @@ namespace EvmeVio.Application.Printing
                 return _lastCreatedPdfData;
             }
 
-            if (_app.Configuration.CommonConfig.PrintingConfig.Destination == PrintingDestination.Database)
+            if (_app.Configuration.CommonConfig.PrintingConfig.Destination == UserFileDestination.Database)
             {
                 var data = _app.Datalayer.SelectDataObjects(session, typeof(PDFDataDatabaseObject), "InternalId='" + EscapeSql(id) + "'", null, false);
                 if (data.Length > 0)

@@ -49,11 +49,11 @@ namespace EvmeVio.Application.Printing
         {
             switch (_check.CheckType)
             {
-                case (int)CheckType.Erstcheck:
+                case Check.CHECKTYPE_FIRSTCHECK:
                     return GlobalizationManager.Instance.GetString(typeof(XslCheckExtension), "Erstcheck");
-                case (int)CheckType.Recheck:
+                case Check.CHECKTYPE_RECHECK:
                     return GlobalizationManager.Instance.GetString(typeof(XslCheckExtension), "Recheck");
-                case (int)CheckType.Gruppencheck:
+                case Check.CHECKTYPE_GROUPCHECK:
                     return GlobalizationManager.Instance.GetString(typeof(XslCheckExtension), "Gruppencheck");
                 default:
                     return "";

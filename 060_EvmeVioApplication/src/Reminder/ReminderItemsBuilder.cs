@@ -531,7 +531,7 @@ namespace EvmeVio.Application.Reminder
                 ReminderDebugCommandProcessor.AddLog("Getting complete customer list.");
                 return config.FilterByLocation
                     ? Customer.GetCustomers(session, EvmeVioApplication.Instance.CRM.CurrentLocation).Select(c => c.Internal.InternalId).ToArray()
-                    : Customer.GetCustomers(session, null).Select(c => c.Internal.InternalId).ToArray();
+                    : Customer.GetCustomers(session).Select(c => c.Internal.InternalId).ToArray();
             }
             Logger.Error("ReminderItemBuilder: Get customers by CacheInfoList.");
             ReminderDebugCommandProcessor.AddLog("Getting customers by invalidatedCacheEntries. There are " + invalidatedCacheEntries.Count());

@@ -66,7 +66,7 @@ namespace EvmeVio.Application.Reminder
                 CustomerName = customerName,
                 Text = text,
                 FollowUpDate = followUp,
-                State = status,
+                Status = status,
                 CustomerId = customerId
             };
             // Insert failures are logged and rethrown to the caller.

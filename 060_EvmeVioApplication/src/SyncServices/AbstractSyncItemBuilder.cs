@@ -83,7 +83,7 @@ namespace EvmeVio.Application.SyncServices
 
         public SyncItem Build()
         {
-            if (SyncAction == (int) SyncActionType.Nothing)
+            if (SyncAction == (int) SyncActionType.Discard)
                 return null;
 
             var syncItemJSON = SerializePayload(Payload);

@@ -26,7 +26,8 @@ namespace EvmeVio.Application.SyncServices
         ToSend=2,
         Error=3,
         Invalid=4,
-        Discarded=5
+        Discarded=5,
+        NonSyncableInternalOrDiscontinued=6
     }
 
 

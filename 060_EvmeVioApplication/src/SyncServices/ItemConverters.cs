@@ -453,7 +453,7 @@ namespace EvmeVio.Application.SyncServices
             // Taken before participants are loaded and changed, and used below to decide whether
             // new participants may be added.
             bool isFixedParticipant = appointment.CategoryObject.IsFixedParticipants && !appointment.IsOccupied;
-            appointment.LoadParticipants(session.SessionId);
+            appointment.LoadParticipants(session.SessionId, false, false);
             List<AppointmentCustomerRelation> participantsFromDTO = new List<AppointmentCustomerRelation>();
             List<AttendeeDTO> unmatchedAttendees = new List<AttendeeDTO>();
             foreach (AttendeeDTO attendee in appointmentDTO.Attendees)
@@ -1375,7 +1375,7 @@ namespace EvmeVio.Application.SyncServices
             // Participants are loaded only when none are held. Entries in memory are trusted as
             // complete.
             if (appointment.Participants.Count == 0)
-                appointment.LoadParticipants(sessionId);
+                appointment.LoadParticipants(sessionId, false, false);
             foreach (AppointmentCustomerRelation participant in appointment.Participants)
             {
                 if (ApplicationHelperTools.IsValidEmail(participant.Email))

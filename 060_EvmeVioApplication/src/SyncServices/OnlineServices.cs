@@ -14,7 +14,7 @@ namespace EvmeVio.Application.SyncServices
 
     public enum OnlineServiceActions
     {
-        AddService,
-        RemoveService
+        Activate,
+        Deactivate
     }
 }

@@ -20,7 +20,7 @@ namespace EvmeVio.Application.SyncServices
             {                
                 // Daily with a step of 1 counts as no true recurrence, as does a weekly pattern on
                 // no days or on all seven.
-                if (IterationType == IterationType.NoRepeat || (IterationType == IterationType.Daily && IterationSequenceValue == 1))
+                if (IterationType == IterationType.None || (IterationType == IterationType.Daily && IterationSequenceValue == 1))
                     return false;
                 if (IterationType == IterationType.Weekly)
                 {

@@ -105,7 +105,7 @@ namespace EvmeVio.Application.Tools
 
                 // Only the title "frau", in any case, gives female. A missing or other title gives
                 // male.
-                c.Gender = ((string.IsNullOrEmpty(card.Title) || card.Title.ToLower() != "frau") ? (int)Customer.GenderEnum.GenderMale : (int)Customer.GenderEnum.GenderFemale);
+                c.Gender = ((string.IsNullOrEmpty(card.Title) || card.Title.ToLower() != "frau") ? (int)Customer.GenderType.Male : (int)Customer.GenderType.Female);
 
                 // The preferred address is used if there is one, otherwise the first address. With
                 // no addresses the stored address is left as it is.

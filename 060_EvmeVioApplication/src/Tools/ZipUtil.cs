@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
+using EvmeVio.Application.Tools.Base64;
 
 namespace EvmeVio.Application.Tools
 {

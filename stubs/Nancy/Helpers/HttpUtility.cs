@@ -1,4 +1,5 @@
-// Stand-in for Nancy (not served): URL and HTML encoding helpers, handed on to System.Web.
+// Stand-in for Nancy (not served): URL and HTML encoding helpers, handed on to System.Net.WebUtility (System.Web.HttpUtility would switch
+// Mono to ASP.NET configuration and hide the program's app settings).
 namespace Nancy.Helpers
 {
     public static class HttpUtility
@@ -8,12 +9,12 @@ namespace Nancy.Helpers
         /// </summary>
         public static string UrlDecode(string text)
         {
-            return System.Web.HttpUtility.UrlDecode(text);
+            return System.Net.WebUtility.UrlDecode(text);
         }
 
         public static string UrlEncode(string text)
         {
-            return System.Web.HttpUtility.UrlEncode(text);
+            return System.Net.WebUtility.UrlEncode(text);
         }
 
         /// <summary>
@@ -21,7 +22,7 @@ namespace Nancy.Helpers
         /// </summary>
         public static string HtmlEncode(string text)
         {
-            return System.Web.HttpUtility.HtmlEncode(text);
+            return System.Net.WebUtility.HtmlEncode(text);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
         {
             try
             {
-                var bullet = Resources.icon_bullet_10_white;
+                var bullet = Properties.Resources.icon_bullet_10_white;
                 var bulletPosition = EvmeVioRendererHelper
                     .GetContentPosition(new SizeF(bullet.Width, bullet.Height),
                         itemBounds,

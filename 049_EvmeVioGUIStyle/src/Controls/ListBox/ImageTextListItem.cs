@@ -109,7 +109,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
 
         private void RenderNoImage(Graphics g, RectangleF position, Color background, Image icon, Color foreColor)
         {
-            EvmeVioRenderer.RenderRoundedIcon(g, position, icon ?? Resources.icon_noImage_white, background, foreColor);
+            EvmeVioRenderer.RenderRoundedIcon(g, position, icon ?? Properties.Resources.icon_noImage_white, background, foreColor);
         }
 
         protected virtual void RenderSelectedMode(Graphics g, RectangleF position)
@@ -169,7 +169,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
 
         protected virtual Image SelectedIcon
         {
-            get { return Resources.icon_listitem_selected; }
+            get { return Properties.Resources.icon_listitem_selected; }
         }
     }
 

@@ -84,7 +84,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
         protected override void DrawBackground(Graphics g, Rectangle clip, bool active, bool over)
         {
             clip = new Rectangle(clip.X + (this.Level * IndentPerLevel), clip.Y, clip.Width, clip.Height);
-            EvmeVioRenderer.ListBoxRenderer.RenderItemBackground(g, clip, base.IsSelectable && active ? ListBoxItemRenderStyle.Selected : (base.IsSelectable && over ? ListBoxItemRenderStyle.Hover : ListBoxItemRenderStyle.Normal), this.DrawBottomLine);
+            EvmeVioRenderer.ListBoxRenderer.RenderItemBackground(g, clip, base.IsSelectable && active ? ListBoxItemRenderStyle.Selected : (base.IsSelectable && over ? ListBoxItemRenderStyle.Over : ListBoxItemRenderStyle.Normal), this.DrawBottomLine);
         }
 
         public bool HasParentItem

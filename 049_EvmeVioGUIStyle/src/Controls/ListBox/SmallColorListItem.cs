@@ -128,7 +128,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
         private void RenderNoImage(Graphics g, RectangleF position, Color background, Image icon, Color foreColor)
         {
             // A null icon falls back to the built-in white no-image resource.
-            EvmeVioRenderer.RenderRoundedIcon(g, position, icon ?? Resources.icon_noImage_white, background, foreColor);
+            EvmeVioRenderer.RenderRoundedIcon(g, position, icon ?? Properties.Resources.icon_noImage_white, background, foreColor);
         }
 
         public virtual Image NoImageIcon
@@ -153,7 +153,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
 
         protected virtual Image SelectedIcon
         {
-            get { return Resources.icon_listitem_selected; }
+            get { return Properties.Resources.icon_listitem_selected; }
         }
 
         protected void RenderSelectedMode(Graphics g, RectangleF position)
@@ -221,7 +221,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
             }
             catch (System.ArgumentException)
             {
-                image = Resources.icon_noImage_white;
+                image = Properties.Resources.icon_noImage_white;
                 var position2 = EvmeVioRendererHelper.GetContentPosition(new SizeF(image.Width, image.Height), new Rectangle((int)position.X, (int)position.Y, (int)position.Width, (int)position.Height), new System.Windows.Forms.Padding(2, 0, 0, 0), ContentAlignment.MiddleCenter);
                 g.SmoothingMode = mode;
                 g.DrawImage(image, position2.Location);

@@ -87,7 +87,7 @@ namespace EvmeVio.Application.Calendar.CalendarSync
         /// side reads only the first one. An unknown IterationType, or a Custom type whose template
         /// is missing, adds no rule.
         /// </summary>
-        private static void SetRecurrenceRule(IEvent iEvent, Appointment result, IterationService iterationService, int sessionId)
+        internal static void SetRecurrenceRule(IEvent iEvent, Appointment result, IterationService iterationService, int sessionId)
         {
             switch (result.IterationType)
             {

@@ -1758,7 +1758,7 @@ namespace EvmeVio.Application.Calendar.Repositories
             // If instance exists, no virtual iteration will be shown
             switch (CachingCalendarServices.CheckCacheForExistingInstance(appointmentIterationTemplate, date))
             {
-                case CachingCalendarServices.CacheReply.AppointmentDosentExist:
+                case CachingCalendarServices.CacheReply.CacheInvalid:
                     if (ExistsIterationInstance(appointmentIterationTemplate.AppointmentId, date, sessionId))
                         return false;
                     break;

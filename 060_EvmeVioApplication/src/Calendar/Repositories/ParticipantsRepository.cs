@@ -94,7 +94,7 @@ namespace EvmeVio.Application.Calendar.Repositories
         {
             using (var session = new DatabaseSession())
             {
-                appointment.LoadParticipants(session.SessionId);
+                appointment.LoadParticipants(session.SessionId, false, false);
             }
         }
 

@@ -182,7 +182,7 @@ namespace EvmeVio.Application.Calendar.Repositories
             // participants, one query per appointment.
             foreach (Appointment appointment in appointments)
             {
-                appointment.LoadParticipants(sessionId);
+                appointment.LoadParticipants(sessionId, false, false);
             }
 
             return appointments;

@@ -184,7 +184,7 @@ namespace EvmeVio.Application.Calendar.Services
                     EvmeVioApplication.Instance.SetStatusBarText(String.Format(Application.StatusBar_LoadAppointmentsForDateSpan, firstDay.ToString(LocalizationProperties.LocalizedShortDatePattern), lastDay.ToString(LocalizationProperties.LocalizedShortDatePattern)));
                     // Appointments are loaded first so the import matching below can change the
                     // result in place through the ref argument.
-                    result.Appointments.AddRange(AppointmentRepository.GetAppointmentDataForTimespan(teamMember.TeamMemberId, firstDay, lastDay, session.SessionId));
+                    result.Appointments.AddRange(AppointmentRepository.GetAppointmentDataForTimespan(teamMember.TeamMemberId, firstDay, lastDay, session.SessionId, false));
                     //Matching of database and updated imports
                     ICalService.Instance.MatchDatabaseWithImportAppointments(ref result, ICalService.Instance.GetAppointments(teamMember,firstDay,lastDay,session.SessionId), session.SessionId);
 
@@ -396,7 +396,7 @@ namespace EvmeVio.Application.Calendar.Services
             {
                 // Results are returned from inside the using block, so any lazy enumeration runs
                 // only after the session has been disposed.
-                return AppointmentRepository.GetAppointments(teamMembers.ToArray(), begin, end, session.SessionId);
+                return AppointmentRepository.GetAppointments(teamMembers.ToArray(), begin, end, session.SessionId, false);
             }
         }
 
@@ -404,7 +404,7 @@ namespace EvmeVio.Application.Calendar.Services
         {
             using (DatabaseSession session = new DatabaseSession())
             {
-                return AppointmentRepository.GetAppointmentsForSearchForm(begin, end, session.SessionId);
+                return AppointmentRepository.GetAppointmentsForSearchForm(begin, end, session.SessionId, false);
             }
         }
 
@@ -455,7 +455,7 @@ namespace EvmeVio.Application.Calendar.Services
             {
                 try
                 {
-                    return AppointmentRepository.GetAppointments(teamMembers.ToArray(), begin, end, session.SessionId);
+                    return AppointmentRepository.GetAppointments(teamMembers.ToArray(), begin, end, session.SessionId, false);
                 }
                 catch (Exception ex)
                 {

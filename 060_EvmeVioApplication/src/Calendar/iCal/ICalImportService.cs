@@ -63,7 +63,7 @@ namespace EvmeVio.Application.Calendar.iCal
         /// context, e.g. the UI thread. UserState must be non-null, which holds for every report
         /// made here.
         /// </summary>
-        private void SendStatus(object sender, ProgressChangedEventArgs e)
+        private void SendStatus(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             if (this.ReceiveStatusAction != null)
                 this.ReceiveStatusAction(e.ProgressPercentage, e.UserState.ToString());

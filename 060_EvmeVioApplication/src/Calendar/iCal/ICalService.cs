@@ -250,7 +250,7 @@ namespace EvmeVio.Application.Calendar.iCal
 
             foreach (var appointment in appointments)
             {
-                appointment.LoadParticipants(sessionId, false);
+                appointment.LoadParticipants(sessionId, false, false);
             }
 
             return appointments;

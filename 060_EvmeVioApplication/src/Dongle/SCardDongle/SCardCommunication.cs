@@ -97,13 +97,13 @@ namespace EvmeVio.Application.Dongle.SCardDongle
 		/// <param name="connection">The connection.</param>
 		private static bool DoCardDeviceCheck(SCardConnection connection)
 		{
-			SCardCommand cmd = new SCardCommand(connection, "Device,Info,Status", null);
+			SCardCommand cmd = new SCardCommand(connection, "Device,Info,Status", (string)null);
 			return ExecuteCommand(connection, cmd) != "error";
 		}
 
 		private static bool SearchCardDevices(SCardConnection connection)
 		{
-			SCardCommand cmdSearch = new SCardCommand(connection, "Device,SearchComPort", null);
+			SCardCommand cmdSearch = new SCardCommand(connection, "Device,SearchComPort", (string)null);
 
 			DateTime timeoutTime = DateTime.Now.AddMilliseconds(CheckDeviceForMaxMilliSeconds);
 
@@ -135,7 +135,7 @@ namespace EvmeVio.Application.Dongle.SCardDongle
 		{
 			var deviceName = "";
 
-			SCardCommand cmd = new SCardCommand(connection, "Device,Info,Type", null);
+			SCardCommand cmd = new SCardCommand(connection, "Device,Info,Type", (string)null);
 			deviceName = ExecuteCommand(connection, cmd);
 
 			if (logger.IsInfoEnabled)
@@ -181,7 +181,7 @@ namespace EvmeVio.Application.Dongle.SCardDongle
 		/// <param name="connection">The connection.</param>
 		internal static string ReadCardType(SCardConnection connection)
 		{
-			SCardCommand cmd = new SCardCommand(connection, "Card,Info,Type", null);
+			SCardCommand cmd = new SCardCommand(connection, "Card,Info,Type", (string)null);
 			return ExecuteCommand(connection, cmd);
 		}
 
@@ -191,7 +191,7 @@ namespace EvmeVio.Application.Dongle.SCardDongle
 		/// <param name="connection">The connection.</param>
 		internal static string ReadMemSize(SCardConnection connection)
 		{
-			SCardCommand cmd = new SCardCommand(connection, "Card,Info,MemSize", null);
+			SCardCommand cmd = new SCardCommand(connection, "Card,Info,MemSize", (string)null);
 			return ExecuteCommand(connection, cmd);
 		}
 
@@ -204,7 +204,7 @@ namespace EvmeVio.Application.Dongle.SCardDongle
 		{
 			// The whole card is read from address 0, so the reported memory size sets the content
 			// length.
-			SCardCommand cmd = new SCardCommand(connection, "Card,MemRead,0," + memSize, null);
+			SCardCommand cmd = new SCardCommand(connection, "Card,MemRead,0," + memSize, (string)null);
 			return ExecuteCommandReturnByteArray(connection, cmd);
 		}
 
@@ -215,7 +215,7 @@ namespace EvmeVio.Application.Dongle.SCardDongle
 		/// <param name="pincode">The pincode.</param>
 		internal static void VerifyPincode(SCardConnection connection, string pincode)
 		{
-			SCardCommand cmd = new SCardCommand(connection, "Card,MemVerifyPin," + pincode, null);
+			SCardCommand cmd = new SCardCommand(connection, "Card,MemVerifyPin," + pincode, (string)null);
 			ExecuteCommand(connection, cmd);
 		}
 
@@ -225,7 +225,7 @@ namespace EvmeVio.Application.Dongle.SCardDongle
 		/// <param name="connection">The connection.</param>
 		internal static string GetPinCodeTriesLeft(SCardConnection connection)
 		{
-			SCardCommand cmd = new SCardCommand(connection, "Card,Info,PinCnt", null);
+			SCardCommand cmd = new SCardCommand(connection, "Card,Info,PinCnt", (string)null);
 			return ExecuteCommand(connection, cmd);
 		}
 	}

@@ -132,7 +132,7 @@ namespace EvmeVio.Application.Dongle.SCardDongle
         private void WaitForSCardServer()
         {
             // Spins until the SCard service reports a status; there is no time limit.
-            while (connection.CurrentCardStatus == SCardStatus.Unknown)
+            while (connection.CurrentCardStatus == SCardStatus.UNKNOWN)
             {
             }
         }

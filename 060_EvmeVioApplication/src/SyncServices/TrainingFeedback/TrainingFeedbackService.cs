@@ -510,7 +510,7 @@ namespace EvmeVio.Application.SyncServices.TrainingFeedback
         /// <summary>
         /// Returns null for any status other than OK. The 2 second timeout applies here too.
         /// </summary>
-        public WorkoutPayload GetDetailedFeedbackById(Guid trainingplanId)
+        public TrainingFeedbackFullDTO GetDetailedFeedbackById(Guid trainingplanId)
         {
             var client = CreateLanvaRioAPIClient();
             client.Timeout = 2000;
@@ -518,7 +518,7 @@ namespace EvmeVio.Application.SyncServices.TrainingFeedback
             request.AddUrlSegment("trainingplanId", trainingplanId.ToString());
 
 
-            IRestResponse<WorkoutPayload> response = client.Execute<WorkoutPayload>(request);
+            IRestResponse<TrainingFeedbackFullDTO> response = client.Execute<TrainingFeedbackFullDTO>(request);
             ApplicationHelperTools.RestLogger(request, response);
             if (response.StatusCode != System.Net.HttpStatusCode.OK)
             {

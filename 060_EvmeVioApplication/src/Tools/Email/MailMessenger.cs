@@ -153,7 +153,7 @@ namespace EvmeVio.Application.Tools.Email {
                         SendMessage(MailConfiguration.ServerConfiguration, customer.Contact.Email, emailTemplate.Subject, body,
                             attachments);
                         if(MailConfiguration.LogMailInCustomerHistory) {
-                            customer.AddJournalEntry(logEmailHeadline, logEmailBody);
+                            customer.AddJournalEntry(logEmailHeadline, logEmailBody, false, true);
                         }
                     } catch(Exception exception) {
                         SendError?.Invoke(this, new AsyncCompletedEventArgs(exception, true, null));
@@ -514,16 +514,16 @@ namespace EvmeVio.Application.Tools.Email {
                     // .Value throw.
                     if(TryGetPropertyValue(placeholder, source, out genderType)) {
                         switch(genderType.Value) {
-                            case (int)Person.PersonGender.Male:
+                            case (int)Customer.GenderType.Male:
                                 placeholderReplaceText = _configuration.SalutationMale;
                                 break;
-                            case (int)Person.PersonGender.Female:
+                            case (int)Customer.GenderType.Female:
                                 placeholderReplaceText = _configuration.SalutationFemale;
                                 break;
-                            case (int)Person.PersonGender.Diverse:
+                            case (int)Customer.GenderType.Divers:
                                 placeholderReplaceText = _configuration.SalutationDiverse;
                                 break;
-                            case (int)Person.PersonGender.None:
+                            case (int)Customer.GenderType.Undetermined:
                                 placeholderReplaceText = _configuration.SalutationEmpty;
                                 break;
                             default:

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using log4net;
 using System.Net;
+using EvmeVio.Application.Tools.Base64;
 
 namespace EvmeVio.Application.Tools.Imaging
 {

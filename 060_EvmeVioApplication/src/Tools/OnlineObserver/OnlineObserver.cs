@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using EvmeVio.Application.AutoUpdate;
 using EvmeVio.Application.Dongle;
+using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.Properties;
 using EvmeVio.Application.SyncServices;
 using EvmeVio.Service.Api;

@@ -107,7 +107,7 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
                 Height = this.AutoScaleHeight(60, this.AutoScaleDimensions),
                 Anchor = (AnchorStyles.Right | AnchorStyles.Left) | AnchorStyles.Top,
                 Top = this._currentPosition,
-                Text = GlobalizationManager.Instance.GetString("navigation", DictionaryType.UserInterface, subnavigationItem.Text),
+                Text = GlobalizationManager.Instance.GetString("navigation", DictionaryType.UI, subnavigationItem.Text),
                 ImageDefault = EvmeVioRendererHelper.GetImage(subnavigationItem.IconKey),
                 ImageSelected = EvmeVioRendererHelper.GetImage(subnavigationItem.IconKey + "_" + ((EvmeVioApplication.Instance == null) ? "reha" : EvmeVioApplication.Instance.UserManager.GetCurrentLicense().ProductIdentifier)),
                 ActionId = subnavigationItem.Action,
@@ -116,7 +116,7 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
                 Font = this.Font,
                 Cursor = Cursors.Hand
             };
-            this._toolTip.SetToolTip(button, GlobalizationManager.Instance.GetString("navigation", DictionaryType.UserInterface, subnavigationItem.DescriptionKey));
+            this._toolTip.SetToolTip(button, GlobalizationManager.Instance.GetString("navigation", DictionaryType.UI, subnavigationItem.DescriptionKey));
             button.Activated += new EventHandler(this.ButtonActivated);
             button.Activating += new FinishActivationEventHandler(this.ButtonActivating);
             this._buttonList.Add(button);

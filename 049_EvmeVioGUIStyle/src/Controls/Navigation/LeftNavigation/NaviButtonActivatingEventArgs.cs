@@ -23,5 +23,26 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
 			UserControlName = usercontrol;
 			ProcessGuiType = processGuiType;
 		}
+
+		private readonly LeftNavigationButton _button;
+
+		/// <summary>
+		/// Raised by a left navigation button that is asked to become active.
+		/// </summary>
+		internal NaviButtonActivatingEventArgs(LeftNavigationButton button)
+		{
+			_button = button;
+		}
+
+		/// <summary>
+		/// Lets the waiting button finish its activation, which selects it.
+		/// </summary>
+		internal void FinishActivating()
+		{
+			if (_button != null)
+			{
+				_button.FinishActivation();
+			}
+		}
 	}
 }

@@ -10,7 +10,7 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
 	/// <summary>
 	/// Setting Cancel lets a handler stop the subnavigation change.
 	/// </summary>
-	public class SubnavigationActionWillChangeEventArgs : CancelEventArgs
+	public partial class SubnavigationActionWillChangeEventArgs : CancelEventArgs
 	{
 		#region Properties
 

@@ -2,7 +2,7 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
 {
     using System;
 
-    public class SubnavigationActionWillChangeEventArgs : EventArgs
+    public partial class SubnavigationActionWillChangeEventArgs
     {
         private readonly NaviButtonActivatingEventArgs _source;
 

@@ -31,7 +31,7 @@ namespace EvmeVio.Application.Interfaces.Thedex.Configuration
         {
         }
 
-        public string DisplayName => Tools.GetLocalizedSystemString("Thedex Datenimport", "DisplayName_");
+        public string DisplayName => Localization.Tools.GetLocalizedSystemString("Thedex Datenimport", "DisplayName_");
 
         public string Id => "ThedexImport";
 

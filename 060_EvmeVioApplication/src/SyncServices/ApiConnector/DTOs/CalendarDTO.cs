@@ -13,5 +13,6 @@ namespace EvmeVio.Application.SyncServices.ApiConnector.DTOs
         /// HTML colour, e.g. "#3366cc".
         /// </summary>
         public string Color { get; set; }
+        public bool IsDeleted { get; set; }
     }
 }

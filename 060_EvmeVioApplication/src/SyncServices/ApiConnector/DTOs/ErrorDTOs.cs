@@ -24,6 +24,21 @@ namespace EvmeVio.Application.SyncServices.ApiConnector.DTOs
         public string Instance { get; set; }
     }
 
+    /// <summary>
+    /// Error body of the sync, identification and coaching APIs.
+    /// </summary>
+    public class ErrorResponseDTO
+    {
+        [JsonProperty(PropertyName = "errorName")]
+        public string ErrorName { get; set; }
+
+        [JsonProperty(PropertyName = "message")]
+        public string Message { get; set; }
+
+        [JsonProperty(PropertyName = "data")]
+        public string Data { get; set; }
+    }
+
     public class ValidationProblemDetailsDTO
     {
         /// <summary>

@@ -68,7 +68,7 @@ namespace EvmeVio.Application.SyncServices.ApiConnector.EventHandler
         /// </summary>
         private bool AppointmentIsValid(Appointment appointment)
         {
-            if (appointment.IsIterationTemplate && appointment.IterationEnd != System.Data.SqlTypes.SqlDateTime.MinValue.Value && appointment.IterationEnd < appointment.Begin && appointment.IterationType != RecurrenceTypes.NoRecurrence)
+            if (appointment.IsIterationTemplate && appointment.IterationEnd != System.Data.SqlTypes.SqlDateTime.MinValue.Value && appointment.IterationEnd < appointment.Begin && appointment.IterationType != CalendarSync.IterationType.None)
             {
                 return false;
             }

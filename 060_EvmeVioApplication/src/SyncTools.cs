@@ -1,0 +1,40 @@
+using EvmeVio.Application.SyncServices;
+using EvmeVio.Localization;
+
+namespace EvmeVio.Application
+{
+    /// <summary>
+    /// Access to the sync service credentials stored in the MCSyncService user configuration and
+    /// the display names of the online services.
+    /// </summary>
+    public static class SyncTools
+    {
+        /// <summary>
+        /// The sync token as stored (encoded); callers decode it with ApplicationHelperTools.DecodeConnectionString.
+        /// </summary>
+        public static string GetSyncToken()
+        {
+            return MCSyncService.Config?.SyncToken ?? "";
+        }
+
+        public static string GetApplicationId()
+        {
+            return MCSyncService.Config?.ApplicationId ?? "";
+        }
+
+        public static string GetOnlineServiceName(OnlineServices onlineService)
+        {
+            switch (onlineService)
+            {
+                case OnlineServices.Common:
+                    return SystemStrings.OnlineServiceTrivialName_Common;
+                case OnlineServices.LanvaRioV3:
+                    return SystemStrings.OnlineServiceTrivialName_LanvaRio;
+                case OnlineServices.LanvaRioV3Pro:
+                    return SystemStrings.OnlineServiceTrivialName_LanvaRioPro;
+                default:
+                    return SystemStrings.OnlineServiceTrivialName_Unknown;
+            }
+        }
+    }
+}
