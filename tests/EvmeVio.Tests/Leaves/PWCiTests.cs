@@ -122,7 +122,7 @@ namespace EvmeVio.Tests.Leaves
                 var timer = new System.Windows.Forms.Timer { Interval = 300 };
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                     {
                         shown = form.GetType().Name;
                         form.Close();
