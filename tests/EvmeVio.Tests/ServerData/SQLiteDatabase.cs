@@ -19,13 +19,11 @@ namespace EvmeVio.Tests.ServerData
 
         public SQLiteDatabase()
         {
-            File = Path.Combine(Path.GetTempPath(), $"evmevio-serverdata-{Guid.NewGuid():N}.db");
-
-            var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove("database.sqlite.connectionstring");
-            config.AppSettings.Settings.Add("database.sqlite.connectionstring", $"Data Source={File};Version=3;");
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
+            // The connection string is the app setting database.sqlite.connectionstring of the test
+            // project's App.config (Mono reads app settings once, so they are not written here).
+            var connectionString = ConfigurationManager.AppSettings["database.sqlite.connectionstring"];
+            File = Path.GetFullPath(connectionString.Split(';')[0].Substring("Data Source=".Length));
+            System.IO.File.Delete(File);
 
             Options.Settings["database", "expose"] = "create";
 
