@@ -50,7 +50,9 @@ namespace EvmeVio.Application
     {
         Info,
         Waning,
-        Error
+        Error,
+        Alarm,
+        Warning
     }
 
     public delegate void AlertEventHandler(object sender, AlertType alert, string description);
@@ -191,7 +193,16 @@ namespace EvmeVio.Application
         Disconnected,
         Waiting,
         NotAvailable,
-        None
+        None,
+        ConnectionNotConfirmed,
+        ConnectionRevoked,
+        Disabled,
+        NewConnection,
+        NoSyncKeySet,
+        NoSyncServerUrl,
+        Ok,
+        OtherKeySet,
+        ServerUnreachable
     }
 
     /// <summary>

@@ -7,6 +7,25 @@ namespace EvmeVio.GUI.Style.Controls
 	{
 		TabPage = 0,
 		Toolbar = 1,
-		Button = 2
+		Button = 2,
+		AlwaysNotChecked,
+		ButtonNoHoverRedLine,
+		ColorGraduation2,
+		Default,
+		Drawn,
+		Flat,
+		Image,
+		ImageButton,
+		JA_NEIN,
+		OpenBackground,
+		RadioButtonToggle,
+		RoundedAndShadowed,
+		Small,
+		Styled,
+		Switch,
+		Text,
+		Textual,
+		Toggle,
+		TwoState
 	}
 }

@@ -19,5 +19,9 @@ namespace EvmeVio.Application.Activation
         Expired,
         Unknown,
         AboutToExpire,
+        DatabaseUnavailable,
+        LicenseAboutToExpire,
+        LicenseDenied,
+        LicenseExpired
     }
 }

@@ -9,5 +9,10 @@ namespace EvmeVio.Application.Activation
         ApiCallFailed = 1,
         AcceptedByApi = 2,
         DeniedByApi = 3,
+        AnyUpgrade,
+        ChangingNow,
+        LicenseUpgradePossible,
+        LicenseUpgradeSuccessful,
+        NoLicenseUpgradePossible
     }
 }

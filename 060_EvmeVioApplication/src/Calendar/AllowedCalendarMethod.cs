@@ -6,6 +6,8 @@ namespace EvmeVio.Application.Calendar
     public enum AllowedCalendarMethod
     {
         Publish,
-        Cancel
+        Cancel,
+        None,
+        Request
     }
 }

@@ -7,5 +7,8 @@ namespace EvmeVio.Application.Calendar
     booleanValue,
     /// <summary>The appointment result has integer values.</summary>
     integerValue,
+    Boolean,
+    NoValue,
+    Number
   }
 }

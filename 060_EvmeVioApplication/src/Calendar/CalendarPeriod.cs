@@ -10,6 +10,14 @@ namespace EvmeVio.Application.Calendar
         Day,
         Week,
         DayOfWeek,
-        Month
+        Month,
+        Appointment,
+        Days,
+        Months,
+        SameDaysOfTheWeek,
+        ShortDay,
+        WeekDay,
+        WeekView,
+        Weeks
     }    
 }

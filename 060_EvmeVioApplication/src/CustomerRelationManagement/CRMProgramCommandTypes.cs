@@ -12,6 +12,19 @@ namespace EvmeVio.Application.CustomerRelationManagement
         Gosub,
         Return,
         RaiseEvent,
-        SwitchCategoryCRMScheduleOrProgram
+        SwitchCategoryCRMScheduleOrProgram,
+        BranchNoReturn,
+        BranchOnClickNext,
+        BranchOnSuccess,
+        CRMCategory,
+        Event,
+        None,
+        NoteDialog,
+        Nothing,
+        Repeat,
+        SendMail,
+        SendSMS,
+        Sleep,
+        Stop
     }
 }

@@ -14,5 +14,10 @@ namespace EvmeVio.Application.CustomerRelationManagement
         NextCommand,
         End,
         BailOut,
+        DoneAndQuit,
+        InStep,
+        NotInitialized,
+        ProgramSuccessfull,
+        Reminder
     }
 }

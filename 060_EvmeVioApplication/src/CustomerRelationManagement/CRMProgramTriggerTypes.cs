@@ -47,6 +47,21 @@ namespace EvmeVio.Application.CustomerRelationManagement
         /// them would shift these values.
         /// </summary>
         WaitForAnyTrigger,
+        AppointmentCountMonthlyBased,
+        AppointmentCountWeeklyBased,
+        Immediate,
+        InTime,
+        InTimeAfterAppointment,
+        InTimeAndCheckInRange,
+        InTimeAndCheckInRangeAfterAppointment,
+        InTimeAndOnCheckIn,
+        None,
+        OnCheckIn,
+        OnCheckInAfterAppointment,
+        OnTimeTrigger,
+        SuccessCondition,
+        TimeAndInCheckInRange,
+        TimeSpanFromPrevious
     }
 
     /// <summary>
@@ -56,6 +71,9 @@ namespace EvmeVio.Application.CustomerRelationManagement
     {
         Nothing = 0,
         CheckIn = 1,
-        CheckOut = 2
+        CheckOut = 2,
+        Error,
+        In,
+        Out
     }
 }

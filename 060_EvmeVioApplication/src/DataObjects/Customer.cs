@@ -209,7 +209,20 @@ namespace EvmeVio.Application.DataObjects
         {
             RequestSync,
             ClearSyncFlag,
-            NoSyncNeeded
+            NoSyncNeeded,
+            AgainstDevice,
+            Auto,
+            CustomerOnly,
+            ForceOverwrite,
+            Full,
+            NoSync,
+            None,
+            REMOTE_ONLY,
+            SyncFull,
+            SyncLocalToDb,
+            UpdateCentralDb,
+            UpdateLocal,
+            UpdateSyncObject
         }
 
         private CustomerState _customerState;

@@ -29,5 +29,7 @@ namespace EvmeVio.Application.DataObjects
         ///     Selbstzahler
         /// </summary>
         Selbstzahler,
+        Gesetzlich,
+        unset
     }
 }

@@ -9,5 +9,10 @@ namespace EvmeVio.Application.DataObjects
         CreateCustomer = 1,
         StartContract = 2,
         EndContract = 3,
+        DefaultCustomer,
+        Standard,
+        Trial,
+        Unknown,
+        unspecified
     }
 }

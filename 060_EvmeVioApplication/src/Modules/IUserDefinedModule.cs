@@ -7,7 +7,9 @@ namespace EvmeVio.Application.Modules
     {
         IntValue,
         DoubleValue, 
-        Scale10
+        Scale10,
+        Double,
+        Integer
     }
 
     public interface IUserDefinedModule

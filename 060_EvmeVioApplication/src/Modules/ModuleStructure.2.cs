@@ -18,7 +18,8 @@ namespace EvmeVio.Application.Modules
     public enum ModuleStructureDisplayType
     {
         List,
-        Tabs
+        Tabs,
+        TabPages
     }
 
     public enum MarkerType

@@ -8,5 +8,8 @@ namespace EvmeVio.Application.Modules
         OK,
         CustomerIdIsNull,
         CheckDataValidFailed,
+        CheckDataCompleteSaved,
+        CurrentCustomerIsEmpty,
+        InvalidData
     }
 }

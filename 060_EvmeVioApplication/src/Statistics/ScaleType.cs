@@ -32,6 +32,8 @@ namespace EvmeVio.Application.Statistics
         /// <summary>
         /// Added after None, with a value higher than that of None.
         /// </summary>
-        RedToGreenToRed0To10Scale = 18
+        RedToGreenToRed0To10Scale = 18,
+        NoScale,
+        values
     }
 }

@@ -12,6 +12,8 @@ namespace EvmeVio.Application.Statistics
             Pdf,
 
             // csv statistik
-            CSV
+            CSV,
+            CSVFile,
+            PDFFile
     }
 }

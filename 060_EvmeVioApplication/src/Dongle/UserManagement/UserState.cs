@@ -11,6 +11,10 @@ namespace EvmeVio.Application.Dongle.UserManagement
 		/// <summary>
 		/// A user not protected by a dongle; no stored state code maps to it.
 		/// </summary>
-		DongleUnprotected = 3
+		DongleUnprotected = 3,
+		Active,
+		Admin,
+		Consultant,
+		Disabled
 	}
 }

@@ -1,0 +1,122 @@
+// Runs the desktop program's start (EvmeVioApplication.Create) in an application domain of its own,
+// so that it reads a program configuration (the sections 060 ships in config/) and starts with
+// fresh static state; the results come back as plain values.
+using System;
+using System.IO;
+using System.Windows.Forms;
+using EvmeVio.Application;
+using EvmeVio.Application.Database;
+
+namespace EvmeVio.Tests.DesktopCore
+{
+    [Serializable]
+    public class StartResult
+    {
+        public string ErrorType;
+        public int ErrorCode;
+        public bool QuitRequested;
+        public bool DatalayerUp;
+        public string StoredValue;
+    }
+
+    public class DesktopStart : MarshalByRefObject
+    {
+        private const string ProgramConfig =
+            "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
+            "    <section name=\"common\" type=\"EvmeVio.Application.Configuration.CommonConfigurationSectionHandler, EvmeVio.Application\" />\n" +
+            "    <section name=\"database\" type=\"EvmeVio.Application.Database.DataLayerConfigurationSectionHandler, EvmeVio.Application\" />\n" +
+            "    <section name=\"modules\" type=\"EvmeVio.Application.Modules.ModuleManagerConfigurationSectionHandler, EvmeVio.Application\" />\n" +
+            "    <section name=\"globalization\" type=\"EvmeVio.Application.Globalization.GlobalizationConfigurationSectionHandler, EvmeVio.Application\" />\n" +
+            "    <section name=\"calendar\" type=\"EvmeVio.Application.Calendar.CalendarConfigurationSectionHandler, EvmeVio.Application\" />\n" +
+            "  </configSections>\n" +
+            "  <common configSource=\"config/common.config\" />\n  <database configSource=\"config/database.config\" />\n" +
+            "  <modules configSource=\"config/modules.config\" />\n  <globalization configSource=\"config/globalization.config\" />\n" +
+            "  <calendar configSource=\"config/calendar.config\" />\n" +
+            "</configuration>\n";
+
+        /// <summary>
+        /// Starts the program with its common user folder in <paramref name="dataFolder"/>.
+        /// </summary>
+        public static StartResult Run(string dataFolder)
+        {
+            return CreateDomain<DesktopStart>().StartProgram(dataFolder);
+        }
+
+        /// <summary>
+        /// An application domain reading the program configuration, with a <typeparamref name="T"/>
+        /// made in it.
+        /// </summary>
+        public static T CreateDomain<T>() where T : MarshalByRefObject
+        {
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            string configFile = Path.Combine(baseDir, "desktopcore.start.config");
+            File.WriteAllText(configFile, ProgramConfig);
+
+            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = configFile };
+            var domain = AppDomain.CreateDomain("desktop-start", null, setup);
+            return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
+        }
+
+        /// <summary>
+        /// Starts the program (in the calling domain) as the desktop start does; errors of the start
+        /// are recorded in <paramref name="result"/>.
+        /// </summary>
+        public static IEvmeVioApplication CreateApplication(string dataFolder, StartResult result)
+        {
+            var application = EvmeVioApplication.Create(new SilentInitCallback(), new[] { "/iniPath=" + dataFolder },
+                System.Windows.Threading.Dispatcher.CurrentDispatcher, new RecordingErrorHandler(result));
+            result.QuitRequested = EvmeVioApplication.IsInQuitState;
+            return application;
+        }
+
+        public StartResult StartProgram(string dataFolder)
+        {
+            var result = new StartResult();
+            var application = CreateApplication(dataFolder, result);
+
+            var datalayer = application.Datalayer;
+            result.DatalayerUp = datalayer != null;
+            if (datalayer != null)
+            {
+                datalayer.InsertDataObject(new DatabaseProperties { Key = "DesktopCoreTest", Value = "stored" });
+                var rows = datalayer.SelectDataObjects(typeof(DatabaseProperties), "PropertyKey='DesktopCoreTest'");
+                result.StoredValue = rows != null && rows.Length == 1 ? ((DatabaseProperties)rows[0]).Value : null;
+            }
+            ((IDisposable)application).Dispose();
+            return result;
+        }
+
+        private class RecordingErrorHandler : IEvmeVioErrorHandler
+        {
+            private readonly StartResult _result;
+
+            public RecordingErrorHandler(StartResult result) { _result = result; }
+
+            public void ShowWarning(string message, string description) { }
+            public void ShowWarning(string message, string description, bool allowEmail) { }
+            public void ShowWarning(string message, string description, bool allowEmail, bool allowSearchUpdate) { }
+            public void ShowConfirm(string message) { }
+            public DialogResult ShowQuestion(string headline, string description) { return DialogResult.No; }
+
+            public void ShowError(string message, string description, Exception error)
+            {
+                _result.ErrorType = error?.GetType().Name;
+                _result.ErrorCode = (error as EvmeVioException)?.ErrorCode ?? 0;
+            }
+        }
+
+        private class SilentInitCallback : IInitCallback
+        {
+            public double CurrentProgress { get; private set; }
+            public Form MainForm => null;
+            public void SetDatabaseMaintenanceProgress(double normalizedValue) { }
+            public void SetLicenseData(EvmeVio.Application.DataObjects.LicenseData data) { }
+            public void SetProgress(double progress) { CurrentProgress = progress; }
+            public void SetInitStep(int step) { }
+            public void SetText(string text) { }
+            public void AddMessageProcessor(ProcessWindowMessageDelegate processor) { }
+            public string SelectPasswordDialog(string unsername) { return null; }
+            public void ActivationFailNotification(EvmeVio.Application.Activation.ActivationFailReason failReason, string failReasonVerbose, DateTime activationExpireDate) { }
+        }
+    }
+}

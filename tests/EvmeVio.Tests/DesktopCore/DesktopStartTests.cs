@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace EvmeVio.Tests.DesktopCore
+{
+    public class DesktopStartTests : IDisposable
+    {
+        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-desktopcore-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dataFolder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void StartCreatesSqliteDatabaseAndStopsAtTheLicenceCheck()
+        {
+            var result = DesktopStart.Run(_dataFolder);
+
+            Assert.True(File.Exists(Path.Combine(_dataFolder, "data", "evmevio.db")));
+            Assert.True(result.DatalayerUp);
+            Assert.Equal("stored", result.StoredValue);
+            // No licence file: the user manager refuses (600108) and the start quits.
+            Assert.Equal("UsermanagerException", result.ErrorType);
+            Assert.Equal(600108, result.ErrorCode);
+            Assert.True(result.QuitRequested);
+        }
+
+        [Fact]
+        public void LicenceFileWithoutConfirmedChecksumIsRefused()
+        {
+            Directory.CreateDirectory(_dataFolder);
+            File.WriteAllText(Path.Combine(_dataFolder, "license.xml"),
+                "<lizenz erstellt=\"01.01.2026\" gueltigBis=\"31.12.2099\"><serial>1234</serial><checksum>00</checksum>" +
+                "<personalTrainer id=\"pt1\"><name>Trainer</name></personalTrainer></lizenz>");
+
+            var result = DesktopStart.Run(_dataFolder);
+
+            Assert.Equal("UsermanagerException", result.ErrorType);
+            Assert.Equal(600108, result.ErrorCode);
+            Assert.True(result.QuitRequested);
+        }
+    }
+}
