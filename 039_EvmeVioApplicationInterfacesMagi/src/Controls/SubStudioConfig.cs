@@ -60,7 +60,7 @@ namespace EvmeVio.Application.Interfaces.MagicLine.Controls
 
             // The placeholder is always added first, so the list is never empty once it has been
             // filled.
-            _cbLocations.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "location.noSelection"));
+            _cbLocations.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "location.noSelection"));
 
             int currentIndex = 0;
 
