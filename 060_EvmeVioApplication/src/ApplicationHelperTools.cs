@@ -127,7 +127,7 @@ namespace EvmeVio.Application
         /// Replaces the path placeholders ($APPLICATION_PATH, $INTERNAL_CONFIG_PATH,
         /// $COMMON_USER_PATH, $COMMON_USER_CONFIG_PATH, $USER_PATH, $USER_CONFIG_PATH, $LANGUAGE).
         /// </summary>
-        public static string ProcessPath(string path)
+        public static string ProcessPath(this string path)
         {
             if (path == null)
                 return null;
@@ -208,7 +208,7 @@ namespace EvmeVio.Application
         /// <summary>
         /// A date before <see cref="DateTimeMinValue"/> is stored as that value.
         /// </summary>
-        public static DateTime CheckDateTime(DateTime date)
+        public static DateTime CheckDateTime(this DateTime date)
         {
             return date < DateTimeMinValue ? DateTimeMinValue : date;
         }

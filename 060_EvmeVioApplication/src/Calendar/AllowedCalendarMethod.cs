@@ -6,8 +6,6 @@ namespace EvmeVio.Application.Calendar
     public enum AllowedCalendarMethod
     {
         Publish,
-        Cancel,
-        None,
-        Request
+        Cancel
     }
 }

@@ -7,8 +7,5 @@ namespace EvmeVio.Application.Calendar
     booleanValue,
     /// <summary>The appointment result has integer values.</summary>
     integerValue,
-    Boolean,
-    NoValue,
-    Number
   }
 }

@@ -10,14 +10,6 @@ namespace EvmeVio.Application.Calendar
         Day,
         Week,
         DayOfWeek,
-        Month,
-        Appointment,
-        Days,
-        Months,
-        SameDaysOfTheWeek,
-        ShortDay,
-        WeekDay,
-        WeekView,
-        Weeks
+        Month
     }    
 }

@@ -15,13 +15,5 @@ namespace EvmeVio.Application.CalendarSync
     Yearly = 4,
     /// <summary>The calendar entry has a custom iteration.</summary>
     Custom = 5,
-    Day,
-    Days,
-    Month,
-    NoIteration,
-    NoRecurrency,
-    Unknown,
-    Week,
-    Year
   }
 }

@@ -12,19 +12,6 @@ namespace EvmeVio.Application.CustomerRelationManagement
         Gosub,
         Return,
         RaiseEvent,
-        SwitchCategoryCRMScheduleOrProgram,
-        BranchNoReturn,
-        BranchOnClickNext,
-        BranchOnSuccess,
-        CRMCategory,
-        Event,
-        None,
-        NoteDialog,
-        Nothing,
-        Repeat,
-        SendMail,
-        SendSMS,
-        Sleep,
-        Stop
+        SwitchCategoryCRMScheduleOrProgram
     }
 }

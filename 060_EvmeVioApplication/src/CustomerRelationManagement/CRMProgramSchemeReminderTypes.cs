@@ -25,20 +25,5 @@ namespace EvmeVio.Application.CustomerRelationManagement
         AppointmentReminder = 4,
         NewCategoryEvent = 5,
         BailOut = 6,
-        CHANGE_PERIOD,
-        CRMCategoryChange,
-        FINDING,
-        INFO_PERIOD,
-        MEASURING_PERIOD,
-        NewAppointment,
-        NoReminder,
-        None,
-        PROGRESS_MEASURING_PERIOD,
-        ProgramBailOut,
-        SendSMS,
-        USER,
-        UpdateCustomerCategory,
-        WORKOUT_EVALUATION_PERIOD,
-        WORKOUT_PLANING_PERIOD
     }
 }

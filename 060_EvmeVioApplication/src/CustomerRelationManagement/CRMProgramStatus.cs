@@ -14,10 +14,5 @@ namespace EvmeVio.Application.CustomerRelationManagement
         NextCommand,
         End,
         BailOut,
-        DoneAndQuit,
-        InStep,
-        NotInitialized,
-        ProgramSuccessfull,
-        Reminder
     }
 }

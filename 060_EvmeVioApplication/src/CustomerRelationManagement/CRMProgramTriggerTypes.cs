@@ -47,21 +47,6 @@ namespace EvmeVio.Application.CustomerRelationManagement
         /// them would shift these values.
         /// </summary>
         WaitForAnyTrigger,
-        AppointmentCountMonthlyBased,
-        AppointmentCountWeeklyBased,
-        Immediate,
-        InTime,
-        InTimeAfterAppointment,
-        InTimeAndCheckInRange,
-        InTimeAndCheckInRangeAfterAppointment,
-        InTimeAndOnCheckIn,
-        None,
-        OnCheckIn,
-        OnCheckInAfterAppointment,
-        OnTimeTrigger,
-        SuccessCondition,
-        TimeAndInCheckInRange,
-        TimeSpanFromPrevious
     }
 
     /// <summary>
@@ -71,9 +56,6 @@ namespace EvmeVio.Application.CustomerRelationManagement
     {
         Nothing = 0,
         CheckIn = 1,
-        CheckOut = 2,
-        Error,
-        In,
-        Out
+        CheckOut = 2
     }
 }

@@ -209,20 +209,7 @@ namespace EvmeVio.Application.DataObjects
         {
             RequestSync,
             ClearSyncFlag,
-            NoSyncNeeded,
-            AgainstDevice,
-            Auto,
-            CustomerOnly,
-            ForceOverwrite,
-            Full,
-            NoSync,
-            None,
-            REMOTE_ONLY,
-            SyncFull,
-            SyncLocalToDb,
-            UpdateCentralDb,
-            UpdateLocal,
-            UpdateSyncObject
+            NoSyncNeeded
         }
 
         private CustomerState _customerState;

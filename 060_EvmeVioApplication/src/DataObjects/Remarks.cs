@@ -33,6 +33,19 @@ namespace EvmeVio.Application.DataObjects
             return "";
         }
 
+        /// <summary>
+        /// The remark of the given type of the customer with the given internal id as print
+        /// element: &lt;remarks type="0|1"&gt;text&lt;/remarks&gt; (empty text when there is none).
+        /// </summary>
+        public System.Xml.XmlElement Print(System.Xml.XmlDocument doc, Dictionary<string, System.Drawing.Image> images, int type, string customerInternalId)
+        {
+            Customer customer = _checks.Keys.Concat(_rows.Keys).FirstOrDefault(c => c.Internal.InternalId == customerInternalId);
+            var node = doc.CreateElement("remarks");
+            node.SetAttribute("type", type.ToString());
+            node.InnerText = GetRemark(type, customer);
+            return node;
+        }
+
         public void SetRemark(int type, Customer customer, string text)
         {
             if (customer == null)

@@ -23,17 +23,7 @@ namespace EvmeVio.Application.OnlineInvitation
         InProgress = 6,        // In progress
         AlreadyInUse = 7,      // Account is already in use regarding other data   
         UnsavedChanges = 8,     // Unsaved Changes
-        NoEmail = 9,             // no Email
-        Accepted,
-        AccountUnknown,
-        Active,
-        Available,
-        Checksum,
-        NoAccount,
-        NotChecked,
-        Sent,
-        SignupCompleted,
-        WrongEmail
+        NoEmail = 9             // no Email
     }
 
     public enum CustomerOnlineStatus

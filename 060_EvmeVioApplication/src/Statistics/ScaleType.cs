@@ -32,8 +32,6 @@ namespace EvmeVio.Application.Statistics
         /// <summary>
         /// Added after None, with a value higher than that of None.
         /// </summary>
-        RedToGreenToRed0To10Scale = 18,
-        NoScale,
-        values
+        RedToGreenToRed0To10Scale = 18
     }
 }

@@ -12,8 +12,6 @@ namespace EvmeVio.Application.Statistics
             Pdf,
 
             // csv statistik
-            CSV,
-            CSVFile,
-            PDFFile
+            CSV
     }
 }

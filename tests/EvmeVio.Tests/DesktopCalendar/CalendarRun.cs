@@ -1,0 +1,144 @@
+// Runs calendar jobs of the desktop program (060) in an application domain of its own: the
+// program starts as DesktopCore's DesktopStart starts it (SQLite database in a temp folder; the
+// start stops at the licence check, which stays in force) and the jobs then use its data layer.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using EvmeVio.Application;
+using EvmeVio.Application.Calendar;
+using EvmeVio.Application.Calendar.Configuration;
+using EvmeVio.Application.Calendar.iCal;
+using EvmeVio.Application.Calendar.Services;
+using EvmeVio.Application.CalendarSync;
+using DDay.iCal;
+using EvmeVio.Tests.DesktopCore;
+using EvmeVio.Application.Dongle.UserManagement;
+
+namespace EvmeVio.Tests.DesktopCalendar
+{
+    [Serializable]
+    public class FoundAppointment
+    {
+        public string Title;
+        public DateTime Begin;
+        public DateTime End;
+        public bool IsIterationTemplate;
+    }
+
+    public class CalendarRun : MarshalByRefObject
+    {
+        /// <summary>
+        /// A weekly series, Mondays 18:00-19:30 from 2 March 2026 on.
+        /// </summary>
+        private static Appointment CreateWeeklySeries()
+        {
+            return new Appointment
+            {
+                AppointmentId = Guid.NewGuid().ToString(),
+                TeamMemberId = "tm-calendar",
+                Title = "Back class",
+                Begin = new DateTime(2026, 3, 2, 18, 0, 0),
+                End = new DateTime(2026, 3, 2, 19, 30, 0),
+                IsIterationTemplate = true,
+                IterationType = IterationType.Weekly,
+                IterationEnd = new DateTime(2026, 3, 31)
+            };
+        }
+
+        private static EvmeVioApplication Start(string dataFolder)
+        {
+            var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
+            // What the calendar manager loads from the user configuration once a user is logged in.
+            AppointmentTypeConfiguration.StaticInstance =
+                AppointmentTypeConfiguration.FromXml(application.Configuration.LoadUserConfiguration("AppointmentCategories"));
+            return application;
+        }
+
+        private static FoundAppointment[] ToFound(IEnumerable<Appointment> appointments)
+        {
+            return appointments.OrderBy(a => a.Begin).Select(a => new FoundAppointment
+            {
+                Title = a.Title, Begin = a.Begin, End = a.End, IsIterationTemplate = a.IsIterationTemplate
+            }).ToArray();
+        }
+
+        /// <summary>
+        /// Saves the series (with 16 March as exception) and a single appointment, then searches
+        /// the weeks 9-22 March the way the appointment search form does.
+        /// </summary>
+        public FoundAppointment[] SaveSeriesAndSearchPeriod(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                var series = CreateWeeklySeries();
+                series.IterationExceptionDates = new List<DateTime> { new DateTime(2026, 3, 16, 18, 0, 0) };
+                var single = new Appointment
+                {
+                    AppointmentId = Guid.NewGuid().ToString(),
+                    TeamMemberId = "tm-calendar",
+                    Title = "Check-up",
+                    Begin = new DateTime(2026, 4, 10, 9, 0, 0),
+                    End = new DateTime(2026, 4, 10, 10, 0, 0)
+                };
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    series.UpdateParticipantsAndSaveAppointment(new AppointmentCustomerRelation[0], new AppointmentCustomerRelation[0], session, true);
+                    single.UpdateParticipantsAndSaveAppointment(new AppointmentCustomerRelation[0], new AppointmentCustomerRelation[0], session, true);
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+                return ToFound(AppointmentService.GetAppointmentsForSearch(new DateTime(2026, 3, 9), new DateTime(2026, 3, 22, 23, 59, 59)));
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Exports the series as an iCal file (as mailed to customers), reads the file and imports
+        /// its event the way the iCal import does, then loads the stored appointment. Returns the
+        /// exported text and the appointment found.
+        /// </summary>
+        public Tuple<string, FoundAppointment> ExportSeriesAndImport(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                var series = CreateWeeklySeries();
+                string ics = OutlookCalendarExportGenerator.CreateICal(series, AllowedCalendarMethod.Publish);
+                string file = Path.Combine(dataFolder, "series.ics");
+                File.WriteAllText(file, ics);
+
+                // A team member comes from the user manager once the licence check passed; it is
+                // built here the way the user manager builds a new one.
+                var teamMemberType = typeof(ITeamMember).Assembly.GetType("EvmeVio.Application.Dongle.UserManagement.TeamMemberImpl");
+                var teamMember = (ITeamMember)Activator.CreateInstance(teamMemberType, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { "tm-calendar" }, null);
+
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    foreach (IICalendar calendar in iCalendar.LoadFromFile(file))
+                        foreach (IEvent theEvent in calendar.Events)
+                            EventConverter.EventToAppointment(theEvent, teamMember, "", Category.GetImportCategoryId, false, out bool updated, session);
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+                var stored = AppointmentService.GetAppointment(series.AppointmentId);
+                return Tuple.Create(ics, stored == null ? null : ToFound(new[] { stored })[0]);
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+    }
+}

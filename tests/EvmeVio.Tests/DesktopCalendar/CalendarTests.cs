@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using EvmeVio.Tests.DesktopCore;
+using Xunit;
+
+namespace EvmeVio.Tests.DesktopCalendar
+{
+    public class CalendarTests : IDisposable
+    {
+        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-calendar-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dataFolder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void SeriesIsFoundByPeriodWithoutItsExceptionDate()
+        {
+            var found = DesktopStart.CreateDomain<CalendarRun>().SaveSeriesAndSearchPeriod(_dataFolder);
+
+            // Of the Mondays 9 and 16 March only the 9th is shown: the 16th is an exception date.
+            // The single appointment in April and the template (2 March) lie outside the period.
+            var occurrence = Assert.Single(found);
+            Assert.Equal("Back class", occurrence.Title);
+            Assert.Equal(new DateTime(2026, 3, 9, 18, 0, 0), occurrence.Begin);
+            Assert.Equal(new DateTime(2026, 3, 9, 19, 30, 0), occurrence.End);
+        }
+
+        [Fact]
+        public void SeriesExportedAsICalIsImportedAsItsFirstAppointment()
+        {
+            var result = DesktopStart.CreateDomain<CalendarRun>().ExportSeriesAndImport(_dataFolder);
+
+            Assert.Contains("RRULE:FREQ=WEEKLY", result.Item1);
+            // The iCal import reads no series: the event comes back as one appointment under the
+            // same id, on the series' first date.
+            Assert.NotNull(result.Item2);
+            Assert.Equal("Back class", result.Item2.Title);
+            Assert.Equal(new DateTime(2026, 3, 2, 18, 0, 0), result.Item2.Begin);
+            Assert.Equal(new DateTime(2026, 3, 2, 19, 30, 0), result.Item2.End);
+            Assert.False(result.Item2.IsIterationTemplate);
+        }
+    }
+}

@@ -1,0 +1,78 @@
+// Runs the customer jobs of the desktop program (060) in an application domain of its own,
+// started as DesktopCore's DesktopStart starts it (the start stops at the licence check).
+using System;
+using System.Linq;
+using EvmeVio.Application;
+using EvmeVio.Application.DataObjects;
+using EvmeVio.Tests.DesktopCore;
+
+namespace EvmeVio.Tests.DesktopCalendar
+{
+    [Serializable]
+    public class StoredCustomer
+    {
+        public int FoundByName;
+        public string GivenName;
+        public string Email;
+        public string Keywords;
+        public string JournalHeadline;
+    }
+
+    public class CustomerRun : MarshalByRefObject
+    {
+        /// <summary>
+        /// Creates a customer, finds it by name, changes its given name and writes a journal
+        /// entry with hashtags; returns the customer as stored afterwards.
+        /// </summary>
+        public StoredCustomer CreateFindChange(string dataFolder)
+        {
+            var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
+            try
+            {
+                var result = new StoredCustomer();
+                string customerId;
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    var customer = new Customer { Name = "Muster", GivenName = "Anna", Birthday = new DateTime(1980, 5, 1) };
+                    customer.Contact.Email = "anna@example.org";
+                    customer.CreateDbEntry(session);
+
+                    var found = Customer.GetCustomerByName("Anna", "Muster", session);
+                    result.FoundByName = found.Count;
+                    var stored = found.Single();
+                    stored.GivenName = "Anne";
+                    stored.UpdateDbEntry(session, Customer.SyncDirective.NoSyncNeeded);
+                    customerId = stored.Internal.InternalId;
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+
+                Customer.GetCustomerById(customerId).AddJournalEntry("Visit", "Knee hurts after running #knee #running", false, false);
+
+                var changed = Customer.GetCustomerById(customerId);
+                result.GivenName = changed.GivenName;
+                result.Email = changed.Contact.Email;
+                result.Keywords = changed.AdditionalInfo.Keywords;
+                session = application.Datalayer.OpenSession();
+                try
+                {
+                    var entries = application.Datalayer.SelectDataObjects(session, typeof(CustomerFileEntry),
+                        "CustomerId='" + customerId + "'");
+                    result.JournalHeadline = entries.Cast<CustomerFileEntry>().Single().Headline;
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+                return result;
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using EvmeVio.Tests.DesktopCore;
+using Xunit;
+
+namespace EvmeVio.Tests.DesktopCalendar
+{
+    public class CustomerTests : IDisposable
+    {
+        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-customer-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dataFolder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void CustomerIsCreatedFoundAndChangedAndJournalHashtagsBecomeItsTags()
+        {
+            var stored = DesktopStart.CreateDomain<CustomerRun>().CreateFindChange(_dataFolder);
+
+            Assert.Equal(1, stored.FoundByName);
+            Assert.Equal("Anne", stored.GivenName);
+            Assert.Equal("anna@example.org", stored.Email);
+            Assert.Equal("Visit", stored.JournalHeadline);
+            Assert.Equal("knee,running", stored.Keywords);
+        }
+    }
+}
