@@ -323,7 +323,7 @@ namespace EvmeVio.GUI.Controls
             if (InvokeRequired) return;
             // Only responsive internet and higher states count as online; the check relies on the
             // enum order.
-            IsOnline = onlineStatus >= Application.Tools.OnlineObserver.OnlineStatus.OnlineStatus_responsiveInternet;
+            IsOnline = onlineStatus >= Application.Tools.OnlineObserver.OnlineStatus.OK;
         }
 
         private void DoSetOnlineState(bool online)

@@ -23,7 +23,6 @@ using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.ActionBar;
-using EvmeVio.GUI.Style.Controls.Buttons;
 using EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation;
 using EvmeVio.GUI.Style.Controls.Navigation.MainNavigation;
 using EvmeVio.GUI.Style.Controls.Toolbar;

@@ -48,8 +48,8 @@ namespace EvmeVio.GUI.Controls
             InitializeComponent();
 
             _topPanel.BackColor = EvmeVioStyle.GetProductColor(ColorGraduations.Saturated);
-            _buttonOk.Text = Common.Ok;
-            _buttonCancel.Text = Common.Cancel;
+            _buttonOk.Text = EvmeVio.Localization.Common.Ok;
+            _buttonCancel.Text = EvmeVio.Localization.Common.Cancel;
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using log4net;
 using EvmeVio.Application;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.Controls.Chart;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

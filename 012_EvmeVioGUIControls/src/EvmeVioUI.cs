@@ -391,7 +391,7 @@ namespace EvmeVio.GUI.Controls
 			Instance._appControl.ConfigureReminder(show);
 		}
 
-		private static void Instance_OnlineStateChanged(object sender, OnlineObserver.OnlineStatus onlineStatus)
+		private static void Instance_OnlineStateChanged(object sender, global::EvmeVio.Application.Tools.OnlineObserver.OnlineStatus onlineStatus)
 		{
 			Instance.PerformStatusInfoChange(Instance, new StateInfoEventArgs(StatusInfoType.OnlineState, onlineStatus));
 			Instance._appControl.SetOnlineState(onlineStatus);
@@ -580,14 +580,14 @@ namespace EvmeVio.GUI.Controls
 		/// </summary>
 		public void RunAction(string id, Action<IAction, ActionEventArgs> actionCallback, params object[] parameters)
 		{
-			int dpi = DPIAwarenessTools.GetSystemParametersInfoForDpi;
+			int dpi = (int)DPIAwarenessTools.GetSystemParametersInfoForDpi.dpi;
 
 			_appControl.RunAction(id, actionCallback, parameters);
 		}
 
 		public void SetActionControl(ActionForm control)
 		{
-			int dpi = DPIAwarenessTools.GetSystemParametersInfoForDpi;
+			int dpi = (int)DPIAwarenessTools.GetSystemParametersInfoForDpi.dpi;
 
 			if (_appControl.InvokeRequired)
 			{

@@ -16,6 +16,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     /// <summary>
     ///     A universal class which contains helper methods for the user interface.
     /// </summary>
@@ -745,7 +746,7 @@ namespace EvmeVio.GUI.Controls
             // Each item shows the localized name built from the value's ToString and the prefix,
             // while the enum value itself is kept as the item's value.
             foreach (object v in enumValues)
-                cBox.Items.Add(new SimpleTextListItem(Tools.GetLocalizedSystemString(v.ToString(), localizationPrefix),
+                cBox.Items.Add(new SimpleTextListItem(EvmeVio.Localization.Tools.GetLocalizedSystemString(v.ToString(), localizationPrefix),
                     v));
         }
     }

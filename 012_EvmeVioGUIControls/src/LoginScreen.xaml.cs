@@ -314,7 +314,7 @@ namespace EvmeVio.GUI.Controls {
 
                     // Only single-user licences fill the member list here. Other licence types
                     // just show a message.
-                    if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().LicenseUserType == LicenseType.Single) {
+                    if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().LicenseUserType == LicenseUserType.Single) {
                         if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().IsOpen) {
                             teamMembers = this.LoadTeamMembers(true, false).ToList();
                             this._model.Message = Localization.Application.Login_Message1;
@@ -385,7 +385,7 @@ namespace EvmeVio.GUI.Controls {
 
         private void events_OnDonglePlugged() {
             try {
-                if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().LicenseUserType == LicenseType.Single) {
+                if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().LicenseUserType == LicenseUserType.Single) {
                     // Brought to the front if hidden or inactive. Non-single licences hide the
                     // window instead.
                     if ((this.Visibility != Visibility.Visible) || !IsActive) {

@@ -135,7 +135,7 @@ namespace EvmeVio.GUI.Controls
                     case ScaleType.Custom:
                         _structure = null;
                         break;
-                    case ScaleType.NoScale:
+                    case ScaleType.None:
                     default: break;
                 }
             }

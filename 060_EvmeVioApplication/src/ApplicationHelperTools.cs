@@ -245,7 +245,7 @@ namespace EvmeVio.Application
             return Enum.GetName(typeof(T), value);
         }
 
-        public static bool IsValidEmail(string email)
+        public static bool IsValidEmail(this string email)
         {
             if (string.IsNullOrWhiteSpace(email))
                 return false;

@@ -8,7 +8,8 @@ namespace EvmeVio.GUI.Controls.Actions
     public enum ActionFormResult
     {
         Ok,
-        Cancel
+        Cancel,
+        OK
     }
 
     /// <summary>

@@ -9,7 +9,6 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.Images;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
@@ -49,7 +48,7 @@ namespace EvmeVio.GUI.Controls.Actions
                         EvmeVioUI.Instance.ShowQuestion(
                             GlobalizationManager.Instance.GetString(
                                 "dialogs",
-                                DictionaryType.GUI,
+                                DictionaryType.UI,
                                 "checkDataBase.warn"));
             if(result == DialogResult.Yes)
             {
@@ -58,11 +57,11 @@ namespace EvmeVio.GUI.Controls.Actions
                     new ActionPreparingForm(
                         GlobalizationManager.Instance.GetString(
                             "actions",
-                            DictionaryType.GUI,
+                            DictionaryType.UI,
                             "checkDataBase.message"),
                          GlobalizationManager.Instance.GetString(
                             "actions",
-                            DictionaryType.GUI,
+                            DictionaryType.UI,
                             "checkDataBase.explain"));
                 EvmeVioUI.Instance.SetActionControl(myControl);
                 
@@ -114,9 +113,9 @@ namespace EvmeVio.GUI.Controls.Actions
                 // Datenbank konnte nicht zugegriffen werden
                     EvmeVioUI.Instance.ShowError(
                         GlobalizationManager.Instance.GetString(
-                            "errors", DictionaryType.GUI, "checkDataBase.dbconnect"),
+                            "errors", DictionaryType.UI, "checkDataBase.dbconnect"),
                         GlobalizationManager.Instance.GetString(
-                            "errors", DictionaryType.GUI, "checkDataBase.dbconnectExplain"), ex, true);
+                            "errors", DictionaryType.UI, "checkDataBase.dbconnectExplain"), ex, true);
             }
             finally
             {

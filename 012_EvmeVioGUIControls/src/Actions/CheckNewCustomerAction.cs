@@ -5,6 +5,7 @@ using log4net;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// aktion zur überprüfung eines neuen kunden
     /// </summary>

@@ -10,6 +10,7 @@ using EvmeVio.Application.Calendar.Configuration;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// eine aktion zum erstellen eines termins
     /// </summary>

@@ -10,9 +10,6 @@ using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Controls.Statistics;
-using EvmeVio.GUI.Style.Extensions;
-using EvmeVio.GUI.Style.Icons;
-using EvmeVio.GUI.Style.Theme;
 using EvmeVio.Localization;
 using EvmeVio.Application.Calendar.Configuration;
 
@@ -186,17 +183,17 @@ namespace EvmeVio.GUI.Controls.Actions
             if (fileType != StatisticsFileType.CSV)
             {
                 dialog = new SaveFileDialog();
-                dialog.Filter = GlobalizationManager.Instance.GetString("actions", DictionaryType.Pseudocode, "createLocationStatistics.PDFfiles") + " (*.pdf)|*.pdf";
+                dialog.Filter = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "createLocationStatistics.PDFfiles") + " (*.pdf)|*.pdf";
                 // The name is made from a prefix, the group name and the date range, all
                 // localized. Characters from the short date format, such as '/', may end up in the
                 // proposed file name.
-                dialog.FileName = GlobalizationManager.Instance.GetString("actions", DictionaryType.Pseudocode, "createLocationStatistics.statisticsFilenameFirstPart") + _group.Name + " " + _dateFrom.ToShortDateString() + "-" + _dateTo.ToShortDateString() + ".pdf";
+                dialog.FileName = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "createLocationStatistics.statisticsFilenameFirstPart") + _group.Name + " " + _dateFrom.ToShortDateString() + "-" + _dateTo.ToShortDateString() + ".pdf";
             }
             else
             {
                 dialog = new SaveFileDialog();
                 dialog.Filter = EvmeVio.Localization.Common.CSVFile + " (*.csv)|*.csv";
-                dialog.FileName = GlobalizationManager.Instance.GetString("actions", DictionaryType.Pseudocode, "createLocationStatistics.statisticsFilenameFirstPart") + _group.Name + " " + _dateFrom.ToShortDateString() + "-" + _dateTo.ToShortDateString() + ".csv";
+                dialog.FileName = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "createLocationStatistics.statisticsFilenameFirstPart") + _group.Name + " " + _dateFrom.ToShortDateString() + "-" + _dateTo.ToShortDateString() + ".csv";
             }
             if (dialog.ShowDialog() != DialogResult.OK)
             {

@@ -5,6 +5,7 @@ using EvmeVio.GUI.Controls.CheckIn;
 
 namespace EvmeVio.GUI.Controls.Actions
 {
+    using Customer = EvmeVio.Application.DataObjects.Customer;
     /// <summary>
     /// action zür identifikation
     /// </summary>

@@ -158,18 +158,18 @@ namespace EvmeVio.GUI.Controls.Actions
             string _filter;
             string _fileName;
 
-            if (fileType == StatisticsFileType.CSVFile)
+            if (fileType == StatisticsFileType.CSV)
             {
                 _filter = Localization.Common.CSVFile + " (*.csv)|*.csv";
                 // The suggested name is the localized prefix, the site name and both short dates,
                 // e.g. prefix + "Site A 01.03.2014-10.03.2014.csv".
-                _fileName = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "createLocationStatistics.statisticsFilenameFirstPart")
+                _fileName = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "createLocationStatistics.statisticsFilenameFirstPart")
                     + _location.DisplayName + " " + _dateFrom.ToShortDateString() + "-" + _dateTo.ToShortDateString()+ ".csv";
             }
             else
             {
-                _filter = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "createLocationStatistics.PDFfiles") + " (*.pdf)|*.pdf";
-                _fileName = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "createLocationStatistics.statisticsFilenameFirstPart")
+                _filter = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "createLocationStatistics.PDFfiles") + " (*.pdf)|*.pdf";
+                _fileName = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "createLocationStatistics.statisticsFilenameFirstPart")
                     + _location.DisplayName + " " + _dateFrom.ToShortDateString() + "-" + _dateTo.ToShortDateString() + ".pdf";
             }
 
@@ -229,7 +229,7 @@ namespace EvmeVio.GUI.Controls.Actions
             OnActionFinished(new ActionEventArgs(true));
             EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(
                 StatusInfoType.Text, 
-                GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "createLocationStatistics.fileSavedMessage", _filename)));
+                GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "createLocationStatistics.fileSavedMessage", _filename)));
             EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));
         }
 

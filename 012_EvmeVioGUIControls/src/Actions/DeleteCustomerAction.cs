@@ -39,7 +39,7 @@ namespace EvmeVio.GUI.Controls.Actions
         /// </summary>
         private void DoDelete(EvmeVio.Application.DataObjects.Customer customer)
         {
-            string _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "deleteCustomer.question", customer.GivenName + " " + customer.Name);
+            string _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "deleteCustomer.question", customer.GivenName + " " + customer.Name);
             bool _aborted = false;
 
             if (EvmeVioUI.Instance.ShowQuestion(_question) == DialogResult.Yes)
@@ -52,7 +52,7 @@ namespace EvmeVio.GUI.Controls.Actions
 
                     customer.DeleteFromDb(_sessionId);
 
-                    _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "deleteCustomer.validation", customer.GivenName + " " + customer.Name);
+                    _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "deleteCustomer.validation", customer.GivenName + " " + customer.Name);
                     EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Text, _question));
 
                     // Set only after a successful delete, so the finished event gets true on

@@ -39,7 +39,7 @@ namespace EvmeVio.GUI.Controls.Actions
         /// </summary>
         private void DoDelete(EvmeVio.Application.DataObjects.Group group)
         {
-            string _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "deleteGroup.question", group.Name);
+            string _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "deleteGroup.question", group.Name);
 
             if (EvmeVioUI.Instance.ShowQuestion(_question) == DialogResult.Yes)
             {
@@ -51,7 +51,7 @@ namespace EvmeVio.GUI.Controls.Actions
 
                     group.DeleteFromDb(_sessionId);
 
-                    _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "deleteGroup.validation", group.Name);
+                    _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "deleteGroup.validation", group.Name);
                     EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Text, _question));
                 }
                 finally

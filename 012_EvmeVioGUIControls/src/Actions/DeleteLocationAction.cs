@@ -62,7 +62,7 @@ namespace EvmeVio.GUI.Controls.Actions
 
         private void DoDelete(CRMLocation location)
         {
-            string _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "deleteLocation.question", location.DisplayName);
+            string _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "deleteLocation.question", location.DisplayName);
 
             if (EvmeVioUI.Instance.ShowQuestion(_question) == DialogResult.Yes)
             {
@@ -75,7 +75,7 @@ namespace EvmeVio.GUI.Controls.Actions
                     // If this throws the session is still closed, but no finished event is raised.
                     location.Delete(_sessionId);
 
-                    _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.Master, "deleteLocation.validation", location.DisplayName);
+                    _question = GlobalizationManager.Instance.GetString("actions", DictionaryType.UI, "deleteLocation.validation", location.DisplayName);
                     EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Text, _question));
                 }
                 finally

@@ -46,7 +46,7 @@ namespace EvmeVio.GUI.Controls.Actions
         {
             string question =
                 GlobalizationManager.Instance.GetString("actions",
-                                                        DictionaryType.SystemDictionary,
+                                                        DictionaryType.System,
                                                         "deleteTeamMember.question",
                                                         teamMember.GivenName + " " + teamMember.Name);
             if (EvmeVioUI.Instance.ShowQuestion(question) == DialogResult.Yes)
@@ -58,7 +58,7 @@ namespace EvmeVio.GUI.Controls.Actions
                     service.RemoveCalendarConnection(teamMember.TeamMemberId);
                     question =
                         GlobalizationManager.Instance.GetString("actions",
-                        DictionaryType.SystemDictionary,
+                        DictionaryType.System,
                         "deleteTeamMember.validation",
                         teamMember.GivenName + " " + teamMember.Name);
                     EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Text, question));

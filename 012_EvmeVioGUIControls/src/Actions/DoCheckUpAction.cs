@@ -248,7 +248,7 @@ namespace EvmeVio.GUI.Controls.Actions
                             session = EvmeVioApplication.Instance.Datalayer.OpenSession();
                             currentCheck.DeleteFromDb(session);
 
-                            _currentCustomer.UpdateDbEntry(session, Customer.SyncDirective.UpdateCentralDb);
+                            _currentCustomer.UpdateDbEntry(session, Customer.SyncDirective.RequestSync);
                         }
                         finally
                         {
@@ -336,7 +336,7 @@ namespace EvmeVio.GUI.Controls.Actions
                 {
                     session = EvmeVioApplication.Instance.Datalayer.OpenSession();
                     _currentCustomer.CRMInformation.CRMProgramState.AppointmentTrigger = "";
-                    _currentCustomer.UpdateDbEntry(session, Customer.SyncDirective.UpdateCentralDb);
+                    _currentCustomer.UpdateDbEntry(session, Customer.SyncDirective.RequestSync);
 
                     EvmeVioApplication.Instance.Reminder.RefreshReminderItems(session, _currentCustomer);
                 }

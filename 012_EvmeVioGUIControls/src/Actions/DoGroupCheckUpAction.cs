@@ -243,7 +243,7 @@ namespace EvmeVio.GUI.Controls.Actions
                         {
                             session = EvmeVioApplication.Instance.Datalayer.OpenSession();
                             currentCheck.DeleteFromDb(session);
-                            customer.UpdateDbEntry(session, Customer.SyncDirective.UpdateCentralDb);
+                            customer.UpdateDbEntry(session, Customer.SyncDirective.RequestSync);
                         }
                         catch (Exception ex)
                         {
@@ -309,7 +309,7 @@ namespace EvmeVio.GUI.Controls.Actions
                 {
                     session = EvmeVioApplication.Instance.Datalayer.OpenSession();
                     customer.CRMInformation.CRMProgramState.AppointmentTrigger = "";
-                    customer.UpdateDbEntry(session, Customer.SyncDirective.UpdateCentralDb);
+                    customer.UpdateDbEntry(session, Customer.SyncDirective.RequestSync);
 
                     EvmeVioApplication.Instance.Reminder.RefreshReminderItems(session, customer);
                 }

@@ -189,7 +189,7 @@ namespace EvmeVio.GUI.Controls.Actions
 
                     EvmeVioApplication.Instance.Modules.ImportDataFromXml(callback, session, "OldEvmeVioImport", customer, check, checkdata.SelectSingleNode("modules"));
 
-                    customer.UpdateDbEntry(session, Customer.SyncDirective.CustomerOnly);
+                    customer.UpdateDbEntry(session, Customer.SyncDirective.NoSyncNeeded);
 
                     // The workout import is optional; when no action with this id is registered,
                     // it is skipped silently.

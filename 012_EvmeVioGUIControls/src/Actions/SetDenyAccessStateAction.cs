@@ -55,7 +55,7 @@ namespace EvmeVio.GUI.Controls.Actions
                 {
                     using (DatabaseSession ses = new DatabaseSession())
                     {
-                        form.Customer.UpdateDbEntry(ses.SessionId, Customer.SyncDirective.CustomerOnly);
+                        form.Customer.UpdateDbEntry(ses.SessionId, Customer.SyncDirective.NoSyncNeeded);
                     }
                 }
             }

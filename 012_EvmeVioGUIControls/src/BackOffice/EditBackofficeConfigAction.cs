@@ -1,6 +1,5 @@
 using EvmeVio.Application.Actions;
 using EvmeVio.Localization;
-using EvmeVio.GUI.Style.Images;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.Application.Configuration;
 

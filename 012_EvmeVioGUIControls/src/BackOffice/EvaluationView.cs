@@ -5,7 +5,6 @@ using EvmeVio.Application.BackOffice;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Tools.WebServer.Commands;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.Images;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.Localization;

@@ -9,7 +9,6 @@ using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;
-using EvmeVio.GUI.Style.Images;
 using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.BackOffice

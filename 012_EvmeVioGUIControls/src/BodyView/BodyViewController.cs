@@ -18,10 +18,10 @@ using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.Properties;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.EvmeVioRenderer;
 
 namespace EvmeVio.GUI.Controls.BodyView
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     public class BodyViewController : ISummaryComplex
     {
         private readonly BodyViewData _data;
@@ -60,19 +60,19 @@ namespace EvmeVio.GUI.Controls.BodyView
             _powerButton.Height = 41;
             _powerButton.Padding = Padding.Empty;
             _powerButton.TextAlign = ContentAlignment.MiddleCenter;
-            _powerButton.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.View, "BodyView.Kraft");
+            _powerButton.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "BodyView.Kraft");
 
             _flexButton.Width = 100;
             _flexButton.Padding = Padding.Empty;
             _flexButton.TextAlign = ContentAlignment.MiddleCenter;
             _flexButton.Height = 41;
-            _flexButton.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.View, "BodyView.Flexibilitaet");
+            _flexButton.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "BodyView.Flexibilitaet");
 
             _fmsButton.Width = 100;
             _fmsButton.Height = 41;
             _fmsButton.Padding = Padding.Empty;
             _fmsButton.TextAlign = ContentAlignment.MiddleCenter;
-            _fmsButton.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.View, "BodyView.Fms");
+            _fmsButton.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "BodyView.Fms");
 
             _flexButton.SetOver(true);
             _powerButton.SetOver(true);
@@ -667,7 +667,7 @@ namespace EvmeVio.GUI.Controls.BodyView
 
         private string GetHeadline(string regionId)
         {
-            return GlobalizationManager.Instance.GetString("checkup", DictionaryType.View, "summary.bodyview.regions." + regionId);
+            return GlobalizationManager.Instance.GetString("checkup", DictionaryType.UI, "summary.bodyview.regions." + regionId);
         }
 
         private int DrawValues(Graphics g, int p, int width, int y)
@@ -716,14 +716,14 @@ namespace EvmeVio.GUI.Controls.BodyView
 
             if ((_data.Betablocker != string.Empty) || (_data.Medikamente != string.Empty))
             {
-                string headline = GlobalizationManager.Instance.GetString("controls", DictionaryType.View, "BodyView.Medikamente");
+                string headline = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "BodyView.Medikamente");
                 g.DrawString(headline, bold, brush, 20, y);
                 y += (int)bold.GetHeight() + 5;
                 height += (int)bold.GetHeight() + 5;
 
                 if (_data.Betablocker != string.Empty)
                 {
-                    string text = GlobalizationManager.Instance.GetString("controls", DictionaryType.View, "BodyView.Betablocker") + ": ";
+                    string text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "BodyView.Betablocker") + ": ";
                     var size = g.MeasureString(text, bold);
 
                     g.DrawString(text, bold, brush, 20, y);

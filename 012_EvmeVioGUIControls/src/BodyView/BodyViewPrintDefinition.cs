@@ -203,7 +203,7 @@ namespace EvmeVio.GUI.Controls.BodyView
 
         private string GetHeadline(string regionId)
         {
-            return GlobalizationManager.Instance.GetString("checkup", DictionaryType.EvmeVio, "summary.bodyview.regions." + regionId);
+            return GlobalizationManager.Instance.GetString("checkup", DictionaryType.UI, "summary.bodyview.regions." + regionId);
         }
 
         /// <summary>

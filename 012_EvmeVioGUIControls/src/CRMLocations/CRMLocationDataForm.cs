@@ -18,7 +18,6 @@ using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.Localization;
-using drawing = EvmeVio.GUI.Style.Drawing;
 using EvmeVio.Application.Database;
 
 namespace EvmeVio.GUI.Controls.CRMLocations
@@ -192,23 +191,23 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 
 		private void Globalize()
 		{
-            this._labelAddress.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelAddress");
-            this._labelCity.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelCity");
-            this._labelOther.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelOther");
-            this._labelZip.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelZip");
-            this._labelName.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelName");
-            this._labelPersonName.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelPersonName");
-            this._labelEmail.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelEmail");
-            this._labelInternet.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelInternet");
-            this._labelPhone.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelPhone");
-            this._labelStandardProfile.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.labelStandardProfile");
+            this._labelAddress.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelAddress");
+            this._labelCity.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelCity");
+            this._labelOther.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelOther");
+            this._labelZip.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelZip");
+            this._labelName.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelName");
+            this._labelPersonName.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelPersonName");
+            this._labelEmail.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelEmail");
+            this._labelInternet.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelInternet");
+            this._labelPhone.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelPhone");
+            this._labelStandardProfile.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.labelStandardProfile");
 
-            this._groupAddress.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.groupAddress");
-            this._groupInfo.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.groupInfo");
-            this._groupContact.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.groupContact");
+            this._groupAddress.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.groupAddress");
+            this._groupInfo.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.groupInfo");
+            this._groupContact.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.groupContact");
 
-            this._buttonOk.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.buttonOK");
-            this._buttonCancel.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerLocationDataForm.buttonCancel");
+            this._buttonOk.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.buttonOK");
+            this._buttonCancel.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationDataForm.buttonCancel");
             this._labelMapping.Text = Localization.Application.CRMLocationData_LabelMapping;
             this._labelPNumber.Text = Localization.Application.CRMLocationData_LabelPNumber;
 
@@ -298,7 +297,7 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 
 		private void ButtonCancelClick(object sender, EventArgs e)
 		{
-			if (EvmeVioUI.Instance.ShowQuestion(GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui,"locations.messages.cancel")) == DialogResult.Yes)
+			if (EvmeVioUI.Instance.ShowQuestion(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI,"locations.messages.cancel")) == DialogResult.Yes)
 			{
 				OnActionFinished(ActionFormResult.Cancel);
 			}
@@ -311,19 +310,19 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 		private void SaveDataWorkerDoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
 			int dbSessionId = -1;
-			string defaultMessage = GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.progress.default");
-			string successMessage = GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.progress.success");
-			string errorMessage = GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.progress.error");
+			string defaultMessage = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.progress.default");
+			string successMessage = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.progress.success");
+			string errorMessage = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.progress.error");
 
 			try
 			{
 				EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.All, defaultMessage, 0, 0, 100));
-				_saveDataWorker.ReportProgress(0, defaultMessage + GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.progress.openDatabase"));
+				_saveDataWorker.ReportProgress(0, defaultMessage + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.progress.openDatabase"));
 				dbSessionId = EvmeVioApplication.Instance.Datalayer.OpenSession();
 
 
 				// save location
-				_saveDataWorker.ReportProgress(25, defaultMessage + GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.progress.customerData"));
+				_saveDataWorker.ReportProgress(25, defaultMessage + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.progress.customerData"));
                 try
                 {
                     _editLocation.SaveToDb(dbSessionId);
@@ -334,7 +333,7 @@ namespace EvmeVio.GUI.Controls.CRMLocations
                     e.Result = null;
                 }
 
-				_saveDataWorker.ReportProgress(75, successMessage + GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.progress.closeDatabase"));
+				_saveDataWorker.ReportProgress(75, successMessage + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.progress.closeDatabase"));
 				EvmeVioApplication.Instance.Datalayer.CloseSession(dbSessionId);
 				_saveDataWorker.ReportProgress(100, successMessage);
 
@@ -349,7 +348,7 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 
 				_saveDataWorker.ReportProgress(100, errorMessage);
 				EvmeVioUI.Instance.ShowError(
-					GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.messages.errorWhileSaving"),
+					GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.messages.errorWhileSaving"),
 					ex.Message, ex, true);
 			}
 			finally
@@ -377,8 +376,8 @@ namespace EvmeVio.GUI.Controls.CRMLocations
                 FinishAction();
 			else
 				EvmeVioUI.Instance.ShowWarning(
-					GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.messages.couldNotSaveWarning"),
-					GlobalizationManager.Instance.GetString("forms", DictionaryType.Gui, "locations.messages.couldNotSaveDescription")
+					GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.messages.couldNotSaveWarning"),
+					GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.messages.couldNotSaveDescription")
 					, true);
 
 			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));

@@ -6,6 +6,10 @@ namespace EvmeVio.GUI.Controls.Calendar
     public enum CalendarTimeScale
     {
         SixtyMinutes = 60,
+        /// <summary>
+        /// Same slot as SixtyMinutes (the name the workout view's designer uses).
+        /// </summary>
+        FullHour = 60,
         ThirtyMinutes = 30,
         FifteenMinutes = 15,
         TenMinutes = 10,

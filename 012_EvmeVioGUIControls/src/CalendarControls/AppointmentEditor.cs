@@ -158,7 +158,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 return OpenDeleteIterationQuestion(item);
             }
 
-            if (EvmeVioUI.Instance.ShowQuestion(GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Calendar.deleteQuestion", item.Text)) != DialogResult.Yes)
+            if (EvmeVioUI.Instance.ShowQuestion(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.deleteQuestion", item.Text)) != DialogResult.Yes)
             {
                 return false;
             }
@@ -829,7 +829,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         /// </summary>
         private static bool ShowEditDateDialog(NewEditAppointmentWindow editAppointmentControl, CalendarItem calendarItem, Appointment appointment, bool checkedOutByAnother = false)
         {
-            var editLabel = GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Calendar.editAppointment");
+            var editLabel = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.editAppointment");
             if (checkedOutByAnother)
             {
                 EvmeVioUI.Instance.ShowWarning(Application.Calendar_EditAppointmentAppointmentLockedHeadline, Application.Calendar_EditAppointmentAppointmentLockedMessage);
@@ -866,7 +866,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         /// </summary>
         private static bool ShowEditDateDialog(EditAppointmentControl editAppointmentControl, CalendarItem calendarItem, Appointment appointment, bool checkedOutByAnother = false)
         {
-            var editLabel = GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Calendar.editAppointment");
+            var editLabel = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.editAppointment");
             if (checkedOutByAnother)
             {
                 EvmeVioUI.Instance.ShowWarning(Application.Calendar_EditAppointmentAppointmentLockedHeadline, Application.Calendar_EditAppointmentAppointmentLockedMessage);
@@ -1152,7 +1152,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         public static void SetReminderItemPartcipantAdded(IJournaledReminderItem reminderItem, Customer customer, Appointment appointment)
         {
             EvmeVioApplication.Instance.Reminder.AddJournalEntry(reminderItem.ReminderItemId, customer.GivenName + " " + customer.Name,
-                GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Reminder.dateArrangedText",
+                GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.dateArrangedText",
                                           appointment.ActualBegin.ToLongDateString(),
                                           appointment.ActualBegin.ToShortTimeString()), appointment.ActualBegin, customerToSyncWith: customer.Internal.InternalId);
             reminderItem.SetItemToAppointment(appointment.ActualBegin);
@@ -1268,7 +1268,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             }
             catch (Exception e)
             {
-                EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Reminder.mailboxError"), e.Message + "\r\n" + e.StackTrace);
+                EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError"), e.Message + "\r\n" + e.StackTrace);
                 EvmeVioUI.Instance.Cursor = Cursors.Default;
             }
         }
@@ -1288,7 +1288,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // mail setup.
             if (ea.Cancelled || ea.Error != null)
             {
-                EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Reminder.mailboxError"), ea.Error?.Message + "\r\n" + MailMessenger.MailConfiguration.ServerConfiguration.DisplayConfigString() + "\r\n\r\n" + ea.Error?.StackTrace);
+                EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError"), ea.Error?.Message + "\r\n" + MailMessenger.MailConfiguration.ServerConfiguration.DisplayConfigString() + "\r\n\r\n" + ea.Error?.StackTrace);
             }
         }
 
@@ -1300,15 +1300,15 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             switch (exception.StatusCode)
             {
                 case SmtpStatusCode.ClientNotPermitted:
-                    message = Application.AppointmentEditor_SmtpAuthenticationError + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Reminder.authenticationError");
+                    message = Application.AppointmentEditor_SmtpAuthenticationError + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.authenticationError");
                     break;
 
                 case SmtpStatusCode.MailboxUnavailable:
-                    message = Application.AppointmentEditor_SmtpMailboxNotAvailable + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Reminder.mailboxError");
+                    message = Application.AppointmentEditor_SmtpMailboxNotAvailable + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError");
                     break;
 
                 case SmtpStatusCode.ServiceNotAvailable:
-                    message = Application.AppointmentEditor_SmtpServiceNotAvailable + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.Messages, "HomeControl.Reminder.mailboxError");
+                    message = Application.AppointmentEditor_SmtpServiceNotAvailable + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError");
                     break;
             }
 

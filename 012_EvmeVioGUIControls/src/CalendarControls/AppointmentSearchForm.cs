@@ -1312,7 +1312,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         private void ShowSimpleEditAppointmentDialog(Appointment appointment)
         {
-            var title = GlobalizationManager.Instance.GetString("controls",DictionaryType.Template, "HomeControl.Calendar.editAppointment");
+            var title = GlobalizationManager.Instance.GetString("controls",DictionaryType.UI, "HomeControl.Calendar.editAppointment");
 
             //load participants before creating EditAppointmentForm
             //Otherwise participants are loading in according to *old* start date

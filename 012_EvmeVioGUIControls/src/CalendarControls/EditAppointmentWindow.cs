@@ -203,12 +203,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             _labelNoParticipants.Height = _customerListSelection.Height;
             _labelNoParticipants.Visible = false;
 
-            _labelTitle.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Controls, "HomeControl.Calendar.title");
-            _labelCategory.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Controls, "HomeControl.Calendar.category");
-            _labelDate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Controls, "HomeControl.Calendar.date");
-            _labelFrom.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Controls, "HomeControl.Calendar.from");
-            _labelTo.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Controls, "HomeControl.Calendar.to");
-            _endBeforeStartWarning = GlobalizationManager.Instance.GetString("controls", DictionaryType.Controls, "HomeControl.Calendar.endBeforeStartWarning");
+            _labelTitle.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.title");
+            _labelCategory.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.category");
+            _labelDate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.date");
+            _labelFrom.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.from");
+            _labelTo.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.to");
+            _endBeforeStartWarning = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.endBeforeStartWarning");
 
             _appointmentOverlapWarning = Localization.Application.Calendar_AppointmentCollision;
             _labelNoParticipants.Text = Localization.Application.Calendar_AppointmentDoesntAcceptParticipants;

@@ -93,7 +93,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             }
             catch (Exception x)
             {
-                EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.GUI, "HomeControl.Reminder.mailboxError"), x.Message + "\r\n" + x.StackTrace);
+                EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError"), x.Message + "\r\n" + x.StackTrace);
                 EvmeVioUI.Instance.Cursor = Cursors.Default;
             }
         }
@@ -105,13 +105,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             switch (exception.StatusCode)
             {
                 case System.Net.Mail.SmtpStatusCode.ClientNotPermitted:
-                    message = LocalizationStrings.AppointmentEditor_SmtpAuthenticationError + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.GUI, "HomeControl.Reminder.authenticationError");
+                    message = LocalizationStrings.AppointmentEditor_SmtpAuthenticationError + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.authenticationError");
                     break;
                 case System.Net.Mail.SmtpStatusCode.MailboxUnavailable:
-                    message = LocalizationStrings.AppointmentEditor_SmtpMailboxNotAvailable + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.GUI, "HomeControl.Reminder.mailboxError");
+                    message = LocalizationStrings.AppointmentEditor_SmtpMailboxNotAvailable + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError");
                     break;
                 case System.Net.Mail.SmtpStatusCode.ServiceNotAvailable:
-                    message = LocalizationStrings.AppointmentEditor_SmtpServiceNotAvailable + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.GUI, "HomeControl.Reminder.mailboxError");
+                    message = LocalizationStrings.AppointmentEditor_SmtpServiceNotAvailable + "\r\n" + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError");
                     break;
             }
             EvmeVioUI.Instance.ShowWarning(message, exception.ToString());
@@ -206,7 +206,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             if (ea.Cancelled || ea.Error != null)
             {
                 var errorMessage = ea.Error != null ? ea.Error.Message : string.Empty;
-                EvmeVioUI.Instance.ShowWarning(EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("controls", DictionaryType.GUI, "HomeControl.Reminder.mailboxError"), errorMessage + "\r\n" + MailMessenger.MailConfiguration.ServerConfiguration.DisplayConfigString());
+                EvmeVioUI.Instance.ShowWarning(EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError"), errorMessage + "\r\n" + MailMessenger.MailConfiguration.ServerConfiguration.DisplayConfigString());
             }
         }
     }

@@ -1489,7 +1489,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 // booking run.
                 if (Customer == null)
                 {
-                    string windowTitle = GlobalizationManager.Instance.GetString("controls", DictionaryType.Control, "HomeControl.Calendar.editAppointment");
+                    string windowTitle = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.editAppointment");
                     var control = new NewEditAppointmentWindow(EvmeVioApplication.Instance.CalendarManager, item, new List<WorkShift>(), true, true, false);
                     if (EvmeVioUI.Instance.ShowDialog(control, windowTitle, 840, 760, true, true) == DialogResult.OK)
                     {

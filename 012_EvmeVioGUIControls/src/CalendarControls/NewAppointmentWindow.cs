@@ -368,13 +368,13 @@ public class NewAppointmentWindow : EditAppointmentControl
 		_labelNoParticipants.Location = _customerListSelection.Location;
 		_labelNoParticipants.Height = _customerListSelection.Height;
 		_labelNoParticipants.Visible = false;
-		_labelTitle.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.DESKTOP, "HomeControl.Calendar.title");
-		_labelCategory.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.DESKTOP, "HomeControl.Calendar.category");
-		_labelDate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.DESKTOP, "HomeControl.Calendar.date");
-		_labelFrom.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.DESKTOP, "HomeControl.Calendar.from");
-		_labelTo.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.DESKTOP, "HomeControl.Calendar.to");
-		_labelWarning.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.DESKTOP, "HomeControl.Calendar.endBeforeStartWarning");
-		_endBeforeStartWarning = GlobalizationManager.Instance.GetString("controls", DictionaryType.DESKTOP, "HomeControl.Calendar.endBeforeStartWarning");
+		_labelTitle.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.title");
+		_labelCategory.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.category");
+		_labelDate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.date");
+		_labelFrom.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.from");
+		_labelTo.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.to");
+		_labelWarning.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.endBeforeStartWarning");
+		_endBeforeStartWarning = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.endBeforeStartWarning");
 		_appointmentOverlapWarning = Localization.Application.Calendar_AppointmentCollision;
 		// The localized resource values replace the texts set from the globalization strings just
 		// above, so the later assignments are the ones that take effect.

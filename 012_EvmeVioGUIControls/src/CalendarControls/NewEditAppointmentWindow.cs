@@ -659,11 +659,11 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             _labelNoParticipants.Location = _customerListSelection.Location;
             _labelNoParticipants.Height = _customerListSelection.Height;
             _labelNoParticipants.Visible = false;
-            _labelTitle.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Calendar.title");
-            _labelCategory.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Calendar.category");
-            _labelDate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Calendar.date");
-            _labelFrom.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Calendar.from");
-            _labelTo.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Calendar.to");
+            _labelTitle.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.title");
+            _labelCategory.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.category");
+            _labelDate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.date");
+            _labelFrom.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.from");
+            _labelTo.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.to");
             _labelNoParticipants.Text = Localization.Application.Calendar_AppointmentDoesntAcceptParticipants;
             _labelTitle.Text = Common.Title;
             _labelIteration.Text = Localization.Application.Calendar_AppointmentRepeatHeadline;
@@ -2046,7 +2046,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             var label = "";
             if (collisionMarkers.EndBeforeBegin)
             {
-                label += GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Calendar.endBeforeStartWarning") + @" - ";
+                label += GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Calendar.endBeforeStartWarning") + @" - ";
                 _dateTimePickerBegin.CalendarForeColor = GUITools.GetColor(EvmeVioColors.ErrorText);
                 _dateTimePickerEnd.CalendarForeColor = GUITools.GetColor(EvmeVioColors.ErrorText);
             }

@@ -23,6 +23,7 @@ using ToolBarButton = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton;
 
 namespace EvmeVio.GUI.Controls.Check
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     /// <summary>
     /// Configuration tab page of EvmeVioClient
     /// </summary>

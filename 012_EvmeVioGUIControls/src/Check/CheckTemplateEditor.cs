@@ -190,7 +190,7 @@ namespace EvmeVio.GUI.Controls.Check
                                 bool ok = true;
                                 // An And group starts true and is narrowed; an Or group starts
                                 // false and needs one satisfied member.
-                                if (dep.CombineType == CombinedModuleDependency.CombineTypes.Or)
+                                if (dep.CombineType == CombinedModuleDependency.CombineTypes.OR)
                                     ok = false;
 
                                 string combine = "";
@@ -202,7 +202,7 @@ namespace EvmeVio.GUI.Controls.Check
                                     if (depModule != null)
                                     {
                                         combine += depModule.Info.DisplayName;
-                                        if (dep.CombineType == CombinedModuleDependency.CombineTypes.And)
+                                        if (dep.CombineType == CombinedModuleDependency.CombineTypes.AND)
                                         {
                                             // A member counts only if its version is at least the
                                             // required one and it is switched on in _activeHook.
@@ -210,7 +210,7 @@ namespace EvmeVio.GUI.Controls.Check
                                                 _activeHook[depModule.ID];
                                             combine += " und ";
                                         }
-                                        else if (dep.CombineType == CombinedModuleDependency.CombineTypes.Or)
+                                        else if (dep.CombineType == CombinedModuleDependency.CombineTypes.OR)
                                         {
                                             ok |= depModule.Info.Version >= combinedModuleDependency.Version &&
                                                 _activeHook[depModule.ID];

@@ -17,6 +17,7 @@ using EvmeVio.Application.Globalization;
 
 namespace EvmeVio.GUI.Controls.Check
 {
+    using CustomerRelationManagement = EvmeVio.Application.CustomerRelationManagement;
     using Group = EvmeVio.Application.DataObjects.Group;
     using Customer = EvmeVio.Application.DataObjects.Customer;
     using Check = EvmeVio.Application.DataObjects.Check;
@@ -50,10 +51,10 @@ namespace EvmeVio.GUI.Controls.Check
             if (!this.DesignMode)
             {
                 SuspendLayout();
-                this._labelCheckDate.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "groupcheckinfo.labelCheckDate");
-                this._labelCheckType.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "cgroupheckinfo.labelCheckTypeFirstCheck");
-                this._buttonStartCheck.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "groupcheckinfo.startCheck");
-				this._labelChecktitle.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "groupcheckinfo.checktitle");
+                this._labelCheckDate.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "groupcheckinfo.labelCheckDate");
+                this._labelCheckType.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "cgroupheckinfo.labelCheckTypeFirstCheck");
+                this._buttonStartCheck.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "groupcheckinfo.startCheck");
+				this._labelChecktitle.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "groupcheckinfo.checktitle");
                 _labelCheckDate.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
                 _labelCheckType.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
                 _labelChecktitle.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
@@ -227,7 +228,7 @@ namespace EvmeVio.GUI.Controls.Check
             {
                 _pictureErrorTitle.Visible = true;
                 valid = false;
-                this._textTitle.Text = DateTime.Now.ToShortDateString() + " " + this.Group.Name + " " + this.Group.Description + " (" + GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "grouocheckinfo.labelCheckType") + ")";
+                this._textTitle.Text = DateTime.Now.ToShortDateString() + " " + this.Group.Name + " " + this.Group.Description + " (" + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "grouocheckinfo.labelCheckType") + ")";
                 _textTitle.Focus();
             }
             else
@@ -271,7 +272,7 @@ namespace EvmeVio.GUI.Controls.Check
             set
             {
                 this._group = value;
-                string str = GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "groupcheckinfo.labelCheckType");
+                string str = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "groupcheckinfo.labelCheckType");
                 this._labelCheckType.Text = str;
 
                 bool hasConflicts = false;
@@ -348,9 +349,9 @@ namespace EvmeVio.GUI.Controls.Check
             switch (_currentChecks[customer].CheckType)
             {
                 case CheckType.FirstCheck:
-                    return GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "checkinfo.labelCheckTypeFirstCheck");
+                    return GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeFirstCheck");
                 case CheckType.RecheckEq:
-                    return GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "checkinfo.labelCheckTypeReCheck");
+                    return GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeReCheck");
                 default: return string.Empty;
             }
         }
@@ -361,8 +362,8 @@ namespace EvmeVio.GUI.Controls.Check
 
             // The status bar is reset to a 0–100 range before the first progress report.
             EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.All,
-                GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "groupcheckinfo.progress.prepareCheck"), 0, 0, 100));
-            this._createCheckWorker.ReportProgress(5, GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "groupcheckinfo.progress.connectDB"));
+                GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "groupcheckinfo.progress.prepareCheck"), 0, 0, 100));
+            this._createCheckWorker.ReportProgress(5, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "groupcheckinfo.progress.connectDB"));
 
             int dbid = -1;
             try
@@ -378,14 +379,14 @@ namespace EvmeVio.GUI.Controls.Check
                     // Percent is 100/n times the 1-based position, truncated. For 3 customers this
                     // gives 33, 66 and 100; for 4 it gives 25, 50, 75 and 100.
                     this._createCheckWorker.ReportProgress
-                        ((int)((100.0 / this._currentChecks.Keys.Count) * varI), GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "groupcheckinfo.progress.saveCustomers"));
+                        ((int)((100.0 / this._currentChecks.Keys.Count) * varI), GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "groupcheckinfo.progress.saveCustomers"));
                     try
                     {
                         // Per customer: the check row is written first, then its customer list,
                         // then the customer row, all in the one session dbid.
                         tempCheck.CreateDbEntry(dbid);
                         tempCheck.CreateCustomerList(dbid, customer);
-                        customer.UpdateDbEntry(dbid, Customer.SyncDirective.Auto);
+                        customer.UpdateDbEntry(dbid, Customer.SyncDirective.RequestSync);
                     }
                     catch (Exception exc)
                     {
@@ -419,7 +420,7 @@ namespace EvmeVio.GUI.Controls.Check
                 }
                 else
                 {
-                    this._createCheckWorker.ReportProgress(100, GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc, "groupcheckinfo.progress.errorDB"));
+                    this._createCheckWorker.ReportProgress(100, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "groupcheckinfo.progress.errorDB"));
                 }
             }
         }
@@ -433,7 +434,7 @@ namespace EvmeVio.GUI.Controls.Check
                 if (e.UserState is IModule)
                 {
                     EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.TextAndProgressValue,
-                                ApplicationHelperTools.FillParams(GlobalizationManager.Instance.GetString("forms", DictionaryType.Misc,
+                                ApplicationHelperTools.FillParams(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI,
                                 "groupcheckinfo.progress.createModule"), new object[] { ((IModule)e.UserState).Info.DisplayName }), e.ProgressPercentage));
                 }
                 else
@@ -464,8 +465,8 @@ namespace EvmeVio.GUI.Controls.Check
             else
             {
                 EvmeVioUI.Instance.ShowWarning(
-                        GlobalizationManager.Instance.GetString("errors", DictionaryType.CheckData, "check.500102"),
-                        GlobalizationManager.Instance.GetString("errors", DictionaryType.CheckData, "check.descriptions.500102"),
+                        GlobalizationManager.Instance.GetString("errors", DictionaryType.UI, "check.500102"),
+                        GlobalizationManager.Instance.GetString("errors", DictionaryType.UI, "check.descriptions.500102"),
                         true);
             }
         }

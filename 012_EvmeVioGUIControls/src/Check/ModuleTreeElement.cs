@@ -7,6 +7,7 @@ using EvmeVio.GUI.Controls.Properties;
 
 namespace EvmeVio.GUI.Controls.Check
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     /// <summary>
     /// Tree row for one module with an on/off toggle. Required modules are forced on and ignore
     /// clicks.

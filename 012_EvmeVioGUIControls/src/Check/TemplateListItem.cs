@@ -9,6 +9,7 @@ using EvmeVio.GUI.Controls.Properties;
 
 namespace EvmeVio.GUI.Controls.Check
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     /// <summary>
     /// Zeigt ein Eintrag in der Templates liste an
     /// </summary>

@@ -45,10 +45,10 @@ namespace EvmeVio.GUI.Controls.Check
             if (this.DesignMode || EvmeVioApplication.Instance == null)
                 return;
             this.SuspendLayout();
-            this._labelCheckDate.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.labelCheckDate");
-            this._labelCheckType.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.labelCheckTypeFirstCheck");
-            this._buttonStartCheck.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.startCheck");
-            this._labelChecktitle.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.checktitle");
+            this._labelCheckDate.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckDate");
+            this._labelCheckType.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeFirstCheck");
+            this._buttonStartCheck.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.startCheck");
+            this._labelChecktitle.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.checktitle");
             this.labelTemplateHint.Text = EvmeVio.Localization.Application.CheckInformationForm_TemplateHint;
 
             _labelCheckDate.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
@@ -271,7 +271,7 @@ namespace EvmeVio.GUI.Controls.Check
                 this.LastCheck = EvmeVio.Application.DataObjects.Check.GetLastFinishedCheckForCustomer(_customer);
                 if (this.LastCheck != null)
                 {
-                    string checkTypeString = GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.labelCheckTypeReCheck");
+                    string checkTypeString = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeReCheck");
 
                     _checkType = 1;
                     _labelCheckType.Text = checkTypeString;
@@ -287,7 +287,7 @@ namespace EvmeVio.GUI.Controls.Check
                 }
                 else
                 {
-                    string checkTypeString = GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.labelCheckTypeFirstCheck");
+                    string checkTypeString = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeFirstCheck");
 
                     _checkType = 0;
                     _labelCheckType.Text = checkTypeString;
@@ -304,8 +304,8 @@ namespace EvmeVio.GUI.Controls.Check
             // Progress runs 0, 5, 10, 30, 50, 100. The texts are handed to ProgressChanged, which
             // runs on the UI thread.
             EvmeVioUI.Instance.PerformStatusInfoChange(this, 
-                new StateInfoEventArgs(StatusInfoType.All, GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.progress.prepareCheck"), 0, 0, 100));
-            _createCheckWorker.ReportProgress(5, GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.progress.connectDB"));
+                new StateInfoEventArgs(StatusInfoType.All, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.progress.prepareCheck"), 0, 0, 100));
+            _createCheckWorker.ReportProgress(5, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.progress.connectDB"));
             
             int session = -1;
 
@@ -315,23 +315,23 @@ namespace EvmeVio.GUI.Controls.Check
 
                 session = EvmeVioApplication.Instance.Datalayer.OpenSession();
 
-                _createCheckWorker.ReportProgress(10, GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.progress.createCheck"));
+                _createCheckWorker.ReportProgress(10, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.progress.createCheck"));
 
                 // Get last check
                 this.LastCheck = EvmeVio.Application.DataObjects.Check.GetLastFinishedCheckForCustomer(session, customer);
 
-                _createCheckWorker.ReportProgress(30, GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.progress.loadLastCheck"));
+                _createCheckWorker.ReportProgress(30, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.progress.loadLastCheck"));
 
                 _evmevio.CreateDbEntry(session);
 
-                _createCheckWorker.ReportProgress(50, GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.progress.saveCustomers"));
+                _createCheckWorker.ReportProgress(50, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.progress.saveCustomers"));
 
                 _evmevio.CreateCustomerList(session, _customers);
 
                 // Update Customer last CheckDate
-                customer.UpdateDbEntry(session, DbObject.SyncDirective.SyncLocalToDb);
+                customer.UpdateDbEntry(session, EvmeVio.Application.DataObjects.Customer.SyncDirective.RequestSync);
                 
-                _createCheckWorker.ReportProgress(100, GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.progress.startCheck"));
+                _createCheckWorker.ReportProgress(100, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.progress.startCheck"));
 
                 // Result is set only when every step succeeded. RunWorkerCompleted takes a null
                 // Result as failure and shows the warning.
@@ -354,7 +354,7 @@ namespace EvmeVio.GUI.Controls.Check
                 }
                 else
                 {
-                    _createCheckWorker.ReportProgress(100, GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.progress.errorDB"));
+                    _createCheckWorker.ReportProgress(100, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.progress.errorDB"));
                 }
             }
         }
@@ -367,7 +367,7 @@ namespace EvmeVio.GUI.Controls.Check
                 // any other state is shown through ToString.
                 if (e.UserState is IModule)
                 {
-                    EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.TextAndProgressValue, ApplicationHelperTools.FillParams(GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.progress.createModule"), ((IModule)e.UserState).Info.DisplayName), e.ProgressPercentage));
+                    EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.TextAndProgressValue, ApplicationHelperTools.FillParams(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.progress.createModule"), ((IModule)e.UserState).Info.DisplayName), e.ProgressPercentage));
                 }
                 else
                 {
@@ -394,8 +394,8 @@ namespace EvmeVio.GUI.Controls.Check
             }
             else
             {
-                EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("errors", DictionaryType.Error, "check.500102"),
-                    GlobalizationManager.Instance.GetString("errors", DictionaryType.Error, "check.descriptions.500102"), true);
+                EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("errors", DictionaryType.UI, "check.500102"),
+                    GlobalizationManager.Instance.GetString("errors", DictionaryType.UI, "check.descriptions.500102"), true);
             }
         }
 
@@ -434,10 +434,10 @@ namespace EvmeVio.GUI.Controls.Check
             {
                 case 0:
                     // Erstcheck
-                    return GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.labelCheckTypeFirstCheck");
+                    return GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeFirstCheck");
                 case 1:
                     // Wiederholungscheck
-                    return GlobalizationManager.Instance.GetString("forms", DictionaryType.Text, "checkinfo.labelCheckTypeReCheck");
+                    return GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeReCheck");
                 default:
                     return string.Empty;
             }

@@ -161,7 +161,7 @@ namespace EvmeVio.GUI.Controls.CheckIn
             if (_listBox.Items.Cast<TokenListViewItem>().Any(tokenItem => tokenItem.Token.TokenType == CurrentArgs.DeviceName && tokenItem.Token.TokenValue == CurrentArgs.IdentificationToken))
                 return;
 
-            if (EvmeVioUI.Instance.ShowQuestion(this, GlobalizationManager.Instance.GetString("forms", DictionaryType.WinForms, "customer.identification.cardIdentified")) == DialogResult.No)
+            if (EvmeVioUI.Instance.ShowQuestion(this, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.identification.cardIdentified")) == DialogResult.No)
             {
                 return;
             }
@@ -173,7 +173,7 @@ namespace EvmeVio.GUI.Controls.CheckIn
             {
                 if (CurrentCustomer == null || _argsCustomer.Internal.InternalId != CurrentCustomer.Internal.InternalId)
                 {
-                    if (EvmeVioUI.Instance.ShowQuestion(this, GlobalizationManager.Instance.GetString("forms", DictionaryType.WinForms, "customer.identification.identificationOverwrite", _argsCustomer.GivenName, _argsCustomer.Name)) == DialogResult.No)
+                    if (EvmeVioUI.Instance.ShowQuestion(this, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.identification.identificationOverwrite", _argsCustomer.GivenName, _argsCustomer.Name)) == DialogResult.No)
                     {
                         return;
                     }

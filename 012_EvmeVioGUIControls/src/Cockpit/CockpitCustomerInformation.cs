@@ -708,7 +708,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
         /// </summary>
         private int CreateCheckInRemainingLabel(int y)
         {
-            if (!EvmeVioApplication.Instance.CRM.CheckIn.Configuration.UseCheckIn || Owner.Customer.CRMInformation.CheckInRestriction != Customer.CheckInRestrictionType.Units)
+            if (!EvmeVioApplication.Instance.CRM.CheckIn.Configuration.UseCheckIn || Owner.Customer.CRMInformation.CheckInRestriction != Customer.CheckInRestrictionType.RestrictionByUnit)
             {
                 return y;
             }
@@ -828,7 +828,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
         private void CheckInOutCustomer(object sender, EventArgs args)
         {
             // Customers limited by units need an open unit. If the test fails, nothing is saved.
-            if (Owner.Customer.CRMInformation.CheckInRestriction == Customer.CheckInRestrictionType.Units && !TestCheckInUnits())
+            if (Owner.Customer.CRMInformation.CheckInRestriction == Customer.CheckInRestrictionType.RestrictionByUnit && !TestCheckInUnits())
             {
                 return;
             }
@@ -883,7 +883,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
 
         private void RefreshCheckInRemainingLabel()
         {
-            if (Owner.Customer.CRMInformation.CheckInRestriction != Customer.CheckInRestrictionType.Units)
+            if (Owner.Customer.CRMInformation.CheckInRestriction != Customer.CheckInRestrictionType.RestrictionByUnit)
             {
                 return;
             }

@@ -28,6 +28,8 @@ using Localization = EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Cockpit
 {
+    using Group = EvmeVio.Application.DataObjects.Group;
+    using UserConfiguration = EvmeVio.Application.Tools.Email.UserConfiguration;
     using Customer = EvmeVio.Application.DataObjects.Customer;
 
     public class CockpitView : ActionForm, ICustomerIdentificationHandler
@@ -910,7 +912,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
                             foreach (Customer customer in customerEnum)
                             {
                                 customer.CRMInformation.CRMCategoryId = ((ProfileListItem<string>)profile.SelectedItem).Value;
-                                customer.UpdateDbEntry(session, Customer.SyncDirective.SyncFull);
+                                customer.UpdateDbEntry(session, Customer.SyncDirective.RequestSync);
                             }
                             EvmeVioApplication.Instance.Datalayer.CloseSession(session);
                         }

@@ -13,6 +13,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Cockpit
 {
+    using Configuration = EvmeVio.Application.Reminder.Configuration;
     using Customer = EvmeVio.Application.DataObjects.Customer;
     using Application = EvmeVio.Localization.Application;
 

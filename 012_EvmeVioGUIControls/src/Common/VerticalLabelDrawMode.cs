@@ -9,7 +9,6 @@ using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Renderer;
-using EvmeVio.GUI.Style.FormHelper;
 using EvmeVio.Localization;
 using System.Net.Mail;
 

@@ -11,6 +11,7 @@ using EvmeVio.Localization;
 using EvmeVio.GUI.Style.Controls.ListBox;
 
 namespace EvmeVio.GUI.Controls.Configuration {
+    using Common = EvmeVio.Localization.Common;
     public partial class ConfigurationActionControl : ActionForm {
 
         /// <summary>

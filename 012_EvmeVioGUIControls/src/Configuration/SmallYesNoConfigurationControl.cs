@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Configuration {
+    using Common = EvmeVio.Localization.Common;
     /// <summary>
     /// Diese Konfiguration verwaltet Ja/Nein Einstellungen
     /// </summary>

@@ -15,6 +15,7 @@ using EvmeVio.GUI.Controls.Common;
 
 namespace EvmeVio.GUI.Controls.Configuration
 {
+    using ThedexProviderConfiguration = EvmeVio.GUI.Controls.Configuration.Thedex.ThedexProviderConfiguration;
     public class ThedexInterfaceConfigControl : UserConfigurationControl
     {
         private delegate string GetConfigurationDelegate();
@@ -229,7 +230,7 @@ namespace EvmeVio.GUI.Controls.Configuration
             if (EvmeVioUI.Instance.ShowDialog(config, 
                                                 GlobalizationManager.Instance.GetString(
                                                 "controls", 
-                                                DictionaryType.File,
+                                                DictionaryType.UI,
                                                 "Configuration.Thedex.ThedexMessageProcessingConfigControl.Headline"),
                     550, 390, false, true) == DialogResult.OK)
             {

@@ -3,6 +3,7 @@ using EvmeVio.Application.Configuration;
 using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Configuration {
+    using Common = EvmeVio.Localization.Common;
     public partial class YesNoConfigurationControl : ConfigurationItemControl {
 
         public YesNoConfigurationControl() {

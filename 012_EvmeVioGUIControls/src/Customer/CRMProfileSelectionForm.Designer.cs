@@ -169,7 +169,7 @@ namespace EvmeVio.GUI.Controls.Customer
         private Common.ToolBar.ToolBarButton _buttonCreate;
         private Common.ToolBar.ToolBarButton _buttonEdit;
         private Common.ToolBar.ToolBarButton _buttonDelete;
-        private GUI.Controls.Common.BottomPanel _bottomPanel;
+        private EvmeVio.GUI.Style.Controls.BottomPanel _bottomPanel;
         private System.Windows.Forms.Button _buttonOk;
     }
 }

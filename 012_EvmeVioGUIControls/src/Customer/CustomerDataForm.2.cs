@@ -1,7 +1,9 @@
 namespace EvmeVio.GUI.Controls.Customer
 {
+    using CheckInRestrictionType = EvmeVio.Application.DataObjects.Customer.CheckInRestrictionType;
     #region using
     using DShowNET;
+    using DShowNET.Device;
     using log4net;
     using EvmeVio.Application;
     using EvmeVio.Application.Configuration;
@@ -16,7 +18,6 @@ namespace EvmeVio.GUI.Controls.Customer
     using EvmeVio.GUI.Controls.Common;
     using EvmeVio.GUI.Controls.Dialogs;
     using EvmeVio.GUI.Style;
-    using EvmeVio.GUI.Style.Controls.ComboBox;
     using EvmeVio.GUI.Style.Controls.ListBox;
     using EvmeVio.Localization;
     using System;
@@ -157,49 +158,49 @@ namespace EvmeVio.GUI.Controls.Customer
             if (this.DesignMode == false && EvmeVioApplication.Instance != null)
             {
                 this.SuspendLayout();
-                _groupAddress.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.groupAddress");
+                _groupAddress.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.groupAddress");
                 // The chained assignment gives the group box and its tab page the same caption.
-                _groupInfo.Text = _tabPageSonstiges.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.groupInfo");
-                _groupMainData.Text = _tabPageStammdaten.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.groupMainData");
+                _groupInfo.Text = _tabPageSonstiges.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.groupInfo");
+                _groupMainData.Text = _tabPageStammdaten.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.groupMainData");
                 // This overwrites the main data caption set one line above with the project data
                 // text. The last assignment is the one that shows.
-                _groupMainData.Text = _tabPageStammdaten.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.groupProjectData");
-                _tabTokens.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.groupTokens");
+                _groupMainData.Text = _tabPageStammdaten.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.groupProjectData");
+                _tabTokens.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.groupTokens");
 
-                _buttonDeleteToken.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.identification.buttonDeleteToken");
-                _labelAddress.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelAddress");
-                _labelBirthday.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelBirthday");
-                _labelCellular.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelCellular");
-                _labelCity.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelCity");
-                _labelCountry.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelCountry");
-                _labelEmail.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelEmail");
-                _labelFax.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelFax");
-                _labelGivenName.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelGivenName");
-                _labelName.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelName");
-                _labelOther.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelOther");
-                _labelPhone.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelPhone");
-                _labelTitle.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelTitle");
-                _labelZip.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelZip");
-                _labelFamilyDoctor.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelFamilyDoctor");
-                _labelImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelImage");
-                _labelPhoneBusiness.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelPhoneBusiness");
-                _labelCellularBusiness.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelCellularBusiness");
-                _labelCustomerCode.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelCustomerCode");
-                _buttonGrab.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.buttonGrab");
+                _buttonDeleteToken.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.identification.buttonDeleteToken");
+                _labelAddress.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelAddress");
+                _labelBirthday.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelBirthday");
+                _labelCellular.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelCellular");
+                _labelCity.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelCity");
+                _labelCountry.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelCountry");
+                _labelEmail.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelEmail");
+                _labelFax.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelFax");
+                _labelGivenName.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelGivenName");
+                _labelName.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelName");
+                _labelOther.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelOther");
+                _labelPhone.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelPhone");
+                _labelTitle.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelTitle");
+                _labelZip.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelZip");
+                _labelFamilyDoctor.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelFamilyDoctor");
+                _labelImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelImage");
+                _labelPhoneBusiness.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelPhoneBusiness");
+                _labelCellularBusiness.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelCellularBusiness");
+                _labelCustomerCode.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelCustomerCode");
+                _buttonGrab.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.buttonGrab");
 
-                _labelCustomerProfile.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelProfile");
-                _labelLocation.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelLocation");
+                _labelCustomerProfile.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelProfile");
+                _labelLocation.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelLocation");
 
                 // The licence's business name is put into the marketing consent text below through
                 // string.Format. The resource string needs a {0} placeholder for the name to
                 // appear.
                 string businessname = EvmeVioApplication.Instance.UserManager.GetCurrentLicense().Business;
-                _labelInternalEMailInfoText.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelInternalEMailInfoText");
+                _labelInternalEMailInfoText.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelInternalEMailInfoText");
 
-                _labelSkype.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelSkype");
-                _cbGroupFitnessOnly.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.groupFitness");
+                _labelSkype.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelSkype");
+                _cbGroupFitnessOnly.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.groupFitness");
 
-                _labelMarketingEMailInfoText.Text = string.Format(GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.labelMarketingEMailInfoText"), businessname);
+                _labelMarketingEMailInfoText.Text = string.Format(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.labelMarketingEMailInfoText"), businessname);
 
                 ArrayList videoInputDevices;
                 // Grabbing is enabled only when the DirectX check passes and at least one video
@@ -212,15 +213,15 @@ namespace EvmeVio.GUI.Controls.Customer
                 // the same rule.
                 if (_currentCustomerImage == null)
                 {
-                    _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.buttonImage.insert");
+                    _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.buttonImage.insert");
                     _picture.Image = GUITools.GetNoCustomerImage;
                 }
                 else
                 {
-                    _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.buttonImage.remove");
+                    _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.buttonImage.remove");
                 }
 
-                _buttonImport.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.buttonImportData");
+                _buttonImport.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.buttonImportData");
 
                 _buttonImport.ForeColor = GUITools.GetColor(EvmeVioColors.ButtonText);
                 _buttonImport.BackColor = GUITools.GetColor(EvmeVioColors.ButtonBack);
@@ -386,7 +387,7 @@ namespace EvmeVio.GUI.Controls.Customer
 
         private void _buttonCancel_Click(object sender, EventArgs e)
         {
-            if (DialogResult.Yes == EvmeVioUI.Instance.ShowQuestion(GlobalizationManager.Instance.GetString("forms", DictionaryType.XmlText, "customer.messages.cancel")))
+            if (DialogResult.Yes == EvmeVioUI.Instance.ShowQuestion(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.messages.cancel")))
             {
                 EvmeVioApplication.Instance.CRM.EndCustomerIdentification();
                 this.OnActionFinished(ActionFormResult.Cancel);
@@ -472,7 +473,7 @@ namespace EvmeVio.GUI.Controls.Customer
                     {
                         // A file that cannot be opened or decoded is logged and shown to the user.
                         // The current image stays as it was.
-                        this.Logger.Error(exc);
+                        Logger.Error(exc);
                         EvmeVioUI.Instance.ShowError(Localization.Common.Error_LoadImage, Localization.Common.Error_LoadImageText, exc, true);
                     }
                 }

@@ -30,6 +30,7 @@ using EvmeVio.Application.Interfaces.EvmeVioImport;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
+	using ActionFinishedEventHandler = EvmeVio.Application.Actions.ActionFinishedEventHandler;
 	public partial class CustomerDataForm : ActionForm, ICustomerIdentificationHandler
 	{
 		#region members
@@ -44,9 +45,9 @@ namespace EvmeVio.GUI.Controls.Customer
 		private void SaveCustomerWorkerDoWork(object sender, DoWorkEventArgs e)
 		{
 			int sessionId = -1;
-			string preOperationText = GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.default");
-			string successText = GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.success");
-			string errorText = GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.error");
+			string preOperationText = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.default");
+			string successText = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.success");
+			string errorText = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.error");
 
 			try
 			{
@@ -57,14 +58,14 @@ namespace EvmeVio.GUI.Controls.Customer
 																				 ));
 
 				// open db session
-				_saveCustomerWorker.ReportProgress(0, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.openDatabase"));
+				_saveCustomerWorker.ReportProgress(0, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.openDatabase"));
 				// Once a session is opened, sessionId stays non-negative until the success path
 				// resets it, so the finally block closes it on every failure path and not a second
 				// time after the explicit close.
 				sessionId = EvmeVioApplication.Instance.Datalayer.OpenSession();
 
 				// save customer data
-				_saveCustomerWorker.ReportProgress(25, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.customerData"));
+				_saveCustomerWorker.ReportProgress(25, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.customerData"));
 				try
 				{
 					switch (_actionType)
@@ -74,11 +75,11 @@ namespace EvmeVio.GUI.Controls.Customer
 							CurrentCustomer.CreateDbEntry(sessionId);
 
 							// save image data
-							_saveCustomerWorker.ReportProgress(50, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.imageData"));
+							_saveCustomerWorker.ReportProgress(50, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.imageData"));
 							CurrentCustomer.CreateDBImageEntry(sessionId, CustomerImage, false);
 
 							// save token data
-							_saveCustomerWorker.ReportProgress(75, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.tokenData"));
+							_saveCustomerWorker.ReportProgress(75, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.tokenData"));
 							// Tokens are written for both create and edit from the current
 							// contents of the token list.
 							CurrentCustomer.CreateTokenDbEntries(sessionId, IdentifierTokens);
@@ -86,14 +87,14 @@ namespace EvmeVio.GUI.Controls.Customer
 
 						case CustomerDataFormType.Edit:
 
-							CurrentCustomer.UpdateDbEntry(sessionId, EvmeVio.Application.DataObjects.Customer.SyncDirective.None);
+							CurrentCustomer.UpdateDbEntry(sessionId, EvmeVio.Application.DataObjects.Customer.SyncDirective.NoSyncNeeded);
 
 							// save image data
-							_saveCustomerWorker.ReportProgress(50, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.imageData"));
+							_saveCustomerWorker.ReportProgress(50, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.imageData"));
 							CurrentCustomer.UpdateDbImageEntry(sessionId, CustomerImage);
 
 							// save token data
-							_saveCustomerWorker.ReportProgress(75, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.tokenData"));
+							_saveCustomerWorker.ReportProgress(75, preOperationText + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.tokenData"));
 							CurrentCustomer.CreateTokenDbEntries(sessionId, IdentifierTokens);
 							break;
 					}
@@ -105,7 +106,7 @@ namespace EvmeVio.GUI.Controls.Customer
 					// already written.
 					if (_actionType == CustomerDataFormType.Create)
 					{
-						_saveCustomerWorker.ReportProgress(50, errorText + GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.customerDelete"));
+						_saveCustomerWorker.ReportProgress(50, errorText + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.customerDelete"));
 						// A failed delete is only logged, so the original exception is the one
 						// that is rethrown below.
 						try
@@ -125,7 +126,7 @@ namespace EvmeVio.GUI.Controls.Customer
 				}
 
 				// close db session
-				_saveCustomerWorker.ReportProgress(75, successText + GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.progress.closeDatabase"));
+				_saveCustomerWorker.ReportProgress(75, successText + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.progress.closeDatabase"));
 				EvmeVioApplication.Instance.Datalayer.CloseSession(sessionId);
 
 				// finish
@@ -143,7 +144,7 @@ namespace EvmeVio.GUI.Controls.Customer
 				Logger.Error(ex.Message, ex);
 
 				_saveCustomerWorker.ReportProgress(100, errorText);
-				EvmeVioUI.Instance.ShowError(GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.messages.errorWhileSaving"), ex.Message, ex, true);
+				EvmeVioUI.Instance.ShowError(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.messages.errorWhileSaving"), ex.Message, ex, true);
 			}
 			finally
 			{
@@ -203,7 +204,7 @@ namespace EvmeVio.GUI.Controls.Customer
 			}
 			else
 			{
-				EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.messages.couldNotSaveWarning"), GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.messages.couldNotSaveDescription"), true);
+				EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.messages.couldNotSaveWarning"), GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.messages.couldNotSaveDescription"), true);
 			}
 
 			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));
@@ -231,7 +232,7 @@ namespace EvmeVio.GUI.Controls.Customer
 				Customer.CRMInformation.CRMProgramState = new CRMProgramState();
 				using (DatabaseSession session = new DatabaseSession())
 				{
-					Customer.UpdateDbEntry(session.SessionId, EvmeVio.Application.DataObjects.Customer.SyncDirective.Full);
+					Customer.UpdateDbEntry(session.SessionId, EvmeVio.Application.DataObjects.Customer.SyncDirective.RequestSync);
 				}
 			}
 		}
@@ -296,7 +297,7 @@ namespace EvmeVio.GUI.Controls.Customer
 			_comboLocation.Items.Clear();
 			// Index 0 is always the "no selection" entry, so each location sits at its array index
 			// plus one.
-			_comboLocation.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "location.noSelection"));
+			_comboLocation.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "location.noSelection"));
 
 			CRMLocation[] loc = EvmeVioApplication.Instance.CRM.GetAvailableCustomerLocations();
 			int index = 0;
@@ -430,7 +431,7 @@ namespace EvmeVio.GUI.Controls.Customer
 		private void ButtonDeleteTokenClick(object sender, EventArgs e)
 		{
 			if (EvmeVioUI.Instance.ShowQuestion(
-				 this, GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.identification.deleteToken")
+				 this, GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.identification.deleteToken")
 				) == DialogResult.No)
 			{
 				return;
@@ -666,7 +667,7 @@ namespace EvmeVio.GUI.Controls.Customer
 				}
 
 				if (EvmeVioUI.Instance.ShowQuestion(this,
-					GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.identification.cardIdentified")) == DialogResult.No)
+					GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.identification.cardIdentified")) == DialogResult.No)
 				{
 					return;
 				}
@@ -679,7 +680,7 @@ namespace EvmeVio.GUI.Controls.Customer
 					if (CurrentCustomer == null || customer.Internal.InternalId != CurrentCustomer.Internal.InternalId)
 					{
 						if (EvmeVioUI.Instance.ShowQuestion(this,
-							GlobalizationManager.Instance.GetString("forms", DictionaryType.Errors, "customer.identification.identificationOverwrite", new object[] { customer.GivenName, customer.Name })) == DialogResult.No)
+							GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.identification.identificationOverwrite", new object[] { customer.GivenName, customer.Name })) == DialogResult.No)
 						{
 							return;
 						}

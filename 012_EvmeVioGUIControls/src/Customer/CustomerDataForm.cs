@@ -281,7 +281,7 @@ namespace EvmeVio.GUI.Controls.Customer
               // With no image, the load button switches to its insert text and grabbing is
               // offered. With an image, the button removes it and grabbing is hidden.
               _picture.Image = GUITools.GetNoCustomerImage;
-              _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Standard, "customer.buttonImage.insert");
+              _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.buttonImage.insert");
               _buttonGrab.Visible = true;
             }
         }
@@ -294,7 +294,7 @@ namespace EvmeVio.GUI.Controls.Customer
             Image image = ImageTools.CreateThumbnail(_currentCustomerImage, 200, 300f, Color.White, true);
             image = EvmeVioRendererHelper.CreateRoundImage(image, Color.White);
             _picture.Image = image;
-            _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Standard, "customer.buttonImage.remove");
+            _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.buttonImage.remove");
             _buttonGrab.Visible = false;
           }
         }
@@ -629,7 +629,7 @@ namespace EvmeVio.GUI.Controls.Customer
     {
       if (comboBoxSVModus.Items.Count <= 0)
       {
-        comboBoxSVModus.FillComboBox<SVModi>();
+        EvmeVio.Localization.Tools.FillComboBox<SVModi>(comboBoxSVModus);
       }
 
       foreach (ComboBoxItem item in comboBoxSVModus.Items)

@@ -22,12 +22,8 @@ using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.GUI.Style.Controls.Toolbar;
-using EvmeVio.GUI.Style.Framework;
-using EvmeVio.GUI.Style.Framework.Controls.ControlManager;
-using EvmeVio.GUI.Style.Framework.Layout.Docking;
 using EvmeVio.GUI.Style.Properties;
 using EvmeVio.Localization;
-using Port = EvmeVio.Application.Http.Port;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
@@ -203,7 +199,7 @@ namespace EvmeVio.GUI.Controls.Customer
 		{
             get
             {
-                if (UserRights.Current.CanEditCheckUps && (_currentDocumentType == EvmeVio.Application.Printing.PrintType.Anamnesis.ToString() || _currentDocumentType == EvmeVio.Application.Printing.PrintType.CheckUp.ToString() || _currentDocumentType == EvmeVio.Application.Printing.PrintType.Compact.ToString()))
+                if (UserRights.Current.CanEditCheckUps && (_currentDocumentType == EvmeVio.Application.Printing.PrintType.Anamnesis.ToString() || _currentDocumentType == EvmeVio.Application.Printing.PrintType.Check.ToString() || _currentDocumentType == EvmeVio.Application.Printing.PrintType.Summary.ToString()))
                     return new Action(EditCheckUp);
 
                 if (UserRights.Current.CanEditWorkouts && _currentDocumentType == EvmeVio.Application.Printing.PrintType.Workout.ToString())
@@ -473,7 +469,7 @@ namespace EvmeVio.GUI.Controls.Customer
 						// tab. Documents of other types are not listed.
 						foreach (HistoryItemDocument document in item.Documents)
 						{
-                            if (document.DocumentType == EvmeVio.Application.Printing.PrintType.CheckUp.ToString())
+                            if (document.DocumentType == EvmeVio.Application.Printing.PrintType.Check.ToString())
                             {
                                 if(_checkup == null)
                                     _checkup = document;
@@ -484,7 +480,7 @@ namespace EvmeVio.GUI.Controls.Customer
                                     _anamnesis = document;
                                 _listHistory.Items.Add(new ImageTextListItem(null, Localization.Common.DocumentNaming_Anamnesis, document) { NoImageIcon = GUITools.GetImage("internal::icon_listitem_pdf", false) });
                             }
-                            else if (document.DocumentType == EvmeVio.Application.Printing.PrintType.Compact.ToString())
+                            else if (document.DocumentType == EvmeVio.Application.Printing.PrintType.Summary.ToString())
                             {
                                 _listHistory.Items.Add(new ImageTextListItem(null, Localization.Common.DocumentNaming_Summary, document) { NoImageIcon = GUITools.GetImage("internal::icon_listitem_pdf", false) });
                                 if (_compact == null)
@@ -877,7 +873,7 @@ namespace EvmeVio.GUI.Controls.Customer
  
                     if(feedback.StoreDocument || feedback.SendToMC3)
                     {
-                        TrainingFeedbackService.UploadDocument(pdfFile.FullName, Customer, EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.FileUpload, feedback.Title, username, relationshipId, true, feedback.SendToMC3, feedback.StoreDocument);
+                        TrainingFeedbackService.UploadDocument(pdfFile.FullName, Customer, EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.sonstiges, feedback.Title, username, relationshipId, true, feedback.SendToMC3, feedback.StoreDocument);
 
                         // Only a stored document shows up in the history, so only then is the list
                         // reloaded and the Other tab enabled.
@@ -937,14 +933,14 @@ namespace EvmeVio.GUI.Controls.Customer
 		private EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType GetDocumentType(string currentDocumentType)
 		{
 		    if (currentDocumentType == EvmeVio.Application.Printing.PrintType.Anamnesis.ToString())
-                return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.CompactVersion;
-            if (currentDocumentType == EvmeVio.Application.Printing.PrintType.CheckUp.ToString())
-                return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.CheckUp;
-            if (currentDocumentType == EvmeVio.Application.Printing.PrintType.Other.ToString())
-                return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.FileUpload;
-            if (currentDocumentType == EvmeVio.Application.Printing.PrintType.Compact.ToString())
-                return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.CheckUp;
-            return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.Unknown;
+                return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.anamnesis;
+            if (currentDocumentType == EvmeVio.Application.Printing.PrintType.Check.ToString())
+                return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.checkUp;
+            if (currentDocumentType == EvmeVio.Application.Printing.PrintType.Custom.ToString())
+                return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.sonstiges;
+            if (currentDocumentType == EvmeVio.Application.Printing.PrintType.Summary.ToString())
+                return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.checkUp;
+            return EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.ohneKategorie;
 		}
 
 		/// <summary>

@@ -37,12 +37,12 @@ namespace EvmeVio.GUI.Controls.Customer
             // both rely on it being item 0.
             if(ContentConfiguration.TherapieHistoryAvailable)
             {
-                _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms",DictionaryType.Txt,"customer.manualEntries.therapie"));
+                _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms",DictionaryType.UI,"customer.manualEntries.therapie"));
             }
-            _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.Txt, "customer.manualEntries.type1"));
-            _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.Txt, "customer.manualEntries.type2"));
-            _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.Txt, "customer.manualEntries.type3"));
-            _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.Txt, "customer.manualEntries.type4"));
+            _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.manualEntries.type1"));
+            _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.manualEntries.type2"));
+            _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.manualEntries.type3"));
+            _cbHeadline.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "customer.manualEntries.type4"));
 
             // New entries default to the therapy headline only when it exists; in edit mode the
             // caller's headline is kept, and otherwise the text stays empty.

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     using Customer = EvmeVio.Application.DataObjects.Customer;
 
     internal class CustomerListDataSource : SearchListDataSource

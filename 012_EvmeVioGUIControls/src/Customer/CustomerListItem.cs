@@ -8,6 +8,7 @@ using EvmeVio.GUI.Style.Controls.ListBox;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     using Customer = EvmeVio.Application.DataObjects.Customer;
 
     public class CustomerListItem : ImageTextListItem

@@ -24,7 +24,6 @@ using Action = System.Action;
 using Image = System.Drawing.Image;
 using ListBox = EvmeVio.GUI.Style.Controls.ListBox.EvmeVioListBox;
 using Point = System.Drawing.Point;
-using TextBox = EvmeVio.GUI.Style.Controls.EvmeVioTextBox;
 
 #endregion
 

@@ -29,7 +29,7 @@ namespace EvmeVio.GUI.Controls.Customer
 
             _listProfiles.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
 
-            _buttonName.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("controls", EvmeVio.Application.Globalization.DictionaryType.Dictionary, "customerLocationList.headlineButtonStandort");
+            _buttonName.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("controls", EvmeVio.Application.Globalization.DictionaryType.UI, "customerLocationList.headlineButtonStandort");
 
         }
 

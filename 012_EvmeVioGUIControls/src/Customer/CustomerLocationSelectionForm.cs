@@ -9,6 +9,7 @@ using EvmeVio.Application.Actions;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
+    using ActionFinishedEventHandler = EvmeVio.Application.Actions.ActionFinishedEventHandler;
     public partial class CustomerLocationSelectionForm : ActionForm
     {
         public CustomerLocationSelectionForm()
@@ -22,12 +23,12 @@ namespace EvmeVio.GUI.Controls.Customer
             // Without a globalization manager, the designer texts stay.
             if (GlobalizationManager.Instance != null)
             {
-                _labelHeadline.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dictionary, "customerLocationSelectionForm.labelHeadline");
-                _buttonChangeToLocation.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dictionary, "customerLocationSelectionForm.buttonChangeLocation");
+                _labelHeadline.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationSelectionForm.labelHeadline");
+                _buttonChangeToLocation.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationSelectionForm.buttonChangeLocation");
                 _buttonCreateLocation.Text = EvmeVio.Localization.Application.Locations_NewLocation;
-                _buttonDeleteLocation.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dictionary, "customerLocationSelectionForm.buttonDeleteLocation");
-                _buttonEditLocation.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dictionary, "customerLocationSelectionForm.buttonEditLocation");
-                _buttonOk.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dictionary, "customerLocationSelectionForm.buttonOK");
+                _buttonDeleteLocation.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationSelectionForm.buttonDeleteLocation");
+                _buttonEditLocation.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationSelectionForm.buttonEditLocation");
+                _buttonOk.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationSelectionForm.buttonOK");
             }
         }
 

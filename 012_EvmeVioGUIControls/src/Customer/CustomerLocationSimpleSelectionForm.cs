@@ -20,9 +20,9 @@ namespace EvmeVio.GUI.Controls.Customer
         private void Init()
         {
             // Assumes GlobalizationManager.Instance is set.
-            _labelHeadline.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dictionary, "customerLocationSimpleSelectionForm.selectLocationHeadline");
-            _buttonCancel.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dictionary, "customerLocationSimpleSelectionForm.buttonCancel");
-            _buttonOk.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dictionary, "customerLocationSimpleSelectionForm.buttonOK");
+            _labelHeadline.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationSimpleSelectionForm.selectLocationHeadline");
+            _buttonCancel.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationSimpleSelectionForm.buttonCancel");
+            _buttonOk.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerLocationSimpleSelectionForm.buttonOK");
         }
 
         protected override void OnLoad(EventArgs e)

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using EvmeVio.Application;
-using EvmeVio.GUI.Style.FormHelper;
 using EvmeVio.Application.DataObjects;
 
 namespace EvmeVio.GUI.Controls.Customer

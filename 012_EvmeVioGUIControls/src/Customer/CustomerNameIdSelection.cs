@@ -6,7 +6,6 @@ using EvmeVio.GUI.Style;
 using EvmeVio.Application;
 using System.Drawing.Design;
 using EvmeVio.Application.Globalization;
-using EvmeVio.GUI.Style.Controls.Form;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.GUI.Controls.Common;
 
@@ -45,7 +44,7 @@ namespace EvmeVio.GUI.Controls.Customer
                 _lbCustomers.BackColor = GUITools.GetColor(EvmeVioColors.Background);
                 _lbCustomers.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
 
-                _toolLabelSearch.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.Activities, "selectCustomer.labelSearch");
+                _toolLabelSearch.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "selectCustomer.labelSearch");
 
                 _toolTextSearch.Focus();
             }

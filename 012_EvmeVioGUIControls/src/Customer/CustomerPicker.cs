@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using EvmeVio.Application;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Extensions;

@@ -22,6 +22,8 @@ using static EvmeVio.Localization.Tools;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
+    using Configuration = EvmeVio.Application.Reminder.Configuration;
+    using ReminderConfig = EvmeVio.Application.Reminder.ReminderConfig;
     public class CustomerProfileEditor : UserControl
     {
         #region Constructors
@@ -46,32 +48,32 @@ namespace EvmeVio.GUI.Controls.Customer
                 // texts stay in place and the unit combos keep their designer items.
                 if (GlobalizationManager.Instance != null)
                 {
-                    _tabPageData.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.profileDataTab");
-                    _tabPageModules.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.moduleOptionsTab");
-                    _tabReminder.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.taskOptionsTab");
-                    _cbExplicit.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.checkboxAllowChanges");                   
-                    _labelTemplate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.labelTemplateSelection");
-                    _cbShowFirstCheck.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.checkboxShowFirstCheckReminder");
-                    _cbShowFirstWorkout.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.checkboxShowFirstWorkoutReminder");
-                    _cbShowReChecks.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.checkboxShowReCheckReminders");
-                    _cbShowWorkouts.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.checkboxShowWorkoutReminders");
+                    _tabPageData.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.profileDataTab");
+                    _tabPageModules.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.moduleOptionsTab");
+                    _tabReminder.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.taskOptionsTab");
+                    _cbExplicit.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.checkboxAllowChanges");                   
+                    _labelTemplate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.labelTemplateSelection");
+                    _cbShowFirstCheck.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.checkboxShowFirstCheckReminder");
+                    _cbShowFirstWorkout.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.checkboxShowFirstWorkoutReminder");
+                    _cbShowReChecks.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.checkboxShowReCheckReminders");
+                    _cbShowWorkouts.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.checkboxShowWorkoutReminders");
                     _cbShowBirthdays.Text = CustomerProfileEditor_ShowBirthdays;
                     _cbShowTrainingFeedbackReminder.Text = CustomerProfileEditor_ShowTrainingFeedbackReminder;
-                    _cbTemplate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.checkboxTemplate");
-                    _labelWorkoutsValidFor.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.labelWorkoutsValidFor");
-                    _labelShowRecheckRemindersAfter.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.labelShowRecheckRemindersAfter");                    
-                    _labelDescription.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.labelProfileDescription");
-                    _labelName.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.labelProfileName");
+                    _cbTemplate.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.checkboxTemplate");
+                    _labelWorkoutsValidFor.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.labelWorkoutsValidFor");
+                    _labelShowRecheckRemindersAfter.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.labelShowRecheckRemindersAfter");                    
+                    _labelDescription.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.labelProfileDescription");
+                    _labelName.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.labelProfileName");
                     
                     // The item order is part of the stored data. ReCheckTimeSpanType and
                     // WorkoutTimeSpanType hold the selected index, so 0 means months and 1 means
                     // weeks. Reordering these adds changes the meaning of every saved category.
                     _comboCheckUpType.Items.Clear();
-                    _comboCheckUpType.Items.Add(GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.months"));
-                    _comboCheckUpType.Items.Add(GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.weeks"));
+                    _comboCheckUpType.Items.Add(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.months"));
+                    _comboCheckUpType.Items.Add(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.weeks"));
                     _comboWorkoutType.Items.Clear();
-                    _comboWorkoutType.Items.Add(GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.months"));
-                    _comboWorkoutType.Items.Add(GlobalizationManager.Instance.GetString("controls", DictionaryType.Gui, "customerProfileEditor.weeks"));
+                    _comboWorkoutType.Items.Add(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.months"));
+                    _comboWorkoutType.Items.Add(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileEditor.weeks"));
                     
                     _labelUseCRMProgram.Text = CustomerProfileEditor_SelectCRMProgram;
                     labelStandardCategory.Text = CustomerProfileEditor_LabelStandardProfile;

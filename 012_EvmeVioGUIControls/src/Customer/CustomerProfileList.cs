@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.Controls.Form;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.Localization;
 using EvmeVio.Application;

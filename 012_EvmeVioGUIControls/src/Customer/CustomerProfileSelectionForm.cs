@@ -22,11 +22,11 @@ namespace EvmeVio.GUI.Controls.Customer
 
         private void Init()
         {
-            _labelHeadline.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.manageCustomerProfilesHeadline");
-            _buttonAdd.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.buttonAddProfile");
-            _buttonDelete.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.buttonDeleteProfile");
-            _buttonEdit.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.buttonEditProfile");
-            _buttonOk.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.buttonOK");
+            _labelHeadline.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.manageCustomerProfilesHeadline");
+            _buttonAdd.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.buttonAddProfile");
+            _buttonDelete.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.buttonDeleteProfile");
+            _buttonEdit.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.buttonEditProfile");
+            _buttonOk.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.buttonOK");
 
         }
 
@@ -76,13 +76,13 @@ namespace EvmeVio.GUI.Controls.Customer
             {
                 Locked = false,
                 CategoryId = ApplicationHelperTools.CreateId(),
-                DisplayName = GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.notNamed")
+                DisplayName = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.notNamed")
             };
 
             CustomerProfileEditor editor = new CustomerProfileEditor();
             editor.SetProfileData(profile);
 
-            if (EvmeVioUI.Instance.ShowDialog(editor, GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.createProfile"), 640, 500, true, true) == DialogResult.OK)
+            if (EvmeVioUI.Instance.ShowDialog(editor, GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.createProfile"), 640, 500, true, true) == DialogResult.OK)
             {
                 // Profile data
                 profile = editor.GetProfileData();
@@ -97,7 +97,7 @@ namespace EvmeVio.GUI.Controls.Customer
         /// </summary>
         private void ButtonDeleteClick(object sender, EventArgs e)
         {
-            if (EvmeVioUI.Instance.ShowQuestion(this, GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.reallyDeleteProfileQuestion")) == DialogResult.Yes)
+            if (EvmeVioUI.Instance.ShowQuestion(this, GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.reallyDeleteProfileQuestion")) == DialogResult.Yes)
             {
                 profileList.RemoveSelected();
             }
@@ -115,7 +115,7 @@ namespace EvmeVio.GUI.Controls.Customer
 
             editor.SetProfileData(profile);
 
-            if (EvmeVioUI.Instance.ShowDialog(editor, GlobalizationManager.Instance.GetString("controls", DictionaryType.Activities, "customerProfileSelectionForm.editProfile"), 640, 500, true, true) == DialogResult.OK)
+            if (EvmeVioUI.Instance.ShowDialog(editor, GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.editProfile"), 640, 500, true, true) == DialogResult.OK)
             {
                 // Profile data
                 profile = editor.GetProfileData();

@@ -74,13 +74,13 @@ namespace EvmeVio.GUI.Controls.Customer
                 Locked = false,
                 CategoryId = ApplicationHelperTools.CreateId(),
                 DisplayName =
-                    GlobalizationManager.Instance.GetString("controls", DictionaryType.Object,
+                    GlobalizationManager.Instance.GetString("controls", DictionaryType.UI,
                         "customerProfileSelectionForm.notNamed")
                 };
 
             var editor = new CustomerProfileEditor();
             editor.SetProfileData(profile);
-            if (EvmeVioUI.Instance.ShowDialog(editor, GlobalizationManager.Instance.GetString("controls", DictionaryType.Object, "customerProfileSelectionForm.createProfile"), 640, 500, true, true) == DialogResult.OK)
+            if (EvmeVioUI.Instance.ShowDialog(editor, GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.createProfile"), 640, 500, true, true) == DialogResult.OK)
             {
                 profile = editor.GetProfileData();
                 this.AddNewProfileToList(profile);
@@ -208,7 +208,7 @@ namespace EvmeVio.GUI.Controls.Customer
                                              {
                                                  var editor = new CustomerProfileEditor();
                                                  editor.SetProfileData(_selectedProfile);
-                                                 if (EvmeVioUI.Instance.ShowDialog(editor, GlobalizationManager.Instance.GetString("controls", DictionaryType.Object, "customerProfileSelectionForm.editProfile"), 640, 500, true, true) == DialogResult.OK)
+                                                 if (EvmeVioUI.Instance.ShowDialog(editor, GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.editProfile"), 640, 500, true, true) == DialogResult.OK)
                                                  {
                                                      // The edited data replaces the field, but
                                                      // UpdateProfile reads the objects held by the list
@@ -225,7 +225,7 @@ namespace EvmeVio.GUI.Controls.Customer
             this._groupActions.AddAction(string.Format(EvmeVio.Localization.Common.DeleteWithName, name), EvmeVioStyle.Icons.ActionDelete,
                                          delegate
                                              {
-                                                 if (EvmeVioUI.Instance.ShowQuestion(this, GlobalizationManager.Instance.GetString("controls", DictionaryType.Object, "customerProfileSelectionForm.reallyDeleteProfileQuestion")) == DialogResult.Yes)
+                                                 if (EvmeVioUI.Instance.ShowQuestion(this, GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "customerProfileSelectionForm.reallyDeleteProfileQuestion")) == DialogResult.Yes)
                                                  {
                                                      this.RemoveSelected();
                                                  }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Extensions;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.Icons;
 
 namespace EvmeVio.GUI.Controls.Customer
 {

@@ -603,7 +603,7 @@ namespace EvmeVio.GUI.Controls.Customer
                     GUITools.DrawText(e.Graphics, textArea,
                         System.Drawing.ContentAlignment.TopCenter,
                          EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString(
-                            "EvmeVio", EvmeVio.Application.Globalization.DictionaryType.STANDARD,
+                            "EvmeVio", EvmeVio.Application.Globalization.DictionaryType.UI,
                             "Monthnames." + date.AddMonths(-1).Month.ToString()) + " " +
                             date.AddMonths(-1).Year.ToString(),
                             this.Font, false, EvmeVioStyle.Gray_90, EvmeVioStyle.Gray_90);

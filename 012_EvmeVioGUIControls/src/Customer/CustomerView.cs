@@ -46,6 +46,8 @@ using Control = System.Windows.Forms.Control;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
+    using UserConfiguration = EvmeVio.Application.Tools.Email.UserConfiguration;
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     using Application = EvmeVio.Localization.Application;
     using Common = EvmeVio.Localization.Common;
     using Customer = EvmeVio.Application.DataObjects.Customer;
@@ -335,13 +337,13 @@ namespace EvmeVio.GUI.Controls.Customer
             _buttonEntry.Visible = visible;
             _buttonCheckUp.Visible = visible && UserRights.Current.CanEditCheckUps;
             _buttonWorkout.Visible = visible && UserRights.Current.CanEditWorkouts
-                && EvmeVioApplication.Instance["enableWorkout"] != false;
+                && (bool?)EvmeVioApplication.Instance["enableWorkout"] != false;
             // The chat button depends on the API connection state reported by the timeline. With
             // the default state it is always offered. Otherwise the customer must be a
             // companion-app user and the sync service must be enabled.
             _buttonChat.Visible = visible && (_apiConnectionState == default(EvmeVioApiConnectionState)
                                               || _currentCustomer.IsLanvaRio3User && MCSyncService.Config?.Enabled == true);
-            _buttonConnectWithApi.Visible = visible && EvmeVioApplication.Instance["enableWorkout"] != false;
+            _buttonConnectWithApi.Visible = visible && (bool?)EvmeVioApplication.Instance["enableWorkout"] != false;
             _buttonConnectWithApi.Text = Application.CustomerView_ApiPopupButton;
         }
 

@@ -27,6 +27,8 @@ using DataObjects = EvmeVio.Application.DataObjects;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
+    using Tools = EvmeVio.Localization.Tools;
+    using Common = EvmeVio.Localization.Common;
   public class GetCustomerFileProcessor : IHTTPCommandProcessor
   {
     static private readonly ILog Logger = LogManager.GetLogger( typeof( GetCustomerFileProcessor ) );

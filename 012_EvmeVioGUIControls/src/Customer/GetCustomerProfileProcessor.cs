@@ -131,11 +131,11 @@ namespace EvmeVio.GUI.Controls.Customer
 				case 0:
 					return
 						GlobalizationManager.Instance.GetString("controls",
-							Application.Globalization.DictionaryType.Custom, "customerProfileEditor.months");
+							Application.Globalization.DictionaryType.UI, "customerProfileEditor.months");
 				case 1:
 					return
 						GlobalizationManager.Instance.GetString("controls",
-							Application.Globalization.DictionaryType.Custom, "customerProfileEditor.weeks");
+							Application.Globalization.DictionaryType.UI, "customerProfileEditor.weeks");
 				default:
 					return "-";
 			}

@@ -209,7 +209,7 @@ namespace EvmeVio.GUI.Controls.Customer
             _sortedLogEntrys.Sort((first, second) => first.CheckInOutDate.Ticks.CompareTo(second.CheckInOutDate.Ticks));
 
 	        //remove an unbalanced first checkout element
-	        if (_sortedLogEntrys.Count > 0 && _sortedLogEntrys[0].CheckInOutType == CheckInOutType.Out)
+	        if (_sortedLogEntrys.Count > 0 && _sortedLogEntrys[0].CheckInOutType == CheckInOutType.CheckOut)
 		        _sortedLogEntrys.Remove(_sortedLogEntrys[0]);
              
             // Caps the loop at count squared passes, so a step that removes nothing and does not
@@ -221,7 +221,7 @@ namespace EvmeVio.GUI.Controls.Customer
                 maxIteration--;
 
 	            //remove repeated checkouts
-	            if (i > 0 && _sortedLogEntrys[i].CheckInOutType == CheckInOutType.Out && _sortedLogEntrys[i-1].CheckInOutType == CheckInOutType.Out)
+	            if (i > 0 && _sortedLogEntrys[i].CheckInOutType == CheckInOutType.CheckOut && _sortedLogEntrys[i-1].CheckInOutType == CheckInOutType.CheckOut)
 	            {
 		            // Of two checkouts in a row, the later one is dropped and the earlier one
 		            // kept.
@@ -229,7 +229,7 @@ namespace EvmeVio.GUI.Controls.Customer
 		            i--;
 	            }
 	            // repeated checkins
-	            else if (i > 0 && _sortedLogEntrys[i].CheckInOutType == CheckInOutType.In && _sortedLogEntrys[i - 1].CheckInOutType == CheckInOutType.In)
+	            else if (i > 0 && _sortedLogEntrys[i].CheckInOutType == CheckInOutType.CheckIn && _sortedLogEntrys[i - 1].CheckInOutType == CheckInOutType.CheckIn)
 	            {
 		            // Of two check-ins in a row, the earlier one is dropped, so the latest
 		            // check-in pairs with the next checkout.
@@ -239,7 +239,7 @@ namespace EvmeVio.GUI.Controls.Customer
 	            else
 	            {
 		            //remove Check-In/Check-Out with daydifference larger then one day besides the last one 
-		            if (i > 0 && _sortedLogEntrys[i-1].CheckInOutType == CheckInOutType.In && _sortedLogEntrys[i].CheckInOutType == CheckInOutType.Out)
+		            if (i > 0 && _sortedLogEntrys[i-1].CheckInOutType == CheckInOutType.CheckIn && _sortedLogEntrys[i].CheckInOutType == CheckInOutType.CheckOut)
 		            {
 			            // A pair spanning 24 hours or more is dropped whole. For example, in at
 			            // 08:00 and out at 09:00 the next day is 25 hours, so both entries go.
@@ -255,7 +255,7 @@ namespace EvmeVio.GUI.Controls.Customer
 		            }
 
 		            // remove invalid entries
-		            if (_sortedLogEntrys[i].CheckInOutType == CheckInOutType.Error)
+		            if (_sortedLogEntrys[i].CheckInOutType == CheckInOutType.Nothing)
 		            {
 			            // Index i is not advanced, because the next entry has shifted into slot i.
 			            _sortedLogEntrys.Remove(_sortedLogEntrys[i]);
@@ -268,14 +268,14 @@ namespace EvmeVio.GUI.Controls.Customer
             }
 
 			//Add current checkout to an open checkin
-            if (_sortedLogEntrys.Count > 0 && _sortedLogEntrys[_sortedLogEntrys.Count - 1].CheckInOutType == CheckInOutType.In)
+            if (_sortedLogEntrys.Count > 0 && _sortedLogEntrys[_sortedLogEntrys.Count - 1].CheckInOutType == CheckInOutType.CheckIn)
             {
 	            // An open check-in from today gets a synthetic checkout at the current time, so
 	            // the visit still counts toward the average. An open check-in from an earlier day
 	            // is discarded.
 	            if (_sortedLogEntrys[_sortedLogEntrys.Count - 1].CheckInOutDate.Date == DateTime.Now.Date)
 	            {
-		            _sortedLogEntrys.Add(new CustomerCheckInOut() { CheckInOutDate = DateTime.Now, CheckInOrOut = (int)CheckInOutType.Out });
+		            _sortedLogEntrys.Add(new CustomerCheckInOut() { CheckInOutDate = DateTime.Now, CheckInOrOut = (int)CheckInOutType.CheckOut });
 	            }
 	            else // open checkin before today
 	            {

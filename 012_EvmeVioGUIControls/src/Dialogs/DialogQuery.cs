@@ -34,8 +34,8 @@ namespace EvmeVio.GUI.Controls.Dialogs
                 BackColor = GUITools.GetColor(EvmeVioColors.Background);
                 _labelText.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
 
-                Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", EvmeVio.Application.Globalization.DictionaryType.Label, "query.dialogTitle");
-                _buttonOk.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.Label, "common.buttons.ok");
+                Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", EvmeVio.Application.Globalization.DictionaryType.UI, "query.dialogTitle");
+                _buttonOk.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.UI, "common.buttons.ok");
                 _buttonOk.ForeColor = GUITools.GetColor(EvmeVioColors.ButtonText);
                 _buttonOk.BackColor = GUITools.GetColor(EvmeVioColors.ButtonBack);
             }

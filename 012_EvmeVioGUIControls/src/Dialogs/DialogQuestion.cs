@@ -63,11 +63,11 @@ namespace EvmeVio.GUI.Controls.Dialogs {
 
                 // The title comes from the "dialogs" dictionary, and the button texts come from
                 // the shared "forms" dictionary.
-                Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", Application.Globalization.DictionaryType.Visual, "question.dialogTitle");
-                _buttonYes.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", Application.Globalization.DictionaryType.Visual, "common.buttons.yes");
+                Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", Application.Globalization.DictionaryType.UI, "question.dialogTitle");
+                _buttonYes.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", Application.Globalization.DictionaryType.UI, "common.buttons.yes");
                 _buttonYes.ForeColor = GUITools.GetColor(EvmeVioColors.ButtonText);
                 _buttonYes.BackColor = GUITools.GetColor(EvmeVioColors.ButtonBack);
-                _buttonNo.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", Application.Globalization.DictionaryType.Visual, "common.buttons.no");
+                _buttonNo.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", Application.Globalization.DictionaryType.UI, "common.buttons.no");
                 _buttonNo.ForeColor = GUITools.GetColor(EvmeVioColors.ButtonText);
                 _buttonNo.BackColor = GUITools.GetColor(EvmeVioColors.ButtonBack);
             }

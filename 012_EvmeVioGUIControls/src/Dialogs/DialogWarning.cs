@@ -66,15 +66,15 @@ namespace EvmeVio.GUI.Controls.Dialogs {
                 BackColor = GUITools.GetColor(EvmeVioColors.Background);
                 _labelText.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
 
-                Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", Application.Globalization.DictionaryType.Visual, "warning.dialogTitle");
-                _buttonOk.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", Application.Globalization.DictionaryType.Visual, "common.buttons.ok");
+                Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", Application.Globalization.DictionaryType.UI, "warning.dialogTitle");
+                _buttonOk.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", Application.Globalization.DictionaryType.UI, "common.buttons.ok");
                 _buttonOk.ForeColor = GUITools.GetColor(EvmeVioColors.ButtonText);
                 _buttonOk.BackColor = GUITools.GetColor(EvmeVioColors.ButtonBack);
                 // The report button is hidden only here; its designer default is visible.
                 btnSendErrorReport.Visible = allowSupportEmail;
 
-                _groupWarning.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", Application.Globalization.DictionaryType.Visual, "warning.groupWarning");
-                _groupDescription.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", Application.Globalization.DictionaryType.Visual, "warning.groupDescription");
+                _groupWarning.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", Application.Globalization.DictionaryType.UI, "warning.groupWarning");
+                _groupDescription.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("dialogs", Application.Globalization.DictionaryType.UI, "warning.groupDescription");
             }
 
             // This puts the caret at the start while the description is still empty.

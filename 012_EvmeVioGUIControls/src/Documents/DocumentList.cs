@@ -235,12 +235,12 @@ namespace EvmeVio.GUI.Controls.Documents
             docInfo.DisplayName = name;
 
             docInfo.CustomerId = ModuleBroker.Instance.CurrentCustomer.Internal.InternalId;
-            docInfo.DocType = DocumentType.PDFDocument;
+            docInfo.DocType = DocumentType.PDF;
             docInfo.Id = ApplicationHelperTools.CreateId();
             docInfo.ReferenceListId = id;
             docInfo.Revision = 1;
             docInfo.RevisionId = ApplicationHelperTools.CreateId();
-            docInfo.DocPrintType = DocumentPrintType.PrintBeforeCheck;
+            docInfo.DocPrintType = DocumentPrintType.Complete;
             docInfo.SetUndeleted();
 
             // Copies the stream in 4 KB chunks from its current position to the end. The stream is
@@ -304,7 +304,7 @@ namespace EvmeVio.GUI.Controls.Documents
             docInfo.DisplayName = dlg.DocumentName;
 
             docInfo.CustomerId = ModuleBroker.Instance.CurrentCustomer.Internal.InternalId;
-            docInfo.DocType = DocumentType.PDFDocument;
+            docInfo.DocType = DocumentType.PDF;
             docInfo.Filename = dlg.FileName;
             docInfo.Id = ApplicationHelperTools.CreateId();
             docInfo.ReferenceListId = ApplicationHelperTools.CreateId();
@@ -335,7 +335,7 @@ namespace EvmeVio.GUI.Controls.Documents
             if (_lbDocuments.SelectedIndex > -1)
             {
                 DocumentListItem item = (DocumentListItem)_lbDocuments.Items[_lbDocuments.SelectedIndex];
-                if (item.DocumentInfo.DocType == DocumentType.PDFDocument)
+                if (item.DocumentInfo.DocType == DocumentType.PDF)
                 {
                     PDFDocumentDialog dlg = new PDFDocumentDialog(item.DocumentInfo);
                     if (EvmeVioUI.Instance.ShowDialog(dlg, CheckData, Localization.Application.DocumentList_AddPDF, 700, 550, true) == DialogResult.OK)

@@ -8,6 +8,7 @@ using EvmeVio.GUI.Controls.Properties;
 
 namespace EvmeVio.GUI.Controls.Documents
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     public class DocumentListItem : EvmeVioListItem
     {
         #region Private Member variables
@@ -63,7 +64,7 @@ namespace EvmeVio.GUI.Controls.Documents
                 
                 Image docImage = null;
 
-                if (documentInfo.DocType == DocumentType.PDFDocument)
+                if (documentInfo.DocType == DocumentType.PDF)
                 {
                     docImage = Resources.page_white_acrobat;
                 }

@@ -1,5 +1,6 @@
 using EvmeVio.Application;
 using EvmeVio.Application.DocumentManagement;
+using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Properties;
 using EvmeVio.GUI.Controls.TouchControls;
@@ -131,15 +132,15 @@ namespace EvmeVio.GUI.Controls.Documents
 				}
 				if (this._rbPrintCustomer.Checked)
 				{
-					return DocumentPrintType.OnlyTrainer;
+					return DocumentPrintType.JustMe;
 				}
-				return DocumentPrintType.Both;
+				return DocumentPrintType.Complete;
 			}
 			set
 			{
 				switch (value)
 				{
-					case DocumentPrintType.Both:
+					case DocumentPrintType.Complete:
 						{
 							this._rbPrintComplete.Checked = true;
 							return;
@@ -149,7 +150,7 @@ namespace EvmeVio.GUI.Controls.Documents
 							this._rbPrintAnamanesis.Checked = true;
 							return;
 						}
-					case DocumentPrintType.OnlyTrainer:
+					case DocumentPrintType.JustMe:
 						{
 							this._rbPrintCustomer.Checked = true;
 							return;

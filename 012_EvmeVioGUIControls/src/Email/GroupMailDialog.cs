@@ -16,6 +16,7 @@ using UserConfiguration = EvmeVio.Application.Tools.Email.UserConfiguration;
 
 namespace EvmeVio.GUI.Controls.Email
 {
+	using Tools = EvmeVio.Localization.Tools;
 	using Application = EvmeVio.Localization.Application;
 	using Common = EvmeVio.Localization.Common;
 	using Customer = EvmeVio.Application.DataObjects.Customer;

@@ -7,7 +7,6 @@ using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.GUI.Controls.Dialogs;
 using EvmeVio.GUI.Controls.Email;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.FormHelper;
 using EvmeVio.Application.DataObjects;
 using System.Windows.Threading;
 using EvmeVio.GUI.Controls.Common.BallonTips;

@@ -7,6 +7,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Email
 {
+    using Common = EvmeVio.Localization.Common;
     public class ShowMessagingProtocolForm : Form
     {
         private IContainer components;

@@ -17,6 +17,7 @@ using EvmeVio.Localization;
 #endregion
 
 namespace EvmeVio.GUI.Controls.Group {
+	using Common = EvmeVio.Localization.Common;
 	/// <summary>
 	/// Control, welches für die Eingabe von Gruppendaten verwendet wird
 	/// </summary>
@@ -148,9 +149,9 @@ namespace EvmeVio.GUI.Controls.Group {
 				// The button text follows the image state. It offers "clear" when an image exists
 				// and "load" otherwise.
 				if ( this._currentGroupImage == null ) {
-					this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.buttonLoadGroupImage" );
+					this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.buttonLoadGroupImage" );
 				} else {
-					this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.buttonClearGroupImage" );
+					this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.buttonClearGroupImage" );
 				}
 			}
 		}
@@ -178,22 +179,22 @@ namespace EvmeVio.GUI.Controls.Group {
 			// available.
 			if ( !this.DesignMode ) {
 				this.SuspendLayout();
-				this._groupDescription.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.labelGroupDescription" );
-				this._labelGroupName.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.labelGroupName" );
-				this._labelGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.labelGroupImage" );
+				this._groupDescription.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.labelGroupDescription" );
+				this._labelGroupName.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.labelGroupName" );
+				this._labelGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.labelGroupImage" );
 
-				this._groupMainData.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.groupMainData" );
+				this._groupMainData.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.groupMainData" );
 				if ( this._currentGroupImage == null ) {
-					this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.buttonLoadGroupImage" );
+					this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.buttonLoadGroupImage" );
 					this._groupImage.Image = this.NoImage;
 				} else {
-					this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.buttonClearGroupImage" );
+					this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.buttonClearGroupImage" );
 					this._groupImage.Image = this._currentGroupImage;
 				}
-				this._buttonCancel.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "common.buttons.cancel" );
+				this._buttonCancel.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "common.buttons.cancel" );
 				this._buttonOk.Text = this._actionType == GroupDataFormType.Edit
-					? GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "common.buttons.accept" )
-					: GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "common.buttons.ok" );
+					? GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "common.buttons.accept" )
+					: GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "common.buttons.ok" );
 
 				this._groupDescription.ForeColor = GUITools.GetColor( EvmeVioColors.EvmeVioCI );
 				this._groupMainData.ForeColor = GUITools.GetColor( EvmeVioColors.EvmeVioCI );
@@ -222,7 +223,7 @@ namespace EvmeVio.GUI.Controls.Group {
 
 			Application.Dongle.UserManagement.ITeamMember currentUser = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember( false );
 
-			this._comboLocation.Items.Add( GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "location.noSelection" ) );
+			this._comboLocation.Items.Add( GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "location.noSelection" ) );
 			int selectedIndex = 0;
 
 			Application.CustomerRelationManagement.CRMLocation[] locations = EvmeVioApplication.Instance.CRM.GetAvailableCustomerLocations();
@@ -298,14 +299,14 @@ namespace EvmeVio.GUI.Controls.Group {
 				case GroupDataFormType.Create:
 					if ( DialogResult.Yes == EvmeVioUI.Instance.ShowQuestion(
 						GlobalizationManager.Instance.GetString(
-							"forms", DictionaryType.Messages, "groupdata.messages.cancelCreateGroup" ) ) ) {
+							"forms", DictionaryType.UI, "groupdata.messages.cancelCreateGroup" ) ) ) {
 						this.OnActionFinished( ActionFormResult.Cancel );
 					}
 					break;
 				case GroupDataFormType.Edit:
 					if ( DialogResult.Yes == EvmeVioUI.Instance.ShowQuestion(
 						GlobalizationManager.Instance.GetString(
-							"forms", DictionaryType.Messages, "groupdata.messages.cancelEditGroup" ) ) ) {
+							"forms", DictionaryType.UI, "groupdata.messages.cancelEditGroup" ) ) ) {
 						this.OnActionFinished( ActionFormResult.Cancel );
 					}
 					break;
@@ -318,7 +319,7 @@ namespace EvmeVio.GUI.Controls.Group {
 			if ( this._currentGroupImage != null ) {
 				this._groupImage.Image = this.NoImage;
 				this._currentGroupImage = null;
-				this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.buttonLoadGroupImage" );
+				this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.buttonLoadGroupImage" );
 			} else {
 				if ( this._openImageDialog.ShowDialog( this ) == DialogResult.OK ) {
 					using ( FileStream sr = new FileStream( this._openImageDialog.FileName, FileMode.Open, FileAccess.Read ) ) {
@@ -343,13 +344,13 @@ namespace EvmeVio.GUI.Controls.Group {
 							loadedImage.Dispose();
 
 							this._buttonLoadGroupImage.Text = this._currentGroupImage != null
-								? GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.buttonClearGroupImage" )
-								: this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.buttonLoadGroupImage" );
+								? GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.buttonClearGroupImage" )
+								: this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.buttonLoadGroupImage" );
 						} catch ( Exception ) {
 							EvmeVioUI.Instance.ShowWarning(
-								ApplicationHelperTools.FillParams( GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.messages.imageLoadFail" ), this._openImageDialog.FileName ),
-								GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.messages.imageLoadFailDescription" ), true );
-							this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.buttonLoadGroupImage" );
+								ApplicationHelperTools.FillParams( GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.messages.imageLoadFail" ), this._openImageDialog.FileName ),
+								GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.messages.imageLoadFailDescription" ), true );
+							this._buttonLoadGroupImage.Text = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.buttonLoadGroupImage" );
 							// On an unreadable file the form is left with no image, whatever image
 							// was shown before.
 							this._currentGroupImage = null;
@@ -373,25 +374,25 @@ namespace EvmeVio.GUI.Controls.Group {
 			// another value.
 			int session = -1;
 
-			string msgDefault = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.default" );
-			string msgSuccess = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.success" );
-			string msgError = GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.error" );
+			string msgDefault = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.default" );
+			string msgSuccess = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.success" );
+			string msgError = GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.error" );
 
 			try {
 				EvmeVioUI.Instance.PerformStatusInfoChange( this, new StateInfoEventArgs( StatusInfoType.All, msgDefault, 0, 0, 100 ) );
-				this._saveGroupWorker.ReportProgress( 0, msgDefault + GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.openDatabase" ) );
+				this._saveGroupWorker.ReportProgress( 0, msgDefault + GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.openDatabase" ) );
 				session = EvmeVioApplication.Instance.Datalayer.OpenSession();
-				this._saveGroupWorker.ReportProgress( 25, msgDefault + GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.customerData" ) );
+				this._saveGroupWorker.ReportProgress( 25, msgDefault + GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.customerData" ) );
 				try {
 					switch ( this._actionType ) {
 						case GroupDataFormType.Create:
 							this._currentGroup.CreateDbEntry( session );
-							this._saveGroupWorker.ReportProgress( 50, msgDefault + GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.imageData" ) );
+							this._saveGroupWorker.ReportProgress( 50, msgDefault + GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.imageData" ) );
 							this._currentGroup.CreateDBImageEntry( session, this._currentGroupImage );
 							break;
 						case GroupDataFormType.Edit:
 							this._currentGroup.UpdateDbEntry( session );
-							this._saveGroupWorker.ReportProgress( 50, msgDefault + GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.imageData" ) );
+							this._saveGroupWorker.ReportProgress( 50, msgDefault + GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.imageData" ) );
 							this._currentGroup.UpdateDbImageEntry( session, this._currentGroupImage );
 							break;
 					}
@@ -401,7 +402,7 @@ namespace EvmeVio.GUI.Controls.Group {
 					// A failing delete is only logged, so that the original error is the one
 					// rethrown.
 					if ( this._actionType == GroupDataFormType.Create ) {
-						this._saveGroupWorker.ReportProgress( 50, msgError + GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.customerDelete" ) );
+						this._saveGroupWorker.ReportProgress( 50, msgError + GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.customerDelete" ) );
 						try {
 							this._currentGroup.DeleteFromDb( session );
 						} catch ( Exception innerException ) {
@@ -415,7 +416,7 @@ namespace EvmeVio.GUI.Controls.Group {
 					throw exception;
 				}
 
-				this._saveGroupWorker.ReportProgress( 75, msgSuccess + GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.progress.closeDatabase" ) );
+				this._saveGroupWorker.ReportProgress( 75, msgSuccess + GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.progress.closeDatabase" ) );
 				EvmeVioApplication.Instance.Datalayer.CloseSession( session );
 				this._saveGroupWorker.ReportProgress( 100, msgSuccess );
 				// Reset so the finally block does not close the session a second time. On any
@@ -425,7 +426,7 @@ namespace EvmeVio.GUI.Controls.Group {
 			} catch ( Exception exception ) {
 				_logger.Error( exception.Message, exception );
 				this._saveGroupWorker.ReportProgress( 100, msgError );
-				EvmeVioUI.Instance.ShowError( GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.messages.errorWhileSaving" ), exception.Message, exception, true );
+				EvmeVioUI.Instance.ShowError( GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.messages.errorWhileSaving" ), exception.Message, exception, true );
 			} finally {
 				if ( session != -1 ) {
 					EvmeVioApplication.Instance.Datalayer.CloseSession( session );
@@ -446,8 +447,8 @@ namespace EvmeVio.GUI.Controls.Group {
 			if ( e.Result != null ) {
 				this.OnActionFinished( ActionFormResult.Ok );
 			} else {
-				EvmeVioUI.Instance.ShowWarning( GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.messages.couldNotSaveWarning" ),
-					GlobalizationManager.Instance.GetString( "forms", DictionaryType.Messages, "groupdata.messages.couldNotSaveDescription" ), true );
+				EvmeVioUI.Instance.ShowWarning( GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.messages.couldNotSaveWarning" ),
+					GlobalizationManager.Instance.GetString( "forms", DictionaryType.UI, "groupdata.messages.couldNotSaveDescription" ), true );
 			}
 		}
 

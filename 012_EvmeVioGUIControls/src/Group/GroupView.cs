@@ -558,7 +558,7 @@ namespace EvmeVio.GUI.Controls.Group {
           var sessionId = EvmeVioApplication.Instance.Datalayer.OpenSession();
           foreach (var customer in customerEnum) {
             customer.CRMInformation.CRMCategoryId = ((Cockpit.CockpitView.ProfileListItem<string>)categories.SelectedItem).Value;
-            customer.UpdateDbEntry(sessionId, Application.DataObjects.Customer.SyncDirective.REMOTE_ONLY);
+            customer.UpdateDbEntry(sessionId, Application.DataObjects.Customer.SyncDirective.RequestSync);
           }
 
           EvmeVioApplication.Instance.Datalayer.CloseSession(sessionId);

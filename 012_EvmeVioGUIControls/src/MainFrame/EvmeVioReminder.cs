@@ -19,6 +19,7 @@ using EvmeVio.Application.Globalization;
 
 namespace EvmeVio.GUI.Controls.MainFrame
 {
+    using Configuration = EvmeVio.Application.Reminder.Configuration;
   /// <summary>
   /// Zusammenfassung für EvmeVioReminder.
 	/// </summary>

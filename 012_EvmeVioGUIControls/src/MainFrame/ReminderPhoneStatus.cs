@@ -11,9 +11,9 @@ namespace EvmeVio.GUI.Controls.MainFrame {
 			// Button labels stay at their designer text when no application instance exists, such
 			// as in the designer.
 			if (EvmeVioApplication.Instance != null) {
-				_btnErreicht.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dialog, "HomeControl.Reminder.status_1");
-				_btnNichtErreicht.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dialog, "HomeControl.Reminder.status_2");
-				_btnNachricht.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Dialog, "HomeControl.Reminder.status_3");
+				_btnErreicht.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.status_1");
+				_btnNichtErreicht.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.status_2");
+				_btnNachricht.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.status_3");
 			}
 		}
 

@@ -10,6 +10,7 @@ namespace EvmeVio.GUI.Controls.Modules
     using EvmeVio.Application.Extensions;
     using EvmeVio.Application.Globalization;
     using EvmeVio.Application.Modules;
+    using EvmeVio.GUI.Controls.Actions;
     using EvmeVio.GUI.Controls.Common;
     using EvmeVio.GUI.Controls.Documents;
     using EvmeVio.GUI.Controls.TouchControls;
@@ -488,15 +489,15 @@ namespace EvmeVio.GUI.Controls.Modules
             {
                 switch (check.CheckType)
                 {
-                    case CheckType.NoGroupCheck:
+                    case EvmeVio.Application.DataObjects.Check.CHECKTYPE_FIRSTCHECK:
                         _customerSelection.Text = GlobalizationManager.Instance.GetString("checkup", DictionaryType.System, "common.check");
                         break;
 
-                    case CheckType.GroupCheck_CheckUp:
+                    case EvmeVio.Application.DataObjects.Check.CHECKTYPE_RECHECK:
                         _customerSelection.Text = GlobalizationManager.Instance.GetString("checkup", DictionaryType.System, "common.recheck");
                         break;
 
-                    case CheckType.GroupCheck_Recheck:
+                    case EvmeVio.Application.DataObjects.Check.CHECKTYPE_GROUPCHECK:
                         _customerSelection.Text = GlobalizationManager.Instance.GetString("checkup", DictionaryType.System, "common.groupcheck");
                         break;
                 }
@@ -613,8 +614,8 @@ namespace EvmeVio.GUI.Controls.Modules
             else
             {
                 EvmeVioUI.Instance.ShowWarning(this,
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600101"),
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600102"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600101"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600102"),
                         false);
             }
         }
@@ -653,8 +654,8 @@ namespace EvmeVio.GUI.Controls.Modules
             {
                 this._modules.FocusCurrentElement();
                 EvmeVioUI.Instance.ShowWarning(this,
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600101"),
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600102"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600101"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600102"),
                         false);
             }
         }
@@ -675,8 +676,8 @@ namespace EvmeVio.GUI.Controls.Modules
             {
                 this._modules.FocusCurrentElement();
                 EvmeVioUI.Instance.ShowWarning(this,
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600101"),
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600102"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600101"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600102"),
                         false);
             }
         }
@@ -696,8 +697,8 @@ namespace EvmeVio.GUI.Controls.Modules
             {
                 this._modules.FocusCurrentElement();
                 EvmeVioUI.Instance.ShowWarning(this,
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600101"),
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600102"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600101"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600102"),
                         false
                     );
             }
@@ -979,7 +980,7 @@ namespace EvmeVio.GUI.Controls.Modules
                             {
                                 c.SetFinished(sessionId);
                                 // force save
-                                customer.UpdateDbEntry(sessionId, Customer.SyncDirective.ForceOverwrite);
+                                customer.UpdateDbEntry(sessionId, Customer.SyncDirective.RequestSync);
                             }
                         }
 
@@ -1199,8 +1200,8 @@ namespace EvmeVio.GUI.Controls.Modules
                 {
                     this._modules.FocusCurrentElement();
                     EvmeVioUI.Instance.ShowWarning(this,
-                            EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600101"),
-                            EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600102"),
+                            EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600101"),
+                            EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600102"),
                             false
                         );
                 }
@@ -1446,8 +1447,8 @@ namespace EvmeVio.GUI.Controls.Modules
                 this._processListGroupChange = true;
                 this._modules.FocusCurrentElement();
                 EvmeVioUI.Instance.ShowWarning(this,
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600101"),
-                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.Application, "checkdata.600102"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600101"),
+                        EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("warnings", EvmeVio.Application.Globalization.DictionaryType.UI, "checkdata.600102"),
                         false);
             }
 

@@ -26,6 +26,7 @@ using DDay.iCal;
 
 namespace EvmeVio.GUI.Controls.Modules
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     using Customer = EvmeVio.Application.DataObjects.Customer;
     using Application = global::EvmeVio.Localization.Application;
 
@@ -129,7 +130,7 @@ namespace EvmeVio.GUI.Controls.Modules
             Dictionary<string, ICustomPrintDefinition> customPrintDefinitions = CreatePrintDefinitionsMap();
 
             var images = CreateImageMap(customer);
-            if (EvmeVioApplication.Instance["Demoversion"])
+            if ((bool?)EvmeVioApplication.Instance["Demoversion"] == true)
             {
                 images.Add("demoversion", Resources.muster);
             }
@@ -149,7 +150,7 @@ namespace EvmeVio.GUI.Controls.Modules
             var currentModuleBrokerCheck = ModuleBroker.Instance.CurrentCheck;
             // Its string result is dropped, so a failed intake print is not seen by the caller.
             RenderPdf(engine, customer, images, customPrintDefinitions,
-                printTemplate.AnamnesisTemplate.ProcessPath(), doc, currentModuleBrokerCheck.Title + " - Anamnesebogen", PrintType.docAnamnesis, documentHolder);
+                printTemplate.AnamnesisTemplate.ProcessPath(), doc, currentModuleBrokerCheck.Title + " - Anamnesebogen", PrintType.Anamnesis, documentHolder);
         }
 
         /// <summary>
@@ -165,7 +166,7 @@ namespace EvmeVio.GUI.Controls.Modules
             PrintTemplate printTemplate = EvmeVioApplication.Instance.Printing.GetPrintTemplate();
 
             var images = CreateImageMap(customer);
-            if (EvmeVioApplication.Instance["Demoversion"])
+            if ((bool?)EvmeVioApplication.Instance["Demoversion"] == true)
             {
                 images.Add("demoversion", Resources.muster);
             }
@@ -188,7 +189,7 @@ namespace EvmeVio.GUI.Controls.Modules
                 printTemplate.DefaultTemplate.ProcessPath(),
                 doc,
                 currentModuleBrokerCheck.Title + " - Ausführlich",
-                PrintType.docNotSpecified, documentHolder);
+                PrintType.Check, documentHolder);
         }
 
 
@@ -336,15 +337,15 @@ namespace EvmeVio.GUI.Controls.Modules
             {
                 return false;
             }
-            if (document.DocPrintType == DocumentPrintType.AlwaysPrint)
+            if (document.DocPrintType == DocumentPrintType.Complete)
             {
                 return true;
             }
-            if (document.DocPrintType == DocumentPrintType.PrintOnlyAnamneses && printType == PrintType.docAnamnesis)
+            if (document.DocPrintType == DocumentPrintType.OnlyCustomer && printType == PrintType.Anamnesis)
             {
                 return true;
             }
-            if (document.DocPrintType == DocumentPrintType.PrintOnlyReports && printType == PrintType.docNotSpecified)
+            if (document.DocPrintType == DocumentPrintType.JustMe && printType == PrintType.Check)
             {
                 return true;
             }
@@ -410,7 +411,7 @@ namespace EvmeVio.GUI.Controls.Modules
 
                     if (EvmeVioApplication.Instance.Printing.PrintDefault)
                     {
-                        callback.NextStep(GlobalizationManager.Instance.GetString("checkup", DictionaryType.Application, "printCheckAction.fullCheck", cust.GivenName + " " + cust.Name));
+                        callback.NextStep(GlobalizationManager.Instance.GetString("checkup", DictionaryType.UI, "printCheckAction.fullCheck", cust.GivenName + " " + cust.Name));
 
                         var resp = Print(engine, cust, remarks, documentHolder);
                         if (resp == null)
@@ -427,17 +428,17 @@ namespace EvmeVio.GUI.Controls.Modules
                         // with the first result of the run.
                         if (!printAsPreview && cust.IsLanvaRio3User && EvmeVioUI.Instance.ShowQuestion(Application.CheckUp_SyncDocumentQuestion) == DialogResult.Yes && cust.IsLanvaRio3User)
                         {
-                            EvmeVio.Application.SyncServices.TrainingFeedback.TrainingFeedbackService.UploadDocument(resp, cust, EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.Common, ModuleBroker.Instance.CurrentCheck.Title, EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false)?.DisplayName, result, false, true, false);
+                            EvmeVio.Application.SyncServices.TrainingFeedback.TrainingFeedbackService.UploadDocument(resp, cust, EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.checkUp, ModuleBroker.Instance.CurrentCheck.Title, EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false)?.DisplayName, result, false, true, false);
                         }
                     }
                     if (EvmeVioApplication.Instance.Printing.PrintAnamnesis)
                     {
-                        callback.NextStep(GlobalizationManager.Instance.GetString("checkup", DictionaryType.Application, "printCheckAction.anamnesis", cust.GivenName + " " + cust.Name));
+                        callback.NextStep(GlobalizationManager.Instance.GetString("checkup", DictionaryType.UI, "printCheckAction.anamnesis", cust.GivenName + " " + cust.Name));
                         PrintAnamnesis(engine, cust, remarks, documentHolder);
                     }
                     if(EvmeVioApplication.Instance.Printing.PrintSummary)
                     {
-                        callback.NextStep(GlobalizationManager.Instance.GetString("checkup", DictionaryType.Application, "printCheckAction.summary", cust.GivenName + " " + cust.Name));
+                        callback.NextStep(GlobalizationManager.Instance.GetString("checkup", DictionaryType.UI, "printCheckAction.summary", cust.GivenName + " " + cust.Name));
 
                         // A failed summary gives null here and the loop goes on, unlike a failed
                         // full print.

@@ -8,6 +8,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Modules
 {
+    using Common = EvmeVio.Localization.Common;
     using Application = global::EvmeVio.Localization.Application;
 
     /// <summary>

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
+using EvmeVio.Application;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.GUI.Style;

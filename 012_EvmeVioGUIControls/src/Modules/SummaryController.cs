@@ -13,6 +13,7 @@ using EvmeVio.GUI.Controls.Properties;
 
 namespace EvmeVio.GUI.Controls.Modules
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     /// <summary>
     /// Holds the named values and the XML layouts keyed by id. Only the layout under _currentId is
     /// painted, printed and given mouse input.

@@ -7,7 +7,7 @@ using EvmeVio.GUI.Style.Controls.Navigation;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation;
+using EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation;
 
 namespace EvmeVio.GUI.Controls.Navigation
 {
@@ -141,8 +141,8 @@ namespace EvmeVio.GUI.Controls.Navigation
                 button.Height = this.AutoScaleHeight(60, this.AutoScaleDimensions);
                 button.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 button.Top = _currentPosition;
-                button.Text = GlobalizationManager.Instance.GetString("navigation", DictionaryType.Uiresources, subnavigationItem.Text);
-                button.Description = GlobalizationManager.Instance.GetString("navigation", DictionaryType.Uiresources, subnavigationItem.DescriptionKey);
+                button.Text = GlobalizationManager.Instance.GetString("navigation", DictionaryType.UI, subnavigationItem.Text);
+                button.Description = GlobalizationManager.Instance.GetString("navigation", DictionaryType.UI, subnavigationItem.DescriptionKey);
 
                 button.TextAlign = System.Drawing.ContentAlignment.TopLeft;
                 button.ForeColor = GUITools.GetColor(EvmeVioColors.DefaultText);
@@ -196,7 +196,7 @@ namespace EvmeVio.GUI.Controls.Navigation
             if (NavigationRights.HasRight(this._currentUser, headlineConfiguration.MinRight, headlineConfiguration.LicenseType))
             {
                 ContentHeader headline = new ContentHeader();
-                headline.Text = GlobalizationManager.Instance.GetString("navigation", DictionaryType.Uiresources, headlineConfiguration.TextKey);
+                headline.Text = GlobalizationManager.Instance.GetString("navigation", DictionaryType.UI, headlineConfiguration.TextKey);
                 headline.Width = this.ClientRectangle.Width - this.AutoScaleWidth(10, this.AutoScaleDimensions);
                 headline.Left = this.AutoScaleWidth(5, this.AutoScaleDimensions);
                 headline.Height = this.AutoScaleHeight(20, this.AutoScaleDimensions);

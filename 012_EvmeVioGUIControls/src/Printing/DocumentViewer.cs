@@ -12,12 +12,14 @@ using EvmeVio.GUI.Controls.Common.ToolBar;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.Properties;
 using EvmeVio.GUI.Style;
-using Check = EvmeVio.Application.DataObjects.Check;
 
 
 namespace EvmeVio.GUI.Controls.Printing
 {
+    using ToolBarButton = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton;
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     using Customer = EvmeVio.Application.DataObjects.Customer;
+    using Check = EvmeVio.Application.DataObjects.Check;
     public class DocumentViewer : Control
     {
         private Customer _currentCustomer;

@@ -395,6 +395,13 @@ namespace EvmeVio.GUI.Controls.Properties {
             }
         }
 
+        public static System.Drawing.Bitmap noImage_customer {
+            get {
+                object obj = ResourceManager.GetObject("noImage_customer", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         public static System.Drawing.Bitmap options_18x18 {
             get {
                 object obj = ResourceManager.GetObject("options_18x18", resourceCulture);

@@ -48,5 +48,17 @@ namespace EvmeVio.GUI.Controls.Properties {
                 this["CheckFormFullscreen"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ShowWelcomeDialog {
+            get {
+                return ((bool)(this["ShowWelcomeDialog"]));
+            }
+            set {
+                this["ShowWelcomeDialog"] = value;
+            }
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace EvmeVio.GUI.Controls.Reminder
             var category = EvmeVioApplication.Instance.CalendarManager.GetCategory(request.CategoryId);
             if (category == null)
             {
-                EvmeVioUI.Instance.ShowError(Application.Calendar_CategoryNotFoundHeadline, string.Format(Application.Calendar_CategoryNotFoundText, request.CategoryId));
+                EvmeVioUI.Instance.ShowError(Application.Calendar_CategoryNotFoundHeadline, string.Format(Application.Calendar_CategoryNotFoundText, request.CategoryId), null);
                 // Raised from the constructor, before any caller could have subscribed, so no
                 // handler receives this refusal.
                 AppointmentRefused?.Invoke(this, new EventArgs());

@@ -45,7 +45,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
             }
             // The state is saved once after the loop, on top of the saves PrepareNewCommand makes
             // during it.
-            customer.UpdateDbEntry(dbSession, Customer.SyncDirective.UpdateLocal);
+            customer.UpdateDbEntry(dbSession, Customer.SyncDirective.NoSyncNeeded);
             return result;
         }
 
@@ -301,7 +301,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
         static void PrepareNewCommand(int dbSession, Customer customer, CRMProgramScheme CRMProgram) {
             if (CRMProgram == null || CRMProgram.CRMCommands.Count == 0) {
                 PrepareTriggers(customer, customer.CRMInformation.CRMProgramState, new CRMProgramCommand(CRMProgramCommandTypes.BranchOnClickNext, "Empty Program"));
-                customer.UpdateDbEntry(dbSession, Customer.SyncDirective.UpdateLocal);
+                customer.UpdateDbEntry(dbSession, Customer.SyncDirective.NoSyncNeeded);
                 return;
             }
 
@@ -322,7 +322,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
             } else {
                 PrepareTriggers(customer, cRMState, cRMCommand);
             }
-            customer.UpdateDbEntry(dbSession, Customer.SyncDirective.UpdateLocal);
+            customer.UpdateDbEntry(dbSession, Customer.SyncDirective.NoSyncNeeded);
         }
 
         private static void PrepareTriggers(Customer customer, CRMProgramState programState, CRMProgramCommand command) {

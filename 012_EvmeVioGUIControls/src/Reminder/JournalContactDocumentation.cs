@@ -55,17 +55,17 @@ namespace EvmeVio.GUI.Controls.Reminder
             // Unreachable = 2 and MessageLeft = 3.
             _btnErreicht.Text = GlobalizationManager.Instance.GetString(
                 "controls",
-                DictionaryType.GENERIC,
+                DictionaryType.UI,
                 "HomeControl.Reminder.status_1");
 
             _btnNichtErreicht.Text = GlobalizationManager.Instance.GetString(
                 "controls",
-                DictionaryType.GENERIC,
+                DictionaryType.UI,
                 "HomeControl.Reminder.status_2");
 
             _btnNachricht.Text = GlobalizationManager.Instance.GetString(
                 "controls",
-                DictionaryType.GENERIC,
+                DictionaryType.UI,
                 "HomeControl.Reminder.status_3");
 
             _panelTop.BackColor = EvmeVioStyle.GetProductColor(ColorGraduations.medium);

@@ -3,6 +3,7 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Reminder {
+    using Tools = EvmeVio.Localization.Tools;
     using Check = EvmeVio.Application.DataObjects.Check;
     using Customer = EvmeVio.Application.DataObjects.Customer;
 

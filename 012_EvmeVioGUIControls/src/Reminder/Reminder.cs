@@ -19,6 +19,7 @@ using Popup = EvmeVio.GUI.Controls.Common.PopupControls.Popup;
 
 namespace EvmeVio.GUI.Controls.Reminder
 {
+    using ReminderConfig = EvmeVio.Application.Configuration.ReminderConfig;
 
 	#region Item Classes
 	[Serializable]
@@ -58,7 +59,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 					// The due date is formatted with the localized short date pattern, so the
 					// written text follows the application language rather than the thread
 					// culture.
-					xw.WriteAttributeString("dueDate", _dueDate.ToString(GlobalizationManager.Instance.GetString("controls", DictionaryType.ApplicationLanguageDictionary, "common.shortdateformat")));
+					xw.WriteAttributeString("dueDate", _dueDate.ToString(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "common.shortdateformat")));
 				  
 					xw.WriteAttributeString("name", ItemName);
 					xw.WriteAttributeString("itemType", ItemTypeName);
@@ -193,7 +194,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 			{
 			}
 
-			public override string ItemName { get { return GlobalizationManager.Instance.GetString("controls", DictionaryType.ApplicationLanguageDictionary, "HomeControl.Reminder.Items.openCheck"); } }
+			public override string ItemName { get { return GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.Items.openCheck"); } }
 			public override string ItemTypeName { get { return ITEM_TYPE_NAME; } }
 
 			/// <summary>
@@ -284,9 +285,9 @@ namespace EvmeVio.GUI.Controls.Reminder
 			{
 					get
 					{
-							return GlobalizationManager.Instance.GetString("controls", DictionaryType.ApplicationLanguageDictionary, "HomeControl.Reminder.Items.birthday") + ": " + Customer.Birthday.ToString(
+							return GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.Items.birthday") + ": " + Customer.Birthday.ToString(
 									GlobalizationManager.Instance.GetString("controls",
-											DictionaryType.ApplicationLanguageDictionary, "common.shortdateformat"));
+											DictionaryType.UI, "common.shortdateformat"));
 					}
 			}
 	}
@@ -556,14 +557,12 @@ namespace EvmeVio.GUI.Controls.Reminder
 					CRMProgramSchemeReminderTypes type = programReminder.ReminderType;
 					switch (type)
 					{
-							case CRMProgramSchemeReminderTypes.USER: return CreateUserReminder(programReminder);
-							case CRMProgramSchemeReminderTypes.INFO_PERIOD: return CreatePeriodReminder(programReminder);
-							case CRMProgramSchemeReminderTypes.MEASURING_PERIOD: return CreateCheckUpReminder(programReminder);
-							case CRMProgramSchemeReminderTypes.WORKOUT_PLANING_PERIOD: return CreateWorkoutReminder(programReminder);
-							case CRMProgramSchemeReminderTypes.WORKOUT_EVALUATION_PERIOD: return CreateUserReminder(programReminder);
-							case CRMProgramSchemeReminderTypes.FINDING: return CreateAppointmentItemFromProgramReminder(programReminder);
-							case CRMProgramSchemeReminderTypes.CHANGE_PERIOD: return CreateCategoryChangeReminder(programReminder);
-							case CRMProgramSchemeReminderTypes.PROGRESS_MEASURING_PERIOD: return CreateUserReminder(programReminder);
+							case CRMProgramSchemeReminderTypes.UserDefinedReminder: return CreateUserReminder(programReminder);
+							case CRMProgramSchemeReminderTypes.PeriodReminder: return CreatePeriodReminder(programReminder);
+							case CRMProgramSchemeReminderTypes.CheckUpReminder: return CreateCheckUpReminder(programReminder);
+							case CRMProgramSchemeReminderTypes.WorkoutReminder: return CreateWorkoutReminder(programReminder);
+							case CRMProgramSchemeReminderTypes.AppointmentReminder: return CreateAppointmentItemFromProgramReminder(programReminder);
+							case CRMProgramSchemeReminderTypes.NewCategoryEvent: return CreateCategoryChangeReminder(programReminder);
 					}
 					// Unlisted types fall back to a plain user reminder.
 					return CreateUserReminder(programReminder);
@@ -647,7 +646,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 						if (customer.Contact.Email != customer.Contact.Email?.Trim())
 						{
 							customer.Contact.Email = customer.Contact.Email?.Trim();
-							customer.UpdateDbEntry(dbSession, EvmeVio.Application.DataObjects.Customer.SyncDirective.NoSync);
+							customer.UpdateDbEntry(dbSession, EvmeVio.Application.DataObjects.Customer.SyncDirective.NoSyncNeeded);
 						}
 					}
 					catch (Exception e)

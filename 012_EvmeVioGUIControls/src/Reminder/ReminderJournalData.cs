@@ -118,19 +118,19 @@ namespace EvmeVio.GUI.Controls.Reminder
 			if (_btnFon.Text == string.Empty)
 			{
 				_btnFon.Enabled = false;
-				_btnFon.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.notAvailable");
+				_btnFon.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.notAvailable");
 			}
 
 			if (_btnMobile.Text == string.Empty)
 			{
 				_btnMobile.Enabled = false;
-				_btnMobile.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.notAvailable");
+				_btnMobile.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.notAvailable");
 			}
 
 			if (_btnEmail.Text == string.Empty)
 			{
 				_btnEmail.Enabled = false;
-				_btnEmail.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.notAvailable");
+				_btnEmail.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.notAvailable");
 			}
 
 			// E-mail stays disabled even when an address exists, if the customer refuses mails or
@@ -168,11 +168,11 @@ namespace EvmeVio.GUI.Controls.Reminder
 				switch (doc.ParentType)
 				{
 					case "FON":
-						AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.phonecall", _btnFon.Text), followUp: null, status: (int)doc.Status);
+						AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.phonecall", _btnFon.Text), followUp: null, status: (int)doc.Status);
 						break;
 
 					case "MOBILE":
-						AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.phonecall", _btnMobile.Text), followUp: null, status: (int)doc.Status);
+						AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.phonecall", _btnMobile.Text), followUp: null, status: (int)doc.Status);
 						break;
 				}
 
@@ -215,7 +215,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 
 		private void ButtonPersonalContactClick(object sender, EventArgs e)
 		{
-			AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.personalContact"));
+			AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.personalContact"));
 			var config = Configuration.GetConfiguration(false);
 
 			// Birthday reminders end after a personal contact and close the popup. Other types are
@@ -239,7 +239,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 				if (SendMail())
 				{
 					_reminderItem.SetItemFinished();
-					AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.sendMail"));
+					AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.sendMail"));
 				}
 			});
 			t.Start();
@@ -317,13 +317,13 @@ namespace EvmeVio.GUI.Controls.Reminder
 				}
 				catch (MailConfigurationException)
 				{
-					EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.invalidConfiguration"), GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.invalidConfigurationDescription"), true);
+					EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.invalidConfiguration"), GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.invalidConfigurationDescription"), true);
 					HideProgress();
 					return false;
 				}
 				catch (UnknownMailTemplateException)
 				{
-					EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.invalidConfiguration"), GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.invalidConfigurationDescription"), true);
+					EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.invalidConfiguration"), GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.invalidConfigurationDescription"), true);
 					HideProgress();
 					return false;
 				}
@@ -338,7 +338,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 					// concrete mail failure.
 					var extext = (ex.InnerException != null) ? ex.InnerException.Message : ex.Message;
 					Logger.Error(extext, ex);
-					EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.mailboxError"), extext, true);
+					EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError"), extext, true);
 					HideProgress();
 					return false;
 				}
@@ -397,13 +397,13 @@ namespace EvmeVio.GUI.Controls.Reminder
 				case SmtpStatusCode.ClientNotPermitted:
 					exceptionMessage = AppointmentEditor_SmtpAuthenticationError + 
 					                   "\r\n" + 
-					                   GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.authenticationError");
+					                   GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.authenticationError");
 					break;
 				case SmtpStatusCode.ServiceNotAvailable:
 				case SmtpStatusCode.MailboxUnavailable:
 					exceptionMessage = AppointmentEditor_SmtpServiceNotAvailable +
 					                   "\r\n" +
-					                   GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.mailboxError");
+					                   GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.mailboxError");
 					break;
 			}
 
@@ -477,7 +477,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 		private void ButtonFinishedClick(object sender, EventArgs e)
 		{
 			var datestr = DateTime.Now;
-			AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.finished", datestr.ToShortDateString()));
+			AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.finished", datestr.ToShortDateString()));
 
 			_reminderItem.SetItemFinished();
 			ClosePopup();
@@ -512,7 +512,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 
 		private void ButtonNoInterestClick(object sender, EventArgs e)
 		{
-			AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.noInterest"));
+			AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.noInterest"));
 			_reminderItem?.MarkItemForDiscard();
 		}
 
@@ -524,12 +524,12 @@ namespace EvmeVio.GUI.Controls.Reminder
 			if ((string)_panelDatePicker.Tag == "contactAgain")
 			{
 				_reminderItem.SetItemToFollowUp(selectedDate);
-				AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.contactAgainText", selectedDate.ToLongDateString(), selectedDate.ToShortTimeString()), selectedDate);
+				AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.contactAgainText", selectedDate.ToLongDateString(), selectedDate.ToShortTimeString()), selectedDate);
 			}
 			else
 			{
 				_reminderItem.SetItemToAppointment(selectedDate);
-				AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.dateArrangedText", selectedDate.ToLongDateString(), selectedDate.ToShortTimeString()), selectedDate);
+				AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.dateArrangedText", selectedDate.ToLongDateString(), selectedDate.ToShortTimeString()), selectedDate);
 			}
 
 			_panelDatePicker.Visible = false;
@@ -586,7 +586,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 
 				if (text == null)
 				{
-					Logger.Error(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.SaveError=> text was null!"));
+					Logger.Error(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.SaveError=> text was null!"));
 					// The view is still refreshed when nothing is saved, so it shows the stored
 					// journal state.
 					_browser.Refresh(WebBrowserRefreshOption.Completely);
@@ -595,7 +595,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 
 				if (CustomerData == null)
 				{
-					Logger.Error(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.SaveError=> CustomerData was null!"));
+					Logger.Error(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.SaveError=> CustomerData was null!"));
 					_browser.Refresh(WebBrowserRefreshOption.Completely);
 					return;
 				}
@@ -603,7 +603,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 				var text2 = text;
 				if (status >= 0)
 				{
-					text2 = text + " - " + GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.status_" + status);
+					text2 = text + " - " + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.status_" + status);
 				}
 
 				// A save failure is shown to the user, and the journal view is refreshed
@@ -614,7 +614,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 				}
 				catch (Exception exception)
 				{
-					EvmeVioUI.Instance.ShowWarning(this, GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.SaveError"), exception.ToString(), true);
+					EvmeVioUI.Instance.ShowWarning(this, GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.SaveError"), exception.ToString(), true);
 				}
 	
 				_browser.Refresh(WebBrowserRefreshOption.Completely);
@@ -629,8 +629,8 @@ namespace EvmeVio.GUI.Controls.Reminder
 		{
 			if (!e.IsValidInput)
 			{
-				MessageBox.Show(GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.timeWarning"), 
-				                GlobalizationManager.Instance.GetString("controls", DictionaryType.Text, "HomeControl.Reminder.timeWarningHeadline"), 
+				MessageBox.Show(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.timeWarning"), 
+				                GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.timeWarningHeadline"), 
 				                MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				// Invalid input is reset to noon, which matches the fallback used in
 				// GetDateFromInputs.

@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace EvmeVio.GUI.Controls.Reminder {
+    using Tools = EvmeVio.Localization.Tools;
     /// <summary>
     /// Settings page for reminders and tasks. It edits one ReminderConfig that is loaded from and
     /// saved to XML through the UserConfigurationControl overrides. A help page is shown on the

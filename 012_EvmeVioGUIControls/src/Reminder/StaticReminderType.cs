@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.FormHelper;
 using EvmeVio.GUI.Style.Renderer;
 using EvmeVio.Localization;
 using EvmeVio.Application.DataObjects;

@@ -10,7 +10,6 @@ using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Common.ToolBar;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.ListBox;
-using ToolBarButton = EvmeVio.GUI.Style.Controls.Toolbar.ToolBarButton;
 using EvmeVio.Application;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.Toolbar;
@@ -49,16 +48,16 @@ namespace EvmeVio.GUI.Controls.Statistics
 			_dateTo.Value = _dateFrom.Value;
 
 			// These overwrite the designer texts with localized strings.
-			_labelStart.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Internal, "chooseLocationStatisticsControl.reportFrom");
-			_labelEnd.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.Internal, "chooseLocationStatisticsControl.reportTo");
+			_labelStart.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.System, "chooseLocationStatisticsControl.reportFrom");
+			_labelEnd.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.System, "chooseLocationStatisticsControl.reportTo");
 
 			var pdf_icon = GUITools.ExpandIcon(GUITools.GetImage("internal::icon_listitem_pdf", false), 50);
-			_listTemplates.Items.Add(new ImageTextListItem(pdf_icon, EvmeVio.Localization.Common.PDFFile, EvmeVio.Application.Statistics.StatisticsFileType.PDFFile));
+			_listTemplates.Items.Add(new ImageTextListItem(pdf_icon, EvmeVio.Localization.Common.PDFFile, EvmeVio.Application.Statistics.StatisticsFileType.Pdf));
 
 			// The CSV icon name depends on the current license's ProductIdentifier, so each
 			// product needs its own image.
 			var csv_icon = GUITools.ExpandIcon(GUITools.GetImage("internal::icon_export_csv_" + EvmeVioApplication.Instance.UserManager.GetCurrentLicense().ProductIdentifier.ToString(), false), 56);
-			_listTemplates.Items.Add(new ImageTextListItem(csv_icon, EvmeVio.Localization.Common.CSVFile, StatisticsFileType.CSVFile));
+			_listTemplates.Items.Add(new ImageTextListItem(csv_icon, EvmeVio.Localization.Common.CSVFile, StatisticsFileType.CSV));
 
 			// PDF is added first, so index 0 makes it the default.
 			_listTemplates.SelectedIndex = 0;
@@ -89,7 +88,7 @@ namespace EvmeVio.GUI.Controls.Statistics
 			{
 				// Female is the fallback whenever neither Both nor Male is checked.
 				if (_rbGenderBoth.Checked)
-					return GenderFilterType.Both;
+					return GenderFilterType.None;
 				else if (_rbGenderMale.Checked)
 					return GenderFilterType.Male;
 				else
@@ -109,7 +108,7 @@ namespace EvmeVio.GUI.Controls.Statistics
 					return (StatisticsFileType)((ImageTextListItem)_listTemplates.Items[_listTemplates.SelectedIndex]).DataObject;
 				}
 
-				return StatisticsFileType.PDFFile;
+				return StatisticsFileType.Pdf;
 			}
 		}
 

@@ -16,6 +16,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.TeamMember
 {
+    using Common = EvmeVio.Localization.Common;
   public partial class SelectExternalCalendarControl : UserControl
   {
     public ExternalCalendarType ExternalCalendarType { get; internal set; }
@@ -116,7 +117,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
     {
       // Windows calendars are linked to resources, all other types to team members, so each type
       // is checked against its own owners only.
-      if ( ExternalCalendarType == ExternalCalendarType.WindowsCalendar )
+      if ( ExternalCalendarType == ExternalCalendarType.ResourceCalendar )
       {
         return EvmeVioApplication.Instance.CalendarManager.ResourceConfiguration.UserResources
           .Select( r => new ExternalCalendar( r ) )

@@ -10,7 +10,6 @@ using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Style.Controls;
-using EvmeVio.GUI.Style.Icons;
 using EvmeVio.Localization;
 using static EvmeVio.Localization.Tools;
 using EvmeVio.Application.CustomerRelationManagement;
@@ -840,7 +839,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
         private void ButtonCancelClick(object sender, EventArgs e)
         {
             if (DialogResult.Yes == EvmeVioUI.Instance.ShowQuestion(
-                GlobalizationManager.Instance.GetString("forms", DictionaryType.GUI, "teamMember.messages.cancel")))
+                GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.messages.cancel")))
             {
                 OnActionFinished(ActionFormResult.Cancel);
             }
@@ -882,8 +881,8 @@ namespace EvmeVio.GUI.Controls.TeamMember
                 {
                     Logger.Error(ex);
                     EvmeVioUI.Instance.ShowWarning(
-                        GlobalizationManager.Instance.GetString("forms", DictionaryType.GUI, "teamMember.messages.couldNotSaveWarning"),
-                        GlobalizationManager.Instance.GetString("forms", DictionaryType.GUI, "teamMember.messages.couldNotSaveDescription"),
+                        GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.messages.couldNotSaveWarning"),
+                        GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.messages.couldNotSaveDescription"),
                         true);
                 }
             }

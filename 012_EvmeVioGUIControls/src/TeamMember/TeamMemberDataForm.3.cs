@@ -14,7 +14,6 @@ using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Controls.Configuration;
 using Itenso.TimePeriod;
-using TimePeriodCalc = EvmeVio.Application.Dongle.Calc.TimePeriodCalc;
 using EvmeVio.Application.Calendar.Services;
 using System.IO;
 using EvmeVio.GUI.Controls.TouchControls;
@@ -106,7 +105,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
             {
                 Logger.Error(e.Message, e);
                 EvmeVioUI.Instance.ShowError(
-                    GlobalizationManager.Instance.GetString("forms", DictionaryType.Forms, "teamMember.messages.errorWhileSaving"),
+                    GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.messages.errorWhileSaving"),
                     e.Message,
                     e,
                     true);
@@ -168,7 +167,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
         private void RefreshLocations()
         {
             _comboLocation.Items.Clear();
-            _comboLocation.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.Forms, "location.noSelection"));
+            _comboLocation.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "location.noSelection"));
 
             var availableLocations = EvmeVioApplication.Instance.CRM.GetAvailableCustomerLocations();
             int index = 0;
@@ -398,7 +397,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
             if (_rememberedExternalCalendarId == Guid.Empty)
                 _rememberedExternalCalendarId = _currentTeamMember.ExternalCalendarId;
 
-            SelectExternalCalendarControl selectExternalCalendarControl = new SelectExternalCalendarControl(_rememberedExternalCalendarId, _currentTeamMember.ExternalCalendarId, ExternalCalendarType.GoogleCalendar);
+            SelectExternalCalendarControl selectExternalCalendarControl = new SelectExternalCalendarControl(_rememberedExternalCalendarId, _currentTeamMember.ExternalCalendarId, ExternalCalendarType.TeamMemberCalendar);
             Popup popup = new Popup(selectExternalCalendarControl);
             popup.AutoClose = true;
             // The empty handler replaces the default close handling of the popup.

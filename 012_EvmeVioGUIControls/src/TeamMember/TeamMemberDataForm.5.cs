@@ -3,7 +3,6 @@ using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;
-using EvmeVio.GUI.Style.Controls.Button;
 using EvmeVio.Localization;
 using log4net;
 using System.Windows.Forms;

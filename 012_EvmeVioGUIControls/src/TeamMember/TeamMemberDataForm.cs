@@ -12,8 +12,6 @@ using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Annotations;
 using EvmeVio.GUI.Controls.Properties;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.Events.Navigationbar;
-using EvmeVio.GUI.Style.Msgbox;
 
 namespace EvmeVio.GUI.Controls.TeamMember
 {
@@ -331,9 +329,9 @@ namespace EvmeVio.GUI.Controls.TeamMember
             _comboAdress.Items.Clear();
             // The order of these entries sets their indexes: 0 is mr, 1 is mrs, 2 is the select
             // prompt. Code that maps indexes to titles depends on this order.
-            _comboAdress.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "common.title.mr"));
-            _comboAdress.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "common.title.mrs"));
-            _comboAdress.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "common.title.select"));
+            _comboAdress.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "common.title.mr"));
+            _comboAdress.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "common.title.mrs"));
+            _comboAdress.Items.Add(GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "common.title.select"));
 
 
             // The contract entries take indexes 0 to 6, with Undefined at 0. Inserting or
@@ -391,29 +389,29 @@ namespace EvmeVio.GUI.Controls.TeamMember
             _currentUserIsValid = false;
 
 
-            _labelStreet.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly,"teamMember.labelStreet");
-            _labelCellular.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelCellular");
-            _labelCity.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelCity");
-            _labelEmail.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelEmail");
-            _labelGivenName.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelGivenName");
-            _labelName.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelName"); 
-            _labelPhone.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelPhone");
-            _labelZip.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelZip");
-            _labelImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelImage");
+            _labelStreet.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI,"teamMember.labelStreet");
+            _labelCellular.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelCellular");
+            _labelCity.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelCity");
+            _labelEmail.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelEmail");
+            _labelGivenName.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelGivenName");
+            _labelName.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelName"); 
+            _labelPhone.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelPhone");
+            _labelZip.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelZip");
+            _labelImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelImage");
 
 
-            _checkBoxActive.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.checkBoxAktiv");
-            _labelAdress.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelAdress");
-            _labelTitle.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelTitle"); 
-            _labelShowInCalendar.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.checkBoxShowInCalendar"); 
+            _checkBoxActive.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.checkBoxAktiv");
+            _labelAdress.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelAdress");
+            _labelTitle.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelTitle"); 
+            _labelShowInCalendar.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.checkBoxShowInCalendar"); 
             // This overwrites the user state label set earlier from Localization, so the text from
             // the forms dictionary is the one shown.
-            _labelUserState.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelUserState"); 
-            _labelPassword.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.labelPassword"); 
-            _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.buttonLoadImage");
-            _buttonAquirePictureFromWebcam.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.buttonAcquireWebcamPicture");
-            _buttonCancel.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.buttonCancel");
-            _buttonOk.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.LocalOnly, "teamMember.buttonOK");
+            _labelUserState.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelUserState"); 
+            _labelPassword.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.labelPassword"); 
+            _buttonLoadImage.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.buttonLoadImage");
+            _buttonAquirePictureFromWebcam.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.buttonAcquireWebcamPicture");
+            _buttonCancel.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.buttonCancel");
+            _buttonOk.Text = GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "teamMember.buttonOK");
 
 
             // Remove image functions

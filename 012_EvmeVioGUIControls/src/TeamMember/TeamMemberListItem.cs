@@ -7,6 +7,8 @@ using EvmeVio.GUI.Controls.Properties;
 
 namespace EvmeVio.GUI.Controls.TeamMember
 {
+    using Common = EvmeVio.Localization.Common;
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     /// <summary>
     /// One row of the team list, drawing a placeholder picture, name, optional role line and phone
     /// numbers for a single member.

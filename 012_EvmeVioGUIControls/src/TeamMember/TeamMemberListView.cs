@@ -13,6 +13,8 @@ using EvmeVio.GUI.Controls.Properties;
 
 namespace EvmeVio.GUI.Controls.TeamMember
 {
+    using Common = EvmeVio.Localization.Common;
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     /// <summary>
     /// Sortable list of team members with column header buttons, raising events for selection and
     /// edit requests.

@@ -49,10 +49,10 @@ namespace EvmeVio.GUI.Controls.TeamMember
 
 		protected override void OnLoad(System.EventArgs e)
 		{
-			this._labelHeadline.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.LongText, "teamMemberSelect.labelHeadline");
-			this._buttonCreateTeamMember.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.LongText, "teamMemberSelect.buttonCreate");
-			this._buttonDeleteTeamMember.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.LongText, "teamMemberSelect.buttonDelete");
-			this._buttonEditTeamMember.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.LongText, "teamMemberSelect.buttonEdit");
+			this._labelHeadline.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.UI, "teamMemberSelect.labelHeadline");
+			this._buttonCreateTeamMember.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.UI, "teamMemberSelect.buttonCreate");
+			this._buttonDeleteTeamMember.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.UI, "teamMemberSelect.buttonDelete");
+			this._buttonEditTeamMember.Text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("forms", EvmeVio.Application.Globalization.DictionaryType.UI, "teamMemberSelect.buttonEdit");
 			this._buttonDeleteTeamMember.Enabled = (this._buttonEditTeamMember.Enabled = false);
 		}
 
@@ -102,7 +102,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
 					}
 					else
 					{
-						string text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("actions", EvmeVio.Application.Globalization.DictionaryType.LongText, "deleteTeamMember.internal", new object[]
+						string text = EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("actions", EvmeVio.Application.Globalization.DictionaryType.UI, "deleteTeamMember.internal", new object[]
 						{
 							""
 						});

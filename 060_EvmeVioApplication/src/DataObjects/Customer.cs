@@ -503,9 +503,9 @@ namespace EvmeVio.Application.DataObjects
 
         /// <summary>
         /// RequestSync sets the sync flag and ClearSyncFlag clears it. NoSyncNeeded keeps the flag
-        /// as currently held in NeedsSync.
+        /// as currently held in NeedsSync; it is what a call without a directive does.
         /// </summary>
-        public void UpdateDbEntry(int sessionId, SyncDirective needsSyncToMCSyncServices)
+        public void UpdateDbEntry(int sessionId, SyncDirective needsSyncToMCSyncServices = SyncDirective.NoSyncNeeded)
         {
             Internal.LastChange = DateTime.Now;
             var cusdb = ToDbObject();

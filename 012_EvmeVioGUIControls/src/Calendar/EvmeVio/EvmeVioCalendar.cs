@@ -18,7 +18,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio
     /// Single-column calendar that holds appointments as items and shift entries in
     /// BackgroundItems, and keeps the day's attendance for the renderer.
     /// </summary>
-    public class EvmeVioCalendar : global::EvmeVio.GUI.Calendar.Calendar
+    public class EvmeVioCalendar : global::EvmeVio.GUI.Controls.Calendar.Calendar
     {
         #region Fields
 
@@ -100,6 +100,16 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio
 
         public Image Icon { get; set; }
 
+        /// <summary>
+        /// The team member whose appointments the calendar shows (null for a resource calendar).
+        /// </summary>
+        public string TeamMemberId { get; set; }
+
+        /// <summary>
+        /// The resource whose appointments the calendar shows (null for a team member calendar).
+        /// </summary>
+        public string ResourceId { get; set; }
+
         public bool IsHighlighted { get; set; }
 
         public DateTime HighlightedStart { get; set; }
@@ -160,6 +170,13 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio
         #endregion
 
         public event EventHandler AttendanceChanged;
+
+        /// <summary>
+        /// Asks the owner to load the calendar of TeamMemberId/ResourceId again. Nothing in this
+        /// build raises it: the calendar update feed that did (EvmeVio.Application.Calendar.Updates)
+        /// is not part of the code.
+        /// </summary>
+        public event EventHandler<global::EvmeVio.GUI.Controls.CalendarControls.Controller.ReloadCalendarEventArgs> ReloadNeeded;
 
         #region Methods
 

@@ -133,10 +133,4 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             NotifyChanges();
         }
     }
-
-    public class ReloadCalendarEventArgs : EventArgs
-    {
-        public string CalendarId;
-        public string ResourceId;
-    }
 }

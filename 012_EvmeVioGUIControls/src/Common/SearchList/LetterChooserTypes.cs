@@ -3,6 +3,7 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
     public enum LetterChooserTypes
     {
         Filter,
-        Scroll
+        Scroll,
+        KeyboardChooser
     }
 }

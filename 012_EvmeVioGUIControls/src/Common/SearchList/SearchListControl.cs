@@ -210,10 +210,10 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
         {
             _actionBar.Reset();
             _actionBar.AddAction(
-                buttonContent: AddButtonText ?? string.Empty, 
-                buttonImage: AddButtonImage,
-                buttonAction: () => ButtonAddClicked?.Invoke(this, EventArgs.Empty),
-                buttonShortcut: Keys.N|Keys.Control);
+                text: AddButtonText ?? string.Empty, 
+                icon: AddButtonImage,
+                runAction: () => ButtonAddClicked?.Invoke(this, EventArgs.Empty),
+                shortCut: Keys.N|Keys.Control);
         }
 
         /// <summary>
@@ -657,7 +657,7 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
                     // still reported for every remaining item.
                     if (i <= allCount)
                     {
-                        source?.LoadThumbnail(session, item, ref i);
+                        source?.LoadThumbnail(session, item, ref i, false);
                     }
                     
                    
@@ -684,7 +684,7 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
         {
             var args = new StateInfoEventArgs(
                   StatusInfoType.TextAndProgressValue,
-                  GlobalizationManager.Instance.GetString("controls", DictionaryType.Message, "SearchListControl.progress.text",e.ProgressPercentage,e.UserState.ToString()),
+                  GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "SearchListControl.progress.text",e.ProgressPercentage,e.UserState.ToString()),
                   e.ProgressPercentage);
             EvmeVioUI.Instance.PerformStatusInfoChange(this, args);
         }

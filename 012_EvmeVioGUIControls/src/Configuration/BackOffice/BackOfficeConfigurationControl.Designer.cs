@@ -28,13 +28,13 @@ namespace EvmeVio.GUI.Controls.Configuration.BackOffice {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BackOfficeConfigurationControl));
             this._scrollPanel = new System.Windows.Forms.Panel();
-            this.yesNoEnableQuickBuyButtons = new EvmeVio.GUI.Controls.Configuration.BackOffice.YesNoConfigurationControl();
+            this.yesNoEnableQuickBuyButtons = new EvmeVio.GUI.Controls.Configuration.YesNoConfigurationControl();
             this._quickBuyButtonPanel = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel6 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel7 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel8 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel9 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
-            this._yesNoEnableInvoices = new EvmeVio.GUI.Controls.Configuration.BackOffice.YesNoConfigurationControl();
+            this._yesNoEnableInvoices = new EvmeVio.GUI.Controls.Configuration.YesNoConfigurationControl();
             this._invoicesButtonPanel = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel2 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel4 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
@@ -42,7 +42,7 @@ namespace EvmeVio.GUI.Controls.Configuration.BackOffice {
             this._buttonConfigureInvoiceItems = new EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolbarButton();
             this._labelNeedsReboot = new System.Windows.Forms.Label();
             this._buttonConfigureInvoice = new EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolbarButton();
-            this._yesNoShowBackoffice = new EvmeVio.GUI.Controls.Configuration.BackOffice.YesNoConfigurationControl();
+            this._yesNoShowBackoffice = new EvmeVio.GUI.Controls.Configuration.YesNoConfigurationControl();
             this._buttonPanel = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel1 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel3 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);

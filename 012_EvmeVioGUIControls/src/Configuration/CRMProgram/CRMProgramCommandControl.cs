@@ -8,6 +8,7 @@ using EvmeVio.GUI.Style;
 using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
+    using Tools = EvmeVio.Localization.Tools;
     public partial class CRMProgramCommandControl : UserControl {
 
         private int _maxLineNumber;

@@ -25,6 +25,7 @@ using SystemStrings = EvmeVio.Localization.SystemStrings;
 
 namespace EvmeVio.GUI.Controls.Configuration.Calendar
 {
+	using Tools = EvmeVio.Localization.Tools;
 	/// <summary>
 	/// Settings editor for appointment categories. SetConfiguration must run before any handler
 	/// that touches _controller, since the controller is only created there.

@@ -42,7 +42,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
 
 		private void FillComboBoxValueType()
 		{
-			comboBoxValueType.FillComboBox<AppointmentResultValueTypes>();
+			EvmeVio.Localization.Tools.FillComboBox<AppointmentResultValueTypes>(comboBoxValueType);
 		}
 
 		public AppointmentResultType AppointmentResultType

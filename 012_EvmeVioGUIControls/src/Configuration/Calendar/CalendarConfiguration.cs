@@ -12,7 +12,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
 	{
 		public string DisplayName
 		{
-			get { return global::EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("controls", global::EvmeVio.Application.Globalization.DictionaryType.Localized, "Configuration.Calendar.DisplayName"); }
+			get { return global::EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("controls", global::EvmeVio.Application.Globalization.DictionaryType.UI, "Configuration.Calendar.DisplayName"); }
 		}
 
 		public string Id

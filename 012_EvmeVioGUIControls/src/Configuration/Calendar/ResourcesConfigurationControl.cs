@@ -16,6 +16,7 @@ using EvmeVio.Application;
 
 namespace EvmeVio.GUI.Controls.Configuration.Calendar
 {
+    using Tools = EvmeVio.Localization.Tools;
     public partial class ResourcesConfigurationControl : UserConfigurationControl
     {
 
@@ -140,7 +141,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
             // resource had at that time, even after the user changed it.
             if (_rememberedExternalCalendarId == Guid.Empty)
                 _rememberedExternalCalendarId = _selectedResource.ExternalCalendarId;
-            var selectOnlineCalendarControl = new SelectExternalCalendarControl(_rememberedExternalCalendarId, _selectedResource.ExternalCalendarId, Application.SyncServices.ApiConnector.ExternalCalendarType.Resource);
+            var selectOnlineCalendarControl = new SelectExternalCalendarControl(_rememberedExternalCalendarId, _selectedResource.ExternalCalendarId, Application.SyncServices.ApiConnector.ExternalCalendarType.ResourceCalendar);
             var popup = new Popup(selectOnlineCalendarControl);
             popup.AutoClose = true;
             // Resets the flag when the popup is dismissed without a choice, since CloseAction does

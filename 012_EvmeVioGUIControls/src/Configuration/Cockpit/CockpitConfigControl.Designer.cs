@@ -33,8 +33,8 @@ namespace EvmeVio.GUI.Controls.Configuration.Cockpit
             this._spacer = new EvmeVio.GUI.Style.Controls.VerticalControlSpace();
             this._scrollPanel = new System.Windows.Forms.Panel();
             this._contentPanel = new System.Windows.Forms.Panel();
-            this._maxTilesCount = new EvmeVio.GUI.Controls.Configuration.Cockpit.IntegerConfigurationControl();
-            this._tilesPerRow = new EvmeVio.GUI.Controls.Configuration.Cockpit.IntegerConfigurationControl();
+            this._maxTilesCount = new EvmeVio.GUI.Controls.Configuration.IntegerConfigurationControl();
+            this._tilesPerRow = new EvmeVio.GUI.Controls.Configuration.IntegerConfigurationControl();
             this._headlineCache = new EvmeVio.GUI.Style.Controls.HeadlineLabel();
             this._scrollPanel.SuspendLayout();
             this._contentPanel.SuspendLayout();

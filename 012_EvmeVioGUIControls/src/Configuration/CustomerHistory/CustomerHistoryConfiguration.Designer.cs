@@ -29,14 +29,14 @@ namespace EvmeVio.GUI.Controls.Configuration.CustomerHistory
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this._allowShortHistoryEntries = new EvmeVio.GUI.Controls.Configuration.CustomerHistory.YesNoConfigurationControl();
+            this._allowShortHistoryEntries = new EvmeVio.GUI.Controls.Configuration.YesNoConfigurationControl();
             this._buttonPanel = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this._toolbarLeft = new EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolBar();
             this._toolbarRight = new EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolBar();
             this._help = new System.Windows.Forms.WebBrowser();
             this._spacer = new EvmeVio.GUI.Style.Controls.VerticalControlSpace();
-            this._configRenderStyle = new EvmeVio.GUI.Controls.Configuration.CustomerHistory.ComboBoxConfigurationControl();
-            this._yesNoShowTherapy = new EvmeVio.GUI.Controls.Configuration.CustomerHistory.YesNoConfigurationControl();
+            this._configRenderStyle = new EvmeVio.GUI.Controls.Configuration.ComboBoxConfigurationControl();
+            this._yesNoShowTherapy = new EvmeVio.GUI.Controls.Configuration.YesNoConfigurationControl();
             this._therapyButtonPanel = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this.evmeVioRadioButtonPanel1 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
             this._allowShortHistoryEntries.SuspendLayout();
@@ -179,13 +179,13 @@ namespace EvmeVio.GUI.Controls.Configuration.CustomerHistory
         #endregion
 
 
-        private EvmeVio.GUI.Controls.Configuration.CustomerHistory.YesNoConfigurationControl _allowShortHistoryEntries;
+        private EvmeVio.GUI.Controls.Configuration.YesNoConfigurationControl _allowShortHistoryEntries;
         private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel _buttonPanel;
         private EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolBar _toolbarLeft;
         private EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolBar _toolbarRight;
         private System.Windows.Forms.WebBrowser _help;
         private EvmeVio.GUI.Style.Controls.VerticalControlSpace _spacer;
-        private EvmeVio.GUI.Controls.Configuration.CustomerHistory.ComboBoxConfigurationControl _configRenderStyle;
+        private EvmeVio.GUI.Controls.Configuration.ComboBoxConfigurationControl _configRenderStyle;
         private YesNoConfigurationControl _yesNoShowTherapy;
         private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel _therapyButtonPanel;
         private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel evmeVioRadioButtonPanel1;

@@ -21,6 +21,8 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Configuration.Email
 {
+    using MailGroup = EvmeVio.Application.Tools.Email.TemplateGroup;
+    using UserConfiguration = EvmeVio.Application.Tools.Email.UserConfiguration;
     public partial class EmailUserConfigurationControl : UserConfigurationControl
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof (EmailUserConfiguration));
@@ -79,18 +81,18 @@ namespace EvmeVio.GUI.Controls.Configuration.Email
             _labelDefaultSenderAddress.ForeColor = GUITools.GetColor(EvmeVioColors.LightText);
 
             // Labels
-            _labelServerAddress.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.smtpServer");
-            _labelServerPort.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.port");
-            _labelUsername.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.userName");
-            _labelPassword.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.password");
-            _labelSenderAddress.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.alternateSenderAddress");
-            _labelSalutationMale.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.salutationMale");
-            _labelSalutationFemale.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.salutationFemale");
+            _labelServerAddress.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.smtpServer");
+            _labelServerPort.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.port");
+            _labelUsername.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.userName");
+            _labelPassword.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.password");
+            _labelSenderAddress.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.alternateSenderAddress");
+            _labelSalutationMale.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.salutationMale");
+            _labelSalutationFemale.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.salutationFemale");
             _labelSalutationDiverse.Text = Localization.Application.EmailUserConfigurationControl_LabelSalutationDiverse;
             _labelSalutationEmpty.Text = Localization.Application.EmailUserConfigurationControl_LabelSalutationEmpty;
-            _labelSubject.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.subject");
-            _labelBody.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.message");
-            _labelPlaceholder.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.template");
+            _labelSubject.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.subject");
+            _labelBody.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.message");
+            _labelPlaceholder.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.template");
             var email = EvmeVioApplication.Instance.UserManager.GetCurrentLicense().Email;
 
             _labelDefaultSenderAddress.Text = String.IsNullOrEmpty(email) ? Localization.Common.NotAvailable : email;
@@ -98,7 +100,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Email
             // overrides this with the saved setting.
             _checkBoxUseMailAddressFromLicense.Checked = !String.IsNullOrEmpty(email);
 
-            _checkBoxUseMailAddressFromLicense.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.ReportTool, "Configuration.Email.defaultSenderAddress");
+            _checkBoxUseMailAddressFromLicense.Text = GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "Configuration.Email.defaultSenderAddress");
 
             tabPage1.Text = Localization.Application.UserConfig_EmailHeadline;
             _checkBoxSsl.Text = Localization.Application.UserConfig_EmailUseSSL;

@@ -4,7 +4,6 @@ using EvmeVio.Application.Configuration;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Style.Controls.List;
 using Localization = EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Configuration.Networking

@@ -22,6 +22,7 @@ using System.Windows.Forms;
 
 namespace EvmeVio.GUI.Controls.Configuration.SyncServices
     {
+    using Tools = EvmeVio.Localization.Tools;
     using Application = EvmeVio.Localization.Application;
     using Common = EvmeVio.Localization.Common;
 

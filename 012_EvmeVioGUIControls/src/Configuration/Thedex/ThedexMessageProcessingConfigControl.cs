@@ -38,7 +38,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Thedex {
             // gaps.
             var list = Enum.GetNames(typeof (ThedexConfiguration.ThedexCustomerActions))
                 .Select(typeID => GlobalizationManager.Instance.GetString(
-                    "controls", DictionaryType.DataDictionary,
+                    "controls", DictionaryType.UI,
                     "Configuration.Thedex.ThedexMessageProcessingConfigControl." + typeID)).ToList();
 
             _cbClientChange.Items.AddRange(list.ToArray());
@@ -49,7 +49,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Thedex {
             _cbClientCheckInOut.Items.AddRange(list.ToArray());
 
             _cgbNachrichtenverarbeitung.Text = GlobalizationManager.Instance.GetString(
-                "controls", DictionaryType.DataDictionary,
+                "controls", DictionaryType.UI,
                 "Configuration.Thedex.ThedexMessageProcessingConfigControl.Subheadline");
 
             // Without a config the lists are filled but nothing is selected. The location and

@@ -1,5 +1,6 @@
 namespace EvmeVio.GUI.Controls.Configuration.Thedex
 {
+    using Resources = EvmeVio.GUI.Controls.Properties.Resources;
     using Application.Interfaces.Thedex;
     using Properties;
     using Style;
@@ -14,13 +15,13 @@ namespace EvmeVio.GUI.Controls.Configuration.Thedex
     public class ThedexProviderListItem : EvmeVioListItem
     {
         private readonly EvmeVioListBox _box;
-        private readonly ThedexProviderConfiguration _config;
+        private readonly EvmeVio.Application.Interfaces.Thedex.ThedexProviderConfiguration _config;
         private readonly ThedexInterface.ThedexProvider _provider;
         private bool _checkStateReceive = true;
 
         private bool _checkStateSend = true;
 
-        public ThedexProviderListItem(ThedexInterface.ThedexProvider provider, ThedexProviderConfiguration config, EvmeVioListBox box)
+        public ThedexProviderListItem(ThedexInterface.ThedexProvider provider, EvmeVio.Application.Interfaces.Thedex.ThedexProviderConfiguration config, EvmeVioListBox box)
         {
             _box = box;
             _provider = provider;
@@ -29,7 +30,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Thedex
             // and the reads below then give its default Send and Receive values.
             if (_config == null)
             {
-                _config = new ThedexProviderConfiguration { Id = _provider.Id, Verification = _provider.Verification };
+                _config = new EvmeVio.Application.Interfaces.Thedex.ThedexProviderConfiguration { Id = _provider.Id, Verification = _provider.Verification };
             }
             _checkStateReceive = _config.Receive;
             _checkStateSend = _config.Send;
@@ -62,7 +63,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Thedex
             }
         }
 
-        public ThedexProviderConfiguration Config
+        public EvmeVio.Application.Interfaces.Thedex.ThedexProviderConfiguration Config
         {
             // Copies the current checkbox states into the configuration before returning it, so
             // callers always get what the row shows.

@@ -181,7 +181,7 @@ namespace EvmeVio.GUI.Controls.Configuration.UseStatistics {
         private System.Windows.Forms.Panel _scrollPanel;
         private System.Windows.Forms.Panel _contentPanel;
         private System.Windows.Forms.TextBox textBoxUseStatisticsLog;
-        private EvmeVio.GUI.Controls.Configuration.UseStatistics.YesNoConfigurationControl ynActivateUseStatisticsForUser;
+        private EvmeVio.GUI.Controls.Configuration.YesNoConfigurationControl ynActivateUseStatisticsForUser;
         private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_45b3cb43_b2ae_4e01_8ae4_4de8add1f08b;
         private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_830543c5_cc3b_4ada_82ed_d5db9fb2d22c;
         private EvmeVio.GUI.Style.Controls.HeadlineLabel _headlineUseStatistics;

@@ -1,7 +1,6 @@
 namespace EvmeVio.GUI.Controls.Configuration.UserDefinedModules
 {
 	using Application;
-	using Application.Interfaces.Modules;
 	using Application.Modules;
 	using EvmeVio.Localization;
 	using System;

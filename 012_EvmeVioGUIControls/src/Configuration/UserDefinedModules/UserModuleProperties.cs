@@ -13,6 +13,7 @@ using EvmeVio.GUI.Controls.TouchControls;
 
 namespace EvmeVio.GUI.Controls.Configuration.UserDefinedModules
 {
+    using Tools = EvmeVio.Localization.Tools;
     /// <summary>
     /// Editor for one user-defined module. Edits are written straight into the bound
     /// ModuleConfigurationObject, which is never null after construction or assignment.

@@ -24,5 +24,10 @@ namespace EvmeVio.GUI.Controls.Customer.CustomerTimelineEventBuilder
         public Image PinImage { get; private set; }
 
         public Color Color { get; private set; }
+
+        /// <summary>
+        /// Marks an event of the therapy history; selecting it opens the therapy tab.
+        /// </summary>
+        public bool IsTherapyElement { get; set; }
     }
 }

@@ -13,6 +13,7 @@ using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.Customer.OnlineServices
 {
+	using Common = EvmeVio.Localization.Common;
 	public class ActionResultView : UserControl
 	{
 		#region Fields

@@ -10,7 +10,6 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
     using System.Collections.Generic;
     using EvmeVio.Localization;
     using Application.DataObjects;
-    using EvmeVio.GUI.Style.Controls.Common;
     using System.ComponentModel;
     using EvmeVio.Application.OnlineInvitation;
     using EvmeVio.Application.SyncServices;

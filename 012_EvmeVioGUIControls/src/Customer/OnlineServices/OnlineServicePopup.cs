@@ -370,7 +370,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             else
                 SetCustomerStatusFlags(CustomerStatusFlags.NoCredits);
             // In offline mode no request is made and the account state is forced to Offline.
-            if (EvmeVioApplication.Instance.OnlineStatus == OnlineStatus.Offline)
+            if (EvmeVioApplication.Instance.OnlineStatus == OnlineStatus.Disconnected)
             {
                 SetCustomerStatusFlags(CustomerStatusFlags.ServiceOffline);
                 EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.Offline;
@@ -424,7 +424,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                             {
                                 CurrentCustomer.UpdateDbEntry(
                                     session.SessionId,
-                                    Application.DataObjects.Customer.SyncDirective.AgainstDevice
+                                    Application.DataObjects.Customer.SyncDirective.RequestSync
                                     );
                             }
                         }
@@ -511,7 +511,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                         {
                             CurrentCustomer.UpdateDbEntry(
                                 session.SessionId,
-                                Application.DataObjects.Customer.SyncDirective.AgainstDevice
+                                Application.DataObjects.Customer.SyncDirective.RequestSync
                                 );
                         }
                         ApplicationHelperTools.ShowConfirm(
@@ -835,7 +835,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                     {
                         CurrentCustomer.UpdateDbEntry(
                             session.SessionId,
-                            Application.DataObjects.Customer.SyncDirective.AgainstDevice
+                            Application.DataObjects.Customer.SyncDirective.RequestSync
                             );
                     }
                     SetCustomerStatusFlags(CustomerStatusFlags.EmailChangedByUser);
@@ -960,7 +960,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
 
         private void buttonGetQRCode_Click(object sender, EventArgs e)
         {
-            if (EvmeVioApplication.Instance.OnlineStatus == OnlineStatus.Offline)
+            if (EvmeVioApplication.Instance.OnlineStatus == OnlineStatus.Disconnected)
             {
                 ApplicationHelperTools.ShowWarning(Localization.Application.LanvaRio3_ServiceOffline,
                     Localization.Application.LanvaRio3_ServiceOfflineInfo);
@@ -1154,7 +1154,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             {
                 CurrentCustomer.UpdateDbEntry(
                     session.SessionId,
-                    Application.DataObjects.Customer.SyncDirective.AgainstDevice
+                    Application.DataObjects.Customer.SyncDirective.RequestSync
                     );
             }
             // Credits are fetched again because creating a kiosk account can use up credits.

@@ -18,6 +18,7 @@ using V3AccountStatus = EvmeVio.Application.OnlineInvitation.AccountStatus;
 
 namespace EvmeVio.GUI.Controls.Customer.OnlineServices
 {
+    using Tools = EvmeVio.Localization.Tools;
     /// <inheritdoc />
     public partial class RequestEmailPopup : UserControl
     {

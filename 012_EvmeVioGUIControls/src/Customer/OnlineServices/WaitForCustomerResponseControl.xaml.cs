@@ -1,6 +1,5 @@
 using EvmeVio.Application.DataObjects;
 using System.Windows.Controls;
-using Localization = EvmeVio.GUI.LocalizationAccessToPropertiesValues;
 
 namespace EvmeVio.GUI.Controls.Customer.OnlineServices
 {

@@ -39,7 +39,7 @@ namespace EvmeVio.Application.Tools.Imaging
             return Image.FromStream(ms, true);
         }
 
-        public static Image CopyImage(Image img)
+        public static Image CopyImage(this Image img)
         {
             if (img == null) return img;
             // Drawing into a fresh bitmap detaches the result from the source stream or file,
@@ -128,7 +128,7 @@ namespace EvmeVio.Application.Tools.Imaging
         /// and stretched to fill it; without cut the whole image is fitted inside and centred,
         /// leaving bands filled with the background colour.
         /// </summary>
-        public static Image CreateThumbnail(Image img, int size, float dpi, Color background, bool cut)
+        public static Image CreateThumbnail(this Image img, int size, float dpi, Color background, bool cut)
         {
             Bitmap resized = new Bitmap(size, size);
             Graphics graphics;

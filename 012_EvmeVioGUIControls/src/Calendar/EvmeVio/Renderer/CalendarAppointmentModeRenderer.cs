@@ -67,7 +67,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                     return 0;
                 }
 
-                if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.Flags)
+                if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.FullSize)
                 {
                     return 15;
                 }
@@ -279,7 +279,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 GUITools.DrawText(e.Graphics,
                                   rectTypeText,
                                   ContentAlignment.TopLeft,
-                                  Tools.GetStartTimeString(e.Unit.Date),
+                                  global::EvmeVio.Localization.Tools.GetStartTimeString(e.Unit.Date),
                                   new Font("Tahoma", 9.75f),
                                   false,
                                   color,
@@ -296,7 +296,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
 
                 if ((foundFirst || showText)
                     && EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode ==
-                    CalendarDisplayModes.Flags
+                    CalendarDisplayModes.FullSize
                     && _flagImages.ContainsKey(workShift.CategoryId))
                 {
                     var img = _flagImages[workShift.CategoryId];

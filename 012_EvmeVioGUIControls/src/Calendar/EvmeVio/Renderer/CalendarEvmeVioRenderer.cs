@@ -84,7 +84,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
 
         protected static Color FromHex(String color)
         {
-            return global::EvmeVio.GUI.Calendar.CalendarColorTable.FromHex(color);
+            return global::EvmeVio.GUI.Controls.Calendar.CalendarColorTable.FromHex(color);
         }
 
         public override void OnDrawDayNameHeaders(CalendarRendererEventArgs e)
@@ -127,7 +127,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
             // The background goes first because the header text is drawn over it.
             OnDrawDayHeaderBackground(e);
 
-            if (Calendar.DaysMode == CalendarDaysMode.Compact)
+            if (Calendar.DaysMode == CalendarDaysMode.Short)
             {
                 // In compact mode the first visible day and the first of each month show day and
                 // month, so month changes can be seen.
@@ -299,7 +299,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                     Color myColor = isWorkingHour ? EvmeVioStyle.Gray_20 : Color.LightGray;
                     // Moved 8 pixels to the left so the label starts at the column edge.
                     var rect2 = new Rectangle(e.Unit.Bounds.X - 8, e.Unit.Bounds.Y, e.Unit.Bounds.Width - WorkShiftSpacerWidth, e.Unit.Bounds.Height);
-                    GUITools.DrawText(e.Graphics, rect2, ContentAlignment.TopLeft, Tools.GetStartTimeString(e.Unit.Date), new Font("Tahoma", 10), false, myColor, highlightColor);
+                    GUITools.DrawText(e.Graphics, rect2, ContentAlignment.TopLeft, global::EvmeVio.Localization.Tools.GetStartTimeString(e.Unit.Date), new Font("Tahoma", 10), false, myColor, highlightColor);
                 }
             }
             catch (Exception ex)

@@ -51,7 +51,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 // Shared display mode is treated as the resource view, which always gets a 5 px
                 // spacer whatever the work-shift setting.
                 bool resourceView = (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false)
-                    .CalendarDisplayMode == CalendarDisplayModes.Shared);
+                    .CalendarDisplayMode == CalendarDisplayModes.SlimSize);
                 
                 if (EvmeVioApplication.Instance.CalendarManager.Configuration.UseWorkShifts)
                 {

@@ -87,6 +87,12 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
         protected Color BackgroundColor => (_appointment == null || _appointment.CategoryObject == null) ? Color.White : _appointment.OnlineBookingExtensions != null ? _appointment.OnlineBookingExtensions.Color : _appointment.CategoryObject.Color;
         protected bool IsWhiteThemeEnabled { get; set; }
 
+        /// <summary>
+        /// Height of one row of a tile (time, icons), 24 pixels: one time unit at 100% zoom, so a
+        /// tile of a single unit is one row high.
+        /// </summary>
+        protected int Height => 24;
+
         #endregion Protected Properties
 
         #region Public Methods
@@ -228,7 +234,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
             // time drawn at X+2.
             Rectangle appointmentTitleBounds = new Rectangle(bounds.X + (isTitleInSingleRow ? 2 : 40), bounds.Y + 6, bounds.Width - (isTitleInSingleRow ? 4 : 36), 24);
 
-            string start = Tools.GetStartTimeString(_appointment.Begin);
+            string start = global::EvmeVio.Localization.Tools.GetStartTimeString(_appointment.Begin);
             if (_showEndTime)
             {
                 start = start + " - " + _appointment.End.ToShortTimeString();
@@ -623,7 +629,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 }
                 else
                 {
-                    users.Append(string.IsNullOrEmpty(customer.Email) ? Common.UnknownCustomer : customer.Email);
+                    users.Append(string.IsNullOrEmpty(customer.Email) ? Localization.Common.UnknownCustomer : customer.Email);
                 }
             }
 

@@ -2,6 +2,7 @@ using System.Drawing;
 using EvmeVio.Application;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Properties;
+using Resources = EvmeVio.GUI.Style.Properties.Resources;
 
 namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
 {
@@ -90,7 +91,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 graphics.DrawLine(p, lineBounds.X, lineBounds.Y, lineBounds.X, lineBounds.Y + Height);
             }
             // A template without a recurrence keeps the slot separator but shows no icon.
-            if (Appointment.IterationType == global::EvmeVio.Application.CalendarSync.IterationType.NoRecurrency)
+            if (Appointment.IterationType == global::EvmeVio.Application.CalendarSync.IterationType.None)
             {
                 return;
             }

@@ -271,7 +271,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
         /// </summary>
         private void Import(string descriptor, Encoding enc, bool force = false)
         {
-            Reminder.ReminderConfig reminderConfiguration = Reminder.Configuration.GetConfiguration();
+            Application.Reminder.ReminderConfig reminderConfiguration = Application.Reminder.Configuration.GetConfiguration();
             string line2temp = "";
             WindowsShellProgressDialog wndProgressDialog = new WindowsShellProgressDialog()
             {
@@ -641,7 +641,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
                                     {
                                         errors++;
                                         EvmeVioUI.Instance.ShowError(Localization.Application.CSVImport_ImportErrorHeadline, Localization.Application.CSVImport_ImportErrorMessage + " \r\n" +
-                                                                               (wndProgressDialog.Value + 2) + ": " + line2temp + "\r\n" + ex.Message, ex, reportError: true);
+                                                                               (wndProgressDialog.Value + 2) + ": " + line2temp + "\r\n" + ex.Message, ex, allowSupportEmail: true);
 
                                         //Break on 5% errors or 5 errors
                                         if ((double)errors > toBeImports.Count * 0.05 || (errors > 5 && errors >= wndProgressDialog.Value))
@@ -669,7 +669,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
             }
             catch (Exception ex)
             {
-                EvmeVioUI.Instance.ShowError(Localization.Application.CSVImport_ImportErrorHeadline, Localization.Application.CSVImport_ImportErrorMessage + " \r\n" + ex.Message, ex, reportError: true);
+                EvmeVioUI.Instance.ShowError(Localization.Application.CSVImport_ImportErrorHeadline, Localization.Application.CSVImport_ImportErrorMessage + " \r\n" + ex.Message, ex, allowSupportEmail: true);
             }
             finally
             {

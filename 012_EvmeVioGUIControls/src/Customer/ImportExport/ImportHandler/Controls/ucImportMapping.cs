@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using System.Windows.Forms;
-using EvmeVio.GUI.Style.Validation.RequiredElements;
 using EvmeVio.Localization;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application;

@@ -15,6 +15,21 @@ namespace EvmeVio.GUI.Modern.UserControls.CustomerView
     /// </summary>
     public class CustomerSearchListDataItem : SearchListDataItem
     {
+        public CustomerSearchListDataItem(Customer customer)
+            : this(customer, false)
+        {
+        }
+
+        /// <summary>
+        /// The item of a customer; selected marks the customer chosen before the list is shown.
+        /// </summary>
+        public CustomerSearchListDataItem(Customer customer, bool selected)
+            : base(customer.Internal.InternalId, customer, new[] {(int) customer.Status})
+        {
+            RefreshCustomer(customer);
+            IsSelected = selected;
+        }
+
         public Customer Customer
         {
             get { return (Customer) DataObject; }
