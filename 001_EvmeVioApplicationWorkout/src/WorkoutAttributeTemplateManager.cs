@@ -111,7 +111,7 @@ namespace EvmeVio.Application.Workout
                         // columns; in row orientation they still join Attributes but add no row.
                         // Example: Weight, Reps, Distance in rows gives Rows = 2, in columns gives
                         // Columns = 3.
-                        if (a.Type != AttributeType.Reps || d.AttributeOrientation == WorkoutTemplateAttributeOrientation.AttributesInColumns)
+                        if (a.Type != ExerciseDataType.Wiederholungen || d.AttributeOrientation == WorkoutTemplateAttributeOrientation.AttributesInColumns)
                         {
                             actualAttributesCount++;
                         }

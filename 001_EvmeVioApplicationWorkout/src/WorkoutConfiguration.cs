@@ -4,7 +4,6 @@ using System.Text;
 using System.Xml.Serialization;
 using log4net;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Utilities;
 using EvmeVio.Application.Workout;
 
 namespace EvmeVio.Application.Workout
@@ -65,7 +64,7 @@ namespace EvmeVio.Application.Workout
         public string UserExerciseOverrideFile = @"$COMMON_USER_CONFIG_PATH\userpool\system\exerciseOverrides.xml";
 
         [XmlElement("userPoolConfiguration")]
-        public string UserPoolConfigControl = "EvmeVio.GUI.Workout.Configuration.UserPool.UserPoolEditor, EvmeVio.GUI.Workout";
+        public string UserPoolConfigControl = "EvmeVio.GUI.Workout.Configuration.UserPool.UserPoolsView, EvmeVio.GUI.Workout";
 
         [XmlElement("userPoolImagePath")]
         public string UserPoolImagePath = @"$COMMON_USER_CONFIG_PATH\userpool\images";
@@ -148,7 +147,7 @@ namespace EvmeVio.Application.Workout
             // Without an initialised GlobalizationManager the name falls back to an empty string
             // instead of throwing.
             if (GlobalizationManager.Instance != null)
-                return GlobalizationManager.Instance.GetString("workout", DictionaryType.Application, "sets." + Id);
+                return GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "sets." + Id);
             return "";
         }
 

@@ -6,7 +6,6 @@ using EvmeVio.Application.Configuration;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Reminder;
-using EvmeVio.Application.Utilities;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.Application.Workout.Feedback;
 using EvmeVio.Application.Workout.Params;
@@ -60,7 +59,7 @@ namespace EvmeVio.Application.Workout
         {
             // The section is read here and the static field is overwritten, so later Configuration
             // reads return this instance.
-            _config = WorkoutConfiguration.CheckWorkoutConfigurationStructure(ConfigurationManager.GetSection("workout") as WorkoutConfiguration);
+            _config = WorkoutConfiguration.CheckWorkoutConfigurationStructure(System.Configuration.ConfigurationManager.GetSection("workout") as WorkoutConfiguration);
             // Factory and AttributeTemplates must exist before registration, since their
             // configurations are registered next.
             Factory = new ExerciseFactory(_config);
@@ -127,7 +126,7 @@ namespace EvmeVio.Application.Workout
         {
             // Lazily reads the section when Configuration is accessed before the manager is
             // constructed, as the handler constructors do.
-            get { return _config ?? (_config = WorkoutConfiguration.CheckWorkoutConfigurationStructure(ConfigurationManager.GetSection("workout") as WorkoutConfiguration)); }
+            get { return _config ?? (_config = WorkoutConfiguration.CheckWorkoutConfigurationStructure(System.Configuration.ConfigurationManager.GetSection("workout") as WorkoutConfiguration)); }
         }
 
         /// <summary>

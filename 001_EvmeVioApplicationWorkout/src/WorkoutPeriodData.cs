@@ -32,7 +32,7 @@ namespace EvmeVio.Application.Workout
             set { EndReminder = (int)value; }
         }
 
-        [DataField("color",false,DataFieldTypes.AnsiString,10)]
+        [DataField("color",false,DataFieldTypes.VarChar,10)]
         public string Color;
 
         [DataField("createEndReminder", false, DataFieldTypes.Boolean)]
@@ -44,20 +44,20 @@ namespace EvmeVio.Application.Workout
         /// <summary>
         /// Indexed, non-unique, since a customer has many periods.
         /// </summary>
-        [DataField("customerId",false,DataFieldTypes.AnsiString,40)]
+        [DataField("customerId",false,DataFieldTypes.VarChar,40)]
         [DataFieldIndex(false)]
         public string CustomerId;
 
         [DataField("endDate",false,DataFieldTypes.Date)]
         public DateTime EndDate;
 
-        [DataField("goal",false,DataFieldTypes.String)]
+        [DataField("goal",false,DataFieldTypes.Text)]
         public string Goal;
 
-        [DataField("other",false,DataFieldTypes.String)]
+        [DataField("other",false,DataFieldTypes.Text)]
         public string Other;
 
-        [DataField("PeriodId",false,DataFieldTypes.AnsiString,40)]
+        [DataField("PeriodId",false,DataFieldTypes.VarChar,40)]
         public string PeriodId;
 
         [DataField("periodType",false,DataFieldTypes.Integer)]
@@ -66,13 +66,13 @@ namespace EvmeVio.Application.Workout
         [DataField("startDate",false,DataFieldTypes.Date)]
         public DateTime StartDate;
 
-        [DataField("title",false,DataFieldTypes.String)]
+        [DataField("title",false,DataFieldTypes.Text)]
         public string Title;
 
-        [DataField("userEndReminderTitle",false,DataFieldTypes.AnsiString,255)]
+        [DataField("userEndReminderTitle",false,DataFieldTypes.VarChar,255)]
         public string UserEndReminderTitle;
 
-        [DataField("userStartReminderTitle",false,DataFieldTypes.AnsiString,255)]
+        [DataField("userStartReminderTitle",false,DataFieldTypes.VarChar,255)]
         public string UserStartReminderTitle;
 
         public void Save()

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
-using EvmeVio.Application.Utilities;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.Application.Workout.Params;
 

@@ -1,7 +1,6 @@
 using System;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.Utilities;
 
 
 namespace EvmeVio.Application.Workout

@@ -11,7 +11,7 @@ namespace EvmeVio.Application.Workout
     [DataTable("WorkoutTemplates")]
     public class WorkoutTemplateDB:AbstractDataObject
     {
-        [DataField("Name",false,DataFieldTypes.AnsiString,200)]
+        [DataField("Name",false,DataFieldTypes.VarChar,200)]
         public string Name;
 
         /// <summary>
@@ -20,16 +20,16 @@ namespace EvmeVio.Application.Workout
         [DataField("Level",false,DataFieldTypes.Integer)]
         public int Trainingslevel=-1;
 
-        [DataField("Trainingsziel",false,DataFieldTypes.AnsiString,32)]
+        [DataField("Trainingsziel",false,DataFieldTypes.VarChar,32)]
         public string Trainingsziel;
 
         /// <summary>
         /// Sized 36, which fits a GUID in its hyphenated string form.
         /// </summary>
-        [DataField("TemplateId",false,DataFieldTypes.AnsiString,36)]
+        [DataField("TemplateId",false,DataFieldTypes.VarChar,36)]
         public string TemplateId;
 
-        [DataField ("XMLData",false,DataFieldTypes.String)]
+        [DataField ("XMLData",false,DataFieldTypes.Text)]
         public string XML;
 
         /// <summary>

@@ -16,6 +16,8 @@ using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.GUI.Controls;
 using PrideVo.EvmeVio.Vorerkrankungen.Data;
 using Application = System.Windows.Forms.Application;
+using Indication = EvmeVio.Application.Workout.Exercises.Indication;
+using Contraindication = PrideVo.EvmeVio.Vorerkrankungen.Data.Contraindication;
 
 namespace EvmeVio.Application.Workout
 {

@@ -173,7 +173,7 @@ namespace EvmeVio.GUI.Workout
         private string CreateTypeName(int ratingValueType)
         {
             string tmp = ((ExerciseDataType)ratingValueType).ToString().ToLowerInvariant();
-            return GlobalizationManager.Instance.GetString("workout", DictionaryType.FILE, "attributes." + tmp);
+            return GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "attributes." + tmp);
         }
     }
 }

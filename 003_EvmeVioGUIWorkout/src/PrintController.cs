@@ -13,7 +13,6 @@ using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Application;
 using EvmeVio.Application.Printing;
-using EvmeVio.Application.Settings;
 using EvmeVio.Application.Tools;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.DataObjects;

@@ -403,7 +403,7 @@ namespace EvmeVio.GUI.Workout
             workout.SaveToDb(checkId, ModuleBroker.Instance.CurrentCustomer.Internal.InternalId);
 
             string actionName = GlobalizationManager.Instance.GetString("workout",
-                                                                        DictionaryType.Control,
+                                                                        DictionaryType.UI,
                                                                         "printExerciseAction.description");
 
             string pdfId = DoPrint();
@@ -438,10 +438,10 @@ namespace EvmeVio.GUI.Workout
                 _actionForm.BringToFront();
 
                 _actionForm.Headline = GlobalizationManager.Instance.GetString("workout",
-                                                                               DictionaryType.Control,
+                                                                               DictionaryType.UI,
                                                                                "saveExercisesAction.headline");
                 string actionDescription = GlobalizationManager.Instance.GetString("workout",
-                                                                                   DictionaryType.Control,
+                                                                                   DictionaryType.UI,
                                                                                    "saveExercisesAction.description");
 
                 Cursor = Cursors.WaitCursor;

@@ -13,7 +13,7 @@ namespace EvmeVio.Application.Workout.Exercises
         /// <summary>
         /// Unique key stored as a string of at most 74 characters.
         /// </summary>
-        [DataField("CustomerCrossExerciseId", true, DataFieldTypes.String, 74)]
+        [DataField("CustomerCrossExerciseId", true, DataFieldTypes.VarChar, 74)]
         [DataFieldIndex("keyindex", true)]
         public string Id;
 
@@ -21,11 +21,11 @@ namespace EvmeVio.Application.Workout.Exercises
         /// Info and alert texts are stored as non-null columns and therefore start out empty rather
         /// than null.
         /// </summary>
-        [DataField("infoText", allowNull: false)]
+        [DataField("infoText", true, DataFieldTypes.Text)]
         [XmlAttribute("infoText")]
         public string InfoText = string.Empty;
 
-        [DataField("alertText", allowNull: false)]
+        [DataField("alertText", true, DataFieldTypes.Text)]
         [XmlAttribute("alertText")]
         public string AlertText = string.Empty;
 

@@ -7,9 +7,6 @@ using System.Xml.Serialization;
 using log4net;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Workout.WorkoutSet;
-using EvmeVio.Script;
-using EvmeVio.Script.Commands;
-using EvmeVio.Script.Objects.Tools;
 
 namespace EvmeVio.Application.Workout.Exercises
 {

@@ -145,6 +145,14 @@ namespace EvmeVio.Application.Workout.Exercises
 		Amplitude               = 20,
     Intensitaet             = 21,
     Speed                   = 22,
-    Distance                = 23
+    Distance                = 23,
+    // Types the exercise editor (003) treats as its own: time and load fields of interval
+    // training (edited as time spans), watts and zone fields, and a count of contraindications.
+    HHTTime                 = 24,
+    HHTTimeLoad             = 25,
+    HHTWatts                = 26,
+    HHTZone                 = 27,
+    GXTimeZone              = 28,
+    ContraindicationsByPainCategories = 29
   }
 }

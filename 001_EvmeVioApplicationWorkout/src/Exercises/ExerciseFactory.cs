@@ -123,7 +123,7 @@ namespace EvmeVio.Application.Workout.Exercises
             // regardless of the flag. The copies carry no Id, and their exercises are
             // override-applied clones with unfinished ones removed.
             List<ExercisePool> list =
-                _pools.Where(pool => pool.PoolType != ExercisePool.PoolTypes.InternalDefined || !pool.Deprecated)
+                _pools.Where(pool => pool.PoolType != ExercisePool.PoolTypes.Internal || !pool.Deprecated)
                     .Select(
                         pool =>
                             new ExercisePool
@@ -696,7 +696,7 @@ namespace EvmeVio.Application.Workout.Exercises
 
         internal virtual Image GetThumbnail(ExerciseInfo exercise)
         {
-            return (_thumbCache.GetImage("thumb_" + exercise.Id + ".png"));
+            return (_thumbCache.GetImage("thumb_" + exercise.Id + ".png", null));
         }
 
         internal virtual Image GetPanoramaImage(ExerciseInfo exercise)

@@ -36,7 +36,7 @@ namespace EvmeVio.Application.Workout.Exercises
                 // Single quotes are doubled, so an id containing an apostrophe stays inside the
                 // SQL string literal of the filter.
                 var customerCustomExerciseDataString =
-                    $"{nameof(ExerciseAdditionalData.CustomerCrossExerciseId)}='{GetPresetDataId(exerciseInfo, customer).Replace("'", "''")}'";
+                    $"{"CustomerCrossExerciseId"}='{GetPresetDataId(exerciseInfo, customer).Replace("'", "''")}'";
                 var customerCustomExerciseData = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId,
                     typeof(ExerciseAdditionalData), customerCustomExerciseDataString).FirstOrDefault();
                 // Returns null when no row exists for this customer and exercise.
@@ -64,7 +64,7 @@ namespace EvmeVio.Application.Workout.Exercises
             }
             string dbId = GetPresetDataId(exerciseInfo, customer);
             var customerCustomExerciseDataString =
-                $"{nameof(ExerciseAdditionalData.CustomerCrossExerciseId)}='{dbId.Replace("'", "''")}'";
+                $"{"CustomerCrossExerciseId"}='{dbId.Replace("'", "''")}'";
             var customerCustomExerciseData = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(sessionId, typeof(ExerciseAdditionalData), customerCustomExerciseDataString).FirstOrDefault();
 
             if (customerCustomExerciseData == null)
@@ -85,7 +85,7 @@ namespace EvmeVio.Application.Workout.Exercises
         {
             string dbId = GetPresetDataId(exerciseInfo, customer);
             var customerCustomExerciseDataString =
-                $"{nameof(ExerciseAdditionalData.CustomerCrossExerciseId)}='{dbId.Replace("'", "''")}'";
+                $"{"CustomerCrossExerciseId"}='{dbId.Replace("'", "''")}'";
             var customerCustomExerciseData = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(sessionId,
                 typeof(ExerciseAdditionalData), customerCustomExerciseDataString);
             // Every row matching the key is deleted, so duplicate rows for one customer and

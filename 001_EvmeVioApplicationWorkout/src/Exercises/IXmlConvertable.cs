@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Xml.Serialization;
-using Norletia.Workout;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Interfaces;
-using EvmeVio.Application.Workout.Exercises.Aerolution;
-using EvmeVio.GUI.Tools;
 
 namespace EvmeVio.Application.Workout.Exercises
 {

@@ -38,7 +38,7 @@ namespace EvmeVio.Application.Workout.Exercises
             // CreateThumbnail(1000), for example 4000x3000 becomes about 1000 pixels in size.
             if ((image.Width > 2000) || (image.Height > 2000))
             {
-                image = image.CreateThumbnail(1000);
+                image = ImageTools.CreateThumbnail(image, 1000);
             }
             if (image == null)
             {
@@ -48,7 +48,7 @@ namespace EvmeVio.Application.Workout.Exercises
             // Non-square images are cut to a square of the shorter side, for example 1000x750
             // becomes 750x750.
             if (image.Width != image.Height)
-                image = image.CreateThumbnail(Math.Min(image.Width, image.Height), false);
+                image = ImageTools.CreateThumbnail(image, Math.Min(image.Width, image.Height), false);
             if (image == null)
             {
                 log4net.LogManager.GetLogger(typeof(UserImageCache)).Error("Error cutting/squarifying UserExerciseImage (" + id + ")!");

@@ -16,7 +16,7 @@ namespace EvmeVio.Application.Workout.Exercises
     [DataFieldIndex(false)]
     [XmlAttribute("blockId")]
     public string BlockId;
-    [DataField("Content", true, DataFieldTypes.LongText)]
+    [DataField("Content", true, DataFieldTypes.Text)]
     [XmlElement("Content")]
     public string Content;
     [DataField("RepresentingType", true, DataFieldTypes.VarChar, 255)]
@@ -25,7 +25,7 @@ namespace EvmeVio.Application.Workout.Exercises
     /// <summary>
     /// -1 marks a block whose number has not been assigned.
     /// </summary>
-    [DataField("BlockNumber", false, DataFieldTypes.Number_Int)]
+    [DataField("BlockNumber", false, DataFieldTypes.Integer)]
     public int BlockNumber = -1;
 
     public WorkoutContentDBObject()

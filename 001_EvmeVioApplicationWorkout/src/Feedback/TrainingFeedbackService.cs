@@ -74,7 +74,7 @@ namespace EvmeVio.Application.Workout.Feedback
             // Preloads nothing unless the mode is "standard" and either the API is enabled or the
             // customer is online; the empty list then makes lookups return nothing.
             if ((!EvmeVioApi.Instance.Enabled
-                 && EvmeVioApi.Instance.GetCustomerApiConnectionState(customer) != EvmeVioApiConnectionState.Online)
+                 && EvmeVioApi.Instance.GetCustomerApiConnectionState(customer) != EvmeVioApiConnectionState.Connected)
                 || mode != "standard")
             {
                 _preloadedFeedbacks = new List<TrainingFeedbackItem>();

@@ -203,7 +203,7 @@ namespace EvmeVio.Application.Workout.Params
 
             public XmlSerializerValues(string setId, double value)
             {
-                SetName = Globalization.GlobalizationManager.Instance.GetString("workout", Globalization.DictionaryType.WORKOUT, "sets." + setId);
+                SetName = Globalization.GlobalizationManager.Instance.GetString("workout", Globalization.DictionaryType.System, "sets." + setId);
 
                 if (EvmeVioApplication.Instance != null)
                 {

@@ -16,15 +16,15 @@ namespace EvmeVio.Application.Workout.Params
 	public class TrainingsaufteilungDB : AbstractDataObject 
 	{
 		#region Variables
-		[ DataField( "WorkoutId", true, DataFieldTypes.TEXT,36)]
+		[ DataField( "WorkoutId", true, DataFieldTypes.VarChar,36)]
 		[XmlIgnore()]
 		public string WorkoutId;
 		
-		[ DataField( "SetId", true, DataFieldTypes.TEXT,36)]
+		[ DataField( "SetId", true, DataFieldTypes.VarChar,36)]
 		[XmlAttribute( "setId" ),]
 		public string SetId;
 		
-		[ DataField( "DataValue", false, DataFieldTypes.FLOAT)]
+		[ DataField( "DataValue", false, DataFieldTypes.Double)]
 		[XmlAttribute( "value" ), ]
 		public double Value = -1;
 		#endregion

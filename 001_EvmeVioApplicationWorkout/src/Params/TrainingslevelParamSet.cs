@@ -14,11 +14,11 @@ namespace EvmeVio.Application.Workout.Params
         #region fields
 
         [XmlAttribute("level")]
-        [DataField("Trainingslevel", false, DataFieldTypes.INT)]
+        [DataField("Trainingslevel", false, DataFieldTypes.Integer)]
         public int Trainingslevel;
 
         [XmlIgnore]
-        [DataField("WorkoutId", true, DataFieldTypes.STRING, 36)]
+        [DataField("WorkoutId", true, DataFieldTypes.VarChar, 36)]
         public string WorkoutId;
 
         #endregion fields

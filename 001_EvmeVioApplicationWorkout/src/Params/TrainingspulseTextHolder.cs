@@ -23,7 +23,7 @@ namespace EvmeVio.Application.Workout.Params
 			public XmlSerializerValues( string setId, double value )
 			{
 				SetName = Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                                            Globalization.DictionaryType.Definition,
+				                                                                            Globalization.DictionaryType.UI,
 				                                                                            "sets." + setId ) ;
 				if (EvmeVioApplication.Instance != null) 
 				{

@@ -26,7 +26,7 @@ namespace EvmeVio.Application.Workout.Params
 				// available; colour and icon lookup is skipped when no application instance
 				// exists, leaving those fields null.
 				SetName = Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                                            Globalization.DictionaryType.Definition,
+				                                                                            Globalization.DictionaryType.UI,
 				                                                                            "sets." + setId ) ;
 				if (EvmeVioApplication.Instance != null) 
 				{
@@ -119,7 +119,7 @@ namespace EvmeVio.Application.Workout.Params
 			get
 			{
 				return Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                                    Globalization.DictionaryType.PartialDefinition,
+				                                                                    Globalization.DictionaryType.UI,
 				                                                                    "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsTypeDescription." + _zaltaTecResult.RecommendedSportsType.ToString());
 			} 
 			set{}
@@ -131,7 +131,7 @@ namespace EvmeVio.Application.Workout.Params
 			get
 			{
 				return Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                                    Globalization.DictionaryType.PartialDefinition,
+				                                                                    Globalization.DictionaryType.UI,
 				                                                                    "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsIntensity." + _zaltaTecResult.SportsIntensity.ToString());
 			} 
 			set{}
@@ -147,7 +147,7 @@ namespace EvmeVio.Application.Workout.Params
 			get
 			{
 				return Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                                    Globalization.DictionaryType.PartialDefinition,
+				                                                                    Globalization.DictionaryType.UI,
 				                                                                    "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsTypeDescription." + _zaltaTecResult.RecommendedSportsType.ToString() + "." + _zaltaTecResult.RatioType.ToString());
 			} 
 			set{}
@@ -159,16 +159,16 @@ namespace EvmeVio.Application.Workout.Params
 			get
 			{
 				return 		Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                                           Globalization.DictionaryType.PartialDefinition,
+				                                                                           Globalization.DictionaryType.UI,
 				                                                                           "Exercises.ExerciseList.ListElements.ZaltaTecListElement.metaType." + _zaltaTecResult.MetaType.ToString()) + ", " +
 				Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                                           Globalization.DictionaryType.PartialDefinition,
+				                                                                           Globalization.DictionaryType.UI,
 				                                                                           "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsType." + _zaltaTecResult.RecommendedSportsType.ToString()) + ", " +
 				Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                               Globalization.DictionaryType.PartialDefinition,
+				                                                               Globalization.DictionaryType.UI,
 				                                                               "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsIntensity." + _zaltaTecResult.SportsIntensity.ToString()) + ", " +
 				Globalization.GlobalizationManager.Instance.GetString("workout",
-				                                                               Globalization.DictionaryType.PartialDefinition,
+				                                                               Globalization.DictionaryType.UI,
 				                                                               "Exercises.ExerciseList.ListElements.ZaltaTecListElement.ratioType." + _zaltaTecResult.RatioType.ToString());
 			}
 			set

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EvmeVio.Application.Configuration;
-using EvmeVio.Application.Customer;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Reminder;
@@ -11,6 +10,7 @@ using EvmeVio.Application.SyncServices;
 using EvmeVio.Application.Workout.Feedback;
 using EvmeVio.GUI.Controls.Reminder;
 using EvmeVio.Localization;
+using ReminderConfig = EvmeVio.Application.Configuration.ReminderConfig;
 
 namespace EvmeVio.Application.Workout.Reminder
 {
@@ -170,9 +170,9 @@ namespace EvmeVio.Application.Workout.Reminder
 
             foreach (var period in wpList)
             {
-                if ((ReminderConfig.Config.ShowMacroPeriods && period.PeriodType == PeriodTypes.Macro)
-                    || (ReminderConfig.Config.ShowMesoPeriods && period.PeriodType == PeriodTypes.Meso)
-                    || (ReminderConfig.Config.ShowMicroPeriods && period.PeriodType == PeriodTypes.Micro))
+                if ((ReminderConfig.Config.ShowMacroPeriods && (PeriodTypes)period.PeriodType == PeriodTypes.Makro)
+                    || (ReminderConfig.Config.ShowMesoPeriods && (PeriodTypes)period.PeriodType == PeriodTypes.Meso)
+                    || (ReminderConfig.Config.ShowMicroPeriods && (PeriodTypes)period.PeriodType == PeriodTypes.Mikro))
                 {
                     // Start and end are checked separately, so one period can yield two items; the
                     // PeriodReminder and default cases both use the period's StartDate even for

@@ -5,7 +5,6 @@ using System.Linq;
 using log4net;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.Workout.Helpers;
 using EvmeVio.Application.Workout.WorkoutSet;
 namespace EvmeVio.Application.Workout.Scheduling
 {
@@ -24,7 +23,7 @@ namespace EvmeVio.Application.Workout.Scheduling
         /// <summary>
         /// hex html color
         /// </summary>
-        [DataField("BorderColor", true, DataFieldTypes.String, 10)]
+        [DataField("BorderColor", true, DataFieldTypes.VarChar, 10)]
         public string BorderColor;
 
         [DataField("Description", false, DataFieldTypes.Text)]
@@ -33,23 +32,23 @@ namespace EvmeVio.Application.Workout.Scheduling
         [DataField("IconId", true, DataFieldTypes.Integer)]
         public int IconId;
 
-        [DataField("BlockId", true, DataFieldTypes.String, 36)]
+        [DataField("BlockId", true, DataFieldTypes.VarChar, 36)]
         [DataFieldIndex(true)]
         public string Id;
 
-        [DataField("IsDefault", false, DataFieldTypes.Bool)]
+        [DataField("IsDefault", false, DataFieldTypes.Boolean)]
         public bool IsDefault;
 
-        [DataField("IsPublic", false, DataFieldTypes.Bool)]
+        [DataField("IsPublic", false, DataFieldTypes.Boolean)]
         public bool IsPublic;
 
-        [DataField("Name", true, DataFieldTypes.String, 250)]
+        [DataField("Name", true, DataFieldTypes.VarChar, 250)]
         public string Name;
 
         /// <summary>
         /// Wird eingebaut wenn das Attribut in der DB gefüllt sein muss. 
         /// </summary>
-        [DataField("AttributeTemplate", false, DataFieldTypes.String, 128)]
+        [DataField("AttributeTemplate", false, DataFieldTypes.VarChar, 128)]
         public string AttributeTemplate = "default";
 
         /// <summary>
@@ -58,19 +57,19 @@ namespace EvmeVio.Application.Workout.Scheduling
         /// </summary>
         public bool PrintNameAsTitle;
 
-        [DataField("RelatedCustomer", false, DataFieldTypes.String, 36)]
+        [DataField("RelatedCustomer", false, DataFieldTypes.VarChar, 36)]
         public string RelatedCustomer;
 
         /// <summary>
         /// Format: Configid1:SecCount1;Configid2:SecCount2;usw
         /// </summary>
-        [DataField("SetCount", false, DataFieldTypes.String, 150)]
+        [DataField("SetCount", false, DataFieldTypes.VarChar, 150)]
         public string SetCount;
 
         /// <summary>
         /// hex html color
         /// </summary>
-        [DataField("TextColor", true, DataFieldTypes.String, 10)]
+        [DataField("TextColor", true, DataFieldTypes.VarChar, 10)]
         public string TextColor;
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace EvmeVio.Application.Workout.Scheduling
     [DataTable("WorkoutBlockRelation")]
     public class WorkoutBlockRelationDB : Database.AbstractDataObject
     {
-        [DataField("BlockId", false, DataFieldTypes.String, 36)]
+        [DataField("BlockId", false, DataFieldTypes.VarChar, 36)]
         public string BlockId;
 
         [DataField("Length", false, DataFieldTypes.Integer)]
@@ -19,7 +19,7 @@ namespace EvmeVio.Application.Workout.Scheduling
         [DataField("StartDay", false, DataFieldTypes.Integer)]
         public int StartDay;
 
-        [DataField("WorkoutId", false, DataFieldTypes.String, 36)]
+        [DataField("WorkoutId", false, DataFieldTypes.VarChar, 36)]
         public string WorkoutId;
     }
 }

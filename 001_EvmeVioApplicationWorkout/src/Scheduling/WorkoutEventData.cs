@@ -5,7 +5,6 @@ using System.Xml;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.Workout.Helpers;
 
 namespace EvmeVio.Application.Workout.Scheduling
 {
@@ -499,7 +498,7 @@ namespace EvmeVio.Application.Workout.Scheduling
     [DataTable("WorkoutEventData")]
     public class WorkoutEventDataDb : AbstractDataObject
     {
-        [DataField("CustomerId", false, DataFieldTypes.String, 36)]
+        [DataField("CustomerId", false, DataFieldTypes.VarChar, 36)]
         public string CustomerId;
 
         [DataField("EventData", false, DataFieldTypes.Text)]
@@ -511,11 +510,11 @@ namespace EvmeVio.Application.Workout.Scheduling
         /// <summary>
         /// Indexed because events are looked up per customer and date.
         /// </summary>
-        [DataField("EventDate", false, DataFieldTypes.DateTime)]
+        [DataField("EventDate", false, DataFieldTypes.Date)]
         [DataFieldIndex(false)]
         public DateTime EventDate;
 
-        [DataField("EventId", false, DataFieldTypes.String, 36)]
+        [DataField("EventId", false, DataFieldTypes.VarChar, 36)]
         public string EventId;
 
         [DataField("EventType", false, DataFieldTypes.Integer)]

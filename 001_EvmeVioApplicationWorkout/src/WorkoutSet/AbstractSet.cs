@@ -1,6 +1,5 @@
 using System.Drawing;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Workout.Tools;
 
 namespace EvmeVio.Application.Workout.WorkoutSet
 {
@@ -22,7 +21,7 @@ namespace EvmeVio.Application.Workout.WorkoutSet
             // handle null.
             if (GlobalizationManager.Instance != null)
             {
-                _name = GlobalizationManager.Instance.GetString("workout", DictionaryType.Workout,
+                _name = GlobalizationManager.Instance.GetString("workout", DictionaryType.System,
                                                                 "sets." + configId);
             }
             _foreColor = forecol;

@@ -1,5 +1,4 @@
 using EvmeVio.Application.Configuration;
-using EvmeVio.Application.Workout.Tools;
 using EvmeVio.Localization;
 
 namespace EvmeVio.Application.Workout.WorkoutSet
@@ -12,7 +11,7 @@ namespace EvmeVio.Application.Workout.WorkoutSet
         {
             // Returns null when the configured type name cannot be resolved or instantiated, since
             // the result goes through an "as" cast.
-            return Harmony.TypeExtensions.TryCreateInstance(System.Type.GetType(WorkoutManager.Configuration.AttributeSetsConfigControl)) as UserConfigurationControl;
+            return EvmeVio.Application.TypeExtensions.TryCreateInstance(System.Type.GetType(WorkoutManager.Configuration.AttributeSetsConfigControl)) as UserConfigurationControl;
         }
 
         public void RefreshConfiguration(string config)

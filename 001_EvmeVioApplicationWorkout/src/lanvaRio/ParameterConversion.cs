@@ -1,8 +1,5 @@
 using log4net;
-using EvmeVio.Application.Device.MCD2;
 using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
-using EvmeVio.Application.UserManagement;
-using EvmeVio.Application.Workout.Device.Converter.DosingRecommendations;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.Localization;
 using System;
@@ -153,7 +150,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             return null;
                         }
                         // Check for pause parameter > 0 to determine if tabata/circle pause parameter is ok.
-                        if (param.Type == ExerciseParameterType.ModelPause && param.Value > 0) {
+                        if (param.Type == ExerciseParameterType.pause && param.Value > 0) {
                             hasPause = true;
                         }
 
@@ -372,7 +369,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                 // A single value is treated as the upper pulse limit only.
                 var p = ConvertPulsePartToInt(parts[0]);
                 if (p == null) return null;
-                p.Type = ExerciseParameterType.ModelPulseMax;
+                p.Type = ExerciseParameterType.maxpuls;
                 return new List<ExerciseParameter>() { p };
             }
 
@@ -381,9 +378,9 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                 // ConvertPulsePartToInt gets only parts that already passed IsANumber, so these
                 // calls produce non-null results before the Type assignment.
                 var p2 = ConvertPulsePartToInt(parts[1]);
-                p2.Type = ExerciseParameterType.ModelPulseMax;
+                p2.Type = ExerciseParameterType.maxpuls;
                 var p1 = ConvertPulsePartToInt(parts[0]);
-                p1.Type = ExerciseParameterType.ModelPulseMin;
+                p1.Type = ExerciseParameterType.minpuls;
                 if (p1 == null || p2 == null) {
                     return null;
                 }
@@ -416,7 +413,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                     Id = Guid.NewGuid(),
                     IsEditable = false,
                     Precision = 0,
-                    Unit = ExerciseParameterUnit.UnitBeatsPerMinute,
+                    Unit = ExerciseParameterUnit.bpm,
                     Value = (int)Math.Abs(number)
                 };
             }
@@ -426,39 +423,39 @@ namespace EvmeVio.Application.Workout.lanvaRio {
 
         /// <summary>
         /// Maps data types to lanvario 3 parameter types. Types without their own counterpart
-        /// become ModelCustom. "Saetze" throws, because it controls the set count rather than being
+        /// become "other". "Saetze" throws, because it controls the set count rather than being
         /// a parameter.
         /// </summary>
         public static ExerciseParameterType LanvaRioParameterType(ExerciseDataType type, string attributeTemplateId) {
             switch (type) {
-                case ExerciseDataType.Aerolution: return ExerciseParameterType.ModelPulse;
-                case ExerciseDataType.Amplitude: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Belastung: return ExerciseParameterType.ModelSetting;
-                case ExerciseDataType.Custom: return ExerciseParameterType.ModelUserDefined;
-                case ExerciseDataType.Datum: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Dauer: return ExerciseParameterType.ModelDuration;
-                case ExerciseDataType.Distance: return ExerciseParameterType.ModelDistance; 
-                case ExerciseDataType.Distanz: return ExerciseParameterType.ModelDistance;
-                case ExerciseDataType.Einstellung1: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Einstellung2: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Einstellung3: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Empty: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Frequenz: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Gewicht: return ExerciseParameterType.ModelWeight;
-                case ExerciseDataType.Intensitaet: return ExerciseParameterType.ModelSetting;
-                case ExerciseDataType.Invalid: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Pause: return ExerciseParameterType.ModelPause;
-                case ExerciseDataType.Puls: return ExerciseParameterType.ModelPulse;
-                case ExerciseDataType.Pulsbereich: return ExerciseParameterType.ModelPulse;
+                case ExerciseDataType.Aerolution: return ExerciseParameterType.puls;
+                case ExerciseDataType.Amplitude: return ExerciseParameterType.other;
+                case ExerciseDataType.Belastung: return ExerciseParameterType.belastung;
+                case ExerciseDataType.Custom: return ExerciseParameterType.other;
+                case ExerciseDataType.Datum: return ExerciseParameterType.other;
+                case ExerciseDataType.Dauer: return ExerciseParameterType.dauer;
+                case ExerciseDataType.Distance: return ExerciseParameterType.distanz; 
+                case ExerciseDataType.Distanz: return ExerciseParameterType.distanz;
+                case ExerciseDataType.Einstellung1: return ExerciseParameterType.other;
+                case ExerciseDataType.Einstellung2: return ExerciseParameterType.other;
+                case ExerciseDataType.Einstellung3: return ExerciseParameterType.other;
+                case ExerciseDataType.Empty: return ExerciseParameterType.other;
+                case ExerciseDataType.Frequenz: return ExerciseParameterType.other;
+                case ExerciseDataType.Gewicht: return ExerciseParameterType.gewicht;
+                case ExerciseDataType.Intensitaet: return ExerciseParameterType.belastung;
+                case ExerciseDataType.Invalid: return ExerciseParameterType.other;
+                case ExerciseDataType.Pause: return ExerciseParameterType.pause;
+                case ExerciseDataType.Puls: return ExerciseParameterType.puls;
+                case ExerciseDataType.Pulsbereich: return ExerciseParameterType.puls;
                 case ExerciseDataType.Saetze: throw new Exception("Error handling exercise attribute 'Saetze'.");
-                case ExerciseDataType.Speed: return ExerciseParameterType.ModelSpeed;
-                case ExerciseDataType.Titel: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Wiederholungen: return ExerciseParameterType.ModelRepetitions;
-                case ExerciseDataType.Winkel: return ExerciseParameterType.ModelCustom;
-                case ExerciseDataType.Zeitraum: return ExerciseParameterType.ModelDuration;
+                case ExerciseDataType.Speed: return ExerciseParameterType.geschwindigkeit;
+                case ExerciseDataType.Titel: return ExerciseParameterType.other;
+                case ExerciseDataType.Wiederholungen: return ExerciseParameterType.wiederholungen;
+                case ExerciseDataType.Winkel: return ExerciseParameterType.other;
+                case ExerciseDataType.Zeitraum: return ExerciseParameterType.dauer;
                 default:
                     // Fallthrough for unknown attribute translation
-                    return ExerciseParameterType.ModelCustom;
+                    return ExerciseParameterType.other;
             }
         }
 
@@ -510,7 +507,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
         private static ExerciseParameterUnit GetUnit(string content, ExerciseDataType type, out string failMessage) {
             failMessage = null;
             if (string.IsNullOrEmpty(content)) {
-                return ExerciseParameterUnit.UnitNone;
+                return ExerciseParameterUnit.empty;
             }
 
             return DetermineUnit(content, GetAllowedUnits(type), type, out failMessage);
@@ -523,34 +520,34 @@ namespace EvmeVio.Application.Workout.lanvaRio {
         public static List<ExerciseParameterUnit> GetAllowedUnits(ExerciseDataType type) {
             // !!! ACHTUNG - Neue Werte bitte auch GetUnitName hinzufügen !!!
             switch (type) {
-                case ExerciseDataType.Aerolution: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitBeatsPerMinute };
-                case ExerciseDataType.Amplitude: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Belastung: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone, ExerciseParameterUnit.UnitWatt, ExerciseParameterUnit.UnitKilograms, ExerciseParameterUnit.UnitKilometers, ExerciseParameterUnit.UnitMeters, ExerciseParameterUnit.UnitKilometresPerHour, ExerciseParameterUnit.UnitMetresPerSecond };
-                case ExerciseDataType.Custom: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone }; // <Do Not Change>
-                case ExerciseDataType.Datum: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Dauer: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitSeconds, ExerciseParameterUnit.UnitMinutes, ExerciseParameterUnit.UnitHours };
-                case ExerciseDataType.Distance: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitMeters, ExerciseParameterUnit.UnitCentimeters, ExerciseParameterUnit.UnitKilometers };
-                case ExerciseDataType.Distanz: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitMeters, ExerciseParameterUnit.UnitCentimeters, ExerciseParameterUnit.UnitKilometers };
-                case ExerciseDataType.Einstellung1: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Einstellung2: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Einstellung3: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                // "Empty" allows no unit at all, so DetermineUnit always returns UnitNone for it.
+                case ExerciseDataType.Aerolution: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.bpm };
+                case ExerciseDataType.Amplitude: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Belastung: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty, ExerciseParameterUnit.watt, ExerciseParameterUnit.kg, ExerciseParameterUnit.km, ExerciseParameterUnit.m, ExerciseParameterUnit.kmh, ExerciseParameterUnit.msec };
+                case ExerciseDataType.Custom: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty }; // <Do Not Change>
+                case ExerciseDataType.Datum: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Dauer: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.sec, ExerciseParameterUnit.min, ExerciseParameterUnit.h };
+                case ExerciseDataType.Distance: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.m, ExerciseParameterUnit.cm, ExerciseParameterUnit.km };
+                case ExerciseDataType.Distanz: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.m, ExerciseParameterUnit.cm, ExerciseParameterUnit.km };
+                case ExerciseDataType.Einstellung1: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Einstellung2: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Einstellung3: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                // "Empty" allows no unit at all, so DetermineUnit always returns "empty" for it.
                 case ExerciseDataType.Empty: return new List<ExerciseParameterUnit>();
-                case ExerciseDataType.Frequenz: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Gewicht: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitKilograms, ExerciseParameterUnit.UnitPounds };
-                case ExerciseDataType.Intensitaet: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone, ExerciseParameterUnit.UnitBeatsPerMinute, ExerciseParameterUnit.UnitKilometresPerHour, ExerciseParameterUnit.UnitWatt, ExerciseParameterUnit.UnitMetresPerSecond, ExerciseParameterUnit.UnitKilometers, ExerciseParameterUnit.UnitMeters };
-                case ExerciseDataType.Invalid: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Pause: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitSeconds, ExerciseParameterUnit.UnitMinutes, ExerciseParameterUnit.UnitHours };
-                case ExerciseDataType.Puls: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitBeatsPerMinute };
-                case ExerciseDataType.Pulsbereich: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitBeatsPerMinute };
-                case ExerciseDataType.Saetze: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Speed: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitMetresPerSecond, ExerciseParameterUnit.UnitKilometresPerHour, ExerciseParameterUnit.UnitWatt };
-                case ExerciseDataType.Titel: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Wiederholungen: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Winkel: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
-                case ExerciseDataType.Zeitraum: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitMinutes, ExerciseParameterUnit.UnitHours, ExerciseParameterUnit.UnitSeconds };
+                case ExerciseDataType.Frequenz: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Gewicht: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.kg, ExerciseParameterUnit.lbs };
+                case ExerciseDataType.Intensitaet: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty, ExerciseParameterUnit.bpm, ExerciseParameterUnit.kmh, ExerciseParameterUnit.watt, ExerciseParameterUnit.msec, ExerciseParameterUnit.km, ExerciseParameterUnit.m };
+                case ExerciseDataType.Invalid: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Pause: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.sec, ExerciseParameterUnit.min, ExerciseParameterUnit.h };
+                case ExerciseDataType.Puls: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.bpm };
+                case ExerciseDataType.Pulsbereich: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.bpm };
+                case ExerciseDataType.Saetze: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Speed: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.msec, ExerciseParameterUnit.kmh, ExerciseParameterUnit.watt };
+                case ExerciseDataType.Titel: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Wiederholungen: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Winkel: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
+                case ExerciseDataType.Zeitraum: return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.min, ExerciseParameterUnit.h, ExerciseParameterUnit.sec };
                 default:
-                    return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.UnitNone };
+                    return new List<ExerciseParameterUnit>() { ExerciseParameterUnit.empty };
             }
         }
 
@@ -587,29 +584,29 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                 }
                 // Aliases are added only when their base unit is allowed for this type. A symbol
                 // like "s" therefore never turns into seconds for a weight attribute.
-                if (knowenUnits.ContainsKey("h")) knowenUnits.Add("std", (int)ExerciseParameterUnit.UnitHours);
+                if (knowenUnits.ContainsKey("h")) knowenUnits.Add("std", (int)ExerciseParameterUnit.h);
                 if (knowenUnits.ContainsKey("min")) {
-                    knowenUnits.Add("'", (int)ExerciseParameterUnit.UnitMinutes);
-                    knowenUnits.Add("´", (int)ExerciseParameterUnit.UnitMinutes);
+                    knowenUnits.Add("'", (int)ExerciseParameterUnit.min);
+                    knowenUnits.Add("´", (int)ExerciseParameterUnit.min);
                     // "m" maps to minutes only when minutes are allowed. For types that allow
                     // meters as well, the earlier ContainsKey check decides and Add would throw on
                     // a duplicate key.
-                    knowenUnits.Add("m", (int)ExerciseParameterUnit.UnitMinutes);
+                    knowenUnits.Add("m", (int)ExerciseParameterUnit.min);
                 }
                 if (knowenUnits.ContainsKey("sec")) {
-                    knowenUnits.Add("''", (int)ExerciseParameterUnit.UnitSeconds);
-                    knowenUnits.Add("´´", (int)ExerciseParameterUnit.UnitSeconds);
-                    knowenUnits.Add("\"", (int)ExerciseParameterUnit.UnitSeconds);
-                    knowenUnits.Add("sek", (int)ExerciseParameterUnit.UnitSeconds);
-                    knowenUnits.Add("s", (int)ExerciseParameterUnit.UnitSeconds);
+                    knowenUnits.Add("''", (int)ExerciseParameterUnit.sec);
+                    knowenUnits.Add("´´", (int)ExerciseParameterUnit.sec);
+                    knowenUnits.Add("\"", (int)ExerciseParameterUnit.sec);
+                    knowenUnits.Add("sek", (int)ExerciseParameterUnit.sec);
+                    knowenUnits.Add("s", (int)ExerciseParameterUnit.sec);
                 }
-                if (knowenUnits.ContainsKey("watt")) knowenUnits.Add("w", (int)ExerciseParameterUnit.UnitWatt);
-                if (knowenUnits.ContainsKey("kmh")) knowenUnits.Add("km/h", (int)ExerciseParameterUnit.UnitKilometresPerHour);
+                if (knowenUnits.ContainsKey("watt")) knowenUnits.Add("w", (int)ExerciseParameterUnit.watt);
+                if (knowenUnits.ContainsKey("kmh")) knowenUnits.Add("km/h", (int)ExerciseParameterUnit.kmh);
                 if (knowenUnits.ContainsKey("msec")) {
-                    knowenUnits.Add("m/sec", (int)ExerciseParameterUnit.UnitMetresPerSecond);
-                    knowenUnits.Add("m/sek", (int)ExerciseParameterUnit.UnitMetresPerSecond);
-                    knowenUnits.Add("m/\"", (int)ExerciseParameterUnit.UnitMetresPerSecond);
-                    knowenUnits.Add("m/s", (int)ExerciseParameterUnit.UnitMetresPerSecond);
+                    knowenUnits.Add("m/sec", (int)ExerciseParameterUnit.msec);
+                    knowenUnits.Add("m/sek", (int)ExerciseParameterUnit.msec);
+                    knowenUnits.Add("m/\"", (int)ExerciseParameterUnit.msec);
+                    knowenUnits.Add("m/s", (int)ExerciseParameterUnit.msec);
                 }
             }
 
@@ -631,13 +628,13 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                     // match, that is "kg".
                     failMessage = string.Format(Application.LanvaRio3_UnitMismatch, strl[1], GetTypeName(type));
                     // We pass no unit
-                    return ExerciseParameterUnit.UnitNone;
+                    return ExerciseParameterUnit.empty;
                 }
                 // Use first registered unit of parameter
                 return allowedUnits[0];
             }
             // Reached only for types without allowed units, such as "Empty".
-            return ExerciseParameterUnit.UnitNone;
+            return ExerciseParameterUnit.empty;
         }
 
         #region unit-precision and value-truncation
@@ -650,7 +647,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
             failMessage = null;
             // KeyValuePair<[Einheit], int>[Nachkommastelle] - Nicht enthalten Einheiten werden abgelehnt
             switch (unit) {
-                case ExerciseParameterUnit.UnitBeatsPerMinute:
+                case ExerciseParameterUnit.bpm:
                     // Puls/Pulsbereich/Speed/Frequenz
                     switch (type) {
                         case ExerciseDataType.Aerolution: return 0;
@@ -666,7 +663,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitCentimeters:
+                case ExerciseParameterUnit.cm:
                     // Belastung/Custom/Intensität/Distanz
                     switch (type) {
                         case ExerciseDataType.Belastung: return 0;
@@ -682,14 +679,14 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitMeters:
+                case ExerciseParameterUnit.m:
                     // Bei Zeitangaben wird die Einheit als Minuten übernommen
                     switch (type) {
                         case ExerciseDataType.Belastung: return 1;
                         case ExerciseDataType.Custom: return 2;
                         // "m" for a duration was matched as meters. It is switched to minutes
                         // here, so that "5 m" sends 5 minutes.
-                        case ExerciseDataType.Dauer: unit = ExerciseParameterUnit.UnitMinutes; return 2;
+                        case ExerciseDataType.Dauer: unit = ExerciseParameterUnit.min; return 2;
                         case ExerciseDataType.Distance: return 1;
                         case ExerciseDataType.Distanz: return 1;
                         case ExerciseDataType.Einstellung1: return 2;
@@ -697,13 +694,13 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                         case ExerciseDataType.Einstellung3: return 2;
                         case ExerciseDataType.Empty: return 0;
                         case ExerciseDataType.Intensitaet: return 1;
-                        case ExerciseDataType.Pause: unit = ExerciseParameterUnit.UnitMinutes; return 2;
-                        case ExerciseDataType.Zeitraum: unit = ExerciseParameterUnit.UnitMinutes; return 2;
+                        case ExerciseDataType.Pause: unit = ExerciseParameterUnit.min; return 2;
+                        case ExerciseDataType.Zeitraum: unit = ExerciseParameterUnit.min; return 2;
                         default:
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitPounds:
+                case ExerciseParameterUnit.lbs:
                     // Belastung/Gewicht/Einstellung
                     switch (type) {
                         case ExerciseDataType.Belastung: return 0; // Belastung
@@ -719,7 +716,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             return -1;
                     }
 
-                case ExerciseParameterUnit.UnitKilograms:
+                case ExerciseParameterUnit.kg:
                     // Gewicht/Custom/Belastung/Intensität
                     switch (type) {
                         case ExerciseDataType.Belastung: return 1;
@@ -736,7 +733,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitHours:
+                case ExerciseParameterUnit.h:
                     switch (type) {
                         case ExerciseDataType.Belastung: return 2;
                         case ExerciseDataType.Custom: return 2;
@@ -756,7 +753,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitKilometresPerHour:
+                case ExerciseParameterUnit.kmh:
                     switch (type) {
                         case ExerciseDataType.Belastung: return 1;
                         case ExerciseDataType.Custom: return 2; // <DoNotChange>
@@ -770,7 +767,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitKilometers:
+                case ExerciseParameterUnit.km:
                     switch (type) {
                         case ExerciseDataType.Belastung: return 2;
                         case ExerciseDataType.Custom: return 2; // <DoNotChange>
@@ -787,7 +784,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitMinutes:
+                case ExerciseParameterUnit.min:
                     // Duration/Time/Stopped-Pause, Dauer, Pulstimer
                     switch (type) {
                         case ExerciseDataType.Belastung: return 1;
@@ -804,7 +801,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitNone:
+                case ExerciseParameterUnit.empty:
                     // Alle ausser Laktatwerte
                     switch (type) {
                         case ExerciseDataType.Aerolution: return 0;
@@ -833,11 +830,11 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                         case ExerciseDataType.Winkel: return 0;
                         case ExerciseDataType.Zeitraum: return 0;
                         default:
-                            // UnitNone is accepted for every type. Unknown types get two decimal
+                            // "empty" is accepted for every type. Unknown types get two decimal
                             // places instead of an error.
                             return 2; // Custom
                     }
-                case ExerciseParameterUnit.UnitMetresPerSecond:
+                case ExerciseParameterUnit.msec:
                     // Belastung/Custom/Intensität/Speed/Puls
                     switch (type) {
                         case ExerciseDataType.Belastung: return 2;
@@ -854,7 +851,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitSeconds:
+                case ExerciseParameterUnit.sec:
                     switch (type) {
                         case ExerciseDataType.Belastung: return 0;
                         case ExerciseDataType.Custom: return 0;
@@ -872,7 +869,7 @@ namespace EvmeVio.Application.Workout.lanvaRio {
                             failMessage = string.Format(Application.LanvaRio3_UnitMismatch, GetUnitName(unit), GetTypeName(type));
                             return -1;
                     }
-                case ExerciseParameterUnit.UnitWatt:
+                case ExerciseParameterUnit.watt:
                     switch (type) {
                         case ExerciseDataType.Amplitude: return 1; // Amplitude/Einstellung
                         case ExerciseDataType.Belastung: return 1;
@@ -897,15 +894,15 @@ namespace EvmeVio.Application.Workout.lanvaRio {
 
         #region Specials
         private static string GetTypeName(ExerciseDataType type) {
-            return Tools.GetLocalizedEnumValue(type);
+            return Localization.Tools.GetLocalizedEnumValue(type);
         }
 
         private static string GetUnitName(ExerciseParameterUnit unit) {
-            return Tools.GetLocalizedEnumValue(unit);
+            return Localization.Tools.GetLocalizedEnumValue(unit);
         }
 
         private static string GetParameterType(ExerciseParameterType type) {
-            return Tools.GetLocalizedEnumValue(type);
+            return Localization.Tools.GetLocalizedEnumValue(type);
         }
         #endregion
 

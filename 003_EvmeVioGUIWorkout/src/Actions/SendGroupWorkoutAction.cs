@@ -16,7 +16,7 @@ using EvmeVio.Application.Workout.Params;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Workout.Exercises;
-using EvmeVio.GUI.Workout.Lanvario3;
+using EvmeVio.GUI.Workout.Exercises.LanvaRio3;
 using EvmeVio.GUI.Workout.Templates;
 using EvmeVio.Localization;
 

@@ -1,8 +1,5 @@
 using EvmeVio.GUI.Style.Controls;
-using EvmeVio.GUI.Style.Controls.CheckBox;
-using EvmeVio.GUI.Style.Controls.Charts;
 using EvmeVio.GUI.Style.Controls.ListBox;
-using EvmeVio.GUI.Style.Controls.Textbox;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 
 namespace EvmeVio.GUI.Workout.Archive

@@ -232,7 +232,7 @@ namespace EvmeVio.GUI.Workout.Configuration
                            Id = EvmeVio.Application.ApplicationHelperTools.CreateId(),
                            BothSided = true,
                            Contraindications = new PrideVo.EvmeVio.Vorerkrankungen.Data.Contraindication[0],
-                           PoolName = GlobalizationManager.Instance.GetString("workout", DictionaryType.Interface, "userpool.name"),
+                           PoolName = GlobalizationManager.Instance.GetString("workout", DictionaryType.UI, "userpool.name"),
                            Name = "",
                            UserDefined = true,
                        };

@@ -291,7 +291,7 @@ using System.ComponentModel;
 			WorkoutManager.Instance.Factory.ImportExerciseOverrides(openFileDialog.FileName);
 			// The list is rebuilt after an import so that the activation states and pictures
 			// reflect the imported settings. Only Muscular pools are reloaded.
-			FillPoolList(ExercisePool.PoolTypes.Muscular);
+			FillPoolList(ExercisePool.PoolTypes.Internal);
 		}
 
 		private void buttonResetOverridesForPool_Click(object sender, EventArgs e)
@@ -303,7 +303,7 @@ using System.ComponentModel;
 				WorkoutManager.Instance.Factory.ResetExerciseOverrides(GetSelectedPool());
 				// The list is rebuilt after the reset so the shown states match the reset
 				// settings.
-				FillPoolList(ExercisePool.PoolTypes.Muscular);
+				FillPoolList(ExercisePool.PoolTypes.Internal);
 			}
 		}
 
@@ -317,7 +317,7 @@ using System.ComponentModel;
 				WorkoutManager.Instance.Factory.ResetGlobalExerciseOverrides();
 				// This resets the settings of all pools, not just the selected one, so the whole
 				// list is rebuilt.
-				FillPoolList(ExercisePool.PoolTypes.Muscular);
+				FillPoolList(ExercisePool.PoolTypes.Internal);
 			}
 		}
 		#endregion

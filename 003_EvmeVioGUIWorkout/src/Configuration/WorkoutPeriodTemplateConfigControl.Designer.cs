@@ -1,6 +1,5 @@
 using EvmeVio.Localization;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.GUI.Style.Controls.ContentPanels;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.ListBox;

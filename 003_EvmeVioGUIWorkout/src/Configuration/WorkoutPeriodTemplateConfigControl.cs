@@ -18,6 +18,7 @@ using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.Localization;
 using EvmeVio.Application.Database;
 using EvmeVio.Modules.RequiredModules.Trainingsziele;
+using ReminderConfig = EvmeVio.Application.Reminder.ReminderConfig;
  
 namespace EvmeVio.GUI.Workout.Configuration
 {

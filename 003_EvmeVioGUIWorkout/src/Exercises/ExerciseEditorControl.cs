@@ -11,8 +11,6 @@ using EvmeVio.Application.Broker;
 using EvmeVio.Application.CalendarSync;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.DataObjects.Checks;
-using EvmeVio.Application.LanvaRio.Workout;
 using EvmeVio.Application.Printing;
 using EvmeVio.Application.SyncServices;
 using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
@@ -31,7 +29,7 @@ using EvmeVio.GUI.Workout.Configuration;
 using EvmeVio.GUI.Workout.Exercises.ExerciseList;
 using EvmeVio.GUI.Workout.Exercises.ExerciseTree;
 using EvmeVio.GUI.Workout.Exercises.ScheduleProgress;
-using EvmeVio.GUI.Workout.Lanvario3;
+using EvmeVio.GUI.Workout.Exercises.LanvaRio3;
 using EvmeVio.GUI.Workout.Properties;
 using EvmeVio.Localization;
 
@@ -1393,7 +1391,7 @@ namespace EvmeVio.GUI.Workout.Exercises
         {
             var dialog = new ScheduleProgressView(this);
             if (EvmeVioUI.Instance.ShowDialog(dialog, Application.Globalization.GlobalizationManager.Instance.GetString("workout",
-                    Application.Globalization.DictionaryType.Default, "scheduleActions.headerSchedule"), 1000, 600, true, true) ==
+                    Application.Globalization.DictionaryType.System, "scheduleActions.headerSchedule"), 1000, 600, true, true) ==
                 DialogResult.OK)
             {
                 var scheduleProgressActions = dialog.GetScheduleProgressCommands();
@@ -1848,7 +1846,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             }
 
             Exercises.LanvaRio3.ValidateWorkoutParameter.CheckText(oskTextBoxTabatas,
-                ParameterConversion.GetAllowedUnits(ExerciseDataType.INTEGER));
+                ParameterConversion.GetAllowedUnits(ExerciseDataType.Wiederholungen));
             var unit = string.Empty;
             var value = Exercises.LanvaRio3.ValidateWorkoutParameter.GetTextBoxValue(oskTextBoxTabatas, out unit);
             oskTextBoxTabatas.ForeColor = EvmeVioStyle.DefaultTextColor;

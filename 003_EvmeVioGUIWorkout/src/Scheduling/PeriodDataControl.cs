@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.Reminder;
-using EvmeVio.Application.UseCases;
 using EvmeVio.Application.Workout;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.ListBox;

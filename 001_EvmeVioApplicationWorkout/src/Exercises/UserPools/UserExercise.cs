@@ -14,21 +14,21 @@ namespace EvmeVio.Application.Workout.Exercises.UserPools
   [DataTable("UserExercises")]
   public class UserExercise : Database.AbstractDataObject
   {
-    [DataField("ExerciseDescription", false, DataFieldTypes.String)]
+    [DataField("ExerciseDescription", false, DataFieldTypes.Text)]
     public string Description;
     /// <summary>
     /// 36 characters fits a GUID in its standard hyphenated text form; the index is unique.
     /// </summary>
-    [DataField("ExerciseId", true, DataFieldTypes.FixString, 36), DataFieldIndex("ExerciseId", true)]
+    [DataField("ExerciseId", true, DataFieldTypes.VarChar, 36), DataFieldIndex("ExerciseId", true)]
     public string ExerciseId;
 
-    [DataField("ExerciseOwner", true, DataFieldTypes.FixString, 50), DataFieldIndex("ExerciseOwner", false)]
+    [DataField("ExerciseOwner", true, DataFieldTypes.VarChar, 50), DataFieldIndex("ExerciseOwner", false)]
     public string ExerciseOwner;
 
-    [DataField("ExerciseOwnerName", true, DataFieldTypes.FixString, 50)]
+    [DataField("ExerciseOwnerName", true, DataFieldTypes.VarChar, 50)]
     public string ExerciseOwnerName;
 
-    [DataField("ExerciseUserPoolId", true, DataFieldTypes.FixString, 36), DataFieldIndex("ExerciseUserPoolId", false)]
+    [DataField("ExerciseUserPoolId", true, DataFieldTypes.VarChar, 36), DataFieldIndex("ExerciseUserPoolId", false)]
     public string ExercisePoolId;
 
     [DataField("ExerciseGroup", false, DataFieldTypes.Integer)]
@@ -39,17 +39,17 @@ namespace EvmeVio.Application.Workout.Exercises.UserPools
 
     [DataField("ExerciseLevel", false, DataFieldTypes.Integer)]
     public int Level;
-    [DataField("ExerciseName", true, DataFieldTypes.FixString, 255)]
+    [DataField("ExerciseName", true, DataFieldTypes.VarChar, 255)]
     public string Name;
-    [DataField("ExerciseNumber", true, DataFieldTypes.FixString, 25)]
+    [DataField("ExerciseNumber", true, DataFieldTypes.VarChar, 25)]
     public string Number;
 
-    [DataField("ExerciseSetId", false, DataFieldTypes.FixString, 50)]
+    [DataField("ExerciseSetId", false, DataFieldTypes.VarChar, 50)]
     public string RecommendedSetId;
 
-    [DataField("ExerciseType", true, DataFieldTypes.FixString, 25)]
+    [DataField("ExerciseType", true, DataFieldTypes.VarChar, 25)]
     public string Type;
-    [DataField("ExerciseVideoLink", false, DataFieldTypes.FixString, 150)]
+    [DataField("ExerciseVideoLink", false, DataFieldTypes.VarChar, 150)]
     public string VideoLink;
 
     [DataField("PanoramaAvailable", false, DataFieldTypes.Boolean)]

@@ -16,14 +16,14 @@ namespace EvmeVio.Application.Workout.Exercises.UserPools
   {
     private static readonly ILog Logger = LogManager.GetLogger(typeof(UserExerciseImage));
 
-    [DataField("ImageId", false, DataFieldTypes.FixString, 45), DataFieldIndex(true)]
+    [DataField("ImageId", false, DataFieldTypes.VarChar, 45), DataFieldIndex(true)]
     public string ImageId;
 
     /// <summary>
     /// Declared as object for the database layer; the Image getter treats anything that is not a
     /// byte array as no image.
     /// </summary>
-    [DataField("ImageData", false, DataFieldTypes.BINARY)]
+    [DataField("ImageData", false, DataFieldTypes.Blob)]
     public object ImageData = new byte[0];
 
     /// <summary>

@@ -10,15 +10,15 @@ namespace EvmeVio.Application.Workout.Exercises.UserPools
   [DataTable("UserExercisePools")]
   public class UserPool : Database.AbstractDataObject
   {
-    [DataField("ExerciseUserPoolId", true, DataFieldTypes.FixString, 36)]
+    [DataField("ExerciseUserPoolId", true, DataFieldTypes.VarChar, 36)]
     public string ExercisePoolId;
-    [DataField("ExerciseUserPoolName", true, DataFieldTypes.FixString, 200)]
+    [DataField("ExerciseUserPoolName", true, DataFieldTypes.VarChar, 200)]
     public string ExercisePoolName;
-    [DataField("ExerciseUserPoolOwner", true, DataFieldTypes.FixString, 50)]
+    [DataField("ExerciseUserPoolOwner", true, DataFieldTypes.VarChar, 50)]
     public string ExercisePoolOwner;
-    [DataField("ExerciseUserPoolOwnerName", false, DataFieldTypes.FixString, 50)]
+    [DataField("ExerciseUserPoolOwnerName", false, DataFieldTypes.VarChar, 50)]
     public string ExercisePoolOwnerName;
-    [DataField("ExerciseUserPoolDescription", false, DataFieldTypes.FixString, 200)]
+    [DataField("ExerciseUserPoolDescription", false, DataFieldTypes.VarChar, 200)]
     public string ExercisePoolDescription;
   }
 }

@@ -28,7 +28,7 @@ namespace EvmeVio.GUI.Workout.Configuration.AttributeSets
                     // The title type is never offered as a choice.
                     if (typeName == "titel")
                         continue;
-                    _comboType.Items.Add(new SimpleTextListItem(GlobalizationManager.Instance.GetString("workout", DictionaryType.stable, "attributes." + typeName), (ExerciseDataType)type));
+                    _comboType.Items.Add(new SimpleTextListItem(GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "attributes." + typeName), (ExerciseDataType)type));
                 }
             }
 		}
@@ -84,7 +84,7 @@ namespace EvmeVio.GUI.Workout.Configuration.AttributeSets
                     _tbName.Text = _attrConfig.GlobalizedName;
                     IsLocked = _attrConfig.Locked;
                     // Only used for the log message; falls back to the List type name.
-                    var typeName = GetTypeName(_attrConfig.Type) ?? GetTypeName(ExerciseDataType.List);
+                    var typeName = GetTypeName(_attrConfig.Type) ?? GetTypeName(ExerciseDataType.Custom);
                     var found = false;
                     for (var i = 0; i < _comboType.Items.Count; i++)
                     {
@@ -109,7 +109,7 @@ namespace EvmeVio.GUI.Workout.Configuration.AttributeSets
 
 	    private static string GetTypeName(ExerciseDataType type)
 	    {
-            return EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("workout", DictionaryType.stable, "attributes." + type.ToString().ToLower());
+            return EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "attributes." + type.ToString().ToLower());
 	    }
 
 		public bool Readonly

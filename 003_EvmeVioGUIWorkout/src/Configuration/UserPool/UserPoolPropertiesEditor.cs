@@ -5,7 +5,6 @@ using System.IO;
 using EvmeVio.Application;
 using EvmeVio.Application.Actions;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Multimedia;
 using EvmeVio.Application.Tools.Imaging;
 using EvmeVio.Application.Workout;
 using EvmeVio.Application.Workout.Exercises;
@@ -54,7 +53,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
                     _currentPool = new ExercisePool
                     {
                         Id = ApplicationHelperTools.CreateId(),
-                        PoolType = ExercisePool.PoolTypes.User,
+                        PoolType = ExercisePool.PoolTypes.UserDefined,
                         PoolOwner = EvmeVioApplication.Instance.UserManager.GetCurrentLicense().ID,
                         PoolOwnerName = EvmeVioApplication.Instance.UserManager.GetCurrentUser().Name
                     };
@@ -102,17 +101,17 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
                 _backgroundPanel.BackColor = GUITools.GetColor(EvmeVioColors.EvmeVioCILightLight);
                 verticalLine1.ForeColor = GUITools.GetColor(EvmeVioColors.EvmeVioCI);
 
-                _buttonAdd.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.buttonAddUserExercise");
-                _buttonBack.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.buttonBackAndSavePool");
-                this._buttonLoadImage.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.buttonLoadImage");
-                this.toolBarButtonDelete.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.buttonDeleteUserExercise");
-                this.toolBarButtonEdit.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.buttonEditUserExercise");
-                this.toolBarButtonCopyExercise.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.buttonCopyUserExercise");
-                this.toolBarButtonPasteExercise.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.buttonPasteUserExercise");
+                _buttonAdd.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.buttonAddUserExercise");
+                _buttonBack.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.buttonBackAndSavePool");
+                this._buttonLoadImage.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.buttonLoadImage");
+                this.toolBarButtonDelete.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.buttonDeleteUserExercise");
+                this.toolBarButtonEdit.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.buttonEditUserExercise");
+                this.toolBarButtonCopyExercise.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.buttonCopyUserExercise");
+                this.toolBarButtonPasteExercise.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.buttonPasteUserExercise");
 
-                _labelHeadline.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.headline");
-                labelCatalogName.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.labelCatalogName");
-                labelDescription.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.Text, "Configuration.UserPool.UserPoolPropertiesEditor.labelCatalogDescription");
+                _labelHeadline.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.headline");
+                labelCatalogName.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.labelCatalogName");
+                labelDescription.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolPropertiesEditor.labelCatalogDescription");
 
                 // Paste is offered only after an exercise has been copied in this or an earlier
                 // editor; edit, delete and copy wait for a selection.

@@ -6,16 +6,13 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using EvmeVio.Application;
-using EvmeVio.Application.Application;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Tools.Imaging;
 using EvmeVio.Application.Workout;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.GUI.Controls;
-using EvmeVio.GUI.Controls.WebBrowser;
 using EvmeVio.GUI.Style.Controls.ListBox;
-using EvmeVio.GUI.Workout.Configuration.UserPool.Controls;
 using EvmeVio.Localization;
 using Image = System.Drawing.Image;
 using System.Configuration;
@@ -71,7 +68,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
                 Id = ApplicationHelperTools.CreateId(),
                 Name = Localization.Application.UserExercise_NewPool,
                 PoolDescription = string.Empty,
-                PoolType = Application.Workout.Exercises.ExercisePool.PoolTypes.User,
+                PoolType = Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined,
                 PoolOwner = user.Id,
                 PoolOwnerName = user.Name,
                 Exercises = new ExerciseInfo[] { }
@@ -108,7 +105,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             int newIndex = 0;
 
             this._listBoxUserPools.Items.Clear();
-            foreach (var pool in WorkoutManager.Instance.Factory.GetExercisePools(Application.Workout.Exercises.ExercisePool.PoolTypes.User))
+            foreach (var pool in WorkoutManager.Instance.Factory.GetExercisePools(Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined))
             {
                 Contract.Assume(pool != null);
                 Contract.Assume(pool.LogoImage != null);
@@ -268,7 +265,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             var newPath = ApplicationHelperTools.ProcessPath(WorkoutManager.Configuration.UserPoolPath);
             // This suffix is appended once to the pool name when a user pool with the same name
             // already exists.
-            var catalogCopy = GlobalizationManager.Instance.GetString("workout", DictionaryType.User, "Configuration.UserPool.UserPoolEditor.catalogCopy");
+            var catalogCopy = GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolEditor.catalogCopy");
             if (!Directory.Exists(newPath))
             {
                 Directory.CreateDirectory(newPath);
@@ -293,24 +290,24 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
                         }
                         // Namen des importierten Pools setzen
                         pool.Name = GlobalizationManager.Instance.GetString("workout",
-                                                           DictionaryType.User,
+                                                           DictionaryType.System,
                                                            "Configuration.UserPool.UserPoolEditor.importedOldStylePoolName");
                         // Counted before the rename is saved. nameCount also decides below whether
                         // exercise ids must be regenerated.
                         nameCount =
                             WorkoutManager.Instance.Factory.GetExercisePools(
-                                Application.Workout.Exercises.ExercisePool.PoolTypes.User).Count(p => p.Name == pool.Name);
+                                Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined).Count(p => p.Name == pool.Name);
                         if (nameCount > 0)
                         {
                             pool.Name += " " + catalogCopy;
                         }
                         pool.PoolDescription = GlobalizationManager.Instance.GetString("workout",
-                                                           DictionaryType.User,
+                                                           DictionaryType.System,
                                                            "Configuration.UserPool.UserPoolEditor.importedOldStylePoolDescription");
 
                         // neue (eindeutige) ID setzen
                         pool.Id = ApplicationHelperTools.CreateId();
-                        pool.PoolType = Application.Workout.Exercises.ExercisePool.PoolTypes.User;
+                        pool.PoolType = Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined;
                         pool.PoolOwner = EvmeVioApplication.Instance.UserManager.GetCurrentLicense().ID;
                         pool.PoolOwnerName = EvmeVioApplication.Instance.UserManager.GetCurrentUser().Name;
                     }
@@ -352,7 +349,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             }
             catch (Exception ex)
             {
-                this.ShowWarning(GlobalizationManager.Instance.GetString("workout", DictionaryType.User, "Configuration.UserPool.UserPoolEditor.error"), ex);
+                this.ShowWarning(GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolEditor.error"), ex);
             }
             finally
             {
@@ -391,7 +388,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             }
             catch (Exception ex)
             {
-                this.ShowWarning(GlobalizationManager.Instance.GetString("workout", DictionaryType.User, "Configuration.UserPool.UserPoolEditor.error"), ex);
+                this.ShowWarning(GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Configuration.UserPool.UserPoolEditor.error"), ex);
             }
             {
                 return Properties.Resources.NoImage_thumb;

@@ -202,13 +202,13 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
         {
             switch (exerciseDataType)
             {
-                case ExerciseDataType.REStufentest:
+                case ExerciseDataType.Pulsbereich:
                     // Only the internal pulse list is searched here, even when the external zone
                     // list is what the combo shows.
                     return _pulsZoneItems.Cast<ComboBoxColor.EntryItem>().Where(item =>
                         item != null && item.ExerciseDataFieldCode == exerciseDataFieldCode).Select(item => item.Id)
                         .FirstOrDefault();
-                case ExerciseDataType.AerolutionVo2Max:
+                case ExerciseDataType.Aerolution:
                     return _aerolutionItems.Cast<ComboBoxColor.EntryItem>().Where(item =>
                         item != null && item.ExerciseDataFieldCode == exerciseDataFieldCode).Select(item => item.Id)
                         .FirstOrDefault();
@@ -221,7 +221,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
         {
             switch (exerciseDataType)
             {
-                case ExerciseDataType.REStufentest:
+                case ExerciseDataType.Pulsbereich:
                     // The external list is used when the customer's selected pulse-limit source is
                     // an external test.
                     if (this.useZoneNamesFromExternalEvaluationResult() == false)
@@ -229,7 +229,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
                     else
                         return _externalZoneItems.ToArray();
 
-                case ExerciseDataType.AerolutionVo2Max:
+                case ExerciseDataType.Aerolution:
                     return _aerolutionItems.ToArray();
             }
 
@@ -250,16 +250,16 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
                 try
                 {
                     result.Add(new ComboBoxColor.EntryItem(itemIndex,
-                        GlobalizationManager.Instance.GetString("workout", DictionaryType.Workout,
+                        GlobalizationManager.Instance.GetString("workout", DictionaryType.System,
                             zoneIdentifier + zoneName),
-                        GlobalizationManager.Instance.GetString("workout", DictionaryType.Workout,
+                        GlobalizationManager.Instance.GetString("workout", DictionaryType.System,
                             zoneIdentifier + zoneName + "Command"),
-                        GlobalizationManager.Instance.GetString("workout", DictionaryType.Workout,
+                        GlobalizationManager.Instance.GetString("workout", DictionaryType.System,
                             zoneIdentifier + zoneName + "ImageID"),
                         GUITools.ColorFromArgbString(GlobalizationManager.Instance.GetString("workout",
-                            DictionaryType.Workout, zoneIdentifier + zoneName + "BackColor")),
+                            DictionaryType.System, zoneIdentifier + zoneName + "BackColor")),
                         GUITools.ColorFromArgbString(GlobalizationManager.Instance.GetString("workout",
-                            DictionaryType.Workout, zoneIdentifier + zoneName + "ForeColor"))));
+                            DictionaryType.System, zoneIdentifier + zoneName + "ForeColor"))));
                     // itemIndex only advances on success, so a zone whose entries fail to load is
                     // skipped without leaving a gap in Ids.
                     itemIndex++;
@@ -334,7 +334,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
         {
             // The breathing-gas list permits only listed zones; the pulse list also accepts typed
             // text.
-            this._comboBox.DropDownStyle = exerciseDataType == ExerciseDataType.AerolutionVo2Max
+            this._comboBox.DropDownStyle = exerciseDataType == ExerciseDataType.Aerolution
                 ? ComboBoxStyle.DropDownList
                 : ComboBoxStyle.DropDown;
             this._textBox.Visible = false;
@@ -351,7 +351,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
         {
             switch (exerciseDataType)
             {
-                case ExerciseDataType.REStufentest:
+                case ExerciseDataType.Pulsbereich:
                     return EditorModes.Combobox;
 
                 case ExerciseDataType.HHTTimeLoad:
@@ -363,7 +363,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
                 case ExerciseDataType.HHTZone:
                     break;
 
-                case ExerciseDataType.AerolutionVo2Max:
+                case ExerciseDataType.Aerolution:
                     return EditorModes.Combobox;
             }
 

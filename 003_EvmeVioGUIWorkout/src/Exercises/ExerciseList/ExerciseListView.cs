@@ -288,7 +288,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
 
                     for (int index = 0; index < exerciseListElement.Exercise.Data.Length; index++)
                     {
-                        if (exerciseListElement.Exercise.Data[index]?.Type == ExerciseDataType.NumberOfSets)
+                        if (exerciseListElement.Exercise.Data[index]?.Type == ExerciseDataType.Saetze)
                         {
                             // The value is written with the current culture's integer formatting.
                             exerciseListElement.Exercise.Data[index].Content = value.ToString();
@@ -405,7 +405,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
         /// </summary>
         private static void ExecuteCommandForDatafield(AttributeAction scheduleProgressAction, ExerciseDataSet[] data)
         {
-            if (scheduleProgressAction.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.row)
+            if (scheduleProgressAction.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInRows)
             {
                 for (int numberOfRow = 0; numberOfRow < scheduleProgressAction.NumberOfFieldsForAttribute; numberOfRow++)
                 {
@@ -460,7 +460,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
             if (selectedAction == GUI.Workout.Exercises.ScheduleProgress.AttributeAction.AttributeActions.NoChange)
                 return oldContent;
 
-            if (type == ExerciseDataType.ReminderForDate)
+            if (type == ExerciseDataType.Datum)
             {
                 // Reminder dates are converted as a whole, because date text must not be split on
                 // spaces.
@@ -498,14 +498,14 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
             // Fractions are kept to at most two decimals. Count-like types are rounded to whole
             // numbers. For example, 3 sets increased by 10% gives 3.3, which is written as "3".
             string format = "0.##";
-            if (type == ExerciseDataType.ScheduledForWeeks || type == ExerciseDataType.NumberOfSets ||
+            if (type == ExerciseDataType.Zeitraum || type == ExerciseDataType.Saetze ||
                 type == ExerciseDataType.ContraindicationsByPainCategories)
                 format = "0";
 
             // For reminder dates only IncreaseByValue has a meaning: it shifts the date by that
             // many days. The other known actions fall through to the generic switch below, and an
             // unknown action throws.
-            if (type == ExerciseDataType.ReminderForDate)
+            if (type == ExerciseDataType.Datum)
                 switch (selectedAction)
                 {
                     case GUI.Workout.Exercises.ScheduleProgress.AttributeAction.AttributeActions.NoChange:
@@ -720,7 +720,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
             foreach (ExerciseDataSet data in exerciseListElement.Exercise.Data)
             {
                 DateTime exerciseElementDateTime;
-                if (data != null && (data.Type == ExerciseDataType.ReminderForDate && DateTime.TryParse(data.Content, dateTimeFormatInfo,
+                if (data != null && (data.Type == ExerciseDataType.Datum && DateTime.TryParse(data.Content, dateTimeFormatInfo,
                         DateTimeStyles.NoCurrentDateDefault, out exerciseElementDateTime) &&
                     dateTime.CompareTo(exerciseElementDateTime) > 0))
                 {
@@ -1181,7 +1181,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
                 EvmeVioUI.Instance.ShowConfirm(
                     GlobalizationManager.Instance.GetString(
                         "workout",
-                        DictionaryType.Localization,
+                        DictionaryType.System,
                         "Exercises.ExerciseList.ExerciseListView.confirmExerciseLimit",
                         WorkoutManager.Configuration.MaxExerciseLimit.ToString(CultureInfo.InvariantCulture)));
 
@@ -1543,7 +1543,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
                 EvmeVioUI.Instance.ShowConfirm(
                     GlobalizationManager.Instance.GetString(
                         "workout",
-                        DictionaryType.Localization,
+                        DictionaryType.System,
                         "Exercises.ExerciseList.ExerciseListView.confirmExerciseLimit",
                         WorkoutManager.Configuration.MaxExerciseLimit.ToString(CultureInfo.InvariantCulture)));
 
@@ -1835,7 +1835,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
             _editor.ValidatedFormat = false;
 
             _editor.MultiLine = true;
-            _editor.ExerciseDataType = ExerciseDataType.AdditionalInformation;
+            _editor.ExerciseDataType = ExerciseDataType.Custom;
             _editor.Text = index == 0 ? additionalData.InfoText : additionalData.AlertText;
             _editor.Size = bounds.Size;
             // The editor is placed in client coordinates, so the scroll offset is added to the

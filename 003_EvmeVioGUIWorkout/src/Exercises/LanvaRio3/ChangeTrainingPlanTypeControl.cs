@@ -102,7 +102,7 @@ namespace EvmeVio.GUI.Workout.Exercises.LanvaRio3
                 {
                         new ExerciseParameter
                                {
-                                   ExerciseDataType = ExerciseDataType.Duration,
+                                   ExerciseDataType = ExerciseDataType.Dauer,
                                    Values = new List<string>(new[] { this.oskTextBoxDuration.Text })
                                },
                          new ExerciseParameter
@@ -112,7 +112,7 @@ namespace EvmeVio.GUI.Workout.Exercises.LanvaRio3
                                },
                                new ExerciseParameter
                                {
-                                   ExerciseDataType = ExerciseDataType.NumberOfSeries,
+                                   ExerciseDataType = ExerciseDataType.Saetze,
                                    Values = new List<string>(new[] { this.oskTextBoxTabatas.Text })
                                }
                 }
@@ -126,7 +126,7 @@ namespace EvmeVio.GUI.Workout.Exercises.LanvaRio3
             ValidateWorkoutParameter.CheckText(
              this.oskTextBoxTabatas,
              EvmeVio.Application.Workout.lanvaRio.ParameterConversion.GetAllowedUnits(
-                 ExerciseDataType.NumberOfSeries));
+                 ExerciseDataType.Saetze));
     
             string outMessage = string.Empty;
             double val = ValidateWorkoutParameter.GetTextBoxValue(
@@ -155,7 +155,7 @@ namespace EvmeVio.GUI.Workout.Exercises.LanvaRio3
         {
             ValidateWorkoutParameter.CheckText(
                     this.oskTextBoxDuration,
-                    EvmeVio.Application.Workout.lanvaRio.ParameterConversion.GetAllowedUnits(ExerciseDataType.Duration));
+                    EvmeVio.Application.Workout.lanvaRio.ParameterConversion.GetAllowedUnits(ExerciseDataType.Dauer));
         }
 
         private void oskTextBoxPause_TextChanged(object sender, EventArgs e)

@@ -22,7 +22,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
             // straight to the enum and back.
             foreach (var value in Enum.GetValues(typeof(AttributeAction.AttributeActions)))
             {
-                _comboBoxSelectedAction.Items.Add(GlobalizationManager.Instance.GetString("workout", DictionaryType.Dictionary, "scheduleActions." + value));
+                _comboBoxSelectedAction.Items.Add(GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "scheduleActions." + value));
             }
 
         }

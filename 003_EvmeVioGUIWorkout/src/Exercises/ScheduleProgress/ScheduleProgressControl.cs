@@ -8,9 +8,7 @@ using EvmeVio.Application.Workout;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.GUI.Controls.Common.Layout;
 using EvmeVio.GUI.Controls.Common.ToolBar;
-using EvmeVio.GUI.Controls.WorkoutEditorRelevant.Exercises;
 using EvmeVio.GUI.Style.Controls.Tabbing;
 using EvmeVio.Localization;
 
@@ -110,7 +108,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
         /// </summary>
         private static WorkoutSetCategory GetBaseCategory()
         {
-            WorkoutSetCategory baseCategory = new WorkoutSetCategory("", "", "", WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Horizontal);
+            WorkoutSetCategory baseCategory = new WorkoutSetCategory("", "", "", WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInColumns);
 
             if (WorkoutAttributeTemplateManager.Instance != null &&
                 WorkoutAttributeTemplateManager.Instance.CurrentWorkoutTemplateLayoutCategories != null &&
@@ -142,7 +140,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
             // 530.
             buttonAdjustDates.Location = new Point(parentWidth - 205, 4);
             buttonAdjustDates.TabIndex = 3;
-            buttonAdjustDates.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.gui_workout, "scheduleActions.buttonAdjustExerciseDates");
+            buttonAdjustDates.Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.UI, "scheduleActions.buttonAdjustExerciseDates");
             buttonAdjustDates.TextImageRelation = TextImageRelation.ImageBeforeText;
             buttonAdjustDates.UseVisualStyleBackColor = true;
             // Created hidden, so date shifting cannot be triggered from the header unless
@@ -269,7 +267,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                     if (o1 == null || o1.GetType() != typeof(GroupBox)) continue;
 
                     foreach (object o2 in ((GroupBox)o1).Controls)
-                        if (o2 != null && o2.GetType() == typeof(AttributeActionSelectorControl) && ((AttributeActionSelectorControl)o2).AttributeType == ExerciseDataType.DateTime)
+                        if (o2 != null && o2.GetType() == typeof(AttributeActionSelectorControl) && ((AttributeActionSelectorControl)o2).AttributeType == ExerciseDataType.Datum)
                         {
                             ((AttributeActionSelectorControl)o2).SetDateAdjustmentAction(numberOfDaysToAdjust);
                         }
@@ -322,8 +320,8 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                     foreach (SetAttributeConfiguration currentSetAttribute in setDefinition.Attributes)
                     {
                         // Wird auch der Typ "NoDataType" angezeigt (abhängig vom Typ und von der Ausrichtung)
-                        if (currentSetAttribute.Type != ExerciseDataType.NoDataType ||
-                            category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Horizontal)
+                        if (currentSetAttribute.Type != ExerciseDataType.Empty ||
+                            category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInColumns)
                         {
                             // Erstellen einen Attribut-Action
                             AttributeAction attributeAction = new AttributeAction
@@ -335,12 +333,12 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                                 SelectedAction = AttributeAction.AttributeActions.NoChange,
                                 Value = "",
                                 NumberOfFieldsForAttribute =
-                                    category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Vertical
+                                    category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInRows
                                         ? category.Columns
                                         : category.Rows,
                                 SelectedColumnsOrRows =
                                     new bool[
-                                        category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Vertical
+                                        category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInRows
                                             ? category.Columns
                                             : category.Rows],
                                 AttributeOrientation = category.AttributeOrientation,
@@ -421,8 +419,8 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                     foreach (SetAttributeConfiguration currentSetAttribute in currentSetDefinition.Attributes)
                     {
                         // Wird auch der Typ "NoDataType" angezeigt (abhängig vom Typ und von der Ausrichtung)
-                        if (currentSetAttribute.Type != ExerciseDataType.NoDataType ||
-                            category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Horizontal)
+                        if (currentSetAttribute.Type != ExerciseDataType.Empty ||
+                            category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInColumns)
                         {
                             // Erstellen einen Attribut-Action
                             AttributeAction attributeAction = new AttributeAction
@@ -434,12 +432,12 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                                 SelectedAction = AttributeAction.AttributeActions.NoChange,
                                 Value = "",
                                 NumberOfFieldsForAttribute =
-                                    category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Vertical
+                                    category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInRows
                                         ? category.Columns
                                         : category.Rows,
                                 SelectedColumnsOrRows =
                                     new bool[
-                                        category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Vertical
+                                        category.AttributeOrientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInRows
                                             ? category.Columns
                                             : category.Rows],
                                 AttributeOrientation = category.AttributeOrientation,
@@ -482,7 +480,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
             int usedAttributes = 0;
             foreach (SetAttributeConfiguration currentSetAttribute in attributes)
             {
-                if (currentSetAttribute.Type != ExerciseDataType.NoDataType)
+                if (currentSetAttribute.Type != ExerciseDataType.Empty)
                     usedAttributes++;
             }
             return usedAttributes;
@@ -500,7 +498,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
 
             category.Attributes = tableTemplate.Attributes.ToList();
 
-            if (orientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Horizontal)
+            if (orientation == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInColumns)
             {
                 category.Rows = baseCategory.Rows;
                 category.Columns = tableTemplate.Attributes.Length;
@@ -527,8 +525,8 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                 AutoSize = false,
                 Size = new Size(150, Font.Height + 5),
                 Text =
-                    GlobalizationManager.Instance.GetString("workout", DictionaryType.gui_workout,
-                                                            WorkoutAttributeTemplateManager.Instance.GetCurrentWorkoutTemplateOrientation() == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Horizontal
+                    GlobalizationManager.Instance.GetString("workout", DictionaryType.UI,
+                                                            WorkoutAttributeTemplateManager.Instance.GetCurrentWorkoutTemplateOrientation() == WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInColumns
                                                                 ? "table.zeilen"
                                                                 : "table.spalten")
             };
@@ -542,7 +540,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                 TextAlign = ContentAlignment.TopCenter,
                 AutoSize = false,
                 Size = new Size(150, Font.Height + 5),
-                Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.gui_workout, "table.labelAttribute")
+                Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.UI, "table.labelAttribute")
             };
         }
 
@@ -555,7 +553,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                 TextAlign = ContentAlignment.TopCenter,
                 AutoSize = false,
                 Size = new Size(150, Font.Height + 5),
-                Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.gui_workout, "table.labelValue")
+                Text = GlobalizationManager.Instance.GetString("workout", DictionaryType.UI, "table.labelValue")
             };
         }
 

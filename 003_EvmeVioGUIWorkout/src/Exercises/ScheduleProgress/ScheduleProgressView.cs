@@ -7,7 +7,6 @@ using EvmeVio.Application.Workout;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common.ToolBar;
-using EvmeVio.GUI.Controls.WorkoutEditorRelevant.Exercises;
 using EvmeVio.GUI.Style.Controls.Tabbing;
 
 namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress

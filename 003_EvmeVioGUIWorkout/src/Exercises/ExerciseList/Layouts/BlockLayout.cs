@@ -188,7 +188,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         /// </returns>
         public WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation GetWorkoutTemplateOrientation()
         {
-            return WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Portrait;
+            return WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInColumns;
         }
         #endregion
 
@@ -576,8 +576,8 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         {
             // Missing data or a null cell falls back to ResizeText.
             return this._exercise != null && this._exercise.Data != null && this._exercise.Data.Length > editorOverIndex
-                   ? (this._exercise.Data[editorOverIndex] != null ? this._exercise.Data[editorOverIndex].Type : ExerciseDataType.ResizeText)
-                   : ExerciseDataType.ResizeText;
+                   ? (this._exercise.Data[editorOverIndex] != null ? this._exercise.Data[editorOverIndex].Type : ExerciseDataType.Custom)
+                   : ExerciseDataType.Custom;
         }
 
         /// <summary>

@@ -56,7 +56,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
         public WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation GetWorkoutTemplateOrientation()
         {
-            return WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Horizontal;
+            return WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInColumns;
         }
 
         public int GetFieldIndexOffset()
@@ -134,7 +134,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
             // Attributes of type None are not counted, so they get no cell and the drawing loop
             // stops at the first one.
-            int attributeCount = System.Linq.Enumerable.Count(_attributeSets, attr => attr.Type != ExerciseDataType.None);
+            int attributeCount = System.Linq.Enumerable.Count(_attributeSets, attr => attr.Type != ExerciseDataType.Empty);
             // One extra slot is reserved because index 0 is unused and cells start at index 1,
             // matching GetFieldIndexOffset and GetFirstTabbingIndex.
             attributeCount++;
@@ -248,7 +248,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
             {
                 // Stops at the first None entry, so attributes after it get no label even if they
                 // have a type.
-                if (config.Type == ExerciseDataType.None) break;
+                if (config.Type == ExerciseDataType.Empty) break;
                 int xi = x;
                 // Labels run left to right at offsets 0, 110 and 220 and move to a new 25-pixel
                 // row every third attribute, in step with the cell rectangles set in Initialize.
@@ -280,11 +280,11 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         public ExerciseDataType GetEditableAreaType(int editorOverIndex)
         {
             if (_exercise?.Data == null || _exercise.Data.Length <= editorOverIndex)
-                return ExerciseDataType.None;
+                return ExerciseDataType.Empty;
 
             if (_exercise.Data[editorOverIndex] != null) return _exercise.Data[editorOverIndex].Type;
 
-            return ExerciseDataType.None;
+            return ExerciseDataType.Empty;
         }
 
         private void DrawCellContent(Graphics g, int x, int y, Brush textBrush)

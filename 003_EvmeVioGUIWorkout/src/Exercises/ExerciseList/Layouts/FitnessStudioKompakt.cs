@@ -52,7 +52,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
         public WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation GetWorkoutTemplateOrientation()
         {
-            return WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.Horizontal;
+            return WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInColumns;
         }
 
         public int GetLabelSpace()
@@ -117,7 +117,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
             foreach (var config in GetSet().Attributes)
             {
                 // Stops at the first None entry, so later attributes get no label.
-                if (config.Type == ExerciseDataType.None) break;
+                if (config.Type == ExerciseDataType.Empty) break;
 
                 // Every fifth attribute starts a new column 110 pixels to the right and resets to
                 // the top row, matching the cell columns set in Initialize.
@@ -220,7 +220,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
             if (_attributeSets == null || _attributeSets.Length == 0) return;
 
-            int attributeCount = System.Linq.Enumerable.Count(_attributeSets, attr => attr.Type != ExerciseDataType.None);
+            int attributeCount = System.Linq.Enumerable.Count(_attributeSets, attr => attr.Type != ExerciseDataType.Empty);
             // Slot 0 is reserved and left empty, so attribute n uses cell n.
             attributeCount++;
 
@@ -314,11 +314,11 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         public ExerciseDataType GetEditableAreaType(int editorOverIndex)
         {
             if (_exercise?.Data == null || _exercise.Data.Length <= editorOverIndex)
-                return ExerciseDataType.None;
+                return ExerciseDataType.Empty;
 
             if (_exercise.Data[editorOverIndex] != null) return _exercise.Data[editorOverIndex].Type;
 
-            return ExerciseDataType.None;
+            return ExerciseDataType.Empty;
         }
     }
 }

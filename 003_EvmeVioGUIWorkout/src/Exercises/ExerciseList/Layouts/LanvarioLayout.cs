@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using EvmeVio.Application;
 using EvmeVio.Application.Workout.Exercises;
-using EvmeVio.Application.Workout.WorkoutAttributeTemplateManager;
+using static EvmeVio.Application.Workout.WorkoutAttributeTemplateManager;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Style;
 using Newtonsoft.Json;
@@ -153,7 +153,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
                             g.DrawString(attributeSet.ToString(), NormalFont, textBrush, x + 5, rowNumber + 3);
                             rowNumber += TableRowHeight;
                         }
-                        else if (attributeSet.Type != ExerciseDataType.NoEditor)
+                        else if (attributeSet.Type != ExerciseDataType.Empty)
                         {
                             if (attributeSet.IsPyramidAttribute)
                             {
@@ -246,14 +246,14 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         {
             if (_editableAreas.Length <= editorOverIndex)
             {
-                return ExerciseDataType.NoEditor;
+                return ExerciseDataType.Empty;
             }
 
             // Slots reserved for pyramid sets but never filled are null and count as having no
             // editor.
             if (_editableAreas[editorOverIndex] == null)
             {
-                return ExerciseDataType.NoEditor;
+                return ExerciseDataType.Empty;
             }
 
             return _editableAreas[editorOverIndex].Type.Type;
@@ -286,7 +286,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
             {
                 // One row per attribute with an editor; a pyramid attribute still takes one row,
                 // since its cells sit side by side.
-                height = _attributeSets.Where(attr => attr.Type != ExerciseDataType.NoEditor).Sum(attr => TableRowHeight);
+                height = _attributeSets.Where(attr => attr.Type != ExerciseDataType.Empty).Sum(attr => TableRowHeight);
             }
             return height;
         }
@@ -342,7 +342,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
         public WorkoutTemplateAttributeOrientation GetWorkoutTemplateOrientation()
         {
-            return WorkoutTemplateAttributeOrientation.Vertical;
+            return WorkoutTemplateAttributeOrientation.AttributesInRows;
         }
 
         public void Initialize(AttributeTemplate template, ExerciseData exercise, string setId)
@@ -354,7 +354,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
             _attributeSets = GetSet().Attributes;
             if (_attributeSets != null && _attributeSets.Length > 0)
             {
-                int validAttributes = _attributeSets.Count(attr => attr.Type != ExerciseDataType.NoEditor);
+                int validAttributes = _attributeSets.Count(attr => attr.Type != ExerciseDataType.Empty);
                 if (setId != null && setId.ToLower().Contains("pyramid"))
                 {
 

@@ -1,4 +1,4 @@
-using EvmeVio.Application.Workout.WorkoutAttributeTemplateManager;
+using static EvmeVio.Application.Workout.WorkoutAttributeTemplateManager;
 
 namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 {
@@ -20,7 +20,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 		}
 		public override WorkoutTemplateAttributeOrientation GetWorkoutTemplateOrientation()
 		{
-			return WorkoutTemplateAttributeOrientation.Horizontal;
+			return WorkoutTemplateAttributeOrientation.AttributesInColumns;
 		}
 	}
 }

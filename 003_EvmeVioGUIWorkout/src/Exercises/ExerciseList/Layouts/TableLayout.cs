@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using EvmeVio.Application;
 using EvmeVio.Application.Workout.Exercises;
-using EvmeVio.Application.Workout.WorkoutAttributeTemplateManager;
+using static EvmeVio.Application.Workout.WorkoutAttributeTemplateManager;
 using EvmeVio.GUI.Controls;
 using Newtonsoft.Json;
 
@@ -84,7 +84,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 		}
 		public virtual WorkoutTemplateAttributeOrientation GetWorkoutTemplateOrientation()
 		{
-			return WorkoutTemplateAttributeOrientation.Vertical;
+			return WorkoutTemplateAttributeOrientation.AttributesInRows;
 		}
 		public int GetLabelSpace()
 		{
@@ -140,7 +140,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 			int height = 0;
 			if (_attributeSets != null && _attributeSets.Length > 0)
 			{
-				height = _attributeSets.Where(attr => attr.Type != ExerciseDataType.NoEditor).Sum(attr => TableRowHeight);
+				height = _attributeSets.Where(attr => attr.Type != ExerciseDataType.Empty).Sum(attr => TableRowHeight);
 			}
 			return height;
 		}
@@ -213,7 +213,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 			_attributeSets = GetSet().Attributes;
 			if (_attributeSets != null && _attributeSets.Length > 0)
 			{
-				int validAttributes = _attributeSets.Count(attr => attr.Type != ExerciseDataType.NoEditor);
+				int validAttributes = _attributeSets.Count(attr => attr.Type != ExerciseDataType.Empty);
 				// Only attributes with an editor get cells; area index / Columns gives the row.
 				_editableAreas = new Rectangle[validAttributes * Columns];
 
@@ -262,7 +262,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
 						rowNumber++;
 					}
-					else if (attributeSet.Type != ExerciseDataType.NoEditor)
+					else if (attributeSet.Type != ExerciseDataType.Empty)
 					{
 						int top = y + rowNumber * TableRowHeight;
 						Point p1 = new Point(x + TableWidth, top);

@@ -217,13 +217,13 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 
             // Non-short-circuit | so every button's hover flag updates even after an earlier one
             // changed.
-            redraw = redraw | CheckOverButton(position, _deleteButton, ref _deleteOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.Name, "Exercises.ExerciseList.ListElements.CountListElement.tooltipDeleteExercise"));
-            redraw = redraw | CheckOverButton(position, _moveDownButton, ref _moveDownOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.Name, "Exercises.ExerciseList.ListElements.CountListElement.tooltipMoveExerciseDown"));
-            redraw = redraw | CheckOverButton(position, _moveUpButton, ref _moveUpOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.Name, "Exercises.ExerciseList.ListElements.CountListElement.tooltipMoveExerciseUp"));
+            redraw = redraw | CheckOverButton(position, _deleteButton, ref _deleteOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipDeleteExercise"));
+            redraw = redraw | CheckOverButton(position, _moveDownButton, ref _moveDownOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipMoveExerciseDown"));
+            redraw = redraw | CheckOverButton(position, _moveUpButton, ref _moveUpOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipMoveExerciseUp"));
             // Hover is tracked even when paste or copy is hidden, so a click in their hidden area
             // still counts.
-            redraw = redraw | CheckOverButton(position, PasteButton, ref _pasteOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.Name, "Exercises.ExerciseList.ListElements.CountListElement.tooltipPasteExercise"));
-            redraw = redraw | CheckOverButton(position, CopyButton, ref _copyOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.Name, "Exercises.ExerciseList.ListElements.CountListElement.tooltipCopyExercise"));
+            redraw = redraw | CheckOverButton(position, PasteButton, ref _pasteOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipPasteExercise"));
+            redraw = redraw | CheckOverButton(position, CopyButton, ref _copyOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipCopyExercise"));
 
             if (redraw)
             {

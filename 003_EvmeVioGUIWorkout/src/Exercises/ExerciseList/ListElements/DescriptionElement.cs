@@ -84,7 +84,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
         public override void Focus(bool forward)
         {
             _editorIndex = 0;
-            OnShowEditor(_editableAreas[_editorIndex], true, Text, ExerciseDataType.Name, false);
+            OnShowEditor(_editableAreas[_editorIndex], true, Text, ExerciseDataType.Titel, false);
         }
 
         public override void DrawElement(Graphics g, Rectangle clip, bool over)
@@ -161,7 +161,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 
             if (_areaIndex == 0)
             {
-                OnShowEditor(_editableAreas[_areaIndex], true, Text, ExerciseDataType.Name, false);
+                OnShowEditor(_editableAreas[_areaIndex], true, Text, ExerciseDataType.Titel, false);
             }
         }
 

@@ -571,7 +571,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
                 switch (_areaIndex)
                 {
                     case 0:
-                        OnShowEditor(_layoutAreas[0], true, Exercise.Description, ExerciseDataType.Text, _layout.GetType() == typeof(Layouts.LanvarioLayout));
+                        OnShowEditor(_layoutAreas[0], true, Exercise.Description, ExerciseDataType.Custom, _layout.GetType() == typeof(Layouts.LanvarioLayout));
                         break;
                     case 1:
                         if (_additionalAreaIndex != -1)
@@ -615,7 +615,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
                     .Select(
                         c =>
                             new MenuItem(
-                                GlobalizationManager.Instance.GetString("workout", DictionaryType.Client,
+                                GlobalizationManager.Instance.GetString("workout", DictionaryType.System,
                                     "sets." + c.trainingSet.Id),
                                 (obj, args) => SwitchCategory(((MenuItem)obj).Parent, c.trainingSet.Id)) { RadioCheck = true, Checked = Exercise.CategoryId == c.trainingSet.Id })
                     .ToArray());

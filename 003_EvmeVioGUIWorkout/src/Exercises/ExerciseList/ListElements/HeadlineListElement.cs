@@ -78,7 +78,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 		{
 			// Editor
 			_editorIndex = 0;
-			OnShowEditor(_editableAreas[_editorIndex], false, Text, ExerciseDataType.Headline, false);
+			OnShowEditor(_editableAreas[_editorIndex], false, Text, ExerciseDataType.Titel, false);
 		}
 
 		/// <summary>
@@ -159,7 +159,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 				// index is remembered so the returned text goes to the right field.
 				_editorIndex = _areaIndex;
 				if (_areaIndex == 0)
-					OnShowEditor(_overArea, false, Text, ExerciseDataType.Headline, false);
+					OnShowEditor(_overArea, false, Text, ExerciseDataType.Titel, false);
 			}
 		}
 

@@ -82,7 +82,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             // Index 0 must be set before the editor opens so that edits from this editor reach
             // Text.
             _editorIndex = 0;
-            OnShowEditor(_editableAreas[_editorIndex], false, Text, ExerciseDataType.HtmlText, false);
+            OnShowEditor(_editableAreas[_editorIndex], false, Text, ExerciseDataType.Custom, false);
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             // coordinates as _editableAreas.
             if (_areaIndex == 0)
             {
-                OnShowEditor(_overArea, false, Text, ExerciseDataType.HtmlText, false);
+                OnShowEditor(_overArea, false, Text, ExerciseDataType.Custom, false);
             }
         }
 

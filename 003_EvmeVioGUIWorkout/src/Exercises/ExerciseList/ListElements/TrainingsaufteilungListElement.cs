@@ -153,7 +153,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
                         if (icon != null)
                             g.DrawImage(icon, new Rectangle(textX, textY, 20, 20),
                                 new Rectangle(0, 0, icon.Width, icon.Height), GraphicsUnit.Pixel);
-                        var name = GlobalizationManager.Instance.GetString("workout", DictionaryType.Gui, "sets." + set.Id);
+                        var name = GlobalizationManager.Instance.GetString("workout", DictionaryType.UI, "sets." + set.Id);
                         g.DrawString(name + ":", Font, brush, textX, textY);
                         if (value != -1)
                             g.DrawString(value + "%", Font, brush, textX + 150, textY);

@@ -131,7 +131,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 
 			// Überschrift
 			using (Font textFont = new(Font.FontFamily, 12))
-				PlaceText(g, textFont, brush, clipRectangle.X + 200, clipRectangle.Y + XOffsetLabel , GlobalizationManager.Instance.GetString("workout", DictionaryType.Target, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.WorkoutBlockHeadline"));
+				PlaceText(g, textFont, brush, clipRectangle.X + 200, clipRectangle.Y + XOffsetLabel , GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.WorkoutBlockHeadline"));
 
 			// Wenn nicht im Editor den ZaltaTec malen.
 			if (ViewMode != ExerciseViewMode.Full)
@@ -176,9 +176,9 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 				int contentX = clipRectangle.X + x;
 				g.DrawImageUnscaled(bar, contentX, y + 110);
 				using(SolidBrush grayBrush = new SolidBrush(EvmeVioStyle.Gray_50))
-					PlaceText(g, Font, grayBrush, contentX, y, GlobalizationManager.Instance.GetString("workout", DictionaryType.Target, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsTypeDescription." + _zaltaTecResult.ZaltaTecResult.RecommendedSportsType.ToString()));
-				PlaceText(g, Font, brush, contentX, y + 60, GlobalizationManager.Instance.GetString("workout", DictionaryType.Target, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsTypeDescription." + _zaltaTecResult.ZaltaTecResult.RecommendedSportsType.ToString() + "." + _zaltaTecResult.ZaltaTecResult.RatioType.ToString()));
-				PlaceText(g, Font, brush, contentX, y + 80, GlobalizationManager.Instance.GetString("workout", DictionaryType.Target, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsIntensity." + _zaltaTecResult.ZaltaTecResult.SportsIntensity.ToString()));
+					PlaceText(g, Font, grayBrush, contentX, y, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsTypeDescription." + _zaltaTecResult.ZaltaTecResult.RecommendedSportsType.ToString()));
+				PlaceText(g, Font, brush, contentX, y + 60, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsTypeDescription." + _zaltaTecResult.ZaltaTecResult.RecommendedSportsType.ToString() + "." + _zaltaTecResult.ZaltaTecResult.RatioType.ToString()));
+				PlaceText(g, Font, brush, contentX, y + 80, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsIntensity." + _zaltaTecResult.ZaltaTecResult.SportsIntensity.ToString()));
 			}
 			brush.Dispose();
 		}
