@@ -80,7 +80,7 @@ namespace EvmeVio.Application.Interfaces.Lookinbody
             Clipboard.SetText(this._currentUserId, TextDataFormat.Text);
             if(!File.Exists(LookinbodyPath))
             {
-                EvmeVioUI.Instance.ShowError(Localization.Application.LookinBodyInterface_ExeNotFoundHeadline, string.Format(Localization.Application.LookinBodyInterface_ExeNotFoundMessage, LookinbodyPath));
+                EvmeVioUI.Instance.ShowError(Localization.Application.LookinBodyInterface_ExeNotFoundHeadline, string.Format(Localization.Application.LookinBodyInterface_ExeNotFoundMessage, LookinbodyPath), null);
                 return;
             }
             System.Diagnostics.Process.Start(LookinbodyPath);

@@ -97,7 +97,7 @@ namespace EvmeVio.Application.Interfaces.InBody2017
         internal void SetStatusBarIcon(bool isActive)
         {
             EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(
-                StatusInfoType.Interfaces,
+                StatusInfoType.IconText,
                 isActive ? EvmeVio.Localization.Application.Inbody2017_Active : EvmeVio.Localization.Application.Inbody2017_InActive,
                 "InBody2017", isActive ? Properties.Resources.InBodyIconActive : Properties.Resources.InBodyIconInactive));
         }

@@ -491,9 +491,8 @@ namespace EvmeVio.Application.Interfaces.InBody2017
                 // A null provider means the current culture is used for parsing. Example:
                 // "2017/03/05" with "09:15:30" gives 2017-03-05 09:15:30.
                 bool dateParsed = DateTime.TryParseExact(rawDate, "yyyy/MM/dd", null, DateTimeStyles.None, out workingDate);
-                // "hh" is a 12-hour pattern, so hours 13 to 23 fail to parse and the whole
-                // timestamp falls back to DateTime.Now.
-                bool timeParsed = DateTime.TryParseExact(rawTime, "hh:mm:ss", null, DateTimeStyles.None, out workingTime);
+                // 24-hour time, e.g. "14:05:00".
+                bool timeParsed = DateTime.TryParseExact(rawTime, "HH:mm:ss", null, DateTimeStyles.None, out workingTime);
                 if (dateParsed && timeParsed)
                 {
                     // Only the time-of-day part of workingTime is added, since TryParseExact puts

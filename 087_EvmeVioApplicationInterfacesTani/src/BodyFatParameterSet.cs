@@ -1,4 +1,3 @@
-using EvmeVio.Utilities;
 
 namespace EvmeVio.Application.Interfaces.Tanita
 {

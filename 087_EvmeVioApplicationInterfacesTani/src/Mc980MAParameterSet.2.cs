@@ -1,5 +1,3 @@
-using EvmeVioCustomer;
-using XmlSerializer = EvmeVio.Application.Support.XmlSerializer;
 
 namespace EvmeVio.Application.Interfaces.Tanita
 {

@@ -302,9 +302,9 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 gender == EvmeVioCustomer.GenderType.Female
                     ? TanitaController.TanitaGender.Female
                     : TanitaController.TanitaGender.Male,
-                bodytype == TanitaController.TanitaBodyType.Athlete
-                    ? TanitaBodytype.Athlete
-                    : TanitaBodytype.Normal,
+                bodytype == TanitaController.TanitaBodyType.Athlethic
+                    ? TanitaBodytype.Athlet
+                    : TanitaBodytype.Standard,
                 size,
                 age,
                 taraValue,

@@ -284,7 +284,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         {
             return new bf350ParameterSet(mode,
                                             gender == EvmeVioCustomer.GenderType.Male ? TanitaController.TanitaGender.Male : TanitaController.TanitaGender.Female,
-                                            bodytype == TanitaController.TanitaBodyType.Standard ? TanitaBodytype.Standard : TanitaBodytype.Athlete,
+                                            bodytype == TanitaController.TanitaBodyType.Standard ? TanitaBodytype.Standard : TanitaBodytype.Athlet,
                                             size,
                                             age,
                                             taraValue,

@@ -11,7 +11,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using EvmeVio.Utilities;
 
 namespace EvmeVio.Application.Interfaces.Tanita
 {

@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using System.Xml;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Interfaces.Tanita.Controls;
-using EvmeVio.Application.Support;
 using EvmeVio.GUI.Controls;
-using EvmeVioCustomer;
-using XmlSerializer = EvmeVio.Application.Support.XmlSerializer;
 
 namespace EvmeVio.Application.Interfaces.Tanita
 {
@@ -132,7 +129,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         private void SetStatusBarIcon()
         {
-            EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Tanita
+            EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.IconText
                 , IsActive ? GlobalizationManager.Instance.GetString(typeof(TanitaInterface), "IconActive") : GlobalizationManager.Instance.GetString(typeof(TanitaInterface), "IconInActive")
                 , "Tanita"
                 , IsActive ? Properties.Resources.TanitaActive : Properties.Resources.TanitaInActive));

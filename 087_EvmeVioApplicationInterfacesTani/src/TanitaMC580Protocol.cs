@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using EvmeVio.Application.Interfaces.Tanita.Controls;
 using log4net;
-using EvmeVioCustomer;
+using static EvmeVio.Application.Interfaces.Tanita.EvmeVioCustomer;
 using System.Globalization;
 
 namespace EvmeVio.Application.Interfaces.Tanita

@@ -265,7 +265,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
             TanitaController.TanitaBodyType bodytype, double size, int age, double taraValue, int targetPercentage,
             bool weightOnly, object[] additionalParameters)
         {
-            return new Mc980MAParameterSet(mode,gender == EvmeVioCustomer.GenderType.Male? TanitaController.TanitaGender.Male:TanitaController.TanitaGender.Female, bodytype == TanitaController.TanitaBodyType.Normal? TanitaBodytype.Normal: TanitaBodytype.Athlet, 
+            return new Mc980MAParameterSet(mode,gender == EvmeVioCustomer.GenderType.Male? TanitaController.TanitaGender.Male:TanitaController.TanitaGender.Female, bodytype == TanitaController.TanitaBodyType.Standard? TanitaBodytype.Standard: TanitaBodytype.Athlet, 
                 size, age, taraValue, targetPercentage, weightOnly);
         }
 

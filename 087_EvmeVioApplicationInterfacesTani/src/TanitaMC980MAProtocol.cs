@@ -395,12 +395,12 @@ namespace EvmeVio.Application.Interfaces.Tanita
             object[] additionalParameters)
         {
             return new Mc980MAParameterSet(mode,
-                (gender == EvmeVioCustomer.GenderType.male
+                (gender == EvmeVioCustomer.GenderType.Male
                     ? TanitaController.TanitaGender.Male
                     : TanitaController.TanitaGender.Female),
                 (bodytype == TanitaController.TanitaBodyType.Standard
                     ? TanitaBodytype.Standard
-                    : TanitaBodytype.Athlete),
+                    : TanitaBodytype.Athlet),
                 size,
                 age,
                 taraValue,

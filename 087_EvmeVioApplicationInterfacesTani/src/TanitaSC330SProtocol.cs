@@ -9,8 +9,7 @@ using System.Windows.Forms;
 using log4net;
 using EvmeVio.Application.Interfaces.Tanita.Controls;
 using EvmeVio.Application.Interfaces.Tanita.Properties;
-using EvmeVioCustomer;
-using XmlSerializer = EvmeVio.Application.Support.XmlSerializer;
+using static EvmeVio.Application.Interfaces.Tanita.EvmeVioCustomer;
 
 
 namespace EvmeVio.Application.Interfaces.Tanita
@@ -242,7 +241,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         public BodyFatParameterSet ParameterSetFactory(int mode, GenderType gender, TanitaController.TanitaBodyType bodytype, double size, int age, double taraValue, int targetPercentage, bool weightOnly, object[] additionalParameters)
         {
             // Body types other than StandardBodytype are all mapped to Athletes.
-            return new Mc980MAParameterSet(mode, gender == GenderType.Male ? TanitaController.TanitaGender.Male : TanitaController.TanitaGender.Female, bodytype == TanitaController.TanitaBodyType.StandardBodytype ? TanitaBodytype.Standard : TanitaBodytype.Athletes, size, age, taraValue, targetPercentage, weightOnly);
+            return new Mc980MAParameterSet(mode, gender == GenderType.Male ? TanitaController.TanitaGender.Male : TanitaController.TanitaGender.Female, bodytype == TanitaController.TanitaBodyType.Standard ? TanitaBodytype.Standard : TanitaBodytype.Athlet, size, age, taraValue, targetPercentage, weightOnly);
         }
 
         public StatusMessageType ParseResultstringForStatusMessage(out string value, string resultstring)

@@ -48,7 +48,7 @@ namespace EvmeVio.Application.Interfaces.InBody2017.Controls
             checkBoxActivate.Text = Application.UserConfig_Inbody2017CheckboxActivate;
             // Only a DEMO license leaves the checkbox usable and preselected; any other license
             // forces it off and locked.
-            if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == EvmeVio.Application.Dongle.VersionType.DEMO)
+            if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == EvmeVio.Application.Dongle.VersionType.Demo)
             {
                 checkBoxActivate.Enabled = true;
                 checkBoxActivate.Checked = true;

@@ -50,7 +50,7 @@ namespace EvmeVio.Application.Interfaces.InBody.Controls
 
 			this.checkBoxActivate.Text = Globalization.GlobalizationManager.Instance.GetString(typeof(InBodyUserConfigControl), "activate");
 
-			if(EvmeVio.Application.EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == Dongle.VersionType.Pro)
+			if(EvmeVio.Application.EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == Dongle.VersionType.Professional)
 			{
 				this.checkBoxActivate.Enabled = false;
 				this.checkBoxActivate.Checked = true;
@@ -98,7 +98,7 @@ namespace EvmeVio.Application.Interfaces.InBody.Controls
 
 		private void CheckForProVersionAndSetCheckboxIsActive(InBodyUserConfig config)
 		{
-			if(EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == Dongle.VersionType.Pro)
+			if(EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == Dongle.VersionType.Professional)
 			{
 				this.checkBoxActivate.Checked = config.IsActive;
 				this.checkBoxActivate.Enabled = false;

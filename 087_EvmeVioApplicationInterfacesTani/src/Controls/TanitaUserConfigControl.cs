@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Configuration;
-using EvmeVio.Application.Configuration.ConfigurationFactories;
 using EvmeVio.Application.Dongle;
 using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Logging;
 using EvmeVio.GUI.Controls;
 using log4net;
 
@@ -50,7 +48,7 @@ namespace EvmeVio.Application.Interfaces.Tanita.Controls
             }
             // Only a professional licence enables the checkbox, and then it starts checked; any
             // other licence keeps it unchecked and disabled.
-            if(EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == VersionType.Pro)
+            if(EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == VersionType.Professional)
             {
                 checkBoxActivate.Enabled = true;
                 checkBoxActivate.Checked = true;
@@ -160,7 +158,7 @@ namespace EvmeVio.Application.Interfaces.Tanita.Controls
 
         private void CheckForProVersion(TanitaInterfaceUserConfig config)
         {
-             if(EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == VersionType.Pro)
+             if(EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == VersionType.Professional)
              {
                 checkBoxActivate.Checked = config.IsActive;
                 checkBoxActivate.Enabled = true;

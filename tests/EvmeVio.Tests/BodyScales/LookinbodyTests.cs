@@ -1,0 +1,62 @@
+using System;
+using EvmeVio.Application.Interfaces.Lookinbody;
+using EvmeVio.Tests.InbodyService;
+using Xunit;
+
+namespace EvmeVio.Tests.BodyScales
+{
+    /// <summary>
+    /// The Lookinbody interface reaches the InBody service of this machine (its ServiceHost setting):
+    /// a measurement the InBody device sends to the service (as stubs/BodyScaleStandIns/inbody-device.sh
+    /// does) is found for the customer's InBody id, fetched and parsed into the customer's body data.
+    /// </summary>
+    [Collection(ServiceCollection)]
+    public class LookinbodyTests
+    {
+        /// <summary>One InBody service for the Lookinbody tests.</summary>
+        public const string ServiceCollection = "BodyScales.InbodyService";
+        private readonly InbodyServiceHost _service;
+
+        public LookinbodyTests(InbodyServiceHost service)
+        {
+            _service = service;
+        }
+
+        internal static string SendMeasurement(InbodyServiceHost service, string weight)
+        {
+            var user = Guid.NewGuid().ToString("N").Substring(0, 10);
+            service.Post("inbodyapi/setinbodydata", "{\"EId\":\"SN-1\",\"Id\":\"" + user + "\",\"DateTimes\":\"20240305081500\"," +
+                "\"InBodyData\":[{\"Name\":\"Erika Muster\",\"User_id\":\"" + user + "\",\"DateTimes\":\"20240305081500\"," +
+                "\"EQUIP\":\"InBody570\",\"Wt\":\"" + weight + "\",\"BFM\":\"17.6\",\"PBF\":\"27.4\",\"BMI\":\"22.7\",\"Ht\":\"168\"}]}");
+            return user;
+        }
+
+        [Fact]
+        public void MeasurementFromTheServiceBecomesBodyData()
+        {
+            var proxy = new LookinBodyServerProxy { Server = _service.Client.BaseAddress.Authority };
+            var user = Guid.NewGuid().ToString("N").Substring(0, 10);
+            Assert.Null(proxy.FetchLastMeasureId(user));
+
+            user = SendMeasurement(_service, "64.2");
+            var measure = proxy.GetByMeasureId(proxy.FetchLastMeasureId(user));
+            Assert.Equal(user, measure.InBodyUserId);
+            Assert.Equal("InBody570", measure.MeasureData.EQUIP);
+
+            var body = measure.MeasureData.ToEvmeVioBodyCompositionType();
+            Assert.Equal(64.2, body.Weight);
+            Assert.Equal(27.4, body.BodyFatPercentage);
+            Assert.Equal(168, body.SizeInCm);
+            Assert.Equal(-1, body.MuscleMass);
+
+            // A record without a weight gives no body data; an unknown check is an error.
+            Assert.Null(new InbodyData { BFM = "17.6" }.ToEvmeVioBodyCompositionType());
+            Assert.ThrowsAny<Exception>(() => proxy.GetByMeasureId("unknown"));
+        }
+    }
+
+    [CollectionDefinition(LookinbodyTests.ServiceCollection)]
+    public class LookinbodyServiceCollection : ICollectionFixture<InbodyServiceHost>
+    {
+    }
+}
