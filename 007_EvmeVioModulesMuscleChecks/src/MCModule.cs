@@ -7,7 +7,6 @@ using EvmeVio.Application.Broker;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Modules;
 using EvmeVio.Modules.MuscleChecks.Summary;
-using EvmeVio.Application.Statistics.Watchers;
 using EvmeVio.GUI.Controls.BodyView;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Modules.MuscleChecks.Properties;

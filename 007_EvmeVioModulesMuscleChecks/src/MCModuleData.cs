@@ -20,9 +20,9 @@ namespace EvmeVio.Modules.MuscleChecks {
     /// each side.
     /// </summary>
     public abstract class MCModuleData : AbstractReportModuleData {
-        [DataField("LeftValue", true, DataFieldTypes.Int)]
+        [DataField("LeftValue", true, DataFieldTypes.Integer)]
         public int LeftValue = -1;
-        [DataField("RightValue", true, DataFieldTypes.Int)]
+        [DataField("RightValue", true, DataFieldTypes.Integer)]
         public int RightValue = -1;
         [DataField("LockedLeft", true, DataFieldTypes.Boolean)]
         public bool LockedLeft = false;

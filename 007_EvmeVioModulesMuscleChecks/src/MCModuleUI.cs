@@ -83,7 +83,7 @@ namespace EvmeVio.Modules.MuscleChecks {
                 if (eventArgs.ModuleId == _module.ID) {
                     switch (eventArgs.LockType) {
 
-                        case EvmeVio.Modules.RequiredModules.Vorerkrankungen.LockTypes.Complete:
+                        case EvmeVio.Modules.RequiredModules.Vorerkrankungen.LockTypes.Both:
                             _inputLeft.Locked = eventArgs.LockModule;
                             _inputRight.Locked = eventArgs.LockModule;
                             break;

@@ -7,10 +7,8 @@ using System.Drawing;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Modules.MuscleChecks.Properties;
 using EvmeVio.GUI.Controls;
-using EvmeVio.GUI.Controls.PrintTool;
 using EvmeVio.Modules.MuscleChecks.Summary;
 using EvmeVio.Application.Configuration;
-using EvmeVio.GUI.Forms;
 using EvmeVio.Application.Broker;
 using EvmeVio.GUI.Controls.BodyView;
 

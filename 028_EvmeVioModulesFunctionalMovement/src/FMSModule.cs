@@ -272,11 +272,11 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
         /// <summary>
         /// -1 marks not applicable or not yet scored, matching the input control's Value.
         /// </summary>
-        [DataField("Points")] public int Points = -1;
+        [DataField("Points", DataFieldTypes.Integer)] public int Points = -1;
 
-        [DataField("Comment", false, DataFieldTypes.FTString)] public string Note = string.Empty;
-        [DataField("PointsLeft")] public int PointsLeft = -1;
-        [DataField("PointsRight")] public int PointsRight = -1;
+        [DataField("Comment", false, DataFieldTypes.Text)] public string Note = string.Empty;
+        [DataField("PointsLeft", DataFieldTypes.Integer)] public int PointsLeft = -1;
+        [DataField("PointsRight", DataFieldTypes.Integer)] public int PointsRight = -1;
 
         #endregion
 

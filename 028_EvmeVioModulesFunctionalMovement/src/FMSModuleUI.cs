@@ -6,7 +6,6 @@ using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.Application.Globalization;
-using EvmeVio.GUI.Controls.MasterData;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.Localization;

@@ -14,13 +14,13 @@ namespace EvmeVio.Modules.MedicalChecks
 		/// <summary>
 		/// Returns the identifier of this check-up.
 		/// </summary>
-		[DataField("TestId", false, DataFieldTypes.String, 50)]
+		[DataField("TestId", false, DataFieldTypes.VarChar, 50)]
 		public string TestId;
 
 		/// <summary>
 		/// Holds the element data text, stored as an XML string field.
 		/// </summary>
-		[DataField("TestData", false, DataFieldTypes.XmlString)]
+		[DataField("TestData", false, DataFieldTypes.Text)]
 		public string Data;
 
 		public abstract int GetActivationCode();

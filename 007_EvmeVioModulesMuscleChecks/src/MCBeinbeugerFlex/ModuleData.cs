@@ -7,7 +7,6 @@ using EvmeVio.Modules.MuscleChecks;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Application.Database;
-using EvmeVio.Modules.MuscleChecks.Functions;
 
 namespace EvmeVio.Modules.MuscleChecks.MCBeinbeugerFlex
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using EvmeVio.Application.Statistics;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Modules.MuscleChecks.Functions;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.GUI.Controls;
 

@@ -6,7 +6,6 @@ using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Modules.MuscleChecks;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.GUI.Controls;
-using EvmeVio.Modules.MuscleChecks.Functions;
 
 namespace EvmeVio.Modules.MuscleChecks.MCBizepsKraft
 {

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using EvmeVio.Application;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.Factories;
-using EvmeVio.Application.General;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;

@@ -1,15 +1,12 @@
 using System;
 using System.Linq;
 using EvmeVio.Application;
-using EvmeVio.Application.Controller;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.General;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
-using EvmeVio.Modules.GUIEntry.UserControls;
 
 namespace EvmeVio.Modules.MuscleChecks.MCHueftbeugerFlex
 {

@@ -18,10 +18,10 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
   /// </summary>
   public abstract class ModuleData : AbstractModuleData
   {
-    [DataField("questionId", true, DataFieldTypes.String, 36)]
+    [DataField("questionId", true, DataFieldTypes.VarChar, 36)]
     public string QuestionId = "";
 
-    [DataField("templateId", false, DataFieldTypes.String, 36)]
+    [DataField("templateId", false, DataFieldTypes.VarChar, 36)]
     public string TemplateId = "";
 
     [DataField("content", false, DataFieldTypes.Text)]

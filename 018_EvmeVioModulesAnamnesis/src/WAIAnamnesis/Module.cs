@@ -1,5 +1,3 @@
-using EvmeVio.CommonTools;
-using EvmeVio.Application.Database.DataSet;
 using EvmeVio.Modules.Anamnesis.CommonAnamnesis;
 
 namespace EvmeVio.Modules.Anamnesis.WAIAnamnesis

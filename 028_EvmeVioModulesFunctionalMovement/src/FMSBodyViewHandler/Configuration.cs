@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using EvmeVio.GUI.Controls.BodyView.Warning;
+using WarningLevel = EvmeVio.GUI.Controls.BodyView.Warning.WarningLevel;
 
 namespace EvmeVio.Modules.FunctionalMovementScreen.FMSBodyViewHandler
 {

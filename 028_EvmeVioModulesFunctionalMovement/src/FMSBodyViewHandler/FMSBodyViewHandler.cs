@@ -13,7 +13,7 @@ using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.BodyView;
-using EvmeVio.GUI.Controls.BodyView.Warning;
+using WarningLevel = EvmeVio.GUI.Controls.BodyView.Warning.WarningLevel;
 using EvmeVio.Application.DataObjects;
 
 #endregion
@@ -210,67 +210,67 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSBodyViewHandler
     [DataTable("FMSBodyViewHandler")]
     public class ModuleData : AbstractReportModuleData
     {
-        [DataField("FFMSASLRColorLeft")]
+        [DataField("FFMSASLRColorLeft", DataFieldTypes.Integer)]
         public Int32 FFMSASLRColorLeft = -1;
         public Boolean FFMSASLRKeepManualValueLeft = false;
 
-        [DataField("FFMSASLRColorRight")]
+        [DataField("FFMSASLRColorRight", DataFieldTypes.Integer)]
         public Int32 FFMSASLRColorRight = -1;
         public Boolean FFMSASLRKeepManualValueRight = false;
 
-        [DataField("FMSIliopsoasColorLeft")]
+        [DataField("FMSIliopsoasColorLeft", DataFieldTypes.Integer)]
         public Int32 FMSIliopsoasColorLeft = -1;
         public Boolean FMSIliopsoasKeepManualValueLeft = false;
 
-        [DataField("FMSIliopsoasColorRight")]
+        [DataField("FMSIliopsoasColorRight", DataFieldTypes.Integer)]
         public Int32 FMSIliopsoasColorRight = -1;
         public Boolean FMSIliopsoasKeepManualValueRight = false;
 
-        [DataField("FMSDeepsquatAColorLeft")]
+        [DataField("FMSDeepsquatAColorLeft", DataFieldTypes.Integer)]
         public Int32 FMSDeepsquatAColorLeft = -1;
         public Boolean FMSDeepsquatAKeepManualValueLeft = false;
 
-        [DataField("FMSDeepsquatAColorRight")]
+        [DataField("FMSDeepsquatAColorRight", DataFieldTypes.Integer)]
         public Int32 FMSDeepsquatAColorRight = -1;
         public Boolean FMSDeepsquatAKeepManualValueRight = false;
 
-        [DataField("FMSDeepsquatBColorLeft")]
+        [DataField("FMSDeepsquatBColorLeft", DataFieldTypes.Integer)]
         public Int32 FMSDeepsquatBColorLeft = -1;
         public Boolean FMSDeepsquatBKeepManualValueLeft = false;
 
-        [DataField("FMSDeepsquatBColorRight")]
+        [DataField("FMSDeepsquatBColorRight", DataFieldTypes.Integer)]
         public Int32 FMSDeepsquatBColorRight = -1;
         public Boolean FMSDeepsquatBKeepManualValueRight = false;
 
-        [DataField("FMSInlineLungeColorLeft")]
+        [DataField("FMSInlineLungeColorLeft", DataFieldTypes.Integer)]
         public Int32 FMSInlineLungeColorLeft = -1;
         public Boolean FMSInlineLungeKeepManualValueLeft = false;
 
-        [DataField("FMSInlineLungeColorRight")]
+        [DataField("FMSInlineLungeColorRight", DataFieldTypes.Integer)]
         public Int32 FMSInlineLungeColorRight = -1;
         public Boolean FMSInlineLungeKeepManualValueRight = false;
 
-        [DataField("FMSRotStabColorLeft")]
+        [DataField("FMSRotStabColorLeft", DataFieldTypes.Integer)]
         public Int32 FMSRotStabColorLeft = -1;
         public Boolean FMSRotStabKeepManualValueLeft = false;
 
-        [DataField("FMSRotStabColorRight")]
+        [DataField("FMSRotStabColorRight", DataFieldTypes.Integer)]
         public Int32 FMSRotStabColorRight = -1;
         public Boolean FMSRotStabKeepManualValueRight = false;
 
-        [DataField("FFMSShoulderMobColorLeft")]
+        [DataField("FFMSShoulderMobColorLeft", DataFieldTypes.Integer)]
         public Int32 FMSShoulderMobColorLeft = -1;
         public Boolean FMSShoulderMobKeepManualValueLeft = false;
 
-        [DataField("FMSShoulderMobColorRight")]
+        [DataField("FMSShoulderMobColorRight", DataFieldTypes.Integer)]
         public Int32 FMSShoulderMobColorRight = -1;
         public Boolean FMSShoulderMobKeepManualValueRight = false;
 
-        [DataField("FMSPushupAColor")]
+        [DataField("FMSPushupAColor", DataFieldTypes.Integer)]
         public Int32 FMSPushupAColor = -1;
         public Boolean FMSPushupAKeepManualValue = false;
 
-        [DataField("FMSPushupBColor")]
+        [DataField("FMSPushupBColor", DataFieldTypes.Integer)]
         public Int32 FMSPushupBColor = -1;
         public Boolean FMSPushupBKeepManualValue = false;
 
@@ -296,7 +296,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSBodyViewHandler
                             // Only the first matching scale is used. If its level is OFF or its
                             // text is null or empty, the search stops and no warning attributes
                             // are written.
-                            if (scale.WarningLevel == WarningLevel.OFF || scale.Warning == null || scale.Warning == String.Empty) break;
+                            if (scale.WarningLevel == WarningLevel.None || scale.Warning == null || scale.Warning == String.Empty) break;
 
                             root.SetAttribute("warningLevel", scale.WarningLevel.ToString());
                             root.SetAttribute("warning", scale.Warning);
@@ -308,15 +308,15 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSBodyViewHandler
                             // attribute is written.
                             switch (scale.WarningLevel)
                             {
-                                case WarningLevel.HIGH:
+                                case WarningLevel.High:
                                     warningImageId = "warning.high";
                                     warningImage = GUITools.GetImageById("WarningLevelHigh", false);
                                     break;
-                                case WarningLevel.NORMAL:
+                                case WarningLevel.Normal:
                                     warningImageId = "warning.normal";
                                     warningImage = GUITools.GetImageById("WarningLevelNormal", false);
                                     break;
-                                case WarningLevel.VERY_HIGH:
+                                case WarningLevel.VeryHigh:
                                     warningImageId = "warning.veryhigh";
                                     warningImage = GUITools.GetImageById("WarningLevelVeryHigh", false);
                                     break;

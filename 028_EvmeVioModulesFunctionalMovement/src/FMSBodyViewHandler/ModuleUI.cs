@@ -6,21 +6,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.DataTypes;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls.BodyView;
-using EvmeVio.GUI.Controls.Tools;
 using EvmeVio.Application;
-using EvmeVio.GUI.Controls.DataOut;
 using EvmeVio.Localization;
-using EvmeVio.GUI.Controls.Buttons;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Modules;
-using EvmeVio.GUI.Controls.DataOut.Settings;
-using EvmeVio.GUI.Controls.Result;
-using EvmeVio.Modules.MuscleChecks.Dependencies;
-using EvmeVio.Modules.MuscleChecks.Result;
-using EvmeVio.GUI.Controls.Result.PhysicalEffort;
 
 
 

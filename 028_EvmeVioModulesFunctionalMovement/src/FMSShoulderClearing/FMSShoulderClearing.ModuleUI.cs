@@ -2,17 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using EvmeVio.Application.Constants;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common.PopupControls;
-using EvmeVio.GUI.Controls.Common.StyleHelper;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.Localization;
 using EvmeVio.Modules.FunctionalMovementScreen.Summary;
-using EvmeVio.Modules.RomChecks.Shared;
 
 namespace EvmeVio.Modules.FunctionalMovementScreen.FMSShoulderClearing
 {

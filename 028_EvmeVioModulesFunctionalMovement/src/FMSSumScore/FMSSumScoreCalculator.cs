@@ -1,6 +1,6 @@
 using System.Xml;
 using System.Xml.Serialization;
-using EvmeVio.GUI.Controls.BodyView.Warning;
+using WarningLevel = EvmeVio.GUI.Controls.BodyView.Warning.WarningLevel;
 
 namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
 {

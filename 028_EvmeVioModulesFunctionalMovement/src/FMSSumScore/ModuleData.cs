@@ -15,7 +15,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
     [DataTable("FMSSumScore")]
     public class ModuleData : AbstractReportModuleData
     {
-        [DataField("FMSSumScore", false, DataFieldTypes.NoSelector)]
+        [DataField("FMSSumScore", false, DataFieldTypes.Integer)]
         public int FMSSumScore = -1;
 
         protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc, Dictionary<string, System.Drawing.Image> images)
@@ -40,7 +40,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
                 {
                     if (valueConfiguration.Value == value)
                     {
-                        if (valueConfiguration.WarningLevel == WarningLevel.Informational ||
+                        if (valueConfiguration.WarningLevel == WarningLevel.None ||
                             valueConfiguration.Warning == null || valueConfiguration.Warning == string.Empty)
                         {
                             break;
@@ -54,15 +54,15 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
 
                         switch (valueConfiguration.WarningLevel)
                         {
-                            case WarningLevel.AdversityMobilityDeficit:
+                            case WarningLevel.High:
                                 warningImageName = "warning.high";
                                 warningImage = GUITools.GetImageById("WarningLevelHigh",false);
                                 break;
-                            case WarningLevel.Recommendation:
+                            case WarningLevel.Normal:
                                 warningImageName = "warning.normal";
                                 warningImage = GUITools.GetImageById("WarningLevelNormal", false);
                                 break;
-                            case WarningLevel.ClinicalSerious:
+                            case WarningLevel.VeryHigh:
                                 warningImageName = "warning.veryhigh";
                                 warningImage = GUITools.GetImageById("WarningLevelVeryHigh",false);
                                 break;

@@ -105,7 +105,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
                 {
                     foreach (Configuration.ScaleValueConfiguration valueConfiguration in config.ScaleValues)
                     {
-                        if (valueConfiguration.Value == value && valueConfiguration.WarningLevel !=  WarningLevel.Informational)
+                        if (valueConfiguration.Value == value && valueConfiguration.WarningLevel !=  WarningLevel.None)
                         {
                             _warningControl.Warning = new Warning(this, valueConfiguration.WarningLevel, valueConfiguration.Warning);
                             _warningControl.Visible = true;
@@ -169,7 +169,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
                             {
                                 if (valueConfiguration.Value == value)
                                 {
-                                    if (valueConfiguration.WarningLevel !=  WarningLevel.Informational &&
+                                    if (valueConfiguration.WarningLevel !=  WarningLevel.None &&
                                         valueConfiguration.Warning != null && valueConfiguration.Warning != string.Empty)
                                     {
                                         Warning warning = new Warning(this, valueConfiguration.WarningLevel, valueConfiguration.Warning);

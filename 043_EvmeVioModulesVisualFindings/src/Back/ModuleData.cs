@@ -12,7 +12,7 @@ namespace EvmeVio.Modules.VisualFindings.Back {
     [DataTable("SBBack")]
     public class ModuleData : AbstractModuleData {
 
-        [DataField("SelectedIndex", true, DataFieldTypes.Numeric)]
+        [DataField("SelectedIndex", true, DataFieldTypes.Integer)]
         public int SelectedIndex;
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace EvmeVio.Modules.VisualFindings.Back {
         [DataField("TextForm", true, DataFieldTypes.Text, 150)]
         public string TextForm = "";
 
-        [DataField("Zusatz", false, DataFieldTypes.LongText)]
+        [DataField("Zusatz", false, DataFieldTypes.Text)]
         public string Zusatz = "";
     }
 }

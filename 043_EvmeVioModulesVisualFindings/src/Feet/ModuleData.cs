@@ -22,7 +22,7 @@ namespace EvmeVio.Modules.VisualFindings.Feet
         [DataField("SelectedIndex", true, DataFieldTypes.Integer)]
         public int SelectedIndex;
 
-        [DataField("Zusatz", false, DataFieldTypes.Memo)]
+        [DataField("Zusatz", false, DataFieldTypes.Text)]
         public string Zusatz = "";
 
 		/// <summary>

@@ -30,13 +30,13 @@ namespace EvmeVio.Modules.VisualFindings.Hip
         /// <summary>
         /// Holds the index of the selected option; 0 is the default.
         /// </summary>
-        [DataField("SelectedIndex", true, DataFieldTypes.Int)]
+        [DataField("SelectedIndex", true, DataFieldTypes.Integer)]
         public int SelectedIndex = 0;
 
         /// <summary>
         /// Stored as a string limited to 150 characters.
         /// </summary>
-        [DataField("TextForm", true, DataFieldTypes.String, 150)]
+        [DataField("TextForm", true, DataFieldTypes.VarChar, 150)]
         public string TextForm = "";
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Organizations;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.BodyView;
 using EvmeVio.Modules.RequiredModules;

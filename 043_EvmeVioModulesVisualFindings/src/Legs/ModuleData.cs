@@ -13,13 +13,13 @@ namespace EvmeVio.Modules.VisualFindings.Legs
     [DataTable("SBLegs")]
     public class ModuleData : AbstractModuleData
     {
-        [DataField("TextForm", true, DataFieldTypes.String, 150)]
+        [DataField("TextForm", true, DataFieldTypes.VarChar, 150)]
         public String TextForm = "";
 
         [DataField("Zusatz", false, DataFieldTypes.Text)]
         public String Zusatz = "";
 
-        [DataField("SelectedIndex", true, DataFieldTypes.Int)]
+        [DataField("SelectedIndex", true, DataFieldTypes.Integer)]
         public int SelectedIndex;
 
             /// <summary>

@@ -1,6 +1,5 @@
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.BodyView;
-using EvmeVio.GUI.Controls.Forms;
 using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.Application.Globalization;

@@ -24,10 +24,10 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
         /// <summary>
         /// Stored as a string of at most 50 characters, not as a number.
         /// </summary>
-        [DataField("Maximum", true, DataFieldTypes.String, 50)]
+        [DataField("Maximum", true, DataFieldTypes.VarChar, 50)]
         public string Maximum = "";
 
-        [DataField("TextForm", true, DataFieldTypes.String, 150)]
+        [DataField("TextForm", true, DataFieldTypes.VarChar, 150)]
         public string TextForm = "";
 
         [DataField("Zusatz", false, DataFieldTypes.Text)]

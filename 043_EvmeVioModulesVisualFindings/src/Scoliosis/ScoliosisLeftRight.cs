@@ -7,7 +7,6 @@ using EvmeVio.Application;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Modules.RequiredModules.Vorerkrankungen;
-using EvmeVio.Modules.RequiredModules.Vorerkrankungen.Module;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups;
 using EvmeVio.GUI.Controls.TouchControls;

@@ -19,7 +19,7 @@ namespace EvmeVio.Modules.VisualFindings.Shoulder
         [DataField("SelectedIndex", true, DataFieldTypes.Integer)]
         public int SelectedIndex;
 
-        [DataField("TextForm", true, DataFieldTypes.String, 150)]
+        [DataField("TextForm", true, DataFieldTypes.VarChar, 150)]
         public string TextForm = "";
 
         /// <summary>

@@ -7,7 +7,6 @@ using EvmeVio.Application.Modules;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls.BodyView;
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.Model;
 
 namespace EvmeVio.Modules.VisualFindings.Shoulder
 {

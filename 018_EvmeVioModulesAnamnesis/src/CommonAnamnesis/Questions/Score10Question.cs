@@ -7,7 +7,6 @@ using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.GUI.EventArguments;
 
 namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
 {

@@ -2,7 +2,6 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Drawing;
 using System;
-using EvmeVio.Modules.Anamnesis.Data;
 using EvmeVio.Application.Globalization;
 
 namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions

@@ -1,12 +1,10 @@
 using System.Xml;
 using System.Drawing;
 using System.Collections.Generic;
-using EvmeVio.Modules.Anamnesis.Data;
 using System;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application;
 using System.Xml.Serialization;
-using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Design;
 
 namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
 {

@@ -1,5 +1,3 @@
-using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Design;
-using EvmeVio.Modules.Anamnesis.Data;
 
 namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Xml;
-using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Design;
-using EvmeVio.Modules.Anamnesis.Data;
-using EvmeVio.Modules.Endurance;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application;

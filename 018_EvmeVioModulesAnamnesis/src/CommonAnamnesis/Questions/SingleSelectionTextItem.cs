@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Design;
-using EvmeVio.Modules.Anamnesis.Data;
 using EvmeVio.GUI.Controls.TouchControls;
 
 namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions

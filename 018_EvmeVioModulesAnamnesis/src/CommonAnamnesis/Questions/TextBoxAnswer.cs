@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using EvmeVio.Modules.Anamnesis.Data;
 
 namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
 {

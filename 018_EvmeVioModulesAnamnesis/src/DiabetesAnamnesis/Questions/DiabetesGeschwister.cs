@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.GUI.Controls.Model.ValueConstraints;
 using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions;
 using EvmeVio.Application.Globalization;
 

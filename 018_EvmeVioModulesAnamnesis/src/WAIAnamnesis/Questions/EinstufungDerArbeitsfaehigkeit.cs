@@ -5,7 +5,6 @@ using EvmeVio.Application.Globalization;
 using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions;
 using img = System.Drawing;
 using System.ComponentModel;
-using EvmeVio.Application.WUI.PropertyBag;
 
 namespace EvmeVio.Modules.Anamnesis.WAIAnamnesis.Questions
 {
