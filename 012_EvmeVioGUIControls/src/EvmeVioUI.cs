@@ -633,7 +633,7 @@ namespace EvmeVio.GUI.Controls
 		/// exception to the description, direct calls use the description alone and fall back to
 		/// the exception text only when it is null.
 		/// </summary>
-		public void ShowError(string text, string description, Exception error, bool allowSupportEmail = true)
+		public void ShowError(string text, string description, Exception error = null, bool allowSupportEmail = true)
 		{
 			if (_appControl.InvokeRequired)
 			{

@@ -1,3 +1,5 @@
+using System;
+using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.SyncServices;
 using EvmeVio.Localization;
 
@@ -35,6 +37,21 @@ namespace EvmeVio.Application
                 default:
                     return SystemStrings.OnlineServiceTrivialName_Unknown;
             }
+        }
+
+        /// <summary>
+        /// Full sync of the team member's calendar with the online sync service from the given date
+        /// on; returns null on success, else the error to show (Message, HelpLink as hint).
+        /// Stand-in: the online calendar sync service is not part of this build, so the sync reports
+        /// the service as not available.
+        /// </summary>
+        public static Exception FullSync(DateTime from, ITeamMember teamMember, Action<string> progress)
+        {
+            progress?.Invoke(Localization.Application.CalendarDefaultView_FullSyncToMCSyncApi);
+            return new Exception(Localization.Application.MCSyncService_ServiceNotAvailable)
+            {
+                HelpLink = string.Format(Localization.Application.MCSyncService_ServiceErrorHint, "")
+            };
         }
     }
 }

@@ -591,7 +591,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 try
                 {
                     sid = EvmeVioApplication.Instance.Datalayer.OpenSession();
-                    clonedAppointment.LoadParticipants(sid);
+                    clonedAppointment.LoadParticipants(sid, false, false);
                     EvmeVioApplication.Instance.Datalayer.CloseSession(sid);
                 }
                 catch (Exception ex)
@@ -729,7 +729,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
             // A new recurring appointment with participants asks whether they join only the first
             // instance or the whole series.
-            if (editAppointmentControl.Appointment.IterationType != CalendarSync.IterationType.NoIteration && editAppointmentControl.AddedParticipants.Count > 0)
+            if (editAppointmentControl.Appointment.IterationType != CalendarSync.IterationType.None && editAppointmentControl.AddedParticipants.Count > 0)
             {
                 var iterationEditor = new AppointmentIterationQuestion
                 {
@@ -901,7 +901,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             var newEditAppointmentControl = new NewEditAppointmentWindow(CalendarManager, appointment, workshiftsOfTheDay, showTeamMember, showResources, allowFinishAppointment)
             {
                 IsFinalized = appointment.IsFinished,
-                IsEditable = CalendarState.Instance.IsInPlanningMode || CalendarManager.Configuration.EditingMode != Configuration.EditingMode.Readonly || appointment.CategoryId == Category.UnkownFromSyncId
+                IsEditable = CalendarState.Instance.IsInPlanningMode || CalendarManager.Configuration.EditingMode != Configuration.EditingMode.Strict || appointment.CategoryId == Category.UnkownFromSyncId
             };
             // Dragging a participant out hands it to the drop action and closes the surrounding
             // form, or the popup when there is no form.
@@ -928,7 +928,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             {
                 IsFinalized = appointment.IsFinished,
                 WorkShifts = WorkShifts,
-                IsEditable = CalendarState.Instance.IsInPlanningMode || CalendarManager.Configuration.EditingMode != Configuration.EditingMode.Readonly
+                IsEditable = CalendarState.Instance.IsInPlanningMode || CalendarManager.Configuration.EditingMode != Configuration.EditingMode.Strict
             };
             editAppointmentControl.MoveParticipant += (s, ea) =>
                                                       {
@@ -1095,7 +1095,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                         if (customer.Customer.CRMInformation.CRMProgramState.AppointmentTrigger == category)
                         {
                             customer.Customer.CRMInformation.CRMProgramState.AppointmentTrigger = "";
-                            customer.Customer.UpdateDbEntry(sId, Customer.SyncDirective.UpdateSyncObject);
+                            customer.Customer.UpdateDbEntry(sId, Customer.SyncDirective.RequestSync);
                             EvmeVioApplication.Instance.Reminder.RefreshReminderItems(sId, customer.Customer);
                         }
                     }
@@ -1114,7 +1114,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             var defaultReminderItems = EvmeVioApplication.Instance.Reminder.GetCachedReminderItems(customer).Where(jri => jri.ItemTypeName == appointment.CategoryObject.ReminderItemType);
             foreach (var reminderItem in defaultReminderItems)
             {
-                if (reminderItem.Status == ReminderItemStatus.Open)
+                if (reminderItem.Status == (int)ReminderItemStatus.Current)
                 {
                     // The customer selected in the cockpit is updated without a question; others
                     // need a Yes unless doNotAsk is set.
@@ -1154,7 +1154,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             EvmeVioApplication.Instance.Reminder.AddJournalEntry(reminderItem.ReminderItemId, customer.GivenName + " " + customer.Name,
                 GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.dateArrangedText",
                                           appointment.ActualBegin.ToLongDateString(),
-                                          appointment.ActualBegin.ToShortTimeString()), appointment.ActualBegin, customerToSyncWith: customer.Internal.InternalId);
+                                          appointment.ActualBegin.ToShortTimeString()), appointment.ActualBegin, (int)ReminderItemStatus.AppointmentGiven, customer.Internal.InternalId);
             reminderItem.SetItemToAppointment(appointment.ActualBegin);
             EvmeVioApplication.Instance.Reminder.RefreshReminderItems(customer);
         }
@@ -1164,7 +1164,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         /// off, for online booked or online course appointments, when mail is not configured, or
         /// when the user declines in Ask mode.
         /// </summary>
-        public static void SendMailNotifications(CalendarManager calendarManager, string emailTemplateType, IEnumerable<AppointmentCustomerRelation> participants, Category selectedCategory, Appointment appointment, DateTime previousAppointmentDate, AllowedCalendarMethod method = AllowedCalendarMethod.Request)
+        public static void SendMailNotifications(CalendarManager calendarManager, string emailTemplateType, IEnumerable<AppointmentCustomerRelation> participants, Category selectedCategory, Appointment appointment, DateTime previousAppointmentDate, AllowedCalendarMethod method = AllowedCalendarMethod.Publish)
         {
             if (calendarManager.Configuration.NotifyParticipant == Configuration.NotifyParticipant.Never)
             {
@@ -1202,7 +1202,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 {
                     var sendEmail = true;
 
-                    if (calendarManager.Configuration.NotifyParticipant == Configuration.NotifyParticipant.Ask)
+                    if (calendarManager.Configuration.NotifyParticipant == Configuration.NotifyParticipant.Question)
                     {
                         var question = emailTemplateType == EmailTemplate.AppointmentType ? Application.Calendar_NotifyNewParticipantsQuestion : Application.Calendar_NotifyParticipantsQuestion;
                         sendEmail = EvmeVioUI.Instance.ShowQuestion(question) == DialogResult.Yes;
@@ -1238,7 +1238,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                         mail.AddPlaceholderValueObject(appointment);
                         // The date placeholder shows the previous start, so change mails name the
                         // old date while the attachment carries the new one.
-                        mail.SetPlaceholder(PlaceholderManager.Placeholder(PlaceholderType.AppointmentDate).PlaceholderCode, string.Format(SystemStrings.AppointmentEmailDatePattern, previousAppointmentDate.ToString(LocalizationProperties.LocalizedShortDatePattern), previousAppointmentDate.ToString(LocalizationProperties.LocalizedShortTimePattern)));
+                        mail.SetPlaceholder(PlaceholderManager.Placeholder(PlaceholderType.Date).PlaceholderCode, string.Format(SystemStrings.AppointmentEmailDatePattern, previousAppointmentDate.ToString(LocalizationProperties.LocalizedShortDatePattern), previousAppointmentDate.ToString(LocalizationProperties.LocalizedShortTimePattern)));
                         var mailTo = participant.Customer.Contact.Email;
                         var subject = Application.Email_HistoryLogHeadlineAppointmentReminder;
                         var body = string.Format(Application.Email_HistoryLogBodyAppointmentReminder, mailTo, appointment.Title, appointment.ActualBegin.ToString(LocalizationProperties.LocalizedShortDatePattern), appointment.ActualBegin.ToString(LocalizationProperties.LocalizedShortTimePattern));

@@ -105,10 +105,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls {
         /// </summary>
         private void SetValue(int value) {
             switch (AppointmentResultType.ValueType) {
-                case AppointmentResultValueTypes.Boolean:
+                case AppointmentResultValueTypes.booleanValue:
                     checkBoxSuccess.Checked = value>0;
                     break;
-                case AppointmentResultValueTypes.Number:
+                case AppointmentResultValueTypes.integerValue:
                     oskTextBoxNumber.Text = value>-1? value.ToString():"";
                    
                     break;
@@ -126,9 +126,9 @@ namespace EvmeVio.GUI.Controls.CalendarControls {
         /// </summary>
         private int GetValue() {
             switch (AppointmentResultType.ValueType) {
-                case AppointmentResultValueTypes.Boolean:
+                case AppointmentResultValueTypes.booleanValue:
                     return checkBoxSuccess.Checked ? 1 : 0;
-                case AppointmentResultValueTypes.Number:
+                case AppointmentResultValueTypes.integerValue:
                     return GetIntValue();
                 default:
                     return -1;
@@ -152,11 +152,11 @@ namespace EvmeVio.GUI.Controls.CalendarControls {
         /// </summary>
         private void Init() {
             switch (AppointmentResultType.ValueType) {
-                case AppointmentResultValueTypes.Boolean:
+                case AppointmentResultValueTypes.booleanValue:
                     checkBoxSuccess.Visible = true;
                     oskTextBoxNumber.Visible = false;
                     break;
-                case AppointmentResultValueTypes.Number:
+                case AppointmentResultValueTypes.integerValue:
                     checkBoxSuccess.Visible = false;
                     oskTextBoxNumber.Visible = true;
            

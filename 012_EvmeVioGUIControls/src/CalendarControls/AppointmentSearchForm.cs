@@ -18,7 +18,6 @@ namespace EvmeVio.GUI.Controls.CalendarControls
     using EvmeVio.GUI.Style.Controls;
     using EvmeVio.GUI.Style.Controls.ListBox;
     using EvmeVio.GUI.Style.Controls.Toolbar;
-    using EvmeVio.GUI.Style.Dialogs;
     using EvmeVio.Localization;
     using System;
     using System.Collections.Generic;
@@ -1027,7 +1026,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 return;
             }
 
-            if (EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode == EditingMode.Free)
+            if (EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode == EditingMode.Basic)
             {
                 if (workShift == null)
                 {
@@ -1124,7 +1123,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             TimeSpan minimumDuration,
             WorkShift workShift)
         {
-            if (EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode == EditingMode.Free)
+            if (EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode == EditingMode.Basic)
             {
                 CreateAndAddFreeTimeItem(searchResultListItems, previousDate, appointment.ActualBegin, minimumDuration, teamMember, workShift);
             }
@@ -1364,7 +1363,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                     EvmeVioApplication.Instance.UserManager.GetCurrentUser().Id);
 
                 AppointmentEditor.HandleReminderItems(this._calendarManager, editDialog.AddedParticipants, appointment);
-                AppointmentEditor.SendMailNotifications(this._calendarManager, EmailTemplate.AppointmentType, editDialog.AddedParticipants, appointment.CategoryObject, appointment, oldParticipationStart, AllowedCalendarMethod.None);
+                AppointmentEditor.SendMailNotifications(this._calendarManager, EmailTemplate.AppointmentType, editDialog.AddedParticipants, appointment.CategoryObject, appointment, oldParticipationStart, AllowedCalendarMethod.Publish);
                 this.AppointmentChanged?.Invoke(this, new EventArgs());
             }
         }

@@ -36,6 +36,11 @@ namespace EvmeVio.GUI.Controls.CalendarControls{
 
         private readonly Font TitleFont = new Font(new FontFamily("Tahoma"), 8.25f, FontStyle.Bold);
 
+        // Height of one text line (the start time line) and of the icon font, for the layout of the item.
+        private int LinesRectHeight => TimeFont.Height;
+
+        private int IconFontHeight => IconFont.Height;
+
         public bool ShowDate=false;
 
         public AppointmentSearchResult SearchResultBackPointer;

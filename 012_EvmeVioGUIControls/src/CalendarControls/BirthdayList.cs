@@ -85,7 +85,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 return;
             _customerList.Items.Clear();
             // The second argument -1 is passed through as given.
-            foreach (Customer customer in Customer.GetCustomersByBirthday(SelectedDate, -1))
+            foreach (global::EvmeVio.Application.DataObjects.Customer customer in global::EvmeVio.Application.DataObjects.Customer.GetCustomersByBirthday(SelectedDate, -1))
             {
                 _customerList.Items.Add(new ImageTextListItem(customer.Thumbnail, customer.GivenName + " " + customer.Name, "*" + customer.Birthday.ToShortDateString(), customer) { IsSelectable = false });
                 CurrentBirthdayCount++;

@@ -20,7 +20,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using ToolTip = EvmeVio.GUI.Controls.Common.PopupControls.ToolTip;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
 {
@@ -70,7 +69,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 		public static int GetDayViewMinSize()
 		{
 			// Single display mode needs 100 pixels; any other mode needs 290.
-			return EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.Single ? 100 : 290;
+			return EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.SlimSize ? 100 : 290;
 		}
 
 		private void OnResize(object sender, EventArgs e)
@@ -170,7 +169,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
 			// Delete is offered only in planning mode or external editing mode; the bar grows by
 			// 40 pixels to fit the second button.
-			if (CalendarState.Instance.IsInPlanningMode || DayViewController.Configuration.EditingMode == EditingMode.External)
+			if (CalendarState.Instance.IsInPlanningMode || DayViewController.Configuration.EditingMode == EditingMode.Basic)
 			{
 				_evmeVioActionBar.AddAction(Localization.Common.Delete, Style.EvmeVioStyle.Icons.ActionDelete, ActionBarDeleteAction, Keys.Delete);
 				_evmeVioActionBar.Height += 40;
@@ -224,7 +223,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
 			// In single display mode the calendar keeps its NativeWidth at x = 0 and the action
 			// bar is never shown.
-			if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.Single)
+			if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.SlimSize)
 			{
 				calendarLocationX = 0;
 				_actionBarVisible = false;

@@ -308,7 +308,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             InitializeScrollPosition();
             _panelCalendars.Visible = true;
             InvokeInitialized();
-            if (CalendarState.Instance.Mode != CalendarMode.Day) return;
+            if (CalendarState.Instance.Mode != CalendarMode.Appointment) return;
             // The deferred highlight only runs while the calendar is in day mode. In any other
             // mode, _doHighlight stays set for a later load.
             if (_doHighlight)
@@ -373,7 +373,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             bool showResource = EvmeVioApplication.Instance.CalendarManager.Configuration.UseResources;
             // Each resource column takes DefaultCalendarWidth plus a 10-pixel margin. When
             // resources are hidden, the panel stays 10 pixels wide.
-            _resourcePanel.Width = showResource && ShowResources ? _resourcePanel.CalendarCount * CalendarControls.ResourcePanel.DefaultCalendarWidth + 10 : 10;
+            _resourcePanel.Width = showResource && ShowResources ? _resourcePanel.CalendarCount * _resourcePanel.DefaultCalendarWidth + 10 : 10;
             SetResourcePanelLocation();
             // 45 scaled pixels at the top are left for the date header row.
             _panelCalendars.Size = new Size(Width - _resourcePanel.Width - vScrollBar.Width, Height - this.AutoScaleHeight(45, AutoScaleDimensions));
@@ -623,7 +623,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         {
             // Day mode in planning selects the Work parameter set; every other state uses
             // Participants.
-            var mode = CalendarState.Instance.IsInPlanningMode && CalendarState.Instance.Mode == CalendarMode.Day ? InitialParameterSets.Work : InitialParameterSets.Participants;
+            var mode = CalendarState.Instance.IsInPlanningMode && CalendarState.Instance.Mode == CalendarMode.Appointment ? InitialParameterSets.CopyWorkshifts : InitialParameterSets.CopyAppointments;
             var copyDialog = new NewCalendarCopyControl(Controller.SelectedDate.Date, mode) { Dock = DockStyle.Fill };
             copyDialog.CalendarPeriod = calendarCopyType;
             var popup = new Popup(copyDialog);
@@ -681,7 +681,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // Starts with no flags set; each selected part is added with a bitwise OR.
             CalendarCopyParts parts = 0;
             if (copyAppointments) parts = parts | CalendarCopyParts.Appointments;
-            if (copyAttendance) parts = parts | CalendarCopyParts.Attendances;
+            if (copyAttendance) parts = parts | CalendarCopyParts.Attendance;
             if (copyParticipants) parts = parts | CalendarCopyParts.Participants;
             if (copyResources) parts = parts | CalendarCopyParts.Resources;
             return parts;

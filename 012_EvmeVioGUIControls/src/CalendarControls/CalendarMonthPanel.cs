@@ -7,7 +7,6 @@ using EvmeVio.GUI.Style.Controls;
 using EvmeVio.Localization;
 using EvmeVio.GUI.Controls.Common.PopupControls;
 using EvmeVio.GUI.Controls.MainFrame;
-using EvmeVio.GUI.Style.Controls.ExtendedListView;
 using EvmeVio.GUI.Style.Properties;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
@@ -139,7 +138,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         {
             // Actions and shifts are copied only in planning mode with the appointment list shown;
             // otherwise appointments.
-            InitialParameterSets initialParameterSet = CalendarState.Instance.IsInPlanningMode && CalendarState.Instance.Mode == CalendarMode.AppointmentListMode ? InitialParameterSets.ActionsAndShiftsPlan : InitialParameterSets.AppointmentsPlan;
+            InitialParameterSets initialParameterSet = CalendarState.Instance.IsInPlanningMode && CalendarState.Instance.Mode == CalendarMode.Appointment ? InitialParameterSets.CopyWorkshifts : InitialParameterSets.CopyAppointments;
             NewCalendarCopyControl copyDialog = new NewCalendarCopyControl(Controller.SelectedDate.Date, initialParameterSet)
                                                 { Dock = DockStyle.Fill };
             // This panel always copies a whole month regardless of calendarCopyType.

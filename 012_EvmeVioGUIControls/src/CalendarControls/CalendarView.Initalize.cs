@@ -18,8 +18,8 @@ using EvmeVio.GUI.Style.Controls.ActionBar;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.GUI.Style.Controls.Tabbing;
 using EvmeVio.GUI.Style.Controls.Toolbar;
-using EvmeVio.GUI.Style.Helpers;
 using EvmeVio.GUI.Style.Properties;
+using Resources = EvmeVio.GUI.Style.Properties.Resources;
 using EvmeVio.Localization;
 using System;
 using System.Collections.Generic;
@@ -162,12 +162,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         {
             _teamMembersListBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             // The member list is 40 scaled pixels wider than its drop-down.
-            _teamMembersListBox.Width = _DropDownTeamMember.Width + this.AutoScaleWidth(40);
+            _teamMembersListBox.Width = _DropDownTeamMember.Width + this.AutoScaleWidth(40, AutoScaleDimensions);
             _teamMembersListBox.Location = new Point(0, 0);
             _teamMembersListBox.BorderStyle = BorderStyle.FixedSingle;
             _teamMembersListBox.Margin = new Padding(0);
             // The popup list grows with its members but is capped at a scaled 400 × 300.
-            _teamMembersListBox.MaximumSize = this.AutoScaleSize(new Size(400, 300));
+            _teamMembersListBox.MaximumSize = this.AutoScaleSize(new Size(400, 300), AutoScaleDimensions);
             _teamMembersListBox.SelectedIndexChanged += TeamMembersListBoxSelectedIndexChanged;
             _DropDownTeamMember.PopupControl = _teamMembersListBox;
             // Property path that the drop-down reads to show the selected member's text.
@@ -177,10 +177,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         private void InitializeExtendedFunctions()
         {
-            _extendedFunctionsListBox.Width = this.AutoScaleWidth(250);
+            _extendedFunctionsListBox.Width = this.AutoScaleWidth(250, AutoScaleDimensions);
             // The list box is still empty here, so the height is 0. FillExtendedFunctions sets the
             // real height each time a view mode is set up.
-            _extendedFunctionsListBox.Height = this.AutoScaleHeight(_extendedFunctionsListBox.Items.Count * 64);
+            _extendedFunctionsListBox.Height = this.AutoScaleHeight(_extendedFunctionsListBox.Items.Count * 64, AutoScaleDimensions);
             _extendedFunctionsListBox.SelectedIndexChanged += ExtendedFunctionsListBoxSelectedIndexChanged;
             _dropDownFunctions.PopupControl = _extendedFunctionsListBox;
             _dropDownFunctions.Invalidate(true);
@@ -495,7 +495,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // The display mode is stored per team member, for the member who is currently signed
             // in.
             var teamMember = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false);
-            teamMember.CalendarDisplayMode = sender == _rbSlimSizeView ? CalendarDisplayModes.Slim : CalendarDisplayModes.Normal;
+            teamMember.CalendarDisplayMode = sender == _rbSlimSizeView ? CalendarDisplayModes.SlimSize : CalendarDisplayModes.FullSize;
             // The choice is saved to the database before the calendar is laid out again.
             teamMember.UpdateDatabase();
             LayoutCalendar();
@@ -840,7 +840,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         private void ButtonCopyDayClick(object sender, EventArgs e)
         {
-            Controller.CurrentPanel.Copy(sender as Control, CalendarPeriod.ShortDay);
+            Controller.CurrentPanel.Copy(sender as Control, CalendarPeriod.Day);
         }
 
         private void ButtonCopyWeekClick(object sender, EventArgs e)
@@ -863,7 +863,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         private void InitializeToolPanel()
         {
             // The toolbar height is the scaled value of 50.
-            _evmeVioToolPanel.Height = this.AutoScaleHeight(50);
+            _evmeVioToolPanel.Height = this.AutoScaleHeight(50, AutoScaleDimensions);
             _buttonToday.Visible = IsButtonVisible(CalendarViewToolbarButtons.Today);
             // Each toolbar part is shown only if all of its bits are set in VisibleButtons. The
             // display-mode switch is always shown.
@@ -911,7 +911,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // full-size button gets the opposite value. Setting Checked raises CheckedChanged, and
             // that handler writes the mode back to the team member and lays out the calendar
             // again.
-            _rbFullSizeView.Checked = !(_rbSlimSizeView.Checked = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.Slim);
+            _rbFullSizeView.Checked = !(_rbSlimSizeView.Checked = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.SlimSize);
         }
 
         private void SyncCustomersToMCSyncApiClick(object arg1, EventArgs arg2)
@@ -1052,7 +1052,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // a single user who is an admin.
             Controller.CurrentPanel.CalendarPanelController.ShowAttendances = IsPlaningMode && !EvmeVioApplication.Instance.CalendarManager.Configuration.UseWorkShifts
                                                                               || CalendarState.Instance.IsSingleUserAndAdmin;
-            _panelPlaceholder.Location = this.AutoScalePoint(new Point(40, 60));
+            _panelPlaceholder.Location = this.AutoScalePoint(new Point(40, 60), AutoScaleDimensions);
             // The placeholder fills the width from its scaled left offset of 40 to the right edge
             // of the view.
             _panelPlaceholder.Width = Width - _panelPlaceholder.Location.X;
@@ -1082,7 +1082,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
                 // The filter tabs sit at a scaled height of 60 and stretch to the right edge of
                 // the view.
-                _radioButtonPanelFilter.Location = new Point(_radioButtonPanelFilter.Location.X, this.AutoScaleHeight(60));
+                _radioButtonPanelFilter.Location = new Point(_radioButtonPanelFilter.Location.X, this.AutoScaleHeight(60, AutoScaleDimensions));
                 _radioButtonPanelFilter.Width = Width - _radioButtonPanelFilter.Location.X;
 
                 string locationId = EvmeVioApplication.Instance?.CRM?.CurrentLocation?.Id;
@@ -1109,7 +1109,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             Controller.CurrentPanel.CalendarPanelController.ShowAttendances = false;
             // The calendar moves down from 60 to 130 scaled pixels when the filter tab row is
             // visible, so that it sits below the tabs.
-            _panelPlaceholder.Location = this.AutoScalePoint(new Point(40, _radioButtonPanelFilter.Visible ? 130 : 60));
+            _panelPlaceholder.Location = this.AutoScalePoint(new Point(40, _radioButtonPanelFilter.Visible ? 130 : 60), AutoScaleDimensions);
             _panelPlaceholder.Width = Width - _panelPlaceholder.Location.X;
             _panelPlaceholder.Height = Height - _panelPlaceholder.Location.Y;
             // This reads the selected tab's name, so at least one tab must be selected at this

@@ -300,12 +300,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // Copying uses timeline parameters only in planning mode with the timeline active.
             // Otherwise it uses day-view parameters, while the period is always WeekView.
             InitialParameterSets parameterSet = CalendarState.Instance.IsInPlanningMode &&
-                                                CalendarState.Instance.Mode == CalendarState.Modes.Timeline
-                ? InitialParameterSets.TimelineView
-                : InitialParameterSets.DayView;
+                                                CalendarState.Instance.Mode == CalendarMode.WorkShift
+                ? InitialParameterSets.CopyWorkshifts
+                : InitialParameterSets.CopyAppointments;
 
             NewCalendarCopyControl copyDialog = new NewCalendarCopyControl(this.Controller.SelectedDate.Date, parameterSet) { Dock = DockStyle.Fill };
-            copyDialog.CalendarPeriod = CalendarPeriod.WeekView;
+            copyDialog.CalendarPeriod = CalendarPeriod.Week;
 
             Popup popup = new Popup(copyDialog);
             

@@ -12,7 +12,6 @@ using EvmeVio.GUI.Controls.Dialogs;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Style.Controls.ActionBar;
-using EvmeVio.GUI.Style.Controls.Dialoges;
 using EvmeVio.Localization;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
@@ -42,7 +41,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // assigned, and that handler writes the mode back to the database. Checking Full
             // raises nothing because the designer already checks it.
             if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode ==
-                           CalendarDisplayModes.Slim)
+                           CalendarDisplayModes.SlimSize)
             {
                 _rbSlimSizeView.Checked = true;
             }
@@ -256,7 +255,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             bool setSlim = sender == _rbSlimSizeView;
 
             ITeamMember user = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false);
-            user.CalendarDisplayMode = setSlim ? CalendarDisplayModes.Slim : CalendarDisplayModes.Normal;
+            user.CalendarDisplayMode = setSlim ? CalendarDisplayModes.SlimSize : CalendarDisplayModes.FullSize;
             // Every switch is saved to the user's record at once, so the layout choice follows the
             // user.
             user.UpdateDatabase();

@@ -38,8 +38,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             var calendarWeek = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(selectedDate, System.Globalization.CalendarWeekRule.FirstDay, System.DayOfWeek.Sunday);
             switch(calendarCopyType)
             {
-                case CalendarPeriod.Appointment:
-                case CalendarPeriod.WeekDay:
+                case CalendarPeriod.Day:
+                case CalendarPeriod.DayOfWeek:
                     _panelCopyDays.Visible = true;
                     _panelCopyWeek.Visible = false;
                     // The weekday label is built here and replaces the text Init set, so Init has
@@ -147,7 +147,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         /// Otherwise the weekday radio button chooses between WeekDay and Appointment.
         /// </summary>
         public CalendarPeriod SelectedCopyType
-        { get { return (_initialCopyType == CalendarPeriod.Week) ? CalendarPeriod.Week : ((_radioButtonCopyWeekdays.Checked) ? CalendarPeriod.WeekDay : CalendarPeriod.Appointment); } }
+        { get { return (_initialCopyType == CalendarPeriod.Week) ? CalendarPeriod.Week : ((_radioButtonCopyWeekdays.Checked) ? CalendarPeriod.DayOfWeek : CalendarPeriod.Day); } }
 
         /// <summary>
         /// Only the appointment checkbox is read here. CopyAttendance is fixed by the calendar mode

@@ -98,7 +98,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
             // The order here must match the combo box items, because the selected index is used
             // directly as a position in _panels.
-            _panels.AddRange(new []{_panelDaily, _panelWeekly, _panelMonthly, _panelYearly});
+            _panels.AddRange(new CustomIterationBuilderControl[]{_panelDaily, _panelWeekly, _panelMonthly, _panelYearly});
             _activePanel = _panels[0];
 
             _labelIterationType.Text = Localization.Application.CustomIterationBuilder_Repeat;
@@ -120,10 +120,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         private void FillComboBoxIterationType()
         {
             _comboBoxIterationType.Items.Clear();
-            _comboBoxIterationType.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.Daily, IterationType.Day));
-            _comboBoxIterationType.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.Weekly, IterationType.Week));
-            _comboBoxIterationType.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.Monthly, IterationType.Month));
-            _comboBoxIterationType.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.Yearly, IterationType.Year));
+            _comboBoxIterationType.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.Daily, IterationType.Daily));
+            _comboBoxIterationType.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.Weekly, IterationType.Weekly));
+            _comboBoxIterationType.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.Monthly, IterationType.Monthly));
+            _comboBoxIterationType.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.Yearly, IterationType.Yearly));
         }
 
         private void ComboBoxIterationTypeSelectedIndexChanged(object sender, EventArgs e)

@@ -33,7 +33,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         protected void SetControls(DailyIterationTemplate iterationTemplate)
         {
             // Templates of another type leave the controls at their current values.
-            if (iterationTemplate.IterationType != IterationType.Day)
+            if (iterationTemplate.IterationType != IterationType.Daily)
             {
                 return;
             }
@@ -56,7 +56,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         /// </summary>
         protected override void UpdateIterationTemplate()
         {
-            IterationTemplateWrapper.IterationType = IterationType.Day;
+            IterationTemplateWrapper.IterationType = IterationType.Daily;
 
             if (_radioButtonDaily.Checked)
             {
@@ -66,7 +66,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             {
                 // Work days are always written as AllWeekdays, whatever days the loaded template
                 // had.
-                IterationTemplateWrapper.WorkDays = WorkDay.AllWeekdays;
+                IterationTemplateWrapper.WorkDays = WorkDay.Monday | WorkDay.Tuesday | WorkDay.Wednesday | WorkDay.Thursday | WorkDay.Friday;
             }
         }
 

@@ -135,13 +135,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 		{
 			_comboBoxMonthlyIterationTypeItems = new List<ListDisplayItem<IterationSequence>>
 			{
-				new ListDisplayItem<IterationSequence>(Common.Every, IterationSequence.Every),
-				new ListDisplayItem<IterationSequence>(Common.EveryFirst, IterationSequence.First),
-				new ListDisplayItem<IterationSequence>(Common.EverySecond, IterationSequence.Second),
-				new ListDisplayItem<IterationSequence>(Common.EveryThird, IterationSequence.Third),
-				new ListDisplayItem<IterationSequence>(Common.EveryFourth, IterationSequence.Fourth),
-				new ListDisplayItem<IterationSequence>(Common.EveryFifth, IterationSequence.Fifth),
-				new ListDisplayItem<IterationSequence>(Common.EveryLast, IterationSequence.Last)
+				new ListDisplayItem<IterationSequence>(Localization.Common.Every, IterationSequence.Every),
+				new ListDisplayItem<IterationSequence>(Localization.Common.EveryFirst, IterationSequence.First),
+				new ListDisplayItem<IterationSequence>(Localization.Common.EverySecond, IterationSequence.Second),
+				new ListDisplayItem<IterationSequence>(Localization.Common.EveryThird, IterationSequence.Third),
+				new ListDisplayItem<IterationSequence>(Localization.Common.EveryFourth, IterationSequence.Fourth),
+				new ListDisplayItem<IterationSequence>(Localization.Common.EveryFifth, IterationSequence.Fifth),
+				new ListDisplayItem<IterationSequence>(Localization.Common.EveryLast, IterationSequence.Last)
 			};
 
 			_comboBoxMonthlyIterationType.DataSource = _comboBoxMonthlyIterationTypeItems;
@@ -152,14 +152,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 			_comboBoxMonthlyDayItems.Clear();
 			_comboBoxMonthlyDayItems = new List<ListDisplayItem<WorkDay?>>
 			{
-				new ListDisplayItem<WorkDay?>(Common.Weekdays_Monday, WorkDay.Monday),
-				new ListDisplayItem<WorkDay?>(Common.Weekdays_Tuesday, WorkDay.Tuesday),
-				new ListDisplayItem<WorkDay?>(Common.Weekdays_Wednesday, WorkDay.Wednesday),
-				new ListDisplayItem<WorkDay?>(Common.Weekdays_Thursday, WorkDay.Thursday),
-				new ListDisplayItem<WorkDay?>(Common.Weekdays_Friday, WorkDay.Friday),
-				new ListDisplayItem<WorkDay?>(Common.Weekdays_Saturday, WorkDay.Saturday),
-				new ListDisplayItem<WorkDay?>(Common.Weekdays_Sunday, WorkDay.Sunday),
-				new ListDisplayItem<WorkDay?>(Common.DayOfMonth, null)
+				new ListDisplayItem<WorkDay?>(Localization.Common.Weekdays_Monday, WorkDay.Monday),
+				new ListDisplayItem<WorkDay?>(Localization.Common.Weekdays_Tuesday, WorkDay.Tuesday),
+				new ListDisplayItem<WorkDay?>(Localization.Common.Weekdays_Wednesday, WorkDay.Wednesday),
+				new ListDisplayItem<WorkDay?>(Localization.Common.Weekdays_Thursday, WorkDay.Thursday),
+				new ListDisplayItem<WorkDay?>(Localization.Common.Weekdays_Friday, WorkDay.Friday),
+				new ListDisplayItem<WorkDay?>(Localization.Common.Weekdays_Saturday, WorkDay.Saturday),
+				new ListDisplayItem<WorkDay?>(Localization.Common.Weekdays_Sunday, WorkDay.Sunday),
+				new ListDisplayItem<WorkDay?>(Localization.Common.DayOfMonth, null)
 			};
 
 			_comboBoxMonthlyDay.DataSource = _comboBoxMonthlyDayItems;

@@ -181,13 +181,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
     {
       _yearlyIterationTypeItems = new List<ListDisplayItem<IterationSequence>>
       {
-        new ListDisplayItem<IterationSequence>(Common.Every, IterationSequence.Every),
-        new ListDisplayItem<IterationSequence>(Common.EveryFirst, IterationSequence.EveryFirst),
-        new ListDisplayItem<IterationSequence>(Common.EverySecond, IterationSequence.EverySecond),
-        new ListDisplayItem<IterationSequence>(Common.EveryThird, IterationSequence.EveryThird),
-        new ListDisplayItem<IterationSequence>(Common.EveryFourth, IterationSequence.EveryFourth),
-        new ListDisplayItem<IterationSequence>(Common.EveryFifth, IterationSequence.EveryFifth),
-        new ListDisplayItem<IterationSequence>(Common.EveryLast, IterationSequence.EveryLast)
+        new ListDisplayItem<IterationSequence>(Localization.Common.Every, IterationSequence.Every),
+        new ListDisplayItem<IterationSequence>(Localization.Common.EveryFirst, IterationSequence.First),
+        new ListDisplayItem<IterationSequence>(Localization.Common.EverySecond, IterationSequence.Second),
+        new ListDisplayItem<IterationSequence>(Localization.Common.EveryThird, IterationSequence.Third),
+        new ListDisplayItem<IterationSequence>(Localization.Common.EveryFourth, IterationSequence.Fourth),
+        new ListDisplayItem<IterationSequence>(Localization.Common.EveryFifth, IterationSequence.Fifth),
+        new ListDisplayItem<IterationSequence>(Localization.Common.EveryLast, IterationSequence.Last)
       };
       // Setting DataSource replaces the designer's static items; ListDisplayItem is shown through
       // the DisplayMember set in the designer.
@@ -227,13 +227,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
     {
       _yearlyWorkdaysItems = new List<ListDisplayItem<WorkDay>>
       {
-        new ListDisplayItem<WorkDay>(Common.Weekdays_Monday, WorkDay.Monday),
-        new ListDisplayItem<WorkDay>(Common.Weekdays_Tuesday, WorkDay.Tuesday),
-        new ListDisplayItem<WorkDay>(Common.Weekdays_Wednesday, WorkDay.Wednesday),
-        new ListDisplayItem<WorkDay>(Common.Weekdays_Thursday, WorkDay.Thursday),
-        new ListDisplayItem<WorkDay>(Common.Weekdays_Friday, WorkDay.Friday),
-        new ListDisplayItem<WorkDay>(Common.Weekdays_Saturday, WorkDay.Saturday),
-        new ListDisplayItem<WorkDay>(Common.Weekdays_Sunday, WorkDay.Sunday)
+        new ListDisplayItem<WorkDay>(Localization.Common.Weekdays_Monday, WorkDay.Monday),
+        new ListDisplayItem<WorkDay>(Localization.Common.Weekdays_Tuesday, WorkDay.Tuesday),
+        new ListDisplayItem<WorkDay>(Localization.Common.Weekdays_Wednesday, WorkDay.Wednesday),
+        new ListDisplayItem<WorkDay>(Localization.Common.Weekdays_Thursday, WorkDay.Thursday),
+        new ListDisplayItem<WorkDay>(Localization.Common.Weekdays_Friday, WorkDay.Friday),
+        new ListDisplayItem<WorkDay>(Localization.Common.Weekdays_Saturday, WorkDay.Saturday),
+        new ListDisplayItem<WorkDay>(Localization.Common.Weekdays_Sunday, WorkDay.Sunday)
       };
       _comboBoxYearlyDay.DataSource = _yearlyWorkdaysItems;
       _comboBoxYearlyDay.SelectedIndex = 0;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using EvmeVio.GUI.Style.Controls.ListBox;
-using EvmeVio.GUI.Style.EvmeVioControl;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
 {

@@ -129,7 +129,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             }
             //In case we are in normal mode and reservation is off, we shall not be able to drop appoints
             if (!CalendarState.Instance.IsInPlanningMode &&
-                Controller.Configuration.EditingMode == EditingMode.Off)
+                Controller.Configuration.EditingMode == EditingMode.Basic)
             {
                 ResetItems(EvmeVio.Localization.Common.NotEnoughUserRights);
                 CalendarItemDroppedFinished();
@@ -145,7 +145,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 return;
             }
 
-			if (!string.IsNullOrEmpty(appointment.ResourceId) && Service.ResourceService.IsResourceOccupied(appointment.ResourceId, _draggingItem.StartDate, _draggingItem.EndDate, appointment.AppointmentId, appointment.IterationTemplateId))
+			if (!string.IsNullOrEmpty(appointment.ResourceId) && global::EvmeVio.Application.Calendar.Services.ResourceService.IsResourceOccupied(appointment.ResourceId, _draggingItem.StartDate, _draggingItem.EndDate, appointment.AppointmentId, appointment.IterationTemplateId))
             {
 				ResetItems(EvmeVio.Localization.Application.Calendar_RessourceConflict);
                 CalendarItemDroppedFinished();
@@ -168,7 +168,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 deleteTemplate.ExternalId = appointment.ExternalId;
                 deleteTemplate.IsDeleted = true;
                 appointment.ExternalId = Guid.NewGuid().ToString();
-                Service.AppointmentService.DeleteAppointment(deleteTemplate, false);
+                global::EvmeVio.Application.Calendar.Services.AppointmentService.DeleteAppointment(deleteTemplate, false);
             }
 
             // Participants are reassigned to the new team member before saving, so they stay with
@@ -179,13 +179,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 {
                     aCR.TeamMemberId = appointment.TeamMemberId;
                 }
-                Service.AppointmentService.SaveAppointmentWithParticipants(appointment, false,
+                global::EvmeVio.Application.Calendar.Services.AppointmentService.SaveAppointmentWithParticipants(appointment, false,
                     OriginalDraggingController.TeamMember != null ? OriginalDraggingController.TeamMember.TeamMemberId : "");
                 
             }
             else
             {
-                Service.AppointmentService.SaveAppointment(appointment, false, OriginalDraggingController.TeamMember != null ? OriginalDraggingController.TeamMember.TeamMemberId : "");
+                global::EvmeVio.Application.Calendar.Services.AppointmentService.SaveAppointment(appointment, false, OriginalDraggingController.TeamMember != null ? OriginalDraggingController.TeamMember.TeamMemberId : "");
             }
 
             CalendarItemDroppedFinished();
@@ -211,7 +211,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             }
             _originalDraggingDay.Invalidate(true);
             // Caches are cleared so that the next load shows the saved positions.
-            Service.CachingCalendarServices.InvalidateCache();
+            global::EvmeVio.Application.Calendar.Services.CachingCalendarServices.InvalidateCache();
         }
 
         private void HandleDropIterationTemplate(Appointment appointment, DateTime originalStartDate)

@@ -15,6 +15,7 @@ using EvmeVio.GUI.Controls.Customer.Addons;
 using EvmeVio.GUI.Controls.CalendarControls.Controller;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Properties;
+using Resources = EvmeVio.GUI.Style.Properties.Resources;
 using EvmeVio.Localization;
 
 #endregion
@@ -444,7 +445,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                                       ParticipantMoveClickedDelegate = MoveParticipantSelected,
                                       ParticipantSetAbsentDelegate = ParticipantSetAbsentSelected,
                                       ParticipantSetPresentDelegate = ParticipantSetPresentSelected,
-                                      ShowMoveButton = (EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode != EditingMode.Full_Standard)
+                                      ShowMoveButton = (EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode != EditingMode.Strict)
                                                     || CalendarState.Instance.IsInPlanningMode
                                   };
 

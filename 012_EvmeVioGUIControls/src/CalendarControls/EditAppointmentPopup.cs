@@ -336,7 +336,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
 			// The edit button is hidden when planning mode is off and the calendar is in
 			// etiquette-settings editing mode.
-			if (CalendarState.Instance.IsInPlanningMode == false && EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode == EditingMode.EtiquetteSettings)
+			if (CalendarState.Instance.IsInPlanningMode == false && EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode == EditingMode.Strict)
 			{
 				_buttonEdit.Visible = false;
 			}

@@ -26,7 +26,7 @@ using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.GUI.Style.Controls.ListBox;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 
-using EvmeVioUI = EvmeVio.GUI.Controls.Common.EvmeVioUI;
+using EvmeVioUI = EvmeVio.GUI.Controls.EvmeVioUI;
 
 #endregion
 
@@ -172,7 +172,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             Appointment.IsFinished = _checkBoxFinished.Checked;
             // An appointment only becomes an iteration template when it has a repetition and was
             // not itself created from a template.
-            Appointment.IsIterationTemplate = string.IsNullOrEmpty(Appointment.IterationTemplateId) && Appointment.IterationType != IterationType.Unknown;
+            Appointment.IsIterationTemplate = string.IsNullOrEmpty(Appointment.IterationTemplateId) && Appointment.IterationType != IterationType.None;
             Appointment.ResourceId = SelectedResource != null ? SelectedResource.Id : string.Empty;
             Appointment.TeamMemberId = SelectedTeamMemberId;
 
@@ -231,7 +231,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         private void FillComboBoxIterationType()
         {
             _comboBoxIteration.Items.Clear();
-            _comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumNone, IterationType.Unknown));
+            _comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumNone, IterationType.None));
             _comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumDaily, IterationType.Daily));
             _comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumWeekly, IterationType.Weekly));
             _comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumMonthly, IterationType.Monthly));
@@ -512,7 +512,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
             _textBoxTitle.Enabled = IsEditable && SelectedCategory.IsTitleEditable && !IsFinalized;
             // The day can only change for appointments that do not repeat.
-            _dateTimePickerDay.Enabled = IsEditable && !IsFinalized && Appointment.IterationType == IterationType.Unknown;
+            _dateTimePickerDay.Enabled = IsEditable && !IsFinalized && Appointment.IterationType == IterationType.None;
             _dateTimePickerFrom.Enabled = IsEditable && !IsFinalized;
             _dateTimePickerTo.Enabled = IsEditable && !IsFinalized;
             _textBoxNotes.Enabled = !IsFinalized;

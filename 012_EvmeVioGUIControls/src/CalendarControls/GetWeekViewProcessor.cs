@@ -49,13 +49,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         public GetWeekViewProcessor()
         {
-            _weekDays.Add(DayOfWeek.Monday, Common.Weekdays_Monday);
-            _weekDays.Add(DayOfWeek.Tuesday, Common.Weekdays_Tuesday);
-            _weekDays.Add(DayOfWeek.Wednesday, Common.Weekdays_Wednesday);
-            _weekDays.Add(DayOfWeek.Thursday, Common.Weekdays_Thursday);
-            _weekDays.Add(DayOfWeek.Friday, Common.Weekdays_Friday);
-            _weekDays.Add(DayOfWeek.Saturday, Common.Weekdays_Saturday);
-            _weekDays.Add(DayOfWeek.Sunday, Common.Weekdays_Sunday);
+            _weekDays.Add(DayOfWeek.Monday, Localization.Common.Weekdays_Monday);
+            _weekDays.Add(DayOfWeek.Tuesday, Localization.Common.Weekdays_Tuesday);
+            _weekDays.Add(DayOfWeek.Wednesday, Localization.Common.Weekdays_Wednesday);
+            _weekDays.Add(DayOfWeek.Thursday, Localization.Common.Weekdays_Thursday);
+            _weekDays.Add(DayOfWeek.Friday, Localization.Common.Weekdays_Friday);
+            _weekDays.Add(DayOfWeek.Saturday, Localization.Common.Weekdays_Saturday);
+            _weekDays.Add(DayOfWeek.Sunday, Localization.Common.Weekdays_Sunday);
         }
 
         public string Command
@@ -133,7 +133,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 var xmlString = sw.ToString();
                 // The cache receives exactly the string sent to the client, compressed and
                 // base64-encoded.
-                WeekOverviewCacheService.CacheWeekOverview(date, cacheParameters, xmlString.ConvertToZippedBase64());
+                WeekOverviewCacheService.CacheWeekOverview(date, cacheParameters, ZipUtil.ConvertToZippedBase64(xmlString));
                 writer.Write(xmlString);
             }
 

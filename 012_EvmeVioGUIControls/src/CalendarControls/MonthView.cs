@@ -8,8 +8,6 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
     using Application;
     using Application.Calendar;
-    using Application.Calendar.Appointments;
-    using Application.Dongle.Licence;
     using Calendar;
     using Common;
     using GUI.Style;
@@ -84,7 +82,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
             // Delete is offered only in planning mode or under the Plan editing configuration. The
             // taller bar leaves room for the second action.
-            if (EvmeVio.GUI.Controls.CalendarControls.Controller.CalendarState.Instance.IsInPlanningMode || MonthViewController.Configuration.EditingMode == EvmeVio.Application.Calendar.Configuration.EditingMode.Plan)
+            if (EvmeVio.GUI.Controls.CalendarControls.Controller.CalendarState.Instance.IsInPlanningMode || MonthViewController.Configuration.EditingMode == EvmeVio.Application.Calendar.Configuration.EditingMode.Basic)
             {
                 _evmeVioActionBar.Height = 80;
                 _evmeVioActionBar.AddAction(Common.Delete, EvmeVioStyle.Icons.ActionDelete, ActionBarDelete);

@@ -51,7 +51,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             var eMailOk = true;
             // The user is asked only under the AskUser setting; under other settings eMailOk stays
             // true and the mail is sent without asking.
-            if (EvmeVioApplication.Instance.CalendarManager.Configuration.NotifyParticipant == Application.Calendar.Configuration.NotifyParticipant.AskUser)
+            if (EvmeVioApplication.Instance.CalendarManager.Configuration.NotifyParticipant == Application.Calendar.Configuration.NotifyParticipant.Question)
             {
                 var question = LocalizationStrings.Calendar_NotifyNewAppointmentsQuestion;
                 var result = EvmeVioUI.Instance.ShowQuestion(question);
@@ -76,8 +76,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
                 // The plain-text and HTML placeholders are both filled so the
                 // "multiAppointmentEmail" template can use either list form.
-                mailMessenger.SetPlaceholder(PlaceholderManager.Placeholder(PlaceholderType.AppointmentList).PlaceholderCode, CreateAppointmentListForNotificationPlaceholder(bookedAppointments));
-                mailMessenger.SetPlaceholder(PlaceholderManager.Placeholder(PlaceholderType.HTMLAppointmentList).PlaceholderCode, CreateHTMLAppointmentListForNotificationPlaceholder(bookedAppointments));
+                mailMessenger.SetPlaceholder(PlaceholderManager.Placeholder(PlaceholderType.MultiAppointmentNotification).PlaceholderCode, CreateAppointmentListForNotificationPlaceholder(bookedAppointments));
+                mailMessenger.SetPlaceholder(PlaceholderManager.Placeholder(PlaceholderType.HTMLMultiAppointmentNotification).PlaceholderCode, CreateHTMLAppointmentListForNotificationPlaceholder(bookedAppointments));
 
                 mailMessenger.SendMessage("multiAppointmentEmail", customer, attachments.ToArray());
             }
@@ -128,7 +128,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 // Each entry ends with the template's line-break placeholder, so the list shows
                 // one appointment per line once the placeholder is replaced; the last entry also
                 // ends with it.
-                appList += string.Format(Common.AppointmentDescriptionString, appointment.Title, teamMember, appointment.ActualBegin.Date.ToString(LocalizationProperties.LocalizedShortDatePattern),
+                appList += string.Format(Localization.Common.AppointmentDescriptionString, appointment.Title, teamMember, appointment.ActualBegin.Date.ToString(LocalizationProperties.LocalizedShortDatePattern),
                     appointment.ActualBegin.ToString(LocalizationProperties.LocalizedShortTimePattern), appointment.ActualEnd.ToString(LocalizationProperties.LocalizedShortTimePattern)) + "[$Zeilenwechsel$]";
             }
             return appList;
@@ -143,7 +143,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             {
                 var teamMember = GetTeamMemberOrResource(appointment);
 
-                appList += "<li>" + string.Format(Common.AppointmentDescriptionString, appointment.Title, teamMember, appointment.ActualBegin.Date.ToString(LocalizationProperties.LocalizedShortDatePattern),
+                appList += "<li>" + string.Format(Localization.Common.AppointmentDescriptionString, appointment.Title, teamMember, appointment.ActualBegin.Date.ToString(LocalizationProperties.LocalizedShortDatePattern),
                     appointment.ActualBegin.ToString(LocalizationProperties.LocalizedShortTimePattern), appointment.ActualEnd.ToString(LocalizationProperties.LocalizedShortTimePattern)) + "</li>\r\n";
             }
 

@@ -104,7 +104,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         private void LoadConfigDetails()
         {
             _editingMode = EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode;
-            if (_editingMode == EditingMode.StrictModeTeamPlanning)
+            if (_editingMode == EditingMode.Strict)
             {
                 labelHintStrictMode.Visible = true;
             }
@@ -916,7 +916,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             CurrentSearchParameters = new AppointmentSearchParameters();
 
             _editingMode = EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode;
-            CurrentSearchParameters.StrictMode = _editingMode == EditingMode.StrictModeTeamPlanning;
+            CurrentSearchParameters.StrictMode = _editingMode == EditingMode.Strict;
 
             DateSortedSearchResults = null;
             SelectedItems = new List<object>();

@@ -396,7 +396,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 		// The order of items is relied upon: index 0 must stay None, because a cancelled custom
 		// recurrence resets to it.
 		_comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumNone, IterationType.None));
-		_comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumDaily, IterationType.Days));
+		_comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumDaily, IterationType.Daily));
 		_comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumWeekly, IterationType.Weekly));
 		_comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Application.UserConfig_EnumMonthly, IterationType.Monthly));
 		_comboBoxIteration.Items.Add(new ListDisplayItem<IterationType>(Localization.Common.UserDefined, IterationType.Custom));
@@ -434,7 +434,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 		catch (Exception ex)
 		{
 			Logger.Error(ex);
-			EvmeVioUI.Instance.ShowError(Localization.Application.NewAppointment_ErrorCreatingHeadline, Localization.Application.NewAppointment_ExceptionEncounteredMessage + "\r\n\r\n" + ex, ex, ignoreDebugMode: true);
+			EvmeVioUI.Instance.ShowError(Localization.Application.NewAppointment_ErrorCreatingHeadline, Localization.Application.NewAppointment_ExceptionEncounteredMessage + "\r\n\r\n" + ex, ex);
 		}
 	}
 

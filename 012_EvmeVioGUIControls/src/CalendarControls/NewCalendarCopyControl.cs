@@ -67,7 +67,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             InitializeComponent();
             // This constructor leaves BeginDate at default(DateTime), which then appears as the
             // reference date and source weekday.
-            Init(InitialParameterSets.CopyWeek);
+            Init(InitialParameterSets.CopyAppointments);
         }
 
         public NewCalendarCopyControl(DateTime beginDate, InitialParameterSets initialParameters)
@@ -100,7 +100,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // The tooltip shows the warning text attached to copying attendance.
             Tooltip.SetToolTip(_checkBoxCopyAttendance, LocalizedTexts.CopyAppointment_WarnAttendeeDescription);
 
-            Tools.FillComboBox<CalendarPeriod>(_comboBoxSelectPeriod);
+            Localization.Tools.FillComboBox<CalendarPeriod>(_comboBoxSelectPeriod);
             FillCheckedListBoxCopyTargets();
             BackColor = EvmeVioStyle.Background;
 
@@ -109,7 +109,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         private void InitCopyParameters(InitialParameterSets initialParameters)
         {
-            if (initialParameters == InitialParameterSets.CopyWeek)
+            if (initialParameters == InitialParameterSets.CopyAppointments)
             {
                 // Assignments chain from right to left. Checking the workshifts box fires its
                 // handler, which also enables trainer attendance and shift deletion.
@@ -132,7 +132,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             var currentTeamMember = EvmeVioApplication.Instance.CalendarManager.CurrentTeamMember;
             List<ITeamMember> teamMembers = new List<ITeamMember>();
             //Hide teamMembers wich are not visible in calendar
-            teamMembers.AddRange(EvmeVioApplication.Instance.UserManager.GetTeamMembers(false).Where(tm => tm.ShowInCalendar != CalendarVisibility.OnlyInSchedule));
+            teamMembers.AddRange(EvmeVioApplication.Instance.UserManager.GetTeamMembers(false).Where(tm => tm.ShowInCalendar != CalendarVisibility.CalendarOff));
 
             //Sort teammembers
             teamMembers.Sort((a, b) => TeamMemberDatabaseObject.TeamMemberComparer(a, b));
@@ -319,14 +319,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             {
                 switch (GetPeriod())
                 {
-                    case Application.Calendar.CalendarPeriod.Months:
+                    case Application.Calendar.CalendarPeriod.Month:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_InterleaveOneMonth;
-                    case Application.Calendar.CalendarPeriod.Weeks:
+                    case Application.Calendar.CalendarPeriod.Week:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_InterleaveOneWeek;
-                    case Application.Calendar.CalendarPeriod.Days:
+                    case Application.Calendar.CalendarPeriod.Day:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_InterleaveOneDay;
                     // Same weekdays are spaced in weeks, so they share the week captions.
-                    case Application.Calendar.CalendarPeriod.SameDaysOfTheWeek:
+                    case Application.Calendar.CalendarPeriod.DayOfWeek:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_InterleaveOneWeek;
                     default:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_InterleaveOneDay;
@@ -336,13 +336,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             {
                 switch (GetPeriod())
                 {
-                    case Application.Calendar.CalendarPeriod.Months:
+                    case Application.Calendar.CalendarPeriod.Month:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_Months;
-                    case Application.Calendar.CalendarPeriod.Weeks:
+                    case Application.Calendar.CalendarPeriod.Week:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_Weeks;
-                    case Application.Calendar.CalendarPeriod.Days:
+                    case Application.Calendar.CalendarPeriod.Day:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_Days;
-                    case Application.Calendar.CalendarPeriod.SameDaysOfTheWeek:
+                    case Application.Calendar.CalendarPeriod.DayOfWeek:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_Weeks;
                     default:
                         return LocalizedTexts.CopyAppointment_LabelForCopyTargets_Days;
@@ -361,13 +361,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         {
             switch (GetPeriod())
             {
-                case Application.Calendar.CalendarPeriod.Months:
+                case Application.Calendar.CalendarPeriod.Month:
                     return LocalizedTexts.CopyAppointment_LabelForCopyTargets_MonthCaption;
-                case Application.Calendar.CalendarPeriod.Weeks:
+                case Application.Calendar.CalendarPeriod.Week:
                     return LocalizedTexts.CopyAppointment_LabelForCopyTargets_WeekCaption;
-                case Application.Calendar.CalendarPeriod.Days:
+                case Application.Calendar.CalendarPeriod.Day:
                     return LocalizedTexts.CopyAppointment_LabelForCopyTargets_DayCaption;
-                case Application.Calendar.CalendarPeriod.SameDaysOfTheWeek:
+                case Application.Calendar.CalendarPeriod.DayOfWeek:
                     return string.Format(LocalizedTexts.CopyAppointment_LabelForCopyTargets_DayOfWeekCaption, GetSourceDayOfWeek());
                 default:
                     return LocalizedTexts.CopyAppointment_LabelForCopyTargets_DayCaption;
@@ -404,7 +404,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         private CalendarPeriod GetPeriod()
         {
             // With no period chosen, Days is the fallback for both the captions and the copy task.
-            return _comboBoxSelectPeriod.SelectedItem != null ? (CalendarPeriod)((ComboBoxItem)_comboBoxSelectPeriod.SelectedItem).DataObject : CalendarPeriod.Days;
+            return _comboBoxSelectPeriod.SelectedItem != null ? (CalendarPeriod)((ComboBoxItem)_comboBoxSelectPeriod.SelectedItem).DataObject : CalendarPeriod.Day;
         }
 
         private void _buttonCopy_Click(object sender, EventArgs e)

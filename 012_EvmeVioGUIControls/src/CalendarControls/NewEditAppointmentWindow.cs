@@ -25,10 +25,7 @@ using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls.CalendarControls.Controller;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Style.Controls;
-using EvmeVio.GUI.Style.Controls.CustomerCategoryControls;
-using EvmeVio.GUI.Style.Controls.Dropdown;
 using EvmeVio.GUI.Style.Controls.Toolbar;
-using EvmeVio.GUI.Style.Dialogs;
 
 namespace EvmeVio.GUI.Controls.CalendarControls
 {
@@ -724,7 +721,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 ParticipantMoveClickedDelegate = MoveParticipantSelected,
                 ParticipantSetAbsentDelegate = ParticipantSetAbsentSelected,
                 ParticipantSetPresentDelegate = ParticipantSetPresentSelected,
-                ShowMoveButton = EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode != EditingMode.SimpleViewAndEdit || CalendarState.Instance.IsInPlanningMode
+                ShowMoveButton = EvmeVioApplication.Instance.CalendarManager.Configuration.EditingMode != EditingMode.Strict || CalendarState.Instance.IsInPlanningMode
            };
 
             SetCustomMouseOverIconForItem(clsItem);

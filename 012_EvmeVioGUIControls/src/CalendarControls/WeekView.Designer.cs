@@ -56,7 +56,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             this._evmeVioActionBar = new EvmeVioActionBar();
             this._backgroundWorker = new BackgroundWorker();
             this._buttonMoveAppointments = new System.Windows.Forms.Button();
-            this._calendar = new Calendar.EvmeVio.EvmeVioCalendar();
+            this._calendar = new global::EvmeVio.GUI.Controls.Calendar.EvmeVio.EvmeVioCalendar();
             this._waitAnimation = new WaitAnimation();
             this.SuspendLayout();
             // 
@@ -112,12 +112,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             this._calendar.HighlightColor = System.Drawing.Color.Empty;
             this._calendar.HighlightedEnd = new System.DateTime(0L);
             this._calendar.HighlightedStart = new System.DateTime(0L);
-            this._calendar.HighlightRanges = new Calendar.CalendarHighlightRange[] {
-						  new Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Monday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("09:00:00") },
-						  new Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Tuesday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("08:00:00") },
-						  new Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Wednesday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("08:00:00") },
-						  new Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Thursday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("08:00:00") },
-						  new Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Friday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("08:00:00") }};
+            this._calendar.HighlightRanges = new global::EvmeVio.GUI.Controls.Calendar.CalendarHighlightRange[] {
+						  new global::EvmeVio.GUI.Controls.Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Monday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("09:00:00") },
+						  new global::EvmeVio.GUI.Controls.Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Tuesday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("08:00:00") },
+						  new global::EvmeVio.GUI.Controls.Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Wednesday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("08:00:00") },
+						  new global::EvmeVio.GUI.Controls.Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Thursday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("08:00:00") },
+						  new global::EvmeVio.GUI.Controls.Calendar.CalendarHighlightRange { DayOfWeek = System.DayOfWeek.Friday, EndTime = System.TimeSpan.Parse("17:00:00"), StartTime = System.TimeSpan.Parse("08:00:00") }};
             this._calendar.Icon = null;
             this._calendar.IsHighlighted = false;
             this._calendar.IsMouseMoveOnHalt = false;
@@ -131,14 +131,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             this._calendar.TimeScale = CalendarTimeScale.FifteenMinutes;
             this._calendar.Title = null;
             this._calendar.ViewDate = new System.DateTime(2014, 11, 10, 0, 0, 0, 0);
-            this._calendar.ItemCreated += new Calendar.Calendar.CalendarItemCancelEventHandler(this.CalendarItemCreated);
-            this._calendar.ItemCreating += new Calendar.Calendar.CalendarItemCancelEventHandler(this.CalendarItemCreating);
-            this._calendar.ItemDatesChanged += new Calendar.Calendar.CalendarItemEventHandler(this.CalendarItemDatesChanged);
-            this._calendar.ItemDoubleClick += new Calendar.Calendar.CalendarItemEventHandler(this.CalendarItemDoubleClick);
-            this._calendar.ItemSelected += new Calendar.Calendar.CalendarItemEventHandler(this.CalendarItemSelected);
-            this._calendar.TimeScaleSelected += new EventHandler<Calendar.CalendarRendererTimeUnitEventArgs>(this.CalendarTimeScaleSelected);
-            this._calendar.ItemDragging += new EventHandler<Calendar.CalendarItemEventArgs>(this.CalendarItemDragging);
-            this._calendar.ItemDropped += new EventHandler<Calendar.CalendarItemEventArgs>(this.CalendarItemDropped);
+            this._calendar.ItemCreated += new global::EvmeVio.GUI.Controls.Calendar.Calendar.CalendarItemCancelEventHandler(this.CalendarItemCreated);
+            this._calendar.ItemCreating += new global::EvmeVio.GUI.Controls.Calendar.Calendar.CalendarItemCancelEventHandler(this.CalendarItemCreating);
+            this._calendar.ItemDatesChanged += new global::EvmeVio.GUI.Controls.Calendar.Calendar.CalendarItemEventHandler(this.CalendarItemDatesChanged);
+            this._calendar.ItemDoubleClick += new global::EvmeVio.GUI.Controls.Calendar.Calendar.CalendarItemEventHandler(this.CalendarItemDoubleClick);
+            this._calendar.ItemSelected += new global::EvmeVio.GUI.Controls.Calendar.Calendar.CalendarItemEventHandler(this.CalendarItemSelected);
+            this._calendar.TimeScaleSelected += new EventHandler<global::EvmeVio.GUI.Controls.Calendar.CalendarRendererTimeUnitEventArgs>(this.CalendarTimeScaleSelected);
+            this._calendar.ItemDragging += new EventHandler<global::EvmeVio.GUI.Controls.Calendar.CalendarItemEventArgs>(this.CalendarItemDragging);
+            this._calendar.ItemDropped += new EventHandler<global::EvmeVio.GUI.Controls.Calendar.CalendarItemEventArgs>(this.CalendarItemDropped);
             this._calendar.Paint += new PaintEventHandler(this.CalendarPaint);
             // 
             // _waitAnimation

@@ -67,7 +67,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             
             // Delete is offered only in planning mode or when editing a repetition. The bar grows
             // from 40 to 80 pixels so the second icon fits below Edit.
-            if (CalendarState.Instance.IsInPlanningMode || this.WeekViewController.Configuration.EditingMode == EditingMode.Repetition)
+            if (CalendarState.Instance.IsInPlanningMode || this.WeekViewController.Configuration.EditingMode == EditingMode.Basic)
             {
                 this._evmeVioActionBar.Height = 80;
                 this._evmeVioActionBar.AddAction(global::EvmeVio.Localization.Common.Delete, EvmeVioStyle.Icons.ActionDelete, ActionBarDelete, Keys.Delete);
@@ -102,7 +102,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
             // In day display mode the action bar is never shown and the calendar starts at x = 0.
             // Otherwise a 40-pixel strip on the left is kept for the bar.
-            if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.Day)
+            if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.SlimSize)
             {
                 left = 0;
                 this._actionBarVisible = false;

@@ -190,7 +190,7 @@ namespace EvmeVio.GUI.Controls.Check
             {
                 Check newCheck = new Application.DataObjects.Check()
                 {
-                    CheckType = CheckType.FirstCheck,
+                    CheckType = EvmeVio.Application.DataObjects.Check.CHECKTYPE_FIRSTCHECK,
                     TemplateID = _template.Id,
                     ModuleActivationString = _template.ToModuleActivationString(),
                     GroupID = this.Group.Internal.InternalId,
@@ -205,7 +205,7 @@ namespace EvmeVio.GUI.Controls.Check
                 // FirstCheck.
                 if(_lastChecks is not null) { 
                     if (_lastChecks.ContainsKey(customer) && _lastChecks[customer] is not null && _lastChecks[customer].IsFinished == true)
-                        newCheck.CheckType = CheckType.RecheckEq; 
+                        newCheck.CheckType = EvmeVio.Application.DataObjects.Check.CHECKTYPE_RECHECK; 
                 }
                 newCheck.CheckDate = _dateCheck.Value;
                 _currentChecks.Add(customer, newCheck);
@@ -348,9 +348,9 @@ namespace EvmeVio.GUI.Controls.Check
             // Any type other than FirstCheck or RecheckEq yields an empty title part.
             switch (_currentChecks[customer].CheckType)
             {
-                case CheckType.FirstCheck:
+                case EvmeVio.Application.DataObjects.Check.CHECKTYPE_FIRSTCHECK:
                     return GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeFirstCheck");
-                case CheckType.RecheckEq:
+                case EvmeVio.Application.DataObjects.Check.CHECKTYPE_RECHECK:
                     return GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "checkinfo.labelCheckTypeReCheck");
                 default: return string.Empty;
             }
@@ -385,7 +385,7 @@ namespace EvmeVio.GUI.Controls.Check
                         // Per customer: the check row is written first, then its customer list,
                         // then the customer row, all in the one session dbid.
                         tempCheck.CreateDbEntry(dbid);
-                        tempCheck.CreateCustomerList(dbid, customer);
+                        tempCheck.CreateCustomerList(dbid, new List<Customer> { customer });
                         customer.UpdateDbEntry(dbid, Customer.SyncDirective.RequestSync);
                     }
                     catch (Exception exc)

@@ -300,7 +300,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
                 var text = ReminderItemHelper.GetItemDisplayName(item);
                 // Postponed and follow-up reminders show their follow-up date, all others show
                 // their due date.
-                var date = item.Status == ReminderStatus.Postponed || item.Status == ReminderStatus.FollowUp ? item.FollowUpDate : item.DueDate;
+                var date = item.Status == (int)ReminderItemStatus.AppointmentGiven || item.Status == (int)ReminderItemStatus.FollowUp ? item.FollowUpDate : item.DueDate;
                 if (over)
                 {
                     color = EvmeVioStyle.GetProductColor(ColorGraduations.Percent100);
@@ -311,10 +311,10 @@ namespace EvmeVio.GUI.Controls.Cockpit
                     // is shown in red.
                     switch (item.GetDisplayType())
                     {
-                        case ReminderDisplayType.Warning:
+                        case 1: // due today (EvmeVio.Application.Reminder.DisplayType)
                             color = EvmeVioStyle.Yellow;
                             break;
-                        case ReminderDisplayType.Normal:
+                        case 0: // due later
                             color = EvmeVioStyle.Green;
                             break;
                         default:
@@ -588,7 +588,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
 
         private DocumentType GetDocumentType(FileInfo pdfFile)
         {
-            return DocumentType.Other;
+            return DocumentType.sonstiges;
         }
 
         private void AddAppointmentButton(ref int y, ref int xOffset)
@@ -1292,12 +1292,12 @@ namespace EvmeVio.GUI.Controls.Cockpit
                 RefreshAppointmentDataPanel();
                 if (editAppointmentPopup.AddedParticipants.Count > 0)
                 {
-                    AppointmentEditor.SendMailNotifications(EvmeVioApplication.Instance.CalendarManager, EmailTemplate.AppointmentType, editAppointmentPopup.AddedParticipants, UpcomingAppointment.CategoryObject, UpcomingAppointment, originalBegin, AllowedCalendarMethod.Request);
+                    AppointmentEditor.SendMailNotifications(EvmeVioApplication.Instance.CalendarManager, EmailTemplate.AppointmentType, editAppointmentPopup.AddedParticipants, UpcomingAppointment.CategoryObject, UpcomingAppointment, originalBegin, AllowedCalendarMethod.Publish);
                 }
 
                 if (UpcomingAppointment.ActualBegin != originalBegin || UpcomingAppointment.ActualEnd != originalEnd)
                 {
-                    AppointmentEditor.SendMailNotifications(EvmeVioApplication.Instance.CalendarManager, EmailTemplate.AppointmentChanged, UpcomingAppointment.Participants, UpcomingAppointment.CategoryObject, UpcomingAppointment, originalBegin, AllowedCalendarMethod.Request);
+                    AppointmentEditor.SendMailNotifications(EvmeVioApplication.Instance.CalendarManager, EmailTemplate.AppointmentChanged, UpcomingAppointment.Participants, UpcomingAppointment.CategoryObject, UpcomingAppointment, originalBegin, AllowedCalendarMethod.Publish);
                 }
             };
             editAppointmentPopup.EditButtonClicked += (s, ea) =>

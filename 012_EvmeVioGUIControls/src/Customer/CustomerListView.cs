@@ -803,7 +803,7 @@ namespace EvmeVio.GUI.Controls.Customer
 
         /// <summary>Adds the customers.</summary>
         /// <param name="customers">The customers to add.</param>
-        public void AddCustomers(EvmeVio.Application.DataObjects.Customer[] customers)
+        public void AddCustomers(params EvmeVio.Application.DataObjects.Customer[] customers)
         {
             if (customers == null)
             {
@@ -945,7 +945,7 @@ namespace EvmeVio.GUI.Controls.Customer
 
         /// <summary>Removes the customers.</summary>
         /// <param name="customers">The customers to remove.</param>
-        public void RemoveCustomers(EvmeVio.Application.DataObjects.Customer[] customers)
+        public void RemoveCustomers(params EvmeVio.Application.DataObjects.Customer[] customers)
         {
             // Matches by customer equality, not by internal id as GetItemForCustomer does.
             RemoveCustomers(_customerList.Items.Cast<object>().Where(item => item is CustomerListItem && customers.Contains((item as CustomerListItem).Customer)).Select(item => item as CustomerListItem).ToArray());

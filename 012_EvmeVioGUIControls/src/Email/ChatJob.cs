@@ -91,7 +91,7 @@ namespace EvmeVio.GUI.Controls.Email
 
             // When the sync service is off, the method returns without a report of 100 and leaves
             // Result null.
-            if (!SyncTools.Config.Enabled)
+            if (!EvmeVio.Application.SyncServices.MCSyncService.Config.Enabled)
             {
                 ApplicationHelperTools.ShowWarning(Localization.Application.Support_APINotConnectedMessage, Localization.Application.Support_APINotConnectedInfo, false, false);
                 return;
@@ -187,7 +187,7 @@ namespace EvmeVio.GUI.Controls.Email
                 SenderName = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).DisplayName,
                 ServerTimestamp = DateTime.Now,
                 Text = text,
-                MessageType = (int)ChatMessageType.InternalChatMessage
+                MessageType = (int)EvmeVio.Application.SyncServices.ApiConnector.DTOs.MessageType.text
             };
 
             message.GenerateHash();

@@ -224,7 +224,7 @@ namespace EvmeVio.GUI.Controls.Email
 			{
 				Name = testFamilyName,
 				GivenName = testGivenName,
-				Gender = SystemStrings.IDs_GenderMale,
+				Gender = 0, // male (Customer.Gender: 0 male, 1 female)
 				Birthday = DateTime.Now.Date,
 				AllowMails = true,
 				AllowMarketingMails = true,
@@ -550,6 +550,20 @@ namespace EvmeVio.GUI.Controls.Email
 			}
 			// Cancelling the dialog also clears a previously chosen file.
 			_selectedFile = null;
+		}
+
+		/// <summary>
+		/// Hands the selected file to each chat recipient's online account (as an uploaded document,
+		/// not stored in the local history).
+		/// </summary>
+		private void FileTransferToMC3Job(IEnumerable<Customer> recipients, FileInfo file)
+		{
+			string createdBy = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).DisplayName;
+			foreach (var recipient in recipients)
+			{
+				EvmeVio.Application.SyncServices.TrainingFeedback.TrainingFeedbackService.UploadDocument(file.FullName, recipient,
+					EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.sonstiges, file.Name, createdBy, Guid.NewGuid().ToString(), true, true, false);
+			}
 		}
 	}
 }

@@ -161,10 +161,10 @@ namespace EvmeVio.GUI.Controls.Group {
 		/// thumbnail or rounding steps.
 		/// </summary>
 		private Image CreateGroupImage() {
-			return this._currentGroupImage
+			return EvmeVioRendererHelper.CreateRoundImage( this._currentGroupImage
 				.CopyImage()
-				.CreateThumbnail( 200, 300f, Color.White, true )
-				.CreateRoundImage( Color.White );
+				.CreateThumbnail( 200, 300f, Color.White, true ),
+				Color.White );
 		}
 
 		#endregion

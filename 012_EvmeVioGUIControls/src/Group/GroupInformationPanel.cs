@@ -69,7 +69,7 @@ namespace EvmeVio.GUI.Controls.Group
 
             // A group without a thumbnail falls back to the shared placeholder image, so DrawImage
             // always gets an image.
-            Image image = _group.Thumbnail ?? Localization.EvmeVioImages.NoImageThumbInverted;
+            Image image = _group.Thumbnail ?? EvmeVioImages.NoImageThumbInverted;
             RectangleF imageRectangle = GUITools.GetContentPosition(new SizeF(30, 30), Rectangle.Round(boundingRectangle), new Padding(5, 2, 2, 2), ContentAlignment.MiddleLeft);
             graphics.DrawImage(image, imageRectangle, new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
 

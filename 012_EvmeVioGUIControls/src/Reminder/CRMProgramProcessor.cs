@@ -32,14 +32,14 @@ namespace EvmeVio.GUI.Controls.Reminder {
             }
             // Status is forced to NotInitialized so the loop runs at least once, even if a
             // previous run left it at Reminder or ProgramSuccessfull.
-            customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.NotInitialized;
+            customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.init;
             customer.CRMInformation.CRMProgramState.BailOutCounter = 0; // Reset BailOut counter
             // DoneAndQuit is not an exit status here. After a bail-out, only the counter limit of
             // 100 ends the loop.
-            while (customer.CRMInformation.CRMProgramState.Status != CRMProgramStatus.Reminder && customer.CRMInformation.CRMProgramState.Status != CRMProgramStatus.ProgramSuccessfull && customer.CRMInformation.CRMProgramState.BailOutCounter < 100) {
+            while (customer.CRMInformation.CRMProgramState.Status != CRMProgramStatus.WaitingForTrigger && customer.CRMInformation.CRMProgramState.Status != CRMProgramStatus.End && customer.CRMInformation.CRMProgramState.BailOutCounter < 100) {
                 customer.CRMInformation.CRMProgramState.BailOutCounter++;
                 CRMProgramResult reminders = ProcessCustomer(dbSession, customer);
-                if (reminders.ReminderType != CRMProgramSchemeReminderTypes.NoReminder) {
+                if (reminders.ReminderType != CRMProgramSchemeReminderTypes.Nothing) {
                     result.Add(new ProgramReminderObject(reminders, customer));
                 }
             }
@@ -76,14 +76,14 @@ namespace EvmeVio.GUI.Controls.Reminder {
                 return QuitProgramReturnNothing(customer);
             }
             if (BailOut(customer.CRMInformation.CRMProgramState.BailOutCounter)) {
-                customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.DoneAndQuit;
-                return new CRMProgramResult(CRMProgramSchemeReminderTypes.ProgramBailOut, cRMProgram.DisplayName);
+                customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.BailOut;
+                return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, cRMProgram.DisplayName);
             }
             // A negative pointer marks a program that has not started. Its triggers are prepared
             // from command 0 before that command is evaluated.
             if (programPointer < 0) {
                 customer.CRMInformation.CRMProgramState.ProgramPointer = 0;
-                customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.NotInitialized;
+                customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.init;
                 PrepareNewCommand(dbSession, customer, cRMProgram);
             }
             if (customer.CRMInformation.CRMProgramState.ProgramPointer >= cRMProgram.CRMCommands.Count) {
@@ -92,7 +92,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
             var cRMCommand = cRMProgram.CRMCommands[customer.CRMInformation.CRMProgramState.ProgramPointer];
             // BranchOnClickNext stops the program here. It is also the placeholder command used
             // when a program is empty.
-            if (cRMCommand.CommandType == CRMProgramCommandTypes.BranchOnClickNext) {
+            if (cRMCommand.CommandType == CRMProgramCommandTypes.END) {
                 return QuitProgramReturnNothing(customer);
             }
 
@@ -100,13 +100,13 @@ namespace EvmeVio.GUI.Controls.Reminder {
             // when an appointment or an Immediate trigger already decides the branch.
             var checkInTrigger = CheckInCountReached(customer);
             var timeTrigger = TimeTriggerReached(customer);
-            if (AppointmentTriggered(customer) || checkInTrigger || timeTrigger || cRMCommand.TriggerType == CRMProgramTriggerTypes.Immediate) {
+            if (AppointmentTriggered(customer) || checkInTrigger || timeTrigger || cRMCommand.TriggerType == CRMProgramTriggerTypes.Immidiate) {
                 var eventTrigger = CheckIfEventIsTriggered(cRMCommand.TriggerType, timeTrigger, checkInTrigger, customer.CRMInformation.CRMProgramState.AppointmentTrigger);
-                customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.InStep;
+                customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.NextCommand;
                 switch (cRMCommand.CommandType) {
-                    case CRMProgramCommandTypes.Event:
+                    case CRMProgramCommandTypes.RaiseEvent:
                         return ProcessEventCommand(dbSession, customer, cRMProgram, cRMCommand, eventTrigger);
-                    case CRMProgramCommandTypes.CRMCategory:
+                    case CRMProgramCommandTypes.SwitchCategoryCRMScheduleOrProgram:
                         // A category change counts twice against the bail-out limit, which makes
                         // loops between categories stop sooner.
                         customer.CRMInformation.CRMProgramState.BailOutCounter++;
@@ -117,8 +117,8 @@ namespace EvmeVio.GUI.Controls.Reminder {
                         return ProcessCommand(dbSession, customer, cRMProgram, cRMCommand, eventTrigger);
                 }
             }
-            customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.Reminder;
-            return new CRMProgramResult(CRMProgramSchemeReminderTypes.NoReminder);
+            customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.WaitingForTrigger;
+            return new CRMProgramResult(CRMProgramSchemeReminderTypes.Nothing);
         }
 
         static bool AppointmentTriggered(Customer customer) {
@@ -132,8 +132,8 @@ namespace EvmeVio.GUI.Controls.Reminder {
         }
 
         static CRMProgramResult QuitProgramReturnNothing(Customer customer) {
-            customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.ProgramSuccessfull;
-            return new CRMProgramResult(CRMProgramSchemeReminderTypes.NoReminder);
+            customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.End;
+            return new CRMProgramResult(CRMProgramSchemeReminderTypes.Nothing);
         }
 
         /// <summary>
@@ -147,10 +147,10 @@ namespace EvmeVio.GUI.Controls.Reminder {
                     // by one, so the two land differently once the pointer is incremented.
                     customer.CRMInformation.CRMProgramState.ProgramPointer = triggered ? command.OnSuccessGoto : command.OnFailGoto - 1;
                     break;
-                case CRMProgramCommandTypes.BranchOnSuccess:
+                case CRMProgramCommandTypes.Gosub:
                     if (triggered) {
                         if (CheckBailout(ref customer)) {
-                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.ProgramBailOut, cRMProgram.DisplayName);
+                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, cRMProgram.DisplayName);
                         }
                         ClearTriggers(customer.CRMInformation.CRMProgramState);
                         // The pointer is pushed before the jump, so a later Return resumes at the
@@ -161,10 +161,10 @@ namespace EvmeVio.GUI.Controls.Reminder {
                         return ProcessCustomer(dbSession, customer);
                     }
                     break;
-                case CRMProgramCommandTypes.BranchNoReturn:
+                case CRMProgramCommandTypes.Goto:
                     if (triggered) {
                         if (CheckBailout(ref customer)) {
-                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.ProgramBailOut, cRMProgram.DisplayName);
+                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, cRMProgram.DisplayName);
                         }
                         ClearTriggers(customer.CRMInformation.CRMProgramState);
                         customer.CRMInformation.CRMProgramState.ProgramPointer = command.OnSuccessGoto - 1;
@@ -178,16 +178,16 @@ namespace EvmeVio.GUI.Controls.Reminder {
                         // caller's position restored.
                         PullStatus(customer);
                         if (CheckBailout(ref customer)) {
-                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.ProgramBailOut, cRMProgram.DisplayName);
+                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, cRMProgram.DisplayName);
                         }
                         PrepareNewCommand(dbSession, customer, cRMProgram);
                         return ProcessCustomer(dbSession, customer);
                     }
                     break;
                 default:
-                    return new CRMProgramResult(CRMProgramSchemeReminderTypes.NoReminder);
+                    return new CRMProgramResult(CRMProgramSchemeReminderTypes.Nothing);
             }
-            return new CRMProgramResult(CRMProgramSchemeReminderTypes.NoReminder);
+            return new CRMProgramResult(CRMProgramSchemeReminderTypes.Nothing);
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
         private static bool CheckBailout(ref Customer customer) {
             customer.CRMInformation.CRMProgramState.BailOutCounter++;
             if (BailOut(customer.CRMInformation.CRMProgramState.BailOutCounter)) {
-                customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.DoneAndQuit;
+                customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.BailOut;
                 return true;
             }
             return false;
@@ -244,7 +244,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
         /// program.
         /// </summary>
         static CRMProgramResult ProcessCRMChangeCommand(int dbSession, Customer customer, CRMProgramScheme cRMProgram, CRMProgramCommand command, bool triggered) {
-            if (command.EventType == CRMProgramSchemeReminderTypes.CRMCategoryChange) {
+            if (command.EventType == CRMProgramSchemeReminderTypes.NewCategoryEvent) {
                 if (triggered) {
                     var oldCategory = EvmeVioApplication.Instance.CRM.GetCustomerCategory(customer.CRMInformation.CRMCategoryId);
                     customer.CRMInformation.CRMCategoryId = command.EventParameters;
@@ -255,7 +255,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
 
                     if (oldCategory?.CRMProgramID != newCategory?.CRMProgramID) {
                         // Reset Program!
-                        customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.NotInitialized;
+                        customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.init;
                         CRMProgramScheme newProgram = null;
                         if (newCategory != null && !string.IsNullOrEmpty(newCategory.CRMProgramID)) {
                             newProgram = CRMProgramConfiguration.GetCRMProgram(newCategory.CRMProgramID);
@@ -291,7 +291,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
             if (eventTriggered) {
                 return new CRMProgramResult(command, cRMState);
             }
-            return new CRMProgramResult(CRMProgramSchemeReminderTypes.NoReminder);
+            return new CRMProgramResult(CRMProgramSchemeReminderTypes.Nothing);
         }
 
         /// <summary>
@@ -300,12 +300,12 @@ namespace EvmeVio.GUI.Controls.Reminder {
         /// </summary>
         static void PrepareNewCommand(int dbSession, Customer customer, CRMProgramScheme CRMProgram) {
             if (CRMProgram == null || CRMProgram.CRMCommands.Count == 0) {
-                PrepareTriggers(customer, customer.CRMInformation.CRMProgramState, new CRMProgramCommand(CRMProgramCommandTypes.BranchOnClickNext, "Empty Program"));
+                PrepareTriggers(customer, customer.CRMInformation.CRMProgramState, new CRMProgramCommand(CRMProgramCommandTypes.END, "Empty Program"));
                 customer.UpdateDbEntry(dbSession, Customer.SyncDirective.NoSyncNeeded);
                 return;
             }
 
-            customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.InStep;
+            customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.NextCommand;
             var cRMState = customer.CRMInformation.CRMProgramState;
             if (cRMState.ProgramPointer < 0) {
                 return;
@@ -317,7 +317,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
             var cRMCommand = CRMProgram.CRMCommands[cRMState.ProgramPointer];
             LogManager.GetLogger(typeof(CRMProgramProcessor)).Debug("Prepare " + cRMCommand.CommandToText + ", for " + customer.GivenName + " " + customer.Name + " STATUS " + (customer.CRMInformation.CRMProgramState.Status).ToString());
 
-            if (cRMCommand.CommandType == CRMProgramCommandTypes.Event) {
+            if (cRMCommand.CommandType == CRMProgramCommandTypes.RaiseEvent) {
                 PrepareTriggers(customer, cRMState, cRMCommand);
             } else {
                 PrepareTriggers(customer, cRMState, cRMCommand);
@@ -327,12 +327,12 @@ namespace EvmeVio.GUI.Controls.Reminder {
 
         private static void PrepareTriggers(Customer customer, CRMProgramState programState, CRMProgramCommand command) {
             switch (command.TriggerType) {
-                case CRMProgramTriggerTypes.TimeAndInCheckInRange:
+                case CRMProgramTriggerTypes.AbsoluteCheckInCountTrigger:
                     programState.DateTimeTrigger = null;
                     programState.CheckInTrigger = command.TriggerCheckInCount;
                     programState.AppointmentTrigger = null;
                     break;
-                case CRMProgramTriggerTypes.InTimeAndCheckInRange:
+                case CRMProgramTriggerTypes.AbsoluteCheckInCountTriggerWithTimeOut:
                     programState.CheckInTrigger = command.TriggerCheckInCount;
                     // Time triggers are day-aligned. With TimeSpan 3, a run at 14:00 on day D
                     // gives midnight of D+3, which counts as reached once that midnight has
@@ -340,7 +340,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
                     programState.DateTimeTrigger = DateTime.Now.AddDays(command.TimeSpan).Date;
                     programState.AppointmentTrigger = null;
                     break;
-                case CRMProgramTriggerTypes.OnCheckIn:
+                case CRMProgramTriggerTypes.CheckInCountTriggered:
                     programState.DateTimeTrigger = null;
                     var checkInCount = EvmeVioApplication.Instance.CRM.CheckIn.GetCheckInsForCustomer(customer)?.Length;
                     // The check-in trigger is relative: 12 check-ins so far and a count of 3 give
@@ -349,24 +349,24 @@ namespace EvmeVio.GUI.Controls.Reminder {
                     programState.CheckInTrigger = checkInCount == null ? command.TriggerCheckInCount : checkInCount.Value + command.TriggerCheckInCount;
                     programState.AppointmentTrigger = null;
                     break;
-                case CRMProgramTriggerTypes.InTimeAndOnCheckIn:
+                case CRMProgramTriggerTypes.TriggeredIfCheckInCountReachedInTime:
                     checkInCount = EvmeVioApplication.Instance.CRM.CheckIn.GetCheckInsForCustomer(customer)?.Length;
                     programState.CheckInTrigger = checkInCount == null ? command.TriggerCheckInCount : checkInCount.Value + command.TriggerCheckInCount;
                     programState.DateTimeTrigger = DateTime.Now.AddDays(command.TimeSpan).Date;
                     programState.AppointmentTrigger = null;
                     break;
-                case CRMProgramTriggerTypes.OnTimeTrigger:
+                case CRMProgramTriggerTypes.TestCheckInCountOnTriggerDate:
                     checkInCount = EvmeVioApplication.Instance.CRM.CheckIn.GetCheckInsForCustomer(customer)?.Length;
                     programState.CheckInTrigger = (checkInCount == null) ? command.TriggerCheckInCount : checkInCount.Value + command.TriggerCheckInCount;
                     programState.DateTimeTrigger = DateTime.Now.AddDays(command.TimeSpan).Date;
                     programState.AppointmentTrigger = null;
                     break;
-                case CRMProgramTriggerTypes.InTime:
+                case CRMProgramTriggerTypes.TimeTriggered:
                     programState.CheckInTrigger = -1;
                     programState.DateTimeTrigger = DateTime.Now.AddDays(command.TimeSpan).Date;
                     programState.AppointmentTrigger = null;
                     break;
-                case CRMProgramTriggerTypes.InTimeAndCheckInRangeAfterAppointment:
+                case CRMProgramTriggerTypes.WaitForAnyTrigger:
                     checkInCount = EvmeVioApplication.Instance.CRM.CheckIn.GetCheckInsForCustomer(customer)?.Length;
                     programState.CheckInTrigger = checkInCount == null ? command.TriggerCheckInCount : checkInCount.Value + command.TriggerCheckInCount;
                     programState.DateTimeTrigger = DateTime.Now.AddDays(command.TimeSpan).Date;
@@ -374,13 +374,13 @@ namespace EvmeVio.GUI.Controls.Reminder {
                     // fires it.
                     programState.AppointmentTrigger = command.AppointmentType; // This Word is used as a trigger marker
                     break;
-                case CRMProgramTriggerTypes.OnCheckInAfterAppointment:
+                case CRMProgramTriggerTypes.WaitForAppointmentOrCheckin:
                     checkInCount = EvmeVioApplication.Instance.CRM.CheckIn.GetCheckInsForCustomer(customer)?.Length;
                     programState.CheckInTrigger = checkInCount == null ? command.TriggerCheckInCount : checkInCount.Value + command.TriggerCheckInCount;
                     programState.AppointmentTrigger = command.AppointmentType; // This Word is used as a trigger marker
                     programState.DateTimeTrigger = null;
                     break;
-                case CRMProgramTriggerTypes.InTimeAfterAppointment:
+                case CRMProgramTriggerTypes.WaitForAppointmentOrTimespan:
                     programState.DateTimeTrigger = DateTime.Now.AddDays(command.TimeSpan).Date;
                     programState.AppointmentTrigger = command.AppointmentType; // This Word is used as a trigger marker
                     programState.CheckInTrigger = -1;
@@ -395,35 +395,35 @@ namespace EvmeVio.GUI.Controls.Reminder {
 
         static bool CheckIfEventIsTriggered(CRMProgramTriggerTypes triggerType, bool timeTrigger, bool checkInTrigger, string appointmentType) {
             switch (triggerType) {
-                case CRMProgramTriggerTypes.Immediate:
+                case CRMProgramTriggerTypes.Immidiate:
                     return true;
 
-                case CRMProgramTriggerTypes.InTime:
+                case CRMProgramTriggerTypes.TimeTriggered:
                     return timeTrigger;
 
-                case CRMProgramTriggerTypes.OnCheckIn:
+                case CRMProgramTriggerTypes.CheckInCountTriggered:
                     return checkInTrigger;
 
-                case CRMProgramTriggerTypes.OnTimeTrigger:
+                case CRMProgramTriggerTypes.TestCheckInCountOnTriggerDate:
                     return checkInTrigger;
 
-                case CRMProgramTriggerTypes.InTimeAndOnCheckIn:
+                case CRMProgramTriggerTypes.TriggeredIfCheckInCountReachedInTime:
                     // This fires on the check-in only while the deadline has not passed.
                     return checkInTrigger && !timeTrigger;
 
-                case CRMProgramTriggerTypes.TimeAndInCheckInRange:
+                case CRMProgramTriggerTypes.AbsoluteCheckInCountTrigger:
                     return checkInTrigger;
 
-                case CRMProgramTriggerTypes.InTimeAndCheckInRange:
+                case CRMProgramTriggerTypes.AbsoluteCheckInCountTriggerWithTimeOut:
                     return checkInTrigger;
 
-                case CRMProgramTriggerTypes.InTimeAfterAppointment:
+                case CRMProgramTriggerTypes.WaitForAppointmentOrTimespan:
                     return appointmentType == string.Empty;
 
-                case CRMProgramTriggerTypes.OnCheckInAfterAppointment:
+                case CRMProgramTriggerTypes.WaitForAppointmentOrCheckin:
                     return appointmentType == string.Empty;
 
-                case CRMProgramTriggerTypes.InTimeAndCheckInRangeAfterAppointment:
+                case CRMProgramTriggerTypes.WaitForAnyTrigger:
                     return (timeTrigger || checkInTrigger || appointmentType == string.Empty);
 
                 default:

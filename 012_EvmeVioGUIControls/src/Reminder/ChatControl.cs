@@ -152,7 +152,7 @@ namespace EvmeVio.GUI.Controls.Reminder
                 SenderName = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false)?.DisplayName,
                 ServerTimestamp = DateTime.Now,
                 Text = text,
-                MessageType = (int)ChatMessage.MessageTypes.Text
+                MessageType = (int)EvmeVio.Application.SyncServices.ApiConnector.DTOs.MessageType.text
             };
             // The hash is generated after every field is set, so it covers the final text, sender
             // and timestamps.

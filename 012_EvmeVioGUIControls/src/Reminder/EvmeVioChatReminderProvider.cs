@@ -42,7 +42,7 @@ namespace EvmeVio.GUI.Controls.Reminder
                     var appointmentRequests = AppointmentRequest.GetOpenRequests(customer.Internal.InternalId, dbSession);
                     if (appointmentRequests != null)
                         foreach (var request in appointmentRequests)
-                            if (request.State == AppointmentRequest.States.New)
+                            if (request.RequestStatus == 0)
                                 items.Add(new AppointmentRequestReminderItem(null, customer, request.Created, request));
                 }
                 catch (Exception ex)

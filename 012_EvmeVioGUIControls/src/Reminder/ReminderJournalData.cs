@@ -178,7 +178,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 
 				// Apart from the birthday case below, any documented call hides the item for
 				// HideDays. For example, HideDays 7 means it reappears a week from now.
-				var config = Configuration.GetConfiguration(false);
+				var config = global::EvmeVio.Application.Reminder.Configuration.GetConfiguration(false);
 
 				// Wurde ein Geburtstag gelöscht, wenn man einen persönlichen Kontakt eingetragen hat?
 				if (doc.Status == JournalContactDocumentation.ContactDocumentationStatus.SpokenPersonally && _reminderItemType == "birthday")
@@ -216,7 +216,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 		private void ButtonPersonalContactClick(object sender, EventArgs e)
 		{
 			AddEntry(GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.personalContact"));
-			var config = Configuration.GetConfiguration(false);
+			var config = global::EvmeVio.Application.Reminder.Configuration.GetConfiguration(false);
 
 			// Birthday reminders end after a personal contact and close the popup. Other types are
 			// only postponed and the popup stays open.
@@ -454,7 +454,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 			// the panel is opened or switched to this mode.
 			if (!_panelDatePicker.Visible || (string)_panelDatePicker.Tag != "contactAgain")
 			{
-				var config = Configuration.GetConfiguration(false);
+				var config = global::EvmeVio.Application.Reminder.Configuration.GetConfiguration(false);
 				// The preset is noon today plus FollowUpDays. For example, with FollowUpDays = 3,
 				// a click on Monday at 09:40 preselects Thursday at 12:00.
 				var preSelected = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 12, 0, 0).AddDays(config.FollowUpDays);

@@ -84,5 +84,26 @@ namespace EvmeVio.Application
             var result = firstMatch.AddDays(7 * (sequence - 1));
             return result.Month == date.Month ? result : DateTime.MinValue;
         }
+
+        /// <summary>
+        /// The ISO 8601 week number (weeks start on Monday; week 1 holds the year's first Thursday).
+        /// </summary>
+        public static int GetIso8601WeekOfYear(this DateTime date)
+        {
+            var calendar = System.Globalization.CultureInfo.InvariantCulture.Calendar;
+            var day = calendar.GetDayOfWeek(date);
+            if (day >= DayOfWeek.Monday && day <= DayOfWeek.Wednesday)
+                date = date.AddDays(3);
+            return calendar.GetWeekOfYear(date, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+        }
+
+        /// <summary>
+        /// True when the span begin..end and the span otherBegin..otherEnd share time; spans that
+        /// only touch do not overlap.
+        /// </summary>
+        public static bool Overlaps(this DateTime begin, DateTime end, DateTime otherBegin, DateTime otherEnd)
+        {
+            return begin < otherEnd && otherBegin < end;
+        }
     }
 }

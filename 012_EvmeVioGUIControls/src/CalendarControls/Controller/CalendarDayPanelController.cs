@@ -93,7 +93,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller {
                 // With no columns loaded, a calendar for the current user is returned, so callers
                 // always get a non-null calendar.
                 if (ActiveViews.Count > 0) return ActiveViews[0].View.Calendar;
-                return new EvmeVio.GUI.Controls.Calendar.Calendar {
+                return new EvmeVio.GUI.Controls.Calendar.EvmeVio.EvmeVioCalendar {
                     TeamMemberId = EvmeVioApplication.Instance.UserManager.GetCurrentUser().Id
                 };
             }
@@ -254,11 +254,11 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller {
             if (CalendarState.Instance.IsInPlanningMode && CalendarState.Instance.Mode == CalendarMode.WorkShift) {
                 if (EvmeVioApplication.Instance.CRM.CurrentLocation == null || String.IsNullOrEmpty(EvmeVioApplication.Instance.CRM.CurrentLocation.Id)) {
                     teamMemberToDisplay.AddRange(
-                        EvmeVioApplication.Instance.UserManager.GetTeamMembers(false).Where(tm => tm.ShowInCalendar != CalendarVisibility.MemberNotVisible));
+                        EvmeVioApplication.Instance.UserManager.GetTeamMembers(false).Where(tm => tm.ShowInCalendar != CalendarVisibility.CalendarOff));
                 }
                 else {
                     teamMemberToDisplay.AddRange(
-                        EvmeVioApplication.Instance.UserManager.GetTeamMembers(false).Where(tm => tm.CRMLocationId == EvmeVioApplication.Instance.CRM.CurrentLocation.Id && tm.ShowInCalendar != CalendarVisibility.MemberNotVisible));
+                        EvmeVioApplication.Instance.UserManager.GetTeamMembers(false).Where(tm => tm.CRMLocationId == EvmeVioApplication.Instance.CRM.CurrentLocation.Id && tm.ShowInCalendar != CalendarVisibility.CalendarOff));
                 }
                 teamMemberToDisplay.Sort((a, b) => TeamMemberDatabaseObject.TeamMemberComparer(a, b));
             }
@@ -268,14 +268,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller {
                 if (user.IsVisible(true)) {
                     if (!teamMemberToDisplay.Any(t => t.TeamMemberId == user.TeamMemberId)) teamMemberToDisplay.Add(user);
 
-                    List<ITeamMember> visibleMembers = CalendarManager.TeamMembers.Where(tm => tm.ShowInCalendar == CalendarVisibility.MemberVisibleByDefault && tm.TeamMemberId != user.TeamMemberId).ToList();
+                    List<ITeamMember> visibleMembers = CalendarManager.TeamMembers.Where(tm => tm.ShowInCalendar == CalendarVisibility.Visible && tm.TeamMemberId != user.TeamMemberId).ToList();
                     visibleMembers.Sort((a, b) => TeamMemberDatabaseObject.TeamMemberComparer(a, b));
                     teamMemberToDisplay.AddRange(visibleMembers);
                 }
                 else {
                     // The current user is not shown, so only default-visible members appear,
                     // sorted.
-                    List<ITeamMember> visibleMembers = CalendarManager.TeamMembers.Where(tm => tm.ShowInCalendar == CalendarVisibility.MemberVisibleByDefault).ToList();
+                    List<ITeamMember> visibleMembers = CalendarManager.TeamMembers.Where(tm => tm.ShowInCalendar == CalendarVisibility.Visible).ToList();
                     visibleMembers.Sort((a, b) => TeamMemberDatabaseObject.TeamMemberComparer(a, b));
                     teamMemberToDisplay.AddRange(visibleMembers);
                 }
@@ -504,7 +504,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller {
         }
 
         private System.Windows.Forms.AnchorStyles GetAnchorStyle() {
-            if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.SingleMember) {
+            if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.SlimSize) {
                 return (AnchorStyles.Bottom | AnchorStyles.Top | AnchorStyles.Left);
             }
             return (AnchorStyles.Bottom | AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);

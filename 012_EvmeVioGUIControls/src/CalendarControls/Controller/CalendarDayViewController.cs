@@ -156,7 +156,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         {
             // Shifts can be edited except in preplanning mode outside planning.
             bool allowEdit = (CalendarState.Instance.IsInPlanningMode ||
-                              !(Configuration.EditingMode == EditingMode.Preplanning));
+                              !(Configuration.EditingMode == EditingMode.Strict));
 
 
             CalendarItem item = new CalendarItem(View.Calendar)
@@ -201,7 +201,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         private AnchorStyles GetAnchorStyle()
         {
             if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember().CalendarDisplayMode ==
-                CalendarDisplayModes.Full)
+                CalendarDisplayModes.FullSize)
                 return AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             else
                 return AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;

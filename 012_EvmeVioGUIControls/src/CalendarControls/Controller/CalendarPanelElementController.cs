@@ -101,7 +101,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         public static int GetDayViewMinSize()
         {
             if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember().CalendarDisplayMode ==
-                CalendarDisplayModes.Small)
+                CalendarDisplayModes.SlimSize)
                 return 100;
             else
                 return 250;

@@ -73,7 +73,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         {
             // Mini display mode gives a 50 pixel minimum width; every other mode gives 250, the
             // same as MaxSize, so the column width is then fixed.
-            return (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.Mini)
+            return (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.SlimSize)
                 ? 50 : 250;
         }
 
@@ -122,8 +122,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
                 // An appointment is editable only when planning mode is on or the editing mode is
                 // not Confirmation, and it is neither finished nor in an online-booked category.
                 View.Calendar.AddApointment(a, (CalendarState.Instance.IsInPlanningMode ||
-                    (Configuration.EditingMode != EditingMode.Confirmation)) &&
-                    !a.IsFinished && !Configuration.Category.IsReallyOnlineBookedCategory(a.CategoryId));
+                    (Configuration.EditingMode != EditingMode.Strict)) &&
+                    !a.IsFinished && !global::EvmeVio.Application.Calendar.Configuration.Category.IsReallyOnlineBookedCategory(a.CategoryId));
             }
         }
 
@@ -153,7 +153,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
                 EndDate = workShift.End,
                 Tag = workShift,
                 AllowEdit = CalendarState.Instance.IsInPlanningMode ||
-                    (Configuration.EditingMode != EditingMode.Confirmation)
+                    (Configuration.EditingMode != EditingMode.Strict)
             };
             if (workShift.Category != null)
             {
@@ -192,7 +192,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             if (!(calendarItem.Tag is Appointment)) return;
             var appointment = (Appointment)calendarItem.Tag;
             // Online-booked appointments take neither cockpit customers nor dropped participants.
-            if (Configuration.Category.IsReallyOnlineBookedCategory(appointment.CategoryId))
+            if (global::EvmeVio.Application.Calendar.Configuration.Category.IsReallyOnlineBookedCategory(appointment.CategoryId))
                 return;
 
             // Both branches can run on one click when a cockpit customer is selected and a drop is

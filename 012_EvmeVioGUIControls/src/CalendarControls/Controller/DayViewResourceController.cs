@@ -94,10 +94,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         {
             // Outside planning mode, preplanning configuration forbids creating new items.
             if (!CalendarState.Instance.IsInPlanningMode &&
-                Configuration.EditingMode == EditingMode.Preplanning)
+                Configuration.EditingMode == EditingMode.Strict)
                 return false;
 
-            if (EditAppointmentHandler.AppointmentEditor.CreateAppointment(item))
+            if (EditAppointmentHandler.AppointmentEditor.CreateAppointment(item, WorkShifts))
                 return true;
 
             return false;
@@ -113,7 +113,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
                 // finished, online-booked or course appointments.
                 item.AllowEdit =
                     (CalendarState.Instance.IsInPlanningMode ||
-                     Configuration.EditingMode != EditingMode.Preplanning) &&
+                     Configuration.EditingMode != EditingMode.Strict) &&
                     !(app.IsFinished ||
                       Category.IsReallyOnlineBookedCategory(app.CategoryId) ||
                       app.CategoryId == Category.CourseAppointmentCategoryId);

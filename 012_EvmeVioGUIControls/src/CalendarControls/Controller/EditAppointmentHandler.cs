@@ -32,7 +32,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         /// </summary>
         public override bool CanCreateItem(CalendarItem item, bool skipWorkShipAndOpeningHourCheck = false)
         {
-            if (!CalendarState.Instance.IsInPlanningMode && Configuration.EditingMode == EditingMode.LOCKED)
+            if (!CalendarState.Instance.IsInPlanningMode && Configuration.EditingMode == EditingMode.Strict)
             {
                 EvmeVioApplication.Instance.SetStatusBarText(@"Termin anlegen ist nicht erlaubt");
                 return false;
@@ -103,12 +103,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             item.Locked = true;
             item.SetIsEditing(false);
             // Finished and online-booked appointments stay read-only even in planning mode.
-            item.AllowEdit = (CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.LOCKED) && !appointment.IsFinished && !Category.IsReallyOnlineBookedCategory(appointment.CategoryId);
+            item.AllowEdit = (CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.Strict) && !appointment.IsFinished && !Category.IsReallyOnlineBookedCategory(appointment.CategoryId);
             CalendarPanelElementController.Appointments.Add(appointment);
             InvokeAppointmentChanged();
         }
 
-        public override void ItemDoubleClicked(CalendarItem calendarItem, Point mousePosition, Action<CalendarItem> completed)
+        public override void ItemDoubleClicked(CalendarItem calendarItem, Point mousePosition, Action<CalendarItem> completed = null)
         {
             if (calendarItem == null)
                 return;
@@ -160,7 +160,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
                 }
             }
 
-            if (!CalendarState.Instance.IsInPlanningMode && Configuration.EditingMode == EditingMode.LOCKED)
+            if (!CalendarState.Instance.IsInPlanningMode && Configuration.EditingMode == EditingMode.Strict)
             {
                 return false;
             }

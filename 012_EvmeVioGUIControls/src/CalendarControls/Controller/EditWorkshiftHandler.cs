@@ -35,7 +35,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             // In planning mode both the edit lock and the attendance rule are bypassed.
             if (!CalendarState.Instance.IsInPlanningMode)
             {
-                if (Configuration.EditingMode == EditingMode.LOCKED || !dayScheduleType.AllowAppointments)
+                if (Configuration.EditingMode == EditingMode.Strict || !dayScheduleType.AllowAppointments)
                     return false;
             }
 
@@ -82,7 +82,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         {
             item.Locked = true;
             item.SetIsEditing(false);
-            item.AllowEdit = CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.LOCKED;
+            item.AllowEdit = CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.Strict;
             InvokeAppointmentChanged();
         }
 
@@ -104,7 +104,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             InvokeAppointmentChanged();
         }
 
-        public virtual void ItemDoubleClicked(CalendarItem calendarItem, Point mousePosition, Action<CalendarItem> completed)
+        public virtual void ItemDoubleClicked(CalendarItem calendarItem, Point mousePosition, Action<CalendarItem> completed = null)
         {
             if (!(calendarItem.Tag is WorkShift)) return;
 
@@ -134,7 +134,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
 
         public virtual bool DeleteItem(CalendarItem item, bool controlPressed)
         {
-            if (!CalendarState.Instance.IsInPlanningMode && Configuration.EditingMode == EditingMode.LOCKED)
+            if (!CalendarState.Instance.IsInPlanningMode && Configuration.EditingMode == EditingMode.Strict)
                 return false;
 
             if (!(item.Tag is WorkShift)) return false;

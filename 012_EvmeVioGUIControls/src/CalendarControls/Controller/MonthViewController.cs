@@ -8,6 +8,7 @@ using EvmeVio.GUI.Controls.Calendar;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer;
 using Category = EvmeVio.Application.Calendar.Configuration.Category;
+using EditingMode = EvmeVio.Application.Calendar.Configuration.EditingMode;
 
 namespace EvmeVio.GUI.Controls.CalendarControls.Controller
 {
@@ -138,7 +139,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
                 StartDate = workShift.Begin,
                 EndDate = workShift.End,
                 Tag = workShift,
-                AllowEdit = CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.LOCKED
+                AllowEdit = CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.Strict
             };
             // Shifts without a category keep the default background.
             if (workShift.Category != null) item.BackgroundColor = workShift.Category.Color;
@@ -154,7 +155,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
                 EndDate = appointment.ActualEnd,
                 Tag = appointment,
                 ImageAlign = CalendarItemImageAlign.NorthWest,
-                AllowEdit = (CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.LOCKED) && !appointment.IsFinished && !Category.IsReallyOnlineBookedCategory(appointment.CategoryId)
+                AllowEdit = (CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.Strict) && !appointment.IsFinished && !Category.IsReallyOnlineBookedCategory(appointment.CategoryId)
             };
             SetItemColor(item);
             return item;

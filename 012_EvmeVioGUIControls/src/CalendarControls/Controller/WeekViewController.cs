@@ -188,7 +188,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
                 StartDate = workShift.Begin,
                 EndDate = workShift.End,
                 Tag = workShift,
-                AllowEdit = CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.M_1_on_1
+                AllowEdit = CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.Strict
             };
 
             if (workShift.Category != null)
@@ -210,7 +210,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
                 EndDate = appointment.ActualEnd,
                 Tag = appointment,
                 ImageAlign = CalendarItemImageAlign.NorthWest,
-                AllowEdit = (CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.M_1_on_1) 
+                AllowEdit = (CalendarState.Instance.IsInPlanningMode || Configuration.EditingMode != EditingMode.Strict) 
                     && !appointment.IsFinished && !EvmeVio.Application.Calendar.Configuration.Category.IsReallyOnlineBookedCategory(appointment.CategoryId)
             };
 

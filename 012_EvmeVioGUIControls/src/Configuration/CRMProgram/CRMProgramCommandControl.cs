@@ -508,25 +508,25 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
                             this.cbAppointmentTrigger.Visible = _useAppointmentTrigger = false;
                             break;
 
-                        case CRMProgramTriggerTypes.Immediate:
+                        case CRMProgramTriggerTypes.Immidiate:
                             this.tbTimeSpan.Visible = true;
                             this.tbCheckInCount.Visible = false;
                             this.cbAppointmentTrigger.Visible = _useAppointmentTrigger = true;
                             break;
 
-                        case CRMProgramTriggerTypes.Immediate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased:
+                        case CRMProgramTriggerTypes.Immidiate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased:
                             this.tbTimeSpan.Visible = false;
                             this.tbCheckInCount.Visible = true;
                             this.cbAppointmentTrigger.Visible = _useAppointmentTrigger = true;
                             break;
 
-                        case CRMProgramTriggerTypes.Immediate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased | CRMProgramTriggerTypes.TimeSpanFromPrevious:
+                        case CRMProgramTriggerTypes.Immidiate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased | CRMProgramTriggerTypes.TimeSpanFromPrevious:
                             this.tbTimeSpan.Visible = true;
                             this.tbCheckInCount.Visible = true;
                             this.cbAppointmentTrigger.Visible = _useAppointmentTrigger = true;
                             break;
 
-                        case CRMProgramTriggerTypes.Immediate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased | CRMProgramTriggerTypes.AppointmentCountWeeklyBased | CRMProgramTriggerTypes.TimeSpanFromPrevious:
+                        case CRMProgramTriggerTypes.Immidiate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased | CRMProgramTriggerTypes.AppointmentCountWeeklyBased | CRMProgramTriggerTypes.TimeSpanFromPrevious:
                         default:
                             this.tbTimeSpan.Visible = true;
                             this.tbCheckInCount.Visible = true;

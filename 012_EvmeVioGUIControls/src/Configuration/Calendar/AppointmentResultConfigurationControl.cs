@@ -125,10 +125,10 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
 
 		private AppointmentResultValueTypes AppointmentResultValueTypeFromGUI()
 		{
-			// Without a selection the kind falls back to NoValue.
+			// Without a selection the kind falls back to booleanValue, the first kind.
 			if (comboBoxValueType == null || comboBoxValueType.Items == null || comboBoxValueType.SelectedItem == null)
 			{
-				return AppointmentResultValueTypes.NoValue;
+				return AppointmentResultValueTypes.booleanValue;
 			}
 
 			return ((ComboBoxItem)comboBoxValueType.SelectedItem).GetObject<AppointmentResultValueTypes>();

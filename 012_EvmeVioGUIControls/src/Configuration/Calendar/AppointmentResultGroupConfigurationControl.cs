@@ -125,7 +125,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
 		{
 			// New and deleted types change the shared type list, so every row is rebuilt
 			// afterwards.
-			Application.Calendar.AppointmentResultService.AddAppointmentResultType(new Application.Calendar.AppointmentResultType(Localization.Application.AppointmentResultType_DefaultTitle, Application.Calendar.AppointmentResultValueTypes.NoValue));
+			Application.Calendar.AppointmentResultService.AddAppointmentResultType(new Application.Calendar.AppointmentResultType(Localization.Application.AppointmentResultType_DefaultTitle, Application.Calendar.AppointmentResultValueTypes.booleanValue));
 			ResultTypeEdited?.Invoke();
 			DisposeControls();
 			RenderControls();

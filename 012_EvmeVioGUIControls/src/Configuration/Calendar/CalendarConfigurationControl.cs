@@ -23,7 +23,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
         /// Set by SetConfiguration; GetConfiguration and the fill and save methods assume it is not
         /// null.
         /// </summary>
-        private CalendarConfiguration _config;
+        private global::EvmeVio.Application.Calendar.Configuration.CalendarConfiguration _config;
         private readonly List<ListItem<EditingMode>> _editingModeItems = new List<ListItem<EditingMode>>();
         private readonly List<ListItem<NotifyParticipant>> _notifyParticipantsItems = new List<ListItem<NotifyParticipant>>();
         private readonly List<ListItem<DefaultCalendarView>> _defaultViewItems = new List<ListItem<DefaultCalendarView>>(); //#1495
@@ -139,7 +139,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
         {
             // An unreadable or empty XML yields a default configuration, so FillInterface and
             // SaveConfig can always rely on _config being set.
-            _config = CalendarConfiguration.FromXml(xml) ?? new CalendarConfiguration();
+            _config = global::EvmeVio.Application.Calendar.Configuration.CalendarConfiguration.FromXml(xml) ?? new global::EvmeVio.Application.Calendar.Configuration.CalendarConfiguration();
             // The controls are filled before the base call, which receives the original XML rather
             // than the parsed object.
             FillInterface();

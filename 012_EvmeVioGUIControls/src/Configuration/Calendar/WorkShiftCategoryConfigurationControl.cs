@@ -17,7 +17,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
 
     public partial class WorkShiftCategoryConfigurationControl : UserConfigurationControl
     {
-        private WorkShiftCategoryConfiguration _config;
+        private global::EvmeVio.Application.Calendar.Configuration.WorkShiftCategoryConfiguration _config;
         private WorkShiftCategory _selectedCategory;
         private TextListItem _emptyAppointmentTypeItem;
         /// <summary>
@@ -82,7 +82,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
 
             // Unparseable or empty XML falls back to an empty configuration, so _config is never
             // null after this.
-            _config = WorkShiftCategoryConfiguration.FromXml(xml) ?? new WorkShiftCategoryConfiguration();
+            _config = global::EvmeVio.Application.Calendar.Configuration.WorkShiftCategoryConfiguration.FromXml(xml) ?? new global::EvmeVio.Application.Calendar.Configuration.WorkShiftCategoryConfiguration();
 
             _evmeVioListBox.Items.Clear();
             foreach (WorkShiftCategory category in _config.Categories)

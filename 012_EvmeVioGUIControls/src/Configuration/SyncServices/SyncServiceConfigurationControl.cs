@@ -485,7 +485,7 @@ namespace EvmeVio.GUI.Controls.Configuration.SyncServices
                     "</tr>\r\n";
 
 
-                foreach (SyncItem item in MCSyncService.Instance.ListSyncItems(session))
+                foreach (SyncItem item in MCSyncService.Instance.ListSyncItems(session, 0))
                     {
                     html += " <tr>" +
                         "<td> " + item.Id +
@@ -572,7 +572,7 @@ namespace EvmeVio.GUI.Controls.Configuration.SyncServices
                 _rememberedExternalCalendarId = _currentTeamMember.ExternalCalendarId;
                 }
 
-            var calSelect = new SelectExternalCalendarControl(_rememberedExternalCalendarId, _currentTeamMember.ExternalCalendarId);
+            var calSelect = new SelectExternalCalendarControl(_rememberedExternalCalendarId, _currentTeamMember.ExternalCalendarId, EvmeVio.Application.SyncServices.ApiConnector.ExternalCalendarType.TeamMemberCalendar);
 
             var popup = new Popup(calSelect);
             popup.AutoClose = true;
@@ -634,7 +634,7 @@ namespace EvmeVio.GUI.Controls.Configuration.SyncServices
         {
             // The kiosk code comes from the online invitation service, so nothing is requested
             // while the app reports itself offline.
-            if (EvmeVioApplication.Instance.OnlineStatus == OnlineServiceStatus.Offline)
+            if (EvmeVioApplication.Instance.OnlineStatus == EvmeVio.Application.Tools.OnlineObserver.OnlineStatus.Disconnected)
                 {
                 ApplicationHelperTools.ShowWarning(Application.LanvaRio3_ServiceOffline, Application.LanvaRio3_ServiceOfflineInfo);
                 return;

@@ -383,13 +383,13 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                             {
                                 Scopes = checkResult.Scopes
                             };
-                            OnlineInvitationService.Instance.ChangeScopes(changeDTO, checkResult.AccountId.Value, ref message);
+                            OnlineInvitationService.Instance.ChangeScopes(changeDTO, checkResult.AccountId.Value, out message);
                             continue;
                         }
                     }
 
                     // account does not exist
-                    var onlineServiceDTO = OnlineInvitationService.Instance.CreateDTO(customerInfo.Email, customerInfo.Customer, requestedScopes, ref message);
+                    var onlineServiceDTO = OnlineInvitationService.Instance.CreateDTO(customerInfo.Email, customerInfo.Customer, requestedScopes, out message);
                     // A failed DTO marks the invitation Failed and writes the journal, but adds no
                     // result entry, so the success confirmation can still appear.
                     if (onlineServiceDTO == default)
@@ -399,7 +399,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                         continue;
                     }
                     // Send Invitation
-                    var success = OnlineInvitationService.Instance.SendInvitation(onlineServiceDTO, ref message, ref addedCredits);
+                    var success = OnlineInvitationService.Instance.SendInvitation(onlineServiceDTO, out message, out addedCredits);
                     if (success)
                     {
                         customerInfo.Status = InvitationInfo.OnlineInvitationStatus.Success;
@@ -545,9 +545,9 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
 
         private void UpdateServicesFromGUI(ref List<OnlineServices> scopes)
         {
-            this.SetService(OnlineServices.OnlineBooking, ref scopes, this.sYesNoCC_OnlineServices.Value);
-            this.SetService(OnlineServices.LanvarioV3, ref scopes, this.sYesNoCC_LanvaRioV3.Value);
-            this.SetService(OnlineServices.LanvarioV3Pro, ref scopes, this.sYesNoCC_LanvaRioV3Pro.Value);
+            this.SetService(OnlineServices.Common, ref scopes, this.sYesNoCC_OnlineServices.Value);
+            this.SetService(OnlineServices.LanvaRioV3, ref scopes, this.sYesNoCC_LanvaRioV3.Value);
+            this.SetService(OnlineServices.LanvaRioV3Pro, ref scopes, this.sYesNoCC_LanvaRioV3Pro.Value);
         }
 
         /// <summary>

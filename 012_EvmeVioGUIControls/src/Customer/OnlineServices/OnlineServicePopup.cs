@@ -668,7 +668,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                 ApplicationHelperTools.ShowWarning(Localization.Application.OnlineInvitation_NoScopes, Localization.Application.OnlineInvitation_NoScopesInfo);
                 return;
             }
-            var invitationDTO = OnlineInvitationService.Instance.CreateDTO(CurrentEmail, CurrentCustomer, scopesArray, ref message);
+            var invitationDTO = OnlineInvitationService.Instance.CreateDTO(CurrentEmail, CurrentCustomer, scopesArray, out message);
             if (invitationDTO == null)
             {
                 labelV3AccountStatus.Text = message;
@@ -676,7 +676,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                 return;
             }
             Application.OnlineInvitation.LanvaRioCreditsResultModel creditsResultModel = null;
-            if (OnlineInvitationService.Instance.SendInvitation(invitationDTO, ref message, ref creditsResultModel))
+            if (OnlineInvitationService.Instance.SendInvitation(invitationDTO, out message, out creditsResultModel))
             {
                 _buttonOk.Enabled = true;
                 _buttonUpdateServices.Visible = true;
@@ -735,7 +735,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             if (CurrentAccount?.AccountId != null && CurrentAccount.AccountId != Guid.Empty)
             {
                 var updateData = new Application.OnlineInvitation.ChangeScopesDTO { Scopes = scopesArray };
-                if (OnlineInvitationService.Instance.ChangeScopes(updateData, (Guid)CurrentAccount.AccountId, ref message))
+                if (OnlineInvitationService.Instance.ChangeScopes(updateData, (Guid)CurrentAccount.AccountId, out message))
                 {
                     labelV3AccountStatus.Text = message;
                     _buttonOk.Enabled = true;
@@ -1062,21 +1062,21 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                     return;
                 }
 
-                result = InvitationService.Instance.CreateKioskAccount(CurrentCustomer, rfidToken, CurrentEmail, ref resultMessage);
+                result = InvitationService.Instance.CreateKioskAccount(CurrentCustomer, rfidToken, CurrentEmail, out resultMessage);
             }
             else if (sYesNoCC_KioskAccess.Value && !string.IsNullOrEmpty(rfidToken) && !oldValue && accountWasSet)
             {
                 //Set kiosk flag => Setzen des Kiosk-Flags und Ergänzung des rfids.
                 message = Localization.Application.OnlineServicePopup_SetKioskFlag;
                 string resultMessage = null;
-                result = InvitationService.Instance.SetKioskFlag(CurrentAccount, rfidToken, ref resultMessage);
+                result = InvitationService.Instance.SetKioskFlag(CurrentAccount, rfidToken, out resultMessage);
             }
             else if (!sYesNoCC_KioskAccess.Value && !string.IsNullOrEmpty(rfidToken) && oldValue)
             {
                 //Clear kiosk flag => Clear kiosk flag, but leave rfid card.
                 message = Localization.Application.OnlineServicePopup_ClearKioskFlag;
                 string resultMessage = null;
-                result = InvitationService.Instance.ClearKioskFlag(CurrentAccount, rfidToken, ref resultMessage);
+                result = InvitationService.Instance.ClearKioskFlag(CurrentAccount, rfidToken, out resultMessage);
             }
 
             //return if no result
