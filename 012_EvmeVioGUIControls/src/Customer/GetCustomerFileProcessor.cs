@@ -412,11 +412,11 @@ namespace EvmeVio.GUI.Controls.Customer
       // Branch order matters: an invitation is offered first; an account already linked gets a
       // revoke option instead; only without a sync connection do the reasons for refusal apply,
       // with an invalid address checked before missing consent.
-      if (customer.Contact.Email.IsValidEmail() && customer.AllowMails && !customer.OnlineServices.Contains(OnlineServices.evmeVio) && MCSyncService.Instance.ConnectionIsValid)
+      if (customer.Contact.Email.IsValidEmail() && customer.AllowMails && !customer.OnlineServices.Contains(global::EvmeVio.Application.SyncServices.OnlineServices.Common) && MCSyncService.Instance.ConnectionIsValid)
       {
         writer.WriteElementString("invitationEmail", "1");
       }
-      else if ( MCSyncService.Instance.ConnectionIsValid && customer.OnlineServices.Contains(OnlineServices.evmeVio))
+      else if ( MCSyncService.Instance.ConnectionIsValid && customer.OnlineServices.Contains(global::EvmeVio.Application.SyncServices.OnlineServices.Common))
       {
         writer.WriteElementString("revokeOnlineServices", "1");
       }

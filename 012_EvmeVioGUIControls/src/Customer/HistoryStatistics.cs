@@ -5,6 +5,7 @@ using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Localization;
 using EvmeVio.Application;
+using EvmeVio.Application.Reminder;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
@@ -38,6 +39,64 @@ namespace EvmeVio.GUI.Controls.Customer
         //########################
         // methodes - public
         //########################
+        /// <summary>
+        /// Counts the history items (within beginDate to endDate when filterByDate is set) per
+        /// author, appointment type, check template and event type, then the check-in figures.
+        /// </summary>
+        public void CreateHistoryStatistics(IEnumerable<ICustomerHistoryItem> historyItems, CustomerCheckInOut[] checkInEvents, bool customerIsCheckedIn, DateTime beginDate, DateTime endDate, bool filterByDate)
+        {
+            TrainerList = new Dictionary<string, int>();
+            EventTypeList = new Dictionary<string, int>();
+            EventNameList = new Dictionary<string, string>();
+            AppointmentTypeList = new Dictionary<string, int>();
+            CheckTemplateList = new Dictionary<string, int>();
+            NumberOfContacts = 0;
+            NumberOfCheckups = 0;
+            NumberOfAppointments = 0;
+            NumberOfAttendedAppointments = 0;
+            NumberOfEvents = 0;
+
+            if (historyItems != null)
+            {
+                foreach (var item in historyItems)
+                {
+                    if (filterByDate && !item.Created.IsWithin(beginDate, endDate))
+                        continue;
+
+                    NumberOfContacts += 1;
+                    Count(TrainerList, item.CreatedBy);
+                    switch (item.TypeId)
+                    {
+                        case "Appointment":
+                            NumberOfAppointments += 1;
+                            if (item.Created <= DateTime.Now)
+                                NumberOfAttendedAppointments += 1;
+                            Count(AppointmentTypeList, item.Text);
+                            break;
+                        case "CheckUp":
+                            NumberOfCheckups += 1;
+                            Count(CheckTemplateList, item.Text);
+                            break;
+                        default:
+                            NumberOfEvents += 1;
+                            Count(EventTypeList, item.TypeId);
+                            EventNameList[item.TypeId ?? string.Empty] = item.Text;
+                            break;
+                    }
+                }
+            }
+
+            CheckInStatistics(checkInEvents, customerIsCheckedIn, beginDate, endDate, filterByDate);
+        }
+
+        private static void Count(Dictionary<string, int> list, string key)
+        {
+            key = key ?? string.Empty;
+            int n;
+            list.TryGetValue(key, out n);
+            list[key] = n + 1;
+        }
+
 	    public string ToXml()
 	    {
 

@@ -12,6 +12,12 @@ namespace EvmeVio.Application.CustomerRelationManagement
         Gosub,
         Return,
         RaiseEvent,
-        SwitchCategoryCRMScheduleOrProgram
+        SwitchCategoryCRMScheduleOrProgram,
+        None,
+        Repeat,
+        SendMail,
+        Sleep,
+        SendSMS,
+        NoteDialog
     }
 }

@@ -25,5 +25,7 @@ namespace EvmeVio.Application.CustomerRelationManagement
         AppointmentReminder = 4,
         NewCategoryEvent = 5,
         BailOut = 6,
+        NewAppointment = 7,
+        SendSMS = 8,
     }
 }

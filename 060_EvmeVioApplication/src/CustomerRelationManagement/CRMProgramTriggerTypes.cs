@@ -47,6 +47,11 @@ namespace EvmeVio.Application.CustomerRelationManagement
         /// them would shift these values.
         /// </summary>
         WaitForAnyTrigger,
+        None = 0,
+        TimeSpanFromPrevious = 16,
+        AppointmentCountMonthlyBased = 32,
+        AppointmentCountWeeklyBased = 64,
+        SuccessCondition = 128,
     }
 
     /// <summary>

@@ -23,7 +23,15 @@ namespace EvmeVio.Application.OnlineInvitation
         InProgress = 6,        // In progress
         AlreadyInUse = 7,      // Account is already in use regarding other data   
         UnsavedChanges = 8,     // Unsaved Changes
-        NoEmail = 9             // no Email
+        NoEmail = 9,            // no Email
+        Active = 10,
+        InvitationPending = 11,
+        Invited = 12,
+        SignupCompleted = 13,
+        Sent = 14,
+        AccountUnknown = -4,    // account could not be determined
+        WrongEmail = 16,
+        Checksum = 17
     }
 
     public enum CustomerOnlineStatus

@@ -9,7 +9,12 @@ namespace EvmeVio.Application.SyncServices
         Common,
         LanvaRioV3,
         Unknwown,
-        LanvaRioV3Pro
+        LanvaRioV3Pro,
+        OnlineBooking,
+        CoachPortal,
+        MedoAdvisor,
+        LanvaRio,
+        Activation
     }
 
     public enum OnlineServiceActions

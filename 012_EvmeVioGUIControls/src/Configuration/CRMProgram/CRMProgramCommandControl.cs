@@ -393,7 +393,7 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
                             this.tbCheckInCount.Visible = false;
                             break;
 
-                        case CRMProgramCommandTypes.Stop:
+                        case CRMProgramCommandTypes.END:
                             TriggerTypesComplete();
                             cbEventType.Visible = false;
                             cbEventType.SelectedIndex = -1;
@@ -434,8 +434,8 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
                             tbOnFailGoto.Visible = false;
                             tbOnSuccessGoto.Visible = false;
 
-                            if ( cbEventType.SelectedIndex != (int)CRMProgramSchemeReminderTypes.UpdateCustomerCategory ) {
-                                cbEventType.SelectedIndex = (int)CRMProgramSchemeReminderTypes.UpdateCustomerCategory;
+                            if ( cbEventType.SelectedIndex != (int)CRMProgramSchemeReminderTypes.NewCategoryEvent ) {
+                                cbEventType.SelectedIndex = (int)CRMProgramSchemeReminderTypes.NewCategoryEvent;
                             }
                             break;
                     }
@@ -514,19 +514,8 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
                             this.cbAppointmentTrigger.Visible = _useAppointmentTrigger = true;
                             break;
 
-                        case CRMProgramTriggerTypes.Immidiate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased:
-                            this.tbTimeSpan.Visible = false;
-                            this.tbCheckInCount.Visible = true;
-                            this.cbAppointmentTrigger.Visible = _useAppointmentTrigger = true;
-                            break;
-
-                        case CRMProgramTriggerTypes.Immidiate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased | CRMProgramTriggerTypes.TimeSpanFromPrevious:
-                            this.tbTimeSpan.Visible = true;
-                            this.tbCheckInCount.Visible = true;
-                            this.cbAppointmentTrigger.Visible = _useAppointmentTrigger = true;
-                            break;
-
-                        case CRMProgramTriggerTypes.Immidiate | CRMProgramTriggerTypes.AppointmentCountMonthlyBased | CRMProgramTriggerTypes.AppointmentCountWeeklyBased | CRMProgramTriggerTypes.TimeSpanFromPrevious:
+                        // Immidiate is -1, so every combination with it is Immidiate itself
+                        // and is handled by the case above.
                         default:
                             this.tbTimeSpan.Visible = true;
                             this.tbCheckInCount.Visible = true;
@@ -549,7 +538,7 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
                     ShowAppointmentTypeSelection();
                     this.cbParameter.DropDownStyle = ComboBoxStyle.DropDownList;
                     break;
-                case EvmeVio.Application.CustomerRelationManagement.CRMProgramSchemeReminderTypes.UpdateCustomerCategory:
+                case EvmeVio.Application.CustomerRelationManagement.CRMProgramSchemeReminderTypes.NewCategoryEvent:
                     ShowCategorySelection();
                     this.cbParameter.DropDownStyle = ComboBoxStyle.DropDownList;
                     break;
@@ -557,7 +546,7 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
                     ShowUserDefinedParameter();
                     this.cbParameter.DropDownStyle = ComboBoxStyle.DropDown;
                     break;
-                case EvmeVio.Application.CustomerRelationManagement.CRMProgramSchemeReminderTypes.None:
+                case EvmeVio.Application.CustomerRelationManagement.CRMProgramSchemeReminderTypes.Nothing:
                 default:
                     HideAllSelectiveControls();
                     break;
@@ -579,7 +568,7 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
             cbParameter.Text = "";
             cbParameter.Visible = true;
 
-            EvmeVioApplication app = EvmeVioApplication.Instance;
+            EvmeVioApplication app = (EvmeVioApplication)EvmeVioApplication.Instance;
             if ( app != null ) {
                 List<PeriodTemplate> templates = PeriodTemplate.GetAvailablePeriodTemplates();
                 foreach ( PeriodTemplate iter in templates ) {
@@ -608,7 +597,7 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
             cbParameter.Items.Clear();
             cbParameter.Text = "";
 
-            EvmeVioApplication app = EvmeVioApplication.Instance;
+            EvmeVioApplication app = (EvmeVioApplication)EvmeVioApplication.Instance;
             if ( app == null ) {
                 return;
             }

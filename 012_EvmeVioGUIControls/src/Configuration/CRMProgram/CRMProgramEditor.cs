@@ -172,7 +172,7 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram
                                 // The new line's success jump targets the sender's old number,
                                 // which after the shift is the sender itself, so it falls through
                                 // to the line it was inserted above.
-                                CRMProgramCommandControl new_control = new CRMProgramCommandControl(new CRMProgramCommand((CRMProgramCommandTypes.Nothing), "")
+                                CRMProgramCommandControl new_control = new CRMProgramCommandControl(new CRMProgramCommand((CRMProgramCommandTypes.None), "")
                                     {
                                         TriggerType = CRMProgramTriggerTypes.SuccessCondition,
                                         OnSuccessGoto = sendingControl.LineNumber

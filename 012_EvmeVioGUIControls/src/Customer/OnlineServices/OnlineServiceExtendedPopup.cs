@@ -176,7 +176,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices {
                         string.Format(Application.OnlineServicePopup_V3AccountStatusAlreadyInUse, BlockingUserName);
                     _buttonOk.Enabled = false;
                     break;
-                case OnlineInvitation.AccountStatus.NotChecked:
+                case OnlineInvitation.AccountStatus.Unchecked:
                     labelV3AccountStatus.Text = Application.OnlineServicePopup_V3AccountStatusUnchecked;
                     _buttonOk.Enabled = false;
                     break;
@@ -200,7 +200,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices {
                     labelV3AccountStatus.Text = Application.OnlineServicePopup_V3AccountStatusDeleted;
                     _buttonOk.Enabled = true;
                     break;
-                case OnlineInvitation.AccountStatus.Available:
+                case OnlineInvitation.AccountStatus.NotFound:
                     labelV3AccountStatus.Text = Application.OnlineServicePopup_V3AccountStatusAvailable;
                     _buttonOk.Enabled = true;
                     break;
@@ -265,7 +265,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices {
                     break;
                 case OnlineInvitation.AccountStatus.AlreadyInUse:
                     break;
-                case OnlineInvitation.AccountStatus.Available:
+                case OnlineInvitation.AccountStatus.NotFound:
                     break;
                 case OnlineInvitation.AccountStatus.Offline:
                     break;
@@ -389,7 +389,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices {
                 // account, so the check counts as passed.
                 if (status == 404) {
                     ClearCustomerStatusFlags(CustomerStatusFlags.EmailIsInvalid);
-                    EvmeVioV3AccountStatus = OnlineInvitation.AccountStatus.Available;
+                    EvmeVioV3AccountStatus = OnlineInvitation.AccountStatus.NotFound;
                     _buttonOk.Enabled = true;
                     SetAndDisplayAccountStatus();
                     return true;
@@ -399,7 +399,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices {
                 // as an unusable address. OK stays disabled until a later check passes.
                 SetCustomerStatusFlags(CustomerStatusFlags.EmailIsInvalid);
                 _buttonOk.Enabled = false;
-                EvmeVioV3AccountStatus = OnlineInvitation.AccountStatus.NotChecked;
+                EvmeVioV3AccountStatus = OnlineInvitation.AccountStatus.Unchecked;
                 SetAndDisplayAccountStatus();
                 ApplicationHelperTools.ShowWarning(Application.OnlineServicePopup_EmailFautyWarning,
                     Application.OnlineServicePopup_EmailFautyWarningDetails, false, false);
@@ -446,7 +446,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices {
                 return true;
             }
 
-            EvmeVioV3AccountStatus = OnlineInvitation.AccountStatus.Available;
+            EvmeVioV3AccountStatus = OnlineInvitation.AccountStatus.NotFound;
             SetAndDisplayAccountStatus();
             return true;
         }

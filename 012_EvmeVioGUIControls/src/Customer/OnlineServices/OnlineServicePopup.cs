@@ -182,7 +182,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             InitializeComponent();
             Init();
             CustomerStatus = CustomerStatusFlags.ServiceOffline;
-            EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.NoAccount;
+            EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.NotFound;
             EvmeVioV2AccountStatus = AccountStatus.Unchecked;
             SetAndDisplayAccountStatus();
 
@@ -249,7 +249,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             {
                 // With no credits, the services are locked unless signup is complete or the
                 // coaching scope is already granted, because a new grant is then impossible.
-                if (Credits?.Credits <= 0 && EvmeVioV3AccountStatus != Application.OnlineInvitation.AccountStatus.SignupCompleted && !Scopes.Contains(OnlineServices.LanvaRio3))
+                if (Credits?.Credits <= 0 && EvmeVioV3AccountStatus != Application.OnlineInvitation.AccountStatus.SignupCompleted && !Scopes.Contains(OnlineServices.LanvaRioV3))
                 {
                     labelV3AccountStatus.Text = Localization.Application.OnlineServicePopup_V3AccountStatusNoCredits;
 
@@ -282,7 +282,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                     buttonSendInvitation.Enabled = true;
                     ShowCredits();
                     break;
-                case Application.OnlineInvitation.AccountStatus.NoAccount:
+                case Application.OnlineInvitation.AccountStatus.NotFound:
                 case Application.OnlineInvitation.AccountStatus.WrongEmail:
                     labelV3AccountStatus.Text = Localization.Application.OnlineServicePopup_CheckEmail;
                     _buttonUpdateServices.Visible = false;
@@ -370,7 +370,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             else
                 SetCustomerStatusFlags(CustomerStatusFlags.NoCredits);
             // In offline mode no request is made and the account state is forced to Offline.
-            if (EvmeVioApplication.Instance.OnlineStatus == OnlineStatus.Disconnected)
+            if (EvmeVioApplication.Instance.OnlineStatus == Application.Tools.OnlineObserver.OnlineStatus.Disconnected)
             {
                 SetCustomerStatusFlags(CustomerStatusFlags.ServiceOffline);
                 EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.Offline;
@@ -480,7 +480,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                     if (string.IsNullOrEmpty(osktb_Email.Text?.Trim()) || !ApplicationHelperTools.IsValidEmail(osktb_Email.Text.Trim()))
                     {
                         SetCustomerStatusFlags(CustomerStatusFlags.EmailIsInvalid);
-                        EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.NoAccount;
+                        EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.NotFound;
                     }
                     else
                     {
@@ -602,7 +602,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             {
                 case Application.OnlineInvitation.AccountStatus.SignupCompleted:
                     break;
-                case Application.OnlineInvitation.AccountStatus.Accepted:
+                case Application.OnlineInvitation.AccountStatus.Confirmed:
                     break;
                 case Application.OnlineInvitation.AccountStatus.Sent:
                     break;
@@ -695,7 +695,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             {
                 labelV3AccountStatus.Text = message;
                 LogManager.GetLogger(typeof(OnlineServicePopup)).Error(message);
-                EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.NoAccount;
+                EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.NotFound;
                 _buttonUpdateServices.Visible = false;
             }
             // Credits from the send reply are preferred. Otherwise they are fetched again, because
@@ -773,15 +773,15 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
         {
             //online Services
             SetService(OnlineServices.OnlineBooking, ref scopes, sYesNoCC_OnlineServices.Value);
-            SetService(OnlineServices.LanvaRio3, ref scopes, sYesNoCC_LanvaRioV3.Value);
-            SetService(OnlineServices.LanvaRio3Pro, ref scopes, sYesNoCC_LanvaRioV3Pro.Value);
+            SetService(OnlineServices.LanvaRioV3, ref scopes, sYesNoCC_LanvaRioV3.Value);
+            SetService(OnlineServices.LanvaRioV3Pro, ref scopes, sYesNoCC_LanvaRioV3Pro.Value);
         }
 
         private void DisplayScopes(List<OnlineServices> scopes)
         {
             sYesNoCC_OnlineServices.Value = scopes.Contains(OnlineServices.OnlineBooking);
-            sYesNoCC_LanvaRioV3.Value = scopes.Contains(OnlineServices.LanvaRio3);
-            sYesNoCC_LanvaRioV3Pro.Value = scopes.Contains(OnlineServices.LanvaRio3Pro);
+            sYesNoCC_LanvaRioV3.Value = scopes.Contains(OnlineServices.LanvaRioV3);
+            sYesNoCC_LanvaRioV3Pro.Value = scopes.Contains(OnlineServices.LanvaRioV3Pro);
         }
 
         /// <summary>
@@ -923,7 +923,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                 buttonSendInvitation.Enabled = true;
                 sYesNoCC_LanvaRioV3.Enabled = true;
                 sYesNoCC_OnlineServices.Enabled = true;
-                EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.NoAccount;
+                EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.NotFound;
             }
             else
             {
@@ -960,7 +960,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
 
         private void buttonGetQRCode_Click(object sender, EventArgs e)
         {
-            if (EvmeVioApplication.Instance.OnlineStatus == OnlineStatus.Disconnected)
+            if (EvmeVioApplication.Instance.OnlineStatus == Application.Tools.OnlineObserver.OnlineStatus.Disconnected)
             {
                 ApplicationHelperTools.ShowWarning(Localization.Application.LanvaRio3_ServiceOffline,
                     Localization.Application.LanvaRio3_ServiceOfflineInfo);
@@ -982,7 +982,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
         private string GetLoginQRCode()
         {
             var url = Application.SyncServices.MCSyncServiceConfiguration.IdentificationAPIUrl;
-            return url + "/public/profile/" + CurrentAccount.ShortId + "/qrcode?appId=" + Application.SyncServices.SyncTools.GetApplicationId();
+            return url + "/public/profile/" + CurrentAccount.ShortId + "/qrcode?appId=" + Application.SyncTools.GetApplicationId();
         }
 
         private void buttonBuyCredits_Click(object sender, EventArgs e)

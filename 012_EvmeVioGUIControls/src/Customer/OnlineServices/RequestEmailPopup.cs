@@ -36,7 +36,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             InitializeComponent();
             // Starts as NotChecked so the first display shows the unchecked message and OK stays
             // disabled until a check succeeds.
-            EvmeVioV3AccountStatus = V3AccountStatus.NotChecked;
+            EvmeVioV3AccountStatus = V3AccountStatus.Unchecked;
             CustomerStatus = CustomerStatusFlags.ServiceOffline;
             CurrentCustomer = currentCustomer;
             CurrentEmail = currentCustomer.Contact.Email;
@@ -154,12 +154,12 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             // SetAndDisplayAccountStatus calls in CheckEmail decides the final button state.
             switch (EvmeVioV3AccountStatus)
             {
-                case V3AccountStatus.InUse:
+                case V3AccountStatus.AlreadyInUse:
                     labelV3AccountStatus.Text = string.Format(Localization.Application.OnlineServicePopup_V3AccountStatusAlreadyInUse, BlockingUserName);
                     _buttonOk.Enabled = false;
                     break;
 
-                case V3AccountStatus.NotChecked:
+                case V3AccountStatus.Unchecked:
                     labelV3AccountStatus.Text = Localization.Application.OnlineServicePopup_V3AccountStatusUnchecked;
                     _buttonOk.Enabled = false;
                     break;
@@ -174,7 +174,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                     _buttonOk.Enabled = false;
                     break;
 
-                case V3AccountStatus.NotExist:
+                case V3AccountStatus.NotFound:
                     labelV3AccountStatus.Text = Localization.Application.OnlineServicePopup_V3AccountStatusAvailable;
                     _buttonOk.Enabled = true;
                     break;
@@ -252,7 +252,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             CurrentAccount = null;
             if (CheckOwnEmail(email))
             {
-                EvmeVioV3AccountStatus = V3AccountStatus.InUse;
+                EvmeVioV3AccountStatus = V3AccountStatus.AlreadyInUse;
                 SetAndDisplayAccountStatus();
                 return false;
             }
@@ -265,7 +265,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                 if (statusCode == 404)
                 {
                     ClearCustomerStatusFlags(CustomerStatusFlags.EmailIsInvalid);
-                    EvmeVioV3AccountStatus = V3AccountStatus.NotExist;
+                    EvmeVioV3AccountStatus = V3AccountStatus.NotFound;
                     SetAndDisplayAccountStatus();
                     return true;
                 }
@@ -273,7 +273,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                 // treated as a faulty address: status goes back to NotChecked and OK stays
                 // disabled.
                 SetCustomerStatusFlags(CustomerStatusFlags.EmailIsInvalid);
-                EvmeVioV3AccountStatus = V3AccountStatus.NotChecked;
+                EvmeVioV3AccountStatus = V3AccountStatus.Unchecked;
                 SetAndDisplayAccountStatus();
                 ApplicationHelperTools.ShowWarning(Localization.Application.OnlineServicePopup_EmailFautyWarning, Localization.Application.OnlineServicePopup_EmailFautyWarningDetails, false, false);
 
@@ -285,7 +285,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             if (CheckAlreadyInUse(response, out BlockingUserName))
             {
                 SetCustomerStatusFlags(CustomerStatusFlags.AccountConnectedWithAnotherCustomer);
-                EvmeVioV3AccountStatus = V3AccountStatus.InUse;
+                EvmeVioV3AccountStatus = V3AccountStatus.AlreadyInUse;
                 SetAndDisplayAccountStatus();
                 return false;
             }
@@ -317,7 +317,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                 return true;
             }
             //user is not valid check invitation state
-            EvmeVioV3AccountStatus = V3AccountStatus.NotExist;
+            EvmeVioV3AccountStatus = V3AccountStatus.NotFound;
             SetAndDisplayAccountStatus();
             return true;
         }
