@@ -8,7 +8,7 @@ namespace EvmeVio.Installation.DataImport.GUI
         private System.ComponentModel.IContainer components = null;
 
         private SelectEvmeVioFolder configPanel;
-        private EvmeVio.GUI.Controls.Common.BottomPanel _bottomPanel;
+        private EvmeVio.GUI.Style.Controls.BottomPanel _bottomPanel;
         private System.Windows.Forms.Button _buttonFinish;
         private System.Windows.Forms.Button _buttonCancel;
         private RunImportControl _runImportPanel;
@@ -77,7 +77,7 @@ namespace EvmeVio.Installation.DataImport.GUI
         private void InitializeComponent()
         {
             this._runImportPanel = new EvmeVio.Installation.DataImport.GUI.RunImportControl();
-            this._bottomPanel = new EvmeVio.GUI.Controls.Common.BottomPanel();
+            this._bottomPanel = new EvmeVio.GUI.Style.Controls.BottomPanel();
             this._buttonFinish = new System.Windows.Forms.Button();
             this._buttonCancel = new System.Windows.Forms.Button();
             this.configPanel = new EvmeVio.Installation.DataImport.GUI.SelectEvmeVioFolder();

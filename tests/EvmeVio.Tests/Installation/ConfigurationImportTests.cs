@@ -1,0 +1,112 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using System.Xml.Serialization;
+using EvmeVio.Application.Modules;
+using Xunit;
+
+namespace EvmeVio.Tests.Installation
+{
+    // The configuration import form (082) on an evmevio 1.x installation folder made here.
+    public class ConfigurationImportTests
+    {
+        private static readonly byte[] Picture = System.Convert.FromBase64String(
+            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==");
+
+        [Fact]
+        public void ImportTakesOverTheOldInstallation()
+        {
+            using (var run = new ImportRun())
+            {
+                run.LinkLowerCaseConfiguration();
+                run.Old(@"Configuration/system/customModuleActivation.xml",
+                    "<moduleActivation><module id=\"Blutdruck\"/><module id=\"Ruhepuls\" active=\"false\"/><module id=\"Blutdruck\"/></moduleActivation>");
+                run.Old(@"Configuration/templates/Ruecken.xml", "<template><group><module id=\"BackCheck\"/></group></template>");
+                run.Old(@"Configuration/templates/_intern.xml", "<template><module id=\"Intern\"/></template>");
+                run.Old(@"Configuration/modules/DynamischeAnamnese.xml", "<fragebogen name=\"Sozial\"><frage id=\"q1\">Rauchen Sie?</frage></fragebogen>");
+                run.Old(@"Configuration/modules/Ernaehrungsanamnese.xml", "<fragebogen><frage id=\"e1\">Essen Sie Obst?</frage></fragebogen>");
+                run.Old(@"Configuration/system/workout.xml", "<workout><exercise id=\"ex1\" name=\"Kniebeuge\" level=\"2\" nr=\"17\" active=\"false\"/></workout>");
+                run.Old(@"userpool/User.xml", "<userpool><exercise id=\"u1\" name=\"Eigene Übung\" level=\"1\"><description>meine</description></exercise></userpool>");
+                run.OldBytes(@"userpool/User/u1.png", Picture);
+                run.Old("license.lic", "licence");
+                using (var logo = new Bitmap(100, 40))
+                using (var bytes = new MemoryStream())
+                {
+                    logo.Save(bytes, System.Drawing.Imaging.ImageFormat.Bmp);
+                    run.OldBytes("ressources/Userlogo.bmp", bytes.ToArray());
+                }
+
+                string log = run.RunForm(run.OldFolder);
+
+                Assert.DoesNotContain("Exception", log);
+                // Check templates as the module manager reads them; the 1.x system activation gets a
+                // fixed name, a repeated module is dropped, "_" templates are not templates.
+                var templates = Directory.GetFiles(run.New("configuration/templates"), "*.template.xml", SearchOption.AllDirectories)
+                    .Select(f => { using (var s = File.OpenRead(f)) return (ModuleActivationTemplate)new XmlSerializer(typeof(ModuleActivationTemplate)).Deserialize(s); })
+                    .ToDictionary(t => t.Id);
+                Assert.Equal(new[] { "Ruecken", "evmevio V1x Standardvorlage" }, templates.Keys.OrderBy(k => k, System.StringComparer.Ordinal));
+                var standard = templates["evmevio V1x Standardvorlage"].Modules;
+                Assert.Equal(new[] { "Blutdruck:True", "Ruhepuls:False" }, standard.Select(m => m.Id + ":" + m.Active));
+
+                Assert.Equal("Rauchen Sie?", Xml(run.New("configuration/modules/de/AnamnesisTemplates.xml"), "/templates/template[@id='myImportedTemplate']/question[@id='q1']/text"));
+                Assert.Equal("Essen Sie Obst?", Xml(run.New("configuration/modules/de/LifestyleAnamnesisTemplates.xml"), "/templates/template/question/text"));
+                Assert.Equal("false", Xml(run.New("configuration/workout/system/exerciseOverrides.xml"), "/ExerciseOverrides/OverrideData[@id='ex1']/@isActive"));
+                Assert.Equal("Eigene Übung", Xml(run.New("config/userpool/userpool.xml"), "/ExerciseSet/Exercises/Exercise[@id='u1']/@name"));
+                Assert.Equal(Picture, File.ReadAllBytes(run.New("config/userpool/images/u1.png")));
+                Assert.Equal("licence", File.ReadAllText(run.New("license.lic")));
+                using (var logo = Image.FromFile(run.New("Userlogo.bmp")))
+                    Assert.Equal(new Size(2147, 945), logo.Size);
+            }
+        }
+
+        [Fact]
+        public void ImportedQuestionnaireReplacesTheEarlierImportAndBecomesTheOnlyDefault()
+        {
+            using (var run = new ImportRun())
+            {
+                string target = run.New("configuration/modules/de/AnamnesisTemplates.xml");
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.WriteAllText(target, "<templates><template id=\"standard\" name=\"Standard\" default=\"true\"/>" +
+                    "<template id=\"myImportedTemplate\" name=\"alt\"><question id=\"old\"/></template></templates>");
+                run.Old(@"Configuration/modules/DynamischeAnamnese.xml", "<fragebogen name=\"Neu\"><frage id=\"q1\">Rauchen Sie?</frage></fragebogen>");
+
+                run.RunForm(run.OldFolder);
+
+                var doc = new XmlDocument();
+                doc.Load(target);
+                Assert.Equal("false", doc.SelectSingleNode("/templates/template[@id='standard']/@default").Value);
+                var imported = doc.SelectNodes("/templates/template[@id='myImportedTemplate']");
+                Assert.Equal(1, imported.Count);
+                Assert.Equal("true", imported[0].Attributes["default"].Value);
+                Assert.Equal("q1", imported[0].SelectSingleNode("question/@id").Value);
+            }
+        }
+
+        [Fact]
+        public void AbsentFolderIsRefusedAndMissingFilesAreReported()
+        {
+            using (var run = new ImportRun())
+            {
+                Assert.Null(run.RunForm(Path.Combine(run.OldFolder, "absent")));
+
+                string log = run.RunForm(run.OldFolder);
+
+                // Each step reports its missing file and the import goes on to the end.
+                Assert.Contains("DynamischeAnamnese.xml existiert nicht", log);
+                Assert.Contains("workout.xml existiert nicht", log);
+                Assert.Contains("User.xml existiert nicht", log);
+                Assert.Contains("FEHLER: Lizenzdatei nicht gefunden", log);
+                Assert.False(File.Exists(run.New("license.lic")));
+            }
+        }
+
+        private static string Xml(string file, string xpath)
+        {
+            var doc = new XmlDocument();
+            doc.Load(file);
+            var node = doc.SelectSingleNode(xpath);
+            return node == null ? null : (node is XmlAttribute ? node.Value : node.InnerText);
+        }
+    }
+}

@@ -1,0 +1,89 @@
+// An evmevio 1.x installation folder made for the configuration import, and a run of the import
+// form (ConfigurationImportForm) on it as a user runs it: folder typed in, start pressed, wait for
+// the finish button. The import writes beside the program (the test output folder); what it
+// writes there is removed again.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using EvmeVio.Application;
+using EvmeVio.Installation.DataImport;
+
+namespace EvmeVio.Tests.Installation
+{
+    public sealed class ImportRun : IDisposable
+    {
+        public readonly string OldFolder = Path.Combine(Path.GetTempPath(), "evmevio-v1-" + Guid.NewGuid().ToString("N"));
+        public readonly string ProgramFolder = ApplicationHelperTools.ApplicationPath;
+
+        public ImportRun()
+        {
+            Directory.CreateDirectory(OldFolder);
+        }
+
+        /// <summary>Writes a file of the old installation (path relative to its folder).</summary>
+        public void Old(string relativePath, string content)
+        {
+            string file = Path.Combine(OldFolder, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, content, Encoding.UTF8);
+        }
+
+        public void OldBytes(string relativePath, byte[] content)
+        {
+            string file = Path.Combine(OldFolder, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file, content);
+        }
+
+        /// <summary>
+        /// The old installation lay on a case-insensitive (Windows) file system: the import names
+        /// its configuration folder both "configuration" and "Configuration".
+        /// </summary>
+        public void LinkLowerCaseConfiguration()
+        {
+            Directory.CreateDirectory(Path.Combine(OldFolder, "Configuration"));
+            Process.Start(new ProcessStartInfo("ln", "-s Configuration configuration") { WorkingDirectory = OldFolder, UseShellExecute = false }).WaitForExit();
+        }
+
+        /// <summary>A file the import wrote beside the program.</summary>
+        public string New(string relativePath)
+        {
+            return Path.Combine(ProgramFolder, relativePath);
+        }
+
+        /// <summary>
+        /// Opens the import form, types the folder in and presses start; returns the import log
+        /// once the finish button is enabled, or null when the form did not start the import.
+        /// </summary>
+        public string RunForm(string folder)
+        {
+            using (var form = new ConfigurationImportForm())
+            {
+                form.Show();
+                form.Controls.Find("_tbPath", true)[0].Text = folder;
+                ((Button)form.Controls.Find("_buttonStart", true)[0]).PerformClick();
+                if (!form.Controls.Find("_runImportPanel", true)[0].Visible)
+                    return null;
+                Control finish = form.Controls.Find("_buttonFinish", true)[0];
+                var watch = Stopwatch.StartNew();
+                while (!finish.Enabled && watch.ElapsedMilliseconds < 30000)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                return finish.Enabled ? form.Controls.Find("_tbLog", true)[0].Text : "import did not finish";
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (string dir in new[] { OldFolder, New("configuration"), New(Path.Combine("config", "userpool")) })
+                if (Directory.Exists(dir))
+                    Directory.Delete(dir, true);
+            foreach (string file in new[] { "license.lic", "Userlogo.bmp" })
+                File.Delete(New(file));
+        }
+    }
+}
