@@ -41,7 +41,23 @@ namespace EvmeVio.ApplicationFramework.Extensions
                 }
             }
 
-            return types.Where(t => typeof(TType).IsAssignableFrom(t)).ToList();
+            return types.Where(IsAssignableTo<TType>).ToList();
+        }
+
+        /// <summary>
+        /// A type whose fields name a type that cannot be loaded here (the desktop's WPF types under
+        /// Mono, beside the server in one folder) is not one of them.
+        /// </summary>
+        private static bool IsAssignableTo<TType>(Type type)
+        {
+            try
+            {
+                return typeof(TType).IsAssignableFrom(type);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
