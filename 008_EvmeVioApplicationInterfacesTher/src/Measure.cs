@@ -7,7 +7,6 @@ namespace EvmeVio.Application.Interfaces.TheraBalance {
    using Application.Globalization;
    using Properties;
    using GUI.Controls;
-   using Result;
 
    /// <summary>
    /// Kapselt die Theradur-Ergebnisse, stellt Messmethoden und das generierte Datenbankergebnis bereit.

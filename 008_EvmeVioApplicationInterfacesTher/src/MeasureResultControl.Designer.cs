@@ -27,7 +27,7 @@ namespace EvmeVio.Application.Interfaces.TheraBalance
             this._tbBeurteilung = new global::EvmeVio.GUI.Controls.TouchControls.OskTextBox();
             this._labelPoints = new System.Windows.Forms.Label();
             this._tbPoints = new global::EvmeVio.GUI.Controls.TouchControls.OskTextBox();
-            this._tabControl = new global::EvmeVio.GUI.Controls.Common.CIButtonTabControl();
+            this._tabControl = new global::EvmeVio.GUI.Style.Controls.Tabbing.EvmeVioTabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this._imgResult = new System.Windows.Forms.PictureBox();
             this._tabAllocation = new System.Windows.Forms.TabPage();
@@ -191,7 +191,7 @@ namespace EvmeVio.Application.Interfaces.TheraBalance
         private global::EvmeVio.GUI.Controls.TouchControls.OskTextBox _tbBeurteilung;
         private System.Windows.Forms.Label _labelPoints;
         private global::EvmeVio.GUI.Controls.TouchControls.OskTextBox _tbPoints;
-        private global::EvmeVio.GUI.Controls.Common.CIButtonTabControl _tabControl;
+        private global::EvmeVio.GUI.Style.Controls.Tabbing.EvmeVioTabControl _tabControl;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage _tabAllocation;
         private System.Windows.Forms.PictureBox _pictureAllocation;

@@ -191,8 +191,8 @@ namespace EvmeVio.Application.Interfaces.TheraBalance
             // _buttonProperties
             // 
             this._buttonProperties.Action = null;
-            this._buttonProperties.ButtonFunction = global::EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this._buttonProperties.ButtonStyle = global::EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Standard;
+            this._buttonProperties.ButtonFunction = global::EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this._buttonProperties.ButtonStyle = global::EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this._buttonProperties.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonProperties.Image = global::EvmeVio.Application.Interfaces.TheraBalance.Properties.Resources.up;
             this._buttonProperties.InvertBackground = false;
@@ -210,8 +210,8 @@ namespace EvmeVio.Application.Interfaces.TheraBalance
             // _buttonStart
             // 
             this._buttonStart.Action = null;
-            this._buttonStart.ButtonFunction = global::EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this._buttonStart.ButtonStyle = global::EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Standard;
+            this._buttonStart.ButtonFunction = global::EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this._buttonStart.ButtonStyle = global::EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this._buttonStart.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonStart.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this._buttonStart.InvertBackground = false;

@@ -6,6 +6,7 @@ using EvmeVio.Application;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.DataObjects;
+using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Common.ToolBar;
 using EvmeVio.GUI.Controls.TouchControls;

@@ -14,7 +14,7 @@ namespace EvmeVio.Application.Interfaces.AutoCheckInWatcher
     {
         public AutoCheckInWatcherInterface()
         {
-            EvmeVioApplication x = EvmeVioApplication.Instance;
+            var x = EvmeVioApplication.Instance;
         }
 
         protected override void CleanUp()

@@ -83,7 +83,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque {
             }
 
 
-            EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.InterfaceState, statusText, ID, statusImage));
+            EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.IconText, statusText, ID, statusImage));
         }
 
         internal static Config GetConfig {

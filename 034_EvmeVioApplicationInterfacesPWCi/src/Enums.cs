@@ -1,4 +1,3 @@
-using EvmeVio.Application.DataObjects.Customer;
 
 namespace EvmeVio.Application.Interfaces.PWCi
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Utilities;
 using System.IO;
-using EvmeVio.Application.DataObjects.Sports;
 using log4net;
 
 namespace EvmeVio.Application.Interfaces.PWCi

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.IO;
-using EvmeVio.Application.DataObjects.Customer;
 
 namespace EvmeVio.Application.Interfaces.PWCi
 {
@@ -28,7 +27,7 @@ namespace EvmeVio.Application.Interfaces.PWCi
         }
 
         [XmlElement("gender")]
-        public GenderType Gender;
+        public Enums.GenderType Gender;
 
         /// <summary>
         /// Numeric fields default to -1, so a value the caller does not set is sent as -1.

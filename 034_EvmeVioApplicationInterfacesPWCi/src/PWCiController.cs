@@ -1,11 +1,8 @@
 using System;
 using System.IO;
 using System.Diagnostics;
-using EvmeVio.Application.Utilities;
 using log4net;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.DataObjects.ProcessData;
-using EvmeVio.Application.DataObjects.Sports;
 
 namespace EvmeVio.Application.Interfaces.PWCi
 {

@@ -4,7 +4,6 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Xml;
 using log4net;
-using EvmeVio.Application.Utilities;
 
 namespace EvmeVio.Application.Interfaces.PWCi
 {

@@ -2,7 +2,6 @@
 
 using System.Drawing.Design;
 using System.Xml.Serialization;
-using EvmeVio.Application.Settings.UserControls;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Localization;
 using log4net;

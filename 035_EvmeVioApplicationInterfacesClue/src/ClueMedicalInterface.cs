@@ -148,14 +148,14 @@ namespace EvmeVio.Application.Interfaces.ClueMedical
       if (_userConfig == null || !_userConfig.IsActive)
       {
         EvmeVioUI.Instance.PerformStatusInfoChange(this,
-          new StateInfoEventArgs(StatusInfoType.CustomIcon,
+          new StateInfoEventArgs(StatusInfoType.IconText,
                                  GlobalizationManager.Instance.GetString(typeof(ClueMedicalInterface), "cluemedOffline"),
                                  Id,
                                  Resources.cluemed_offline));
       } else
       {
         EvmeVioUI.Instance.PerformStatusInfoChange(this,
-          new StateInfoEventArgs(StatusInfoType.CustomIcon,
+          new StateInfoEventArgs(StatusInfoType.IconText,
                                  GlobalizationManager.Instance.GetString(typeof(ClueMedicalInterface), "cluemedOnline"),
                                  Id,
                                  Resources.cluemed_online));

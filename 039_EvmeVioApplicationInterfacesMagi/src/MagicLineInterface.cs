@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Xml;
 using log4net;
-using EvmeVio.Application.EvmeVioInterface;
 using System.Globalization;
 
 namespace EvmeVio.Application.Interfaces.MagicLine

@@ -7,7 +7,6 @@ using System.Net;
 using log4net;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.EvmeVioInterface;
 using EvmeVio.Application.Tools.Imaging;
 
 namespace EvmeVio.Application.Interfaces.MagicLine
@@ -19,7 +18,8 @@ namespace EvmeVio.Application.Interfaces.MagicLine
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(MagicLinePollingService));
 
-        public const string BASE_URL = @"https://partners.magictime.de/members/";
+        // The app setting "MagicLineBaseUrl" points the calls at another service address.
+        public static readonly string BASE_URL = System.Configuration.ConfigurationManager.AppSettings["MagicLineBaseUrl"] ?? @"https://partners.magictime.de/members/";
         private const string PARTNER_KEY = "YOUR_PARTNER_KEY";
         
         /// <summary>
@@ -201,12 +201,12 @@ namespace EvmeVio.Application.Interfaces.MagicLine
             }
 
             // Absent fields keep the local values, so a partial record never clears data.
-            dbCustomer.Name = mlcustomer.Firstname ?? dbCustomer.Name;
-            dbCustomer.GivenName = mlcustomer.Lastname ?? dbCustomer.GivenName;
+            dbCustomer.Name = mlcustomer.Lastname ?? dbCustomer.Name;
+            dbCustomer.GivenName = mlcustomer.Firstname ?? dbCustomer.GivenName;
             // Any non-empty value other than "male" maps to Female.
             dbCustomer.Gender = string.IsNullOrEmpty(mlcustomer.Gender)
                                     ? dbCustomer.Gender
-                                    : (mlcustomer.Gender == "male" ? Gender.Male : Gender.Female);
+                                    : (mlcustomer.Gender == "male" ? (int)Customer.GenderType.Male : (int)Customer.GenderType.Female);
             dbCustomer.Birthday = string.IsNullOrEmpty(mlcustomer.Birthday)
                                       ? dbCustomer.Birthday
                                       : DateTime.ParseExact(mlcustomer.Birthday, "yyyy-MM-dd", CultureInfo.InvariantCulture).Date;
@@ -251,7 +251,7 @@ namespace EvmeVio.Application.Interfaces.MagicLine
                 // The plain "MagicLine" keyword is added only when a tag list exists.
                 dbCustomer.AdditionalInfo.AddKeyword("MagicLine");
             }
-            dbCustomer.UpdateDbEntry(session, Customer.SyncDirective.None);
+            dbCustomer.UpdateDbEntry(session, Customer.SyncDirective.NoSyncNeeded);
 
             var tokens = dbCustomer.GetRelatedTokens(session);
             // update customer tokens

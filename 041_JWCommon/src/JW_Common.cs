@@ -1090,7 +1090,34 @@ namespace JW_Common
         Send_Member_Command = 105,
         Send_Logo_Header_Size = 106,
         Send_Logo_File = 107,
-        Mode_Change_1P_to_3P = 108
+        Mode_Change_1P_to_3P = 108,
+        #endregion
+
+        #region names the Evderel interface uses for these states (RS_ = serial events, AC_ = application)
+        RS_SERIALOPEN = PORT_SERIAL_CONNECT,
+        RS_SERIALCLOSE = PORT_SERIAL_DISCONNECT,
+        RS_SERIALCONNECT = PORT_MACHINE_CONNECT,
+        RS_SERIALDISCONNECT = PORT_MACHINE_DISCONNECT,
+        RS_SERIALDATARECEIVE = DATA_REC_COMP_STATE,
+        RS_SERIALOOK = DATA_REC_STATE,
+        RS_SERIALWRITE_ERR = ERROR_STATE,
+        RS_SERIALOPEN_ERR = ERROR_OPEN,
+        RS_MACHINENOTSEND = ERROR_TIMEOUT_STATE,
+        RS_UNKNOWN_ERR = UNKNOW,
+        RS_MEMBERGETCONFIRM = MEMBER_SEND_STATE,
+        RS_MEMBERDATACONFIRM = MEMBER_SEND_COMP_STATE,
+        RS_WAITCONFIRM = LOOP_STATE_STAY,
+        RS_MEASUREWEIGHT = LOOP_STATE_MEASURE_WEIGHT,
+        RS_MEASUREIMPEDANCE = LOOP_STATE_MEASUREING,
+        RS_SERIALEND = LOOP_STATE_COMPLETE_DISPLAY,
+        AC_START = LOOP_STATE_INITIAL,
+        RS_CHECKCONFIRM = Ready,
+        RS_MEASUREDATA = ksStatusDataReceive,
+        /// <summary>
+        /// Water analysis steps of the scale; no other state stands for them.
+        /// </summary>
+        RS_WATER = 109,
+        RS_WATERCONFIRM = 110
         #endregion
     }
 

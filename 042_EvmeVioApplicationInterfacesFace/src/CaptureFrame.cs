@@ -72,7 +72,7 @@ namespace EvmeVio.Application.Interfaces.FaceDetect
                 new ButtonDeclaration.Builder()
                     .Click(CollectImages)
                     .CloseOnClock(false)
-                    .Icon(ButtonDeclaration.IconType.Normal)
+                    .Icon(ButtonDeclaration.IconType.Ok)
                     .Index(2)
                     .IsDefault(true)
                     .Text("Aufnahme")

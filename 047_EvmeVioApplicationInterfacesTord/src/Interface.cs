@@ -7,11 +7,8 @@ using EvmeVio.Localization;
 
 
 using EvmeVio.Application.Interfaces;
-using EvmeVio.Application.Access;
 using EvmeVio.Application.DocumentManagement;
-using MC = EvmeVio.Application.EvmeVioApp;
 using System.IO;
-using EvmeVio.Application.Xml;
 using System.Reflection;
 
 namespace EvmeVio.Application.Interfaces.TordaTra

@@ -6,9 +6,7 @@ using System.Drawing.Design;
  
 using System.Xml.Serialization;
 
-using EvmeVio.Platform.Util;
 using EvmeVio.Application;
-using EvmeVio.Application.Xml;
 using EvmeVio.Application.Configuration;
 
 using EvmeVio.GUI.Controls.Common;
@@ -16,13 +14,9 @@ using EvmeVio.GUI.Style.Controls;
 
 
 
-using EvmeVio.Application.Connectivity;
 using EvmeVio.Localization;
-using EvmeVio.Application.Connectivity.HL7;
 using EvmeVio.GUI.Style.Controls.Toolbar;
-using EvmeVio.GUI.Controls.Common.LayoutEditor;
 using EvmeVio.GUI.Style;
-using EvmeVio.GUI.Controls.Common.LayoutEditor.Text;
 
 namespace EvmeVio.Application.Interfaces.TordaTra
 {

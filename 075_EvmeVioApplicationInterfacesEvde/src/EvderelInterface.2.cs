@@ -1,17 +1,10 @@
 using System.Windows.Forms;
-using JW_Common.EventArgs;
-using JW_Common.Fields;
-using JW_Data.Records;
 using log4net;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Dongle;
-using EvmeVio.Application.Export;
-using EvmeVio.Application.Exporter;
 using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Interfaces.Evderel.Controls;
-using EvmeVio.Application.Resources;
-using EvmeVio.Application.ViewModels.Analysis;
 using EvmeVio.GUI.Controls.Common;
 
 namespace EvmeVio.Application.Interfaces.Evderel

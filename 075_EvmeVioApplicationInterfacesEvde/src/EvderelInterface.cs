@@ -154,25 +154,25 @@ namespace EvmeVio.Application.Interfaces.Evderel
             switch (interfaceStatus)
             {
                 case EvderelInterfaceStatus.Started:
-                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.LogText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelActiveText"), GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconActive));
+                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.IconText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelActiveText"), GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconActive));
                     return;
 
                 case EvderelInterfaceStatus.Disabled:
-                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.LogText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelDisabledText"), GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconInActive));
+                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.IconText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelDisabledText"), GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconInActive));
                     return;
 
                 case EvderelInterfaceStatus.Stopped:
-                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.LogText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelInactiveText"), GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconInActive));
+                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.IconText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelInactiveText"), GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconInActive));
                     return;
 
                 case EvderelInterfaceStatus.Error:
-                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.LogText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelErrorText"), GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconError));
+                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.IconText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelErrorText"), GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconError));
                     return;
 
                 default:
                     // Unmapped statuses, such as Connected, show the error icon with this
                     // overload's fewer arguments.
-                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.LogText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconError));
+                    EvmeVioUI.Instance.PerformStatusInfoChange(EvderelController.Instance, new StateInfoEventArgs(StatusInfoType.IconText, GlobalizationManager.Instance.GetString(typeof(EvderelInterface), "EvderelIconID"), Resources.IconError));
                     return;
 
             }

@@ -68,7 +68,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 				
 				// On a Basis device the first series is always drawn, whatever side is selected; a
 				// Right-only selection on other devices draws only the second series.
-				if (Config.Instance.DeviceType == TonusDeviceTypeEnum.Basis || measurementSide == TonusMeasurementSide.Both || measurementSide == TonusMeasurementSide.Left || measurementSide == TonusMeasurementSide.Undefined)
+				if (Config.Instance.DeviceType == TonusDeviceTypeEnum.EasyTorque || measurementSide == TonusMeasurementSide.Both || measurementSide == TonusMeasurementSide.Left || measurementSide == TonusMeasurementSide.Undefined)
 				{
 					DrawDiagramLine(g, lineType, forePen, renderPointsLeftOrSingle);
 					DrawDiagramPoints(g, drawPoints, forePen, renderPointsLeftOrSingle);

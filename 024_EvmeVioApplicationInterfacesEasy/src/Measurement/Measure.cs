@@ -62,7 +62,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 				_deviceType = value;
 				switch (value)
 				{
-					case TonusDeviceTypeEnum.Basis:
+					case TonusDeviceTypeEnum.EasyTorque:
 						TargetRate = 1000;
 						HighChan = 0;
 						break;
@@ -199,7 +199,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 			int currentCount;
 			int currentIndex;
 			// 0 means one sensor (Basis), 1 means two interleaved channels.
-			int channels = (Config.Instance.DeviceType == TonusDeviceTypeEnum.Basis ? 0 : 1);
+			int channels = (Config.Instance.DeviceType == TonusDeviceTypeEnum.EasyTorque ? 0 : 1);
 			_board.GetStatus(out status, out currentCount, out currentIndex, FunctionType.AiFunction);
 
 			// Status 1 means a background scan is still running.
@@ -341,7 +341,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 		private double[] ToNewton(double[] raw, short[] calibDiff)
 		{
 			if (raw == null) return null;
-			int channels = (Config.Instance.DeviceType == TonusDeviceTypeEnum.Basis ? 0 : 1);
+			int channels = (Config.Instance.DeviceType == TonusDeviceTypeEnum.EasyTorque ? 0 : 1);
 			double f1 = _measurementConfig.AppFactor;
 			double f2 = _measurementConfig.ArmFactor;
 

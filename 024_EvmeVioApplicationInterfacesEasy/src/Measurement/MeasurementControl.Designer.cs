@@ -24,10 +24,10 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
             this._picture = new System.Windows.Forms.PictureBox();
             this._diagram = new MeasurementDiagram();
             this._toolPanel = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarPanel();
-            this._rbTypePanel = new EvmeVio.GUI.Controls.Common.ToolBar.RadioButtonPanel(this.components);
-            this._rbBothSides = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbOnlyLeft = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbOnlyRight = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
+            this._rbTypePanel = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
+            this._rbBothSides = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbOnlyLeft = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbOnlyRight = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
             this._buttonProperties = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();
             this._buttonStart = new EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton();
             this._propertyPanel.SuspendLayout();
@@ -138,7 +138,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
             // _rbTypePanel
             // 
             this._rbTypePanel.BackColor = System.Drawing.Color.Transparent;
-            this._rbTypePanel.Buttons = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton[] {
+            this._rbTypePanel.Buttons = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton[] {
         this._rbBothSides,
         this._rbOnlyLeft,
         this._rbOnlyRight};
@@ -207,8 +207,8 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
             // _buttonProperties
             // 
             this._buttonProperties.Action = null;
-            this._buttonProperties.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this._buttonProperties.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Normal;
+            this._buttonProperties.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this._buttonProperties.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this._buttonProperties.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonProperties.Image = global::EvmeVio.Application.Interfaces.EasyTorque.Properties.Resources.up;
             this._buttonProperties.InvertBackground = false;
@@ -226,8 +226,8 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
             // _buttonStart
             // 
             this._buttonStart.Action = null;
-            this._buttonStart.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this._buttonStart.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Normal;
+            this._buttonStart.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this._buttonStart.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this._buttonStart.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonStart.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this._buttonStart.InvertBackground = false;
@@ -271,10 +271,10 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
         private System.Windows.Forms.Panel _propertyPanel;
         private MeasurementProperties _properties;
         private System.Windows.Forms.SplitContainer _split;
-        private EvmeVio.GUI.Controls.Common.ToolBar.RadioButtonPanel _rbTypePanel;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbBothSides;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbOnlyLeft;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbOnlyRight;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel _rbTypePanel;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _rbBothSides;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _rbOnlyLeft;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _rbOnlyRight;
         private System.Windows.Forms.PictureBox _picture;
     }
 }

@@ -174,11 +174,11 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 				{
 					_diagram.SetCountdown(i);
 					
-					GUITools.PlaySound(EvmeVio.GUI.Controls.Sounds.Beep);
+					GUITools.PlaySound(EvmeVio.GUI.Controls.Sounds.Beep1);
 					System.Threading.Thread.Sleep(1000);
 				}
 
-				GUITools.PlaySound(EvmeVio.GUI.Controls.Sounds.Go);
+				GUITools.PlaySound(EvmeVio.GUI.Controls.Sounds.Beep2);
 				_diagram.SetCountdown(-1);
 
 				int mSleep = 20;
@@ -221,7 +221,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 			{
 				// Runs on the UI thread after DoWork, including when DoWork caught an error, so
 				// EndMeasuring is always called once per start.
-				GUITools.PlaySound(EvmeVio.GUI.Controls.Sounds.Stop);
+				GUITools.PlaySound(EvmeVio.GUI.Controls.Sounds.Beep3);
 				double[] d = _measure.EndMeasuring();
 
 				MeasurementData = d;
@@ -233,7 +233,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 				// The result array is interleaved: with two sensors per side, even indices are
 				// left and odd indices right; with one sensor each index is one point. Example: d
 				// = {10, 12, 11, 13} gives left (0,10),(2,11) and right (1,12),(3,13).
-				int sensorCountPerSide = Config.Instance.DeviceType == EvmeVio.Application.Interfaces.DeviceTypeEnum.Integrated8Channel ? 1 : 2;
+				int sensorCountPerSide = Config.Instance.DeviceType == TonusDeviceTypeEnum.EasyTorque ? 1 : 2;
 
 				if (d != null)
 				{

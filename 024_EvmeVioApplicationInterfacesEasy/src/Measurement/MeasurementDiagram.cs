@@ -130,7 +130,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
                     {
                         // The image name is built from the countdown value, e.g. 3 gives
                         // "messung_go3"; a missing resource yields null and nothing is drawn.
-                        var img = Resources.ResourceManager.GetObject("messung_go" + _countDown) as Image;
+                        var img = Properties.Resources.ResourceManager.GetObject("messung_go" + _countDown) as Image;
                         if (img != null)
                             g.DrawImage(img, (Width - img.Width) / 2, (Height - img.Height) / 2);
                     }

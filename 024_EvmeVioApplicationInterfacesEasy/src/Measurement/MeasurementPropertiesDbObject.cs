@@ -14,34 +14,34 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
         /// <summary>
         /// 36 characters fit a GUID in its text form.
         /// </summary>
-        [DataField("CustomerId", true, DataFieldTypes.Varchar, 36), DataFieldIndex(false)]
+        [DataField("CustomerId", true, DataFieldTypes.VarChar, 36), DataFieldIndex(false)]
 		public string CustomerId;
 
-		[DataField("MeasureId", true, DataFieldTypes.Varchar, 5), DataFieldIndex(false)]
+		[DataField("MeasureId", true, DataFieldTypes.VarChar, 5), DataFieldIndex(false)]
 		public string MeasureId;
 
-		[DataField("ShowProperties", false, DataFieldTypes.Bool)]
+		[DataField("ShowProperties", false, DataFieldTypes.Boolean)]
 		public bool ShowProperties;
 
-		[DataField("Brustpolster", true, DataFieldTypes.Varchar, 20)]
+		[DataField("Brustpolster", true, DataFieldTypes.VarChar, 20)]
 		public string Brustpolster;
 
-		[DataField("Fusspolster", true, DataFieldTypes.Varchar, 20)]
+		[DataField("Fusspolster", true, DataFieldTypes.VarChar, 20)]
 		public string Fusspolster;
 
-		[DataField("Griff", true, DataFieldTypes.Varchar, 20)]
+		[DataField("Griff", true, DataFieldTypes.VarChar, 20)]
 		public string Griff;
 
-		[DataField("Messhebel", true, DataFieldTypes.Varchar, 20)]
+		[DataField("Messhebel", true, DataFieldTypes.VarChar, 20)]
 		public string Messhebel;
 
-		[DataField("Oberschenkelpolster", true, DataFieldTypes.Varchar, 20)]
+		[DataField("Oberschenkelpolster", true, DataFieldTypes.VarChar, 20)]
 		public string Oberschenkelpolster;
 
-		[DataField("Rueckenpolster", true, DataFieldTypes.Varchar, 20)]
+		[DataField("Rueckenpolster", true, DataFieldTypes.VarChar, 20)]
 		public string Rueckenpolster;
 
-		[DataField("Seitenpolster", true, DataFieldTypes.Varchar, 20)]
+		[DataField("Seitenpolster", true, DataFieldTypes.VarChar, 20)]
 		public string Seitenpolster;
 	}
 }

@@ -1,14 +1,10 @@
 using System;
 using System.Windows.Forms;
-using HMSDKWrapper;
 using EvmeVio.Application;
 using EvmeVio.Application.Configuration;
-using EvmeVio.GUI.Style.Rules;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.Application.Controller;
-using EvmeVio.Application.Analysis;
 using EvmeVio.Localization;
 
 namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager

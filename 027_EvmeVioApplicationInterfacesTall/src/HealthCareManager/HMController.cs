@@ -66,17 +66,17 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
 
         internal bool ScaleAvailable
         {
-            get { return IsDeviceAvailable(DeviceType.SCALE); }
+            get { return IsDeviceAvailable(DeviceType.Scale); }
         }
 
         internal bool GlucometerAvailable
         {
-            get { return IsDeviceAvailable(DeviceType.BLOOD_GLUCOSE); }
+            get { return IsDeviceAvailable(DeviceType.BloodGlucoseMonitor); }
         }
 
         internal bool BloodPressureMeterAvailable
         {
-            get { return IsDeviceAvailable(DeviceType.BLOOD_PRESSURE); }
+            get { return IsDeviceAvailable(DeviceType.BloodPressureMonitor); }
         }
 
         public void SetConfiguration(HMInternalConfig config)
@@ -147,7 +147,7 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
                     _knownDevices = new Dictionary<string, HMDeviceInformation>();
                     HealthManagerSDK.SetLogFileName(ApplicationHelperTools.ProcessPath(Path.Combine("$COMMON_USER_PATH",
                                                                                                     "logs\\HMSDK.log")));
-                    HealthManagerSDK.SetLogLevel(LogLevel.HMSDK_LOG_LEVEL_ERROR);
+                    HealthManagerSDK.SetLogLevel(LogLevel.Error);
                     HealthManagerSDK.EnableLog();
                     // Callbacks are wired only when the SDK reports a successful start. Otherwise
                     // _started stays false and Dispose returns early.
@@ -164,15 +164,15 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
                         _serialUpdateEvent = _eventManager.OnSerialUpdate;
                         _measurementDataEvent = _eventManager.OnReceiveMeasurementData;
                         _updateUserParameter = _eventManager.OnUpdateUserParameter;
-                        HealthManagerSDK.AddEvent(EventType.EVENT_GATEWAY_STATE_CHANGE, _plugEvent);
-                        HealthManagerSDK.AddEvent(EventType.EVENT_NEW_DEVICE_FOUND, _newDeviceFoundEvent);
+                        HealthManagerSDK.AddEvent(EventType.OnGatewayChangedState, _plugEvent);
+                        HealthManagerSDK.AddEvent(EventType.OnNewDeviceFound, _newDeviceFoundEvent);
                         // The device state change event is given the new device handler here; both
                         // handlers run ProcessDeviceStates.
-                        HealthManagerSDK.AddEvent(EventType.EVENT_DEVICE_STATE_CHANGE, _newDeviceFoundEvent);
-                        HealthManagerSDK.AddEvent(EventType.EVENT_ERROR, _errorEvent);
-                        HealthManagerSDK.AddEvent(EventType.EVENT_SERIAL_NUMBER_UPDATE, _serialUpdateEvent);
-                        HealthManagerSDK.AddEvent(EventType.EVENT_RECEIVE_MEASUREMENT_DATA, _measurementDataEvent);
-                        HealthManagerSDK.AddEvent(EventType.EVENT_UPDATE_USER_PARAM, _updateUserParameter);
+                        HealthManagerSDK.AddEvent(EventType.OnDeviceStateChanges, _newDeviceFoundEvent);
+                        HealthManagerSDK.AddEvent(EventType.OnError, _errorEvent);
+                        HealthManagerSDK.AddEvent(EventType.OnDeviceUpdateSerialNumber, _serialUpdateEvent);
+                        HealthManagerSDK.AddEvent(EventType.OnReceivedMeasurement, _measurementDataEvent);
+                        HealthManagerSDK.AddEvent(EventType.OnDeviceUpdateUserParameters, _updateUserParameter);
                     }
                 }
             }
@@ -199,13 +199,13 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
                 return;
             }
 
-            HealthManagerSDK.RemoveEvent(EventType.EVENT_ERROR);
-            HealthManagerSDK.RemoveEvent(EventType.EVENT_SERIAL_NUMBER_UPDATE);
-            HealthManagerSDK.RemoveEvent(EventType.EVENT_GATEWAY_STATE_CHANGE);
-            HealthManagerSDK.RemoveEvent(EventType.EVENT_NEW_DEVICE_FOUND);
-            HealthManagerSDK.RemoveEvent(EventType.EVENT_DEVICE_STATE_CHANGE);
-            HealthManagerSDK.RemoveEvent(EventType.EVENT_RECEIVE_MEASUREMENT_DATA);
-            HealthManagerSDK.RemoveEvent(EventType.EVENT_UPDATE_USER_PARAM);
+            HealthManagerSDK.RemoveEvent(EventType.OnError);
+            HealthManagerSDK.RemoveEvent(EventType.OnDeviceUpdateSerialNumber);
+            HealthManagerSDK.RemoveEvent(EventType.OnGatewayChangedState);
+            HealthManagerSDK.RemoveEvent(EventType.OnNewDeviceFound);
+            HealthManagerSDK.RemoveEvent(EventType.OnDeviceStateChanges);
+            HealthManagerSDK.RemoveEvent(EventType.OnReceivedMeasurement);
+            HealthManagerSDK.RemoveEvent(EventType.OnDeviceUpdateUserParameters);
 
             HealthManagerSDK.DisableLog();
             HealthManagerSDK.ExitAndWait();
@@ -280,12 +280,12 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
             _userParams.OnTallaNexUserSettingsChanged(customer, activity, height);
             IEnumerable<string> all = from key in _knownDevices.Keys
                                       where _knownDevices[key].DeviceTypeAvailable
-                                      where _knownDevices[key].DeviceType == DeviceType.SCALE
+                                      where _knownDevices[key].DeviceType == DeviceType.Scale
                                       select key;
             foreach (string key in all)
             {
                 HealthManagerSDK.GetDeviceConfiguration(_knownDevices[key].DeviceId,
-                                                        new ArrayList {DeviceConfiguration.DEVICE_BASIC_INFO});
+                                                        new ArrayList {DeviceConfiguration.UserParameters});
             }
         }
 

@@ -32,7 +32,7 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
             // Shows the gateway as disconnected until the first gateway event arrives.
             EvmeVioApplication.Instance.SetStatusBarIcon("tallanex Gateway ist nicht verfügbar",
                                                  "tallanex",
-                                                 _controller.GetIcon(InterfaceStateIcon.Disconnected));
+                                                 _controller.GetIcon(InterfaceStateIcon.Inactive));
         }
 
         internal void OnGatewayStateChange()
@@ -41,13 +41,13 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
             {
                 EvmeVioApplication.Instance.SetStatusBarIcon("tallanex Gateway ist jetzt verfügbar",
                                                      "tallanex",
-                                                     _controller.GetIcon(InterfaceStateIcon.Connected));
+                                                     _controller.GetIcon(InterfaceStateIcon.Active));
             }
             else
             {
                 EvmeVioApplication.Instance.SetStatusBarIcon("tallanex Gateway nicht mehr verfügbar",
                                                      "tallanex",
-                                                     _controller.GetIcon(InterfaceStateIcon.Disconnected));
+                                                     _controller.GetIcon(InterfaceStateIcon.Inactive));
             }
         }
 
@@ -56,8 +56,8 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
             ErrorType lastType = HealthManagerSDK.GetLastError();
 
             // Some errors should be ignored
-            if (lastType == ErrorType.ERROR_GET_DEVICE_INFO_TIMEOUT ||
-                lastType == ErrorType.ERROR_GET_USER_INFO_TIMEOUT)
+            // (the device and user information timeouts: a command the device left unanswered)
+            if (lastType == ErrorType.DiscardCommandWithoutResponse)
             {
                 return;
             }
@@ -86,36 +86,36 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
         private void ProcessDeviceStates()
         {
             // The initial value is overwritten by the ref argument.
-            var state = DeviceState.DEVICE_STATE_OFFLINE;
+            var state = DeviceState.Offline;
             byte[] deviceId = HealthManagerSDK.GetNewDevice(ref state);
 
             _controller.AddNewDevice(deviceId, state);
 
             switch (state)
             {
-                case DeviceState.DEVICE_STATE_ONLINE:
+                case DeviceState.Online:
                     ProcessDeviceStateOnline(deviceId);
                     break;
-                case DeviceState.DEVICE_STATE_OFFLINE:
+                case DeviceState.Offline:
                     EvmeVioApplication.Instance.SetStatusBarText("TallaNex: Das Gerät " + _controller.GetDeviceName(deviceId) +
                                                          " ist jetzt Offline");
                     break;
-                case DeviceState.DEVICE_STATE_UPGRADING:
+                case DeviceState.Refreshing:
                     EvmeVioApplication.Instance.SetStatusBarText("TallaNex: Das Gerät " + _controller.GetDeviceName(deviceId) +
                                                          " wird aktualisiert");
                     break;
-                case DeviceState.DEVICE_STATE_BINING:
+                case DeviceState.Binding:
                     EvmeVioApplication.Instance.SetStatusBarText("TallaNex: Das Gerät " + _controller.GetDeviceName(deviceId) +
                                                          " wird gebunden");
                     break;
-                case DeviceState.DEVICE_STATE_UNBINDING:
+                case DeviceState.Unbinding:
                     EvmeVioApplication.Instance.SetStatusBarText("TallaNex: Das Gerät " + _controller.GetDeviceName(deviceId) +
                                                          " wird entbunden");
                     break;
-                case DeviceState.DEVICE_STATE_UNBOUNDED:
+                case DeviceState.Unbound:
                     ProcessDeviceStateUnbound(deviceId);
                     break;
-                case DeviceState.DEVICE_STATE_CONNECTING:
+                case DeviceState.Connecting:
                     EvmeVioApplication.Instance.SetStatusBarText("TallaNex: Das Gerät " + _controller.GetDeviceName(deviceId) +
                                                          " wird verbunden");
                     break;
@@ -142,7 +142,7 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
                                                  " ist nicht gebunden");
             // Unbound devices are bound automatically for the parent user.
             if (
-                !HealthManagerSDK.BindDevice(deviceId, 1, new ArrayList { Users.USER_PARENT }))
+                !HealthManagerSDK.BindDevice(deviceId, 1, new ArrayList { Users.User1 }))
             {
                 EvmeVioApplication.Instance.SetStatusBarText("TallaNex: Das Gerät " + _controller.GetDeviceName(deviceId) +
                                                      " konnte nicht gebunden werden!");
@@ -158,14 +158,14 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
             // requests the serial number.
             if (_deviceStates.ContainsKey(key))
             {
-                if (_deviceStates[key] != DeviceState.DEVICE_STATE_ONLINE
-                    && _deviceStates[key] != DeviceState.DEVICE_STATE_CONNECTED)
+                if (_deviceStates[key] != DeviceState.Online
+                    && _deviceStates[key] != DeviceState.Online)
                 {
                     EvmeVioApplication.Instance.SetStatusBarText("TallaNex: Das Gerät " + _controller.GetDeviceName(deviceId) +
                                                        " ist jetzt Online");
 
                     var config = new ArrayList
-                        {DeviceConfiguration.DEVICE_SERIAL_NUMBER};
+                        {DeviceConfiguration.SerialNumber};
 
                     HealthManagerSDK.GetDeviceConfiguration(deviceId, config);
                 }
@@ -181,34 +181,34 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
 
             switch (type)
             {
-                case MeasurementType.MEASUREMENT_BLOOD_PRESSURE:
+                case MeasurementType.BloodPressure:
                     var bp = (BloodPressure)HealthManagerSDK.GetMeasurement(id);
                     args.Diastolic = bp.diastolic;
                     args.Systolic = bp.systolic;
                     args.Pulse = bp.pulse;
-                    args.DeviceType = (int) DeviceType.BLOOD_PRESSURE;
+                    args.DeviceType = (int) DeviceType.BloodPressureMonitor;
                     break;
 
-                case MeasurementType.MEASUREMENT_BLOOD_GLUCOSE:
+                case MeasurementType.BloodGlucose:
                     var bg = (BloodGlucose)HealthManagerSDK.GetMeasurement(id);
                     args.Glucose = bg.glucose;
-                    args.DeviceType = (int)DeviceType.BLOOD_GLUCOSE;
+                    args.DeviceType = (int)DeviceType.BloodGlucoseMonitor;
                     break;
 
-                case MeasurementType.MEASUREMENT_BODY_FAT:
+                case MeasurementType.BodyfatBodywaterMusclemass:
                     var bf = (BodyfatBodywaterMusclemass)HealthManagerSDK.GetMeasurement(id);
                     args.Bodyfat = bf.bodyFat;
                     args.Bodywater = bf.bodyWater;
                     args.Musclemass = bf.muscleMass;
-                    args.DeviceType = (int) DeviceType.SCALE;
+                    args.DeviceType = (int) DeviceType.Scale;
                     break;
-                case MeasurementType.MEASUREMENT_WEIGHT_IMPEDANCE:
+                case MeasurementType.WeightImpedance:
                     var wi = (WeightImpedance)HealthManagerSDK.GetMeasurement(id);
                     args.Impedance = wi.impedance;
                     args.Weight = wi.weight;
-                    args.DeviceType = (int)DeviceType.SCALE;
+                    args.DeviceType = (int)DeviceType.Scale;
                     break;
-                case MeasurementType.MEASUREMENT_NULL:
+                case MeasurementType.None:
                     // A null result ends the handler without a message. Measurement types not
                     // listed here keep empty arguments and are still passed on.
                     args = null;

@@ -16,7 +16,7 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
         private int _currentHeight;
         private Customer _customer;
         private bool _updated;
-        private PhysicalActivity _currentActivity = PhysicalActivity.MODERATE;
+        private PhysicalActivity _currentActivity = PhysicalActivity.Average;
 
         public bool Updated
         {
@@ -30,7 +30,7 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
             // and this throws.
             p.age = _customer.GetAge();
             // A gender of 0 gives male; any other value gives female.
-            p.gender = _customer.Gender == 0 ? Gender.MALE : Gender.FEMALE;
+            p.gender = _customer.Gender == 0 ? Gender.Male : Gender.Female;
             p.height = _currentHeight;
             p.pysicalActivity = _currentActivity;
         }
@@ -54,13 +54,13 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
             switch (activity)
             {
                 case 0:
-                    _currentActivity = PhysicalActivity.INACTIVE;
+                    _currentActivity = PhysicalActivity.Low;
                     break;
                 case 1:
-                    _currentActivity = PhysicalActivity.MODERATE;
+                    _currentActivity = PhysicalActivity.Average;
                     break;
                 case 2:
-                    _currentActivity = PhysicalActivity.SPORTY;
+                    _currentActivity = PhysicalActivity.Intensive;
                     break;
             }
         }

@@ -96,7 +96,7 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
             }
 
             InitializeComponent();
-            buttonStopMeasurement.Image = Resources.Icon_Abbrechen40;
+            buttonStopMeasurement.Image = Properties.Resources.Icon_Abbrechen40;
             buttonStopMeasurement.Text = GlobalizationManager.Instance.GetString(typeof(MeasurementDialog), "buttonStopMeasurement");
 
             _progressBar.Maximum = 100;
@@ -304,11 +304,11 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
                 switch (device)
                 {
                     case Device.Scale:
-                        pictureBox1.Image = Resources.Tallanex_Waage;
+                        pictureBox1.Image = Properties.Resources.Tallanex_Waage;
                         break;
 
                     case Device.BloodPressure:
-                        pictureBox1.Image = Resources.Tallanex_Blutdruck;
+                        pictureBox1.Image = Properties.Resources.Tallanex_Blutdruck;
                         break;
                 }
             }

@@ -66,12 +66,12 @@ namespace EvmeVio.Application.Interfaces.TallaNex.Stresspilot
             if(_stresspilot.IsAvailable)
             {
                 EvmeVioApplication.Instance.SetStatusBarIcon(
-                    "Stress Pilot Plus-Software ist angebunden.", "stresspilot", GetIcon(InterfaceStateIcon.Online));
+                    "Stress Pilot Plus-Software ist angebunden.", "stresspilot", GetIcon(InterfaceStateIcon.Active));
             }
             else
             {
                 EvmeVioApplication.Instance.SetStatusBarIcon(
-                    "Keine Stress Pilot Plus-Software vorhanden.", "stresspilot", GetIcon(InterfaceStateIcon.Offline));
+                    "Keine Stress Pilot Plus-Software vorhanden.", "stresspilot", GetIcon(InterfaceStateIcon.Inactive));
             }
         }
 

@@ -5,19 +5,12 @@ using log4net;
 using EvmeVio.Application;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Actions;
-using EvmeVio.GUI.Controls.Styles;
-using EvmeVio.GUI.Style.Styles;
-using EvmeVio.GUI.Style.Controls.Buttons;
 using EvmeVio.GUI.Style.Controls.ActionBar;
-using EvmeVio.GUI.Style.Controls.FunctionBar;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.Localization;
-using EvmeVio.Localization.Resources;
 using EvmeVio.Application.Database;
-using EvmeVio.GUI.Controls.Events;
 using System.Security.Permissions;
 using EvmeVio.Application.Interfaces.PWCi;
-using EvmeVio.Application.Interfaces.PWC;
 
 namespace EvmeVio.Application.Interfaces.PWCi.Configuration {
 	partial class PWCEvaluation {
@@ -80,7 +73,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration {
 			// 
 			// _buttonImport
 			// 
-			this._buttonImport.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.SingleText;
+			this._buttonImport.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
 			this._buttonImport.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this._buttonImport.Image = ((System.Drawing.Image)(resources.GetObject("_buttonImport.Image")));
 			this._buttonImport.ImageId = "icon_checkup";
@@ -112,7 +105,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration {
 			// 
 			// _actionBar
 			// 
-			this._actionBar.DisplayStyle = EvmeVio.GUI.Style.Controls.ActionBar.EvmeVioActionBar.ActionBarDisplayStyle.OnlyIcon;
+			this._actionBar.DisplayStyle = EvmeVio.GUI.Style.Controls.ActionBar.EvmeVioActionBar.ActionBarDisplayStyle.IconOnly;
 			this._actionBar.Location = new System.Drawing.Point(0, 80);
 			this._actionBar.Name = "_actionBar";
 			this._actionBar.Size = new System.Drawing.Size(40, 200);

@@ -7,20 +7,13 @@ using log4net;
 using EvmeVio.Application;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Actions;
-using EvmeVio.GUI.Controls.Styles;
-using EvmeVio.GUI.Style.Styles;
-using EvmeVio.GUI.Style.Controls.Buttons;
 using EvmeVio.GUI.Style.Controls.ActionBar;
-using EvmeVio.GUI.Style.Controls.FunctionBar;
 using EvmeVio.GUI.Style.Controls.Toolbar;
 using EvmeVio.Localization;
-using EvmeVio.Localization.Resources;
 using EvmeVio.Application.Database;
-using EvmeVio.GUI.Controls.Events;
 using System.Security.Permissions;
 using System.Runtime.InteropServices;
 using EvmeVio.Application.Interfaces.PWCi;
-using EvmeVio.Application.Interfaces.PWC;
 
 namespace EvmeVio.Application.Interfaces.PWCi.Configuration {
 	[PermissionSet(SecurityAction.Demand, Name = "FullTrust")]

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Tools.WebServer;
-using EvmeVio.GUI.Style.Controls.Text.BrowserControl;
 using log4net;
 
 namespace EvmeVio.Application.Interfaces.PWCi.Configuration

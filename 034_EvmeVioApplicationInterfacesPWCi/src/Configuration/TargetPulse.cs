@@ -9,7 +9,6 @@ using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Style.Controls.ActionBar;
 using EvmeVio.GUI.Style.Controls.Toolbar;
-using EvmeVio.GUI.Style.Global;
 using System.Windows.Forms;
 
 namespace EvmeVio.Application.Interfaces.PWCi.Configuration
@@ -239,7 +238,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
             // 
             // _buttonImport
             // 
-            this._buttonImport.ButtonStyle = GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Image;
+            this._buttonImport.ButtonStyle = GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.OnlyIcons;
             this._buttonImport.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonImport.Image = ((System.Drawing.Image)(resources.GetObject("_buttonImport.Image")));
             this._buttonImport.ImageId = "icon_checkup";
@@ -282,7 +281,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
             // 
             // _actionBar
             // 
-            this._actionBar.DisplayStyle = global::EvmeVio.GUI.Style.Controls.ActionBar.EvmeVioActionBar.ActionBarDisplayStyle.Icon;
+            this._actionBar.DisplayStyle = global::EvmeVio.GUI.Style.Controls.ActionBar.EvmeVioActionBar.ActionBarDisplayStyle.Icons;
             this._actionBar.Location = new System.Drawing.Point(0, 80);
             this._actionBar.Name = "_actionBar";
             this._actionBar.Size = new System.Drawing.Size(40, 200);

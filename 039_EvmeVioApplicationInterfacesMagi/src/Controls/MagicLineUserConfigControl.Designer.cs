@@ -145,7 +145,7 @@ namespace EvmeVio.Application.Interfaces.MagicLine.Controls
             // 
             // _iconCompleteSync
             // 
-            this._iconCompleteSync.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.ToggleButton;
+            this._iconCompleteSync.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
             this._iconCompleteSync.ImageId = "icon_update";
             this._iconCompleteSync.IsSelected = true;
             this._iconCompleteSync.Location = new System.Drawing.Point(20, 130);

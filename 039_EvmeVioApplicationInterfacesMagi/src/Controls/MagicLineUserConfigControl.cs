@@ -1,6 +1,5 @@
 using EvmeVio.Application;
 using EvmeVio.Application.Configuration;
-using EvmeVio.Application.Configuration.Controls;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Reminder;
 using EvmeVio.GUI.Controls;

@@ -166,7 +166,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this.radioButtonPanel1.Controls.Add(this._rbProcessDocumentsNo);
     this.radioButtonPanel1.Location = new System.Drawing.Point(280, 315);
     this.radioButtonPanel1.Name = "radioButtonPanel1";
-    this.radioButtonPanel1.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this.radioButtonPanel1.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this.radioButtonPanel1.SelectedIndex = -1;
     this.radioButtonPanel1.Size = new System.Drawing.Size(104, 27);
     this.radioButtonPanel1.TabIndex = 14;
@@ -176,7 +176,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     // 
     this._rbProcessDocumentsYes.AlwaysShowChecked = false;
     this._rbProcessDocumentsYes.Appearance = System.Windows.Forms.Appearance.Button;
-    this._rbProcessDocumentsYes.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.TopButton;
+    this._rbProcessDocumentsYes.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
     this._rbProcessDocumentsYes.CheckedImage = null;
     this._rbProcessDocumentsYes.Cursor = System.Windows.Forms.Cursors.Hand;
     this._rbProcessDocumentsYes.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -186,7 +186,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this._rbProcessDocumentsYes.Name = "_rbProcessDocumentsYes";
     this._rbProcessDocumentsYes.OverImage = null;
     this._rbProcessDocumentsYes.ProcessGlobalKeyEvents = true;
-    this._rbProcessDocumentsYes.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this._rbProcessDocumentsYes.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this._rbProcessDocumentsYes.ShowText = true;
     this._rbProcessDocumentsYes.Size = new System.Drawing.Size(52, 27);
     this._rbProcessDocumentsYes.TabIndex = 0;
@@ -199,7 +199,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     // 
     this._rbProcessDocumentsNo.AlwaysShowChecked = false;
     this._rbProcessDocumentsNo.Appearance = System.Windows.Forms.Appearance.Button;
-    this._rbProcessDocumentsNo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.TopButton;
+    this._rbProcessDocumentsNo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
     this._rbProcessDocumentsNo.CheckedImage = null;
     this._rbProcessDocumentsNo.Cursor = System.Windows.Forms.Cursors.Hand;
     this._rbProcessDocumentsNo.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -209,7 +209,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this._rbProcessDocumentsNo.Name = "_rbProcessDocumentsNo";
     this._rbProcessDocumentsNo.OverImage = null;
     this._rbProcessDocumentsNo.ProcessGlobalKeyEvents = true;
-    this._rbProcessDocumentsNo.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this._rbProcessDocumentsNo.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this._rbProcessDocumentsNo.ShowText = true;
     this._rbProcessDocumentsNo.Size = new System.Drawing.Size(52, 27);
     this._rbProcessDocumentsNo.TabIndex = 1;
@@ -236,7 +236,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this.radioButtonPanel2.Controls.Add(this._rbProModeDisabled);
     this.radioButtonPanel2.Location = new System.Drawing.Point(280, 279);
     this.radioButtonPanel2.Name = "radioButtonPanel2";
-    this.radioButtonPanel2.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this.radioButtonPanel2.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this.radioButtonPanel2.SelectedIndex = -1;
     this.radioButtonPanel2.Size = new System.Drawing.Size(104, 27);
     this.radioButtonPanel2.TabIndex = 16;
@@ -246,7 +246,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     // 
     this._rbProModeEnabled.AlwaysShowChecked = false;
     this._rbProModeEnabled.Appearance = System.Windows.Forms.Appearance.Button;
-    this._rbProModeEnabled.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.TopButton;
+    this._rbProModeEnabled.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
     this._rbProModeEnabled.CheckedImage = null;
     this._rbProModeEnabled.Cursor = System.Windows.Forms.Cursors.Hand;
     this._rbProModeEnabled.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -256,7 +256,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this._rbProModeEnabled.Name = "_rbProModeEnabled";
     this._rbProModeEnabled.OverImage = null;
     this._rbProModeEnabled.ProcessGlobalKeyEvents = true;
-    this._rbProModeEnabled.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this._rbProModeEnabled.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this._rbProModeEnabled.ShowText = true;
     this._rbProModeEnabled.Size = new System.Drawing.Size(52, 27);
     this._rbProModeEnabled.TabIndex = 0;
@@ -270,7 +270,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     // 
     this._rbProModeDisabled.AlwaysShowChecked = false;
     this._rbProModeDisabled.Appearance = System.Windows.Forms.Appearance.Button;
-    this._rbProModeDisabled.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.TopButton;
+    this._rbProModeDisabled.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
     this._rbProModeDisabled.CheckedImage = null;
     this._rbProModeDisabled.Cursor = System.Windows.Forms.Cursors.Hand;
     this._rbProModeDisabled.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -280,7 +280,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this._rbProModeDisabled.Name = "_rbProModeDisabled";
     this._rbProModeDisabled.OverImage = null;
     this._rbProModeDisabled.ProcessGlobalKeyEvents = true;
-    this._rbProModeDisabled.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this._rbProModeDisabled.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this._rbProModeDisabled.ShowText = true;
     this._rbProModeDisabled.Size = new System.Drawing.Size(52, 27);
     this._rbProModeDisabled.TabIndex = 1;
@@ -316,7 +316,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this.radioButtonPanel3.Controls.Add(this._rbUseMetabolicRateNo);
     this.radioButtonPanel3.Location = new System.Drawing.Point(280, 351);
     this.radioButtonPanel3.Name = "radioButtonPanel3";
-    this.radioButtonPanel3.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this.radioButtonPanel3.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this.radioButtonPanel3.SelectedIndex = -1;
     this.radioButtonPanel3.Size = new System.Drawing.Size(104, 27);
     this.radioButtonPanel3.TabIndex = 19;
@@ -326,7 +326,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     // 
     this._rbUseMetabolicRateYes.AlwaysShowChecked = false;
     this._rbUseMetabolicRateYes.Appearance = System.Windows.Forms.Appearance.Button;
-    this._rbUseMetabolicRateYes.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.TopButton;
+    this._rbUseMetabolicRateYes.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
     this._rbUseMetabolicRateYes.CheckedImage = null;
     this._rbUseMetabolicRateYes.Cursor = System.Windows.Forms.Cursors.Hand;
     this._rbUseMetabolicRateYes.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -336,7 +336,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this._rbUseMetabolicRateYes.Name = "_rbUseMetabolicRateYes";
     this._rbUseMetabolicRateYes.OverImage = null;
     this._rbUseMetabolicRateYes.ProcessGlobalKeyEvents = true;
-    this._rbUseMetabolicRateYes.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this._rbUseMetabolicRateYes.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this._rbUseMetabolicRateYes.ShowText = true;
     this._rbUseMetabolicRateYes.Size = new System.Drawing.Size(52, 27);
     this._rbUseMetabolicRateYes.TabIndex = 0;
@@ -349,7 +349,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     // 
     this._rbUseMetabolicRateNo.AlwaysShowChecked = false;
     this._rbUseMetabolicRateNo.Appearance = System.Windows.Forms.Appearance.Button;
-    this._rbUseMetabolicRateNo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.TopButton;
+    this._rbUseMetabolicRateNo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
     this._rbUseMetabolicRateNo.CheckedImage = null;
     this._rbUseMetabolicRateNo.Cursor = System.Windows.Forms.Cursors.Hand;
     this._rbUseMetabolicRateNo.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -359,7 +359,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this._rbUseMetabolicRateNo.Name = "_rbUseMetabolicRateNo";
     this._rbUseMetabolicRateNo.OverImage = null;
     this._rbUseMetabolicRateNo.ProcessGlobalKeyEvents = true;
-    this._rbUseMetabolicRateNo.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this._rbUseMetabolicRateNo.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this._rbUseMetabolicRateNo.ShowText = true;
     this._rbUseMetabolicRateNo.Size = new System.Drawing.Size(52, 27);
     this._rbUseMetabolicRateNo.TabIndex = 1;
@@ -386,7 +386,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this.radioButtonPanel4.Controls.Add(this._rbUseHeartrateNo);
     this.radioButtonPanel4.Location = new System.Drawing.Point(280, 386);
     this.radioButtonPanel4.Name = "radioButtonPanel4";
-    this.radioButtonPanel4.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this.radioButtonPanel4.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this.radioButtonPanel4.SelectedIndex = -1;
     this.radioButtonPanel4.Size = new System.Drawing.Size(104, 27);
     this.radioButtonPanel4.TabIndex = 21;
@@ -396,7 +396,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     // 
     this._rbUseHeartrateYes.AlwaysShowChecked = false;
     this._rbUseHeartrateYes.Appearance = System.Windows.Forms.Appearance.Button;
-    this._rbUseHeartrateYes.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.TopButton;
+    this._rbUseHeartrateYes.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
     this._rbUseHeartrateYes.CheckedImage = null;
     this._rbUseHeartrateYes.Cursor = System.Windows.Forms.Cursors.Hand;
     this._rbUseHeartrateYes.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -406,7 +406,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this._rbUseHeartrateYes.Name = "_rbUseHeartrateYes";
     this._rbUseHeartrateYes.OverImage = null;
     this._rbUseHeartrateYes.ProcessGlobalKeyEvents = true;
-    this._rbUseHeartrateYes.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this._rbUseHeartrateYes.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this._rbUseHeartrateYes.ShowText = true;
     this._rbUseHeartrateYes.Size = new System.Drawing.Size(52, 27);
     this._rbUseHeartrateYes.TabIndex = 0;
@@ -419,7 +419,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     // 
     this._rbUseHeartrateNo.AlwaysShowChecked = false;
     this._rbUseHeartrateNo.Appearance = System.Windows.Forms.Appearance.Button;
-    this._rbUseHeartrateNo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.TopButton;
+    this._rbUseHeartrateNo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
     this._rbUseHeartrateNo.CheckedImage = null;
     this._rbUseHeartrateNo.Cursor = System.Windows.Forms.Cursors.Hand;
     this._rbUseHeartrateNo.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -429,7 +429,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
     this._rbUseHeartrateNo.Name = "_rbUseHeartrateNo";
     this._rbUseHeartrateNo.OverImage = null;
     this._rbUseHeartrateNo.ProcessGlobalKeyEvents = true;
-    this._rbUseHeartrateNo.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+    this._rbUseHeartrateNo.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
     this._rbUseHeartrateNo.ShowText = true;
     this._rbUseHeartrateNo.Size = new System.Drawing.Size(52, 27);
     this._rbUseHeartrateNo.TabIndex = 1;

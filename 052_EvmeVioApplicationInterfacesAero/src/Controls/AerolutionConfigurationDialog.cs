@@ -109,7 +109,7 @@ namespace EvmeVio.Application.Interfaces.Aerolution.Controls
             {
                 // On a 64-bit OS the key is read under Wow6432Node, where 32-bit programs
                 // register. For example, this gives "Software\Wow6432Node\aerolution\aeroscan".
-                string regKeyPath = string.Format("Software\\{0}aerolution\\aeroscan", (ApplicationHelperTools.Is64BitOs ? "Wow6432Node\\" : string.Empty));
+                string regKeyPath = string.Format("Software\\{0}aerolution\\aeroscan", (ApplicationHelperTools.GetBits == 64 ? "Wow6432Node\\" : string.Empty));
                 RegistryKey regKey = Registry.LocalMachine.OpenSubKey(regKeyPath);
                 if (regKey == null)
                 {

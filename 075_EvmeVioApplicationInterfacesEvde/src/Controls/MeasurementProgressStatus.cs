@@ -16,6 +16,7 @@ namespace EvmeVio.Application.Interfaces.Evderel.Controls
         DisconnectedForImpedanceMeasurement = 8,
         MeasureImpedance = 9,
         MeasurementFinished = 10,
+        MeasurementFinishedNoDataReceived = 11,
         Error = -2,
         Unknown = -1
     }

@@ -162,7 +162,7 @@ namespace EvmeVio.Application.Interfaces.DravoNo.Controls
             this._radionPanelProcessDocument.Controls.Add(this._rbProcessDocumentsNo);
             this._radionPanelProcessDocument.Location = new System.Drawing.Point(260, 483);
             this._radionPanelProcessDocument.Name = "_radionPanelProcessDocument";
-            this._radionPanelProcessDocument.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+            this._radionPanelProcessDocument.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this._radionPanelProcessDocument.SelectedIndex = -1;
             this._radionPanelProcessDocument.Size = new System.Drawing.Size(104, 30);
             this._radionPanelProcessDocument.TabIndex = 18;
@@ -172,7 +172,7 @@ namespace EvmeVio.Application.Interfaces.DravoNo.Controls
             // 
             this._rbProcessDocumentsYes.AlwaysShowChecked = false;
             this._rbProcessDocumentsYes.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbProcessDocumentsYes.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.CapsuleLeft;
+            this._rbProcessDocumentsYes.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
             this._rbProcessDocumentsYes.CheckedImage = null;
             this._rbProcessDocumentsYes.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbProcessDocumentsYes.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -182,7 +182,7 @@ namespace EvmeVio.Application.Interfaces.DravoNo.Controls
             this._rbProcessDocumentsYes.Name = "_rbProcessDocumentsYes";
             this._rbProcessDocumentsYes.OverImage = null;
             this._rbProcessDocumentsYes.ProcessGlobalKeyEvents = true;
-            this._rbProcessDocumentsYes.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+            this._rbProcessDocumentsYes.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this._rbProcessDocumentsYes.ShowText = true;
             this._rbProcessDocumentsYes.Size = new System.Drawing.Size(52, 30);
             this._rbProcessDocumentsYes.TabIndex = 0;
@@ -196,7 +196,7 @@ namespace EvmeVio.Application.Interfaces.DravoNo.Controls
             // 
             this._rbProcessDocumentsNo.AlwaysShowChecked = false;
             this._rbProcessDocumentsNo.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbProcessDocumentsNo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.CapsuleLeft;
+            this._rbProcessDocumentsNo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
             this._rbProcessDocumentsNo.CheckedImage = null;
             this._rbProcessDocumentsNo.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbProcessDocumentsNo.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -206,7 +206,7 @@ namespace EvmeVio.Application.Interfaces.DravoNo.Controls
             this._rbProcessDocumentsNo.Name = "_rbProcessDocumentsNo";
             this._rbProcessDocumentsNo.OverImage = null;
             this._rbProcessDocumentsNo.ProcessGlobalKeyEvents = true;
-            this._rbProcessDocumentsNo.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Rectangle;
+            this._rbProcessDocumentsNo.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this._rbProcessDocumentsNo.ShowText = true;
             this._rbProcessDocumentsNo.Size = new System.Drawing.Size(52, 30);
             this._rbProcessDocumentsNo.TabIndex = 1;

@@ -32,7 +32,7 @@ namespace EvmeVio.Application.Interfaces.DravoNo.Controls
             _labelDocuments.Text = Localization.Application.UserConfig_DravoNoPDFAttchment;
             _rbProcessDocumentsNo.Text = Common.No;
             _rbProcessDocumentsYes.Text = Common.Yes;
-            _information.ShowUrl(Tools.ConvertUnglobalizedURI("interface_sellazo_teaser.htm"));
+            _information.ShowUrl(EvmeVio.Localization.Tools.ConvertUnglobalizedURI("interface_sellazo_teaser.htm"));
             _labelWait.Text = Localization.Application.UserConfig_SellazoReplyTimeout;
         }
 

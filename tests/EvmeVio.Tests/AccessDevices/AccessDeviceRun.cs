@@ -1,0 +1,201 @@
+// Runs the access and studio system interfaces in an application domain of their own, with the
+// desktop program started as DesktopCore's DesktopStart starts it. The start stops at the licence
+// check; the runs begin behind it and make the customer management the start makes after the
+// check (the reminders need a licence, so there are none). Each interface is made by the desktop's
+// InterfaceFactory from its description file in config/interfaces.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using EvmeVio.Application;
+using EvmeVio.Application.Configuration;
+using EvmeVio.Application.CustomerRelationManagement;
+using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.Interfaces;
+using EvmeVio.Application.Interfaces.MagicLine;
+using EvmeVio.Tests.DesktopCore;
+
+namespace EvmeVio.Tests.AccessDevices
+{
+    public class AccessDeviceRun : MarshalByRefObject
+    {
+        private EvmeVioApplication _application;
+
+        public override object InitializeLifetimeService() { return null; }
+
+        public void Start(string dataFolder)
+        {
+            _application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
+            var fields = typeof(EvmeVioApplication);
+            fields.GetField("_crmManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_application, new CRMManager());
+        }
+
+        public void Stop()
+        {
+            foreach (var iface in _interfaces)
+                iface.Dispose();
+            ((IDisposable)_application).Dispose();
+        }
+
+        private readonly List<IEvmeVioInterface> _interfaces = new List<IEvmeVioInterface>();
+
+        /// <summary>
+        /// The interface described by config/interfaces/<paramref name="name"/>.interface.xml.
+        /// </summary>
+        private IEvmeVioInterface CreateInterface(string name)
+        {
+            var factory = typeof(IEvmeVioInterface).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceFactory");
+            var file = ApplicationHelperTools.ProcessPath(Path.Combine("$INTERNAL_CONFIG_PATH", "interfaces", name + ".interface.xml"));
+            var create = factory.GetMethod("CreateInterface", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(string) }, null);
+            var iface = (IEvmeVioInterface)create.Invoke(null, new object[] { file });
+            _interfaces.Add(iface);
+            return iface;
+        }
+
+        /// <summary>
+        /// Opens the interface's page of the settings, shows <paramref name="stored"/> in it, lets
+        /// <paramref name="edit"/> change it, saves it as the settings page saves and returns what
+        /// is stored then.
+        /// </summary>
+        public string ConfigureInSettings(string name, string stored, Action<UserConfigurationControl> edit)
+        {
+            var iface = CreateInterface(name);
+            var configurable = _application.Configuration.GetUserConfigurableElements("interfaces").Single(c => c.Id == iface.Id);
+            _application.Configuration.SaveUserConfiguration(configurable.Id, stored, configurable.PrefereLocalConfig);
+
+            using (var control = configurable.CreateControl())
+            {
+                control.SetConfiguration(_application.Configuration.LoadUserConfiguration(configurable.Id, configurable.PrefereLocalConfig));
+                edit?.Invoke(control);
+                var xml = control.GetConfiguration();
+                _application.Configuration.SaveUserConfiguration(configurable.Id, xml, configurable.PrefereLocalConfig);
+                configurable.RefreshConfiguration(xml);
+            }
+            return _application.Configuration.LoadUserConfiguration(configurable.Id, configurable.PrefereLocalConfig);
+        }
+
+        /// <summary>
+        /// Whether the settings offer a page for the interface.
+        /// </summary>
+        public bool HasSettingsPage(string name)
+        {
+            var iface = CreateInterface(name);
+            return _application.Configuration.GetUserConfigurableElements("interfaces").Single(c => c.Id == iface.Id).CreateControl() != null;
+        }
+
+        /// <summary>
+        /// Stores a customer with an identification token; returns its id.
+        /// </summary>
+        public string CreateCustomer(string name, string givenName, string tokenType, string token)
+        {
+            int session = _application.Datalayer.OpenSession();
+            try
+            {
+                var customer = new Customer { Name = name, GivenName = givenName, Birthday = new DateTime(1980, 5, 1) };
+                customer.CreateDbEntry(session);
+                if (tokenType != null)
+                    customer.CreateTokenDbEntries(session, new[] { new CustomerToken(tokenType, token) });
+                return customer.Internal.InternalId;
+            }
+            finally
+            {
+                _application.Datalayer.CloseSession(session);
+            }
+        }
+
+        /// <summary>
+        /// Starts the interface with the stored user configuration, starts the customer
+        /// identification as the check-in does and lays the card on the stand-in reader (writes
+        /// <paramref name="card"/> to <paramref name="readerFile"/>); returns the name of the customer identified, "(none)" when the
+        /// token was found on nobody and null when nothing came within ten seconds.
+        /// </summary>
+        public string IdentifyCustomer(string name, string userConfig, string readerFile, string card)
+        {
+            var iface = CreateInterface(name);
+            _application.Configuration.SaveUserConfiguration(iface.Id, userConfig, true);
+            iface.StartUp();
+
+            var handler = new IdentificationHandler();
+            _application.CRM.StartCustomerIdentification(handler);
+            try
+            {
+                File.WriteAllText(readerFile, card);
+                return handler.Identified.Wait(10000) ? handler.Name : null;
+            }
+            finally
+            {
+                _application.CRM.EndCustomerIdentification();
+            }
+        }
+
+        /// <summary>
+        /// A full MagicLine synchronisation as the settings page's "synchronise now" starts it,
+        /// then the next (incremental) poll; returns the customers stored afterwards, one line each:
+        /// "GivenName Name|birthday|location|customer code|tokens".
+        /// </summary>
+        public string[] SynchronizeMagicLine(string configXml)
+        {
+            var iface = CreateInterface("MagicLine");
+            var config = MagicLineConfiguration.FromXml(configXml);
+            var fullSync = iface.GetType().GetMethod("RunFullSyncAsync", BindingFlags.NonPublic | BindingFlags.Instance);
+            fullSync.Invoke(iface, new object[] { config });
+            var poll = iface.GetType().Assembly.GetType("EvmeVio.Application.Interfaces.MagicLine.MagicLinePollingService");
+            poll.GetMethod("Run").Invoke(null, new object[] { DateTime.Now.AddMinutes(-5), config });
+
+            int session = _application.Datalayer.OpenSession();
+            try
+            {
+                return _application.Datalayer.SelectDataObjects(session, typeof(CustomerDB), null, "Name", false)
+                    .Cast<CustomerDB>().Select(c => new Customer(c))
+                    .Select(c => c.GivenName + " " + c.Name + "|" + c.Birthday.ToString("yyyy-MM-dd") + "|" + c.CRMInformation.CRMLocationId + "|" + c.CustomerCode + "|" +
+                                 string.Join(",", (c.GetRelatedTokens(session) ?? new CustomerToken[0]).Select(t => t.TokenType + ":" + t.TokenValue).OrderBy(t => t)))
+                    .ToArray();
+            }
+            finally
+            {
+                _application.Datalayer.CloseSession(session);
+            }
+        }
+
+        /// <summary>
+        /// Starts the auto check-in watcher with check-in and cockpit refresh switched on, lets it
+        /// poll with one customer checked in, checks in a second one and lets it poll again;
+        /// returns whether the watcher runs and the names it has reported after each poll.
+        /// </summary>
+        public string[] WatchCheckIns()
+        {
+            _application.Configuration.SaveUserConfiguration("CheckIn",
+                new CheckInConfigurationSet { UseCheckIn = true, CockpitAutoRefresh = true }.ToXml());
+            var iface = CreateInterface("AutoCheckInWatcher");
+            iface.StartUp();
+            var watcher = iface.GetType().Assembly.GetType("EvmeVio.Application.Interfaces.AutoCheckInWatcher.CheckInWatcher");
+            // The timer's tick (every 60 seconds).
+            Action poll = () => watcher.GetMethod("RefreshCheckInData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, null });
+            Func<string> reported = () => string.Join(",", ((IList<string>)watcher.GetField("_previouslyReportedCustomerIds", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) ?? new string[0])
+                .Select(id => Customer.GetCustomerById(id).GivenName));
+            var started = (bool)watcher.GetField("_interfaceStarted", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+            _application.CRM.CheckIn.SaveCheckInOutForCustomer(Customer.GetCustomerById(CreateCustomer("Muster", "Anna", null, null)), CheckInOutType.CheckIn);
+            poll();
+            var first = reported();
+            _application.CRM.CheckIn.SaveCheckInOutForCustomer(Customer.GetCustomerById(CreateCustomer("Beispiel", "Bert", null, null)), CheckInOutType.CheckIn,
+                DateTime.Now.AddSeconds(1));
+            poll();
+            return new[] { started.ToString(), first, reported() };
+        }
+
+        private class IdentificationHandler : ICustomerIdentificationHandler
+        {
+            public readonly ManualResetEventSlim Identified = new ManualResetEventSlim();
+            public string Name;
+
+            public void CustomerIdentificated(CustomerIdentificationEventArgs args, Customer customer)
+            {
+                Name = customer == null ? "(none)" : customer.GivenName + " " + customer.Name;
+                Identified.Set();
+            }
+        }
+    }
+}
