@@ -19,6 +19,7 @@ using EvmeVio.GUI.Workout.Actions;
 using EvmeVio.GUI.Workout.Params;
 using EvmeVio.GUI.Workout.Templates;
 using EvmeVio.Localization;
+using EvmeVio.GUI.Controls.Actions;
 
 namespace EvmeVio.GUI.Workout
 {

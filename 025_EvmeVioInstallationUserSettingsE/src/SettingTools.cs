@@ -171,10 +171,10 @@ namespace EvmeVio.Installation.UserSettingsEditor
 						{
 							Program.AddSetting("Dongle", "MatrixDongle");
 						}
-						else if(userSettings.Dongle.Type == EvmeVio.Application.Dongle.DongleType.HaspDongle)
+						else if(userSettings.Dongle.Type == EvmeVio.Application.Dongle.DongleType.SystemBound)
 						{
-							// A Hasp dongle is shown under the key value "SystemBound", not under
-							// its type name.
+							// The system-bound (Hasp) licence is shown under the key value
+							// "SystemBound", the name the finish page writes.
 							Program.AddSetting("Dongle", "SystemBound");
 						}
                         else if (userSettings.Dongle.Type == EvmeVio.Application.Dongle.DongleType.SCard)

@@ -357,7 +357,16 @@ namespace EvmeVio.Installation.UserSettingsEditor
 			}
 
 			SecurityIdentifier users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
-			AddDirectorySecurity(destinationPath, users, FileSystemRights.FullControl, AccessControlType.Allow);
+			try
+			{
+				AddDirectorySecurity(destinationPath, users, FileSystemRights.FullControl, AccessControlType.Allow);
+			}
+			catch (PlatformNotSupportedException ex)
+			{
+				// Folder permissions exist on Windows only (Mono throws here); as in
+				// SetAccessSecurity, the failure is logged and the settings are still written.
+				LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+			}
 
 			string fileName = Path.Combine(destinationPath, "settings.ini");
 			using (FileStream fsStream = new FileStream(fileName, FileMode.Create, FileAccess.Write))

@@ -10,6 +10,7 @@ namespace EvmeVio.StartUp
     using EvmeVio.Application.DPIAwarenessTools;
     using EvmeVio.Application.Dongle;
     using EvmeVio.Application.Tools;
+    using OnlineObserver = EvmeVio.Application.Tools.OnlineObserver;
     using EvmeVio.GUI.Controls;
     using EvmeVio.GUI.Controls.Dialogs;
     using EvmeVio.GUI.Style;
@@ -285,7 +286,7 @@ namespace EvmeVio.StartUp
                     case StatusInfoType.Online:
                         switch (args.OnlineStatus)
                         {
-                            case OnlineObserver.OnlineStatus.Online:
+                            case OnlineObserver.OnlineStatus.OK:
                                 this._onlineLabel.Image = Properties.Resources.GlobeGreen;
                                 this._onlineLabel.ToolTipText = SystemStrings.OnlineStatus_Online;
                                 break;

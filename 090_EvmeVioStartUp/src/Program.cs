@@ -133,13 +133,13 @@ namespace EvmeVio.StartUp
                     // x and y are reused for all three queries, so each log line shows the values
                     // of the query just before it.
                     uint x = 0, y = 0;
-                    DPIAwarenessTools.GetDpi(Screen.PrimaryScreen, DPIAwarenessTools.MONITOR_DPI_TYPE.MDT_RAW_DPI, ref x, ref y);
+                    DPIAwarenessTools.GetDpi(Screen.PrimaryScreen, DPIAwarenessTools.MONITOR_DPI_TYPE.MDT_RAW_DPI, out x, out y);
                     LogManager.GetLogger(typeof(DPIAwarenessTools)).Error($"Primary Display RAW DPI: x={x} y={y}");
 
-                    DPIAwarenessTools.GetDpi(Screen.PrimaryScreen, DPIAwarenessTools.MONITOR_DPI_TYPE.MDT_EFFECTIVE_DPI, ref x, ref y);
+                    DPIAwarenessTools.GetDpi(Screen.PrimaryScreen, DPIAwarenessTools.MONITOR_DPI_TYPE.MDT_EFFECTIVE_DPI, out x, out y);
                     LogManager.GetLogger(typeof(DPIAwarenessTools)).Error($"Primary Display effective DPI: x={x} y={y}");
 
-                    DPIAwarenessTools.GetDpi(Screen.PrimaryScreen, DPIAwarenessTools.MONITOR_DPI_TYPE.MDT_ANGULAR_DPI, ref x, ref y);
+                    DPIAwarenessTools.GetDpi(Screen.PrimaryScreen, DPIAwarenessTools.MONITOR_DPI_TYPE.MDT_ANGULAR_DPI, out x, out y);
                     LogManager.GetLogger(typeof(DPIAwarenessTools)).Info($"Primary Display angular DPI: x={x} y={y}");
 
                     // Must run before any window is created on this thread, because awareness set
@@ -162,10 +162,12 @@ namespace EvmeVio.StartUp
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
             AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;
             _form = new Program();
-            SplashScreenWpf splashScreen = new SplashScreenWpf(args);
-            splashScreen.MainForm = _form;
+            // The WPF splash (SplashScreenWpf) needs PresentationFramework, which Mono lacks: the WinForms
+            // splash shows instead, on its own thread; the dispatcher is this thread's.
+            SplashScreen.ShowSplashScreen(_form);
+            SplashScreen splashScreen = SplashScreen.SplashForm;
             GC.KeepAlive(splashScreen);
-            Dispatcher = splashScreen.Dispatcher;
+            Dispatcher = Dispatcher.CurrentDispatcher;
             GC.KeepAlive(Dispatcher);
 
             EvmeVioApplication app = null;
@@ -226,7 +228,7 @@ namespace EvmeVio.StartUp
 #pragma warning restore 4014
                         app.Dispose();
                         app = null;
-                        CoFreeUnusedLibraries();
+                        try { CoFreeUnusedLibraries(); } catch (DllNotFoundException) { } // no ole32 under Mono
                     }
                     catch (Exception error)
                     {
@@ -250,16 +252,16 @@ namespace EvmeVio.StartUp
 
 #pragma warning disable 4014
                 // Created without a due time, so it only runs once finish or an error path calls
-                // Change; it closes the splash on its own dispatcher.
+                // Change; it closes the splash on the splash's own thread.
                 finishTimer = new System.Threading.Timer(o =>
                 {
                     Thread.Sleep(1000);
-                    Dispatcher.Invoke(splashScreen.Close);
+                    SplashScreen.CloseForm();
                 });
 #pragma warning restore 4014
 
-                // Initialization runs on a separate STA thread while the main thread shows the
-                // splash modally, keeping the splash responsive.
+                // Initialization runs on a separate STA thread while the splash runs on its own
+                // thread, keeping the splash responsive.
                 _initThread = new Thread(() =>
                 {
                     try
@@ -289,7 +291,6 @@ namespace EvmeVio.StartUp
                 };
                 _initThread.SetApartmentState(ApartmentState.STA);
                 _initThread.Start();
-                splashScreen.ShowDialog();
                 // The splash closes before the init thread finishes, since the main form runs
                 // inside finish on that thread; Join waits for the whole session.
                 _initThread.Join();
@@ -329,8 +330,20 @@ namespace EvmeVio.StartUp
                 vjredistNotAvailable = true;
             }
 
+            bool serviceNotAvailable;
+            try
+            {
+                serviceNotAvailable = !ServiceTools.IsEvmeVioServiceAvailable();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no service control manager to ask (ServiceController.GetServices), so the
+                // service is not reported missing there.
+                serviceNotAvailable = false;
+            }
+
             // Both problems are passed together so one repair run can handle them at once.
-            return FixSystem(serviceNotAvailable: !ServiceTools.IsEvmeVioServiceAvailable(),
+            return FixSystem(serviceNotAvailable: serviceNotAvailable,
                              vjredistNotAvailable: vjredistNotAvailable);
         }
 

@@ -6,8 +6,6 @@ using log4net;
 using EvmeVio.Application;
 using EvmeVio.Application.Activation;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.DatabaseMaintenance;
-using EvmeVio.GUI.Controls.DataDisplay;
 using EvmeVio.GUI.Controls.TeamMember;
 using EvmeVio.Localization;
 using EvmeVio.StartUp.Properties;

@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using EvmeVio.Application;
 using EvmeVio.Application.Activation;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.DatabaseMaintenance;
 using EvmeVio.GUI.Controls.TeamMember;
 using EvmeVio.GUI.Style;
 using EvmeVio.Localization;

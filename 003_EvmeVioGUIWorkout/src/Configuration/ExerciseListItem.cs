@@ -10,6 +10,7 @@ using EvmeVio.Application.Workout.Exercises;
 using log4net;
 using EvmeVio.Localization;
 using EvmeVio.GUI.Style;
+using Resources = EvmeVio.GUI.Workout.Properties.Resources;
 
 #pragma warning disable 1591
 

@@ -32,6 +32,7 @@ using EvmeVio.GUI.Workout.Exercises.ScheduleProgress;
 using EvmeVio.GUI.Workout.Exercises.LanvaRio3;
 using EvmeVio.GUI.Workout.Properties;
 using EvmeVio.Localization;
+using EvmeVio.GUI.Controls.Actions;
 
 namespace EvmeVio.GUI.Workout.Exercises
 {

@@ -593,21 +593,21 @@ namespace EvmeVio.GUI.Controls.BodyView
         {
             _flexRect = new Rectangle(120, y, 100, 40);
 
-            TabRenderer.RenderTab(g, _flexRect, _flexButton.Text, _flexButton.IsActive, true, true);
+            EvmeVioRenderer.TabRenderer.RenderTab(g, _flexRect, _flexButton.Text, _flexButton.IsActive, true, true);
         }
 
         private void DrawPowerTab(int y, Graphics g)
         {
             _powerRect = new Rectangle(10, y, 100, 40);
 
-            TabRenderer.RenderTab(g, _powerRect, _powerButton.Text,_powerButton.IsActive, true, true);
+            EvmeVioRenderer.TabRenderer.RenderTab(g, _powerRect, _powerButton.Text,_powerButton.IsActive, true, true);
         }
 
         private void DrawFMSTab(int y, Graphics g)
         {
             _fmsRect = new Rectangle(230, y, 100, 40);
             
-            TabRenderer.RenderTab(g, _fmsRect,_fmsButton.Text, _fmsButton.IsActive, true, true);
+            EvmeVioRenderer.TabRenderer.RenderTab(g, _fmsRect,_fmsButton.Text, _fmsButton.IsActive, true, true);
         }
 
         /// <summary>

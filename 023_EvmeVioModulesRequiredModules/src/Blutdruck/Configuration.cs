@@ -1,6 +1,6 @@
 using System.Xml;
 using System.Xml.Serialization;
-using EvmeVio.GUI.Controls.BodyView.Warning;
+using static EvmeVio.GUI.Controls.BodyView.Warning;
 
 namespace EvmeVio.Modules.RequiredModules.Blutdruck
 {

@@ -2,7 +2,6 @@ using System.Xml;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Modules.System;
 using System.Collections.Generic;
 
 namespace EvmeVio.Modules.RequiredModules.Blutdruck

@@ -8,10 +8,9 @@ using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Modules.System.UI;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
-using EvmeVio.GUI.Controls.BodyView.Warning;
+using static EvmeVio.GUI.Controls.BodyView.Warning;
 
 namespace EvmeVio.Modules.RequiredModules.Blutdruck
 {	
@@ -51,10 +50,10 @@ namespace EvmeVio.Modules.RequiredModules.Blutdruck
 			}
 		}
 
-		[DataField( "Diastole", true, DataFieldTypes.DOUBLE )]
+		[DataField( "Diastole", true, DataFieldTypes.Double )]
 		public double Diastole = 0;
 
-		[DataField( "Systole", true, DataFieldTypes.DOUBLE )]
+		[DataField( "Systole", true, DataFieldTypes.Double )]
 		public double Systole = 0;
 
 		protected override AbstractModuleData[] ImportOldEvmeVioData( IModule module, Customer customer, Check check, XmlNode data )
@@ -127,7 +126,7 @@ namespace EvmeVio.Modules.RequiredModules.Blutdruck
 						continue;
 					}
 
-					if( config.WarningLevel == WarningLevel.NONE )
+					if( config.WarningLevel == WarningLevel.None )
 					{
 						break;
 					}
@@ -146,15 +145,15 @@ namespace EvmeVio.Modules.RequiredModules.Blutdruck
 
 					switch( config.WarningLevel )
 					{
-						case WarningLevel.HIGH:
+						case WarningLevel.High:
 							imageFile = "warning.high";
 							img = GUITools.GetImageById( "WarningLevelHigh", false );
 							break;
-						case WarningLevel.NORMAL:
+						case WarningLevel.Normal:
 							imageFile = "warning.normal";
 							img = GUITools.GetImageById( "WarningLevelNormal", false );
 							break;
-						case WarningLevel.VERYHIGH:
+						case WarningLevel.VeryHigh:
 							imageFile = "warning.veryhigh";
 							img = GUITools.GetImageById( "WarningLevelVeryHigh", false );
 							break;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.Exceptions;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
 

@@ -1,5 +1,4 @@
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.DataAccess;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Modules;
 using System.Collections.Generic;

@@ -27,10 +27,10 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
         [DataField("Faktor", false, DataFieldTypes.Double)]
         public double Factor;
 
-        [DataField("FaktorValue",false,DataFieldTypes.Int)]
+        [DataField("FaktorValue",false,DataFieldTypes.Integer)]
         public int FactorValue;
 
-        [DataField("SourceConfidence", false, DataFieldTypes.Int)]
+        [DataField("SourceConfidence", false, DataFieldTypes.Integer)]
         public int SourceConfidence;
 
         [DataField("DataSourceId",false,DataFieldTypes.VarChar,32)]
@@ -39,7 +39,7 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
         /// <summary>
         /// -1 means no evaluation, which skips the evaluation scale in reports.
         /// </summary>
-        [DataField("Evaluation", false, DataFieldTypes.Int)]
+        [DataField("Evaluation", false, DataFieldTypes.Integer)]
         public int Evaluation = -1;
 
 

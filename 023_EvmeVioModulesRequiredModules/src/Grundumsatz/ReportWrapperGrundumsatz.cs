@@ -4,7 +4,6 @@ using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Modules.System.UI;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Modules.RequiredModules.Blutdruck;

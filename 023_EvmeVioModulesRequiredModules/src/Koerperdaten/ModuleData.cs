@@ -19,16 +19,16 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
   /// <summary>
   /// Stored in the "Koerperdaten" table; -1 in any field means "not measured".
   /// </summary>
-  [DataTableAttribute("Koerperdaten")]
+  [DataTable("Koerperdaten")]
   public class ModuleData : AbstractReportModuleData
   {
-    [DataField("BMI", false, DataFieldTypes.DOUBLE)]
+    [DataField("BMI", false, DataFieldTypes.Double)]
     public double BMI = -1;
 
-    [DataField("Size", true, DataFieldTypes.DOUBLE)]
+    [DataField("Size", true, DataFieldTypes.Double)]
     public double Size = -1;
 
-    [DataField("Weight", true, DataFieldTypes.DOUBLE)]
+    [DataField("Weight", true, DataFieldTypes.Double)]
     public double Weight = -1;
 
     protected override AbstractModuleData[] ImportOldEvmeVioData(IModule module, Customer customer, Check check, XmlNode data)

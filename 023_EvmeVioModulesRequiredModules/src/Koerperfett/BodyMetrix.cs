@@ -7,7 +7,6 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 	using System.Collections.Generic;
 	using System.Diagnostics;
 
-	using EvmeVio.Application.Tools.Registry;
 
 	public class BodyMetrix
 	{

@@ -6,7 +6,6 @@ using EvmeVio.Application.Interfaces.TallaNex;
 using System.Xml;
 using EvmeVio.Application.Interfaces.Tanita;
 using EvmeVio.Modules.RequiredModules.Koerperdaten;
-using EvmeVio.Application.Interfaces.TallaNex.Base;
 using EvmeVio.Application;
 
 namespace EvmeVio.Modules.RequiredModules.Koerperfett

@@ -5,14 +5,10 @@ using System.Xml;
 using EvmeVio.Application;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.Database.Interfaces;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.Local;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
-using EvmeVio.Database.Interface;
 using EvmeVio.GUI.Controls;
-using EvmeVio.Modules.Helpers;
 
 namespace EvmeVio.Modules.RequiredModules.Koerperfett
 {
@@ -25,7 +21,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 		[DataField("koerperfettKg", false, DataFieldTypes.Double)]
 		public double BF_Kg = -1;
 
-		[DataField("prozent", false, DataFieldTypes.Bool)]
+		[DataField("prozent", false, DataFieldTypes.Boolean)]
 		public bool Prozent = true;
 
 		[DataField("wasser", false, DataFieldTypes.Double)]
@@ -76,7 +72,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 		[DataField("constitution", false, DataFieldTypes.Integer)]
 		public int Constitution = -1;
 
-		[DataField("athletisch", false, DataFieldTypes.Bool)]
+		[DataField("athletisch", false, DataFieldTypes.Boolean)]
 		public bool Athlet;
 
 		/// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Localization;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.BodyView;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Drawing;
-using EvmeVio.Application.Localization;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.Modules;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls.Modules;
-using EvmeVio.Application.Localization;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Modules.RequiredModules.Properties;
 using EvmeVio.Application.Broker;

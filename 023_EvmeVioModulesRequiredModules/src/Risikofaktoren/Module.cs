@@ -5,6 +5,7 @@ using System.Xml;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Broker;
 using System.Linq;
+using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.Statistics;
 using System.Drawing;
@@ -80,33 +81,33 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
 	[DataTable("RisikofaktorenAuswertung")]
 	public class ModuleData : AbstractReportModuleData, ICloneable
 	{
-		[DataField("risikoindex", false, DataFieldTypes.Int)]
+		[DataField("risikoindex", false, DataFieldTypes.Integer)]
 		public int RisikoIndex = -1;
 
-		[DataField("punkte", false, DataFieldTypes.Int)]
+		[DataField("punkte", false, DataFieldTypes.Integer)]
 		public Int32 Punkte;
-		[DataField("bewegung", false, DataFieldTypes.Int)]
+		[DataField("bewegung", false, DataFieldTypes.Integer)]
 		public Int32 Bewegung = -1;
-		[DataField("raucher", false, DataFieldTypes.Int)]
+		[DataField("raucher", false, DataFieldTypes.Integer)]
 		public Int32 Raucher = -1;
-		[DataField("diabetes", false, DataFieldTypes.Int)]
+		[DataField("diabetes", false, DataFieldTypes.Integer)]
 		public Int32 Diabetes = -1;
-		[DataField("cholesterin", false, DataFieldTypes.Int)]
+		[DataField("cholesterin", false, DataFieldTypes.Integer)]
 		public Int32 Cholesterin = 2;
-		[DataField("bmi", false, DataFieldTypes.Int)]
+		[DataField("bmi", false, DataFieldTypes.Integer)]
 		public Int32 BMI = -1;
-		[DataField("blutdruck", false, DataFieldTypes.Int)]
+		[DataField("blutdruck", false, DataFieldTypes.Integer)]
 		public Int32 Blutdruck = -1;
-		[DataField("vorbelastung", false, DataFieldTypes.Int)]
+		[DataField("vorbelastung", false, DataFieldTypes.Integer)]
 		public Int32 Vorbelastung = -1;
-		[DataField("frauen", false, DataFieldTypes.Int)]
+		[DataField("frauen", false, DataFieldTypes.Integer)]
 		public Int32 Frauen = -1;
-		[DataField("basis", false, DataFieldTypes.Int)]
+		[DataField("basis", false, DataFieldTypes.Integer)]
 		public Int32 Basis = -1;
 
-		[DataField("noevaluation", false, DataFieldTypes.Bool)]
+		[DataField("noevaluation", false, DataFieldTypes.Boolean)]
 		public Boolean NoEvaluation;
-		[DataField("noEvaluationOverride", false, DataFieldTypes.Bool)]
+		[DataField("noEvaluationOverride", false, DataFieldTypes.Boolean)]
 		public Boolean NoEvaluationOverride;
 
 		protected override AbstractModuleData[] ImportOldEvmeVioData(IModule module, Customer customer, Check check, XmlNode data)

@@ -10,14 +10,13 @@ namespace EvmeVio.Modules.RequiredModules.Ruhepuls
     using EvmeVio.Application.Broker;
     using EvmeVio.Application.Globalization;
     using EvmeVio.Application.Interfaces.TallaNex;
+    using HealthCareManager = EvmeVio.Application.Interfaces.TallaNex.HealthCareManager;
     using EvmeVio.Application.Interfaces.Tanita;
-    using EvmeVio.Application.Logging;
     using EvmeVio.Application.Modules;
     using EvmeVio.Application.Statistics;
     using EvmeVio.GUI.Controls;
     using EvmeVio.GUI.Controls.Common;
     using EvmeVio.GUI.Controls.Dialogs;
-    using EvmeVio.GUI.Controls.Measurements;
     using EvmeVio.GUI.Controls.Modules;
     using EvmeVio.GUI.Style;
 

@@ -6,10 +6,8 @@ using EvmeVio.Application.Broker;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Interfaces.TallaNex.HealthCareManager;
 using EvmeVio.Application.Interfaces.Tanita;
-using EvmeVio.Application.Logging;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
-using EvmeVio.Application.Util;
 
 namespace EvmeVio.Modules.RequiredModules.Ruhepuls
 {

@@ -5,7 +5,6 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.Interfaces.TallaNex.HealthCareManager;
-using EvmeVio.Application.Logging;
 using EvmeVio.Application.Modules;
 using EvmeVio.Modules.RequiredModules.SimpleTestModuleBase;
 

@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using EvmeVio.Application;
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.MedizinischeBerechnungen;
 using EvmeVio.Application.Modules;
-using EvmeVio.GUI.Controls.Components;
-using EvmeVio.GUI.Style.Helper;
 using EvmeVio.Localization;
 using EvmeVio.Modules.RequiredModules.Trainingsziele.Controls;
 

@@ -20,22 +20,22 @@ namespace EvmeVio.Modules.RequiredModules.Trainingsziele
         /// The column allows 50 characters, so longer additional text exceeds what the field can
         /// hold.
         /// </summary>
-        [DataField("additionalText", true, DataFieldTypes.DTString, 50)]
+        [DataField("additionalText", true, DataFieldTypes.VarChar, 50)]
         public string AdditionalText = "";
 
-        [DataField("editedName", true, DataFieldTypes.DTString, 200)]
+        [DataField("editedName", true, DataFieldTypes.VarChar, 200)]
         public string EditedName = "";
 
         /// <summary>
         /// Refers to a goal id from the template configuration, not to the record itself.
         /// </summary>
-        [DataField("entryId", true, DataFieldTypes.DTString, 36)]
+        [DataField("entryId", true, DataFieldTypes.VarChar, 36)]
         public string Id = "";
 
-        [DataField("isPrimary", true, DataFieldTypes.DTBool)]
+        [DataField("isPrimary", true, DataFieldTypes.Boolean)]
         public bool Primary;
 
-        [DataField("isSecundary", true, DataFieldTypes.DTBool)]
+        [DataField("isSecundary", true, DataFieldTypes.Boolean)]
         public bool Secundary;
 
         protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc,

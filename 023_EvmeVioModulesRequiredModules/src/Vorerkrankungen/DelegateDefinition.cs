@@ -2,6 +2,7 @@ using System;
 using EvmeVio.Application.DataObjects;
 using PrideVo.EvmeVio.Vorerkrankungen.Data.Ailments;
 using PrideVo.EvmeVio.Vorerkrankungen.Data;
+using Contraindication = PrideVo.EvmeVio.Vorerkrankungen.Data.Contraindication;
 
 using AilmentDO = EvmeVio.Modules.RequiredModules.Vorerkrankungen.Dataobjects.AilmentDO;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using EvmeVio.Application;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.Database.Defines;
 using EvmeVio.Application.Modules;
 using EvmeVio.Modules.RequiredModules.Vorerkrankungen.Dataobjects;
 using PrideVo.EvmeVio.Vorerkrankungen.Data;

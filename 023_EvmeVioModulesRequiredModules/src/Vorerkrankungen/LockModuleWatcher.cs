@@ -1,5 +1,4 @@
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.GUI;
 using EvmeVio.Application.Modules;
 
 namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen

@@ -9,7 +9,6 @@ using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls.TouchControls;
 using System.Drawing.Drawing2D;
 
-using PrideVo.EvmeVio.Vorerkrankungen.Data.TreeStructure;
 using PrideVo.EvmeVio.Vorerkrankungen.Data.Ailments;
 
 namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen

@@ -20,7 +20,7 @@ namespace EvmeVio.Modules.MedicalChecks.GCFuss
 
         public override RemarkRegion GetRemarkRegion()
         {
-            return RemarkRegion.B11_Extremitaeten_FUSS;
+            return RemarkRegion.Fuesse;
         }
     }
 }

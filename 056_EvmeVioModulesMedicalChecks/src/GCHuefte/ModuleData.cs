@@ -20,7 +20,7 @@ namespace EvmeVio.Modules.MedicalChecks.GCHuefte
 
         public override RemarkRegion GetRemarkRegion()
         {
-            return RemarkRegion.B11_Extremitaeten_HUEFTE;
+            return RemarkRegion.Huefte;
         }
     }
 }

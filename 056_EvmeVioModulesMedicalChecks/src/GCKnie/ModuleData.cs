@@ -20,7 +20,7 @@ namespace EvmeVio.Modules.MedicalChecks.GCKnie
 
         public override RemarkRegion GetRemarkRegion()
         {
-            return RemarkRegion.B11_Extremitaeten_KNIE_100005;
+            return RemarkRegion.Knie;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace EvmeVio.Modules.MedicalChecks.GCSchulter
 
         public override RemarkRegion GetRemarkRegion()
         {
-            return RemarkRegion.B11_Extremitaeten_SCHULTER;
+            return RemarkRegion.Schulter;
         }
     }
 }

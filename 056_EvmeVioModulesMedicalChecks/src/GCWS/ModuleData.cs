@@ -20,7 +20,7 @@ namespace EvmeVio.Modules.MedicalChecks.GCWS
 
         public override RemarkRegion GetRemarkRegion()
         {
-            return RemarkRegion.B9_Wirbelsaeule_WIRBELSAEULE;
+            return RemarkRegion.WS;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace EvmeVio.Modules.MedicalChecks.NeuroCommon
 
         public override RemarkRegion GetRemarkRegion()
         {
-            return RemarkRegion.B5_Neurologie_NEUROLOGIE;
+            return RemarkRegion.Allgemein;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace EvmeVio.Modules.MedicalChecks.NeuroKoordination
 
         public override RemarkRegion GetRemarkRegion()
         {
-            return RemarkRegion.B5_Neurologie_NEUROLOGIE;
+            return RemarkRegion.Allgemein;
         }
     }
 }

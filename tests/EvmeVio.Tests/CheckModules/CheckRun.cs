@@ -35,7 +35,8 @@ namespace EvmeVio.Tests.CheckModules
             Session = Application.Datalayer.OpenSession();
             Customer = new Customer { Name = "Muster", GivenName = "Anna", Birthday = new DateTime(1980, 5, 1) };
             Customer.CreateDbEntry(Session);
-            var check = new Check();
+            // A single check has an empty group and a template id, as the check information form sets them.
+            var check = new Check { GroupID = string.Empty, TemplateID = "checkmodules" };
             check.CreateDbEntry(Session);
             check.CreateCustomerList(Session, new[] { Customer });
             Checks = new Dictionary<Customer, Check> { { Customer, check } };

@@ -29,7 +29,7 @@ namespace EvmeVio.Tests.CheckModules
             Assert.Equal("Erguss", result.RemarkIds);
             Assert.EndsWith(": Kniegelenkserguss", result.SummaryText);
             Assert.Equal("Erguss links", result.SummaryDescription);
-            Assert.Equal("B11_Extremitaeten_KNIE_100005", result.SummaryRegion);
+            Assert.Equal("Knie", result.SummaryRegion);
             Assert.Equal("MedicalGCKnie", result.PrintedNode);
             Assert.Equal(3, result.PrintedRecords);
         }

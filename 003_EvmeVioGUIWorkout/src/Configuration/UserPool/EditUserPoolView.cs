@@ -25,6 +25,8 @@ using EvmeVio.Application.Workout.Exercises.UserPools;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Database;
 using EvmeVio.GUI.Style.Controls.Toolbar;
+using Indication = EvmeVio.Application.Workout.Exercises.Indication;
+using Contraindication = PrideVo.EvmeVio.Vorerkrankungen.Data.Contraindication;
 
 namespace EvmeVio.GUI.Workout.Configuration.UserPool
 {

@@ -22,6 +22,7 @@ using EvmeVio.GUI.Style.Controls;
 using EvmeVio.GUI.Workout.Exercises;
 using Action = System.Action;
 using ExercisePool = EvmeVio.Application.Workout.Exercises.ExercisePool;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 
 namespace EvmeVio.GUI.Workout.Configuration.UserPool
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using EvmeVio.GUI.Controls.Common.TreeView;
 
 namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
 {

@@ -11,6 +11,7 @@ using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Common.ToolBar;
 using EvmeVio.GUI.Style.Controls.Tabbing;
 using EvmeVio.Localization;
+using ToolBarButton = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton;
 
 namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
 {

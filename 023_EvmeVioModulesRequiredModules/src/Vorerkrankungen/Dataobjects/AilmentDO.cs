@@ -17,40 +17,40 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Dataobjects
     [DataTable("Ailments")]
     public class AilmentDO : AbstractModuleData
     {
-        [DataField("AilmentName", true, DataFieldTypes.DTString, 250)]
+        [DataField("AilmentName", true, DataFieldTypes.VarChar, 250)]
         public String AilmentName;
 
-        [DataField("EnteredSynonym", true, DataFieldTypes.DTString, 250)]
+        [DataField("EnteredSynonym", true, DataFieldTypes.VarChar, 250)]
         public String EnteredSynonym;
 
-        [DataField("AlternativeAdviceText", true, DataFieldTypes.DTMemo)]
+        [DataField("AlternativeAdviceText", true, DataFieldTypes.Text)]
         public String AlternativeAdviceText;
 
-        [DataField("AilmentDescription", true, DataFieldTypes.DTString, 250)]
+        [DataField("AilmentDescription", true, DataFieldTypes.VarChar, 250)]
         public String AilmentDescription;
 
-        [DataField("AilmentType", true, DataFieldTypes.DTString, 255)]
+        [DataField("AilmentType", true, DataFieldTypes.VarChar, 255)]
         public String AilmentType;
 
-        [DataField("Parameter2", true, DataFieldTypes.DTInt64)]
+        [DataField("Parameter2", true, DataFieldTypes.Integer)]
         public Int32 Parameter2;
 
-        [DataField("Parameter3", true, DataFieldTypes.DTInt64)]
+        [DataField("Parameter3", true, DataFieldTypes.Integer)]
         public Int32 Parameter3;
 
-        [DataField("Parameter4", true, DataFieldTypes.DTInt64)]
+        [DataField("Parameter4", true, DataFieldTypes.Integer)]
         public Int32 Parameter4;
 
-        [DataField("Parameter5", true, DataFieldTypes.DTInt64)]
+        [DataField("Parameter5", true, DataFieldTypes.Integer)]
         public Int32 Parameter5;
 
-        [DataField("Parameter6", true, DataFieldTypes.DTInt64)]
+        [DataField("Parameter6", true, DataFieldTypes.Integer)]
         public Int32 Parameter6;
 
-        [DataField("Parameter7", true, DataFieldTypes.DTInt64)]
+        [DataField("Parameter7", true, DataFieldTypes.Integer)]
         public Int32 Parameter7;
 
-        [DataField("Akut", true, DataFieldTypes.DTBool)]
+        [DataField("Akut", true, DataFieldTypes.Boolean)]
         public Boolean Akut;
 
         /// <summary>

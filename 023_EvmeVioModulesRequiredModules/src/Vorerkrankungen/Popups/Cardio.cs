@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Classes;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
 using PrideVo.EvmeVio.Vorerkrankungen.Data.Ailments;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.TouchControls;
-using EvmeVio.Modules.RequiredModules.Popups;
 using PrideVo.EvmeVio.Vorerkrankungen.Data;
 using PrideVo.EvmeVio.Vorerkrankungen.Data.Lists;
 using PrideVo.EvmeVio.Vorerkrankungen.Data.Ailments;

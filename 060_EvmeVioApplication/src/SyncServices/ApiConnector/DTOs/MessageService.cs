@@ -28,6 +28,7 @@ namespace EvmeVio.Application.SyncServices.ApiConnector.DTOs
         // Gewicht
         g = 1,
         kg = 2,
+        lbs = 3,
 
         // Zeit
         sec = 11,

@@ -1,0 +1,60 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using EvmeVio.GUI.Controls.Calendar;
+using EvmeVio.GUI.Controls.Calendar.EvmeVio;
+using Xunit;
+
+namespace EvmeVio.Tests.GuiCalendar
+{
+    public class CalendarLayoutTests
+    {
+        private class ClickableCalendar : EvmeVioCalendar
+        {
+            public void Press(Point p)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            }
+        }
+
+        [Fact]
+        public void AppointmentsAreLaidOutInTheirDayAndTimeSlots_AndAClickSelectsOne()
+        {
+            var monday = new DateTime(2026, 12, 14);
+            using (var calendar = new ClickableCalendar { Size = new Size(600, 2000) })
+            {
+                calendar.SetViewRange(monday, monday.AddDays(2));
+                calendar.TimeScale = CalendarTimeScale.ThirtyMinutes;
+
+                var checkup = new CalendarItem(calendar, monday.AddDays(1).AddHours(9), monday.AddDays(1).AddHours(10.5), "Checkup");
+                var training = new CalendarItem(calendar, monday.AddDays(1).AddHours(10), monday.AddDays(1).AddHours(11), "Training");
+                calendar.Items.Add(checkup);
+                calendar.Items.Add(training);
+
+                CalendarDay tuesday = calendar.Days[1];
+                CalendarTimeScaleUnit nine = calendar.GetTimeUnit(monday.AddDays(1).AddHours(9));
+
+                // 09:00-10:30 lies in Tuesday's column, from the 09:00 unit over three half hours.
+                Assert.Equal(3, calendar.Days.Length);
+                Assert.Equal(nine.Bounds.Top, checkup.Bounds.Top);
+                Assert.Equal(new[] { "09:00", "09:30", "10:00" }, checkup.UnitsPassing.Select(u => u.Date.ToString("HH:mm")));
+                Assert.True(checkup.Bounds.Left >= tuesday.Bounds.Left && checkup.Bounds.Right <= tuesday.Bounds.Right);
+
+                // The overlapping 10:00 item shares the column: it stands beside the first one.
+                Assert.True(training.Bounds.Left >= checkup.Bounds.Right);
+                Assert.True(training.Bounds.Right <= tuesday.Bounds.Right);
+
+                CalendarItem selected = null;
+                calendar.ItemSelected += (s, e) => selected = e.Item;
+                calendar.Press(new Point(training.Bounds.Left + 3, training.Bounds.Top + 3));
+
+                Assert.Same(training, selected);
+                Assert.Same(training, calendar.SelectedItem);
+                Assert.True(training.Selected);
+                Assert.False(checkup.Selected);
+            }
+        }
+    }
+}
