@@ -105,7 +105,7 @@ namespace EvmeVio.Tests.WebServer
         }
 
         [Fact]
-        public void CustomersOfALocationAreListedWithTheirCountsAndExportedAsCsv()
+        public void CustomersOfALocationAreListedWithTheirCountsAndExportedAsCsvAndPdf()
         {
             CreateCustomer("customers", "Muster");
 
@@ -117,6 +117,10 @@ namespace EvmeVio.Tests.WebServer
             Assert.Equal(HttpStatusCode.OK, csv.StatusCode);
             Assert.Contains("Muster", WebServerHost.Text(csv));
             Assert.Contains($"customer_evaluation_{Today}_{Today}.csv", csv.Content.Headers.ContentDisposition.ToString());
+
+            var pdf = _server.Send(HttpMethod.Get, $"api/evaluation/customers/pdf?from={Today}&to={Today}&locationId=customers");
+            Assert.Equal(HttpStatusCode.OK, pdf.StatusCode);
+            Assert.StartsWith("%PDF", WebServerHost.Text(pdf));
         }
 
         [Fact]
