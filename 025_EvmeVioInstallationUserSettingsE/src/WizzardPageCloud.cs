@@ -435,7 +435,7 @@ namespace EvmeVio.Installation.UserSettingsEditor
             try
             {
                 // On a 64-bit OS the client's settings are read under the Wow6432Node key.
-                string path = String.Format("Software\\{0}OpenVPN", ApplicationHelperTools.Is64BitOs ? "Wow6432Node\\" : string.Empty);
+                string path = String.Format("Software\\{0}OpenVPN", ApplicationHelperTools.GetBits == 64 ? "Wow6432Node\\" : string.Empty);
                 RegistryKey ovpnKey = Registry.LocalMachine.OpenSubKey(path);
                 if (ovpnKey != null)
                 {

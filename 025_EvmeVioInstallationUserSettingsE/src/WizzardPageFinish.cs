@@ -112,7 +112,8 @@ namespace EvmeVio.Installation.UserSettingsEditor
 
 		private void WriteUserConfiguration()
 		{
-			string destinationPath = Path.Combine(Program.UserSettings["UserDataPath"].ToString(), "configuration");
+			// The program reads userSettings.config from $COMMON_USER_CONFIG_PATH ("config").
+			string destinationPath = Path.Combine(Program.UserSettings["UserDataPath"].ToString(), "config");
 			if (!Directory.Exists(destinationPath))
 			{
 				Directory.CreateDirectory(destinationPath);
@@ -237,12 +238,9 @@ namespace EvmeVio.Installation.UserSettingsEditor
 					string connString = Program.UserSettings["database_connection"].ToString();
 					if (!ApplicationHelperTools.IsEncryptedbyteArray(connString, ':'))
 					{
-						connString = ApplicationHelperTools.ByteArrayToString(
-							ApplicationHelperTools.Encode(
-								connString,
-								"CONFIG_ENCRYPTION_KEY_PLACEHOLDER",
-								"CONFIG_ENCRYPTION_IV_PLACEHOLDER"),
-							':');
+						// Encoded as the other data layers above, the form the program decodes
+						// (ApplicationHelperTools.DecodeConnectionString).
+						connString = ApplicationHelperTools.EncodeConnectionString(connString);
 					}
 					xmlWriter.WriteElementString("connectionString", connString);
 					xmlWriter.WriteStartElement("internalServer");

@@ -105,7 +105,7 @@ namespace EvmeVio.Tests.DesktopCore
             }
         }
 
-        private class SilentInitCallback : IInitCallback
+        internal class SilentInitCallback : IInitCallback
         {
             public double CurrentProgress { get; private set; }
             public Form MainForm => null;

@@ -101,6 +101,24 @@ namespace EvmeVio.Tests.Installation
             }
         }
 
+        [Fact]
+        public void OnlyTheChosenStepsAreImported()
+        {
+            using (var run = new ImportRun())
+            {
+                run.Old(@"Configuration/templates/Ruecken.xml", "<template><module id=\"BackCheck\"/></template>");
+                run.Old(@"Configuration/modules/DynamischeAnamnese.xml", "<fragebogen><frage id=\"q1\">Rauchen Sie?</frage></fragebogen>");
+                run.Old(@"Configuration/system/workout.xml", "<workout><exercise id=\"ex1\" active=\"false\"/></workout>");
+
+                string log = run.RunForm(run.OldFolder, "_cbImportTemplates", "_cbSozialanamnese");
+
+                Assert.DoesNotContain("Checkvorlagen", log);
+                Assert.False(Directory.Exists(run.New("configuration/templates")));
+                Assert.False(File.Exists(run.New("configuration/modules/de/AnamnesisTemplates.xml")));
+                Assert.True(File.Exists(run.New("configuration/workout/system/exerciseOverrides.xml")));
+            }
+        }
+
         private static string Xml(string file, string xpath)
         {
             var doc = new XmlDocument();

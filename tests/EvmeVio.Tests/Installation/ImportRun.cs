@@ -56,13 +56,16 @@ namespace EvmeVio.Tests.Installation
         /// <summary>
         /// Opens the import form, types the folder in and presses start; returns the import log
         /// once the finish button is enabled, or null when the form did not start the import.
+        /// The check boxes named in <paramref name="clearBoxes"/> are cleared first.
         /// </summary>
-        public string RunForm(string folder)
+        public string RunForm(string folder, params string[] clearBoxes)
         {
             using (var form = new ConfigurationImportForm())
             {
                 form.Show();
                 form.Controls.Find("_tbPath", true)[0].Text = folder;
+                foreach (string box in clearBoxes)
+                    ((CheckBox)form.Controls.Find(box, true)[0]).Checked = false;
                 ((Button)form.Controls.Find("_buttonStart", true)[0]).PerformClick();
                 if (!form.Controls.Find("_runImportPanel", true)[0].Visible)
                     return null;
