@@ -421,13 +421,11 @@ namespace EvmeVio.Application.Interfaces.InBody2017
             this.BFMTrunk = this.GetDouble(Inbody_BFM_of_Trunk);
             this.BFMRightLeg = this.GetDouble(Inbody_BFM_of_Right_Leg);
             this.BFMLeftLeg = this.GetDouble(Inbody_BFM_of_Left_Leg);
-           // These read the ECW/TBW index constants (97 to 101), not the TBW-of-segment constants
-           // (113 to 117).
-           this.TBWRightArm = this.GetDouble(Inbody_ECW_TBW_of_Right_Arm);
-            this.TBWLeftArm = this.GetDouble(Inbody_ECW_TBW_of_Left_Arm);
-            this.TBWTrunk = this.GetDouble(Inbody_ECW_TBW_of_Trunk);
-            this.TBWRightLeg = this.GetDouble(Inbody_ECW_TBW_of_Right_Leg);
-            this.TBWLeftLeg = this.GetDouble(Inbody_ECW_TBW_of_Left_Leg);
+           this.TBWRightArm = this.GetDouble(Inbody_TBW_of_Right_Arm);
+            this.TBWLeftArm = this.GetDouble(Inbody_TBW_of_Left_Arm);
+            this.TBWTrunk = this.GetDouble(Inbody_TBW_of_Trunk);
+            this.TBWRightLeg = this.GetDouble(Inbody_TBW_of_Right_Leg);
+            this.TBWLeftLeg = this.GetDouble(Inbody_TBW_of_Left_Leg);
             this.BFMPercentRightArm = this.GetDoublePercentage(Inbody_BFM_Percent_of_Right_Arm);
             this.BFMPercentLeftArm = this.GetDoublePercentage(Inbody_BFM_Percent_of_Left_Arm);
             this.BFMPercentTrunkBFMPercent = this.GetDoublePercentage(Inbody_BFM_Percent_of_Trunk_BFMPercent);

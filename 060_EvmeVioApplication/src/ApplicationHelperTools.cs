@@ -103,14 +103,15 @@ namespace EvmeVio.Application
         }
 
         /// <summary>
-        /// The common data folder: the iniPath start parameter (where settings.ini lies), else
-        /// "evmevio" under the common application data, with the user folder suffix.
+        /// The common data folder: the commonApplicationData entry of settings.ini's [data] section
+        /// (where the settings wizard moves it), else the iniPath start parameter (where settings.ini
+        /// lies), else "evmevio" under the common application data, with the user folder suffix.
         /// </summary>
         public static string CommonUserPath
         {
             get
             {
-                return StartParameter("iniPath") ??
+                return StartParameter("data.commonApplicationData") ?? StartParameter("iniPath") ??
                        Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "evmevio") + FolderSuffix;
             }
         }

@@ -1,9 +1,13 @@
+using System;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Linq;
 using EvmeVio.Application.Interfaces.InBody2017.Controls;
 using EvmeVio.Application.Interfaces.Lookinbody;
 using EvmeVio.Application.Interfaces.Tanita;
 using EvmeVio.Application.Interfaces.Tanita.Controls;
+using EvmeVio.Tests.DesktopCore;
 using Xunit;
 
 namespace EvmeVio.Tests.BodyScales
@@ -11,28 +15,39 @@ namespace EvmeVio.Tests.BodyScales
     /// <summary>
     /// Each scale interface's settings entry, as the desktop settings (category "interfaces") open it:
     /// the control named in the description is created, filled from the stored XML, and what it
-    /// saves is handed to the interface. Without a licence the activation boxes of InBody and Tanita
-    /// stay off (the licence check is in force).
+    /// saves is handed to the interface. The pages of InBody, InBody2017 and Tanita read the licence
+    /// when the running program builds them, which it cannot behind the licence check; they are
+    /// built here without the running program, so their activation boxes stay off.
     /// </summary>
     public class ConfigurationTests
     {
         [Fact]
         public void LookinbodySettingsAreSavedAndTakenByTheInterface()
         {
-            var lookinbody = new DescribedInterface("014_EvmeVioApplicationInterfacesLook", "Lookinbody.interface.xml");
-            Assert.Equal("Lookinbody", lookinbody.Interface.Id);
-            Assert.Equal("interfaces", lookinbody.Description.ConfigurationManager.Category);
+            // Lookinbody's page needs no licence, so it is opened in the running desktop program,
+            // where the InterfaceFactory registers it from the description file and the settings
+            // store what it saves.
+            var dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-bodyscales-" + Guid.NewGuid().ToString("N"));
+            var run = DesktopStart.CreateDomain<BodyScaleRun>();
+            run.Start(dataFolder);
+            try
+            {
+                var description = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..",
+                    "014_EvmeVioApplicationInterfacesLook", "config", "interfaces", "Lookinbody.interface.xml"));
+                var result = run.ConfigureInSettings(description, new LookinbodyConfig { IsActive = true, ServiceHost = "127.0.0.1:9999" }.ToXml(),
+                    control => ((TextBox)control.GetType().GetField("_textHost", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control)).Text = "127.0.0.1:19999",
+                    iface => ((ILookinbodyConnector)iface).InterfaceReady.ToString());
 
-            var control = (LookinBodyConfigControl)lookinbody.Settings.CreateControl();
-            control.SetConfiguration(new LookinbodyConfig { IsActive = true, ServiceHost = "127.0.0.1:9999" }.ToXml());
-            lookinbody.Field<TextBox>(control, "_textHost").Text = "127.0.0.1:19999";
-            var saved = LookinbodyConfig.FromXml(control.GetConfiguration());
-            Assert.True(saved.IsActive);
-            Assert.Equal("127.0.0.1:19999", saved.ServiceHost);
-
-            Assert.False(((ILookinbodyConnector)lookinbody.Interface).InterfaceReady);
-            lookinbody.Interface.RefreshConfiguration(control.GetConfiguration());
-            Assert.True(((ILookinbodyConnector)lookinbody.Interface).InterfaceReady);
+                var saved = LookinbodyConfig.FromXml(result[0]);
+                Assert.True(saved.IsActive);
+                Assert.Equal("127.0.0.1:19999", saved.ServiceHost);
+                Assert.Equal("True", result[1]);
+            }
+            finally
+            {
+                run.Stop();
+                try { Directory.Delete(dataFolder, true); } catch (IOException) { }
+            }
         }
 
         [Fact]
@@ -65,8 +80,8 @@ namespace EvmeVio.Tests.BodyScales
             var tanita = new DescribedInterface("087_EvmeVioApplicationInterfacesTani", "Tanita.interface.xml");
             Assert.Equal("Tanita", tanita.Interface.Id);
             var control = (TanitaUserConfigControl)tanita.Settings.CreateControl();
-            // Behind the licence check the control offers no scale types; what it saves for a
-            // model is the model with its port settings.
+            // Built without the running program the control lists no scale types (they are added
+            // with the licence lookup); what it saves for a model is the model with its port settings.
             Assert.Empty(tanita.Field<ComboBox>(control, "_cbProtocols").Items);
             var port = System.IO.Ports.SerialPort.GetPortNames()[0];
             var saved = new TanitaInterfaceUserConfig(TanitaController.ProtocolType.TanitaMC980MA,

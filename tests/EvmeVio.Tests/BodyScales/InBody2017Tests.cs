@@ -22,9 +22,10 @@ namespace EvmeVio.Tests.BodyScales
                 new object[] { text.ToCharArray() }, null);
             Func<object, string, object> get = (command, name) => type.GetProperty(name).GetValue(command);
 
-            var values = new string[40];
+            var values = new string[120];
             values[0] = "InBody570"; values[1] = "4711"; values[5] = "64.2"; values[6] = "2024/03/05"; values[7] = "14:05:00";
             values[17] = "17.6"; values[18] = "34.1"; values[23] = "27.4"; values[36] = "9";
+            values[97] = "0.38"; values[113] = "3.1";
             var received = frame("\u0002d" + string.Join(Esc.ToString(), values.Select(v => v ?? "")) + "\u0003");
             Assert.True((bool)get(received, "IsValid"));
             Assert.Equal("Result", get(received, "CommandType").ToString());
@@ -37,6 +38,7 @@ namespace EvmeVio.Tests.BodyScales
             Assert.Equal(new DateTime(2024, 3, 5, 14, 5, 0), data.MeasurementDateTime);
             Assert.Equal(27.4, data.PercentBodyFat);
             Assert.Equal(-1, data.ICW);
+            Assert.Equal(3.1, data.TBWRightArm);
 
             // A frame without its end mark, and data without body water, are not taken.
             Assert.False((bool)get(frame("\u0002d4711"), "IsValid"));

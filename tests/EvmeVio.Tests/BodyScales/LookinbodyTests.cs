@@ -1,5 +1,8 @@
 using System;
+using System.IO;
+using System.Linq;
 using EvmeVio.Application.Interfaces.Lookinbody;
+using EvmeVio.Tests.DesktopCore;
 using EvmeVio.Tests.InbodyService;
 using Xunit;
 
@@ -22,11 +25,11 @@ namespace EvmeVio.Tests.BodyScales
             _service = service;
         }
 
-        internal static string SendMeasurement(InbodyServiceHost service, string weight)
+        internal static string SendMeasurement(InbodyServiceHost service, string weight, string user = null, string dateTimes = "20240305081500")
         {
-            var user = Guid.NewGuid().ToString("N").Substring(0, 10);
-            service.Post("inbodyapi/setinbodydata", "{\"EId\":\"SN-1\",\"Id\":\"" + user + "\",\"DateTimes\":\"20240305081500\"," +
-                "\"InBodyData\":[{\"Name\":\"Erika Muster\",\"User_id\":\"" + user + "\",\"DateTimes\":\"20240305081500\"," +
+            user = user ?? Guid.NewGuid().ToString("N").Substring(0, 10);
+            service.Post("inbodyapi/setinbodydata", "{\"EId\":\"SN-1\",\"Id\":\"" + user + "\",\"DateTimes\":\"" + dateTimes + "\"," +
+                "\"InBodyData\":[{\"Name\":\"Erika Muster\",\"User_id\":\"" + user + "\",\"DateTimes\":\"" + dateTimes + "\"," +
                 "\"EQUIP\":\"InBody570\",\"Wt\":\"" + weight + "\",\"BFM\":\"17.6\",\"PBF\":\"27.4\",\"BMI\":\"22.7\",\"Ht\":\"168\"}]}");
             return user;
         }
@@ -52,6 +55,33 @@ namespace EvmeVio.Tests.BodyScales
             // A record without a weight gives no body data; an unknown check is an error.
             Assert.Null(new InbodyData { BFM = "17.6" }.ToEvmeVioBodyCompositionType());
             Assert.ThrowsAny<Exception>(() => proxy.GetByMeasureId("unknown"));
+        }
+
+        [Fact]
+        public void StoredCustomerSentFromTheDesktopIsFoundByTheDevice()
+        {
+            var dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-lookinbody-" + Guid.NewGuid().ToString("N"));
+            var run = DesktopStart.CreateDomain<BodyScaleRun>();
+            run.Start(dataFolder);
+            try
+            {
+                var ids = run.SendNewCustomer(_service.Client.BaseAddress.Authority, 168.04);
+                // The InBody id is made once and kept with the customer; sending again reuses it.
+                Assert.Equal(ids[0], ids[1]);
+                Assert.Equal(ids[0], ids[2]);
+
+                var found = _service.Post("inbodyapi/getuserinfo", "{\"Id\":\"" + ids[0] + "\"}").json;
+                Assert.True((bool)found["isResult"]);
+                var user = found["users"].Single();
+                Assert.Equal("Erika Muster", (string)user["name"]);
+                Assert.Equal("168", (string)user["height"]);
+                Assert.Equal("F", (string)user["gender"]);
+            }
+            finally
+            {
+                run.Stop();
+                try { Directory.Delete(dataFolder, true); } catch (IOException) { }
+            }
         }
     }
 

@@ -104,5 +104,96 @@ namespace EvmeVio.Tests.BodyScales
             Assert.True(Call<BodyfatResult>(type, "ProcessResult", "E2", false).ErrorOccured);
             Assert.True(Call<BodyfatResult>(type, "ProcessResult", "W0abc", true).ErrorOccured);
         }
+
+        [Fact]
+        public void TaggedTanitaFramesAreParsedByEachModelAndErrorsRejected()
+        {
+            // One tagged result line (descriptor, value, ...) as the MC/SC/DC models send it; the
+            // SC330S names its time field "TI".
+            const string Frame = "{0,16,~0,1,~1,1,~2,1,MO,TEST,Da,05/03/2024,Ti,08:15,GE,2,AG,41,Hm,168,Wk,64.2,MI,22.7," +
+                "FW,27.4,fW,17.6,MW,46.6,mW,44.1,wW,34.1,rB,1712,IF,4,bW,2.4,FR,30.1,CS,5A";
+            var models = new Dictionary<string, string>
+            {
+                { "TanitaMC980MAProtocol", "S6" }, { "TanitaMC780MAProtocol", "S6" }, { "TanitaMC580Protocol", "S6" },
+                { "TanitaSC330SProtocol", "z0" }, { "TanitaDC360Protocol", "S6" },
+            };
+            foreach (var model in models)
+            {
+                var type = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita." + model.Key);
+                var line = model.Key == "TanitaSC330SProtocol" ? Frame.Replace(",Ti,", ",TI,") : Frame;
+                var result = Call<BodyfatResult>(type, "ProcessResult", line, false);
+
+                Assert.False(result.ErrorOccured, model.Key);
+                Assert.False(result.ContainsStatusMessage, model.Key);
+                Assert.Equal(TanitaController.TanitaGender.Female, result.Gender);
+                Assert.Equal(168, result.SizeInCm);
+                Assert.Equal(64.2, result.Weight);
+                Assert.Equal(27.4, result.BodyFatPercentage);
+                Assert.Equal(1712, result.BasalMetabolicRateKCal);
+                Assert.Equal(44.1 - 34.1, result.ProteineMass, 6);
+                Assert.Equal(3, result.DateOfMeasurement.Month);
+
+                // A status reply keeps the measurement waiting; an error code ends it as an error.
+                Assert.True(Call<BodyfatResult>(type, "ProcessResult", model.Value, false).ContainsStatusMessage, model.Key);
+                var error = Call<BodyfatResult>(type, "ProcessResult", "E2", false);
+                Assert.True(error.ErrorOccured && !error.ContainsStatusMessage, model.Key);
+            }
+
+            // Only the MC980 format reads the segment values; the SC330S marks them as missing.
+            var mc980 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaMC980MAProtocol");
+            var sc330 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaSC330SProtocol");
+            Assert.Equal(30.1, Call<BodyfatResult>(mc980, "ProcessResult", Frame, false).RightLegFatPercentage);
+            Assert.Equal(-1, Call<BodyfatResult>(sc330, "ProcessResult", Frame.Replace(",Ti,", ",TI,"), false).RightLegFatPercentage);
+
+            // The MC580/MC780 take a line only in their own or the BC418 format; a weight-only
+            // result needs a readable weight.
+            var mc780 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaMC780MAProtocol");
+            Assert.True(Call<BodyfatResult>(mc780, "ProcessResult", "Wk,64.2,FW,27.4", false).ErrorOccured);
+            Assert.Equal(80.5, Call<BodyfatResult>(sc330, "ProcessResult", "Wk,80.5", true).Weight);
+            Assert.True(Call<BodyfatResult>(sc330, "ProcessResult", "Wk,heavy", true).ErrorOccured);
+        }
+
+        [Fact]
+        public void SerialResultLineIsShownInTheMeasurementDialog()
+        {
+            // The MC980 configured as the desktop stores it; the line the port hands on is given to
+            // the port reader's event (no serial stand-in runs under Mono), from there on the
+            // code's own path: protocol, controller, interface, measurement control.
+            var tanita = new DescribedInterface("087_EvmeVioApplicationInterfacesTani", "Tanita.interface.xml");
+            var scale = (TanitaInterface)tanita.Interface;
+            var controller = tanita.Field<TanitaController>(scale, "_tanitaController");
+            var mc980 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaMC980MAProtocol");
+            typeof(TanitaController).GetMethod("Configure", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controller, new object[] {
+                new TanitaInterfaceUserConfig(TanitaController.ProtocolType.TanitaMC980MA, Call<string>(mc980, "ComParameters", "COM1")) { IsActive = true }.ToXml() });
+            var parameters = controller.ParameterSet(0, EvmeVioCustomer.GenderType.Female, TanitaController.TanitaBodyType.Standard, 168, 41, 0.5, 25, false);
+
+            using (var control = new TanitaMeasurementControl(scale, parameters))
+            {
+                control.CreateControl();
+                var protocol = tanita.Field<ITanitaProtocol>(controller, "_currentInterface");
+                var waited = DateTime.Now;
+                while (Field(protocol, "_communications") == null || typeof(TanitaController).GetField("ReceiveTanitaResult",
+                    BindingFlags.Instance | BindingFlags.NonPublic).GetValue(controller) == null)
+                {
+                    Assert.True(DateTime.Now - waited < TimeSpan.FromSeconds(10), "measurement not started");
+                    System.Threading.Thread.Sleep(50);
+                }
+                var port = (TanitaSerialCommunication)Field(protocol, "_communications");
+                foreach (var line in new[] { "S6", "{0,16,~0,1,~1,1,~2,1,MO,MC-980MA,Da,05/03/2024,Ti,08:15,GE,2,AG,41,Hm,168,Wk,64.2,MI,22.7,FW,27.4,CS,5A" })
+                {
+                    typeof(TanitaSerialCommunication).GetProperty("ResultString").SetValue(port, line);
+                    port.ReceivedResultEvent(port, EventArgs.Empty);
+                }
+
+                waited = DateTime.Now;
+                while (control.Result == null && DateTime.Now - waited < TimeSpan.FromSeconds(10))
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.Equal(64.2, control.Result.Weight);
+                Assert.Contains("27", ((TextBox)Field(control, "_textResult")).Text);
+            }
+        }
     }
 }
