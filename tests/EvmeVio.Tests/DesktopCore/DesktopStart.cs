@@ -17,6 +17,7 @@ namespace EvmeVio.Tests.DesktopCore
         public bool QuitRequested;
         public bool DatalayerUp;
         public string StoredValue;
+        public string WaitPageAnswer;
     }
 
     public class DesktopStart : MarshalByRefObject
@@ -81,6 +82,15 @@ namespace EvmeVio.Tests.DesktopCore
                 datalayer.InsertDataObject(new DatabaseProperties { Key = "DesktopCoreTest", Value = "stored" });
                 var rows = datalayer.SelectDataObjects(typeof(DatabaseProperties), "PropertyKey='DesktopCoreTest'");
                 result.StoredValue = rows != null && rows.Length == 1 ? ((DatabaseProperties)rows[0]).Value : null;
+            }
+            // The wait page processor is one the program registers by name from its configuration.
+            using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", application.HttpService.Port))
+            using (var stream = client.GetStream())
+            using (var reader = new StreamReader(stream))
+            {
+                byte[] request = System.Text.Encoding.ASCII.GetBytes("GET /getWaitPage: HTTP/1.0\r\n\r\n");
+                stream.Write(request, 0, request.Length);
+                result.WaitPageAnswer = reader.ReadLine() + " " + reader.ReadLine();
             }
             ((IDisposable)application).Dispose();
             return result;

@@ -21,6 +21,7 @@ namespace EvmeVio.Tests.DesktopCore
             Assert.True(File.Exists(Path.Combine(_dataFolder, "data", "evmevio.db")));
             Assert.True(result.DatalayerUp);
             Assert.Equal("stored", result.StoredValue);
+            Assert.Equal("HTTP/1.1 200 OK Content-type: text/html", result.WaitPageAnswer);
             // No licence file: the user manager refuses (600108) and the start quits.
             Assert.Equal("UsermanagerException", result.ErrorType);
             Assert.Equal(600108, result.ErrorCode);
