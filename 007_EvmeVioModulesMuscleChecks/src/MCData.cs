@@ -78,7 +78,7 @@ namespace EvmeVio.Modules.MuscleChecks {
         }
 
         public virtual EvmeVio.Application.Statistics.ScaleType ScaleType {
-            get { return ScaleType.Percentage; }
+            get { return ScaleType.DarkredRedOrangeYellowGreenDarkgreen; }
         }
 
         public virtual int GetRightScaleValue() {

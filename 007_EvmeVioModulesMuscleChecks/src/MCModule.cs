@@ -51,7 +51,7 @@ namespace EvmeVio.Modules.MuscleChecks {
         public Image GetAlphaMapLeft() {
             string mapName;
             // Any gender other than Male uses the female maps.
-            if (ModuleBroker.Instance.CurrentCustomer.Gender == Gender.Male) {
+            if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)Customer.GenderType.Male) {
                 if (string.IsNullOrEmpty(Config.Input.AlphaMapMaleLeft))
                     return null;
                 mapName = Config.Input.AlphaMapMaleLeft;
@@ -91,7 +91,7 @@ namespace EvmeVio.Modules.MuscleChecks {
 
         public Image GetAlphaMapRight() {
             string mapName;
-            if (ModuleBroker.Instance.CurrentCustomer.Gender == Gender.Male) {
+            if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)Customer.GenderType.Male) {
                 if (string.IsNullOrEmpty(Config.Input.AlphaMapMaleRight))
                     return null;
                 mapName = Config.Input.AlphaMapMaleRight;

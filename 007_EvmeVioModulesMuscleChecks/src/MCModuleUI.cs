@@ -407,7 +407,7 @@ namespace EvmeVio.Modules.MuscleChecks {
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.Render1stValue = true;
             this._pictureScale.Render2ndValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.WithRepeat;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Custom;
             this._pictureScale.Size = new System.Drawing.Size(303, 21);
             this._pictureScale.TabIndex = 10;
             this._pictureScale.Value1st = -1;

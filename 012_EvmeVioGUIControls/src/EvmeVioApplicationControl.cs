@@ -142,7 +142,9 @@ namespace EvmeVio.GUI.Controls
 		public event Action OnUserLogout = () => _eventThrown = true;
 
 		private static bool _eventThrown;
-		private readonly LoginScreen _loginScreen;
+		// Held as object, not as the WPF type LoginScreen: Mono has no WPF, and there a field of a WPF type keeps
+		// this control, and every form holding it, from loading at all.
+		private readonly object _loginScreen;
 		private bool _dongleStatus = true;
 		private readonly EvmeVioApplicationNavigationEventHandler _navigationEventHandler;
 		private readonly Timer _timer;
@@ -409,7 +411,7 @@ namespace EvmeVio.GUI.Controls
 			LastUser = user;
 			// The form is shown and actions are enabled only when the login screen reports that it
 			// has hidden itself.
-			if (_loginScreen.HideSpecial())
+			if (((LoginScreen)_loginScreen).HideSpecial())
 			{
 				// The logout button is shown only for a team-member login.
 				_logoutBar.Visible = user.LoggedInAsTeamMember;

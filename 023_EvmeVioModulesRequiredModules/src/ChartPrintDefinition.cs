@@ -32,7 +32,7 @@ namespace EvmeVio.Modules.RequiredModules
 
 			// Charts are printed only when the print option is on and the current check is an
 			// anamnesis check; every other case yields print="false".
-			if (!EvmeVioApplication.Instance.Printing.PrintSelectedParameterCharts || ModuleBroker.Instance.CurrentCheck.CheckType != CheckTypes.AnamneseCheck)
+			if (!EvmeVioApplication.Instance.Printing.PrintSelectedParameterCharts || ModuleBroker.Instance.CurrentCheck.CheckType != Check.CHECKTYPE_FIRSTCHECK)
 			{
 				chartData.SetAttribute("print", "false");
 				return chartData;

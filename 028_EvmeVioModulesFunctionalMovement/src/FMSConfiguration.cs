@@ -41,7 +41,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 	public class FMSInputConfiguration
 	{
 		[XmlElement("layerType")]
-		public BodyViewData.OverlayType Type = BodyViewData.OverlayType.Face;
+		public BodyViewData.OverlayType Type = BodyViewData.OverlayType.FMS;
 
 		[XmlElement("singleSided")]
 		public bool SingleSided = false;

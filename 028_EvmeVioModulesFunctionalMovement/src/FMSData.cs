@@ -61,7 +61,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 
 		public ScaleType ScaleType
 		{
-			get { return ScaleType.FMSScore; }
+			get { return ScaleType.DarkredRedYellowGreen; }
 		}
 
 		public int GetRightScaleValue()

@@ -51,7 +51,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 		{
 			InitializeComponent();
 
-			_topPanel.BackColor = EvmeVioStyle.GetProductColor(ColorGraduations.Dark); 
+			_topPanel.BackColor = EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull); 
 			BackColor = EvmeVioStyle.Background;
 			_content.BackColor = EvmeVioStyle.Background;
 			

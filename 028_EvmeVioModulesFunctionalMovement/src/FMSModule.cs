@@ -205,7 +205,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
         {
             string mapName;
             // Any gender other than male uses the female map; a missing map name gives no overlay.
-            if (ModuleBroker.Instance.CurrentCustomer.Gender == Customer.Genders.Male)
+            if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)Customer.GenderType.Male)
             {
                 if (String.IsNullOrEmpty(Config.Input.AlphaMapMale))
                     return null;
@@ -320,7 +320,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.FMS);
+            return new ScaleRenderer(ScaleType.DarkredRedYellowGreen);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)

@@ -81,7 +81,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 			this._pictureScale.Location = new Point(138, 156);
 			this._pictureScale.Name = "_pictureScale";
 			this._pictureScale.RenderValue = true;
-			this._pictureScale.ScaleStructureType = ScaleType.FMS;
+			this._pictureScale.ScaleStructureType = ScaleType.DarkredRedYellowGreen;
 			this._pictureScale.Size = new Size(314, 23);
 			this._pictureScale.TabIndex = 4;
 			this._pictureScale.TabStop = false;

@@ -205,8 +205,8 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
             ScaleRenderer renderer = GetScaleRenderer(printResult.Id, printResult.Value);           
 
             // The scale is drawn first so the value marker is painted on top of it.
-            RectangleF rect = renderer.RenderScale(graphics, containerRect, true, 0xff, 3f);
-            renderer.RenderValue(graphics, rect, 0xff, 3f);
+            RectangleF rect = renderer.RenderScale(graphics, containerRect, true, 0xff, 3);
+            renderer.RenderValue(graphics, rect, 0xff, 3);
 
             graphics.Dispose();
             return image;
@@ -226,14 +226,14 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 
             // Only the left renderer draws the scale itself; both renderers share the same scale
             // type, so it is drawn once.
-            RectangleF rect = leftRenderer.RenderScale(graphics, containerRect, true, 0xff, 3f);
+            RectangleF rect = leftRenderer.RenderScale(graphics, containerRect, true, 0xff, 3);
 
             // -1 means that side was not measured, so its marker is skipped.
             if(printResult.ValueLeft != -1)
             {
                 // The left marker uses the top half (rows 0 to 29) of the 900x60 image.
                 rect = leftRenderer.CalcValueBlockRectangle(new Rectangle(0, 0, image.Width, image.Height / 2));
-                leftRenderer.RenderSmallValue(graphics, rect, 0xff, false, 3f, "L");
+                leftRenderer.RenderSmallValue(graphics, rect, 0xff, false, 3, "L");
             }
 
             if(printResult.ValueRight != -1)
@@ -241,7 +241,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
                 // The right marker starts one pixel below the middle, at row 31, so the two halves
                 // do not overlap.
                 rect = rightRenderer.CalcValueBlockRectangle(new Rectangle(0, (image.Height / 2) + 1, image.Width, image.Height / 2));
-                rightRenderer.RenderSmallValue(graphics, rect, 0xff, true, 3f, "R");
+                rightRenderer.RenderSmallValue(graphics, rect, 0xff, true, 3, "R");
             }
 
             graphics.Dispose();
@@ -258,19 +258,19 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
             switch (id)
             {
                 default:
-                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.POINTS_TWO_STEP, value);
+                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.RedYellowGreen, value);
 
                 case "FMSAnkleClearing":
-                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.POINTS_TWO_STEP, value);
+                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.RedYellowGreen, value);
 
                 case "FMSShoulderClearing":
-                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.CUSTOM, value){CustomStructure = newStructure};
+                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.Custom, value){CustomStructure = newStructure};
 
                 case "FMSHipFlexorClearing":
-                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.CUSTOM, value){CustomStructure = newStructure};
+                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.Custom, value){CustomStructure = newStructure};
 
                 case "FMSLWSClearing":
-                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.CUSTOM, value){CustomStructure = newStructure};
+                    return new ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.Custom, value){CustomStructure = newStructure};
             }
         }
 

@@ -19,7 +19,7 @@ namespace EvmeVio.Modules.DravoNo
         {
             get
             {
-                return ScaleType.DravoNo;
+                return ScaleType.Colored100PercentScale;
             }
         }
         /// <summary>

@@ -10,11 +10,8 @@ namespace EvmeVio.Modules.ZaltaTec
 
     using EvmeVio.Application;
     using EvmeVio.Application.Broker;
-    using EvmeVio.Application.Broker.EventData;
-    using EvmeVio.Application.Citizens;
     using EvmeVio.Application.Modules;
     using EvmeVio.GUI.Controls;
-    using EvmeVio.GUI.Controls.GuiTools;
     using System.Xml.XPath;
     using EvmeVio.Application.Tools.Imaging;
 

@@ -24,13 +24,13 @@ namespace EvmeVio.Modules.ZaltaTec
         /// -1 marks a percentage that was never set; it is exported as "-1" and passed to the pie
         /// renderer unchanged.
         /// </summary>
-        [DataField("CarbsPercentage", false, DataFieldTypes.Float)]
+        [DataField("CarbsPercentage", false, DataFieldTypes.Double)]
         public double CarboHydratePercentage = -1;
 
-        [DataField("ProtsPercentage", false, DataFieldTypes.Float)]
+        [DataField("ProtsPercentage", false, DataFieldTypes.Double)]
         public double ProteinePercentage = -1;
 
-        [DataField("FatPercentage", false, DataFieldTypes.Float)]
+        [DataField("FatPercentage", false, DataFieldTypes.Double)]
         public double FatPercentage = -1;
 
         /// <summary>

@@ -38,15 +38,15 @@ namespace EvmeVio.Modules.ZaltaTec
             this._rbBeta = new System.Windows.Forms.RadioButton();
             this._rbAlpha = new System.Windows.Forms.RadioButton();
             this.filledGroupBoxSportsType = new EvmeVio.GUI.Controls.Common.FilledGroupBox();
-            this.radioButtonPanel2 = new EvmeVio.GUI.Controls.Common.ToolBar.RadioButtonPanel(this.components);
-            this._evmeVioRadioButtonRatio2To1 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._evmeVioRadioButtonRatio3To1 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._evmeVioRadioButtonRatio5To1 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
+            this.radioButtonPanel2 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
+            this._evmeVioRadioButtonRatio2To1 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._evmeVioRadioButtonRatio3To1 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._evmeVioRadioButtonRatio5To1 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
             this._labelRecommendedRatio = new System.Windows.Forms.Label();
-            this.radioButtonPanel1 = new EvmeVio.GUI.Controls.Common.ToolBar.RadioButtonPanel(this.components);
-            this._evmeVioRadioButtonSportsIntensityLight = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._evmeVioRadioButtonSportsIntensityMedium = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._evmeVioRadioButtonSportsIntensityStrong = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
+            this.radioButtonPanel1 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
+            this._evmeVioRadioButtonSportsIntensityLight = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._evmeVioRadioButtonSportsIntensityMedium = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._evmeVioRadioButtonSportsIntensityStrong = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
             this._labelManifestation = new System.Windows.Forms.Label();
             this._radioButtonRecommendedSpeed = new System.Windows.Forms.RadioButton();
             this._radioButtonRecommendedEndurance = new System.Windows.Forms.RadioButton();
@@ -360,7 +360,7 @@ namespace EvmeVio.Modules.ZaltaTec
             // radioButtonPanel2
             // 
             this.radioButtonPanel2.BackColor = System.Drawing.Color.White;
-            this.radioButtonPanel2.Buttons = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton[] {
+            this.radioButtonPanel2.Buttons = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton[] {
             this._evmeVioRadioButtonRatio2To1,
             this._evmeVioRadioButtonRatio3To1,
             this._evmeVioRadioButtonRatio5To1};
@@ -436,7 +436,7 @@ namespace EvmeVio.Modules.ZaltaTec
             // radioButtonPanel1
             // 
             this.radioButtonPanel1.BackColor = System.Drawing.Color.White;
-            this.radioButtonPanel1.Buttons = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton[] {
+            this.radioButtonPanel1.Buttons = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton[] {
             this._evmeVioRadioButtonSportsIntensityLight,
             this._evmeVioRadioButtonSportsIntensityMedium,
             this._evmeVioRadioButtonSportsIntensityStrong};
@@ -580,15 +580,15 @@ namespace EvmeVio.Modules.ZaltaTec
         private EvmeVio.GUI.Controls.Common.FilledGroupBox filledGroupBoxSportsType;
         private System.Windows.Forms.RadioButton _radioButtonRecommendedSpeed;
         private System.Windows.Forms.RadioButton _radioButtonRecommendedEndurance;
-        private EvmeVio.GUI.Controls.Common.ToolBar.RadioButtonPanel radioButtonPanel2;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _evmeVioRadioButtonRatio2To1;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _evmeVioRadioButtonRatio3To1;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _evmeVioRadioButtonRatio5To1;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel radioButtonPanel2;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _evmeVioRadioButtonRatio2To1;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _evmeVioRadioButtonRatio3To1;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _evmeVioRadioButtonRatio5To1;
         private System.Windows.Forms.Label _labelRecommendedRatio;
-        private EvmeVio.GUI.Controls.Common.ToolBar.RadioButtonPanel radioButtonPanel1;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _evmeVioRadioButtonSportsIntensityLight;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _evmeVioRadioButtonSportsIntensityMedium;
-        private EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton _evmeVioRadioButtonSportsIntensityStrong;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel radioButtonPanel1;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _evmeVioRadioButtonSportsIntensityLight;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _evmeVioRadioButtonSportsIntensityMedium;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButton _evmeVioRadioButtonSportsIntensityStrong;
         private System.Windows.Forms.Label _labelManifestation;
         private System.Windows.Forms.PictureBox _pbErrorCarbohydratePercentage;
         private System.Windows.Forms.PictureBox _pbErrorFatPercentage;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
-using EvmeVio.Modules.Endurance.LevelTimes;
 using Globalization = EvmeVio.Application.Globalization;
 
 namespace EvmeVio.Modules.Endurance

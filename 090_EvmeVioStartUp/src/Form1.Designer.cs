@@ -213,16 +213,16 @@ namespace EvmeVio.StartUp
 
             switch (type)
             {
-                case DongleType.PRO:
+                case DongleType.MatrixDongle:
                     this._dongleLabel.Image = Properties.Resources.dongle;
                     break;
-                case DongleType.LITE:
+                case DongleType.SCard:
                     this._dongleLabel.Image = Properties.Resources.karte;
                     break;
-                case DongleType.FIRST_HELP:
+                case DongleType.MemoryStickDongle:
                     this._dongleLabel.Image = Properties.Resources.usbstick;
                     break;
-                case DongleType.RSCC:
+                case DongleType.SmartCard:
                     this._dongleLabel.Image = Properties.Resources.karte;
                     break;
                 default:
@@ -248,42 +248,42 @@ namespace EvmeVio.StartUp
 
                 switch (args.StatusInfoType)
                 {
-                    case StatusInfoType.SetMinimum:
+                    case StatusInfoType.Text:
                         this._statusLabelAction.Text = args.Text;
                         this._statusProgress.Minimum = args.ProgressMin;
                         break;
-                    case StatusInfoType.Increment:
+                    case StatusInfoType.ProgressValue:
                         this._statusProgress.Value = (args.ProgressValue <= this._statusProgress.Maximum) ? args.ProgressValue : this._statusProgress.Maximum;
                         this._statusProgress.Visible = true;
                         break;
-                    case StatusInfoType.Init:
+                    case StatusInfoType.ProgressParamater:
                         this._statusProgress.Minimum = args.ProgressMin;
                         this._statusProgress.Maximum = args.ProgressMax;
                         break;
-                    case StatusInfoType.ValueAndText:
+                    case StatusInfoType.TextAndProgressValue:
                         this._statusLabelAction.Text = args.Text;
                         this._statusProgress.Value = args.ProgressValue;
                         this._statusProgress.Visible = true;
                         break;
-                    case StatusInfoType.Maximum:
+                    case StatusInfoType.ProgressValueAndParameter:
                         this._statusLabelAction.Text = args.Text;
                         this._statusProgress.Minimum = args.ProgressMin;
                         this._statusProgress.Maximum = args.ProgressMax;
                         this._statusProgress.Value = (args.ProgressValue <= this._statusProgress.Maximum) ? args.ProgressValue : this._statusProgress.Maximum;
                         this._statusProgress.Visible = true;
                         break;
-                    case StatusInfoType.MaximumAndText:
+                    case StatusInfoType.All:
                         this._statusLabelAction.Text = args.Text;
                         this._statusProgress.Minimum = args.ProgressMin;
                         this._statusProgress.Maximum = args.ProgressMax;
                         this._statusProgress.Value = (args.ProgressValue <= this._statusProgress.Maximum) ? args.ProgressValue : this._statusProgress.Maximum;
                         this._statusProgress.Visible = true;
                         break;
-                    case StatusInfoType.Finalized:
+                    case StatusInfoType.Reset:
                         this._statusProgress.Value = 0;
                         this._statusProgress.Visible = false;
                         break;
-                    case StatusInfoType.Online:
+                    case StatusInfoType.OnlineState:
                         switch (args.OnlineStatus)
                         {
                             case OnlineObserver.OnlineStatus.OK:
@@ -308,11 +308,11 @@ namespace EvmeVio.StartUp
                             SystemStrings.DatabaseOpTimeMessage,
                             ApplicationHelperTools.AverageDatabaseTiming().ToString("0.0"));
                         break;
-                    case StatusInfoType.IconAdd:
+                    case StatusInfoType.Icon:
                         this.SetStatusIcon(args.IconId, args.Icon, args.Text);
 
                         break;
-                    case StatusInfoType.IconAddWithText:
+                    case StatusInfoType.IconText:
                         this.SetStatusIcon(args.IconId, args.Icon, args.Text);
                         this._statusLabelAction.Text = args.Text;
 
@@ -329,7 +329,7 @@ namespace EvmeVio.StartUp
                         }
 
                         break;
-                    case StatusInfoType.IconRemove:
+                    case StatusInfoType.Off:
                         if (this._statusBar.Items.ContainsKey(args.IconId))
                         {
                             this._statusBar.Items.RemoveByKey(args.IconId);
@@ -517,7 +517,7 @@ namespace EvmeVio.StartUp
             this._statusLabelAction.AutoSize = false;
             this._statusLabelAction.Size = new System.Drawing.Size(this._statusBar.Width / 2, this._statusBar.Height / 2);
 
-            this.SetStatus(new StateInfoEventArgs(StatusInfoType.Online, EvmeVioApplication.Instance.OnlineStatus));
+            this.SetStatus(new StateInfoEventArgs(StatusInfoType.OnlineState, EvmeVioApplication.Instance.OnlineStatus));
         }
 
         /// <summary>

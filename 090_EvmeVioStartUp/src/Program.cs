@@ -73,9 +73,9 @@ namespace EvmeVio.StartUp
             }
             catch (ConfigurationException ex)
             {
-                // The outer exception wraps the one carrying the file name; a missing or
-                // differently typed inner exception leaves the file untouched and returns false.
-                var configurationException = (ConfigurationException)ex.InnerException;
+                // The outer exception wraps the one carrying the file name; Mono throws that one
+                // itself, unwrapped.
+                var configurationException = (ConfigurationException)ex.InnerException ?? ex;
                 if (configurationException == null) { return false; }
 
                 var filename = configurationException.Filename;

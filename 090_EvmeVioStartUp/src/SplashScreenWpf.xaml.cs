@@ -280,7 +280,7 @@ namespace EvmeVio.StartUp
 			})).Wait();
 
 			// if activation fail is not equal to activation expired or invalid password, quit the application after notification
-			if (failReason != ActivationFailReason.ActivationExpired && failReason != ActivationFailReason.UserPasswordInvalid)
+			if (failReason != ActivationFailReason.Expired && failReason != ActivationFailReason.UserPasswordInvalid)
 			{
 				EvmeVioApplication.SendQuitSignal();
 			}

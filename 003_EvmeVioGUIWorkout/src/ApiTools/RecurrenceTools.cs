@@ -30,9 +30,10 @@ namespace EvmeVio.GUI.Workout.ApiTools
                 usedEndDate = rules.EndDate;
             }
 
-            // OnceADay is written as FREQ=DAILY with no INTERVAL or BYDAY. Without a positive
-            // count it yields an empty rule, so ReadRecurrenceRule reads it back as OnceADay.
-            if (rules.IterationType == IterationType.OnceADay)
+            // None (the editor's "no recurrence": once a day over the workout's period) is written as
+            // FREQ=DAILY with no INTERVAL or BYDAY. Without a positive count it yields an empty rule,
+            // so ReadRecurrenceRule reads it back as None.
+            if (rules.IterationType == IterationType.None)
             {
                 if (rules.IterationCount>0)
                 {
@@ -87,7 +88,7 @@ namespace EvmeVio.GUI.Workout.ApiTools
         {
             if(includeTimeZone)
             {
-                return dateTime.ToTzStringWithTimezone();
+                return ToTzStringWithTimezone(dateTime);
             }
             // With the "Z" suffix the value reads as UTC, so the caller must pass a time already
             // converted to UTC.
@@ -95,19 +96,27 @@ namespace EvmeVio.GUI.Workout.ApiTools
         }
         
         /// <summary>
-        /// Returns whatever RecurrenceDates writes to its out value. The preset dateEnd is replaced
-        /// by that value.
+        /// The iCalendar form with the local time zone named: ";TZID=&lt;zone&gt;:yyyyMMddTHHmmss" in that zone's time.
+        /// </summary>
+        private static string ToTzStringWithTimezone(DateTime dateTime)
+        {
+            return ";TZID=" + TimeZoneInfo.Local.Id + ":" + dateTime.ToLocalTime().ToString("yyyyMMddTHHmmss");
+        }
+
+        /// <summary>
+        /// Returns the last date RecurrenceDates writes to its ref value; when it makes no date, the
+        /// preset dateEnd.
         /// </summary>
         public static DateTime GetLastWorkoutReccurrence(string rrule, DateTime dateBegin, DateTime dateEnd)
         {
             var rule = ReadRecurrenceRule(rrule, dateBegin, dateEnd);
             var result = dateEnd;
-            rule.RecurrenceDates(dateBegin, out result); 
+            rule.RecurrenceDates(dateBegin, ref result); 
             return result;
         }
 
         /// <summary>
-        /// A null workout yields a OnceADay default whose begin and end are both the current time.
+        /// A null workout yields a None (once a day) default whose begin and end are both the current time.
         /// </summary>
         public static WorkoutRecurrenceData ReadRecurrenceRule(EvmeVio.Application.Workout.Workout workout)
         {
@@ -120,7 +129,7 @@ namespace EvmeVio.GUI.Workout.ApiTools
                     DaysOfWeek = new List<DayOfWeek>(),
                     IterationCount = 0,
                     IterationSequenceValue = 1,
-                    IterationType = IterationType.OnceADay,
+                    IterationType = IterationType.None,
                     Monthdays = new List<int>()
                 };
             }
@@ -128,7 +137,7 @@ namespace EvmeVio.GUI.Workout.ApiTools
         }
 
         /// <summary>
-        /// An empty rule means OnceADay with no count. Begin and end come from the parameters here,
+        /// An empty rule means None (once a day) with no count. Begin and end come from the parameters here,
         /// not from the rule.
         /// </summary>
         public static WorkoutRecurrenceData ReadRecurrenceRule(string rrule, DateTime startDate, DateTime endDate)
@@ -142,7 +151,7 @@ namespace EvmeVio.GUI.Workout.ApiTools
                     DaysOfWeek = new List<DayOfWeek>(),
                     IterationCount = 0,
                     IterationSequenceValue = 1,
-                    IterationType = IterationType.OnceADay,
+                    IterationType = IterationType.None,
                     Monthdays = new List<int>()
                 };    
             }
@@ -333,7 +342,7 @@ namespace EvmeVio.GUI.Workout.ApiTools
             var dt = dtStart.Substring(dtStart.IndexOf('=') + 1);
             var sdt = dt;
 
-            var result = sdt.ReadZuluDateTimeString();
+            var result = ApplicationHelperTools.ReadZuluDateTimeString(sdt);
             if(result.HasValue)
             {
                 return result.Value;
@@ -391,11 +400,7 @@ namespace EvmeVio.GUI.Workout.ApiTools
                 case IterationType.Yearly:
                     return "FREQ=YEARLY;";
 
-                case IterationType.OnceADay:
-                    return "FREQ=DAILY;";
-
-                // OnceAWeek is also written as FREQ=DAILY.
-                case IterationType.OnceAWeek:
+                case IterationType.None:
                     return "FREQ=DAILY;";
 
                 default:

@@ -29,7 +29,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCAbduktorenFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Default);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override int GetActivationCode()
@@ -79,7 +79,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCAbduktorenFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Default);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

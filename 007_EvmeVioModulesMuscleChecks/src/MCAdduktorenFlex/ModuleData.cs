@@ -29,7 +29,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCAdduktorenFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Default);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)
@@ -79,7 +79,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCAdduktorenFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Default);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCAdduktorenKraft
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Default);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)
@@ -92,7 +92,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCAdduktorenKraft
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Default);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)

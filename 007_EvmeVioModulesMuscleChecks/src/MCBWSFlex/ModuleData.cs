@@ -29,7 +29,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCBWSFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Relative);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

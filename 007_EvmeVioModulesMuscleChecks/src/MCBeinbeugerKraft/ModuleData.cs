@@ -29,7 +29,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCBeinbeugerKraft
         public override IScale CreateReportScale()
         {
             // bei Abweichungsanzeige die MCScale nehmen; bei Mittelwertanzeige ScaleRenderer
-            return new ScaleRenderer(ScaleType.TRIANGLE);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)

@@ -45,7 +45,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCBeinstreckerKraft
         public override IScale CreateReportScale()
         {
             // bei Abweichungsanzeige die MCScale nehmen; bei Mittelwertanzeige ScaleRenderer
-            return new ScaleRenderer(ScaleType.TRIANGLE);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)

@@ -42,7 +42,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCGesaessmuskulaturFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Relative);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCHueftbeugerFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Relative);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

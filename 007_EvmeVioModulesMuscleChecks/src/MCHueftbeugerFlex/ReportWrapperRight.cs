@@ -44,7 +44,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCHueftbeugerFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Relative);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCHueftbeugerKraft
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Relative);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCTrapOAFlex
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.Days);
+			return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
 		}
 
 		public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)
@@ -74,7 +74,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCTrapOAFlex
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.Days);
+			return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
 		}
 
 		public override object CreateAverage(IReportParameter[] parameter)

@@ -30,7 +30,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCTrizepsKraft
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.Days);
+			return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
 		}
 
 		public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)
@@ -78,7 +78,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCTrizepsKraft
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.Days);
+			return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
 		}
 
 		public override object CreateAverage(IReportParameter[] parameter)

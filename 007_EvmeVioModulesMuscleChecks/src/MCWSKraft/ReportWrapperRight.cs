@@ -37,7 +37,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCWSKraft
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Pathological);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)

@@ -25,7 +25,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCWadeFlex
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Pathological);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)

@@ -32,7 +32,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCWadeFlex
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.Days);
+			return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
 		}
 
 		public override object CreateAverage(IReportParameter[] parameter)

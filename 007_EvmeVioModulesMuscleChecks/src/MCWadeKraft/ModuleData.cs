@@ -26,7 +26,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCWadeKraft
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Pathological);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
          public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)

@@ -36,7 +36,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCWadeKraft
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Pathological);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)

@@ -189,7 +189,7 @@ namespace EvmeVio.GUI.Controls.BodyView
 
         private Image RenderSkala()
         {
-            var scale = new ScaleRenderer(Application.Statistics.ScaleType.values);
+            var scale = new ScaleRenderer(Application.Statistics.ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
             // The scale is drawn into the top-left third only, 300x20 of the 900x60 image; the
             // rest of the image stays white.
             Image img = new Bitmap(900, 60);

@@ -36,7 +36,7 @@ namespace EvmeVio.GUI.Controls.Customer
 
         try
         {
-          var img = ProcessImage( image: CustomerImageCache.Instance.GetImage( id: customerId ), size: size );
+          var img = ProcessImage( image: CustomerImageCache.Instance.GetImage( customerId: customerId ), size: size );
           using ( var ms = new MemoryStream() )
           {
             var myImageCodecInfo = GetEncoderInfo( mimeType: "image/png" );
@@ -54,7 +54,7 @@ namespace EvmeVio.GUI.Controls.Customer
             writer.WriteLine( "Content-Length: " + ms.Length );
             writer.WriteLine();
             writer.Flush();
-            con.CurrentStream.Write( buffer: byteArray, offset: 0, count: byteArray.Length );
+            con.CurrentStream.Write( buffer: byteArray, offset: 0, size: byteArray.Length );
             con.CurrentStream.Flush();
           }
         }
@@ -91,7 +91,7 @@ namespace EvmeVio.GUI.Controls.Customer
         // The requested size is capped at the larger image side, but never below 150, so a small
         // photo can still be scaled up to 150.
         size = Math.Min( size, Math.Max( DefaultImageSize, Math.Max( image.Width, image.Height ) ) );
-        Image newImage = EvmeVioRendererHelper.CreateRoundImage( sourceImage: ImageTools.CreateThumbnail( bitmap: image, size: size, autocolor: true ), backgroundColor: EvmeVioStyle.Background );
+        Image newImage = EvmeVioRendererHelper.CreateRoundImage( img: ImageTools.CreateThumbnail( img: image, size: size, cut: true ), background: EvmeVioStyle.Background );
         ( (Bitmap)newImage )?.MakeTransparent( Color.White );
         // The cached source image is disposed here, so the value returned by GetImage must not be
         // used again by the caller.

@@ -100,7 +100,7 @@ namespace EvmeVio.Modules.RequiredModules.Blutdruck
 			// No image is produced when the reading cannot be rated (-1).
 			if( bv > -1 )
 			{
-				ScaleRenderer r = new ScaleRenderer( ScaleType.BLUTDRUCK, bv );
+				ScaleRenderer r = new ScaleRenderer( ScaleType.DarkgreenGreenYellowOrangeRedDarkRed, bv );
 				// The scale is drawn into a rectangle one third of the bitmap size, scaled up by
 				// the factor 3 passed to the renderer.
 				Image image = new Bitmap( 900, 60 );
@@ -199,7 +199,7 @@ namespace EvmeVio.Modules.RequiredModules.Blutdruck
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer( ScaleType.BLUTDRUCK );
+			return new ScaleRenderer( ScaleType.DarkgreenGreenYellowOrangeRedDarkRed );
 		}
 
 		public override object CreateAverage( IReportParameter[] parameter )

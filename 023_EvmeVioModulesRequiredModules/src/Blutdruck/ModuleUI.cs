@@ -554,7 +554,7 @@ namespace EvmeVio.Modules.RequiredModules.Blutdruck
           // A new dialog is made for each measurement. SetTallaNexData closes or stops whichever
           // dialog this field currently holds.
           _tallanexMeasurementDialog = new MeasurementDialog();
-          _tallanexMeasurementDialog.SetStatus(MeasurementDialog.Device.Bloodpressuremeter, MeasurementDialog.Sequence.None);
+          _tallanexMeasurementDialog.SetStatus(MeasurementDialog.Device.BloodPressure, MeasurementDialog.Sequence.DataTransfer);
           _tallanexMeasurementDialog.HealthCareManager = manager;
 
           _tallanexMeasurementDialog.ShowDialog(this);

@@ -95,7 +95,7 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
         {
             int val = this.Evaluation;
 
-            var renderer = new EvmeVio.GUI.Controls.ScaleRenderer(ScaleType.GrundumsatzEvaluation,val);
+            var renderer = new EvmeVio.GUI.Controls.ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen,val);
 
             DoRenderScale(scaleId, images, renderer);
         }
@@ -104,7 +104,7 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
         {
             int val = this.FactorValue;
 
-            var renderer = new EvmeVio.GUI.Controls.ScaleRenderer(ScaleType.GrundumsatzRate, val);
+            var renderer = new EvmeVio.GUI.Controls.ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen, val);
 
             DoRenderScale(scaleId, images, renderer);
         }
@@ -155,7 +155,7 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.GrundumsatzRate);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
     }
 }

@@ -142,7 +142,7 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
 			this._pictureScale.Location = new System.Drawing.Point(320, 405);
 			this._pictureScale.Name = "_pictureScale";
 			this._pictureScale.RenderValue = true;
-			this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.KPath;
+			this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
 			this._pictureScale.Size = new System.Drawing.Size(314, 21);
 			this._pictureScale.TabIndex = 20;
 			this._pictureScale.TabStop = false;
@@ -240,7 +240,7 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
 			this._pictureEvaluation.Location = new System.Drawing.Point(320, 157);
 			this._pictureEvaluation.Name = "_pictureEvaluation";
 			this._pictureEvaluation.RenderValue = true;
-			this._pictureEvaluation.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.bmrGross80;
+			this._pictureEvaluation.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
 			this._pictureEvaluation.Size = new System.Drawing.Size(195, 21);
 			this._pictureEvaluation.TabIndex = 65;
 			this._pictureEvaluation.TabStop = false;

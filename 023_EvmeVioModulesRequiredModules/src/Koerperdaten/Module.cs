@@ -88,7 +88,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
 
       // The TallaNex height feedback is offered only when the current license is of the primary
       // version type.
-      if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == VersionType.PRIMARY)
+      if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == VersionType.Professional)
       {
         broker.AddModuleService("Koerperdaten.tallanexFeedback", new TallaNexHeightFeedbackDelegate(GetTallaNexFeedback));
       }

@@ -87,7 +87,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
         return itemRoot;
       }
 
-      var scale = new ScaleRenderer(ScaleType.NORMAL, value);
+      var scale = new ScaleRenderer(ScaleType.BeigeDarkgreenGreenYellowOrangeRedDarkRed, value);
       // The scale is drawn into a rectangle one third of the bitmap's size, 300 by 20 pixels.
       Image image = new Bitmap(900, 60);
       Graphics graphics = Graphics.FromImage(image);
@@ -132,7 +132,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
 
     public override IScale CreateReportScale()
     {
-      return new ScaleRenderer(ScaleType.NORMAL);
+      return new ScaleRenderer(ScaleType.BeigeDarkgreenGreenYellowOrangeRedDarkRed);
     }
 
     /// <summary>

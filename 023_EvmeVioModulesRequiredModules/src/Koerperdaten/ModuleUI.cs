@@ -522,7 +522,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
                 if (args.SubmitWeight)
                 {
                     if (_tallanexMeasurementDialog != null)
-                        _tallanexMeasurementDialog.SetStatus(MeasurementDialog.Device.Scale, MeasurementDialog.Sequence.Finished);
+                        _tallanexMeasurementDialog.SetStatus(MeasurementDialog.Device.Scale, MeasurementDialog.Sequence.WaitForData2);
 
                     _tallanexWeightReceived = true;
 
@@ -603,7 +603,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
         /// </summary>
         private void ButtonTallanexClick(object sender, EventArgs e)
         {
-            EvmeVioUI.Instance.CheckUpController.ShowHelpId("TallaNexProducts");
+            EvmeVioUI.Instance.CheckUpController.ShowHelpId("TallaNexProducts", null);
 
             if (EvmeVioApplication.Instance.Interfaces.InterfacesAvailable
                 && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("HealthcareManager")
@@ -636,7 +636,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
                     // A fresh dialog per measurement. SetTallaNexData addresses whichever
                     // instance this field holds at the time.
                     _tallanexMeasurementDialog = new MeasurementDialog();
-                    _tallanexMeasurementDialog.SetStatus(MeasurementDialog.Device.Scale, MeasurementDialog.Sequence.Start);
+                    _tallanexMeasurementDialog.SetStatus(MeasurementDialog.Device.Scale, MeasurementDialog.Sequence.DataTransfer);
                     _tallanexMeasurementDialog.HealthCareManager = tallanexHealthCareManager;
                     // ShowDialog blocks until the dialog closes. Device data arrives meanwhile
                     // through SetTallaNexData.
@@ -668,7 +668,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
 
         private void ButTanitaClick(object sender, EventArgs e)
         {
-            EvmeVioUI.Instance.CheckUpController.ShowHelpId("TanitaScales");
+            EvmeVioUI.Instance.CheckUpController.ShowHelpId("TanitaScales", null);
 
             if (EvmeVioApplication.Instance.Interfaces.InterfacesAvailable
                 && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("Tanita"))
@@ -766,7 +766,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
         /// </summary>
         private void ButtonInBodyClick(object sender, EventArgs e)
         {
-            EvmeVioUI.Instance.CheckUpController.ShowHelpId("InBodyScales");
+            EvmeVioUI.Instance.CheckUpController.ShowHelpId("InBodyScales", null);
 
             if (!ApplicationHelperTools.IsRunningIn64BitMode && EvmeVioApplication.Instance.Interfaces.InterfacesAvailable
                 && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("InBody"))
@@ -880,7 +880,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
                 {
                     if (result.Pdf != null)
                     {
-                        EvmeVioUI.Instance.CheckUpController.AddDocument(result.Pdf, "Inbody Messung " + result.MeasureData.DateTimes, DocumentType.BodyComposition);
+                        EvmeVioUI.Instance.CheckUpController.AddDocument(result.Pdf, "Inbody Messung " + result.MeasureData.DateTimes, DocumentType.PDF);
                     }
                     SetInbodyResult(result.MeasureData);
                 }
@@ -1308,7 +1308,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
 
         private void ButtonEvderelClick(object sender, EventArgs e)
         {
-            EvmeVioUI.Instance.CheckUpController.ShowHelpId("EvderelScales");
+            EvmeVioUI.Instance.CheckUpController.ShowHelpId("EvderelScales", null);
 
             if (EvmeVioApplication.Instance.Interfaces.InterfacesAvailable
                 && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("Evderel"))
@@ -1323,7 +1323,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
         /// </summary>
         private void _buttonInbody2017_Click(object sender, EventArgs e)
         {
-            EvmeVioUI.Instance.CheckUpController.ShowHelpId("Inbody2017Scales");
+            EvmeVioUI.Instance.CheckUpController.ShowHelpId("Inbody2017Scales", null);
 
             if (EvmeVioApplication.Instance.Interfaces.InterfacesAvailable
                 && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("Lookinbody"))
@@ -1338,7 +1338,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
                 return;
             }
 
-            EvmeVioUI.Instance.CheckUpController.ShowHelpId("LookinBodyInfo");
+            EvmeVioUI.Instance.CheckUpController.ShowHelpId("LookinBodyInfo", null);
         }
 
         #endregion

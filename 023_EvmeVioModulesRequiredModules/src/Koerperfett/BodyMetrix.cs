@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using EvmeVio.Application.Tools.Registry;
 
 namespace EvmeVio.Modules.RequiredModules.Koerperfett
 {

@@ -7,6 +7,7 @@ using System.Xml;
 using EvmeVio.Application.Interfaces.Tanita;
 using EvmeVio.Modules.RequiredModules.Koerperdaten;
 using EvmeVio.Application;
+using HealthCareManager = EvmeVio.Application.Interfaces.TallaNex.HealthCareManager;
 
 namespace EvmeVio.Modules.RequiredModules.Koerperfett
 {

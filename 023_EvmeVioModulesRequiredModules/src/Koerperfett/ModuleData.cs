@@ -184,7 +184,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 		void RenderScale(string scaleId, Dictionary<string, Image> images)
 		{
 			var fatValue = FatValue;
-			var s = new ScaleRenderer(ScaleType.KoerperfettScale, fatValue);
+			var s = new ScaleRenderer(ScaleType.RedYellowGreenYellowRed, fatValue);
 			var img = new Bitmap(900, 60);
 			var gr = Graphics.FromImage(img);
 			gr.Clear(Color.White);
@@ -216,7 +216,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.KoerperfettScale);
+			return new ScaleRenderer(ScaleType.RedYellowGreenYellowRed);
 		}
 
 		public override object CreateAverage(IReportParameter[] parameter)

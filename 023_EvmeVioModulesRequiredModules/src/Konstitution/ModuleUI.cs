@@ -57,7 +57,7 @@ namespace EvmeVio.Modules.RequiredModules.Konstitution
         {
             if (ModuleBroker.Instance != null && ModuleBroker.Instance.CurrentCustomer != null)
             {
-                if (ModuleBroker.Instance.CurrentCustomer.Gender == Gender.Male)
+                if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)EvmeVio.Application.DataObjects.Customer.GenderType.Male)
                 {
                     this._rbNormal.Image = Resources.M_Normal_Icon;
                     this._rbAthletic.Image = Resources.M_Athletic_Icon;

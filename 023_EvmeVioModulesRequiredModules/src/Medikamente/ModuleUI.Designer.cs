@@ -112,7 +112,7 @@ namespace EvmeVio.Modules.RequiredModules.Medikamente
                     _labelBetablocker.Text = "";
 
                     if (!_dontParse)
-                        _watcher.OnDataChange(_module, -1.0, false);
+                        _watcher.OnDataChange(_module, -1, false);
                 }
                 else if (!_dontParse)
                 {

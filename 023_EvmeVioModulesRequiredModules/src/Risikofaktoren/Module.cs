@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 
+using EvmeVio.Application;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Broker;
 using System.Linq;
@@ -28,12 +29,12 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
 		{
 			List<ModuleDependency> list = new List<ModuleDependency>();
 			
-			list.Add(new ModuleDependency("Koerperdaten"));
-			list.Add(new ModuleDependency("Blutdruck"));
-			list.Add(new CombinedModuleDependency(CombinedModuleDependency.CombineTypes.OneOf,
-				new ModuleDependency("Risikofaktoren"),
-				new ModuleDependency("SozialAnamnese"),
-				new ModuleDependency("ErnaehrungsAnamnese")));
+			list.Add(new ModuleDependency("Koerperdaten", 2.0));
+			list.Add(new ModuleDependency("Blutdruck", 2.0));
+			list.Add(new CombinedModuleDependency(CombinedModuleDependency.CombineTypes.OR,
+				new ModuleDependency("Risikofaktoren", 2.0),
+				new ModuleDependency("SozialAnamnese", 2.0),
+				new ModuleDependency("ErnaehrungsAnamnese", 2.0)));
 
 			return list;
 		}
@@ -155,14 +156,14 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
 			// The scale image is only drawn when an index exists and evaluation is not suppressed.
 			if (RisikoIndex > -1 && !this.NoEvaluation)
 			{
-				ScaleRenderer rend = new ScaleRenderer(ScaleType.RiscFactor, RisikoIndex);
+				ScaleRenderer rend = new ScaleRenderer(ScaleType.DarkgreenGreenYellowOrangeRedDarkRed, RisikoIndex);
 				Image img = new Bitmap(900, 60);
 				Graphics gfx = Graphics.FromImage(img);
 				gfx.Clear(Color.White);
 				// The scale is laid out at a third of the 900x60 bitmap and drawn with a factor of
 				// 3, so it fills the whole image.
 				Rectangle rect = new Rectangle(0, 0, img.Width / 3, img.Height / 3);
-				RectangleF realRect = rend.RenderScale(gfx, rect, true, (byte) 255, 3f);
+				RectangleF realRect = rend.RenderScale(gfx, rect, true, (byte) 255, 3);
 				rend.RenderValue(gfx, realRect, (byte)255, 3);
 				gfx.Dispose();
 				images.Add(scaleId, img);
@@ -266,7 +267,7 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.RiscFactor);
+			return new ScaleRenderer(ScaleType.DarkgreenGreenYellowOrangeRedDarkRed);
 		}
 
 		public override object CreateAverage(IReportParameter[] parameter)

@@ -22,13 +22,13 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
             switch (index)
             {
                 case 2:
-                    return new Warning(ui, Warning.WarningLevel.LEVEL2, GlobalizationManager.Instance.GetUIString(typeof(RisikofaktorenCalculator), "Warning.Level2"));
+                    return new Warning(ui, Warning.WarningLevel.Low, GlobalizationManager.Instance.GetUIString(typeof(RisikofaktorenCalculator), "Warning.Level2"));
                 case 3:
-                    return new Warning(ui, Warning.WarningLevel.LEVEL3, GlobalizationManager.Instance.GetUIString(typeof(RisikofaktorenCalculator), "Warning.Level3"));
+                    return new Warning(ui, Warning.WarningLevel.Normal, GlobalizationManager.Instance.GetUIString(typeof(RisikofaktorenCalculator), "Warning.Level3"));
                 case 4:
-                    return new Warning(ui, Warning.WarningLevel.LEVEL4, GlobalizationManager.Instance.GetUIString(typeof(RisikofaktorenCalculator), "Warning.Level4"));
+                    return new Warning(ui, Warning.WarningLevel.High, GlobalizationManager.Instance.GetUIString(typeof(RisikofaktorenCalculator), "Warning.Level4"));
                 case 5:
-                    return new Warning(ui, Warning.WarningLevel.LEVEL5, GlobalizationManager.Instance.GetUIString(typeof(RisikofaktorenCalculator), "Warning.Level5"));
+                    return new Warning(ui, Warning.WarningLevel.VeryHigh, GlobalizationManager.Instance.GetUIString(typeof(RisikofaktorenCalculator), "Warning.Level5"));
                 default:
                     return null;
             }

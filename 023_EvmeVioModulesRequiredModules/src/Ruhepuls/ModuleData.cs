@@ -2,6 +2,7 @@ namespace EvmeVio.Modules.RequiredModules.Ruhepuls
 {
   using System.Collections.Generic;
   using System.Drawing;
+  using Application;
   using Application.Database;
   using Application.Database.Attributes;
   using Application.DataObjects;
@@ -94,7 +95,7 @@ namespace EvmeVio.Modules.RequiredModules.Ruhepuls
 
       if (value > -1)
       {
-        ScaleRenderer sr = new ScaleRenderer(ScaleType.Puls, value);
+        ScaleRenderer sr = new ScaleRenderer(ScaleType.DarkgreenGreenYellowOrangeRedDarkRed, value);
 
         Image image = new Bitmap(900, 60);
         Graphics graphic = Graphics.FromImage(image);
@@ -155,7 +156,7 @@ namespace EvmeVio.Modules.RequiredModules.Ruhepuls
     /// <returns>IScale object.</returns>
     public override IScale CreateReportScale()
     {
-      return new ScaleRenderer(ScaleType.Puls);
+      return new ScaleRenderer(ScaleType.DarkgreenGreenYellowOrangeRedDarkRed);
     }
 
     /// <summary>

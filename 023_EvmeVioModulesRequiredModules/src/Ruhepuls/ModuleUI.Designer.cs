@@ -116,7 +116,7 @@ namespace EvmeVio.Modules.RequiredModules.Ruhepuls
             this._pictureScale.Location = new System.Drawing.Point(273, 21);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Puls;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkgreenGreenYellowOrangeRedDarkRed;
             this._pictureScale.Size = new System.Drawing.Size(309, 21);
             this._pictureScale.TabIndex = 20;
             this._pictureScale.TabStop = false;

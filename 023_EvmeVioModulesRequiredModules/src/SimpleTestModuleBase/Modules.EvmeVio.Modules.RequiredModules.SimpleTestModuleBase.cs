@@ -37,7 +37,7 @@ namespace EvmeVio.Modules.RequiredModules.SimpleTestModuleBase
         /// to show an empty box again, so it must lie outside any real measurement.
         /// </summary>
         [XmlElement("emptyValue")] public double EmptyValue = -1;
-        [XmlElement("scaleType")] public ScaleType ScaleType = ScaleType.SimpleTest;
+        [XmlElement("scaleType")] public ScaleType ScaleType = ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
         [XmlElement("resultLabel")] public String ResultLabel;
         [XmlElement("valueLabel")] public String ValueLabel;
         [XmlElement("valueUnit")] public String ValueUnit;
@@ -94,7 +94,7 @@ namespace EvmeVio.Modules.RequiredModules.SimpleTestModuleBase
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.SimpleTest);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>
@@ -407,7 +407,7 @@ namespace EvmeVio.Modules.RequiredModules.SimpleTestModuleBase
             _pictureScaleFBA.Location = new Point(325, 87);
             _pictureScaleFBA.Name = "_pictureScaleFBA";
             _pictureScaleFBA.RenderValue = true;
-            _pictureScaleFBA.ScaleStructureType = ScaleType.SimpleTest;
+            _pictureScaleFBA.ScaleStructureType = ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
             _pictureScaleFBA.Size = new Size(273, 21);
             _pictureScaleFBA.TabIndex = 75;
             _pictureScaleFBA.TabStop = false;

@@ -35,7 +35,7 @@ namespace EvmeVio.Modules.RequiredModules.Trainingsziele
 		{
 			InitializeComponent();
 
-			EvmeVioApplication ap = EvmeVioApplication.Instance;
+			IEvmeVioApplication ap = EvmeVioApplication.Instance;
 		}
 		#endregion
 

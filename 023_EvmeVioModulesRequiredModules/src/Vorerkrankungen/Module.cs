@@ -385,7 +385,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen {
 			// entry's text. The body-chart note is always set.
 			if ( adviceText != String.Empty ) {
 				adviceText = ailmentDO + ": " + adviceText;
-				WarningsController.Instance.SetWarning( ailmentDO.ToAilmentID(), new Warning( this, Warning.WarningLevel.LockCustomer, adviceText ) );
+				WarningsController.Instance.SetWarning( ailmentDO.ToAilmentID(), new Warning( this, Warning.WarningLevel.VeryHigh, adviceText ) );
 			}
 			BodyViewController.Instance.SetSummaryData( ailmentDO.ToAilmentID(), TranslateRegionID( ailmentDO.Parameter7 ), "" + ailmentDO, "" );
 
@@ -396,7 +396,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen {
 			if ( !String.IsNullOrEmpty( ailmentDO.AlternativeAdviceText ) ) {
 				String remark = ailmentDO.AlternativeAdviceText;
 				remark = ailmentDO + ": " + remark;
-				WarningsController.Instance.SetWarning( ailmentDO.ToAilmentID(), new Warning( this, Warning.WarningLevel.LockCustomer, remark ) );
+				WarningsController.Instance.SetWarning( ailmentDO.ToAilmentID(), new Warning( this, Warning.WarningLevel.VeryHigh, remark ) );
 			}
 			BodyViewController.Instance.SetSummaryData( ailmentDO.ToAilmentID(), TranslateRegionID( RegionID ), "" + ailmentDO, "" );
 		}
@@ -405,7 +405,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen {
 			// Passing null clears the warning and the body-chart note stored under this ailment's
 			// id.
 			WarningsController.Instance.SetWarning( ailmentDo.ToAilmentID(), null );
-			BodyViewController.Instance.SetSummaryData( ailmentDo.ToAilmentID(), RemarkRegion.Other, null, null );
+			BodyViewController.Instance.SetSummaryData( ailmentDo.ToAilmentID(), RemarkRegion.Allgemein, null, null );
 			CheckMaxPulse();
 			List<ModuleDataSet> myBasicData = Controller.GetModuleData( ModuleBroker.Instance.CurrentCustomer.Internal.InternalId );
 			if ( ( ailmentDo != null ) && ( myBasicData != null ) ) {
@@ -788,20 +788,20 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen {
 
 		/// <summary>
 		/// Maps the stored region id to a body-chart region: 1 is spine, 2 is lower-body limbs, 3
-		/// is upper-body limbs and 4 is organs. Every other value falls back to Other.
+		/// is upper-body limbs and 4 is organs; organs and every other value go to the general region.
 		/// </summary>
 		private RemarkRegion TranslateRegionID( int regionID ) {
 			switch ( regionID ) {
 				case 1:
-					return RemarkRegion.Spine;
+					return RemarkRegion.WS;
 				case 3:
-					return RemarkRegion.LimbUpperBody;
+					return RemarkRegion.Schulter;
 				case 2:
-					return RemarkRegion.LimbLowerBody;
+					return RemarkRegion.Knie;
 				case 4:
-					return RemarkRegion.Organs;
+					return RemarkRegion.Allgemein;
 				default:
-					return RemarkRegion.Other;
+					return RemarkRegion.Allgemein;
 			}
 		}
 

@@ -302,7 +302,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen
         /// </summary>
         internal void FocusTextbox(Module.SenderType senderType)
         {
-            if (senderType == Module.SenderType.AilmentName)
+            if (senderType == Module.SenderType.Vorerkrankung)
             {
                 _lvPossibleAilments.Focus();
                 if (_lvPossibleAilments.SelectedIndex > -1)

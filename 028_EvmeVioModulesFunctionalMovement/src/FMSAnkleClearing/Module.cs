@@ -52,7 +52,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSAnkleClearing
             result.Add(new ModuleDependency("FMSBodyViewHandler", 2));
             // Besides the body diagram handler, at least one of these other screening tests must
             // be present.
-            result.Add(new CombinedModuleDependency(CombinedModuleDependency.CombineTypes.AtLeastOne,
+            result.Add(new CombinedModuleDependency(CombinedModuleDependency.CombineTypes.OR,
                                                     new[]
                                                         {
                                                             new ModuleDependency("FMSTrunkStabilityPushUp", 2),

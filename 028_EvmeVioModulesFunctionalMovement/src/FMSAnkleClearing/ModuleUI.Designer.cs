@@ -72,7 +72,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSAnkleClearing
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.Render1stValue = true;
             this._pictureScale.Render2ndValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.ScaleType_RegionalBodyOxfordSpecialWithFiveBlocks;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreen;
             this._pictureScale.Size = new System.Drawing.Size(234, 23);
             this._pictureScale.TabIndex = 4;
             this._pictureScale.TabStop = false;

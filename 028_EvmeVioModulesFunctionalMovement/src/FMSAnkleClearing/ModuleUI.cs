@@ -47,7 +47,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSAnkleClearing
             documentationPickButton.Location = new Point(documentationPickButton.Location.X, _textBoxNotes.Location.Y);
             ToolTip.SetToolTip(documentationPickButton, Localization.Application.FMSModule_DocuButtonTooltip);
 
-            _pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.ScaleType_RegionalBodyOxfordSpecialWithFiveBlocks;
+            _pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreen;
         }
 
         internal DataChangedWatcher DataChangedWatcher { get; set; }

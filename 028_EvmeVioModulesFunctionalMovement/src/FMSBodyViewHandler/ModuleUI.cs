@@ -217,7 +217,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSBodyViewHandler
             get
             {
                 if (_activeMap == null)
-                    if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)Gender.Female)
+                    if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)EvmeVio.Application.DataObjects.Customer.GenderType.Female)
                         _activeMap = Properties.Resources.ZoneMapF;
                     else
                         _activeMap = Properties.Resources.ZoneMapM;
@@ -482,46 +482,46 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSBodyViewHandler
         /// </summary>
         public static Image CreateBodyview(BodyViewData bodyViewData, ref ModuleData md, bool showLegend)
         {
-            if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)Gender.Female)
+            if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)EvmeVio.Application.DataObjects.Customer.GenderType.Female)
             {
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_ASLR_L, GetColor(md.FFMSASLRColorLeft), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_ASLR_R, GetColor(md.FFMSASLRColorRight), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_Iliopsoas_L, GetColor(md.FMSIliopsoasColorLeft), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_Iliopsoas_R, GetColor(md.FMSIliopsoasColorRight), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_PushupA, GetColor(md.FMSPushupAColor), BodyViewData.OverlayType.Exercises, 4, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_PushupB, GetColor(md.FMSPushupBColor), BodyViewData.OverlayType.Exercises, 4, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_DeepSquatA_L, GetColor(md.FMSDeepsquatAColorLeft), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_DeepSquatA_R, GetColor(md.FMSDeepsquatAColorRight), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_DeepSquatB_L, GetColor(md.FMSDeepsquatBColorLeft), BodyViewData.OverlayType.Exercises, 0, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_DeepSquatB_R, GetColor(md.FMSDeepsquatBColorRight), BodyViewData.OverlayType.Exercises, 0, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_SM_L, GetColor(md.FMSShoulderMobColorLeft), BodyViewData.OverlayType.Exercises, 1, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_SM_R, GetColor(md.FMSShoulderMobColorRight), BodyViewData.OverlayType.Exercises, 1, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_RS_L, GetColor(md.FMSRotStabColorLeft), BodyViewData.OverlayType.Exercises, 3, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_RS_R, GetColor(md.FMSRotStabColorRight), BodyViewData.OverlayType.Exercises, 3, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_ILL_L, GetColor(md.FMSInlineLungeColorLeft), BodyViewData.OverlayType.Exercises, 2, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_ILL_R, GetColor(md.FMSInlineLungeColorRight), BodyViewData.OverlayType.Exercises, 2, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_ASLR_L, GetColor(md.FFMSASLRColorLeft), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_ASLR_R, GetColor(md.FFMSASLRColorRight), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_Iliopsoas_L, GetColor(md.FMSIliopsoasColorLeft), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_Iliopsoas_R, GetColor(md.FMSIliopsoasColorRight), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_PushupA, GetColor(md.FMSPushupAColor), BodyViewData.OverlayType.FMS, 4, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_PushupB, GetColor(md.FMSPushupBColor), BodyViewData.OverlayType.FMS, 4, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_DeepSquatA_L, GetColor(md.FMSDeepsquatAColorLeft), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_DeepSquatA_R, GetColor(md.FMSDeepsquatAColorRight), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_DeepSquatB_L, GetColor(md.FMSDeepsquatBColorLeft), BodyViewData.OverlayType.FMS, 0, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_DeepSquatB_R, GetColor(md.FMSDeepsquatBColorRight), BodyViewData.OverlayType.FMS, 0, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_SM_L, GetColor(md.FMSShoulderMobColorLeft), BodyViewData.OverlayType.FMS, 1, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_SM_R, GetColor(md.FMSShoulderMobColorRight), BodyViewData.OverlayType.FMS, 1, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_RS_L, GetColor(md.FMSRotStabColorLeft), BodyViewData.OverlayType.FMS, 3, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_RS_R, GetColor(md.FMSRotStabColorRight), BodyViewData.OverlayType.FMS, 3, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_ILL_L, GetColor(md.FMSInlineLungeColorLeft), BodyViewData.OverlayType.FMS, 2, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_F_ILL_R, GetColor(md.FMSInlineLungeColorRight), BodyViewData.OverlayType.FMS, 2, false);
             }
             else
             {
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_ASLR_L, GetColor(md.FFMSASLRColorLeft), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_ASLR_R, GetColor(md.FFMSASLRColorRight), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_Iliopsoas_L, GetColor(md.FMSIliopsoasColorLeft), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_Iliopsoas_R, GetColor(md.FMSIliopsoasColorRight), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_PushupA, GetColor(md.FMSPushupAColor), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_PushupB, GetColor(md.FMSPushupBColor), BodyViewData.OverlayType.Exercises, 5, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_DeepSquatA_L, GetColor(md.FMSDeepsquatAColorLeft), BodyViewData.OverlayType.Exercises, 1, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_DeepSquatA_R, GetColor(md.FMSDeepsquatAColorRight), BodyViewData.OverlayType.Exercises, 1, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_DeepSquatB_L, GetColor(md.FMSDeepsquatBColorLeft), BodyViewData.OverlayType.Exercises, 4, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_DeepSquatB_R, GetColor(md.FMSDeepsquatBColorRight), BodyViewData.OverlayType.Exercises, 4, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_SM_L, GetColor(md.FMSShoulderMobColorLeft), BodyViewData.OverlayType.Exercises, 3, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_SM_R, GetColor(md.FMSShoulderMobColorRight), BodyViewData.OverlayType.Exercises, 3, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_RS_L, GetColor(md.FMSRotStabColorLeft), BodyViewData.OverlayType.Exercises, 2, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_RS_R, GetColor(md.FMSRotStabColorRight), BodyViewData.OverlayType.Exercises, 2, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_ILL_L, GetColor(md.FMSInlineLungeColorLeft), BodyViewData.OverlayType.Exercises, 2, false);
-                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_ILL_R, GetColor(md.FMSInlineLungeColorRight), BodyViewData.OverlayType.Exercises, 2, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_ASLR_L, GetColor(md.FFMSASLRColorLeft), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_ASLR_R, GetColor(md.FFMSASLRColorRight), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_Iliopsoas_L, GetColor(md.FMSIliopsoasColorLeft), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_Iliopsoas_R, GetColor(md.FMSIliopsoasColorRight), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_PushupA, GetColor(md.FMSPushupAColor), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_PushupB, GetColor(md.FMSPushupBColor), BodyViewData.OverlayType.FMS, 5, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_DeepSquatA_L, GetColor(md.FMSDeepsquatAColorLeft), BodyViewData.OverlayType.FMS, 1, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_DeepSquatA_R, GetColor(md.FMSDeepsquatAColorRight), BodyViewData.OverlayType.FMS, 1, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_DeepSquatB_L, GetColor(md.FMSDeepsquatBColorLeft), BodyViewData.OverlayType.FMS, 4, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_DeepSquatB_R, GetColor(md.FMSDeepsquatBColorRight), BodyViewData.OverlayType.FMS, 4, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_SM_L, GetColor(md.FMSShoulderMobColorLeft), BodyViewData.OverlayType.FMS, 3, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_SM_R, GetColor(md.FMSShoulderMobColorRight), BodyViewData.OverlayType.FMS, 3, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_RS_L, GetColor(md.FMSRotStabColorLeft), BodyViewData.OverlayType.FMS, 2, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_RS_R, GetColor(md.FMSRotStabColorRight), BodyViewData.OverlayType.FMS, 2, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_ILL_L, GetColor(md.FMSInlineLungeColorLeft), BodyViewData.OverlayType.FMS, 2, false);
+                MapToBodyview(bodyViewData, Modules.FunctionalMovementScreen.Properties.Resources.FMS_M_ILL_R, GetColor(md.FMSInlineLungeColorRight), BodyViewData.OverlayType.FMS, 2, false);
             }
 
-            return BodyViewRenderer.Render(bodyViewData, BodyViewData.OverlayType.Exercises, 0, showLegend);
+            return BodyViewRenderer.Render(bodyViewData, BodyViewData.OverlayType.FMS, 0, showLegend);
         }
 
         /// <summary>
@@ -673,7 +673,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSBodyViewHandler
                 return;
             }
 
-            BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Exercises);
+            BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.FMS);
 
             if (_pbBodyView.Image == null) return;
             // A zero-size control falls back to a factor of 1 to avoid dividing by zero.

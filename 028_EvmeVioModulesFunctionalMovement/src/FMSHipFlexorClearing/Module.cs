@@ -71,7 +71,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSHipFlexorClearing
             dependencies.Add(new ModuleDependency("FMSBodyViewHandler", 2.0));
             dependencies.Add(
                 new CombinedModuleDependency(
-                    CombinedModuleDependency.CombineTypes.Or, 
+                    CombinedModuleDependency.CombineTypes.OR, 
                     new ModuleDependency("FMSTrunkStabilityPushUp", 2.0), 
                     new ModuleDependency("FMSActiveStraightLegRaise", 2.0), 
                     new ModuleDependency("FMSDeepSquat", 2.0), 

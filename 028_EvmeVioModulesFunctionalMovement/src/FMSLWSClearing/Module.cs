@@ -61,7 +61,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSLWSClearing
             dependencies.Add(new ModuleDependency("FMSBodyViewHandler", 2)) ;
             // Presence combination over the seven scored tests; this clearing test only
             // contributes to their overview, so at least one of them is expected to be present.
-            dependencies.Add(new CombinedModuleDependency(CombinedModuleDependency.CombineTypes.presence, new ModuleDependency ("FMSTrunkStabilityPushUp" , 2) ,
+            dependencies.Add(new CombinedModuleDependency(CombinedModuleDependency.CombineTypes.OR, new ModuleDependency ("FMSTrunkStabilityPushUp" , 2) ,
                                                                                                           new ModuleDependency ("FMSActiveStraightLegRaise" , 2) ,
                                                                                                           new ModuleDependency ("FMSDeepSquat" , 2) ,
                                                                                                           new ModuleDependency ("FMSHurdleStep" , 2) ,

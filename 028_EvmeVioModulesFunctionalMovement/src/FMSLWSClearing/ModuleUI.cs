@@ -495,7 +495,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSLWSClearing
             this._pictureScale.Location = new System.Drawing.Point(216, 156);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = Application.Statistics.ScaleType.mPainInput;
+            this._pictureScale.ScaleStructureType = Application.Statistics.ScaleType.Custom;
             this._pictureScale.Size = new System.Drawing.Size(156, 23);
             this._pictureScale.TabIndex = 4;
             this._pictureScale.TabStop = false;

@@ -48,8 +48,8 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSShoulderClearing
             // The ModuleDependency arguments (the 2) are kept as they are for every dependency
             // here.
             dependencies.Add(new ModuleDependency("FMSBodyViewHandler", 2));
-            // All seven scored tests must be present, because CombineTypes.All is used.
-            dependencies.Add(new CombinedModuleDependency(CombinedModuleDependency.CombineTypes.All,
+            // All seven scored tests must be present, because CombineTypes.AND is used.
+            dependencies.Add(new CombinedModuleDependency(CombinedModuleDependency.CombineTypes.AND,
                 new ModuleDependency("FMSTrunkStabilityPushUp", 2),
                 new ModuleDependency("FMSActiveStraightLegRaise", 2),
                 new ModuleDependency("FMSDeepSquat", 2),

@@ -184,23 +184,23 @@ namespace EvmeVio.Modules.VisualFindings.Back
                 // The ideal posture writes no finding text, only the remark, and does not request
                 // printing.
                 case 0:
-                    data.SetSummaryData(srcDataTag, RemarkRegion.Upper, null, text);
+                    data.SetSummaryData(srcDataTag, RemarkRegion.WS, null, text);
                     break;
                 case 1:
-                    data.SetSummaryData(srcDataTag, RemarkRegion.Upper, GlobalizationManager.Instance.GetUIString(GetType(), "sicht1"), text);
+                    data.SetSummaryData(srcDataTag, RemarkRegion.WS, GlobalizationManager.Instance.GetUIString(GetType(), "sicht1"), text);
                     // The method returns true only for codes 1 to 4.
                     returnValue |= print;
                     break;
                 case 2:
-                    data.SetSummaryData(srcDataTag, RemarkRegion.Upper, GlobalizationManager.Instance.GetUIString(GetType(), "sicht2"), text);
+                    data.SetSummaryData(srcDataTag, RemarkRegion.WS, GlobalizationManager.Instance.GetUIString(GetType(), "sicht2"), text);
                     returnValue |= print;
                     break;
                 case 4:
-                    data.SetSummaryData(srcDataTag, RemarkRegion.Upper, GlobalizationManager.Instance.GetUIString(GetType(), "sicht3"), text);
+                    data.SetSummaryData(srcDataTag, RemarkRegion.WS, GlobalizationManager.Instance.GetUIString(GetType(), "sicht3"), text);
                     returnValue |= print;
                     break;
                 case 3:
-                    data.SetSummaryData(srcDataTag, RemarkRegion.Upper, GlobalizationManager.Instance.GetUIString(GetType(), "sicht4"), text);
+                    data.SetSummaryData(srcDataTag, RemarkRegion.WS, GlobalizationManager.Instance.GetUIString(GetType(), "sicht4"), text);
                     returnValue |= print;
                     break;
                 default:
@@ -225,19 +225,19 @@ namespace EvmeVio.Modules.VisualFindings.Back
             switch (value)
             {
                 case 0:
-                    controller.SetSummaryData(srcDataTag, RemarkRegion.Upper, null, remark);
+                    controller.SetSummaryData(srcDataTag, RemarkRegion.WS, null, remark);
                     break;
                 case 1:
-                    controller.SetSummaryData(srcDataTag, RemarkRegion.Upper, GlobalizationManager.Instance.GetUIString(GetType(), "sicht1"), remark);
+                    controller.SetSummaryData(srcDataTag, RemarkRegion.WS, GlobalizationManager.Instance.GetUIString(GetType(), "sicht1"), remark);
                     break;
                 case 2:
-                    controller.SetSummaryData(srcDataTag, RemarkRegion.Upper, GlobalizationManager.Instance.GetUIString(GetType(), "sicht2"), remark);
+                    controller.SetSummaryData(srcDataTag, RemarkRegion.WS, GlobalizationManager.Instance.GetUIString(GetType(), "sicht2"), remark);
                     break;
                 case 4:
-                    controller.SetSummaryData(srcDataTag, RemarkRegion.Upper, GlobalizationManager.Instance.GetUIString(GetType(), "sicht3"), remark);
+                    controller.SetSummaryData(srcDataTag, RemarkRegion.WS, GlobalizationManager.Instance.GetUIString(GetType(), "sicht3"), remark);
                     break;
                 case 3:
-                    controller.SetSummaryData(srcDataTag, RemarkRegion.Upper, GlobalizationManager.Instance.GetUIString(GetType(), "sicht4"), remark);
+                    controller.SetSummaryData(srcDataTag, RemarkRegion.WS, GlobalizationManager.Instance.GetUIString(GetType(), "sicht4"), remark);
                     break;
                 default:
                     controller.DeleteSummaryData(srcDataTag);

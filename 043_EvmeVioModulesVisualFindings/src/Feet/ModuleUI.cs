@@ -255,7 +255,7 @@ namespace EvmeVio.Modules.VisualFindings.Feet {
                 }
                 panelText += rightText;
             }
-            data.SetSummaryData(key, RemarkRegion.Feet, panelText, zusatzText);
+            data.SetSummaryData(key, RemarkRegion.Fuesse, panelText, zusatzText);
 
             return pasForeground;
         }
@@ -319,7 +319,7 @@ namespace EvmeVio.Modules.VisualFindings.Feet {
                 }
                 panelText += sectionRightText;
             }
-            controller.SetSummaryData(key, RemarkRegion.Feet, panelText, remark);
+            controller.SetSummaryData(key, RemarkRegion.Fuesse, panelText, remark);
         }
 
         /// <summary>

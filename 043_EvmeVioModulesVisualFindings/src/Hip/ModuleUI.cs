@@ -118,16 +118,16 @@ namespace EvmeVio.Modules.VisualFindings.Hip
 			{
 				// Normal has no finding text, so only the remark is shown; result stays false.
 				case 0:
-					data.SetSummaryData(key, RemarkRegion.Coxa, null, remark);
+					data.SetSummaryData(key, RemarkRegion.Huefte, null, remark);
 					break;
 				case 1:
-					data.SetSummaryData(key, RemarkRegion.Coxa, EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1"), remark);
+					data.SetSummaryData(key, RemarkRegion.Huefte, EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1"), remark);
 					// Only the two low positions make the method return true; retVal is always
 					// true, so this just sets result.
 					result |= retVal;
 					break;
 				case 2:
-					data.SetSummaryData(key, RemarkRegion.Coxa, EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2"), remark);
+					data.SetSummaryData(key, RemarkRegion.Huefte, EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2"), remark);
 					result |= retVal;
 					break;
 				default:
@@ -151,13 +151,13 @@ namespace EvmeVio.Modules.VisualFindings.Hip
 			switch (value)
 			{
 				case 0:
-					controller.SetSummaryData(key, RemarkRegion.Coxa, null, remark);
+					controller.SetSummaryData(key, RemarkRegion.Huefte, null, remark);
 					break;
 				case 1:
-					controller.SetSummaryData(key, RemarkRegion.Coxa, EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1"), remark);
+					controller.SetSummaryData(key, RemarkRegion.Huefte, EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1"), remark);
 					break;
 				case 2:
-					controller.SetSummaryData(key, RemarkRegion.Coxa, EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2"), remark);
+					controller.SetSummaryData(key, RemarkRegion.Huefte, EvmeVio.Application.Globalization.GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2"), remark);
 					break;
 				default:
                     controller.DeleteSummaryData(key);

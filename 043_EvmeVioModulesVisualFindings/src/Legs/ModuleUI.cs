@@ -113,12 +113,12 @@ namespace EvmeVio.Modules.VisualFindings.Legs
             switch (value)
             {
                 case 1:
-                    if (Application.Broker.ModuleBroker.Instance.CurrentCustomer.Gender != Enum.EnumGender.Male)
+                    if (Application.Broker.ModuleBroker.Instance.CurrentCustomer.Gender != (int)EvmeVio.Application.DataObjects.Customer.GenderType.Male)
                         return Resources.BeineXF;
                     else
                         return Resources.BeineX;
                 case 2:
-                    if (Application.Broker.ModuleBroker.Instance.CurrentCustomer.Gender != Enum.EnumGender.Male)
+                    if (Application.Broker.ModuleBroker.Instance.CurrentCustomer.Gender != (int)EvmeVio.Application.DataObjects.Customer.GenderType.Male)
                         return Resources.BeineOF;
                     else
                         return Resources.BeineO;
@@ -160,16 +160,16 @@ namespace EvmeVio.Modules.VisualFindings.Legs
                 // A normal finding writes no finding text, only the remark, and does not make the
                 // method return true.
                 case 0:
-                    data.SetSummaryData(element, RemarkRegion.Legs, null, zusatz);
+                    data.SetSummaryData(element, RemarkRegion.Knie, null, zusatz);
                     break;
                 case 1:
-                    data.SetSummaryData(element, RemarkRegion.Legs, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1"), zusatz);
+                    data.SetSummaryData(element, RemarkRegion.Knie, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1"), zusatz);
                     // Since result is always true here, this sets the return value to true only
                     // for the X and O findings.
                     rvalue |= result;
                     break;
                 case 2:
-                    data.SetSummaryData(element, RemarkRegion.Legs, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2"), zusatz);
+                    data.SetSummaryData(element, RemarkRegion.Knie, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2"), zusatz);
                     rvalue |= result;
                     break;
                 default:
@@ -201,13 +201,13 @@ namespace EvmeVio.Modules.VisualFindings.Legs
             switch (value)
             {
                 case 0:
-                    controller.SetSummaryData(element, RemarkRegion.Legs, null, remark);
+                    controller.SetSummaryData(element, RemarkRegion.Knie, null, remark);
                     break;
                 case 1:
-                    controller.SetSummaryData(element, RemarkRegion.Legs, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1"), remark);
+                    controller.SetSummaryData(element, RemarkRegion.Knie, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1"), remark);
                     break;
                 case 2:
-                    controller.SetSummaryData(element, RemarkRegion.Legs, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2"), remark);
+                    controller.SetSummaryData(element, RemarkRegion.Knie, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2"), remark);
                     break;
                 default:
                     controller.DeleteSummaryData(element);

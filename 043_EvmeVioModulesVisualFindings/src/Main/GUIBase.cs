@@ -32,10 +32,10 @@ namespace EvmeVio.Modules.VisualFindings.Main
             Image overlay = GetOverlay(value);
             if (overlay != null)
             {
-                Color color = EvmeVioColors.EvmeVioBlue.GetColor();
-                data.MergeMap(overlay, color, BodyViewData.OverlayType.Body, 3, true);
-                data.MergeMap(overlay, color, BodyViewData.OverlayType.Back, 3, true);
-                data.MergeMap(overlay, color, BodyViewData.OverlayType.Face, 3, true);
+                Color color = GUITools.GetColor(EvmeVioColors.EvmeVioBlue);
+                data.MergeMap(overlay, color, BodyViewData.OverlayType.Power, 3, true);
+                data.MergeMap(overlay, color, BodyViewData.OverlayType.Flex, 3, true);
+                data.MergeMap(overlay, color, BodyViewData.OverlayType.FMS, 3, true);
             }
         }
 
@@ -57,19 +57,19 @@ namespace EvmeVio.Modules.VisualFindings.Main
                     {
                         // Removal reuses the same image and layer 3 with the flag false; the image
                         // must be the exact one added earlier.
-                        BodyViewController.Instance.MergeMap(_lastOverlay, Color.Transparent, BodyViewData.OverlayType.Body, 3, false);
-                        BodyViewController.Instance.MergeMap(_lastOverlay, Color.Transparent, BodyViewData.OverlayType.Back, 3, false);
-                        BodyViewController.Instance.MergeMap(_lastOverlay, Color.Transparent, BodyViewData.OverlayType.Face, 3, false);
+                        BodyViewController.Instance.MergeMap(_lastOverlay, Color.Transparent, BodyViewData.OverlayType.Power, 3, false);
+                        BodyViewController.Instance.MergeMap(_lastOverlay, Color.Transparent, BodyViewData.OverlayType.Flex, 3, false);
+                        BodyViewController.Instance.MergeMap(_lastOverlay, Color.Transparent, BodyViewData.OverlayType.FMS, 3, false);
                         // Cleared even when the new value has no overlay, so a later change never
                         // removes it twice.
                         _lastOverlay = null;
                     }
                     if (overlay != null)
                     {
-                        Color color = EvmeVioColors.EvmeVioBlue.GetColor();
-                        BodyViewController.Instance.MergeMap(overlay, color, BodyViewData.OverlayType.Body, 3, true);
-                        BodyViewController.Instance.MergeMap(overlay, color, BodyViewData.OverlayType.Back, 3, true);
-                        BodyViewController.Instance.MergeMap(overlay, color, BodyViewData.OverlayType.Face, 3, true);
+                        Color color = GUITools.GetColor(EvmeVioColors.EvmeVioBlue);
+                        BodyViewController.Instance.MergeMap(overlay, color, BodyViewData.OverlayType.Power, 3, true);
+                        BodyViewController.Instance.MergeMap(overlay, color, BodyViewData.OverlayType.Flex, 3, true);
+                        BodyViewController.Instance.MergeMap(overlay, color, BodyViewData.OverlayType.FMS, 3, true);
                         _lastOverlay = overlay;
                     }
                     // Runs on every change once the body view controller exists, even when no

@@ -14,6 +14,15 @@ namespace EvmeVio.Modules.VisualFindings.Main
 {
     public class Module : AbstractModule
     {
+        /// <summary>
+        /// Side of the spinal curvature; the scoliosis finding stores it as an int (0: none).
+        /// </summary>
+        public enum ScoliosisType
+        {
+            NoScoliosis = 0,
+            Left = 1,
+            Right = 2
+        }
 
         private readonly ModuleUI _ui;
 
@@ -90,7 +99,7 @@ namespace EvmeVio.Modules.VisualFindings.Main
 
                     if (EvmeVioUI.Instance.ShowDialog(vf, "Skoliose", 400, 300, true, true) == DialogResult.OK)
                     {
-                        ModuleData data = new ModuleData();
+                        Scoliosis.ModuleData data = new Scoliosis.ModuleData();
                         data.Maximum = vf.Maximum;
                         data.SelectedIndex = vf.ScoliosisType;
                         // Stores the ailment ID, which links these details to the ailment that

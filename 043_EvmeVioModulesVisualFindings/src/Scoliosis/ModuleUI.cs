@@ -116,7 +116,7 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
             if (this._radioLeft.Checked == true)
             {
                 this._picture.Image = Resources.gui_skoliose_konvex_links;
-                _currentValue = (int)ScoliosisType.Left;
+                _currentValue = (int)Main.Module.ScoliosisType.Left;
                 if (processData == true)
                 {
                     ValueChanged(_currentValue);
@@ -130,7 +130,7 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
             if (this._radioRight.Checked == true)
             {
                 this._picture.Image = Resources.gui_skoliose_konvex_rechts;
-                _currentValue = (int)ScoliosisType.Right;
+                _currentValue = (int)Main.Module.ScoliosisType.Right;
                 if (processData == true)
                 {
                     ValueChanged(_currentValue);
@@ -194,17 +194,17 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
                 // With no curvature, the entry is still written so that the remarks appear, but it
                 // has no finding text.
                 case 0:
-                    data.SetSummaryData(sizeKeyName, RemarkRegion.None, null, zusatz);
+                    data.SetSummaryData(sizeKeyName, RemarkRegion.Allgemein, null, zusatz);
                     break;
                 case 1:
                     // The finding text is the localized prefix followed directly by the vertebra
                     // text with no separator. For example, a prefix "Konvex links " and a maximum
                     // "Th7" give "Konvex links Th7".
-                    data.SetSummaryData(sizeKeyName, RemarkRegion.None, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1") + maximum, zusatz);
+                    data.SetSummaryData(sizeKeyName, RemarkRegion.Allgemein, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1") + maximum, zusatz);
                     isDefaultData |= defaultData;
                     break;
                 case 2:
-                    data.SetSummaryData(sizeKeyName, RemarkRegion.None, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2") + maximum, zusatz);
+                    data.SetSummaryData(sizeKeyName, RemarkRegion.Allgemein, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2") + maximum, zusatz);
                     isDefaultData |= defaultData;
                     break;
                 default:
@@ -230,13 +230,13 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
             switch (value)
             {
                 case 0:
-                    controller.SetSummaryData(sizeKeyName, RemarkRegion.None, null, remark);
+                    controller.SetSummaryData(sizeKeyName, RemarkRegion.Allgemein, null, remark);
                     break;
                 case 1:
-                    controller.SetSummaryData(sizeKeyName, RemarkRegion.None, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1") + maximum, remark);
+                    controller.SetSummaryData(sizeKeyName, RemarkRegion.Allgemein, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht1") + maximum, remark);
                     break;
                 case 2:
-                    controller.SetSummaryData(sizeKeyName, RemarkRegion.None, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2") + maximum, remark);
+                    controller.SetSummaryData(sizeKeyName, RemarkRegion.Allgemein, GlobalizationManager.Instance.GetUIString(this.GetType(), "sicht2") + maximum, remark);
                     break;
                 default:
                     controller.DeleteSummaryData(sizeKeyName);
@@ -313,8 +313,8 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
                     // The remarks are cleared here, not taken from the temporary data.
                     this._textRemarks.Text = "";
                     this._radioNormal.Checked = (data.SelectedIndex == 0);
-                    this._radioLeft.Checked = (data.SelectedIndex == (int)ScoliosisType.Left);
-                    this._radioRight.Checked = (data.SelectedIndex == (int)ScoliosisType.Right);
+                    this._radioLeft.Checked = (data.SelectedIndex == (int)Main.Module.ScoliosisType.Left);
+                    this._radioRight.Checked = (data.SelectedIndex == (int)Main.Module.ScoliosisType.Right);
                     this._textMaximum.Text = data.Maximum;
                     this._currentValue = data.SelectedIndex;
                     // Clearing the store before the flag is turned back on ensures the same
@@ -341,8 +341,8 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
                 this._textRemarks.Text = data.Zusatz;
 
                 this._radioNormal.Checked = (data.SelectedIndex == 0);
-                this._radioLeft.Checked = (data.SelectedIndex == (int)ScoliosisType.Left);
-                this._radioRight.Checked = (data.SelectedIndex == (int)ScoliosisType.Right);
+                this._radioLeft.Checked = (data.SelectedIndex == (int)Main.Module.ScoliosisType.Left);
+                this._radioRight.Checked = (data.SelectedIndex == (int)Main.Module.ScoliosisType.Right);
 
                 this._textMaximum.Text = data.Maximum;
 
@@ -384,7 +384,7 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
         private void _buttonSelectSpine_Click(object sender, EventArgs e)
         {
             Vorerkrankungen.Popups.Wirbelsaeule dlg = new Vorerkrankungen.Popups.Wirbelsaeule();
-            dlg.ControlMode = Vorerkrankungen.Module.WSControlMode.Bilateral;
+            dlg.ControlMode = Vorerkrankungen.Module.WSControlMode.GeneralisedBone;
             // The extra width and height leave room for the dialog frame around the spine popup.
             // The text is only replaced when the user confirms with OK.
             if (EvmeVioUI.Instance.ShowDialog(dlg, new EvmeVioDialogSubmitEventHandler(dlg.CheckDialogFinished), "Wirbelgelenke", dlg.Width + 55, dlg.Height + 122, true) == DialogResult.OK)

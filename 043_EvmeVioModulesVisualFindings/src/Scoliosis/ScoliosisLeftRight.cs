@@ -73,13 +73,13 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
             {
                 if (_radioLeft.Checked == true)
                 {
-                    return (int)Module.ScoliosisType.Left;
+                    return (int)Main.Module.ScoliosisType.Left;
                 }
                 if (_radioRight.Checked == true)
                 {
-                    return (int)Module.ScoliosisType.Right;
+                    return (int)Main.Module.ScoliosisType.Right;
                 }
-                return (int)Module.ScoliosisType.NoScoliosis;
+                return (int)Main.Module.ScoliosisType.NoScoliosis;
             }
         }
 
@@ -103,7 +103,7 @@ namespace EvmeVio.Modules.VisualFindings.Scoliosis
         private void _buttonSelectSpine_Click(object sender, EventArgs e)
         {
             Vorerkrankungen.Popups.Wirbelsaeule dlg = new Vorerkrankungen.Popups.Wirbelsaeule();
-            dlg.ControlMode = Vorerkrankungen.Module.WSControlMode.Bilateral;
+            dlg.ControlMode = Vorerkrankungen.Module.WSControlMode.GeneralisedBone;
             // The dialog and its sizing are the same as on the main screen. The maximum is only
             // updated when the dialog ends with OK.
             if (EvmeVioUI.Instance.ShowDialog(dlg, new EvmeVioDialogSubmitEventHandler(dlg.CheckDialogFinished), "Wirbelgelenke", dlg.Width + 55, dlg.Height + 122, true) == DialogResult.OK)

@@ -98,12 +98,12 @@ namespace EvmeVio.Modules.VisualFindings.Shoulder
             switch (value)
             {
                 case 1:
-                    if (ModuleBroker.Instance.CurrentCustomer.Gender == Gender.male)
+                    if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)EvmeVio.Application.DataObjects.Customer.GenderType.Male)
                         return EvmeVio.Modules.VisualFindings.Properties.Resources.SchulterLinksHoch;
                     else
                         return EvmeVio.Modules.VisualFindings.Properties.Resources.SchulterLinksHochF;
                 case 2:
-                    if (ModuleBroker.Instance.CurrentCustomer.Gender == Gender.male)
+                    if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)EvmeVio.Application.DataObjects.Customer.GenderType.Male)
                         return EvmeVio.Modules.VisualFindings.Properties.Resources.SchulterRechtsHoch;
                     else
                         return EvmeVio.Modules.VisualFindings.Properties.Resources.SchulterRechtsHochF;

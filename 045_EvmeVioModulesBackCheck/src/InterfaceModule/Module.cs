@@ -193,7 +193,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
                 // file still exists on disk.
                 if (sellazoClient.ProcessDocuments && File.Exists(pdfFile))
                 {
-                    EvmeVioUI.Instance.CheckUpController.AddDocument(pdfFile, DocumentType.Backcheck);
+                    EvmeVioUI.Instance.CheckUpController.AddDocument(pdfFile, DocumentType.PDF);
                 }
             }
         }
@@ -254,7 +254,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.BackCheck);
+            return new ScaleRenderer(ScaleType.Colored100PercentScale);
         }
 
         public override IReportParameter ToReportParameter(string providerId, EvmeVio.Application.DataObjects.Customer customer, EvmeVio.Application.DataObjects.Check relatedCheck)
@@ -356,7 +356,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
         {
             if(value > -1)
             {
-                ScaleRenderer scale = new ScaleRenderer(ScaleType.BackCheck, BackCheckScaleConverter.GetScaleIndex(value));
+                ScaleRenderer scale = new ScaleRenderer(ScaleType.Colored100PercentScale, BackCheckScaleConverter.GetScaleIndex(value));
                 // 900 by 60 pixel bitmap; the scale uses only the top-left third (300 by 20) of
                 // it.
                 Image image = new Bitmap(900, 60);

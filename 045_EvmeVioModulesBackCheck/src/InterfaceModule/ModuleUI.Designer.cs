@@ -119,7 +119,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
             this._scaleGesamt.Name = "_scaleGesamt";
             this._scaleGesamt.Render1stValue = true;
             this._scaleGesamt.Render2ndValue = false;
-            this._scaleGesamt.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.BACKCHECK_TOTAL;
+            this._scaleGesamt.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
             this._scaleGesamt.Size = new System.Drawing.Size(303, 21);
             this._scaleGesamt.TabIndex = 23;
             this._scaleGesamt.Value1st = -1;
@@ -206,7 +206,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
             this._scaleUpperBody.Name = "_scaleUpperBody";
             this._scaleUpperBody.Render1stValue = true;
             this._scaleUpperBody.Render2ndValue = false;
-            this._scaleUpperBody.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.BACKCHECK_TOTAL;
+            this._scaleUpperBody.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
             this._scaleUpperBody.Size = new System.Drawing.Size(303, 21);
             this._scaleUpperBody.TabIndex = 28;
             this._scaleUpperBody.Value1st = -1;
@@ -229,7 +229,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
             this._scaleCervical.Name = "_scaleCervical";
             this._scaleCervical.Render1stValue = true;
             this._scaleCervical.Render2ndValue = false;
-            this._scaleCervical.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.BACKCHECK_TOTAL;
+            this._scaleCervical.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
             this._scaleCervical.Size = new System.Drawing.Size(303, 21);
             this._scaleCervical.TabIndex = 27;
             this._scaleCervical.Value1st = -1;
@@ -252,7 +252,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
             this._scaleCore.Name = "_scaleCore";
             this._scaleCore.Render1stValue = true;
             this._scaleCore.Render2ndValue = false;
-            this._scaleCore.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.BACKCHECK_TOTAL;
+            this._scaleCore.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
             this._scaleCore.Size = new System.Drawing.Size(303, 21);
             this._scaleCore.TabIndex = 26;
             this._scaleCore.Value1st = -1;
@@ -296,7 +296,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
             this._scaleLowerBody.Name = "_scaleLowerBody";
             this._scaleLowerBody.Render1stValue = true;
             this._scaleLowerBody.Render2ndValue = false;
-            this._scaleLowerBody.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.BACKCHECK_TOTAL;
+            this._scaleLowerBody.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
             this._scaleLowerBody.Size = new System.Drawing.Size(303, 21);
             this._scaleLowerBody.TabIndex = 35;
             this._scaleLowerBody.Value1st = -1;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.Broker.Contracts.Payloads;
-using EvmeVio.Application.Drawing.Animation;
 using EvmeVio.Application.Interfaces.DravoNo;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls;
@@ -249,7 +247,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
             // Each focus entry point clears the body view overlay, because this module has no body
             // region to highlight.
             if (BodyViewController.Instance != null)
-                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.None);
+                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Power);
 
             return base.FocusCurrentElement();
         }
@@ -258,7 +256,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
         public override bool FocusFirstElement()
         {
             if (BodyViewController.Instance != null)
-                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.None);
+                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Power);
 
             return base.FocusFirstElement();
         }
@@ -267,7 +265,7 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
         protected override void InternalControlFocused(Control c)
         {
             if (BodyViewController.Instance != null)
-                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.None);
+                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Power);
 
             base.InternalControlFocused(c);
         }

@@ -10,11 +10,8 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
     using Application.Database;
     using Application.Database.Attributes;
     using Application.Modules;
-    using Application.Report;
     using Application.Statistics;
     using GUI.Controls;
-    using MuscleCheck;
-    using MuscleCheck.BackCheck;
 
     /// <summary>
     /// Class for saving back check module data.
@@ -108,7 +105,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
         /// <value>
         ///   <c>true</c> if skipped; otherwise, <c>false</c>.
         /// </value>
-        [DataField("SkippedA", false, DataFieldTypes.Bool)]
+        [DataField("SkippedA", false, DataFieldTypes.Boolean)]
         public bool SkippedA;
 
         /// <summary>
@@ -117,7 +114,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
         /// <value>
         ///   <c>true</c> if skipped; otherwise, <c>false</c>.
         /// </value>
-        [DataField("SkippedB", false, DataFieldTypes.Bool)]
+        [DataField("SkippedB", false, DataFieldTypes.Boolean)]
         public bool SkippedB;
 
         /// <summary>
@@ -182,12 +179,12 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
                 moduleMuscleCheckNode.SetAttribute("forceBScaleId", scaleIdForceB);
                 moduleMuscleCheckNode.SetAttribute("forceRelationScaleId", scaleIdForceRelation);
 
-                CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetScaleIndex(ForceAScore)), scaleIdForceA, images, ScaleType.IntervalScale7Up);
-                CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetScaleIndex(ForceBScore)), scaleIdForceB, images, ScaleType.IntervalScale7Up);
+                CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetScaleIndex(ForceAScore)), scaleIdForceA, images, ScaleType.Colored100PercentScale);
+                CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetScaleIndex(ForceBScore)), scaleIdForceB, images, ScaleType.Colored100PercentScale);
                 // The relation uses the three-step scale and the single forces use the seven-step
                 // scale. The relation index also takes the inversion derived from both forces and
                 // the recommendation.
-                CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetRelationScaleIndex(ForceRelationScore, BackCheckDataTools.GetForceRelationInvert(ForceA, ForceB, ForceRelationRecommendation))), scaleIdForceRelation, images, ScaleType.IntervalScale3Up);
+                CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetRelationScaleIndex(ForceRelationScore, BackCheckDataTools.GetForceRelationInvert(ForceA, ForceB, ForceRelationRecommendation))), scaleIdForceRelation, images, ScaleType.RedToGreenToRed0To10Scale);
             }
 
             return moduleMuscleCheckNode;
@@ -275,7 +272,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.IntervalScale3Up);
+            return new ScaleRenderer(ScaleType.RedToGreenToRed0To10Scale);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)

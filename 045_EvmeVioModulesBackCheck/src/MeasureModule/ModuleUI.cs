@@ -552,7 +552,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
       this._scaleA.Name = "_scaleA";
       this._scaleA.Render1stValue = true;
       this._scaleA.Render2ndValue = false;
-      this._scaleA.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.FourteenPoints;
+      this._scaleA.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
       this._scaleA.Size = new System.Drawing.Size(303, 21);
       this._scaleA.TabIndex = 14;
       this._scaleA.Value1st = -1;
@@ -698,7 +698,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
       this._scaleB.Name = "_scaleB";
       this._scaleB.Render1stValue = true;
       this._scaleB.Render2ndValue = false;
-      this._scaleB.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.FourteenPoints;
+      this._scaleB.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
       this._scaleB.Size = new System.Drawing.Size(303, 21);
       this._scaleB.TabIndex = 33;
       this._scaleB.Value1st = -1;
@@ -721,7 +721,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
       this._scaleR.Name = "_scaleR";
       this._scaleR.Render1stValue = true;
       this._scaleR.Render2ndValue = false;
-      this._scaleR.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.FourteenPointsAB;
+      this._scaleR.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedToGreenToRed0To10Scale;
       this._scaleR.Size = new System.Drawing.Size(303, 21);
       this._scaleR.TabIndex = 38;
       this._scaleR.Value1st = -1;

@@ -106,7 +106,7 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
             // report then has a scale id with no matching entry in images.
             if (value > -1)
             {
-                ScaleRenderer renderer = new ScaleRenderer(ScaleType.InvOverTraining, DravoNoScaleConverter.GetScaleIndex(value));
+                ScaleRenderer renderer = new ScaleRenderer(ScaleType.Colored100PercentScale, DravoNoScaleConverter.GetScaleIndex(value));
                 Image emptyStandardImg = new Bitmap(900, 60);
                 Graphics g = Graphics.FromImage(emptyStandardImg);
                 g.Clear(Color.White);

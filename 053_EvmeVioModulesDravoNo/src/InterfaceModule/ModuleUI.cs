@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.History;
 using EvmeVio.Application.Interfaces.DravoNo;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
@@ -11,8 +10,6 @@ using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Modules;
 
-using EvmeVio.Modules.MuscleChecks.InfoModules;
-using EvmeVio.Modules.DravoNo.MultiBox;
 using EvmeVio.Application;
 
 using EvmeVio.GUI.Controls.Printing;
@@ -180,7 +177,7 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
         {
             // Each focus path shows all body view overlays for this panel.
             if (BodyViewController.Instance != null)
-                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.All);
+                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Flex);
             return base.FocusCurrentElement();
         }
 
@@ -190,14 +187,14 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
         public override bool FocusFirstElement()
         {
             if (BodyViewController.Instance != null)
-                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.All);
+                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Flex);
             return base.FocusFirstElement();
         }
 
         protected override void InternalControlFocused(Control c)
         {
             if (BodyViewController.Instance != null)
-                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.All);
+                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Flex);
             base.InternalControlFocused(c);
         }
 

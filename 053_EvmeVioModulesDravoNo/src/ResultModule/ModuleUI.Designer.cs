@@ -65,7 +65,7 @@ namespace EvmeVio.Modules.DravoNo.ResultModule
             this._scale.Name = "_scale";
             this._scale.Render1stValue = true;
             this._scale.Render2ndValue = false;
-            this._scale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Sellazo;
+            this._scale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
             this._scale.Size = new System.Drawing.Size(303, 21);
             this._scale.TabIndex = 14;
             this._scale.Value1st = -1;

@@ -85,7 +85,7 @@ namespace EvmeVio.Modules.DravoNo.ResultModule
 
         public BodyViewData.OverlayType GetAlphaOverlayType()
         {
-            return BodyViewData.OverlayType.ObservationCenter;
+            return BodyViewData.OverlayType.Flex;
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace EvmeVio.Modules.DravoNo.ResultModule
         public Image GetAlphaMapLeft()
         {
             string mapName;
-            if (ModuleBroker.Instance.CurrentCustomer.Gender == Gender.Male)
+            if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)Customer.GenderType.Male)
             {
                 if (string.IsNullOrEmpty(_ui.Configuration.Input.AlphaMapMaleLeft))
                 {
@@ -116,7 +116,7 @@ namespace EvmeVio.Modules.DravoNo.ResultModule
         public Image GetAlphaMapRight()
         {
             string mapName;
-            if (ModuleBroker.Instance.CurrentCustomer.Gender == Gender.Male)
+            if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)Customer.GenderType.Male)
             {
                 if (string.IsNullOrEmpty(_ui.Configuration.Input.AlphaMapMaleRight))
                 {

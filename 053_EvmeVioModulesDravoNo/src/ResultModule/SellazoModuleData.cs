@@ -84,7 +84,7 @@ namespace EvmeVio.Modules.DravoNo.ResultModule
         }
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.DravoNo);
+            return new ScaleRenderer(ScaleType.Colored100PercentScale);
         }
 
         /// <summary>

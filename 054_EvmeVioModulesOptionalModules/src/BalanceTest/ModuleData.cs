@@ -24,7 +24,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
         /// Stored as an integer column; the enum property below is only a cast view of it. The
         /// default of 1 is what a new record gets before a method is chosen.
         /// </summary>
-        [DataField("CombineMethod", false, DataFieldTypes.TYPE_INTEGER)]
+        [DataField("CombineMethod", false, DataFieldTypes.Integer)]
         public int combineMethodAsInt = 1;
         public BTCombineMethod CombineMethod
         {
@@ -38,21 +38,21 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
         /// Stored side differences per direction and for arm and leg length. ValidData below looks
         /// only at the six direction values, not at AL or BL.
         /// </summary>
-        [DataField("SeitendifferenzPM", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("SeitendifferenzPM", false, DataFieldTypes.Double)]
         public double SeitendifferenzPM = -1;
-        [DataField("SeitendifferenzAN", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("SeitendifferenzAN", false, DataFieldTypes.Double)]
         public double SeitendifferenzAN = -1;
-        [DataField("SeitendifferenzPL", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("SeitendifferenzPL", false, DataFieldTypes.Double)]
         public double SeitendifferenzPL = -1;
-        [DataField("SeitendifferenzME", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("SeitendifferenzME", false, DataFieldTypes.Double)]
         public double SeitendifferenzME = -1;
-        [DataField("SeitendifferenzSL", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("SeitendifferenzSL", false, DataFieldTypes.Double)]
         public double SeitendifferenzSL = -1;
-        [DataField("SeitendifferenzIL", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("SeitendifferenzIL", false, DataFieldTypes.Double)]
         public double SeitendifferenzIL = -1;
-        [DataField("SeitendifferenzAL", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("SeitendifferenzAL", false, DataFieldTypes.Double)]
         public double SeitendifferenzAL = -1;
-        [DataField("SeitendifferenzBL", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("SeitendifferenzBL", false, DataFieldTypes.Double)]
         public double SeitendifferenzBL = -1;
 
         /// <summary>
@@ -60,132 +60,132 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
         /// Calculator.SeitendifferenzInProzent, so both halves of a pair must be set for a
         /// percentage to mean anything.
         /// </summary>
-        [DataField("ReachDistancePMLeft", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistancePMLeft", false, DataFieldTypes.Double)]
         public double ReachDistancePMLeft = -1;
-        [DataField("ReachDistanceANLeft", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistanceANLeft", false, DataFieldTypes.Double)]
         public double ReachDistanceANLeft = -1;
-        [DataField("ReachDistancePLLeft", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistancePLLeft", false, DataFieldTypes.Double)]
         public double ReachDistancePLLeft = -1;
-        [DataField("ReachDistanceMELeft", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistanceMELeft", false, DataFieldTypes.Double)]
         public double ReachDistanceMELeft = -1;
-        [DataField("ReachDistanceSLLeft", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistanceSLLeft", false, DataFieldTypes.Double)]
         public double ReachDistanceSLLeft = -1;
-        [DataField("ReachDistanceILLeft", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistanceILLeft", false, DataFieldTypes.Double)]
         public double ReachDistanceILLeft = -1;
-        [DataField("ReachDistancePMRight", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistancePMRight", false, DataFieldTypes.Double)]
         public double ReachDistancePMRight = -1;
-        [DataField("ReachDistanceANRight", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistanceANRight", false, DataFieldTypes.Double)]
         public double ReachDistanceANRight = -1;
-        [DataField("ReachDistancePLRight", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistancePLRight", false, DataFieldTypes.Double)]
         public double ReachDistancePLRight = -1;
-        [DataField("ReachDistanceMERight", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistanceMERight", false, DataFieldTypes.Double)]
         public double ReachDistanceMERight = -1;
-        [DataField("ReachDistanceSLRight", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistanceSLRight", false, DataFieldTypes.Double)]
         public double ReachDistanceSLRight = -1;
-        [DataField("ReachDistanceILRight", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ReachDistanceILRight", false, DataFieldTypes.Double)]
         public double ReachDistanceILRight = -1;
 
         /// <summary>
         /// Arm and leg lengths per side. Besides being exported, they form the AL and BL pairs for
         /// percentage, symmetry index and scale.
         /// </summary>
-        [DataField("ArmlaengeL", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ArmlaengeL", false, DataFieldTypes.Double)]
         public double ArmlaengeL = -1;
-        [DataField("ArmlaengeR", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("ArmlaengeR", false, DataFieldTypes.Double)]
         public double ArmlaengeR = -1;
-        [DataField("BeinlaengeL", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("BeinlaengeL", false, DataFieldTypes.Double)]
         public double BeinlaengeL = -1;
-        [DataField("BeinlaengeR", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("BeinlaengeR", false, DataFieldTypes.Double)]
         public double BeinlaengeR = -1;
         /// <summary>
         /// Composite scores. ToReportParameter requires CompositeScoreObenLinks to be zero or
         /// above, so a test without it never enters the statistics.
         /// </summary>
-        [DataField("CompositeScoreObenLinks", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("CompositeScoreObenLinks", false, DataFieldTypes.Double)]
         public double CompositeScoreObenLinks = -1;
-        [DataField("CompositeScoreObenRechts", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("CompositeScoreObenRechts", false, DataFieldTypes.Double)]
         public double CompositeScoreObenRechts = -1;
-        [DataField("CompositeScoreUntenLinks", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("CompositeScoreUntenLinks", false, DataFieldTypes.Double)]
         public double CompositeScoreUntenLinks = -1;
-        [DataField("CompositeScoreUntenRechts", false, DataFieldTypes.TYPE_DOUBLE)]
+        [DataField("CompositeScoreUntenRechts", false, DataFieldTypes.Double)]
         public double CompositeScoreUntenRechts = -1;
 
         /// <summary>
         /// Six single measurements per direction and side. The report and statistics code in this
         /// class reads only the reach distances, not these.
         /// </summary>
-        [DataField("MeasurementPM1L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM1L = -1;
-        [DataField("MeasurementPM2L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM2L = -1;
-        [DataField("MeasurementPM3L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM3L = -1;
-        [DataField("MeasurementPM4L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM4L = -1;
-        [DataField("MeasurementPM5L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM5L = -1;
-        [DataField("MeasurementPM6L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM6L = -1;
-        [DataField("MeasurementPM1R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM1R = -1;
-        [DataField("MeasurementPM2R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM2R = -1;
-        [DataField("MeasurementPM3R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM3R = -1;
-        [DataField("MeasurementPM4R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM4R = -1;
-        [DataField("MeasurementPM5R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM5R = -1;
-        [DataField("MeasurementPM6R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPM6R = -1;
-        [DataField("MeasurementAN1L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN1L = -1;
-        [DataField("MeasurementAN2L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN2L = -1;
-        [DataField("MeasurementAN3L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN3L = -1;
-        [DataField("MeasurementAN4L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN4L = -1;
-        [DataField("MeasurementAN5L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN5L = -1;
-        [DataField("MeasurementAN6L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN6L = -1;
-        [DataField("MeasurementAN1R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN1R = -1;
-        [DataField("MeasurementAN2R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN2R = -1;
-        [DataField("MeasurementAN3R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN3R = -1;
-        [DataField("MeasurementAN4R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN4R = -1;
-        [DataField("MeasurementAN5R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN5R = -1;
-        [DataField("MeasurementAN6R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementAN6R = -1;
-        [DataField("MeasurementPL1L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL1L = -1;
-        [DataField("MeasurementPL2L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL2L = -1;
-        [DataField("MeasurementPL3L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL3L = -1;
-        [DataField("MeasurementPL4L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL4L = -1;
-        [DataField("MeasurementPL5L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL5L = -1;
-        [DataField("MeasurementPL6L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL6L = -1;
-        [DataField("MeasurementPL1R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL1R = -1;
-        [DataField("MeasurementPL2R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL2R = -1;
-        [DataField("MeasurementPL3R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL3R = -1;
-        [DataField("MeasurementPL4R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL4R = -1;
-        [DataField("MeasurementPL5R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL5R = -1;
-        [DataField("MeasurementPL6R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementPL6R = -1;
-        [DataField("MeasurementME1L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME1L = -1;
-        [DataField("MeasurementME2L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME2L = -1;
-        [DataField("MeasurementME3L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME3L = -1;
-        [DataField("MeasurementME4L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME4L = -1;
-        [DataField("MeasurementME5L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME5L = -1;
-        [DataField("MeasurementME6L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME6L = -1;
-        [DataField("MeasurementME1R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME1R = -1;
-        [DataField("MeasurementME2R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME2R = -1;
-        [DataField("MeasurementME3R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME3R = -1;
-        [DataField("MeasurementME4R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME4R = -1;
-        [DataField("MeasurementME5R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME5R = -1;
-        [DataField("MeasurementME6R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementME6R = -1;
-        [DataField("MeasurementSL1L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL1L = -1;
-        [DataField("MeasurementSL2L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL2L = -1;
-        [DataField("MeasurementSL3L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL3L = -1;
-        [DataField("MeasurementSL4L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL4L = -1;
-        [DataField("MeasurementSL5L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL5L = -1;
-        [DataField("MeasurementSL6L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL6L = -1;
-        [DataField("MeasurementSL1R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL1R = -1;
-        [DataField("MeasurementSL2R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL2R = -1;
-        [DataField("MeasurementSL3R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL3R = -1;
-        [DataField("MeasurementSL4R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL4R = -1;
-        [DataField("MeasurementSL5R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL5R = -1;
-        [DataField("MeasurementSL6R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementSL6R = -1;
-        [DataField("MeasurementIL1L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL1L = -1;
-        [DataField("MeasurementIL2L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL2L = -1;
-        [DataField("MeasurementIL3L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL3L = -1;
-        [DataField("MeasurementIL4L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL4L = -1;
-        [DataField("MeasurementIL5L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL5L = -1;
-        [DataField("MeasurementIL6L", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL6L = -1;
-        [DataField("MeasurementIL1R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL1R = -1;
-        [DataField("MeasurementIL2R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL2R = -1;
-        [DataField("MeasurementIL3R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL3R = -1;
-        [DataField("MeasurementIL4R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL4R = -1;
-        [DataField("MeasurementIL5R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL5R = -1;
-        [DataField("MeasurementIL6R", false, DataFieldTypes.TYPE_DOUBLE)] public double MeasurementIL6R = -1;
+        [DataField("MeasurementPM1L", false, DataFieldTypes.Double)] public double MeasurementPM1L = -1;
+        [DataField("MeasurementPM2L", false, DataFieldTypes.Double)] public double MeasurementPM2L = -1;
+        [DataField("MeasurementPM3L", false, DataFieldTypes.Double)] public double MeasurementPM3L = -1;
+        [DataField("MeasurementPM4L", false, DataFieldTypes.Double)] public double MeasurementPM4L = -1;
+        [DataField("MeasurementPM5L", false, DataFieldTypes.Double)] public double MeasurementPM5L = -1;
+        [DataField("MeasurementPM6L", false, DataFieldTypes.Double)] public double MeasurementPM6L = -1;
+        [DataField("MeasurementPM1R", false, DataFieldTypes.Double)] public double MeasurementPM1R = -1;
+        [DataField("MeasurementPM2R", false, DataFieldTypes.Double)] public double MeasurementPM2R = -1;
+        [DataField("MeasurementPM3R", false, DataFieldTypes.Double)] public double MeasurementPM3R = -1;
+        [DataField("MeasurementPM4R", false, DataFieldTypes.Double)] public double MeasurementPM4R = -1;
+        [DataField("MeasurementPM5R", false, DataFieldTypes.Double)] public double MeasurementPM5R = -1;
+        [DataField("MeasurementPM6R", false, DataFieldTypes.Double)] public double MeasurementPM6R = -1;
+        [DataField("MeasurementAN1L", false, DataFieldTypes.Double)] public double MeasurementAN1L = -1;
+        [DataField("MeasurementAN2L", false, DataFieldTypes.Double)] public double MeasurementAN2L = -1;
+        [DataField("MeasurementAN3L", false, DataFieldTypes.Double)] public double MeasurementAN3L = -1;
+        [DataField("MeasurementAN4L", false, DataFieldTypes.Double)] public double MeasurementAN4L = -1;
+        [DataField("MeasurementAN5L", false, DataFieldTypes.Double)] public double MeasurementAN5L = -1;
+        [DataField("MeasurementAN6L", false, DataFieldTypes.Double)] public double MeasurementAN6L = -1;
+        [DataField("MeasurementAN1R", false, DataFieldTypes.Double)] public double MeasurementAN1R = -1;
+        [DataField("MeasurementAN2R", false, DataFieldTypes.Double)] public double MeasurementAN2R = -1;
+        [DataField("MeasurementAN3R", false, DataFieldTypes.Double)] public double MeasurementAN3R = -1;
+        [DataField("MeasurementAN4R", false, DataFieldTypes.Double)] public double MeasurementAN4R = -1;
+        [DataField("MeasurementAN5R", false, DataFieldTypes.Double)] public double MeasurementAN5R = -1;
+        [DataField("MeasurementAN6R", false, DataFieldTypes.Double)] public double MeasurementAN6R = -1;
+        [DataField("MeasurementPL1L", false, DataFieldTypes.Double)] public double MeasurementPL1L = -1;
+        [DataField("MeasurementPL2L", false, DataFieldTypes.Double)] public double MeasurementPL2L = -1;
+        [DataField("MeasurementPL3L", false, DataFieldTypes.Double)] public double MeasurementPL3L = -1;
+        [DataField("MeasurementPL4L", false, DataFieldTypes.Double)] public double MeasurementPL4L = -1;
+        [DataField("MeasurementPL5L", false, DataFieldTypes.Double)] public double MeasurementPL5L = -1;
+        [DataField("MeasurementPL6L", false, DataFieldTypes.Double)] public double MeasurementPL6L = -1;
+        [DataField("MeasurementPL1R", false, DataFieldTypes.Double)] public double MeasurementPL1R = -1;
+        [DataField("MeasurementPL2R", false, DataFieldTypes.Double)] public double MeasurementPL2R = -1;
+        [DataField("MeasurementPL3R", false, DataFieldTypes.Double)] public double MeasurementPL3R = -1;
+        [DataField("MeasurementPL4R", false, DataFieldTypes.Double)] public double MeasurementPL4R = -1;
+        [DataField("MeasurementPL5R", false, DataFieldTypes.Double)] public double MeasurementPL5R = -1;
+        [DataField("MeasurementPL6R", false, DataFieldTypes.Double)] public double MeasurementPL6R = -1;
+        [DataField("MeasurementME1L", false, DataFieldTypes.Double)] public double MeasurementME1L = -1;
+        [DataField("MeasurementME2L", false, DataFieldTypes.Double)] public double MeasurementME2L = -1;
+        [DataField("MeasurementME3L", false, DataFieldTypes.Double)] public double MeasurementME3L = -1;
+        [DataField("MeasurementME4L", false, DataFieldTypes.Double)] public double MeasurementME4L = -1;
+        [DataField("MeasurementME5L", false, DataFieldTypes.Double)] public double MeasurementME5L = -1;
+        [DataField("MeasurementME6L", false, DataFieldTypes.Double)] public double MeasurementME6L = -1;
+        [DataField("MeasurementME1R", false, DataFieldTypes.Double)] public double MeasurementME1R = -1;
+        [DataField("MeasurementME2R", false, DataFieldTypes.Double)] public double MeasurementME2R = -1;
+        [DataField("MeasurementME3R", false, DataFieldTypes.Double)] public double MeasurementME3R = -1;
+        [DataField("MeasurementME4R", false, DataFieldTypes.Double)] public double MeasurementME4R = -1;
+        [DataField("MeasurementME5R", false, DataFieldTypes.Double)] public double MeasurementME5R = -1;
+        [DataField("MeasurementME6R", false, DataFieldTypes.Double)] public double MeasurementME6R = -1;
+        [DataField("MeasurementSL1L", false, DataFieldTypes.Double)] public double MeasurementSL1L = -1;
+        [DataField("MeasurementSL2L", false, DataFieldTypes.Double)] public double MeasurementSL2L = -1;
+        [DataField("MeasurementSL3L", false, DataFieldTypes.Double)] public double MeasurementSL3L = -1;
+        [DataField("MeasurementSL4L", false, DataFieldTypes.Double)] public double MeasurementSL4L = -1;
+        [DataField("MeasurementSL5L", false, DataFieldTypes.Double)] public double MeasurementSL5L = -1;
+        [DataField("MeasurementSL6L", false, DataFieldTypes.Double)] public double MeasurementSL6L = -1;
+        [DataField("MeasurementSL1R", false, DataFieldTypes.Double)] public double MeasurementSL1R = -1;
+        [DataField("MeasurementSL2R", false, DataFieldTypes.Double)] public double MeasurementSL2R = -1;
+        [DataField("MeasurementSL3R", false, DataFieldTypes.Double)] public double MeasurementSL3R = -1;
+        [DataField("MeasurementSL4R", false, DataFieldTypes.Double)] public double MeasurementSL4R = -1;
+        [DataField("MeasurementSL5R", false, DataFieldTypes.Double)] public double MeasurementSL5R = -1;
+        [DataField("MeasurementSL6R", false, DataFieldTypes.Double)] public double MeasurementSL6R = -1;
+        [DataField("MeasurementIL1L", false, DataFieldTypes.Double)] public double MeasurementIL1L = -1;
+        [DataField("MeasurementIL2L", false, DataFieldTypes.Double)] public double MeasurementIL2L = -1;
+        [DataField("MeasurementIL3L", false, DataFieldTypes.Double)] public double MeasurementIL3L = -1;
+        [DataField("MeasurementIL4L", false, DataFieldTypes.Double)] public double MeasurementIL4L = -1;
+        [DataField("MeasurementIL5L", false, DataFieldTypes.Double)] public double MeasurementIL5L = -1;
+        [DataField("MeasurementIL6L", false, DataFieldTypes.Double)] public double MeasurementIL6L = -1;
+        [DataField("MeasurementIL1R", false, DataFieldTypes.Double)] public double MeasurementIL1R = -1;
+        [DataField("MeasurementIL2R", false, DataFieldTypes.Double)] public double MeasurementIL2R = -1;
+        [DataField("MeasurementIL3R", false, DataFieldTypes.Double)] public double MeasurementIL3R = -1;
+        [DataField("MeasurementIL4R", false, DataFieldTypes.Double)] public double MeasurementIL4R = -1;
+        [DataField("MeasurementIL5R", false, DataFieldTypes.Double)] public double MeasurementIL5R = -1;
+        [DataField("MeasurementIL6R", false, DataFieldTypes.Double)] public double MeasurementIL6R = -1;
 
         /// <summary>
         /// Builds the report element for one test and adds the rating-scale images to the shared
@@ -447,7 +447,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
 
         protected ScaleType GetScaleType()
         {
-            return ScaleType.BalanceTest;
+            return ScaleType.RedYellowGreen;
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using EvmeVio.GUI.Controls.Modules;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EvmeVio.Application.Settings;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Localization;
 

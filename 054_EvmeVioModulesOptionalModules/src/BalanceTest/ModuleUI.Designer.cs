@@ -2016,7 +2016,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this._scaleControlSuperiorLateral.Name = "_scaleControlSuperiorLateral";
             this._scaleControlSuperiorLateral.Render1stValue = true;
             this._scaleControlSuperiorLateral.Render2ndValue = false;
-            this._scaleControlSuperiorLateral.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.OffsetScale;
+            this._scaleControlSuperiorLateral.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
             this._scaleControlSuperiorLateral.Size = new System.Drawing.Size(303, 21);
             this._scaleControlSuperiorLateral.TabIndex = 162;
             this._scaleControlSuperiorLateral.Value1st = -1;
@@ -2095,7 +2095,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this._scaleControlPosteroMedial.Name = "_scaleControlPosteroMedial";
             this._scaleControlPosteroMedial.Render1stValue = true;
             this._scaleControlPosteroMedial.Render2ndValue = false;
-            this._scaleControlPosteroMedial.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.OffsetScale;
+            this._scaleControlPosteroMedial.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
             this._scaleControlPosteroMedial.Size = new System.Drawing.Size(303, 21);
             this._scaleControlPosteroMedial.TabIndex = 156;
             this._scaleControlPosteroMedial.Value1st = -1;
@@ -2207,7 +2207,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this._scaleControlPosteroLateral.Name = "_scaleControlPosteroLateral";
             this._scaleControlPosteroLateral.Render1stValue = true;
             this._scaleControlPosteroLateral.Render2ndValue = false;
-            this._scaleControlPosteroLateral.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.OffsetScale;
+            this._scaleControlPosteroLateral.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
             this._scaleControlPosteroLateral.Size = new System.Drawing.Size(303, 21);
             this._scaleControlPosteroLateral.TabIndex = 146;
             this._scaleControlPosteroLateral.Value1st = -1;
@@ -2253,7 +2253,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this._scaleControlAnterior.Name = "_scaleControlAnterior";
             this._scaleControlAnterior.Render1stValue = true;
             this._scaleControlAnterior.Render2ndValue = false;
-            this._scaleControlAnterior.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.OffsetScale;
+            this._scaleControlAnterior.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
             this._scaleControlAnterior.Size = new System.Drawing.Size(303, 21);
             this._scaleControlAnterior.TabIndex = 144;
             this._scaleControlAnterior.Value1st = -1;
@@ -2443,7 +2443,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this._scaleControlBeinlange.Name = "_scaleControlBeinlange";
             this._scaleControlBeinlange.Render1stValue = true;
             this._scaleControlBeinlange.Render2ndValue = false;
-            this._scaleControlBeinlange.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.OffsetScale;
+            this._scaleControlBeinlange.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
             this._scaleControlBeinlange.Size = new System.Drawing.Size(303, 21);
             this._scaleControlBeinlange.TabIndex = 41;
             this._scaleControlBeinlange.Value1st = -1;
@@ -2489,7 +2489,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this._scaleControlInferiorLateral.Name = "_scaleControlInferiorLateral";
             this._scaleControlInferiorLateral.Render1stValue = true;
             this._scaleControlInferiorLateral.Render2ndValue = false;
-            this._scaleControlInferiorLateral.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.OffsetScale;
+            this._scaleControlInferiorLateral.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
             this._scaleControlInferiorLateral.Size = new System.Drawing.Size(303, 21);
             this._scaleControlInferiorLateral.TabIndex = 38;
             this._scaleControlInferiorLateral.Value1st = -1;
@@ -2535,7 +2535,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this._scaleControlMedial.Name = "_scaleControlMedial";
             this._scaleControlMedial.Render1stValue = true;
             this._scaleControlMedial.Render2ndValue = false;
-            this._scaleControlMedial.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.OffsetScale;
+            this._scaleControlMedial.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
             this._scaleControlMedial.Size = new System.Drawing.Size(303, 21);
             this._scaleControlMedial.TabIndex = 32;
             this._scaleControlMedial.Value1st = -1;
@@ -2581,7 +2581,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this._scaleControlArmlaenge.Name = "_scaleControlArmlaenge";
             this._scaleControlArmlaenge.Render1stValue = true;
             this._scaleControlArmlaenge.Render2ndValue = false;
-            this._scaleControlArmlaenge.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.OffsetScale;
+            this._scaleControlArmlaenge.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
             this._scaleControlArmlaenge.Size = new System.Drawing.Size(303, 21);
             this._scaleControlArmlaenge.TabIndex = 29;
             this._scaleControlArmlaenge.Value1st = -1;

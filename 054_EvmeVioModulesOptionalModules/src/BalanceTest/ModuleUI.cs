@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using EvmeVio.Localization;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.GUI.Controls.DataGridViews;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.GUI.Style;
@@ -473,7 +472,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
         {
             // Red and "l" are the defaults for a one-sided result. Only the Equal case recolours
             // them green.
-            badSideIndicatorLeft.ForeColor = badSideIndicatorRight.ForeColor = EvmeVioColors.ScaleRed.GetColor();
+            badSideIndicatorLeft.ForeColor = badSideIndicatorRight.ForeColor = GUITools.GetColor(EvmeVioColors.ScaleRed);
             badSideIndicatorLeft.Text = badSideIndicatorRight.Text = "l";
 
             switch (badSide)
@@ -490,7 +489,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
                 case BadSide.Equal:
                     badSideIndicatorLeft.Text = badSideIndicatorRight.Text = "l";
                     badSideIndicatorLeft.Visible = badSideIndicatorRight.Visible = true;
-                    badSideIndicatorLeft.ForeColor = badSideIndicatorRight.ForeColor = EvmeVioColors.ScaleGreen.GetColor();
+                    badSideIndicatorLeft.ForeColor = badSideIndicatorRight.ForeColor = GUITools.GetColor(EvmeVioColors.ScaleGreen);
                     break;
                 // Any other BadSide value hides both markers, so no side is flagged when no
                 // comparison exists.

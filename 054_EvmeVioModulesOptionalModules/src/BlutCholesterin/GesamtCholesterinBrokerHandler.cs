@@ -1,6 +1,5 @@
 using EvmeVio.Modules.OptionalModules.KleinesBlutbild;
 using EvmeVio.Application.Broker;
-using EvmeVio.Modules.OptionalModules.KleinesBlutbild.RiscAnamnesis.Questions;
 using EvmeVio.Application;
 
 namespace EvmeVio.Modules.OptionalModules.BlutCholesterin

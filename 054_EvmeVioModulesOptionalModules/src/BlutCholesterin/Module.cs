@@ -3,8 +3,6 @@ using EvmeVio.Application.Modules;
 using EvmeVio.Application.Broker;
 using EvmeVio.GUI.Style.Charts;
 using EvmeVio.Modules.OptionalModules.KleinesBlutbild;
-using EvmeVio.Modules.OptionalModules.KleinesBlutbild.RiscAnamnesis.Questions;
-using EvmeVio.Modules.RequiredModules.Calculations;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Modules.RequiredModules.Risikofaktoren;
 

@@ -1,8 +1,6 @@
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Modules.OptionalModules.KleinesBlutbild.Resources;
 using EvmeVio.GUI.Style.Charts;
-using EvmeVio.Modules.OptionalModules.KleinesBlutbild.RiscAnamnesis.Scales;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Application.Database.Attributes;
@@ -16,7 +14,7 @@ namespace EvmeVio.Modules.OptionalModules.BlutCholesterin
     {
         protected override ScaleType GetScaleType()
         {
-            return ScaleType.SquareStraight;
+            return ScaleType.GreenYellowRed;
         }
 
         /// <summary>
@@ -45,7 +43,7 @@ namespace EvmeVio.Modules.OptionalModules.BlutCholesterin
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.SquareStraight);
+            return new ScaleRenderer(ScaleType.GreenYellowRed);
         }
     }
 }

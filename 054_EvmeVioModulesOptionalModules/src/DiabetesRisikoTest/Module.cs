@@ -93,63 +93,63 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
         #region Public Fields
 
         [DataField("PunkteAlter", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Alter = -1;
 
         [DataField("PunkteBewegung", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Bewegung = -1;
 
         [DataField("PunkteBluthochdruck", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Bluthochdruck = -1;
 
         [DataField("PunkteDiabetesEltern", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int DiabetesEltern = -1;
 
         [DataField("PunkteDiabetesGeschwister", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int DiabetesGeschwister = -1;
 
         [DataField("PunkteFleischkonsum", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Fleischkonsum = -1;
 
         [DataField("PunkteKaffee", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Kaffee = -1;
 
         [DataField("PunkteKoerpergroesse", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Koerpergroesse = -1;
 
         [DataField("PunkteGesamt", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Punkte = -1;
 
         [DataField("PunkteRauchen", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Rauchen = -1;
 
         [DataField("PunkteTaillenumfang", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Taillenumfang = -1;
 
         [DataField("PunkteVollkornverzehr", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Vollkornverzehr = -1;
 
         [DataField("HasDiabetes", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int HasDiabetes;
 
         [DataField("NoEvaluation", false,
-            Application.Database.DataFieldTypes.Bool)]
+            Application.Database.DataFieldTypes.Boolean)]
         public bool NoEvaluation;
 
         [DataField("Risiko", false,
-            Application.Database.DataFieldTypes.Int)]
+            Application.Database.DataFieldTypes.Integer)]
         public int Risiko = -1;
 
         #endregion
@@ -160,15 +160,15 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
 
         #region Public properties
 
-        [DataField("Glukose", false, Application.Database.DataFieldTypes.Float)]
+        [DataField("Glukose", false, Application.Database.DataFieldTypes.Double)]
         public double Glukose = -1.0;
 
-        [DataField("GlukoseType", false, Application.Database.DataFieldTypes.Int)]
+        [DataField("GlukoseType", false, Application.Database.DataFieldTypes.Integer)]
         public int GlukoseType = -1;
 
-        [DataField("ScaleIndex", false, Application.Database.DataFieldTypes.Int)]
+        [DataField("ScaleIndex", false, Application.Database.DataFieldTypes.Integer)]
         public int ScaleIndex = -1;
-        [DataField("RisikoIndex", false, Application.Database.DataFieldTypes.Int)]
+        [DataField("RisikoIndex", false, Application.Database.DataFieldTypes.Integer)]
         public int RisikoIndex = -1;
 
         #endregion
@@ -234,7 +234,7 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
                 // The scale is drawn reversed as 3 - RisikoIndex, which maps index 0 to position 3
                 // and index 3 to position 0. ToReportParameter and CreateReportScale use the same
                 // mapping.
-                var scale = new GUI.Controls.ScaleRenderer(Application.Statistics.ScaleType.DiabetesRisiko, 3 - RisikoIndex);
+                var scale = new GUI.Controls.ScaleRenderer(Application.Statistics.ScaleType.DarkredRedYellowGreen, 3 - RisikoIndex);
                 var scaleImage = new System.Drawing.Bitmap(900, 60);
                 var g = System.Drawing.Graphics.FromImage(scaleImage);
                 g.Clear(System.Drawing.Color.White);
@@ -267,7 +267,7 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
 
         public override Application.Statistics.IScale CreateReportScale()
         {
-            return new GUI.Controls.ScaleRenderer(Application.Statistics.ScaleType.DiabetesRisiko, 3 - RisikoIndex);
+            return new GUI.Controls.ScaleRenderer(Application.Statistics.ScaleType.DarkredRedYellowGreen, 3 - RisikoIndex);
         }
 
         /// <summary>

@@ -635,7 +635,7 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
             this._pictureScale.Location = new System.Drawing.Point(322, 42);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DiabetesRisikoScale;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedYellowGreen;
             this._pictureScale.Size = new System.Drawing.Size(314, 21);
             this._pictureScale.TabIndex = 60;
             this._pictureScale.TabStop = false;
@@ -712,7 +712,7 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
             this._scaleRiscIndex.Location = new System.Drawing.Point(148, 81);
             this._scaleRiscIndex.Name = "_scaleRiscIndex";
             this._scaleRiscIndex.RenderValue = true;
-            this._scaleRiscIndex.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DiabetesRiskClinicalScale;
+            this._scaleRiscIndex.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedYellowGreen;
             this._scaleRiscIndex.Size = new System.Drawing.Size(338, 21);
             this._scaleRiscIndex.TabIndex = 72;
             this._scaleRiscIndex.TabStop = false;

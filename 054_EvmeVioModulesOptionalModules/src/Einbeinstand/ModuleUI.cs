@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace EvmeVio.Modules.OptionalModules.Einbeinstand
 {
-    public class ModuleUI : GUI.Controls.Modules.ModuleUIBase
+    public partial class ModuleUI : GUI.Controls.Modules.ModuleUIBase
     {
         /// <summary>
         /// -1 means no level is chosen; it is what CollectData stores when nothing is checked and

@@ -15,7 +15,7 @@ namespace EvmeVio.Modules.OptionalModules.FBA
     [DataTable("FBA")]
     public class ModuleData : AbstractReportModuleData
     {
-        [DataField("Beurteilung", false)]
+        [DataField("Beurteilung", false, Application.Database.DataFieldTypes.Integer)]
         public int Beurteilung = (int)FBALogic.FBAValues.Undefined;
         
         public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)
@@ -37,7 +37,7 @@ namespace EvmeVio.Modules.OptionalModules.FBA
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Bool);
+            return new ScaleRenderer(ScaleType.RedYellowGreenDarkgreen);
         }
 
         protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc, Dictionary<string, Image> images)
@@ -53,7 +53,7 @@ namespace EvmeVio.Modules.OptionalModules.FBA
                 string id = "FBA.image." + DBId;
                 data.SetAttribute("scale", id);
 
-                ScaleRenderer r = new ScaleRenderer(ScaleType.Bool, Beurteilung);
+                ScaleRenderer r = new ScaleRenderer(ScaleType.RedYellowGreenDarkgreen, Beurteilung);
                 Image image = new Bitmap(900, 60);
                 Graphics graph = Graphics.FromImage(image);
                 graph.Clear(Color.White);

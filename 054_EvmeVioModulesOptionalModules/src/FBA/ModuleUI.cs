@@ -37,7 +37,7 @@ namespace EvmeVio.Modules.OptionalModules.FBA
             // The designer sets the Einbeinstand scale type; it is switched to FBA here, before
             // base.OnLoad runs.
             this._pictureScaleFBA.Animate = true;
-            this._pictureScaleFBA.ScaleStructureType = ScaleType.FBA;
+            this._pictureScaleFBA.ScaleStructureType = ScaleType.RedYellowGreenDarkgreen;
 
             this._rbKnie.Text = GlobalizationManager.Instance.GetUIString(this.GetType(), "rbKnie");
             this._rbUnterschenkel.Text = GlobalizationManager.Instance.GetUIString(this.GetType(), "rbUnterschenkel");
@@ -350,7 +350,7 @@ namespace EvmeVio.Modules.OptionalModules.FBA
             this._pictureScaleFBA.Location = new System.Drawing.Point(325, 169);
             this._pictureScaleFBA.Name = "_pictureScaleFBA";
             this._pictureScaleFBA.RenderValue = true;
-            this._pictureScaleFBA.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Einbeinstand;
+            this._pictureScaleFBA.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenDarkgreen;
             this._pictureScaleFBA.Size = new System.Drawing.Size(273, 21);
             this._pictureScaleFBA.TabIndex = 74;
             this._pictureScaleFBA.TabStop = false;

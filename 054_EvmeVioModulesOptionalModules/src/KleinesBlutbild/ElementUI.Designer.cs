@@ -116,7 +116,7 @@ namespace EvmeVio.Modules.OptionalModules.KleinesBlutbild {
           this._pictureScale.Location = new System.Drawing.Point(432, 8);
           this._pictureScale.Name = "_pictureScale";
           this._pictureScale.RenderValue = true;
-          this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Reverse;
+          this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.GreenYellowRed;
           this._pictureScale.Size = new System.Drawing.Size(197, 21);
           this._pictureScale.TabIndex = 64;
           this._pictureScale.TabStop = false;

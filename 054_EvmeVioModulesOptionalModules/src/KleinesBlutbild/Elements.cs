@@ -58,7 +58,7 @@ namespace EvmeVio.Modules.OptionalModules.KleinesBlutbild {
     /// and 0.
     /// </summary>
     [XmlAttribute("scaleType")]
-    public ScaleType ScaleType = ScaleType.Reverse;
+    public ScaleType ScaleType = ScaleType.GreenYellowRed;
   }
   public class BlutbildElement {
     [XmlAttribute("id")]

@@ -1,17 +1,7 @@
 using System.Collections.Generic;
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.Diagnostic.Database;
-using EvmeVio.Application.Diagnostic.FileSystem;
-using EvmeVio.Application.Diagnostic.Lifecycle;
-using EvmeVio.Application.Diagnostic.Lifecycle.Batch;
-using EvmeVio.Application.Diagnostic.Lifecycle.Document;
-using EvmeVio.Application.Diagnostic.Lifecycle.Document.Report;
-using EvmeVio.Application.Diagnostic.Lifecycle.Model;
-using EvmeVio.Application.Diagnostic.Lifecycle.Offline;
 using EvmeVio.Application.Modules;
-using EvmeVio.Model;
 using EvmeVio.Application;
-using EvmeVio.Application.Localization;
 using EvmeVio.Application.Statistics;
 
 namespace EvmeVio.Modules.OptionalModules.KleinesBlutbild {

@@ -20,21 +20,21 @@ namespace EvmeVio.Modules.OptionalModules.KleinesBlutbild
     [DataTable("KleinesBlutbild")]
     public class ModuleData : AbstractReportModuleData
     {
-        [DataField("TestId", false, DataFieldTypes.String, 255)]
+        [DataField("TestId", false, DataFieldTypes.VarChar, 255)]
         public string TestId = "";
 
         [DataField("EnteredValue", false, DataFieldTypes.Double)]
         public double Value = -1;
 
-        [DataField("ScaleValue", false)]
+        [DataField("ScaleValue", false, DataFieldTypes.Integer)]
         public int ScaleValue = -1;
 
-        [DataField("CurrentUnit", false)]
+        [DataField("CurrentUnit", false, DataFieldTypes.Integer)]
         public int CurrentUnit = 1;
 
         protected virtual ScaleType GetScaleType()
         {
-            return ScaleType.SimpleNormScale;
+            return ScaleType.RedGreenRed;
         }
 
         protected virtual Size GetScaleSize()

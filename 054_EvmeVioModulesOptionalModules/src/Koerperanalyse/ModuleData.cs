@@ -61,7 +61,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
         /// This is the raw integer behind VisceralFatType. It decides which rating table
         /// GetScaleValueVisceralFat applies to VisceralFat.
         /// </summary>
-        [DataField("VisceralFatType", false, DataFieldTypes.Int)]
+        [DataField("VisceralFatType", false, DataFieldTypes.Integer)]
         public int visceralFatType;
 
         [DataField("TrunkFatMass", false, DataFieldTypes.Double)]
@@ -409,7 +409,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
         }
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Koerperanalyse);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreen);
         }
         /// <summary>
         /// With no parameters this returns the boxed int 0, not a double. Otherwise every Parameter
@@ -671,7 +671,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
 
             // visceral fat scale
             var vfLeveltype = GetScaleValueVisceralFat(VisceralFat, VisceralFatType);
-            var scaleVF = CreateScale(ScaleType.VisceralFat, vfLeveltype);
+            var scaleVF = CreateScale(ScaleType.GreenYellowRed, vfLeveltype);
             images.Add(scaleVFName, scaleVF);
             return node;
         }
@@ -703,7 +703,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
             // Zeigerposition und Skala
             var scaleValue = GetScaleValuePhaseAngle(phaseAngleFreq, phaseAngleSource, longestPhaseAngleValue);
 
-            Image phaseAngleScaleImage = CreateScale(ScaleType.PhaseAngle, scaleValue);
+            Image phaseAngleScaleImage = CreateScale(ScaleType.DarkredRedOrangeYellowGreen, scaleValue);
             images.Add(phaseAngleScale, phaseAngleScaleImage);
 
             SetValueCheckedAttribute(node, "PHA50LA.Text", PhaseAngle50kHzLeftArm, "0.#");
@@ -739,7 +739,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
             var gender = ModuleBroker.Instance.CurrentCustomer.Gender;
 
             // Every gender other than Male uses the lower female thresholds.
-            if (gender == Genders.Male)
+            if (gender == (int)Customer.GenderType.Male)
             {
                 if (pA < 4.5) return 0;
                 if (pA < 5.4) return 1;
@@ -766,7 +766,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
         private string GetNormValue(int scaleValue)
         {
             var decimalSep = LocalizationProperties.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            if (ModuleBroker.Instance.CurrentCustomer.Gender == Genders.Male)
+            if (ModuleBroker.Instance.CurrentCustomer.Gender == (int)Customer.GenderType.Male)
             {
                 switch (scaleValue)
                 {

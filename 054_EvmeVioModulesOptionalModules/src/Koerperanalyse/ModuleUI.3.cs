@@ -5,27 +5,12 @@ using System.Windows.Forms;
 
 using log4net;
 using EvmeVio.Localization;
-using EvmeVio.GUI.Rtf;
-using EvmeVio.GUI.Template;
-using EvmeVio.GUI.Global;
-using EvmeVio.GUI.TouchControls;
 using EvmeVio.GUI.Controls;
-using EvmeVio.GUI.Controls.Print;
-using EvmeVio.GUI.Controls.Animation;
-using EvmeVio.GUI.Controls.CharViewer;
 using EvmeVio.GUI.Controls.TouchControls;
-using EvmeVio.Modules.Auswertung;
-using EvmeVio.GUI.Controls.ModuleExchangeArgs;
-using EvmeVio.GUI.Controls.Messenger;
-using EvmeVio.Modules.ModuleDataAccess.AccessLayer;
-using EvmeVio.Globals;
 using EvmeVio.GUI.Controls.Modules;
 using System.Drawing.Imaging;
-using EvmeVio.Modules.RequiredModules.KoerperfettData;
-using EvmeVio.GUI.Charts;
 using EvmeVio.Modules.RequiredModules.Koerperdaten;
 using EvmeVio.Modules.RequiredModules.Koerperfett;
-using EvmeVio.GUI.Control;
 using EvmeVio.GUI.Workout;
 using EvmeVio.Application.DataObjects;
 

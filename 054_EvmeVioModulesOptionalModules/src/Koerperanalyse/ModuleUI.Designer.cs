@@ -499,7 +499,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
             this._pictureScaleVisceralFat.Location = new System.Drawing.Point(20, 205);
             this._pictureScaleVisceralFat.Name = "_pictureScaleVisceralFat";
             this._pictureScaleVisceralFat.RenderValue = true;
-            this._pictureScaleVisceralFat.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.CustomScale;
+            this._pictureScaleVisceralFat.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Custom;
             this._pictureScaleVisceralFat.Size = new System.Drawing.Size(290, 21);
             this._pictureScaleVisceralFat.TabIndex = 63;
             this._pictureScaleVisceralFat.TabStop = false;

@@ -4,13 +4,11 @@ using System;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Interfaces.Tanita;
-using EvmeVio.Application.Managers.ImportExport.ReportGenerator;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.GUI.Style.Controls;
-using Proxy = EvmeVio.Application.Managers.ImportExport.ReportGenerator.Proxy;
 
 #endregion
 

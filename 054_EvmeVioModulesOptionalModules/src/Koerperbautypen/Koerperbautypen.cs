@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.Model;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Application.Statistics;
 using System.Drawing;
@@ -11,7 +10,6 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Globalization;
 using System.Xml;
 using log4net;
-using EvmeVio.GUI.Outout.Pdf;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.BodyView;
@@ -209,19 +207,19 @@ namespace EvmeVio.Modules.OptionalModules.Koerperbautypen
 
         #region Fields
 
-        [DataField("Type", false, DataFieldTypes.Int)]
+        [DataField("Type", false, DataFieldTypes.Integer)]
         public int Type = -1;
 
-        [DataField("TypeString", false, DataFieldTypes.String, 200)]
+        [DataField("TypeString", false, DataFieldTypes.VarChar, 200)]
         public string TypeString = "";
 
-        [DataField("Ekto", false, DataFieldTypes.Int)]
+        [DataField("Ekto", false, DataFieldTypes.Integer)]
         public int Ekto = 0;
 
-        [DataField("Meso", false, DataFieldTypes.Int)]
+        [DataField("Meso", false, DataFieldTypes.Integer)]
         public int Meso = 0;
 
-        [DataField("Endo", false, DataFieldTypes.Int)]
+        [DataField("Endo", false, DataFieldTypes.Integer)]
         public int Endo = 0;
 
         #endregion

@@ -1,17 +1,14 @@
 using System.Windows.Forms;
-using System.Data;
 
 using log4net;
 
 using EvmeVio.Application;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.Licensing;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.Application.Statistics;
-using EvmeVio.GUI.Outout;
 
 namespace EvmeVio.Modules.OptionalModules.LiegestuetzTest
 {
@@ -47,7 +44,7 @@ namespace EvmeVio.Modules.OptionalModules.LiegestuetzTest
     {
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Kondition);
+            return new ScaleRenderer(ScaleType.RedYellowGreen);
         }
     }
 

@@ -8,7 +8,6 @@ using EvmeVio.GUI.Controls.Modules;
 using System.Xml;
 using System.ComponentModel;
 using EvmeVio.Application.Broker;
-using System.Data;
 
 namespace EvmeVio.Modules.OptionalModules.Maximalkraft
 {

@@ -19,10 +19,10 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
     {
         private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(ModuleUI));
 
-        [DataField("DataValue", true, DataFieldTypes.Float)]
+        [DataField("DataValue", true, DataFieldTypes.Double)]
         public double DataValue;
 
-        [DataField("ModuleId", true, DataFieldTypes.String, 100)]
+        [DataField("ModuleId", true, DataFieldTypes.VarChar, 100)]
         [DataFieldIndex(false)]
         public string ModuleId = null;
 
@@ -36,7 +36,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
             UserModuleContentConfiguration config = ((Module)module).Configuration;
 
             string unit;
-            if (config.UIConfiguration.ValueType == UserModuleValueType.Custom)
+            if (config.UIConfiguration.ValueType == UserModuleValueType.Scale10)
             {
                 unit = "%";
                 // Custom values are percentages where 0 means no result, so this overrides the
@@ -46,7 +46,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
                 element.SetAttribute("scale", scaleId);
                 // In Custom mode the percentage is mapped to a scale step by tens, e.g. 73 gives 7
                 // - 1 = 6; values below 10 give -1.
-                ScaleRenderer scale = new ScaleRenderer(ScaleType.SimpleTestV2, (int)this.DataValue / 10 - 1);
+                ScaleRenderer scale = new ScaleRenderer(ScaleType.Colored100PercentScale, (int)this.DataValue / 10 - 1);
                 Image imageScale = new Bitmap(900, 60);
                 Graphics gr = Graphics.FromImage(imageScale);
                 gr.Clear(Color.White);
@@ -109,7 +109,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
                                     }
                                     // In Custom mode a stored 0 means no result and is kept out of
                                     // the diagram.
-                                    if (valueType != UserModuleValueType.Custom || data.DataValue != 0)
+                                    if (valueType != UserModuleValueType.Scale10 || data.DataValue != 0)
                                     {
                                         loadedValues.Add(new KeyValuePair<DateTime, double>(theDate, data.DataValue));
                                     }
@@ -158,7 +158,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
                 // -1 means no rating, used when the module configuration can no longer be found.
                 return -1;
             }
-            if (config.UIConfiguration.ValueType == UserModuleValueType.Custom)
+            if (config.UIConfiguration.ValueType == UserModuleValueType.Scale10)
             {
                 // Custom values are returned as their truncated percentage instead of a
                 // Lower/Middle/Upper rating.
@@ -203,7 +203,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.LowHigh);
+            return new ScaleRenderer(ScaleType.RedYellowGreen);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)

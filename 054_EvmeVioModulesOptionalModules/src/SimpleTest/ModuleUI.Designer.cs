@@ -243,7 +243,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
             this._scale.Location = new System.Drawing.Point(0, 30);
             this._scale.Name = "_scale";
             this._scale.RenderValue = true;
-            this._scale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Own;
+            this._scale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Custom;
             this._scale.Size = new System.Drawing.Size(370, 23);
             this._scale.TabIndex = 0;
             this._scale.Value = -1;

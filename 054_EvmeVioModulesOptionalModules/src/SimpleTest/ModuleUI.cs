@@ -62,7 +62,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
             switch (config.ValueType)
             {
                 case UserModuleValueType.Integer:
-                case UserModuleValueType.Float:
+                case UserModuleValueType.Double:
                     this._panelData.Visible = true;
                     this._panelScale.Visible = false;
                     this._validator = new ValueValidator
@@ -75,13 +75,13 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
 
                     break;
 
-                case UserModuleValueType.Scale:
+                case UserModuleValueType.Scale10:
                     this._panelData.Visible = false;
                     this._panelScale.Visible = true;
                     // Scale results are stored as percentages (10..100), so the unit is forced to
                     // "%" for the diagram and the printout.
                     this._config.Unit = "%";
-                    this._scale.ScaleStructureType = ScaleType.Own;
+                    this._scale.ScaleStructureType = ScaleType.Custom;
                     break;
             }
         }
@@ -159,7 +159,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
         {
             switch (this._config.ValueType)
             {
-                case UserModuleValueType.Scale:
+                case UserModuleValueType.Scale10:
                     this._scale.Value = ((int)value / 10) - 1;
                     this._rb10_0.Checked = this._scale.Value == 0;
                     this._rb10_1.Checked = this._scale.Value == 1;
@@ -177,7 +177,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
                     break;
 
                 case UserModuleValueType.Integer:
-                case UserModuleValueType.Float:
+                case UserModuleValueType.Double:
                     // Wert hineinschreiben
                     if (value == double.MinValue)
                     {
@@ -256,13 +256,13 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
         {
             switch (this._config.ValueType)
             {
-                case UserModuleValueType.Scale:
+                case UserModuleValueType.Scale10:
                     // Inverse of the load mapping: position 6 stores (6 + 1) * 10 = 70. With no
                     // position chosen (-1) this stores 0.
                     return ((this._scale.Value + 1) * 10);
 
                 case UserModuleValueType.Integer:
-                case UserModuleValueType.Float:
+                case UserModuleValueType.Double:
 
                     if (this._validator != null)
                     {

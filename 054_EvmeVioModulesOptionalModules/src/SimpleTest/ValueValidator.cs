@@ -39,7 +39,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
                     return false;
                 }
 
-                if (this.ValueType == UserModuleValueType.Float)
+                if (this.ValueType == UserModuleValueType.Double)
                 {
                     return true;
                 }

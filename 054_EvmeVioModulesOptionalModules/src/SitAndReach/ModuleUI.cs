@@ -18,7 +18,7 @@ namespace EvmeVio.Modules.OptionalModules.SitAndReach
         protected override void OnLoad( EventArgs e )
         {
             _pictureScaleFBA.Animate = true;
-            _pictureScaleFBA.ScaleStructureType = Application.Statistics.ScaleType.SingleBlock;
+            _pictureScaleFBA.ScaleStructureType = Application.Statistics.ScaleType.DarkredRedOrangeYellowGreenDarkgreenDarkDarkgreen;
 
             _labelBeurteilung.Text = Application.Globalization.GlobalizationManager.Instance.GetUIString( GetType(), "beurteilung" );
             _lSARUnit.Text = Application.Globalization.GlobalizationManager.Instance.GetUIString( GetType(), "unit" );
@@ -320,7 +320,7 @@ namespace EvmeVio.Modules.OptionalModules.SitAndReach
             this._pictureScaleFBA.Location = new System.Drawing.Point(325, 92);
             this._pictureScaleFBA.Name = "_pictureScaleFBA";
             this._pictureScaleFBA.RenderValue = true;
-            this._pictureScaleFBA.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.SingleBlock;
+            this._pictureScaleFBA.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreenDarkgreenDarkDarkgreen;
             this._pictureScaleFBA.Size = new System.Drawing.Size(273, 21);
             this._pictureScaleFBA.TabIndex = 74;
             this._pictureScaleFBA.TabStop = false;

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using EvmeVio.Application.Statistics;
-using EvmeVio.Application.Templates;
 using EvmeVio.GUI.Controls;
 
 namespace EvmeVio.Modules.OptionalModules.SitAndReach
@@ -77,7 +76,7 @@ namespace EvmeVio.Modules.OptionalModules.SitAndReach
         [DataField("SARValue", false, DataFieldTypes.Double)]
         public double SARValue = -100;
 
-        [DataField( "SARScaleValue", false, DataFieldTypes.Int )]
+        [DataField( "SARScaleValue", false, DataFieldTypes.Integer )]
         public int SarScaleValue = -1;
 
         public override IReportParameter ToReportParameter( string providerId, Customer customer, Check relatedCheck )
@@ -96,7 +95,7 @@ namespace EvmeVio.Modules.OptionalModules.SitAndReach
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer( ScaleType.SingleBlock );
+            return new ScaleRenderer( ScaleType.DarkredRedOrangeYellowGreenDarkgreenDarkDarkgreen );
         }
 
         /// <summary>
@@ -131,7 +130,7 @@ namespace EvmeVio.Modules.OptionalModules.SitAndReach
                 // key is already in the dictionary.
                 string keyword = "SAR.image." + DBId;
                 node.SetAttribute( "scale", keyword );
-                ScaleRenderer scaleStructureControl = new ScaleRenderer( ScaleType.SingleBlock , SARLogic.SARScaleValue( SARValue ) );
+                ScaleRenderer scaleStructureControl = new ScaleRenderer( ScaleType.DarkredRedOrangeYellowGreenDarkgreenDarkDarkgreen , SARLogic.SARScaleValue( SARValue ) );
                 Image   scaleImage = new Bitmap( 900, 60 );
                 Graphics ig = Graphics.FromImage( scaleImage );
                 ig.Clear( Color.White );

@@ -10,7 +10,6 @@ using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.Modules.RequiredModules.Risikofaktoren;
 using EvmeVio.Application.Broker;
-using EvmeVio.Application.DataObjects.Enum.Individual;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.Application.Statistics;
 
@@ -917,7 +916,7 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung {
       this._pictureScaleTaille.Location = new System.Drawing.Point(324, 78);
       this._pictureScaleTaille.Name = "_pictureScaleTaille";
       this._pictureScaleTaille.RenderValue = true;
-      this._pictureScaleTaille.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DiabetesRiskTaillenumfang;
+      this._pictureScaleTaille.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.GreenYellowRed;
       this._pictureScaleTaille.Size = new System.Drawing.Size(273, 21);
       this._pictureScaleTaille.TabIndex = 61;
       this._pictureScaleTaille.TabStop = false;
@@ -939,7 +938,7 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung {
       this._pictureScaleWHR.Location = new System.Drawing.Point(324, 150);
       this._pictureScaleWHR.Name = "_pictureScaleWHR";
       this._pictureScaleWHR.RenderValue = true;
-      this._pictureScaleWHR.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DiabetesRiskTaillenumfang;
+      this._pictureScaleWHR.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.GreenYellowRed;
       this._pictureScaleWHR.Size = new System.Drawing.Size(273, 21);
       this._pictureScaleWHR.TabIndex = 62;
       this._pictureScaleWHR.TabStop = false;

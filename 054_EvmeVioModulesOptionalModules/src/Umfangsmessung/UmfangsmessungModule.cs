@@ -284,49 +284,49 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung
     [DataTable("Umfangsmessung")]
     public class ModuleData : AbstractReportModuleData
     {
-        [DataField("Brust", false, DataFieldTypes.DoubleType)]
+        [DataField("Brust", false, DataFieldTypes.Double)]
         public double Brust = -1;
 
-        [DataField("Taille", false, DataFieldTypes.DoubleType)]
+        [DataField("Taille", false, DataFieldTypes.Double)]
         public double Taille = -1;
 
-        [DataField("Huefte", false, DataFieldTypes.DoubleType)]
+        [DataField("Huefte", false, DataFieldTypes.Double)]
         public double Huefte = -1;
 
-        [DataField("WHR", false, DataFieldTypes.DoubleType)]
+        [DataField("WHR", false, DataFieldTypes.Double)]
         public double WHR = -1;
 
-        [DataField("Hals", false, DataFieldTypes.DoubleType)]
+        [DataField("Hals", false, DataFieldTypes.Double)]
         public double Hals = -1;
 
-        [DataField("OberarmL", false, DataFieldTypes.DoubleType)]
+        [DataField("OberarmL", false, DataFieldTypes.Double)]
         public double OberarmL = -1;
 
-        [DataField("OberarmR", false, DataFieldTypes.DoubleType)]
+        [DataField("OberarmR", false, DataFieldTypes.Double)]
         public double OberarmR = -1;
 
-        [DataField("UnterarmL", false, DataFieldTypes.DoubleType)]
+        [DataField("UnterarmL", false, DataFieldTypes.Double)]
         public double UnterarmL = -1;
 
-        [DataField("UnterarmR", false, DataFieldTypes.DoubleType)]
+        [DataField("UnterarmR", false, DataFieldTypes.Double)]
         public double UnterarmR = -1;
 
-        [DataField("OberschenkelL", false, DataFieldTypes.DoubleType)]
+        [DataField("OberschenkelL", false, DataFieldTypes.Double)]
         public double OberschenkelL = -1;
 
-        [DataField("OberschenkelR", false, DataFieldTypes.DoubleType)]
+        [DataField("OberschenkelR", false, DataFieldTypes.Double)]
         public double OberschenkelR = -1;
 
-        [DataField("WadeL", false, DataFieldTypes.DoubleType)]
+        [DataField("WadeL", false, DataFieldTypes.Double)]
         public double WadeL = -1;
 
-        [DataField("WadeR", false, DataFieldTypes.DoubleType)]
+        [DataField("WadeR", false, DataFieldTypes.Double)]
         public double WadeR = -1;
 
-        [DataField("ScaleValueWHR", false, DataFieldTypes.Int32Type)]
+        [DataField("ScaleValueWHR", false, DataFieldTypes.Integer)]
         public int ScaleValueWHR = -1;
 
-        [DataField("ScaleValueTaille", false, DataFieldTypes.Int32Type)]
+        [DataField("ScaleValueTaille", false, DataFieldTypes.Integer)]
         public int ScaleValueTaille = -1;
 
         protected override AbstractModuleData[] ImportOldEvmeVioData(IModule module, EvmeVio.Application.DataObjects.Customer customer, EvmeVio.Application.DataObjects.Check check, XmlNode data)
@@ -383,7 +383,7 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung
             xmlElem.SetAttribute("scaleIdTaille", scaleIdTaille);
 
             // One renderer is reused for both images, with only its value changed between them.
-            var r = new ScaleRenderer(ScaleType.TestuComparisonPercentageScale);
+            var r = new ScaleRenderer(ScaleType.Colored100PercentScale);
             // Each image is added only when its measurement and its rating are both present, so a
             // scaleId attribute can point to an image that was not produced.
             if (WHR > -1)
@@ -439,7 +439,7 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung
 
         public override Application.Statistics.IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.TestuComparisonPercentageScale);
+            return new ScaleRenderer(ScaleType.Colored100PercentScale);
         }
 
         /// <summary>

@@ -74,13 +74,13 @@ namespace EvmeVio.Modules.OptionalModules.ViszeralFett
     [DataTable("ViszeralesFett")]
     public class ModuleData : AbstractModuleData
     {
-        [DataField("ScoreValue", false, DataFieldTypes.Int32Type)]
+        [DataField("ScoreValue", false, DataFieldTypes.Integer)]
         public int ScoreValue = 0;
 
-        [DataField("ScaleValue", false, DataFieldTypes.Int32Type)]
+        [DataField("ScaleValue", false, DataFieldTypes.Integer)]
         public int ScaleValue = 0;
 
-        [DataField("Unit", false, DataFieldTypes.StringType, 10)]
+        [DataField("Unit", false, DataFieldTypes.VarChar, 10)]
         public string Unit = "";
 
         protected override System.Xml.XmlNode AbstractContentAsXmlNode(IModule module, System.Xml.XmlDocument doc, Dictionary<string, Image> images)
@@ -100,7 +100,7 @@ namespace EvmeVio.Modules.OptionalModules.ViszeralFett
                 xmlElem.SetAttribute("scaleId", scaleId);
                 // The rating is worked out again from score and unit here instead of reading the
                 // stored ScaleValue.
-                var r = new ScaleRenderer(ScaleType.FatAmountScale, ViszeralFettCalculator.GetScaleValue(ScoreValue, Unit));
+                var r = new ScaleRenderer(ScaleType.GreenYellowRed, ViszeralFettCalculator.GetScaleValue(ScoreValue, Unit));
                 var img = new Bitmap(900, 60);
                 Graphics gr = Graphics.FromImage(img);
                 gr.Clear(Color.White);
@@ -302,7 +302,7 @@ namespace EvmeVio.Modules.OptionalModules.ViszeralFett
             this._pictureScale.Location = new Point(354, 47);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = ScaleType.TestuComparisonPercentageScale;
+            this._pictureScale.ScaleStructureType = ScaleType.Colored100PercentScale;
             this._pictureScale.Size = new Size(197, 21);
             this._pictureScale.TabIndex = 69;
             this._pictureScale.TabStop = false;

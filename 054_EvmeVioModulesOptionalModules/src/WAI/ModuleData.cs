@@ -4,15 +4,10 @@ using System.Drawing;
 using System.Xml;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.Database.Delegates;
-using EvmeVio.Application.Database.Provider;
-using EvmeVio.Application.Database.Provider.Factories;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
-using EvmeVio.GUI.Assets;
 using EvmeVio.GUI.Controls;
-using EvmeVio.GUI.Dialogs;
 using EvmeVio.Localization;
 using System.Linq;
 using Font=System.Drawing.Font;
@@ -25,64 +20,64 @@ namespace EvmeVio.Modules.OptionalModules.WAI {
   /// </summary>
   [DataTable("WAIAuswertung")]
   public class ModuleData : AbstractReportModuleData, ICloneable {
-    [DataField("ArbeitsanforderungenPhysisch", true, DataFieldTypes.Int)]
+    [DataField("ArbeitsanforderungenPhysisch", true, DataFieldTypes.Integer)]
     public int ArbeitsanforderungenPhysisch = -1;
 
-    [DataField("ArbeitsanforderungenPsychisch", true, DataFieldTypes.Int)]
+    [DataField("ArbeitsanforderungenPsychisch", true, DataFieldTypes.Integer)]
     public int ArbeitsanforderungenPsychisch = -1;
 
-    [DataField("ArbeitsfaehigkeitInZweiJahren", true, DataFieldTypes.Int)]
+    [DataField("ArbeitsfaehigkeitInZweiJahren", true, DataFieldTypes.Integer)]
     public int ArbeitsfaehigkeitInZweiJahren = -1;
 
-    [DataField("Beeintraechtigung", true, DataFieldTypes.Int)]
+    [DataField("Beeintraechtigung", true, DataFieldTypes.Integer)]
     public int Beeintraechtigung = -1;
 
-    [DataField("Dimension1", true, DataFieldTypes.Int)]
+    [DataField("Dimension1", true, DataFieldTypes.Integer)]
     public int Dimension1;
 
-    [DataField("Dimension2", true, DataFieldTypes.Int)]
+    [DataField("Dimension2", true, DataFieldTypes.Integer)]
     public int Dimension2;
 
-    [DataField("Dimension3", true, DataFieldTypes.Int)]
+    [DataField("Dimension3", true, DataFieldTypes.Integer)]
     public int Dimension3;
 
-    [DataField("Dimension4", true, DataFieldTypes.Int)]
+    [DataField("Dimension4", true, DataFieldTypes.Integer)]
     public int Dimension4;
 
-    [DataField("Dimension5", true, DataFieldTypes.Int)]
+    [DataField("Dimension5", true, DataFieldTypes.Integer)]
     public int Dimension5;
 
-    [DataField("Dimension6", true, DataFieldTypes.Int)]
+    [DataField("Dimension6", true, DataFieldTypes.Integer)]
     public int Dimension6;
 
-    [DataField("Dimension7", true, DataFieldTypes.Int)]
+    [DataField("Dimension7", true, DataFieldTypes.Integer)]
     public int Dimension7;
 
-    [DataField("EinstufungDerArbeitsfaehigkeit", true, DataFieldTypes.Int)]
+    [DataField("EinstufungDerArbeitsfaehigkeit", true, DataFieldTypes.Integer)]
     public int EinstufungDerArbeitsfaehigkeit = -1;
 
-    [DataField("Krankenstand", true, DataFieldTypes.Int)]
+    [DataField("Krankenstand", true, DataFieldTypes.Integer)]
     public int Krankenstand = -1;
 
-    [DataField("Krankheiten", true, DataFieldTypes.Int)]
+    [DataField("Krankheiten", true, DataFieldTypes.Integer)]
     public int Krankheiten = -1;
 
-    [DataField("PsychischeLeistungsreservenFreude", true, DataFieldTypes.Int)]
+    [DataField("PsychischeLeistungsreservenFreude", true, DataFieldTypes.Integer)]
     public int PsychischeLeistungsreservenFreude = -1;
 
-    [DataField("PsychischeLeistungsreservenAktivitaet", true, DataFieldTypes.Int)]
+    [DataField("PsychischeLeistungsreservenAktivitaet", true, DataFieldTypes.Integer)]
     public int PsychischeLeistungsreservenAktivitaet = -1;
 
-    [DataField("PsychischeLeistungsreservenZukunft", true, DataFieldTypes.Int)]
+    [DataField("PsychischeLeistungsreservenZukunft", true, DataFieldTypes.Integer)]
     public int PsychischeLeistungsreservenZukunft = -1;
 
-    [DataField("Taetigkeitstyp", true, DataFieldTypes.Int)]
+    [DataField("Taetigkeitstyp", true, DataFieldTypes.Integer)]
     public int Taetigkeitstyp = -1;
 
-    [DataField("WAIPunkte", true, DataFieldTypes.Int)]
+    [DataField("WAIPunkte", true, DataFieldTypes.Integer)]
     public int WAIPunkte;
 
-    [DataField("WAIIndex", true, DataFieldTypes.Int)]
+    [DataField("WAIIndex", true, DataFieldTypes.Integer)]
     public int WAIIndex;
 
     #region Implementation of ICloneable
@@ -132,7 +127,7 @@ namespace EvmeVio.Modules.OptionalModules.WAI {
     }
 
     public override IScale CreateReportScale() {
-      return new ScaleRenderer(ScaleType.WAI);
+      return new ScaleRenderer(ScaleType.RedYellowGreenDarkgreen);
     }
 
     public override object CreateAverage(IReportParameter[] @parameter) {
@@ -165,7 +160,7 @@ namespace EvmeVio.Modules.OptionalModules.WAI {
       // The image is only rendered for a scored index; the node still carries scaleId, so the
       // report must tolerate a scaleId with no entry in images.
       if(WAIIndex>-1) {
-        ScaleRenderer wai = new ScaleRenderer(ScaleType.WAI, WAIIndex);
+        ScaleRenderer wai = new ScaleRenderer(ScaleType.RedYellowGreenDarkgreen, WAIIndex);
 
         Image img = new Bitmap(900, 60);
         Graphics graphics = Graphics.FromImage(img);

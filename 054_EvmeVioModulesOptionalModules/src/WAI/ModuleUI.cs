@@ -10,12 +10,10 @@ using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
-using EvmeVio.Application.UserManagement;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.TouchControls;
-using EvmeVio.Modules.OptionalModules.Properties;
 using EvmeVio.Modules.RequiredModules.Risikofaktoren;
 
 namespace EvmeVio.Modules.OptionalModules.WAI
@@ -817,7 +815,7 @@ namespace EvmeVio.Modules.OptionalModules.WAI
             this._pictureScale.Location = new System.Drawing.Point(317, 110);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.WAI;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenDarkgreen;
             this._pictureScale.Size = new System.Drawing.Size(314, 21);
             this._pictureScale.TabIndex = 58;
             this._pictureScale.TabStop = false;

@@ -28,7 +28,7 @@ namespace EvmeVio.Modules.OptionalModules.WHtR
 		/// <summary>
 		/// Wert, der für die Ampel verwendet wird
 		/// </summary>
-		[DataField("ScaleValueWHtR", false, DataFieldTypes.Int)]
+		[DataField("ScaleValueWHtR", false, DataFieldTypes.Integer)]
 		public int ScaleValueWHtR = -1;
 
 		/// <summary>
@@ -45,7 +45,7 @@ namespace EvmeVio.Modules.OptionalModules.WHtR
 			element.SetAttribute("WHtR", WHtR.ToString());
 			element.SetAttribute("scaleIdWHtR", scaleIdWHtR);
 
-			ScaleRenderer scaleWHtR = new ScaleRenderer(ScaleType.WHtR);
+			ScaleRenderer scaleWHtR = new ScaleRenderer(ScaleType.RedYellowGreenYellowRed);
 			// The image is added only when both ratio and rating are known; the element still
 			// carries scaleIdWHtR either way, so consumers must allow a missing image.
 			if (WHtR > -1)
@@ -99,7 +99,7 @@ namespace EvmeVio.Modules.OptionalModules.WHtR
 		/// </summary>
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.WHtR);
+			return new ScaleRenderer(ScaleType.RedYellowGreenYellowRed);
 		}
 
 		/// <summary>

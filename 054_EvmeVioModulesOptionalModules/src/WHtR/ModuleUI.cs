@@ -437,7 +437,7 @@ namespace EvmeVio.Modules.OptionalModules.WHtR
 			this._pictureScaleWHtR.Location = new System.Drawing.Point(318, 50);
 			this._pictureScaleWHtR.Name = "_pictureScaleWHtR";
 			this._pictureScaleWHtR.RenderValue = true;
-			this._pictureScaleWHtR.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.WHtR;
+			this._pictureScaleWHtR.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenYellowRed;
 			this._pictureScaleWHtR.Size = new System.Drawing.Size(309, 21);
 			this._pictureScaleWHtR.TabIndex = 113;
 			this._pictureScaleWHtR.TabStop = false;

@@ -22,6 +22,11 @@ namespace EvmeVio.Application.Activation
         DatabaseUnavailable,
         LicenseAboutToExpire,
         LicenseDenied,
-        LicenseExpired
+        LicenseExpired,
+
+        /// <summary>
+        /// The user's password was not accepted; the start goes on (the splash does not quit for it)
+        /// </summary>
+        UserPasswordInvalid
     }
 }

@@ -32,40 +32,40 @@ namespace EvmeVio.Modules.TheraBalance.Auswertung
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Number);
+            return new ScaleRenderer(ScaleType.None);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)
         {
             // An empty set averages to 0 rather than dividing by zero.
             if(parameter.Length == 0) return 0;
-            // Expects each Parameter to unbox as double; a boxed int here fails the cast. Example:
-            // 4.0 and 6.0 give 5.0.
-            return parameter.Sum(param => (double)param.Parameter) / parameter.Length;
+            // The parameters carry the points as boxed ints (see ToReportParameter), so each is
+            // converted rather than unboxed as double. Example: 4 and 6 give 5.0.
+            return parameter.Sum(param => System.Convert.ToDouble(param.Parameter)) / parameter.Length;
         }
 
         #region Data bindings to database
 
-        [DataField("Points", true, DataFieldTypes.IntType)]
+        [DataField("Points", true, DataFieldTypes.Integer)]
         public int Points = -1;
 
-        [DataField("MeasureIndex", true, DataFieldTypes.IntType)]
+        [DataField("MeasureIndex", true, DataFieldTypes.Integer)]
         public int MeasureIndex = -1;
 
-        [DataField("Beurteilung", true, DataFieldTypes.FloatType)]
+        [DataField("Beurteilung", true, DataFieldTypes.Double)]
         public double Beurteilung = -1;
         
-        [DataField("DescriptionText", false, DataFieldTypes.TextType)]
+        [DataField("DescriptionText", false, DataFieldTypes.Text)]
         public string Text = "";
 
         /// <summary>
         /// Starts as an empty array so the byte[] cast when printing never meets null for a new
         /// record.
         /// </summary>
-        [DataField("ResultImage", false, DataFieldTypes.ImageType)]
+        [DataField("ResultImage", false, DataFieldTypes.Blob)]
         public object ResultImageData = new byte[] { };
 
-        [DataField("AnalysisImage", false, DataFieldTypes.ImageType)]
+        [DataField("AnalysisImage", false, DataFieldTypes.Blob)]
         public object AnalysisImageData = new byte[] { };
 
         #endregion

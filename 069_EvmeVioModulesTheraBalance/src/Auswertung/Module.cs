@@ -5,7 +5,6 @@ using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Interfaces;
 using EvmeVio.Application.Interfaces.TheraBalance;
-using EvmeVio.Application.ModuleDataController;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Statistics;
 using EvmeVio.Application.Tools.Imaging;

@@ -111,7 +111,7 @@ namespace EvmeVio.Modules.TheraBalance.Auswertung {
             this._pictureScale.Location = new System.Drawing.Point(399, 90);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.ReferenceScaleByPercentWithMean;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Custom;
             this._pictureScale.Size = new System.Drawing.Size(238, 21);
             this._pictureScale.TabIndex = 38;
             this._pictureScale.TabStop = false;

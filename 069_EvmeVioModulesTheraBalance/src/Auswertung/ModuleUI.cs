@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.Database.Provider;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Tools.Imaging;
 using EvmeVio.GUI.Controls;

@@ -31,29 +31,29 @@ namespace EvmeVio.Modules.TheraBalance.InterfaceModule
             this.components = new System.ComponentModel.Container();
             this._groupData = new EvmeVio.GUI.Controls.Common.ContentGroupBox();
             this._labelDuration = new System.Windows.Forms.Label();
-            this._panelDuration = new EvmeVio.GUI.Controls.Common.ToolBar.RadioButtonPanel(this.components);
-            this._rbDuration1 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration2 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration3 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration4 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration5 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration6 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration7 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration8 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration9 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbDuration10 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
+            this._panelDuration = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
+            this._rbDuration1 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration2 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration3 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration4 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration5 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration6 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration7 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration8 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration9 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbDuration10 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
             this._labelLevel = new System.Windows.Forms.Label();
-            this._panelLevel = new EvmeVio.GUI.Controls.Common.ToolBar.RadioButtonPanel(this.components);
-            this._rbLevel1 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel2 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel3 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel4 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel5 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel6 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel7 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel8 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel9 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
-            this._rbLevel10 = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton(this.components);
+            this._panelLevel = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel(this.components);
+            this._rbLevel1 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel2 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel3 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel4 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel5 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel6 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel7 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel8 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel9 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
+            this._rbLevel10 = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton(this.components);
             this._groupData.SuspendLayout();
             this._panelDuration.SuspendLayout();
             this._panelLevel.SuspendLayout();
@@ -89,7 +89,7 @@ namespace EvmeVio.Modules.TheraBalance.InterfaceModule
             // 
             this._panelDuration.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this._panelDuration.Buttons = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton[] {
+            this._panelDuration.Buttons = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton[] {
         this._rbDuration1,
         this._rbDuration2,
         this._rbDuration3,
@@ -282,7 +282,7 @@ namespace EvmeVio.Modules.TheraBalance.InterfaceModule
             // 
             this._panelLevel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this._panelLevel.Buttons = new EvmeVio.GUI.Controls.Common.ToolBar.EvmeVioRadioButton[] {
+            this._panelLevel.Buttons = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton[] {
         this._rbLevel1,
         this._rbLevel2,
         this._rbLevel3,
@@ -481,28 +481,28 @@ namespace EvmeVio.Modules.TheraBalance.InterfaceModule
 
         private GUI.Controls.Common.ContentGroupBox _groupData;
         private System.Windows.Forms.Label _labelDuration;
-        private GUI.Controls.Common.ToolBar.RadioButtonPanel _panelDuration;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration1;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration2;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration3;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration4;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration5;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration6;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration7;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration8;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration9;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbDuration10;
+        private GUI.Style.Controls.EvmeVioRadioButtonPanel _panelDuration;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration1;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration2;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration3;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration4;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration5;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration6;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration7;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration8;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration9;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbDuration10;
         private System.Windows.Forms.Label _labelLevel;
-        private GUI.Controls.Common.ToolBar.RadioButtonPanel _panelLevel;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel1;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel2;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel3;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel4;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel5;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel6;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel7;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel8;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel9;
-        private GUI.Controls.Common.ToolBar.EvmeVioRadioButton _rbLevel10;
+        private GUI.Style.Controls.EvmeVioRadioButtonPanel _panelLevel;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel1;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel2;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel3;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel4;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel5;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel6;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel7;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel8;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel9;
+        private GUI.Style.Controls.EvmeVioRadioButton _rbLevel10;
     }
 }

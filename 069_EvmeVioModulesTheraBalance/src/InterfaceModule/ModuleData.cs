@@ -22,14 +22,14 @@ namespace EvmeVio.Modules.TheraBalance.InterfaceModule
         /// <summary>
         /// -1 marks a value never stored for this client.
         /// </summary>
-        [DataField("Schwierigkeit", true, DataFieldTypes.IntType)]
+        [DataField("Schwierigkeit", true, DataFieldTypes.Integer)]
         public int Schwierigkeit = -1;
-        [DataField("Dauer", true, DataFieldTypes.IntType)]
+        [DataField("Dauer", true, DataFieldTypes.Integer)]
         public int Dauer = -1;
         /// <summary>
         /// Never read or written by the UI here, so it stays at 22 unless set elsewhere.
         /// </summary>
-        [DataField("Winkel", true, DataFieldTypes.IntType)]
+        [DataField("Winkel", true, DataFieldTypes.Integer)]
         public int Winkel = 22;
     }
 }

@@ -6,12 +6,8 @@ using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.Interfaces.EasyTorque;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Report;
-using EvmeVio.Application.Report.Config;
-using EvmeVio.Application.Report.Enums;
 using EvmeVio.GUI.Controls.BodyView;
 using EvmeVio.Localization;
-using EvmeVio.Application.Report.Interfaces;
 using EvmeVio.Application.Statistics;
 using EvmeVio.Modules.MuscleChecks;
 
@@ -26,50 +22,50 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
 
         #region Member
 
-        [DataField("MaximalKraftL", type: DataFieldTypes.Double)]
+        [DataField("MaximalKraftL", DataFieldTypes.Double)]
         public double MaximalKraftL = -1;
 
-        [DataField("MaximalNewtonL", type: DataFieldTypes.Double)]
+        [DataField("MaximalNewtonL", DataFieldTypes.Double)]
         public double MaximalNewtonL = -1;
 
-        [DataField("MaximalKraftR", type: DataFieldTypes.Double)]
+        [DataField("MaximalKraftR", DataFieldTypes.Double)]
         public double MaximalKraftR = -1;
 
-        [DataField("MaximalNewtonR", type: DataFieldTypes.Double)]
+        [DataField("MaximalNewtonR", DataFieldTypes.Double)]
         public double MaximalNewtonR = -1;
 
         /// <summary>
         /// Raw curve as a byte blob; an empty array is the default, so the cast in GetLeftData and
         /// GetRightData works before any measurement is stored.
         /// </summary>
-        [DataField("MeasurementL", type: DataFieldTypes.Blob)]
+        [DataField("MeasurementL", DataFieldTypes.Blob)]
         public object MeasurementL = new byte[0];
 
-        [DataField("MeasurementR", type: DataFieldTypes.Blob)]
+        [DataField("MeasurementR", DataFieldTypes.Blob)]
         public object MeasurementR = new byte[0];
 
-        [DataField("NormL", type: DataFieldTypes.Double)]
+        [DataField("NormL", DataFieldTypes.Double)]
         public double NormL = -1;
 
-        [DataField("NormR", type: DataFieldTypes.Double)]
+        [DataField("NormR", DataFieldTypes.Double)]
         public double NormR = -1;
 
-        [DataField("ProzentL", type: DataFieldTypes.Double)]
+        [DataField("ProzentL", DataFieldTypes.Double)]
         public double ProzentL = -1;
 
-        [DataField("ProzentR", type: DataFieldTypes.Double)]
+        [DataField("ProzentR", DataFieldTypes.Double)]
         public double ProzentR = -1;
 
-        [DataField("RelativKraftL", type: DataFieldTypes.Double)]
+        [DataField("RelativKraftL", DataFieldTypes.Double)]
         public double RelativKraftL = -1;
 
-        [DataField("RelativKraftR", type: DataFieldTypes.Double)]
+        [DataField("RelativKraftR", DataFieldTypes.Double)]
         public double RelativKraftR = -1;
 
-        [DataField("SkalaL", type: DataFieldTypes.Integer)]
+        [DataField("SkalaL", DataFieldTypes.Integer)]
         public int SkalaL = -1;
 
-        [DataField("SkalaR", type: DataFieldTypes.Integer)]
+        [DataField("SkalaR", DataFieldTypes.Integer)]
         public int SkalaR = -1;
 
         /// <summary>
@@ -84,14 +80,14 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
         {
             // Builds the left-side data set. The training status is passed as Missing with -1,
             // because those are not stored per side here.
-            return new EasyTorqueDataSet(NormL, MaximalKraftL, MaximalNewtonL, RelativKraftL, ProzentL, TonusMeasurementSide.SIDE_LEFT,
-                -1, TonusWorkoutStatus.Missing, MeasurementDataConverter.ToDoubleArray((byte[])MeasurementL));
+            return new EasyTorqueDataSet(NormL, MaximalKraftL, MaximalNewtonL, RelativKraftL, ProzentL, TonusMeasurementSide.Left,
+                -1, TonusWorkoutStatus.Unknown, MeasurementDataConverter.ToDoubleArray((byte[])MeasurementL));
         }
 
         public EasyTorqueDataSet GetRightData()
         {
-            return new EasyTorqueDataSet(NormR, MaximalKraftR, MaximalNewtonR, RelativKraftR, ProzentR, TonusMeasurementSide.SIDE_RIGHT,
-                -1, TonusWorkoutStatus.Missing, MeasurementDataConverter.ToDoubleArray((byte[])MeasurementR));
+            return new EasyTorqueDataSet(NormR, MaximalKraftR, MaximalNewtonR, RelativKraftR, ProzentR, TonusMeasurementSide.Right,
+                -1, TonusWorkoutStatus.Unknown, MeasurementDataConverter.ToDoubleArray((byte[])MeasurementR));
         }
         #endregion
 

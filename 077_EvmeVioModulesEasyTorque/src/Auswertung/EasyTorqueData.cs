@@ -40,7 +40,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
 
         public virtual ScaleType ScaleType
         {
-            get { return ScaleType.Percent; }
+            get { return ScaleType.DarkredRedOrangeYellowGreenDarkgreen; }
         }
 
         public virtual int GetRightScaleValue()

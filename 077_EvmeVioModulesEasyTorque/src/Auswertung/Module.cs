@@ -242,9 +242,9 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
                 EasyTorqueDataSet dataRight = null;
                 if (args.EasyTorqueData != null)
                 {
-                    // With an Undefined sensor configuration every measurement counts as left,
+                    // With only the left sensor configured (L) every measurement counts as left,
                     // whatever its side, so single-sensor setups still record data.
-                    if (args.EasyTorqueData.MeasurementSide == TonusMeasurementSide.Left || args.EasyTorqueData.MeasurementSide == TonusMeasurementSide.Both|| Config.Input.EasyChecKSensor ==  EasyCheckSensorConfig.Undefined)
+                    if (args.EasyTorqueData.MeasurementSide == TonusMeasurementSide.Left || args.EasyTorqueData.MeasurementSide == TonusMeasurementSide.Both|| Config.Input.EasyChecKSensor ==  EasyCheckSensorConfig.L)
                     {
                         dataLeft = args.EasyTorqueData;
                         TonusCSVWriter.Instance.AppendMeasurementToCSV(Application.Interfaces.EasyTorque.Config.Instance.ExportFile, dataLeft, ModuleBroker.Instance.CurrentCustomer, ModuleBroker.Instance.CurrentCheck, this.ID, args.MeasurementId, args.EasyTorqueData.MeasurementSide);

@@ -63,7 +63,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
         this._pictureScale.Name = "_pictureScale";
         this._pictureScale.Render1stValue = true;
         this._pictureScale.Render2ndValue = true;
-        this._pictureScale.ScaleStructureType = ScaleType.EasyTorque;
+        this._pictureScale.ScaleStructureType = ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
         this._pictureScale.Size = new System.Drawing.Size(303, 21);
         this._pictureScale.TabIndex = 11;
         this._pictureScale.Value1st = -1;

@@ -117,7 +117,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
             // The start button needs all three: the device verified, no contraindication or a
             // staff override, and the EasyTorque interface present. The middle clause reduces to
             // "not contraindicated or unlocked".
-            _buttonStartMeasurement.Enabled = state == Measure.Status.VerifyingSuccessful && (!_isContraindicated || (_isContraindicated && _unlocked)) && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("EasyTorque");
+            _buttonStartMeasurement.Enabled = state == Measure.Status.Online && (!_isContraindicated || (_isContraindicated && _unlocked)) && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("EasyTorque");
             // Unlock button and warning label appear together, only while a contraindication is in
             // force and no override has been given.
             _buttonUnlock.Visible = _labelLock.Visible = _isContraindicated && !_unlocked;
@@ -316,11 +316,11 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
                         // For the Medoc device the sensor configuration decides which sides are
                         // shown; for any other SensorConfig value neither view is filled, though
                         // the scale values below are still set.
-                        if (EvmeVio.Application.Interfaces.EasyTorque.Config.Instance?.DeviceType == EvmeVio.Application.Interfaces.EasyTorque.TonusDeviceTypeEnum.Medoc)
+                        if (EvmeVio.Application.Interfaces.EasyTorque.Config.Instance?.DeviceType == EvmeVio.Application.Interfaces.EasyTorque.TonusDeviceTypeEnum.EasyCheck)
                         {
                             switch (SensorConfig)
                             {
-                                case EasyCheckSensorConfig.BilateralMeasurement:
+                                case EasyCheckSensorConfig.LR:
                                     _resultViewL.SetData(imageLeft);
                                     _resultViewR.SetData(imageRight);
                                     if (fillMeasureHandler != null)
@@ -329,8 +329,8 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
                                         fillMeasureHandler(Module.ID, Module.Config.Input.MeasureId, "R", imageRight);
                                     }
                                     break;
-                                case EasyCheckSensorConfig.InjuredSite:
-                                case EasyCheckSensorConfig.UninjuredSite:
+                                case EasyCheckSensorConfig.L:
+                                case EasyCheckSensorConfig.R:
                                     _resultViewL.SetData(imageLeft);
                                     if (fillMeasureHandler != null)
                                         fillMeasureHandler(Module.ID, Module.Config.Input.MeasureId, "", imageLeft);
@@ -491,7 +491,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
                         Module.ID,
                         Module.Config.Input.MeasureId,
                         Module.Config.Input.DisplayName,
-                        (Module.Config.Input.SingleSMeasure || Module.Config.Input.SingleSided) ? NormvalueMeasureType.Single : NormvalueMeasureType.LeftSide,
+                        (Module.Config.Input.SingleSMeasure || Module.Config.Input.SingleSided) ? NormvalueMeasureType.Both : NormvalueMeasureType.Left,
                         _resultViewL.CurrentMaxValue
                         );
                 }
@@ -511,7 +511,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
                         Module.ID,
                         Module.Config.Input.MeasureId,
                         Module.Config.Input.DisplayName,
-                        NormvalueMeasureType.RightSide,
+                        NormvalueMeasureType.Right,
                         _resultViewR.CurrentMaxValue
                         );
                 }

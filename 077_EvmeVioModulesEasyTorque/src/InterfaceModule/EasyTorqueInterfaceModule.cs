@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Xml;
 using EvmeVio.Application.Broker;
+using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.Interfaces.EasyTorque;
 using EvmeVio.Application.Interfaces.EasyTorque.Configuration;
@@ -210,14 +211,15 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule {
         /// <summary>
         /// The offsets are 0 for alternating, 1 for together and 2 for unilateral. They are added
         /// to the test code, so they must stay below 3 to avoid running into the next test's block.
+        /// The interface's sides are Left, Right and Both: both sides together, or one side alone
+        /// (it has no alternating measurement, so offset 0 is not given).
         /// </summary>
         public static int GetSideValue(TonusMeasurementSide side) {
             switch(side) {
-                case TonusMeasurementSide.BilateralAlternating:
-                    return 0;
-                case TonusMeasurementSide.BilateralTogether:
+                case TonusMeasurementSide.Both:
                     return 1;
-                case TonusMeasurementSide.Unilateral:
+                case TonusMeasurementSide.Left:
+                case TonusMeasurementSide.Right:
                     return 2;
                 default:
                     throw new Exception("Undefined EasyTorque MeasurementSide " + side.ToString() + "encountered");
@@ -292,7 +294,7 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule {
     [DataTable("EasyTorqueInterface")]
     public class ModuleData : AbstractModuleData {
 
-        [DataField("Auswertungstyp", true, DataFieldTypes.Int)]
+        [DataField("Auswertungstyp", true, DataFieldTypes.Integer)]
         public int Trainingstatus = -1;
 
         protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc, Dictionary<string, Image> images) {

@@ -8,14 +8,12 @@ using EvmeVio.Application.Interfaces;
 using EvmeVio.Application.Interfaces.EasyTorque;
 using EvmeVio.Application.Interfaces.EasyTorque.Measurement;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Customers;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.BodyView;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.Localization;
 using PrideVo.EvmeVio.Vorerkrankungen.Data;
-using EvmeVio.Modules.EasyTorque.Repository;
 using EvmeVio.Modules.EasyTorque.Properties;
 
 namespace EvmeVio.Modules.EasyTorque.InterfaceModule
@@ -67,7 +65,7 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule
         {
             switch (status)
             {
-                case Measure.Status.Connected:
+                case Measure.Status.Online:
                     _pbRed.Image = Properties.Resources.ampel_rot_blass;
                     _pbYellow.Image = Properties.Resources.ampel_gelb_blass;
                     _pbGreen.Image = Properties.Resources.ampel_gruen;
@@ -81,7 +79,7 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule
                     _labelStatus.Text = "Keine Stromversorgung!";
                     _labelError.Text = "Bitte überprüfen Sie die Stromversorgung des Gerätes!";
                     break;
-                case Measure.Status.NeverConnected:
+                case Measure.Status.Offline:
                     _pbRed.Image = Properties.Resources.ampel_rot;
                     _pbYellow.Image = Properties.Resources.ampel_gelb_blass;
                     _pbGreen.Image = Properties.Resources.ampel_gruen_blass;
@@ -151,15 +149,15 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule
                 // button is checked is Untrainiert.
                 if (_tbKrafttrainiert.Checked)
                 {
-                    return TonusWorkoutStatus.Krafttrainiert;
+                    return TonusWorkoutStatus.PowerTrained;
                 }
                 else if (_rbAusdauertrainiert.Checked)
                 {
-                    return TonusWorkoutStatus.Ausdauertrainiert;
+                    return TonusWorkoutStatus.EnduranceTrained;
                 }
                 else
                 {
-                    return TonusWorkoutStatus.Untrainiert;
+                    return TonusWorkoutStatus.Untrained;
                 }
             }
         }
@@ -218,9 +216,9 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule
                         // Each button is set from its own comparison. A stored value that matches
                         // none of them leaves all three unchecked, and the getter then reads
                         // Untrainiert.
-                        _tbKrafttrainiert.Checked = (data.Trainingstatus == (int)TonusWorkoutStatus.Krafttrainiert);
-                        _rbAusdauertrainiert.Checked = (data.Trainingstatus == (int)TonusWorkoutStatus.Ausdauertrainiert);
-                        _rbUntrainiert.Checked = (data.Trainingstatus == (int)TonusWorkoutStatus.Untrainiert);
+                        _tbKrafttrainiert.Checked = (data.Trainingstatus == (int)TonusWorkoutStatus.PowerTrained);
+                        _rbAusdauertrainiert.Checked = (data.Trainingstatus == (int)TonusWorkoutStatus.EnduranceTrained);
+                        _rbUntrainiert.Checked = (data.Trainingstatus == (int)TonusWorkoutStatus.Untrained);
                     }
                 }
             }
@@ -232,7 +230,7 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule
             // The body view is switched to the muscle-test overlay only when the summary
             // controller and body view both exist.
             if (EvmeVioUI.Instance.SummaryController != null && BodyViewController.Instance != null)
-                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.MuscleTest);
+                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Power);
 
             return base.Focus();
         }
@@ -240,7 +238,7 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule
         public override bool FocusCurrentElement()
         {
             if (EvmeVioUI.Instance.SummaryController != null && BodyViewController.Instance != null)
-                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.MuscleTest);
+                BodyViewController.Instance.SetBodyViewType(BodyViewData.OverlayType.Power);
 
             return base.FocusCurrentElement();
         }

@@ -1,5 +1,5 @@
 using System;
-using EvmeVio.Application.DataObjects.Customer;
+using static EvmeVio.Application.DataObjects.Customer;
 
 namespace EvmeVio.Modules.Endurance.Auswertung
 {

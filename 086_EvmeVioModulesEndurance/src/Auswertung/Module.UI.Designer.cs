@@ -135,7 +135,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 			this._pictureScale.Location = new System.Drawing.Point(245, 35);
 			this._pictureScale.Name = "_pictureScale";
 			this._pictureScale.RenderValue = true;
-			this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.PWC;
+			this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreen;
 			this._pictureScale.Size = new System.Drawing.Size(314, 21);
 			this._pictureScale.TabIndex = 32;
 			this._pictureScale.TabStop = false;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.Exceptions;
 using EvmeVio.Application.Extensions;
 using EvmeVio.Application.Interfaces.PWCi;
 using EvmeVio.Application.Modules;
@@ -13,11 +12,9 @@ using EvmeVio.Application.Statistics;
 using EvmeVio.Application.Broker;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls;
-using EvmeVio.Log;
 using EvmeVio.Modules.Endurance.Auswertung.Controls;
 using EvmeVio.Modules.Endurance.Pulsgrenzen;
 using EvmeVio.Modules.Endurance.Stufentest;
-using EvmeVio.Modules.Endurance.Stufentest.ConfigDialog;
 using EvmeVio.Modules.Endurance.Properties;
 
 namespace EvmeVio.Modules.Endurance.Auswertung

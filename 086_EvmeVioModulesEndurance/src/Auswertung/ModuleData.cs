@@ -22,10 +22,10 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 		[DataField("PWCPerKilogramm", false, DataFieldTypes.Double)]
 		public double PWCPerKilogramm;
 
-		[DataField("PWCScaleValue", false, DataFieldTypes.Int)]
+		[DataField("PWCScaleValue", false, DataFieldTypes.Integer)]
 		public int ScaleValue = -1;
 
-		[DataField("PWCType", false, DataFieldTypes.Int)]
+		[DataField("PWCType", false, DataFieldTypes.Integer)]
 		/// <summary>
 		/// Type d. Leistungsstufentest z.B. Standardtest, Crocus Fick,...
 		/// </summary>
@@ -34,7 +34,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 		[DataField("Empfehlung", false, DataFieldTypes.Text)]
 		public string Empfehlung = "";
 
-		[DataField("PWCi", false, DataFieldTypes.Bool)]
+		[DataField("PWCi", false, DataFieldTypes.Boolean)]
 		public bool PWCi = false;
 
 		protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc, Dictionary<string, Image> images)
@@ -62,7 +62,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 			if (this.ScaleValue > -1)
 			{
 				// Scale
-				var scaleRenderer = new ScaleRenderer(ScaleType.AerobeLeistung, this.ScaleValue);
+				var scaleRenderer = new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreen, this.ScaleValue);
 				Image scale = new Bitmap(900, 60);
 				Graphics g = Graphics.FromImage(scale);
 				g.Clear(Color.White);
@@ -91,7 +91,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.AerobeLeistung);
+			return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreen);
 		}
 
 		public override object CreateAverage(IReportParameter[] parameter)

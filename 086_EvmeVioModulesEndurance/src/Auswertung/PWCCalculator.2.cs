@@ -8,6 +8,8 @@ using EvmeVio.Modules.RequiredModules.Koerperdaten;
 using EvmeVio.Modules.RequiredModules.Ruhepuls;
 using EvmeVio.Application.Globalization;
 using System.Drawing;
+using Broker = EvmeVio.Application.Broker;
+using DataObjects = EvmeVio.Application.DataObjects;
 
 
 namespace EvmeVio.Modules.Endurance.Auswertung
@@ -604,7 +606,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
             {
                 // Gender and age are copied only when the customer object changes. A change to the
                 // same customer's data is not picked up here.
-                _pWCData.Gender = Enums.EvmeVioGenderToPWCiGender(cust.Gender);
+                _pWCData.Gender = Enums.EvmeVioGenderToPWCiGender((DataObjects.Customer.GenderType)cust.Gender);
                 _pWCData.Age = cust.GetAge();
                 _datachanged = true;
                 _lastCustomer = cust;

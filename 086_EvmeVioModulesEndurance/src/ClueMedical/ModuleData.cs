@@ -119,7 +119,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 			if (iface == null) {
 				return null;
 			}
-			ClueMedicalResult resultDescription = iface.GetResultDescription(ClueMedicalTypes.OverallResult, GesamtResult);
+			ClueMedicalResult resultDescription = iface.GetResultDescription(ClueMedicalTypes.Gesamturteil, GesamtResult);
 			if (resultDescription == null) {
 				return null;
 			}
@@ -128,7 +128,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 		}
 
 		public override IScale CreateReportScale() {
-			return new ScaleRenderer(ScaleType.BasicResults);
+			return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreen);
 		}
 
 		/// <summary>
@@ -151,13 +151,13 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 			if (iface == null) {
 				return element;
 			}
-			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.HRVResult, ScaleType.Stress, HRVScaleValue, HRVResult, HRVData));
-			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.VHFResult, ScaleType.Endurance, VHFScaleValue, VHFResult, VHFData));
-			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.BalanceResult, ScaleType.Balance, BalanceScaleValue, BalanceResult, BalanceData));
+			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.HRVCV, ScaleType.DarkredRedOrangeYellowGreen, HRVScaleValue, HRVResult, HRVData));
+			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.VHF, ScaleType.DarkredRedOrangeYellowGreen, VHFScaleValue, VHFResult, VHFData));
+			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.Balance, ScaleType.RedYellowGreen, BalanceScaleValue, BalanceResult, BalanceData));
 			// Stress and overall results have no raw measurement value, so -1.0 is written as
 			// their data attribute.
-			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.StressResult, ScaleType.BasicResults, StressScaleValue, StressResult, -1.0));
-			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.OverallResult, ScaleType.BasicResults, GesamtScaleValue, GesamtResult, -1.0));
+			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.Stress, ScaleType.DarkredRedOrangeYellowGreen, StressScaleValue, StressResult, -1.0));
+			element.AppendChild(CreateNode(iface, doc, images, ClueMedicalTypes.Gesamturteil, ScaleType.DarkredRedOrangeYellowGreen, GesamtScaleValue, GesamtResult, -1.0));
 			return element;
 		}
 

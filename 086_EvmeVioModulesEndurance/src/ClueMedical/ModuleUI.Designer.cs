@@ -105,7 +105,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
             this._scaleVhf.Location = new System.Drawing.Point(354, 150);
             this._scaleVhf.Name = "_scaleVhf";
             this._scaleVhf.RenderValue = true;
-            this._scaleVhf.ScaleStructureType = ScaleType.Vhf;
+            this._scaleVhf.ScaleStructureType = ScaleType.DarkredRedOrangeYellowGreen;
             this._scaleVhf.Size = new System.Drawing.Size(277, 21);
             this._scaleVhf.TabIndex = 28;
             this._scaleVhf.TabStop = false;
@@ -127,7 +127,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
             this._scaleHRVCV.Location = new System.Drawing.Point(354, 225);
             this._scaleHRVCV.Name = "_scaleHRVCV";
             this._scaleHRVCV.RenderValue = true;
-            this._scaleHRVCV.ScaleStructureType = ScaleType.HrvCv;
+            this._scaleHRVCV.ScaleStructureType = ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
             this._scaleHRVCV.Size = new System.Drawing.Size(277, 21);
             this._scaleHRVCV.TabIndex = 29;
             this._scaleHRVCV.TabStop = false;
@@ -149,7 +149,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
             this._scaleStress.Location = new System.Drawing.Point(351, 297);
             this._scaleStress.Name = "_scaleStress";
             this._scaleStress.RenderValue = true;
-            this._scaleStress.ScaleStructureType = ScaleType.Stress;
+            this._scaleStress.ScaleStructureType = ScaleType.DarkredRedOrangeYellowGreen;
             this._scaleStress.Size = new System.Drawing.Size(277, 21);
             this._scaleStress.TabIndex = 30;
             this._scaleStress.TabStop = false;
@@ -171,7 +171,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
             this._scaleBalance.Location = new System.Drawing.Point(351, 368);
             this._scaleBalance.Name = "_scaleBalance";
             this._scaleBalance.RenderValue = true;
-            this._scaleBalance.ScaleStructureType = ScaleType.Balance;
+            this._scaleBalance.ScaleStructureType = ScaleType.RedYellowGreen;
             this._scaleBalance.Size = new System.Drawing.Size(277, 22);
             this._scaleBalance.TabIndex = 31;
             this._scaleBalance.TabStop = false;
@@ -193,7 +193,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
             this._scaleGesamt.Location = new System.Drawing.Point(351, 439);
             this._scaleGesamt.Name = "_scaleGesamt";
             this._scaleGesamt.RenderValue = true;
-            this._scaleGesamt.ScaleStructureType = ScaleType.Stress;
+            this._scaleGesamt.ScaleStructureType = ScaleType.DarkredRedOrangeYellowGreen;
             this._scaleGesamt.Size = new System.Drawing.Size(277, 22);
             this._scaleGesamt.TabIndex = 32;
             this._scaleGesamt.TabStop = false;

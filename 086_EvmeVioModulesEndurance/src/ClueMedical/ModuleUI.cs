@@ -195,7 +195,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
             IClueMedical cluemedical = clueMedicalInterface();
 
             // CV
-            ClueMedicalResult result = cluemedical.GetResultDescription(ClueMedicalTypes.CV, _hrvResult);
+            ClueMedicalResult result = cluemedical.GetResultDescription(ClueMedicalTypes.HRVCV, _hrvResult);
             if (result != null)
             {
                 _textCVDescription.Text = result.ResultText;
@@ -203,7 +203,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 {
                     const string stringFormat = "ClueMedical (HRV_CV): {0}";
                     string message = String.Format(stringFormat, result.Description);
-                    var warning = new Warning(this, Warning.WarningLevel.Info, message);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, message);
                     // Warning keys are shared with the live-measurement path, so a restore and a
                     // fresh measurement replace each other's warning instead of adding a second
                     // one.
@@ -220,7 +220,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 {
                     const string stringFormat = "ClueMedical (VHF): {0}";
                     string message = String.Format(stringFormat, result.Description);
-                    var warning = new Warning(this, Warning.WarningLevel.Info, message);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, message);
                     WarningsController.Instance.SetWarning("clumedical_vhf", warning);
                 }
             }
@@ -234,7 +234,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 {
                     const string stringFormat = "ClueMedical (Balance): {0}";
                     string message = String.Format(stringFormat, result.Description);
-                    var warning = new Warning(this, Warning.WarningLevel.Info, message);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, message);
                     WarningsController.Instance.SetWarning("clumedical_balance", warning);
                 }
             }
@@ -248,13 +248,13 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 {
                     const string stringFormat = "ClueMedical (Stressbelastung): {0}";
                     string message = String.Format(stringFormat, result.Description);
-                    var warning = new Warning(this, Warning.WarningLevel.Info, message);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, message);
                     WarningsController.Instance.SetWarning("clumedical_stress", warning);
                 }
             }
 
             // Gesamt
-            result = cluemedical.GetResultDescription(ClueMedicalTypes.Gesamt, _gesamtResult);
+            result = cluemedical.GetResultDescription(ClueMedicalTypes.Gesamturteil, _gesamtResult);
             if (result != null)
             {
                 _textGesamt.Text = result.ResultText;
@@ -265,7 +265,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 {
                     const string stringFormat = "ClueMedical (Gesamturteil): {0}";
                     string message = String.Format(stringFormat, result.Description);
-                    var warning = new Warning(this, Warning.WarningLevel.Info, message);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, message);
                     WarningsController.Instance.SetWarning("clumedical_gesamt", warning);
                 }
             }
@@ -325,7 +325,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 if (data.HRV_CV.Warning != null)
                 {
                     string stringFormat = "ClueMedical (HRV-CV): " + data.HRV_CV.Warning;
-                    var warning = new Warning(this, Warning.WarningLevel.Info, stringFormat);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, stringFormat);
                     WarningsController.Instance.SetWarning("clumedical_hrv", warning);
                 }
 
@@ -337,7 +337,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 if (data.VHF.Warning != null)
                 {
                     string stringFormat = "ClueMedical (VHF): " + data.VHF.Warning;
-                    var warning = new Warning(this, Warning.WarningLevel.Info, stringFormat);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, stringFormat);
                     WarningsController.Instance.SetWarning("clumedical_vhf", warning);
                 }
 
@@ -349,7 +349,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 if (data.Balance.Warning != null)
                 {
                     string stringFormat = "ClueMedical (Balance): " + data.Balance.Warning;
-                    var warning = new Warning(this, Warning.WarningLevel.Info, stringFormat);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, stringFormat);
                     WarningsController.Instance.SetWarning("clumedical_balance", warning);
                 }
 
@@ -360,7 +360,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 if (data.Stress.Warning != null)
                 {
                     string stringFormat = "ClueMedical (Stressbelastung): " + data.Stress.Warning;
-                    var warning = new Warning(this, Warning.WarningLevel.Info, stringFormat);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, stringFormat);
                     WarningsController.Instance.SetWarning("clumedical_stress", warning);
                 }
 
@@ -371,7 +371,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical
                 if (data.Gesamturteil.Warning != null)
                 {
                     string stringFormat = "ClueMedical (Gesamturteil): " + data.Gesamturteil.Warning;
-                    var warning = new Warning(this, Warning.WarningLevel.Info, stringFormat);
+                    var warning = new Warning(this, Warning.WarningLevel.Low, stringFormat);
                     WarningsController.Instance.SetWarning("clumedical_gesamt", warning);
                 }
                 // Unlike ProcessData, this writes the summary from the measurement's own

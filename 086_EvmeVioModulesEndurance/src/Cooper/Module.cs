@@ -88,16 +88,16 @@ namespace EvmeVio.Modules.Endurance.Cooper
     [DataTable("Cooper")]
     public class ModuleData : AbstractReportModuleData
     {
-        [DataField("Strecke", true, EvmeVio.Application.Database.DataFieldTypes.Float)]
+        [DataField("Strecke", true, EvmeVio.Application.Database.DataFieldTypes.Double)]
         public double Strecke = -1;
 
-        [DataField("Sauerstoffaufnahme", true, EvmeVio.Application.Database.DataFieldTypes.Float)]
+        [DataField("Sauerstoffaufnahme", true, EvmeVio.Application.Database.DataFieldTypes.Double)]
         public double Sauerstoffaufnahme = -1;
 
-        [DataField("SauerstoffaufnahmeGesamt", true, EvmeVio.Application.Database.DataFieldTypes.Float)]
+        [DataField("SauerstoffaufnahmeGesamt", true, EvmeVio.Application.Database.DataFieldTypes.Double)]
         public double SauerstoffaufnahmeGesamt = -1;
 
-        [DataField("Gewicht", true, EvmeVio.Application.Database.DataFieldTypes.Float)]
+        [DataField("Gewicht", true, EvmeVio.Application.Database.DataFieldTypes.Double)]
         public double Gewicht = -1;
 
         [DataField("Leistungsindex", false, EvmeVio.Application.Database.DataFieldTypes.Integer)]
@@ -123,7 +123,7 @@ namespace EvmeVio.Modules.Endurance.Cooper
 
 			if( val > -1 )
 			{
-				ScaleRenderer renderer = new EvmeVio.GUI.Controls.ScaleRenderer( ScaleType.Stepfour, val );
+				ScaleRenderer renderer = new EvmeVio.GUI.Controls.ScaleRenderer( ScaleType.DarkredRedOrangeYellowGreenDarkgreen, val );
 
                 Image img = new Bitmap(900, 60);
                 Graphics g = System.Drawing.Graphics.FromImage(img);
@@ -133,8 +133,8 @@ namespace EvmeVio.Modules.Endurance.Cooper
                 // pixels.
                 Rectangle scalePos = new Rectangle(0, 0, img.Width / 3, img.Height / 3);
 
-                RectangleF pos = renderer.RenderScale(g, scalePos, true, Skin.ImageAlpha, 3);
-			    renderer.RenderValue(g, pos, Skin.ImageAlpha,3);
+                RectangleF pos = renderer.RenderScale(g, scalePos, true, 255, 3);
+			    renderer.RenderValue(g, pos, 255,3);
 				
 				g.Dispose();
 
@@ -173,7 +173,7 @@ namespace EvmeVio.Modules.Endurance.Cooper
 
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer( ScaleType.Stepfour );
+			return new ScaleRenderer( ScaleType.DarkredRedOrangeYellowGreenDarkgreen );
 		}
 
 		/// <summary>

@@ -535,7 +535,7 @@ namespace EvmeVio.Modules.Endurance.Cooper
             this._pictureScale.Location = new System.Drawing.Point(310, 223);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Linear;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
             this._pictureScale.Size = new System.Drawing.Size(314, 21);
             this._pictureScale.TabIndex = 44;
             this._pictureScale.TabStop = false;

@@ -5,13 +5,10 @@ using System.Drawing;
 using System.Collections.Generic;
 
 using EvmeVio.GUI;
-using EvmeVio.Workspace;
 using EvmeVio.Application;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Database;
-using EvmeVio.Application.Database.Data;
-using EvmeVio.Application.Database.Modules;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Localization;
 
@@ -92,7 +89,7 @@ namespace EvmeVio.Modules.Endurance.HarvardStep
         [DataField("Leistungsindex", false, DataFieldTypes.Double)]
         public double Leistungsindex = -1;
 
-        [DataField("ScaleValue", false, DataFieldTypes.Int)]
+        [DataField("ScaleValue", false, DataFieldTypes.Integer)]
         public int ScaleValue = -1;
 
         protected override System.Xml.XmlNode AbstractContentAsXmlNode(IModule module, System.Xml.XmlDocument doc, Dictionary<string, Image> images)
@@ -114,7 +111,7 @@ namespace EvmeVio.Modules.Endurance.HarvardStep
             if (scaleValue > -1)
             {
                 //Draw Leistungsindex Scale
-                var renderer = new GUI.Controls.ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.Leistungsindex_Harvardstep, scaleValue);
+                var renderer = new GUI.Controls.ScaleRenderer(EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreen, scaleValue);
                 var img = new Bitmap(900, 60);
                 var iGr = Graphics.FromImage(img);
                 iGr.Clear(Color.White);
@@ -150,7 +147,7 @@ namespace EvmeVio.Modules.Endurance.HarvardStep
 
         public override Application.Statistics.IScale CreateReportScale()
         {
-            return new GUI.Controls.ScaleRenderer(Application.Statistics.ScaleType.Leistungsindex_Harvardstep);
+            return new GUI.Controls.ScaleRenderer(Application.Statistics.ScaleType.DarkredRedOrangeYellowGreen);
         }
 
         public override object CreateAverage(Application.Statistics.IReportParameter[] parameter)

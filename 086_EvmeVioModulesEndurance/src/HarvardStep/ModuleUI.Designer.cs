@@ -214,7 +214,7 @@ namespace EvmeVio.Modules.Endurance.HarvardStep
             this._pictureScale.Location = new System.Drawing.Point(310, 276);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.HarvardStep;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreen;
             this._pictureScale.Size = new System.Drawing.Size(314, 21);
             this._pictureScale.TabIndex = 31;
             this._pictureScale.TabStop = false;

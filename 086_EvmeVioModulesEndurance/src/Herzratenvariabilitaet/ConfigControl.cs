@@ -11,8 +11,6 @@ using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.Localization;
-using EvmeVio.Application.MessageKeyProcessor;
-using EvmeVio.GUI.Controls.Exceptions;
 
 namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 {

@@ -30,7 +30,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 		public double Percent = -1;
 
       /// <value>The scale value</value>
-      [DataField("ScaleValue", true, DataFieldTypes.Int32)] 
+      [DataField("ScaleValue", true, DataFieldTypes.Integer)] 
       public Int32 ScaleValue = -1;
 
 		/// <summary>
@@ -74,7 +74,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 		/// <returns>The report scale</returns>
 		public override IScale CreateReportScale()
 		{
-			return new ScaleRenderer(ScaleType.IntRange4);
+			return new ScaleRenderer(ScaleType.Colored100PercentScale);
 		}
 
 		/// <summary>
@@ -100,7 +100,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 			// attribute is still written.
 			if (ScaleValue > -1)
 			{
-				ScaleRenderer sr = new ScaleRenderer(ScaleType.IntRange4, ScaleValue);
+				ScaleRenderer sr = new ScaleRenderer(ScaleType.Colored100PercentScale, ScaleValue);
 
 				// The scale is rendered into a rectangle one third of the bitmap size, for example
 				// 300x20 inside the 900x60 image.

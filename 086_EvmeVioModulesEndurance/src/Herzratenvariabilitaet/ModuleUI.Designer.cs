@@ -66,7 +66,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 			this._pictureScale.Location = new System.Drawing.Point(320, 194);
 			this._pictureScale.Name = "_pictureScale";
 			this._pictureScale.RenderValue = true;
-			this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.IntRange4;
+			this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Colored100PercentScale;
 			this._pictureScale.Size = new System.Drawing.Size(314, 21);
 			this._pictureScale.TabIndex = 27;
 			this._pictureScale.TabStop = false;

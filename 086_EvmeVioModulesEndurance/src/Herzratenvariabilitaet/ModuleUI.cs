@@ -282,7 +282,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 				// used on this path.
 				_textRSA.Text = result.RSA.ToString();
 				SetScaleValue(HerzratenvariabilitaetCalculator.GetScaleValue(result.Percentage));
-				EvmeVioUI.Instance.CheckUpController.AddDocument(result.ReportExt, DocumentType.Report);
+				EvmeVioUI.Instance.CheckUpController.AddDocument(result.ReportExt, DocumentType.PDF);
 			}
 			else
 				DialogWarning.Show(

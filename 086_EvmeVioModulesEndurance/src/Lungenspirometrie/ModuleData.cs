@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvmeVio.Application.Statistics;
 using System.Drawing;
-using EvmeVio.Application.Reports;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Application.Globalization;
 
@@ -23,11 +22,11 @@ namespace EvmeVio.Modules.Endurance.Lungenspirometrie {
     [DataTable("Lungenspirometrie")]
     public class ModuleData : AbstractReportModuleData
     {     
-        [DataField("Vitalkapazitaet", true, DataFieldTypes.DOUBLE)]
+        [DataField("Vitalkapazitaet", true, DataFieldTypes.Double)]
         public double Vitalkapazitaet = -1;
-        [DataField("Normwert", false, DataFieldTypes.DOUBLE)]
+        [DataField("Normwert", false, DataFieldTypes.Double)]
         public double Normwert = -1;
-        [DataField("ScaleValue", false, DataFieldTypes.INT)]
+        [DataField("ScaleValue", false, DataFieldTypes.Integer)]
         public int ScaleValue = -1;
 
         /// <summary>
@@ -80,7 +79,7 @@ namespace EvmeVio.Modules.Endurance.Lungenspirometrie {
             // that does not exist.
             if (this.ScaleValue > -1)
             {
-                ScaleRenderer scaleDrawer = new ScaleRenderer(ScaleType.LUNG_VOL, this.ScaleValue);
+                ScaleRenderer scaleDrawer = new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen, this.ScaleValue);
                 Image img = new Bitmap(900, 60);
                 Graphics imgGrfx = Graphics.FromImage(img);
                 imgGrfx.Clear(Color.White);
@@ -118,7 +117,7 @@ namespace EvmeVio.Modules.Endurance.Lungenspirometrie {
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.LUNG_VOL);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override object CreateAverage(IReportParameter[] parameter)

@@ -7,13 +7,12 @@ using EvmeVio.Application.Broker;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Events;
 using EvmeVio.GUI.Controls.Common;
 using System.Windows.Forms;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.MessageKeyProcessor;
 using EvmeVio.Modules.RequiredModules;
+using Koerperdaten = EvmeVio.Modules.RequiredModules.Koerperdaten;
 using EvmeVio.Application.Statistics;
 namespace EvmeVio.Modules.Endurance.Lungenspirometrie
 {
@@ -482,12 +481,6 @@ namespace EvmeVio.Modules.Endurance.Lungenspirometrie
             // 
             this._pictureScale.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this._pictureScale.Animate = true;
-            defaultScaleBlock1.ID = null;
-            defaultScaleBlock2.ID = null;
-            defaultScaleBlock3.ID = null;
-            defaultScaleBlock4.ID = null;
-            defaultScaleBlock5.ID = null;
-            defaultScaleBlock6.ID = null;
             scalaStructure1.Blocks = new EvmeVio.GUI.Controls.ScaleBlock[] {
         defaultScaleBlock1,
         defaultScaleBlock2,
@@ -500,7 +493,7 @@ namespace EvmeVio.Modules.Endurance.Lungenspirometrie
             this._pictureScale.Location = new System.Drawing.Point(321, 59);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.LUNG_VOL;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
             this._pictureScale.Size = new System.Drawing.Size(314, 21);
             this._pictureScale.TabIndex = 22;
             this._pictureScale.TabStop = false;

@@ -17,6 +17,7 @@ using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.Modules.Endurance.Stufentest;
 using EvmeVio.Modules.RequiredModules;
+using Ruhepuls = EvmeVio.Modules.RequiredModules.Ruhepuls;
 
 namespace EvmeVio.Modules.Endurance.Pulsgrenzen
 {
@@ -238,7 +239,7 @@ namespace EvmeVio.Modules.Endurance.Pulsgrenzen
             if (EvmeVioApplication.Instance != null)
             {
                 //Knöpfe an die lizenzierung anpassen...
-                if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == VersionType.Enduro)
+                if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().VersionType == VersionType.Basic)
                 {
                     //Standard Version
                     _buttonStufentest.Enabled = false;

@@ -9,7 +9,6 @@ using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Settings;
 
 
 
@@ -21,19 +20,19 @@ namespace EvmeVio.Modules.Endurance.Pulsgrenzen {
 	[DataTable("PulsgrenzenSet")]
 	public class PulsgrenzenSet :AbstractModuleData {
 
-		[DataField("IsUsed", false, DataFieldTypes.TypeBool) ]
+		[DataField("IsUsed", false, DataFieldTypes.Boolean) ]
 		public bool 	IsUsed;
-		[DataField("LeistungEinheit", false, DataFieldTypes.TypeInt) ]
+		[DataField("LeistungEinheit", false, DataFieldTypes.Integer) ]
 		public int		LeistungEinheit;
-		[DataField("MaxPulsIgnored", false, DataFieldTypes.TypeBool) ]
+		[DataField("MaxPulsIgnored", false, DataFieldTypes.Boolean) ]
 		public bool		MaxPulseIgnored	;
-		[DataField("SelectedSourceType", false, DataFieldTypes.TypeInt) ]
+		[DataField("SelectedSourceType", false, DataFieldTypes.Integer) ]
 		public int		SelectedSourceTypeDb;
-		[DataField("ShowLaktate", false, DataFieldTypes.TypeBool) ]
+		[DataField("ShowLaktate", false, DataFieldTypes.Boolean) ]
 		public bool		ShowLaktate;
-		[DataField("SourceType", false, DataFieldTypes.TypeInt) ]
+		[DataField("SourceType", false, DataFieldTypes.Integer) ]
 		public int		SourceTypeDb;
-		[DataField("FromFacharzt", false, DataFieldTypes.TypeBool)]
+		[DataField("FromFacharzt", false, DataFieldTypes.Boolean)]
 		public bool		medicalFromFacharzt;
 		
 
@@ -77,145 +76,145 @@ namespace EvmeVio.Modules.Endurance.Pulsgrenzen {
 		/// Per zone: lactate bounds (LakL/LakU), two pulse ranges (Puls1, Puls2), a display name
 		/// and percentage bounds with their source.
 		/// </summary>
-		[DataField("GA1LakL", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA1LakL", false, DataFieldTypes.Double) ]
 		public double 	GA1LakL				= -1;
-		[DataField("GA1LakU", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA1LakU", false, DataFieldTypes.Double) ]
 		public double 	GA1LakU				= -1;
-		[DataField("GA1LowerPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA1LowerPuls1", false, DataFieldTypes.Integer) ]
 		public int 		GA1LowerPuls1		= -1;
-		[DataField("GA1LowerPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA1LowerPuls2", false, DataFieldTypes.Integer) ]
 		public int 		GA1LowerPuls2		= -1;
-		[DataField("GA1Name", false, DataFieldTypes.TypeString, 100) ]
+		[DataField("GA1Name", false, DataFieldTypes.VarChar, 100) ]
 		public string 	GA1Name				= "";
-		[DataField("GA1LowerPercentage", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA1LowerPercentage", false, DataFieldTypes.Double) ]
 		public double 	GA1PercentL			= -1;
-		[DataField("GA1UpperPercentage", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA1UpperPercentage", false, DataFieldTypes.Double) ]
 		public double 	GA1PercentU			= -1;
-		[DataField("GA1PercentageSource", false, DataFieldTypes.TypeInt)]
+		[DataField("GA1PercentageSource", false, DataFieldTypes.Integer)]
 		public int		GA1PercentageSource = -1;
-		[DataField("GA1UpperPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA1UpperPuls1", false, DataFieldTypes.Integer) ]
 		public int 		GA1UpperPuls1		= -1;
-		[DataField("GA1UpperPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA1UpperPuls2", false, DataFieldTypes.Integer) ]
 		public int 		GA1UpperPuls2		= -1;
-		[DataField("GA2LakL", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA2LakL", false, DataFieldTypes.Double) ]
 		public double 	GA2LakL				= -1;
-		[DataField("GA2LakU", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA2LakU", false, DataFieldTypes.Double) ]
 		public double 	GA2LakU				= -1;
-		[DataField("GA2LowerPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA2LowerPuls1", false, DataFieldTypes.Integer) ]
 		public int 		GA2LowerPuls1		= -1;
-		[DataField("GA2LowerPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA2LowerPuls2", false, DataFieldTypes.Integer) ]
 		public int 		GA2LowerPuls2		= -1;
-		[DataField("GA2Name", false, DataFieldTypes.TypeString, 100) ]
+		[DataField("GA2Name", false, DataFieldTypes.VarChar, 100) ]
 		public string 	GA2Name				= "";
-		[DataField("GA2LowerPercentage", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA2LowerPercentage", false, DataFieldTypes.Double) ]
 		public double 	GA2PercentL			= -1;
-		[DataField("GA2UpperPercentage", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA2UpperPercentage", false, DataFieldTypes.Double) ]
 		public double 	GA2PercentU			= -1;
-		[DataField("GA2PercentageSource", false, DataFieldTypes.TypeInt)]
+		[DataField("GA2PercentageSource", false, DataFieldTypes.Integer)]
 		public int		GA2PercentageSource = -1;
-		[DataField("GA2UpperPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA2UpperPuls1", false, DataFieldTypes.Integer) ]
 		public int 		GA2UpperPuls1		= -1;
-		[DataField("GA2UpperPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA2UpperPuls2", false, DataFieldTypes.Integer) ]
 		public int 		GA2UpperPuls2		= -1;
-		[DataField("GA3LakL", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA3LakL", false, DataFieldTypes.Double) ]
 		public double 	GA3LakL				= -1;
-		[DataField("GA3LakU", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA3LakU", false, DataFieldTypes.Double) ]
 		public double 	GA3LakU				= -1;
-		[DataField("GA3LowerPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA3LowerPuls1", false, DataFieldTypes.Integer) ]
 		public int 		GA3LowerPuls1		= -1;
-		[DataField("GA3LowerPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA3LowerPuls2", false, DataFieldTypes.Integer) ]
 		public int 		GA3LowerPuls2		= -1;
-		[DataField("GA3Name", false, DataFieldTypes.TypeString, 100) ]
+		[DataField("GA3Name", false, DataFieldTypes.VarChar, 100) ]
 		public string 	GA3Name				= "";
-		[DataField("GA3LowerPercentage", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA3LowerPercentage", false, DataFieldTypes.Double) ]
 		public double 	GA3PercentL			= -1;
-		[DataField("GA3UpperPercentage", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA3UpperPercentage", false, DataFieldTypes.Double) ]
 		public double 	GA3PercentU			= -1;
-		[DataField("GA3PercentageSource", false, DataFieldTypes.TypeInt)]
+		[DataField("GA3PercentageSource", false, DataFieldTypes.Integer)]
 		public int		GA3PercentageSource = -1;
-		[DataField("GA3UpperPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA3UpperPuls1", false, DataFieldTypes.Integer) ]
 		public int 		GA3UpperPuls1		= -1;
-		[DataField("GA3UpperPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA3UpperPuls2", false, DataFieldTypes.Integer) ]
 		public int 		GA3UpperPuls2		= -1;
-		[DataField("GA4LakL", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA4LakL", false, DataFieldTypes.Double) ]
 		public double 	GA4LakL				= -1;
-		[DataField("GA4LakU", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA4LakU", false, DataFieldTypes.Double) ]
 		public double 	GA4LakU				= -1;
-		[DataField("GA4LowerPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA4LowerPuls1", false, DataFieldTypes.Integer) ]
 		public int 		GA4LowerPuls1		= -1;
-		[DataField("GA4LowerPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA4LowerPuls2", false, DataFieldTypes.Integer) ]
 		public int 		GA4LowerPuls2		= -1;
-		[DataField("GA4Name", false, DataFieldTypes.TypeString, 100) ]
+		[DataField("GA4Name", false, DataFieldTypes.VarChar, 100) ]
 		public string 	GA4Name				= "";
-		[DataField("GA4LowerPercentage", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA4LowerPercentage", false, DataFieldTypes.Double) ]
 		public double 	GA4PercentL			= -1;
-		[DataField("GA4UpperPercentage", false, DataFieldTypes.TypeFloat) ]
+		[DataField("GA4UpperPercentage", false, DataFieldTypes.Double) ]
 		public double 	GA4PercentU			= -1;
-		[DataField("GA4PercentageSource", false, DataFieldTypes.TypeInt)]
+		[DataField("GA4PercentageSource", false, DataFieldTypes.Integer)]
 		public int		GA4PercentageSource = -1;
-		[DataField("GA4UpperPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA4UpperPuls1", false, DataFieldTypes.Integer) ]
 		public int 		GA4UpperPuls1		= -1;
-		[DataField("GA4UpperPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("GA4UpperPuls2", false, DataFieldTypes.Integer) ]
 		public int 		GA4UpperPuls2		= -1;
 		/// <summary>
 		/// The database column is named IANS1Lak while the member is IANSLak; both must stay as
 		/// they are to keep existing rows readable.
 		/// </summary>
-		[DataField("IANS1Lak", false, DataFieldTypes.TypeFloat) ]
+		[DataField("IANS1Lak", false, DataFieldTypes.Double) ]
 		public double 	IANSLak				= -1;
-		[DataField("IANSLeistung", false, DataFieldTypes.TypeFloat) ]
+		[DataField("IANSLeistung", false, DataFieldTypes.Double) ]
 		public double 	IANSLeistung		= -1;
-		[DataField("IANSPuls", false, DataFieldTypes.TypeInt) ]
+		[DataField("IANSPuls", false, DataFieldTypes.Integer) ]
 		public int 		IANSPuls			= -1;
-		[DataField("IASLak", false, DataFieldTypes.TypeFloat) ]
+		[DataField("IASLak", false, DataFieldTypes.Double) ]
 		public double 	IASLak				= -1;
-		[DataField("IASLeistung", false, DataFieldTypes.TypeFloat) ]
+		[DataField("IASLeistung", false, DataFieldTypes.Double) ]
 		public double 	IASLeistung			= -1;
-		[DataField("IASPuls", false, DataFieldTypes.TypeInt) ]
+		[DataField("IASPuls", false, DataFieldTypes.Integer) ]
 		public int 		IASPuls				= -1;
-		[DataField("MaxFettverbrennung1", false, DataFieldTypes.TypeInt) ]
+		[DataField("MaxFettverbrennung1", false, DataFieldTypes.Integer) ]
 		public int 		MaxFettverbrennung1 = -1;
-		[DataField("MaxFettverbrennung2", false, DataFieldTypes.TypeInt) ]
+		[DataField("MaxFettverbrennung2", false, DataFieldTypes.Integer) ]
 		public int 		MaxFettverbrennung2 = -1;
 		/// <summary>
 		/// Column names here start lowercase ("maxPulse"); they must match the stored table
 		/// exactly.
 		/// </summary>
-		[DataField("maxPulse", false, DataFieldTypes.TypeInt) ]
+		[DataField("maxPulse", false, DataFieldTypes.Integer) ]
 		public int 		MaxPulse			= -1;
-		[DataField("maxPulse2", false, DataFieldTypes.TypeInt) ]
+		[DataField("maxPulse2", false, DataFieldTypes.Integer) ]
 		public int 		MaxPulse2			= -1;
 
-		[DataField("Recom1LowerPercentage", false, DataFieldTypes.TypeFloat)]
+		[DataField("Recom1LowerPercentage", false, DataFieldTypes.Double)]
 		public double Recom1PercentL = -1;
 
-		[DataField("Recom1UpperPercentage", false, DataFieldTypes.TypeFloat)]
+		[DataField("Recom1UpperPercentage", false, DataFieldTypes.Double)]
 		public double Recom1PercentU = -1;
 
-		[DataField("Recom1PercentageSource", false, DataFieldTypes.TypeInt)]
+		[DataField("Recom1PercentageSource", false, DataFieldTypes.Integer)]
 		public int Recom1PercentageSource = -1;
 
-		[DataField("RecomLowerLak", false, DataFieldTypes.TypeFloat) ]
+		[DataField("RecomLowerLak", false, DataFieldTypes.Double) ]
 		public double 	RecomLowerLak		= -1;
-		[DataField("RecomLowerPuls", false, DataFieldTypes.TypeInt) ]
+		[DataField("RecomLowerPuls", false, DataFieldTypes.Integer) ]
 		public int 		RecomLowerPuls		= -1;
-		[DataField("RecomLowerPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("RecomLowerPuls2", false, DataFieldTypes.Integer) ]
 		public int 		RecomLowerPuls2		= -1;
-		[DataField("RecomName", false, DataFieldTypes.TypeString, 100) ]
+		[DataField("RecomName", false, DataFieldTypes.VarChar, 100) ]
 		public string 	RecomName			= "";
-		[DataField("RecomUpperLak", false, DataFieldTypes.TypeFloat) ]
+		[DataField("RecomUpperLak", false, DataFieldTypes.Double) ]
 		public double 	RecomUpperLak		= -1;
 		/// <summary>
 		/// The column RecomUpperPuls1 maps to the member RecomUpperPuls.
 		/// </summary>
-		[DataField("RecomUpperPuls1", false, DataFieldTypes.TypeInt) ]
+		[DataField("RecomUpperPuls1", false, DataFieldTypes.Integer) ]
 		public int 		RecomUpperPuls		= -1;
-		[DataField("RecomUpperPuls2", false, DataFieldTypes.TypeInt) ]
+		[DataField("RecomUpperPuls2", false, DataFieldTypes.Integer) ]
 		public int 		RecomUpperPuls2		= -1;
-		[DataField("RuhePuls", false, DataFieldTypes.TypeInt) ]
+		[DataField("RuhePuls", false, DataFieldTypes.Integer) ]
 		public int 		RuhePuls			= -1;
 
-		[DataField("MedicalMaxPulse", false, DataFieldTypes.TypeInt) ]
+		[DataField("MedicalMaxPulse", false, DataFieldTypes.Integer) ]
 		public int medicalMaxPulse = -1;
 
 		public bool ContainsData

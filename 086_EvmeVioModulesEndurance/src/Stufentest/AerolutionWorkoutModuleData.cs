@@ -142,7 +142,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest
         /// Declared object for the binary field; the getter treats anything but a non-empty byte
         /// array as no image.
         /// </summary>
-        [DataField("ImageData", false, DataFieldTypes.Binary)]
+        [DataField("ImageData", false, DataFieldTypes.Blob)]
         public object ImageData = new byte[0];
     }
 }

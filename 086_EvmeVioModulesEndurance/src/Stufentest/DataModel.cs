@@ -127,7 +127,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest
         public int Puls;
         [DataField("Laktat", false, DataFieldTypes.Double)]
         public double Laktat;
-        [DataField("Blutdruck", false, DataFieldTypes.String, 25)]
+        [DataField("Blutdruck", false, DataFieldTypes.VarChar, 25)]
         public string Blutdruck;
         [DataField("BorgValue", false, DataFieldTypes.Integer)]
         public int BorgValue;

@@ -6,13 +6,9 @@ using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Application.Interfaces.Aerolution;
 using EvmeVio.Application.Modules;
-using EvmeVio.Modules.Endurance.LevelTimes;
 using EvmeVio.Modules.Endurance.Properties;
-using EvmeVio.Modules.RequiredModules.Calories;
 using EvmeVio.Modules.RequiredModules.Grundumsatz;
-using EvmeVio.Modules.RequiredModules.LastName;
 using EvmeVio.Modules.RequiredModules.Ruhepuls;
-using EvmeVio.Modules.RequiredModules.TrinkwasserBedarf;
 
 namespace EvmeVio.Modules.Endurance.Stufentest
 {

@@ -9,7 +9,6 @@ namespace EvmeVio.Modules.Endurance.Stufentest
 
   using EvmeVio.Application;
   using EvmeVio.Application.Broker;
-  using EvmeVio.Application.DataObjects.Customer;
   using EvmeVio.Application.DocumentManagement;
   using EvmeVio.Application.Extensions;
   using EvmeVio.Application.Globalization;
@@ -709,13 +708,13 @@ namespace EvmeVio.Modules.Endurance.Stufentest
       AerolutionDiscipline discipline   = aerolution.QueryDiscipline(this);
       // An Unknown answer ends the start without measuring and releases the lock taken by the
       // caller.
-      if (discipline == AerolutionDiscipline.Unknown)
+      if (discipline == AerolutionDiscipline.NotSet)
       {
         _ergoProperties.UnlockForAerolution();
         return;
       }
       AerolutionChallengeLevel level    = aerolution.QueryChallengeLevel(this);
-      if (level == AerolutionChallengeLevel.Unknown)
+      if (level == AerolutionChallengeLevel.NotSet)
       {
         _ergoProperties.UnlockForAerolution();
         return;
@@ -781,7 +780,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest
 
         // PRO maps to source 3, REHA to 4 and every other mode to 2. These are the values
         // MeasureDataSource stores as an int.
-        _currentDataset.MeasureDataSource                       = (DataSource)(_currentResult.AerolutionMode == AerolutionMode.PRO ? 3 : (_currentResult.AerolutionMode == AerolutionMode.REHA ? 4 : 2));
+        _currentDataset.MeasureDataSource                       = (DataSource)(_currentResult.AerolutionMode == AerolutionMode.Pro ? 3 : (_currentResult.AerolutionMode == AerolutionMode.Rest ? 4 : 2));
 
         double dTime                            = 0;
         for (int i = 0; i < _currentDataset.Entries.Length; i++)
@@ -814,7 +813,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest
         // The PDF is added as a document only when the interface asks for document processing.
         if (aerolution != null && aerolution.ProcessDocuments)
         {
-          EvmeVioUI.Instance.CheckUpController.AddDocument(_currentResult.PDFFile, DocumentType.SpeakingReport);
+          EvmeVioUI.Instance.CheckUpController.AddDocument(_currentResult.PDFFile, DocumentType.PDF);
         }
         
         FillDataset(_currentDataset);
@@ -883,7 +882,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest
       return new PWCiConfiguratorParameterSet
       {
         Age               = ModuleBroker.Instance.CurrentCustomer.GetAge(),
-        Gender            = (GenderType)ModuleBroker.Instance.CurrentCustomer.Gender,
+        Gender            = (Enums.GenderType)ModuleBroker.Instance.CurrentCustomer.Gender,
         Weight            = GetWeightFromService(),
         sizeCm            = (int)GetSizeFromService(),
         Trainlevel        = _ergoProperties.Trainlevel,

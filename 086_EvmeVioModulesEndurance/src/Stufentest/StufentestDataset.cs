@@ -1,7 +1,6 @@
 using System.Drawing;
 
 using EvmeVio.Application;
-using EvmeVio.Application.Ergometer.Interfaces;
 using EvmeVio.Application.Interfaces.PWCi;
 using EvmeVio.Application.Interfaces.Aerolution;
 

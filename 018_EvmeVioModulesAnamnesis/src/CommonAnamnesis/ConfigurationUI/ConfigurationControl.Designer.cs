@@ -100,7 +100,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.ConfigurationUI
             // _actionBar
             // 
             this._actionBar.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this._actionBar.DisplayStyle = EvmeVio.GUI.Style.Controls.ActionBar.EvmeVioActionBar.ActionBarDisplayStyle.NextToText;
+            this._actionBar.DisplayStyle = EvmeVio.GUI.Style.Controls.ActionBar.EvmeVioActionBar.ActionBarDisplayStyle.ImageText;
             this._actionBar.Location = new System.Drawing.Point(280, 0);
             this._actionBar.Name = "_actionBar";
             this._actionBar.Size = new System.Drawing.Size(40, 39);
@@ -176,7 +176,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.ConfigurationUI
             this.verticalControlSpace2.Location = new System.Drawing.Point(320, 0);
             this.verticalControlSpace2.Name = "verticalControlSpace2";
             this.verticalControlSpace2.Size = new System.Drawing.Size(10, 500);
-            this.verticalControlSpace2.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.Tile;
+            this.verticalControlSpace2.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.Fill;
             this.verticalControlSpace2.TabIndex = 51;
             this.verticalControlSpace2.Text = "verticalControlSpace2";
             // 
@@ -206,8 +206,8 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.ConfigurationUI
             // _buttonDefault
             // 
             this._buttonDefault.Action = null;
-            this._buttonDefault.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.ActionOnly;
-            this._buttonDefault.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Normal;
+            this._buttonDefault.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this._buttonDefault.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Bump;
             this._buttonDefault.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonDefault.InvertBackground = false;
             this._buttonDefault.Location = new System.Drawing.Point(370, 170);

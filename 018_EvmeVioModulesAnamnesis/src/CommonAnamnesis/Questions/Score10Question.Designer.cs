@@ -147,7 +147,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
             this._pictureScale.Location = new System.Drawing.Point(71, 93);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType._10SSD;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedToGreenToRed0To10Scale;
             this._pictureScale.Size = new System.Drawing.Size(412, 21);
             this._pictureScale.TabIndex = 52;
             this._pictureScale.TabStop = false;

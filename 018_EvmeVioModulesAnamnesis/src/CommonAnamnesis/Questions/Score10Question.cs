@@ -331,7 +331,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
             // The answer itself is not written as an attribute. It appears only in the rendered
             // image under imageId.
             int value = this._pictureScale.Value;
-            ScaleRenderer renderer = new ScaleRenderer(ScaleType._10SSD, value);
+            ScaleRenderer renderer = new ScaleRenderer(ScaleType.RedToGreenToRed0To10Scale, value);
 
             // Drawing uses the top-left third of the bitmap: 2400 / 3 = 800 wide and 60 / 3 = 20
             // high.

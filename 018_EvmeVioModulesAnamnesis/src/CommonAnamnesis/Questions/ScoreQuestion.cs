@@ -185,7 +185,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
 
 			int score = _pictureScale.Value;
 
-			ScaleRenderer scaleRenderer = new ScaleRenderer(ScaleType.Score, score);
+			ScaleRenderer scaleRenderer = new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen, score);
 
 			Image scoreImage = new Bitmap(1800, 60);
 			Graphics g = Graphics.FromImage(scoreImage);
@@ -258,7 +258,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
 			this._pictureScale.Location = new System.Drawing.Point(53, 60);
 			this._pictureScale.Name = "_pictureScale";
 			this._pictureScale.RenderValue = true;
-			this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Score;
+			this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreenDarkgreen;
 			this._pictureScale.Size = new System.Drawing.Size(314, 21);
 			this._pictureScale.TabIndex = 45;
 			this._pictureScale.TabStop = false;

@@ -222,7 +222,7 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
         /// </summary>
         public override System.Drawing.Image DisplayImage
         {
-            get { return Properties.Resources.singleselection; }
+            get { return global::EvmeVio.Modules.Anamnesis.Properties.Resources.singleselection; }
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using EvmeVio.Application.Broker;
 using EvmeVio.Application.Globalization;
 using EvmeVio.Modules.Anamnesis.CommonAnamnesis;
 using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions;
-using EvmeVio.Modules.RequiredModules;
+using Vorerkrankungen = EvmeVio.Modules.RequiredModules.Vorerkrankungen;
 
 namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
 {

@@ -56,7 +56,7 @@ namespace EvmeVio.Modules.DravoNo.ResultModule.RumpfmuskulaturSitzend
 
         public override IScale CreateReportScale()
         {
-            return new GUI.Controls.ScaleRenderer(ScaleType.Sellazo);
+            return new GUI.Controls.ScaleRenderer(ScaleType.Colored100PercentScale);
         }
     }
 }

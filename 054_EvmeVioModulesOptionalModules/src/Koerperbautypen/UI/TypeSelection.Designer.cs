@@ -85,7 +85,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperbautypen.UI {
           this._pictureScaleMesomorph.Location = new System.Drawing.Point(120, 25);
           this._pictureScaleMesomorph.Name = "_pictureScaleMesomorph";
           this._pictureScaleMesomorph.RenderValue = true;
-          this._pictureScaleMesomorph.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.S4v5;
+          this._pictureScaleMesomorph.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.DarkredRedOrangeYellowGreen;
           this._pictureScaleMesomorph.Size = new System.Drawing.Size(273, 21);
           this._pictureScaleMesomorph.TabIndex = 67;
           this._pictureScaleMesomorph.TabStop = false;

@@ -1,22 +1,13 @@
 using System;
 using System.Windows.Forms;
 using EvmeVio.Application;
-using EvmeVio.Application.Diagnostic;
 using EvmeVio.Application.Globalization;
-using EvmeVio.Application.Localization;
 using EvmeVio.Application.Modules;
-using EvmeVio.Application.Session;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Statistics;
-using EvmeVio.GUI.Framework.BaseUI;
-using EvmeVio.GUI.Framework.Controls;
-using EvmeVio.GUI.Framework.Dialogs;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
-using EvmeVio.GUI.Framework.Localization;
-using EvmeVio.GUI.Framework;
-using EvmeVio.Model.Datastructures;
 
 namespace EvmeVio.Modules.OptionalModules.Koerperbautypen.UI {
   public partial class TypeSelection : UserControl {

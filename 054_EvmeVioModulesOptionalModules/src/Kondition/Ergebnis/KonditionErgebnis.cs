@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
 using System.ComponentModel;
-using System.Data;
 using System.Globalization;
 
 using log4net;
@@ -14,12 +13,10 @@ using EvmeVio.Application;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.Licensing;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.Application.Statistics;
-using EvmeVio.GUI.Outout;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Broker;
 
@@ -150,7 +147,7 @@ namespace EvmeVio.Modules.OptionalModules.Kondition.Ergebnis
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Kondition);
+            return new ScaleRenderer(ScaleType.RedYellowGreen);
         }
 
         public override System.Object CreateAverage(IReportParameter[] parameters)
@@ -169,7 +166,7 @@ namespace EvmeVio.Modules.OptionalModules.Kondition.Ergebnis
         [DataField("RudernImHang", false, DataFieldTypes.Double)]
         public double RudernImHang = 0;
 
-        [DataField("ScaleIndex", false, DataFieldTypes.Int)]
+        [DataField("ScaleIndex", false, DataFieldTypes.Integer)]
         public int ScaleIndex = 0;
 
         [DataField("Unterarmstuetz", false, DataFieldTypes.Double)]
@@ -409,7 +406,7 @@ namespace EvmeVio.Modules.OptionalModules.Kondition.Ergebnis
             this._pictureScale.Location = new System.Drawing.Point(329, 59);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.Kondition;
+            this._pictureScale.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreen;
             this._pictureScale.Size = new System.Drawing.Size(273, 21);
             this._pictureScale.TabIndex = 83;
             this._pictureScale.TabStop = false;

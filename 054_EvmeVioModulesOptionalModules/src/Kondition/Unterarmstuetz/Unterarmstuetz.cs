@@ -1,16 +1,13 @@
 using System.Windows.Forms;
-using System.Data;
 
 using log4net;
 
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Database.Attributes;
-using EvmeVio.Application.Licensing;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.Application.Statistics;
-using EvmeVio.GUI.Outout;
 using EvmeVio.Application.Broker;
 
 namespace EvmeVio.Modules.OptionalModules.Kondition.Unterarmstuetz
@@ -63,7 +60,7 @@ namespace EvmeVio.Modules.OptionalModules.Kondition.Unterarmstuetz
     {
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Kondition);
+            return new ScaleRenderer(ScaleType.RedYellowGreen);
         }
     }
 

@@ -2,6 +2,7 @@ using System;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Statistics;
+using EvmeVio.Modules.MuscleChecks;
 
 namespace EvmeVio.Modules.EasyTorque.Auswertung.Abductoren
 {

@@ -31,7 +31,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung.Adductoren
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Uniform);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

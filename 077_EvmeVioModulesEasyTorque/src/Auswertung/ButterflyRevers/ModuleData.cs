@@ -30,7 +30,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung.ButterflyRevers
 
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Uniform);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung.Hand
         }
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Normwertetabelle);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override IReportParameter ToReportParameter(string providerId, Customer customer, Check relatedCheck)

@@ -1,13 +1,9 @@
-using EvmeVio.Modules.EasyTorque.Interfaces;
-using EvmeVio.Modules.EasyTorque.GUI.Controls.Auswertung;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Database.Attributes;
 using EvmeVio.Modules.EasyTorque;
-using EvmeVio.Application.Database.FieldAttributes;
 using EvmeVio.Application.Database;
 using PrideVo.EvmeVio.Vorerkrankungen.Data;
 using EvmeVio.Application.DataObjects;
-using EvmeVio.Application.ComparisonModuleParameterPairs;
 using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
 using System.Linq;
@@ -35,7 +31,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung.KnieFlexion
 
         public override EvmeVio.Application.Statistics.IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.Contact);
+            return new ScaleRenderer(ScaleType.DarkredRedOrangeYellowGreenDarkgreen);
         }
 
         public override EvmeVio.Application.Statistics.IReportParameter ToReportParameter(string providerId, EvmeVio.Application.DataObjects.Customer customer, EvmeVio.Application.DataObjects.Check relatedCheck)

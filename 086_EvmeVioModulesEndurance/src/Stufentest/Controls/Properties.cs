@@ -1250,7 +1250,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
         /// </summary>
         private void SetPWCiLoadScheme(PWCiConfigurationFromConfigurator.LoadSchemeType loadSchemeType, int loadAtStartup, int loadIncrease, PWCiConfigurationFromConfigurator.PowerUnitType powerUnit, int levelDuration)
         {
-            if (loadSchemeType == PWCiConfigurationFromConfigurator.LoadSchemeType.Low)
+            if (loadSchemeType == PWCiConfigurationFromConfigurator.LoadSchemeType.HollmannVenrath)
             {
                 this._tbStartwert.Text = "30";
                 this._tbSteigerung.Text = "40";
@@ -1261,7 +1261,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
 
                 this.TimeIntervall = 3;
             }
-            else if (loadSchemeType == PWCiConfigurationFromConfigurator.LoadSchemeType.Normal)
+            else if (loadSchemeType == PWCiConfigurationFromConfigurator.LoadSchemeType.WHO)
             {
                 this._tbStartwert.Text = "25";
                 this._tbSteigerung.Text = "25";
@@ -1272,7 +1272,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
 
                 this.TimeIntervall = 2;
             }
-            else if (loadSchemeType == PWCiConfigurationFromConfigurator.LoadSchemeType.High)
+            else if (loadSchemeType == PWCiConfigurationFromConfigurator.LoadSchemeType.BAL)
             {
                 this._tbStartwert.Text = "50";
                 this._tbSteigerung.Text = "50";
@@ -1332,7 +1332,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
 
         private void SetDiagramType(PWCiConfigurationFromConfigurator.DiagramType diagramm)
         {
-            if (diagramm == PWCiConfigurationFromConfigurator.DiagramType.LoadPulse || diagramm == PWCiConfigurationFromConfigurator.DiagramType.LoadTime)
+            if (diagramm == PWCiConfigurationFromConfigurator.DiagramType.PulsePower || diagramm == PWCiConfigurationFromConfigurator.DiagramType.PulseSpeed)
             {
                 this._cbPulsZeit.Checked = false;
             }

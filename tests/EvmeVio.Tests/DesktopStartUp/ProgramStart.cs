@@ -1,6 +1,7 @@
 // Runs the desktop program's Main (EvmeVio.StartUp.Program) in an application domain of its own (made by
 // DesktopCore's DesktopStart, which reads the program configuration from config/), and acts as the user
 // at the error dialog the start shows: notes its texts and closes it, so that Main goes on and returns.
+// The messages the start logs are kept (log4net into memory) for the tests of its rules.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -20,20 +21,24 @@ namespace EvmeVio.Tests.DesktopStartUp
         public string DialogText;
         public int Dialogs;
         public bool QuitRequested;
+        public string Log;
     }
 
     public class ProgramStart : MarshalByRefObject
     {
-        public static ProgramStartResult Run(string dataFolder)
+        public static ProgramStartResult Run(string dataFolder, params string[] arguments)
         {
-            return DesktopStart.CreateDomain<ProgramStart>().StartProgram(dataFolder);
+            return DesktopStart.CreateDomain<ProgramStart>().StartProgram(dataFolder, arguments);
         }
 
-        public ProgramStartResult StartProgram(string dataFolder)
+        public ProgramStartResult StartProgram(string dataFolder, string[] arguments)
         {
             var result = new ProgramStartResult();
+            var log = new log4net.Appender.MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(log);
             var main = typeof(EvmeVio.StartUp.Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-            var start = new Thread(() => main.Invoke(null, new object[] { new[] { "/iniPath=" + dataFolder } }));
+            var args = new[] { "/iniPath=" + dataFolder }.Concat(arguments).ToArray();
+            var start = new Thread(() => main.Invoke(null, new object[] { args }));
             start.SetApartmentState(ApartmentState.STA);
             start.Start();
 
@@ -54,6 +59,7 @@ namespace EvmeVio.Tests.DesktopStartUp
             }
             result.MainReturned = start.Join(TimeSpan.FromSeconds(30));
             result.QuitRequested = EvmeVioApplication.IsInQuitState;
+            result.Log = string.Join("\n", log.GetEvents().Select(e => e.RenderedMessage));
             return result;
         }
 

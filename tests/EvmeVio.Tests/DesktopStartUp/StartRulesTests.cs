@@ -1,0 +1,53 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+namespace EvmeVio.Tests.DesktopStartUp
+{
+    public class StartRulesTests : IDisposable
+    {
+        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-desktopstartup-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dataFolder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void SkipDpiLeavesTheDpiSettingOutAndForceDpiWinsOverIt()
+        {
+            var skipped = ProgramStart.Run(_dataFolder, "/skipdpi");
+            Assert.DoesNotContain("Use /skipdpi if this is among the last you can read", skipped.Log);
+
+            // Upper case is read as well; /forcedpi overrides /skipdpi.
+            var forced = ProgramStart.Run(_dataFolder, "/FORCEDPI", "/skipdpi");
+            Assert.Contains("Forced threadaware DPI aware setting", forced.Log);
+            Assert.True(forced.MainReturned);
+        }
+
+        [Fact]
+        public void DamagedUserConfigIsDeletedAndTheSettingsLoadAgainFromTheirDefaults()
+        {
+            var program = typeof(EvmeVio.StartUp.Program);
+            var settings = (ApplicationSettingsBase)program.Assembly.GetType("EvmeVio.StartUp.Properties.Settings")
+                .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+            var prevent = program.GetMethod("PreventErrorOnDamagedUserConfigFile", BindingFlags.Static | BindingFlags.NonPublic);
+            settings.Reload();
+            settings["FormWidth"] = 1111;
+            settings.Save();
+            var userConfig = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories)
+                .Where(f => File.ReadAllText(f).Contains("EvmeVio.StartUp.Properties.Settings"))
+                .OrderByDescending(File.GetLastWriteTimeUtc).First();
+            File.WriteAllText(userConfig, "<configuration><userSettings><broken");
+
+            Assert.True((bool)prevent.Invoke(null, null));
+            Assert.False(File.Exists(userConfig));
+            // Nothing left to repair: the settings read their defaults.
+            Assert.False((bool)prevent.Invoke(null, null));
+            Assert.Equal(1022, settings["FormWidth"]);
+        }
+    }
+}
