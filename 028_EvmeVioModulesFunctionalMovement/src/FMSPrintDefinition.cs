@@ -191,7 +191,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
         }
 
         /// <summary>
-        /// The bitmap is 900x60 but the container is a third of that, 300x20; the scale factor 3f
+        /// The bitmap is 900x60 but the container is a third of that, 300x20; the scale factor 3
         /// passed to the renderer scales it back to full size.
         /// </summary>
         private static Image RenderScale(FMSPrintResult printResult)
@@ -218,7 +218,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
             Graphics graphics = Graphics.FromImage(image);
 
             graphics.Clear(Color.White);
-            // Same 300x20 container and 3f factor as the single scale.
+            // Same 300x20 container and factor 3 as the single scale.
             Rectangle containerRect = new Rectangle(0, 0, image.Width / 3, image.Height / 3);
 
             ScaleRenderer leftRenderer = GetScaleRenderer(printResult.Id, printResult.ValueLeft);

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text;
 using EvmeVio.Modules.MuscleChecks;
 using EvmeVio.Tests.DesktopCore;
 using Xunit;
 
-namespace EvmeVio.Tests.CheckModules
+namespace EvmeVio.Tests.MuscleChecks
 {
     public class MuscleChecksTests : IDisposable
     {
@@ -16,18 +18,24 @@ namespace EvmeVio.Tests.CheckModules
         }
 
         [Fact]
-        public void BicepsStrengthIsEnteredRatedSavedAndShown()
+        public void EveryCheckIsEnteredRatedSavedShownAndPrinted()
         {
-            var result = DesktopStart.CreateDomain<MuscleChecksRun>().EnterSaveShow(_dataFolder);
+            MuscleResult result;
+            using (var template = new PrintTemplate())
+                result = DesktopStart.CreateDomain<MuscleChecksRun>().EnterSaveShowPrint(_dataFolder, template.File);
 
             Assert.Empty(result.SchemaErrors);
-            Assert.Equal(80, result.StoredLeft);
-            Assert.Equal(45, result.StoredRight);
-            Assert.Equal(80, result.ShownLeft);
-            Assert.Equal(45, result.ShownRight);
-            Assert.Equal(3, result.ScaleLeft);
-            Assert.Equal(1, result.ScaleRight);
-            Assert.False(result.Empty);
+            Assert.Equal(27, result.Checks.Length);
+            // 80 % is step 3, 45 % step 1; a single-sided check has no right value.
+            var singleSided = new[] { "MCBWSFlex", "MCGeraderBauchKraft", "MCLWSFlex", "MCWSKraft" };
+            foreach (var line in result.Checks)
+            {
+                var id = line.Split(' ')[0];
+                Assert.Equal(singleSided.Contains(id) ? id + " 80/-1 80/-1 3/-1 True" : id + " 80/45 80/45 3/1 True", line);
+            }
+            Assert.Contains("left=\"80\"", result.PrintedBiceps);
+            Assert.Contains("right=\"45\"", result.PrintedBiceps);
+            Assert.StartsWith("%PDF", Encoding.ASCII.GetString(result.Pdf, 0, 4));
         }
 
         [Fact]

@@ -1,0 +1,115 @@
+// Starts the desktop program for a screen test as DesktopCore's DesktopStart does (SQLite database in a
+// temp folder), then behind the licence check (DesktopCore's BehindLicenceCheck: the check stays in
+// force, no user is licensed), with the customer relations manager the start makes next.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using EvmeVio.Application;
+using EvmeVio.GUI.Controls;
+using EvmeVio.Tests.DesktopCore;
+
+namespace EvmeVio.Tests.GuiControls
+{
+    public static class ScreenStart
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static EvmeVioApplication Start(string dataFolder)
+        {
+            var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
+            BehindLicenceCheck.Enter(application, new DesktopStart.SilentInitCallback());
+            typeof(EvmeVioApplication).GetField("_crmManager", Members).SetValue(application, new EvmeVio.Application.CustomerRelationManagement.CRMManager());
+            // The main window's control (whose constructor makes the WPF login screen, which Mono
+            // cannot) sets EvmeVioUI.Instance; here it is an EvmeVioUI around an unbuilt control,
+            // through which the screens raise their status event.
+            var ui = FormatterServices.GetUninitializedObject(typeof(EvmeVioUI));
+            typeof(EvmeVioUI).GetField("_appControl", Members).SetValue(ui, FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl)));
+            typeof(EvmeVioUI).GetProperty("Instance", Members).SetValue(null, ui);
+            return application;
+        }
+
+        /// <summary>
+        /// Acts as the user at dialogs the screens open (for example a question or a warning): notes
+        /// their texts in <paramref name="seen"/> and closes them. Stops when the returned object is disposed.
+        /// </summary>
+        public static IDisposable AnswerDialogs(List<string> seen)
+        {
+            var stop = new CancellationTokenSource();
+            var watcher = new Thread(() =>
+            {
+                while (!stop.IsCancellationRequested)
+                {
+                    foreach (var dialog in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                    {
+                        dialog.Invoke(new Action(() =>
+                        {
+                            lock (seen) seen.Add(dialog.GetType().Name + ": " + Texts(dialog).Trim());
+                            dialog.Close();
+                        }));
+                    }
+                    Thread.Sleep(200);
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+            return new Stopper(stop);
+        }
+
+        private sealed class Stopper : IDisposable
+        {
+            private readonly CancellationTokenSource _stop;
+            public Stopper(CancellationTokenSource stop) { _stop = stop; }
+            public void Dispose() { _stop.Cancel(); }
+        }
+
+        private static string Texts(Control control)
+        {
+            var texts = new StringBuilder(control.Text).Append(' ');
+            foreach (Control child in control.Controls) texts.Append(Texts(child));
+            return texts.ToString();
+        }
+
+        /// <summary>Runs the window messages (a worker's completion comes back through them) until <paramref name="done"/>.</summary>
+        public static bool Pump(Func<bool> done, int seconds = 30, List<string> errors = null)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < until)
+            {
+                try
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                catch (Exception ex) when (errors != null)
+                {
+                    errors.Add(ex.GetType().Name + " " + ex.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
+                }
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, Members);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var m = type.GetMethod(method, Members);
+                if (m != null) return m.Invoke(owner, args);
+            }
+            throw new MissingMethodException(owner.GetType().Name, method);
+        }
+    }
+}
