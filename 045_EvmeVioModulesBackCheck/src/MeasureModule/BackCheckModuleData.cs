@@ -181,7 +181,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
 
                 CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetScaleIndex(ForceAScore)), scaleIdForceA, images, ScaleType.Colored100PercentScale);
                 CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetScaleIndex(ForceBScore)), scaleIdForceB, images, ScaleType.Colored100PercentScale);
-                // The relation uses the three-step scale and the single forces use the seven-step
+                // The relation uses the two-sided A/B scale and the single forces use the ten-block
                 // scale. The relation index also takes the inversion derived from both forces and
                 // the recommendation.
                 CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetRelationScaleIndex(ForceRelationScore, BackCheckDataTools.GetForceRelationInvert(ForceA, ForceB, ForceRelationRecommendation))), scaleIdForceRelation, images, ScaleType.RedToGreenToRed0To10Scale);

@@ -7,10 +7,10 @@ namespace EvmeVio.Tests.GuiControls
 {
     public class CustomerDataFormTests : IDisposable
     {
-        // The edit form's constructor sets its image file dialog's filter from the text
-        // Localization.Application.CustomerData_ImageFileFilter, which 083 holds as a bare key (no
-        // "|"), so FileDialog refuses it; the designer's text is "Bilder|*.gif;*.jpg;*.png;*.bmp;*.tif".
-        private const string WaitsForFilterText = "CustomerData_ImageFileFilter in 083 is not a file filter yet (the edit form's constructor throws)";
+        // Made here, the edit form's lists (title, check-in restriction) stay empty: its set-up, which
+        // logs and swallows its error, stops before it fills them, and setting the customer then throws
+        // ArgumentOutOfRangeException (SelectedIndex).
+        private const string EditFormListsStayEmpty = "the edit form's set-up stops before its lists are filled";
 
         private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-customerform-" + Guid.NewGuid().ToString("N"));
 
@@ -33,7 +33,7 @@ namespace EvmeVio.Tests.GuiControls
             Assert.Equal("erika@example.org", result.StoredEmail);
         }
 
-        [Fact(Skip = WaitsForFilterText)]
+        [Fact(Skip = EditFormListsStayEmpty)]
         public void CustomerChangedInTheFormIsFoundByItsNewName()
         {
             var result = DesktopStart.CreateDomain<CustomerDataFormRun>().CreateChangeFind(_dataFolder, "Beispiel");
