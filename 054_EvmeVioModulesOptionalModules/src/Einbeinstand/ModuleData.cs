@@ -53,7 +53,7 @@ namespace EvmeVio.Modules.OptionalModules.Einbeinstand
                 string imageKey = "einbeinstand.image." + DBId.ToString();
                 xnode.SetAttribute("scale", imageKey);
 
-                ScaleRenderer renderer = new ScaleRenderer(ScaleType.RedYellowGreenDarkgreen, this.Beurteilung);
+                ScaleRenderer renderer = new ScaleRenderer(ScaleType.RedYellowGreenDarkgreenDarkdarkgreen, this.Beurteilung);
                 Image img = new Bitmap(900, 60); 
                 Graphics gr = Graphics.FromImage(img);
                 gr.Clear(Color.White);
@@ -112,7 +112,7 @@ namespace EvmeVio.Modules.OptionalModules.Einbeinstand
         /// </summary>
         public override IScale CreateReportScale()
         {
-            return new ScaleRenderer(ScaleType.RedYellowGreenDarkgreen);
+            return new ScaleRenderer(ScaleType.RedYellowGreenDarkgreenDarkdarkgreen);
         }
     }
 }

@@ -61,7 +61,7 @@ namespace EvmeVio.Modules.OptionalModules.Einbeinstand
             this._pictureScaleTaille.Location = new System.Drawing.Point(324, 206);
             this._pictureScaleTaille.Name = "_pictureScaleTaille";
             this._pictureScaleTaille.RenderValue = true;
-            this._pictureScaleTaille.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenDarkgreen;
+            this._pictureScaleTaille.ScaleStructureType = EvmeVio.Application.Statistics.ScaleType.RedYellowGreenDarkgreenDarkdarkgreen;
             this._pictureScaleTaille.Size = new System.Drawing.Size(273, 21);
             this._pictureScaleTaille.TabIndex = 66;
             this._pictureScaleTaille.TabStop = false;

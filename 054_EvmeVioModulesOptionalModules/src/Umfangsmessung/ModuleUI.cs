@@ -125,10 +125,10 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung {
     /// parsed and the result is true.
     /// </summary>
     public override bool CheckDataValid() {
-      if (this.Module.Configuration == null) return true;
-      if (this.Module.Configuration.Validations == null) return true;
+      if (Module.Configuration == null) return true;
+      if (Module.Configuration.Validations == null) return true;
       bool result = true;
-      foreach (ValidationConfiguration validation in this.Module.Configuration.Validations) {
+      foreach (ValidationConfiguration validation in Module.Configuration.Validations) {
         if (validation.Id == this._textBrust.Name) {
           // &= instead of an early return, so every configured field is checked and gets its error
           // marker, even after one has failed.

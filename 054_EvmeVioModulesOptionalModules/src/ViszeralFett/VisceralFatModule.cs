@@ -100,7 +100,7 @@ namespace EvmeVio.Modules.OptionalModules.ViszeralFett
                 xmlElem.SetAttribute("scaleId", scaleId);
                 // The rating is worked out again from score and unit here instead of reading the
                 // stored ScaleValue.
-                var r = new ScaleRenderer(ScaleType.GreenYellowRed, ViszeralFettCalculator.GetScaleValue(ScoreValue, Unit));
+                var r = new ScaleRenderer(ScaleType.RedYellowGreen, ViszeralFettCalculator.GetScaleValue(ScoreValue, Unit));
                 var img = new Bitmap(900, 60);
                 Graphics gr = Graphics.FromImage(img);
                 gr.Clear(Color.White);
@@ -302,7 +302,7 @@ namespace EvmeVio.Modules.OptionalModules.ViszeralFett
             this._pictureScale.Location = new Point(354, 47);
             this._pictureScale.Name = "_pictureScale";
             this._pictureScale.RenderValue = true;
-            this._pictureScale.ScaleStructureType = ScaleType.Colored100PercentScale;
+            this._pictureScale.ScaleStructureType = ScaleType.RedYellowGreen;
             this._pictureScale.Size = new Size(197, 21);
             this._pictureScale.TabIndex = 69;
             this._pictureScale.TabStop = false;

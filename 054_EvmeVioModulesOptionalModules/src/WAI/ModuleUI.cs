@@ -14,6 +14,7 @@ using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.GUI.Controls.TouchControls;
+using EvmeVio.Modules.OptionalModules.Properties;
 using EvmeVio.Modules.RequiredModules.Risikofaktoren;
 
 namespace EvmeVio.Modules.OptionalModules.WAI

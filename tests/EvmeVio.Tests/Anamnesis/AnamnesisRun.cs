@@ -1,0 +1,146 @@
+// Jobs of the anamnesis questionnaires (018) run in the program's domain, started as the desktop start starts it
+// (behind the licence check): each questionnaire is loaded from its description file with its built-in catalogue,
+// its questions answered in their controls, scored, saved, loaded back and shown again.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using EvmeVio.Application;
+using EvmeVio.Application.Interfaces;
+using EvmeVio.Application.Modules;
+using EvmeVio.GUI.Controls;
+using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions;
+using EvmeVio.Tests.CheckModules;
+using EvmeVio.Tests.DesktopCore;
+
+namespace EvmeVio.Tests.Anamnesis
+{
+    [Serializable]
+    public class QuestionnaireResult
+    {
+        public string[] SchemaErrors;
+        /// <summary>Stored rows, "questionId=content:points" in question order.</summary>
+        public string Stored;
+        /// <summary>The answers shown after the reload, in the same form.</summary>
+        public string Shown;
+        public string Service;
+    }
+
+    public class AnamnesisRun : MarshalByRefObject
+    {
+        internal static CheckSession Start(string dataFolder)
+        {
+            typeof(EvmeVioUI).GetProperty("Instance").SetValue(null, FormatterServices.GetUninitializedObject(typeof(EvmeVioUI)));
+            var run = new CheckSession(dataFolder);
+            BehindLicenceCheck.Enter(run.Application);
+            // The interface manager the start makes after the check, holding no device interface.
+            const BindingFlags members = BindingFlags.Instance | BindingFlags.NonPublic;
+            var managerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceManager");
+            object manager = FormatterServices.GetUninitializedObject(managerType);
+            managerType.GetField("_interfaces", members).SetValue(manager, new Dictionary<string, IEvmeVioInterface>());
+            managerType.GetField("_application", members).SetValue(manager, run.Application);
+            typeof(EvmeVioApplication).GetField("_interfaceManager", members).SetValue(run.Application, manager);
+            // The customer relation manager the start makes after the check (the questionnaire asks it for the
+            // customer's category and its default catalogue).
+            typeof(EvmeVioApplication).GetField("_crmManager", members).SetValue(run.Application, new Application.CustomerRelationManagement.CRMManager());
+            return run;
+        }
+
+        /// <summary>
+        /// Shows the questionnaire for the customer as the check screen does, once its catalogue list is filled (in the
+        /// background after the module is configured).
+        /// </summary>
+        internal static void Show(CheckSession run, IModule module)
+        {
+            var catalog = (ComboBox)module.Controller.GetControl().Controls.Find("_comboCatalog", true)[0];
+            for (int i = 0; i < 500 && catalog.SelectedIndex < 0; i++)
+            {
+                Thread.Sleep(20);
+                System.Windows.Forms.Application.DoEvents();
+            }
+            module.Controller.PrepareDataForCustomer(run.CustomerId);
+            module.Controller.ShowCheckDataForCustomer(run.CustomerId);
+        }
+
+        /// <summary>The question controls of the questionnaire once its catalogue is laid out.</summary>
+        internal static List<BaseDisplayControl> Questions(IModule module)
+        {
+            Control ui = module.Controller.GetControl();
+            var panel = ui.Controls.Find("_panelQuestions", true)[0];
+            for (int i = 0; i < 500 && panel.Controls.Count == 0; i++)
+            {
+                Thread.Sleep(20);
+                System.Windows.Forms.Application.DoEvents();
+            }
+            return panel.Controls.OfType<BaseDisplayControl>().ToList();
+        }
+
+        private static string Rows(IEnumerable<BaseDisplayControl> questions)
+        {
+            return string.Join("|", questions.Select(q => q.Question.Id + "=" + q.CreateContent() + ":" + q.GetPoints()));
+        }
+
+        /// <summary>
+        /// Answers a question as the customer does: "2" checks the list answer of that index, "yes"/"no" the
+        /// radio button, "t:text" types into its text box, "yn:0110" answers a yes/no list item by item (0 yes, 1 no),
+        /// "rb:_rb8" clicks the radio button of that name, "cb:0" ticks the box of that item; "" leaves it open.
+        /// </summary>
+        internal static void Answer(BaseDisplayControl question, string answer)
+        {
+            if (answer == "") return;
+            if (answer == "yes" || answer == "no")
+                CheckSession.Find<RadioButton>(question, answer == "yes" ? "_radioYes" : "_radioNo").Checked = true;
+            else if (answer.StartsWith("yn:"))
+            {
+                var items = question.Controls.Find("rbYes", true).Select(b => b.Parent).ToList();
+                for (int i = 0; i < answer.Length - 3; i++)
+                    CheckSession.Find<RadioButton>(items[i], answer[i + 3] == '0' ? "rbYes" : "rbNo").Checked = true;
+            }
+            else if (answer.StartsWith("rb:"))
+                CheckSession.Find<RadioButton>(question, answer.Substring(3)).Checked = true;
+            else if (answer.StartsWith("cb:"))
+                ((CheckBox)question.Controls.Find("_cb", true)[int.Parse(answer.Substring(3))]).Checked = true;
+            else if (answer.StartsWith("t:"))
+                question.Controls.Find("_textAnswer", true)[0].Text = answer.Substring(2);
+            else
+            {
+                var items = (AnswerListBaseItem[])typeof(BaseListQuestion).GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(question);
+                // The customer clicks the item's radio button where it has one (the free-text items hide Checked).
+                var item = items[int.Parse(answer)];
+                var radio = item.Controls.OfType<RadioButton>().FirstOrDefault();
+                if (radio != null) radio.Checked = true;
+                else item.Checked = true;
+            }
+        }
+
+        /// <summary>
+        /// Loads the questionnaire as the check screen shows it for the customer, answers its questions in
+        /// order, saves it and loads it back.
+        /// </summary>
+        public QuestionnaireResult Answer(string dataFolder, string id, string[] answers, string service = null)
+        {
+            using (var run = Start(dataFolder))
+            {
+                var module = run.Load(id)[0];
+                Show(run, module);
+                var questions = Questions(module);
+                for (int i = 0; i < answers.Length && i < questions.Count; i++)
+                    Answer(questions[i], answers[i]);
+                run.SaveAndReload(module);
+
+                var stored = module.Controller.GetModuleData(run.CustomerId)[0].DataSet
+                    .Cast<Modules.Anamnesis.CommonAnamnesis.ModuleData>();
+                return new QuestionnaireResult
+                {
+                    SchemaErrors = run.SchemaErrors.ToArray(),
+                    Stored = string.Join("|", stored.Select(d => d.QuestionId + "=" + d.Content + ":" + d.Points)),
+                    Shown = Rows(Questions(module)),
+                    Service = service == null ? null : Convert.ToString(((Delegate)Application.Broker.ModuleBroker.Instance.GetModuleService(service)).DynamicInvoke()),
+                };
+            }
+        }
+    }
+}
