@@ -162,7 +162,8 @@ namespace EvmeVio.GUI.Controls
 
 		public EvmeVioApplicationControl()
 		{
-			_loginScreen = new LoginScreen(this);
+			// Under Mono there is no WPF (PresentationFramework) to make the login screen: the control goes on without it.
+			try { _loginScreen = NewLoginScreen(); } catch (Exception e) when (e is System.IO.FileNotFoundException || e is TypeLoadException) { }
 			AutoScaleDimensions = DPIAwarenessTools.GetDPI();
 			InitializeComponent();
 			Size = this.AutoScaleSize(Size, AutoScaleDimensions);
@@ -411,7 +412,7 @@ namespace EvmeVio.GUI.Controls
 			LastUser = user;
 			// The form is shown and actions are enabled only when the login screen reports that it
 			// has hidden itself.
-			if (((LoginScreen)_loginScreen).HideSpecial())
+			if (_loginScreen == null || HideLoginScreen())
 			{
 				// The logout button is shown only for a team-member login.
 				_logoutBar.Visible = user.LoggedInAsTeamMember;
@@ -426,6 +427,11 @@ namespace EvmeVio.GUI.Controls
 				EvmeVioUI.Instance.ShowWelcomeDialog();
 			}
 		}
+
+		// The WPF type is named only in these two, so the methods that call them still run where it cannot load.
+		private object NewLoginScreen() => new LoginScreen(this);
+
+		private bool HideLoginScreen() => ((LoginScreen)_loginScreen).HideSpecial();
 
 		private void _subnavigation_Load(object sender, EventArgs e)
 		{

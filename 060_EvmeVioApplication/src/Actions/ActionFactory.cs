@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using log4net;
 
 namespace EvmeVio.Application.Actions
@@ -53,6 +54,15 @@ namespace EvmeVio.Application.Actions
                     // The running count only grows when an instance was created and registered
                     // without an exception.
                     types.ForEach(tp => count = TryCreateAction(tp, count));
+                }
+                catch (ReflectionTypeLoadException e)
+                {
+                    // Types that cannot load (Mono lacks WPF) are left out; the actions among the rest still register.
+                    foreach (var tp in e.Types)
+                    {
+                        try { if (tp != null && type.IsAssignableFrom(tp) && !tp.IsInterface && !tp.IsAbstract) count = TryCreateAction(tp, count); }
+                        catch (TypeLoadException) { }
+                    }
                 }
                 catch (Exception e)
                 {

@@ -321,7 +321,7 @@ namespace EvmeVio.Application.Activation
                           $"{pingStatus?.Status})");
                 if (ex != null)
                 {
-                    LogManager.GetLogger(typeof(ActivationService)).Warn(ex.InnerException.Message);
+                    LogManager.GetLogger(typeof(ActivationService)).Warn((ex.InnerException ?? ex).Message);
                 }
             }
 
@@ -394,7 +394,7 @@ namespace EvmeVio.Application.Activation
                     .Warn($"Ping activation server failed! ({Endpoint}, ping-status: {pingStatus?.Status})");
                 if (ex != null)
                 {
-                    LogManager.GetLogger(typeof(ActivationService)).Warn(ex.InnerException.Message);
+                    LogManager.GetLogger(typeof(ActivationService)).Warn((ex.InnerException ?? ex).Message);
                 }
             }
 

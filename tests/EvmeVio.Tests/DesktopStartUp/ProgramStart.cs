@@ -48,6 +48,8 @@ namespace EvmeVio.Tests.DesktopStartUp
                 var dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is DialogError && f.Visible);
                 if (dialog != null)
                 {
+                    // Mono shows the dialog before its text boxes are ready to be read: give it a moment.
+                    Thread.Sleep(500);
                     dialog.Invoke(new Action(() =>
                     {
                         result.DialogText += Texts(dialog);

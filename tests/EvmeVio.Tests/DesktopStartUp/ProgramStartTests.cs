@@ -16,7 +16,7 @@ namespace EvmeVio.Tests.DesktopStartUp
         [Fact]
         public void StartWithoutLicenceCreatesTheDatabaseAndEndsAtTheLicenceMessage()
         {
-            var result = ProgramStart.Run(_dataFolder);
+            var result = ProgramStart.Run(_dataFolder, "/skipdpi");
 
             Assert.True(File.Exists(Path.Combine(_dataFolder, "data", "evmevio.db")));
             // No licence: the user manager refuses (600108), the start shows that one message and ends.
@@ -24,6 +24,10 @@ namespace EvmeVio.Tests.DesktopStartUp
             Assert.Contains("600108", result.DialogText);
             Assert.True(result.QuitRequested);
             Assert.True(result.MainReturned);
+            // The actions of every assembly register, also of those whose WPF types Mono cannot load.
+            Assert.DoesNotContain("Cannot load assembly", result.Log);
+            // /skipdpi leaves the DPI setting out.
+            Assert.DoesNotContain("Use /skipdpi if this is among the last you can read", result.Log);
         }
     }
 }

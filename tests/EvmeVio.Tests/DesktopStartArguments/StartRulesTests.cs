@@ -3,9 +3,12 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using EvmeVio.Tests.DesktopStartUp;
 using Xunit;
 
-namespace EvmeVio.Tests.DesktopStartUp
+// A folder of its own: the test host runs the program's Main once (a second WinForms start in one process
+// can crash Mono's X11 driver).
+namespace EvmeVio.Tests.DesktopStartArguments
 {
     public class StartRulesTests : IDisposable
     {
@@ -17,11 +20,8 @@ namespace EvmeVio.Tests.DesktopStartUp
         }
 
         [Fact]
-        public void SkipDpiLeavesTheDpiSettingOutAndForceDpiWinsOverIt()
+        public void ForceDpiWinsOverSkipDpi()
         {
-            var skipped = ProgramStart.Run(_dataFolder, "/skipdpi");
-            Assert.DoesNotContain("Use /skipdpi if this is among the last you can read", skipped.Log);
-
             // Upper case is read as well; /forcedpi overrides /skipdpi.
             var forced = ProgramStart.Run(_dataFolder, "/FORCEDPI", "/skipdpi");
             Assert.Contains("Forced threadaware DPI aware setting", forced.Log);
