@@ -186,6 +186,37 @@ namespace EvmeVio.Tests.AccessDevices
             return new[] { started.ToString(), first, reported() };
         }
 
+        /// <summary>
+        /// The auto check-in watcher has no settings page of its own: the check-in page of the
+        /// settings ("common") switches it with its cockpit auto-refresh choice. Starts the watcher,
+        /// saves the page with auto-refresh off, then on; returns whether the watcher runs after
+        /// each save and the stored configuration after the first.
+        /// </summary>
+        public string[] SwitchWatcherInCheckInSettings()
+        {
+            _application.Configuration.SaveUserConfiguration("CheckIn",
+                new CheckInConfigurationSet { UseCheckIn = true, CockpitAutoRefresh = true }.ToXml(), false);
+            CreateInterface("AutoCheckInWatcher").StartUp();
+            var watcher = typeof(EvmeVio.Application.Interfaces.AutoCheckInWatcher.AutoCheckInWatcherInterface).Assembly.GetType("EvmeVio.Application.Interfaces.AutoCheckInWatcher.CheckInWatcher");
+            Func<string> started = () => watcher.GetField("_interfaceStarted", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null).ToString();
+            var configurable = _application.Configuration.GetUserConfigurableElements("common").Single(c => c.Id == "CheckIn");
+            var result = new List<string>();
+            foreach (var autoRefresh in new[] { false, true })
+                using (var control = configurable.CreateControl())
+                {
+                    control.SetConfiguration(_application.Configuration.LoadUserConfiguration("CheckIn", false));
+                    var yesNo = control.GetType().GetField("_autoRefreshCockpit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+                    yesNo.GetType().GetProperty("Value").SetValue(yesNo, autoRefresh);
+                    var xml = control.GetConfiguration();
+                    _application.Configuration.SaveUserConfiguration("CheckIn", xml, false);
+                    configurable.RefreshConfiguration(xml);
+                    result.Add(started());
+                    if (!autoRefresh)
+                        result.Add(_application.Configuration.LoadUserConfiguration("CheckIn", false));
+                }
+            return result.ToArray();
+        }
+
         private class IdentificationHandler : ICustomerIdentificationHandler
         {
             public readonly ManualResetEventSlim Identified = new ManualResetEventSlim();

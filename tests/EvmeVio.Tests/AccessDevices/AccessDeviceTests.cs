@@ -187,6 +187,16 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         [Fact]
+        public void CheckInSettingsSwitchTheAutoCheckInWatcher()
+        {
+            var switched = _run.SwitchWatcherInCheckInSettings();
+
+            Assert.Equal("False", switched[0]);
+            Assert.Contains("cockpitAutorefresh=\"false\"", switched[1]);
+            Assert.Equal("True", switched[2]);
+        }
+
+        [Fact]
         public void EvderelSettingsAreNotOfferedWithoutALicence()
         {
             // The page asks the licence whether the link may be switched on; without one it cannot
