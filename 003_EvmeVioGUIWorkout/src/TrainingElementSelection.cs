@@ -21,7 +21,7 @@ namespace EvmeVio.GUI.Workout
         public event EventHandler DetailPlanningSelected;
 
         private DateTime _startDate;
-        private PeriodTypes _allowedPeriodType = PeriodTypes.All;
+        private PeriodTypes _allowedPeriodType = PeriodTypes.None;
         private Customer customer;
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace EvmeVio.GUI.Workout
                         if (control is NewWorkoutScheduleControl)
                         {
                             ((NewWorkoutScheduleControl)control).WorkoutStyle =
-                                (value.IsLanvaRio3User) ? NewWorkoutScheduleControl.WorkoutStyleType.StyleLanvaRio3 : NewWorkoutScheduleControl.WorkoutStyleType.StyleEvmeVio;
+                                (value.IsLanvaRio3User) ? NewWorkoutScheduleControl.WorkoutStyleType.ForceLanvaRio : NewWorkoutScheduleControl.WorkoutStyleType.StyleFromOriginal;
                         }
                     }
                 }
@@ -94,10 +94,10 @@ namespace EvmeVio.GUI.Workout
                 {
                     switch (AllowedWorkoutPeriodType)
                     {
-                        case PeriodTypes.Mesocycle:
+                        case PeriodTypes.Meso:
                             _comboType.Items.Add(Localization.Application.PeriodDataControl_CRMMesocycle);
                             break;
-                        case PeriodTypes.Macrocycle:
+                        case PeriodTypes.Makro:
                             _comboType.Items.Add(Localization.Application.PeriodDataControl_CRMMacrocycle);
                             break;
                     }
@@ -106,13 +106,13 @@ namespace EvmeVio.GUI.Workout
                 {
                     switch (AllowedWorkoutPeriodType)
                     {
-                        case PeriodTypes.Microcycle:
+                        case PeriodTypes.Mikro:
                             _comboType.Items.Add(Common.Workout_MicroCycle);
                             break;
-                        case PeriodTypes.Mesocycle:
+                        case PeriodTypes.Meso:
                             _comboType.Items.Add(Common.Workout_MesoCycle);
                             break;
-                        case PeriodTypes.Macrocycle:
+                        case PeriodTypes.Makro:
                             _comboType.Items.Add(Common.Workout_MacroCycle);
                             break;
                     }
@@ -208,7 +208,7 @@ namespace EvmeVio.GUI.Workout
             if (Customer != null)
             {
                 workoutDataControl.WorkoutStyle =
-                (Customer.IsLanvaRio3User) ? NewWorkoutScheduleControl.WorkoutStyleType.StyleLanvaRio3 : NewWorkoutScheduleControl.WorkoutStyleType.StyleEvmeVio;
+                (Customer.IsLanvaRio3User) ? NewWorkoutScheduleControl.WorkoutStyleType.ForceLanvaRio : NewWorkoutScheduleControl.WorkoutStyleType.StyleFromOriginal;
             }
 
             workoutDataControl.Close += CloseForm;
@@ -257,7 +257,7 @@ namespace EvmeVio.GUI.Workout
                 // afterwards. The index then triggers ShowControl, which creates the
                 // PeriodDataControl checked below.
                 AllowedWorkoutPeriodType = (PeriodTypes)value.PeriodType;
-                _comboType.SelectedIndex = (AllowedWorkoutPeriodType == PeriodTypes.All) ? 0 : 1;
+                _comboType.SelectedIndex = (AllowedWorkoutPeriodType == PeriodTypes.None) ? 0 : 1;
                 // The period type cannot be changed while existing period data is being edited.
                 _comboType.Enabled = false;
 

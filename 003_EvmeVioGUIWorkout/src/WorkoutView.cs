@@ -285,7 +285,7 @@ namespace EvmeVio.GUI.Workout
             var workout = calendarItemEventArgs.Item.Tag as Workout;
             if (workout != null)
             {
-                if (EvmeVioApplication.Instance["enableWorkout"] != false)
+                if ((bool?)EvmeVioApplication.Instance["enableWorkout"] != false)
                 {
                     _controller.EditWorkout(workout, _customer, false);
                 }
@@ -326,11 +326,11 @@ namespace EvmeVio.GUI.Workout
         {
             CheckClosePopup();
 
-            if (EvmeVioApplication.Instance["canPlanWorkout"])
+            if ((bool)EvmeVioApplication.Instance["canPlanWorkout"])
             {
                 PeriodData = _controller.GetPeriodDataForCustomer(_customer);
 
-                if (EvmeVioApplication.Instance["canPlanDetailedWorkout"])
+                if ((bool)EvmeVioApplication.Instance["canPlanDetailedWorkout"])
                 {
                     EventData = _controller.GetEventDataForCustomer(_customer);
                 }
@@ -453,8 +453,8 @@ namespace EvmeVio.GUI.Workout
                     // Meso and macro cycles show their goal in brackets after the title, when a
                     // goal is set. Other types show the title only.
                     Calendar.Items.Add(new CalendarItem(Calendar, period.StartDate.Date, period.EndDate.Date.DayEnd(),
-                        (period.PeriodType == (int) PeriodTypes.MesoCycle ||
-                        period.PeriodType == (int) PeriodTypes.MacroCycle) &&
+                        (period.PeriodType == (int) PeriodTypes.Meso ||
+                        period.PeriodType == (int) PeriodTypes.Makro) &&
                         !string.IsNullOrEmpty(period.Goal)
                             ? period.Title + " (" + period.Goal + ")"
                             : period.Title) {Tag = period});
@@ -663,7 +663,7 @@ namespace EvmeVio.GUI.Workout
         private void _calendar_ItemCreated(object sender, CalendarItemCancelEventArgs e)
         {
             // Creating by drawing on the calendar is disabled along with workouts.
-            if (EvmeVioApplication.Instance["enableWorkout"] == false)
+            if ((bool?)EvmeVioApplication.Instance["enableWorkout"] == false)
             {
                 return;
             }
@@ -710,7 +710,7 @@ namespace EvmeVio.GUI.Workout
                     // A free period is saved as entered. Any other creation type is built from a
                     // period template the user picks next. Cancelling that pick saves nothing for
                     // the period.
-                    if (trainingElementControl.CreationType == PeriodCreationType.Free)
+                    if (trainingElementControl.CreationType == Scheduling.NewWorkoutScheduleControl.WorkoutCreationType.Empty)
                     {
                         using (DatabaseSession session = new DatabaseSession())
                         {
@@ -720,7 +720,7 @@ namespace EvmeVio.GUI.Workout
 
                         // Detailed planning opens straight away only for a micro cycle, and only
                         // when detailed planning is enabled.
-                        if (EvmeVioApplication.Instance["canPlanDetailedWorkout"] && periodData.PeriodType == (int)PeriodTypes.MicroCycle)
+                        if ((bool)EvmeVioApplication.Instance["canPlanDetailedWorkout"] && periodData.PeriodType == (int)PeriodTypes.Mikro)
                         {
                             _controller.ShowDetailPlanningView(periodData, EventData, _customer);
                         }
@@ -746,7 +746,7 @@ namespace EvmeVio.GUI.Workout
                                     // When workout periods are used as the CRM schedule, micro
                                     // cycles from the template are not saved. All other inner
                                     // periods are shifted and saved in one session.
-                                    if (innerPeriodTemplate.PeriodType != (int)PeriodTypes.MicroCycle || !EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule)
+                                    if (innerPeriodTemplate.PeriodType != (int)PeriodTypes.Mikro || !EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule)
                                     {
                                         var customPeriod = TranslateWorkoutPeriod(innerPeriodTemplate, periodData,
                                             periodTemplate.BeginDate, _customer);
@@ -796,11 +796,11 @@ namespace EvmeVio.GUI.Workout
             newPeriod.CustomerId = customer.Internal.InternalId;
             // Title and goal entered by the user replace the template's own only on the macro
             // cycle, and only when they are non-empty.
-            if (!string.IsNullOrEmpty(targetPeriod.Title) && innerPeriodTemplate.PeriodType == (int)PeriodTypes.MacroCycle)
+            if (!string.IsNullOrEmpty(targetPeriod.Title) && innerPeriodTemplate.PeriodType == (int)PeriodTypes.Makro)
             {
                 newPeriod.Title = targetPeriod.Title;
             }
-            if (!string.IsNullOrEmpty(targetPeriod.Goal) && innerPeriodTemplate.PeriodType == (int)PeriodTypes.MacroCycle)
+            if (!string.IsNullOrEmpty(targetPeriod.Goal) && innerPeriodTemplate.PeriodType == (int)PeriodTypes.Makro)
             {
                 newPeriod.Goal = targetPeriod.Goal;
             }
@@ -929,7 +929,7 @@ namespace EvmeVio.GUI.Workout
         {
             return
                 EvmeVioUI.Instance.ShowQuestion(this,
-                    string.Format(Application.Workout_DeleteCheckupQuestion, checkup.Title, customer.Name.GetFullName(customer.GivenName))) ==
+                    string.Format(Application.Workout_DeleteCheckupQuestion, checkup.Title, customer.FullName)) ==
                 DialogResult.Yes;
         }
 
@@ -1008,7 +1008,7 @@ namespace EvmeVio.GUI.Workout
             {
                 var customer = Customer.GetCustomerById(session.SessionId, feedback.CustomerId);
             
-                ApplicationHelperTools.ExternalBrowserNavigate(EvmeVio.Application.SyncServices.MCSyncServiceConfiguration.WorkoutFeedbackBaseURL + "/workout?trainingplanId=" + feedback.TrainingPlanId + "&workoutId=" + feedback.FeedbackId + "&userId=" + feedback.UserId + "&t=" + ApplicationHelperTools.DecodeConnectionString(EvmeVio.Application.SyncServices.SyncTools.GetSyncToken()) + "&customer=" + feedback.CustomerName + "&language=" + LocalizationProperties.CurrentCulture.TwoLetterISOLanguageName);
+                ApplicationHelperTools.ExternalBrowserNavigate(EvmeVio.Application.SyncServices.MCSyncServiceConfiguration.WorkoutFeedbackBaseURL + "/workout?trainingplanId=" + feedback.TrainingPlanId + "&workoutId=" + feedback.FeedbackId + "&userId=" + feedback.UserId + "&t=" + ApplicationHelperTools.DecodeConnectionString(EvmeVio.Application.SyncTools.GetSyncToken()) + "&customer=" + feedback.CustomerName + "&language=" + LocalizationProperties.CurrentCulture.TwoLetterISOLanguageName);
             }
         }
 
@@ -1016,7 +1016,7 @@ namespace EvmeVio.GUI.Workout
         {
             EvmeVioActionBar actionBar = new EvmeVioActionBar
             {
-                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.ImageOnly
+                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.IconOnly
             };
 
             actionBar.AddAction(Common.Edit, EvmeVioStyle.Icons.ActionEdit, () =>
@@ -1079,12 +1079,12 @@ namespace EvmeVio.GUI.Workout
         {
             EvmeVioActionBar actionBar = new EvmeVioActionBar
             {
-                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.ImageOnly
+                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.IconOnly
             };
 
             // With periods used as the CRM schedule, micro cycles get no edit action.
             if (!EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule ||
-                period.PeriodType != (int)PeriodTypes.MicroCycle)
+                period.PeriodType != (int)PeriodTypes.Mikro)
             {
                 actionBar.AddAction(Common.Edit, EvmeVioStyle.Icons.ActionEdit, () =>
                                                                                       {
@@ -1095,7 +1095,7 @@ namespace EvmeVio.GUI.Workout
 
             // The template action is offered for macro cycles only, above content level 1. Its
             // caption depends on the CRM schedule setting.
-            if (EvmeVioApplication.Instance.UserManager.ContentLevel > 1 && period.PeriodType == (int)PeriodTypes.MacroCycle)
+            if (EvmeVioApplication.Instance.UserManager.ContentLevel > 1 && period.PeriodType == (int)PeriodTypes.Makro)
             {
                 actionBar.AddAction(EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule ? Application.WorkoutAction_CRMTemplate : Application.WorkoutAction_PeriodTemplate, EvmeVioStyle.Icons.ActionTemplate, () =>
                                                                                                                                                                                             {
@@ -1104,9 +1104,9 @@ namespace EvmeVio.GUI.Workout
                                                                                                                                                                                             });
             }
 
-            if (EvmeVioApplication.Instance["canPlanDetailedWorkout"])
+            if ((bool)EvmeVioApplication.Instance["canPlanDetailedWorkout"])
             {
-                if (period.PeriodType == (int) PeriodTypes.MesoCycle || period.PeriodType == (int)PeriodTypes.MicroCycle)
+                if (period.PeriodType == (int) PeriodTypes.Meso || period.PeriodType == (int)PeriodTypes.Mikro)
                 {
                     actionBar.AddAction(Application.WorkoutAction_WorkoutDetail, EvmeVioStyle.Icons.ActionShowCalendar, () =>
                                                                                            {
@@ -1115,7 +1115,7 @@ namespace EvmeVio.GUI.Workout
                                                                                            });
                 }
 
-                if (period.PeriodType == (int) PeriodTypes.MesoCycle)
+                if (period.PeriodType == (int) PeriodTypes.Meso)
                 {
                     actionBar.AddAction(Application.WorkoutAction_Evaluation, EvmeVioStyle.Icons.ActionShowStatistics, () =>
                                                                                        {
@@ -1123,7 +1123,7 @@ namespace EvmeVio.GUI.Workout
                                                                                            _controller.ShowMesoCycleStatistics(period, PeriodData, EventData, _customer);
                                                                                        });
                 }
-                if (period.PeriodType == (int)PeriodTypes.MacroCycle)
+                if (period.PeriodType == (int)PeriodTypes.Makro)
                 {
                     actionBar.AddAction(Application.WorkoutAction_Evaluation, EvmeVioStyle.Icons.ActionShowStatistics, () =>
                                                                                        {
@@ -1153,7 +1153,7 @@ namespace EvmeVio.GUI.Workout
         {
             EvmeVioActionBar actionBar = new EvmeVioActionBar
             {
-                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.ImageOnly
+                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.IconOnly
             };
 
             actionBar.AddAction(Common.Edit, EvmeVioStyle.Icons.ActionEdit, () =>

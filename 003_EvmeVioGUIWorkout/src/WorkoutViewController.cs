@@ -108,7 +108,7 @@ namespace EvmeVio.GUI.Workout
         {
             // When periods drive the CRM schedule, microcycles cannot be edited here. The user
             // only gets a message.
-            if (Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule && period.PeriodType == PeriodTypes.Mikrozyklus)
+            if (EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule && period.PeriodType == (int)PeriodTypes.Mikro)
             {
                 EvmeVioUI.Instance.ShowConfirm(Localization.Application.Workout_PeriodTypeMicroNotAvailable);
                 return;
@@ -291,7 +291,7 @@ namespace EvmeVio.GUI.Workout
         private static string CreationTypeAsString(NewWorkoutScheduleControl.WorkoutCreationType creationType)
         {
             // Every value other than CreateEmptyWorkout is sent as "CreateTemplateWorkout".
-            return creationType == NewWorkoutScheduleControl.WorkoutCreationType.CreateEmptyWorkout ? "CreateEmptyWorkout" : "CreateTemplateWorkout";
+            return creationType == NewWorkoutScheduleControl.WorkoutCreationType.Empty ? "CreateEmptyWorkout" : "CreateTemplateWorkout";
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace EvmeVio.GUI.Workout
             {
                 // Only documents of the examination-sheet print type are shown. Each match opens
                 // its own document view.
-                foreach (var document in EvmeVioApplication.Instance.Printing.GetDocumentInfosForCheck(session.SessionId, checkup, customer).Where(document => document.PrintType == PrintType.PrintUntersuchungsbogen.ToString()))
+                foreach (var document in EvmeVioApplication.Instance.Printing.GetDocumentInfosForCheck(session.SessionId, checkup, customer).Where(document => document.PrintType == PrintType.Check.ToString()))
                     CustomerView.CurrentInstance.ShowDocument(document.InternalId, false);
             }
         }
@@ -416,9 +416,9 @@ namespace EvmeVio.GUI.Workout
             // A microcycle is planned inside the first mesocycle in Control.PeriodData that fully
             // contains its dates. If no such mesocycle exists, the microcycle itself stays the
             // base.
-            if (period.PeriodType == PeriodTypes.Mikrozyklus)
+            if (period.PeriodType == (int)PeriodTypes.Mikro)
             {
-                foreach (var p in Control.PeriodData.Where(p => p.PeriodType == PeriodTypes.Mesozyklus && period.EndDate.Date <= p.EndDate.Date && period.StartDate.Date >= p.StartDate.Date))
+                foreach (var p in Control.PeriodData.Where(p => p.PeriodType == (int)PeriodTypes.Meso && period.EndDate.Date <= p.EndDate.Date && period.StartDate.Date >= p.StartDate.Date))
                 {
                     basePeriod = p;
                     break;
@@ -431,7 +431,7 @@ namespace EvmeVio.GUI.Workout
                 wpv.SetDetailData(eventData);
                 // Once the view is built on the mesocycle, the chosen microcycle is selected
                 // inside it.
-                if (period.PeriodType == PeriodTypes.Mikrozyklus)
+                if (period.PeriodType == (int)PeriodTypes.Mikro)
                     wpv.SelectMicrocycle(period);
                 if (EvmeVioUI.Instance.ShowDialog(wpv, wpv.Title ?? string.Empty, 1200, 720, true, true) == DialogResult.OK)
                 {
@@ -489,29 +489,29 @@ namespace EvmeVio.GUI.Workout
         {
             // With no periods at all, a macrocycle may be created with no date limits.
             if (Control.PeriodData == null || Control.PeriodData.Length == 0)
-                return new PeriodCreationProperties { PeriodType = PeriodTypes.Makrozyklus, From = DateTime.MinValue, To = DateTime.MaxValue }.PlausibilityCheck(date);
+                return new PeriodCreationProperties { PeriodType = PeriodTypes.Makro, From = DateTime.MinValue, To = DateTime.MaxValue }.PlausibilityCheck(date);
             WorkoutPeriodData foundMacro = null, foundMeso = null, foundMicro = null;
             DateTime lastMacro = DateTime.MinValue, lastMeso = DateTime.MinValue, lastMicro = DateTime.MinValue;
             foreach (var data in Control.PeriodData)
             {
                 // The latest end dates per type are tracked over all periods, not only over those
                 // that contain the date.
-                if (data.PeriodType == PeriodTypes.Makrozyklus && data.EndDate > lastMacro)
+                if (data.PeriodType == (int)PeriodTypes.Makro && data.EndDate > lastMacro)
                     lastMacro = data.EndDate;
-                if (data.PeriodType == PeriodTypes.Mesozyklus && data.EndDate > lastMeso)
+                if (data.PeriodType == (int)PeriodTypes.Meso && data.EndDate > lastMeso)
                     lastMeso = data.EndDate;
-                if (data.PeriodType == PeriodTypes.Mikrozyklus && data.EndDate > lastMicro)
+                if (data.PeriodType == (int)PeriodTypes.Mikro && data.EndDate > lastMicro)
                     lastMicro = data.EndDate;
                 // Only periods whose day range includes the date, with both ends counted, become
                 // found candidates. When several of one type match, the last one in array order
                 // wins.
                 if (date.Date < data.StartDate.Date || date.Date > data.EndDate.Date)
                     continue;
-                if (data.PeriodType == PeriodTypes.Makrozyklus)
+                if (data.PeriodType == (int)PeriodTypes.Makro)
                     foundMacro = data;
-                if (data.PeriodType == PeriodTypes.Mesozyklus)
+                if (data.PeriodType == (int)PeriodTypes.Meso)
                     foundMeso = data;
-                if (data.PeriodType == PeriodTypes.Mikrozyklus)
+                if (data.PeriodType == (int)PeriodTypes.Mikro)
                     foundMicro = data;
             }
 
@@ -555,7 +555,7 @@ namespace EvmeVio.GUI.Workout
                     // bounds stay near DateTime.MinValue and DateTime.MaxValue.
                     return new PeriodCreationProperties
                     {
-                        PeriodType = PeriodTypes.Makrozyklus,
+                        PeriodType = PeriodTypes.Makro,
                         From = lastEnd.Date.AddDays(1),
                         To = nextStart.Date.AddDays(-1)
                     }.PlausibilityCheck(date);
@@ -566,7 +566,7 @@ namespace EvmeVio.GUI.Workout
             // by one.
             if (foundMicro != null)
             {
-                return new PeriodCreationProperties {PeriodType = PeriodTypes.Undefined}.PlausibilityCheck(date);
+                return new PeriodCreationProperties {PeriodType = PeriodTypes.None}.PlausibilityCheck(date);
             }
             // Within a mesocycle, a microcycle may be created from the day after the last existing
             // microcycle up to the mesocycle's end.
@@ -578,9 +578,9 @@ namespace EvmeVio.GUI.Workout
                 if (lastMicroForFoundMeso != null && lastMicroForFoundMeso.EndDate.Date >= foundMeso.EndDate.Date)
                 {
                     //Laufzeit von allen Microzyklen schon voll?
-                    return new PeriodCreationProperties {PeriodType = PeriodTypes.Undefined}.PlausibilityCheck(date);
+                    return new PeriodCreationProperties {PeriodType = PeriodTypes.None}.PlausibilityCheck(date);
                 }
-                return new PeriodCreationProperties {PeriodType = PeriodTypes.Mikrozyklus, From = lastMicroForFoundMeso != null ? lastMicroForFoundMeso.EndDate.AddDays(1).Date : foundMeso.StartDate.Date,To = foundMeso.EndDate.Date}.PlausibilityCheck(date);
+                return new PeriodCreationProperties {PeriodType = PeriodTypes.Mikro, From = lastMicroForFoundMeso != null ? lastMicroForFoundMeso.EndDate.AddDays(1).Date : foundMeso.StartDate.Date,To = foundMeso.EndDate.Date}.PlausibilityCheck(date);
             }
             // Within a macrocycle, a mesocycle may start the day after the latest mesocycle end,
             // but only if that end lies strictly inside the macrocycle. Otherwise it starts at the
@@ -589,7 +589,7 @@ namespace EvmeVio.GUI.Workout
             {
                 return new PeriodCreationProperties
                            {
-                               PeriodType = PeriodTypes.Mesozyklus,
+                               PeriodType = PeriodTypes.Meso,
                                From =
                                    lastMeso.Date > foundMacro.StartDate.Date && lastMeso.Date < foundMacro.EndDate.Date
                                        ? lastMeso.Date.AddDays(1)
@@ -601,7 +601,7 @@ namespace EvmeVio.GUI.Workout
             // which made onlyOneDay false. A macrocycle may then start the day after the latest
             // macrocycle end, with no upper bound.
             return new PeriodCreationProperties
-                {PeriodType = PeriodTypes.Makrozyklus, From = lastMacro.Date > DateTime.MinValue ? lastMacro.Date.AddDays(1) : ApplicationHelperTools.DateTimeMinValue, To = DateTime.MaxValue}.PlausibilityCheck(date);
+                {PeriodType = PeriodTypes.Makro, From = lastMacro.Date > DateTime.MinValue ? lastMacro.Date.AddDays(1) : ApplicationHelperTools.DateTimeMinValue, To = DateTime.MaxValue}.PlausibilityCheck(date);
         }
 
         /// <summary>
@@ -611,7 +611,7 @@ namespace EvmeVio.GUI.Workout
         /// </summary>
         private WorkoutPeriodData GetLastMicroOf(WorkoutPeriodData foundMeso, IEnumerable<WorkoutPeriodData> periods)
         {
-            return periods.FirstOrDefault(p => p.PeriodType == PeriodTypes.Mikrozyklus && p.StartDate.Date >= foundMeso.StartDate.Date && p.EndDate.Date <= foundMeso.EndDate.Date);
+            return periods.FirstOrDefault(p => p.PeriodType == (int)PeriodTypes.Mikro && p.StartDate.Date >= foundMeso.StartDate.Date && p.EndDate.Date <= foundMeso.EndDate.Date);
         }
 
         /// <summary>
@@ -629,7 +629,7 @@ namespace EvmeVio.GUI.Workout
         {
             // A microcycle belongs to the mesocycle when it starts within it, even if it ends
             // later. A null periods or eventData argument counts as empty.
-            var microPeriods = new List<WorkoutPeriodData>((periods ?? new WorkoutPeriodData[0]).Where(p => p.PeriodType == PeriodTypes.Mikrozyklus && p.StartDate.Date >= period.StartDate.Date && p.StartDate.Date <= period.EndDate.Date));
+            var microPeriods = new List<WorkoutPeriodData>((periods ?? new WorkoutPeriodData[0]).Where(p => p.PeriodType == (int)PeriodTypes.Mikro && p.StartDate.Date >= period.StartDate.Date && p.StartDate.Date <= period.EndDate.Date));
             microPeriods.Sort((data, periodData) => data.StartDate.Date.CompareTo(periodData.StartDate.Date));
 
             var relevantEventData = new List<WorkoutEventData>((eventData ?? new WorkoutEventData[0]).Where(e => e.Date.Date >= period.StartDate.Date && e.Date.Date <= period.EndDate.Date));
@@ -654,7 +654,7 @@ namespace EvmeVio.GUI.Workout
                 {
                     // Microcycles are left out when periods act as the CRM schedule, matching the
                     // rule in EditPeriodData.
-                    if (!Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule || workoutPeriodData.PeriodType != PeriodTypes.Mikrozyklus)
+                    if (!EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule || workoutPeriodData.PeriodType != (int)PeriodTypes.Mikro)
                         periodDataToSave.Add(workoutPeriodData);
                 }
             }
@@ -669,7 +669,7 @@ namespace EvmeVio.GUI.Workout
                 periodxml = stringWriter.ToString();
             }
 
-            var dialog = new PeriodTemplateStoreProperties {Level = selectedPeriod.PeriodType};
+            var dialog = new PeriodTemplateStoreProperties {Level = (PeriodTypes)selectedPeriod.PeriodType};
             if (EvmeVioUI.Instance.ShowDialog(dialog, Localization.Application.Workout_SavePeriodTemplateHeadline, 800, 720, true, true) == DialogResult.OK)
             {
                 // With no template selected, a new one is created with a fresh id. Otherwise the
@@ -728,10 +728,10 @@ namespace EvmeVio.GUI.Workout
         {
             // As for mesocycles, a child period is included when its start lies within the
             // macrocycle.
-            var mesoPeriods = new List<WorkoutPeriodData>((periods ?? new WorkoutPeriodData[0]).Where(p => p.PeriodType == PeriodTypes.Mesozyklus && p.StartDate.Date >= period.StartDate.Date && p.StartDate.Date <= period.EndDate.Date));
+            var mesoPeriods = new List<WorkoutPeriodData>((periods ?? new WorkoutPeriodData[0]).Where(p => p.PeriodType == (int)PeriodTypes.Meso && p.StartDate.Date >= period.StartDate.Date && p.StartDate.Date <= period.EndDate.Date));
             mesoPeriods.Sort((data, periodData) => data.StartDate.Date.CompareTo(periodData.StartDate.Date));
 
-            var microPeriods = new List<WorkoutPeriodData>((periods ?? new WorkoutPeriodData[0]).Where(p => p.PeriodType == PeriodTypes.Mikrozyklus && p.StartDate.Date >= period.StartDate.Date && p.StartDate.Date <= period.EndDate.Date));
+            var microPeriods = new List<WorkoutPeriodData>((periods ?? new WorkoutPeriodData[0]).Where(p => p.PeriodType == (int)PeriodTypes.Mikro && p.StartDate.Date >= period.StartDate.Date && p.StartDate.Date <= period.EndDate.Date));
             microPeriods.Sort((data, periodData) => data.StartDate.Date.CompareTo(periodData.StartDate.Date));
 
             var relevantEventData = new List<WorkoutEventData>((eventData ?? new WorkoutEventData[0]).Where(e => e.Date.Date >= period.StartDate.Date && e.Date.Date <= period.EndDate.Date));

@@ -23,6 +23,14 @@ namespace EvmeVio.Application
                 return null;
             }
         }
+
+        /// <summary>
+        /// The type of the given full name in the assembly, created as above (null when missing).
+        /// </summary>
+        public static object TryCreateInstance(this System.Reflection.Assembly assembly, string typeName)
+        {
+            return assembly.GetType(typeName).TryCreateInstance();
+        }
     }
 
     public static class PathStringExtensions

@@ -6,7 +6,6 @@ using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.Application.Workout.Params;
 using EvmeVio.Localization;
 using EvmeVio.Modules.Endurance.Pulsgrenzen;
-using EvmeVio.Modules.Endurance.Pulsgrenzen.ModuleUI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -74,7 +73,7 @@ namespace EvmeVio.Application.Workout.lanvaRio
 
             //Tabata and circle contain exactly the same data. So treat Tabata as circle except of specific Tabata exercises.
             var numberOfTabatasOrCircles =
-              workout.WorkoutType == TrainingplanType.NORMAL ? 0 : workout.NumberOfTabatasOrCircles;
+              workout.WorkoutType == TrainingplanType.normal ? 0 : workout.NumberOfTabatasOrCircles;
 
             // removedExercises is null when nothing was removed. Otherwise it holds the
             // comma-separated names, for example "Squat, Plank".
@@ -116,7 +115,7 @@ namespace EvmeVio.Application.Workout.lanvaRio
 
                 // A Tabata plan accepts only exercises in the "mc_tabata" category. Others are
                 // reported and removed.
-                if (workoutType == TrainingplanType.TABATA && exercise.CategoryId != "mc_tabata")
+                if (workoutType == TrainingplanType.tabata && exercise.CategoryId != "mc_tabata")
                 {
                     ApplicationHelperTools.ShowConfirm(string.Format(EvmeVio.Localization.Application.LanvaRio3_TableTypeIsNotTabata, exercise.Info.Name));
                     removedExercises.Add(exercise);
@@ -175,10 +174,10 @@ namespace EvmeVio.Application.Workout.lanvaRio
                 if (!(parameter.Value > 0)) continue;
                 switch (parameter.Type)
                 {
-                    case ExerciseParameterType.Duration:
-                    case ExerciseParameterType.Repetitions:
-                    case ExerciseParameterType.Pause:
-                    case ExerciseParameterType.Distance:
+                    case ExerciseParameterType.dauer:
+                    case ExerciseParameterType.wiederholungen:
+                    case ExerciseParameterType.pause:
+                    case ExerciseParameterType.distanz:
                         return true;
                 }
             }
@@ -335,7 +334,7 @@ namespace EvmeVio.Application.Workout.lanvaRio
                 PulsgrenzenSet set = pulsgrenzen(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId);
                 // Aerolution codes apply only to sets sourced from an Aerolution test. Otherwise
                 // the raw code is returned.
-                if (set == null || set.SourceType != StufentestSourceType.AEROLUTION)
+                if (set == null || set.SourceType != ModuleUI.StufentestSourceType.Aerolution)
                     return valueDescriptor;
                 switch (valueDescriptor)
                 {

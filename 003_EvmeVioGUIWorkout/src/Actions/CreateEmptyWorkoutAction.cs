@@ -71,7 +71,7 @@ namespace EvmeVio.GUI.Workout.Actions
                     scheduleControl.WorkoutStyle = (NewWorkoutScheduleControl.WorkoutStyleType)oldworkout.WorkoutStyle;
                 }
                 else
-                    scheduleControl.WorkoutStyle = customer.IsLanvaRio3User ? NewWorkoutScheduleControl.WorkoutStyleType.Lanvario : NewWorkoutScheduleControl.WorkoutStyleType.Excel;
+                    scheduleControl.WorkoutStyle = customer.IsLanvaRio3User ? NewWorkoutScheduleControl.WorkoutStyleType.ForceLanvaRio : NewWorkoutScheduleControl.WorkoutStyleType.StyleFromOriginal;
 
                 if (EvmeVioUI.Instance.ShowDialog(scheduleControl, Application.Workout_SelectExpiry, 550, 400, true, true) == System.Windows.Forms.DialogResult.OK)
                 {

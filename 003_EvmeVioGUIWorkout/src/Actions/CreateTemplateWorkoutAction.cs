@@ -82,7 +82,7 @@ namespace EvmeVio.GUI.Workout.Actions
                 {
                     // Without a previous plan the customer is needed here, so a null customer
                     // throws.
-                    dlg.WorkoutStyle = (c.IsLanvaRio3User ? NewWorkoutScheduleControl.WorkoutStyleType.Strength : NewWorkoutScheduleControl.WorkoutStyleType.Endurance);
+                    dlg.WorkoutStyle = (c.IsLanvaRio3User ? NewWorkoutScheduleControl.WorkoutStyleType.ForceLanvaRio : NewWorkoutScheduleControl.WorkoutStyleType.StyleFromOriginal);
                 }
 
                 if (EvmeVioUI.Instance.ShowDialog(dlg, Localization.Application.Workout_SelectExpiry, 550, 400, true, true) == DialogResult.OK)
@@ -178,7 +178,7 @@ namespace EvmeVio.GUI.Workout.Actions
             sender.ActionFinished -= ActionActionFinished;
             
             var a = args as CreateWorkoutContentActionEventArgs;
-            if (a != null && a.Result == ActionFormResult.Finished)
+            if (a != null && a.Result == ActionFormResult.Ok)
             {
                 Finish(true, a.Workout);
             }
@@ -262,7 +262,7 @@ namespace EvmeVio.GUI.Workout.Actions
                                                            End = end
                                                        },
                                                    RecurrenceRule = "",
-                                                   WorkoutType = TrainingplanType.Other,
+                                                   WorkoutType = TrainingplanType.normal,
                                                    NumberOfTabatasOrCircles = 1,
                                                    WorkoutStyle = (int)workoutStyle
                                                };

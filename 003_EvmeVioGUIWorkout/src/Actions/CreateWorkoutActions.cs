@@ -15,6 +15,7 @@ using EvmeVio.Application.Printing;
 using EvmeVio.Application.Workout;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.GUI.Controls;
+using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Printing;
 using EvmeVio.GUI.Workout.Exercises;
@@ -122,7 +123,7 @@ namespace EvmeVio.GUI.Workout.Actions
 			{
 				return "";
 			}
-			return PrintController.Print(list.ToArray(), images, workout.Block.Name, PrintType.PrimaryDocument, workout);
+			return PrintController.Print(list.ToArray(), images, workout.Block.Name, PrintType.Workout, workout);
 		}
 		
 		/// <summary>
@@ -243,7 +244,7 @@ namespace EvmeVio.GUI.Workout.Actions
 
 		private void LoadDataWorkerProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
-			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Status, e.UserState.ToString(), e.ProgressPercentage));
+			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.TextAndProgressValue, e.UserState.ToString(), e.ProgressPercentage));
 		}
 
 		/// <summary>
@@ -274,13 +275,13 @@ namespace EvmeVio.GUI.Workout.Actions
 			switch (action)
 			{
 				default:
-					return WorkoutManager.WorkoutSources.New;
+					return WorkoutManager.WorkoutSources.NewWorkout;
 				case "CreateTemplateWorkout":
-					return WorkoutManager.WorkoutSources.LastTrainingplan;
+					return WorkoutManager.WorkoutSources.Template;
 				case "CreateEmptyWorkout":
-					return WorkoutManager.WorkoutSources.Empty;
+					return WorkoutManager.WorkoutSources.NewWorkout;
 				case "EditWorkout":
-					return WorkoutManager.WorkoutSources.Edit;
+					return WorkoutManager.WorkoutSources.EditWorkout;
 			}
 		}
 
@@ -363,19 +364,19 @@ namespace EvmeVio.GUI.Workout.Actions
 
 		private void LoadDataWorkerDoWork(object sender, DoWorkEventArgs e)
 		{
-			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Marque, Common.LoadingModuleData, 0, 0, 100));
+			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.All, Common.LoadingModuleData, 0, 0, 100));
 			// Module loading is mapped onto 0–90 % of the worker's progress.
 			CallbackToBackgroundWorkerConverter callback = new CallbackToBackgroundWorkerConverter(_loadDataWorker, 0, 90);
 			EvmeVioApplication.Instance.Modules.LoadModuleStates(_currentChecks, callback, _remarks, _documentHolder);
-			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Status, Common.LoadingWorkoutData, 100));
+			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.TextAndProgressValue, Common.LoadingWorkoutData, 100));
 			Application.Workout.Workout workout = Application.Workout.Workout.LoadYoungestFromDb(_currentCustomer);
 			e.Result = workout;
-			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Idle));
+			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));
 		}
 
 		private void LoadDataWorkerDoWorkOnlyWorkout(object sender, DoWorkEventArgs e)
 		{
-			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Status, Common.LoadingWorkoutData, 0, 0, 50));
+			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.TextAndProgressValue, Common.LoadingWorkoutData, 0, 0, 50));
 			Application.Workout.Workout workout = Application.Workout.Workout.LoadYoungestFromDb(_currentCustomer);
 			if (workout != null)
 			{
@@ -383,7 +384,7 @@ namespace EvmeVio.GUI.Workout.Actions
 				workout.StartDateOfLastWorkout = workout.StartDate;
 			}
 			e.Result = workout;
-			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Idle));
+			EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));
 		}
 
 		protected override void OnAbort()

@@ -108,7 +108,7 @@ namespace EvmeVio.GUI.Workout.Actions
 			};
 			_editControl.Initialize(WorkoutManager.Configuration, workout, _editMode);
 			_editControl.SetContent(list.ToArray());
-			if (workout.WorkoutStyle == Application.Workout.Workout.WorkoutStyleType.Medo)
+			if (workout.WorkoutStyle == (int)Scheduling.NewWorkoutScheduleControl.WorkoutStyleType.ForceLanvaRio)
 			{
 				_editControl.SetLanvaRioDesign();
 			}

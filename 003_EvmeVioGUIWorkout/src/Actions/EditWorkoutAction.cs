@@ -47,7 +47,7 @@ namespace EvmeVio.GUI.Workout.Actions
 
             IAction createWorkoutContent = EvmeVioApplication.Instance.Actions.GetAction("CreateWorkoutContent");
 
-            workout.WorkoutStyle = WorkoutStyle.Extended;
+            workout.WorkoutStyle = (int)Scheduling.NewWorkoutScheduleControl.WorkoutStyleType.StyleFromOriginal;
 
             if (createWorkoutContent != null)
             {
@@ -74,13 +74,13 @@ namespace EvmeVio.GUI.Workout.Actions
         {
             sender.ActionFinished -= ActionActionFinished;
             var ecw = args as ExtendedCreateWorkoutContentActionEventArgs;
-            if (ecw != null && ecw.Result == ActionFormResult.Forward)
+            if (ecw != null && ecw.Result == ActionFormResult.Ok)
             {
                 OnActionFinished(ecw);
                 return;
             }
             var ew = args as CreateWorkoutContentActionEventArgs;
-            if (ew != null && ew.Result == ActionFormResult.Forward)
+            if (ew != null && ew.Result == ActionFormResult.Ok)
             {
                 Finish(true, ew.Workout);
             }

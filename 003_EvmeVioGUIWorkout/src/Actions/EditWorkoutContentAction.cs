@@ -82,7 +82,7 @@ namespace EvmeVio.GUI.Workout.Actions
             sender.ActionFinished -= ActionActionFinished;
 
             var ew = args as CreateWorkoutContentActionEventArgs;
-            if ( ew != null && ew.Result == ActionFormResult.Forward)
+            if ( ew != null && ew.Result == ActionFormResult.Ok)
             {
                 Finish(true);
             }

@@ -112,7 +112,7 @@ namespace EvmeVio.GUI.Workout.Archive
           this._spacer.Location = new System.Drawing.Point(270, 0);
           this._spacer.Name = "_spacer";
           this._spacer.Size = new System.Drawing.Size(10, 600);
-          this._spacer.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.NoBorder;
+          this._spacer.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.NoLine;
           this._spacer.TabIndex = 5;
           // 
           // _header
@@ -126,7 +126,7 @@ namespace EvmeVio.GUI.Workout.Archive
           // _buttonCancel
           // 
           this._buttonCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-          this._buttonCancel.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.LeftEdge;
+          this._buttonCancel.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Group;
           this._buttonCancel.Image = ((System.Drawing.Image)(resources.GetObject("_buttonCancel.Image")));
           this._buttonCancel.ImageId = "icon_cancel";
           this._buttonCancel.IsSelected = false;
@@ -142,7 +142,7 @@ namespace EvmeVio.GUI.Workout.Archive
           // _buttonOk
           // 
           this._buttonOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-          this._buttonOk.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.RightEdge;
+          this._buttonOk.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Group;
           this._buttonOk.Image = ((System.Drawing.Image)(resources.GetObject("_buttonOk.Image")));
           this._buttonOk.ImageId = "icon_okay";
           this._buttonOk.IsSelected = false;

@@ -85,7 +85,7 @@ namespace EvmeVio.GUI.Workout.Configuration
 	        verticalControlSpace2.Location = new System.Drawing.Point(380, 0);
 	        verticalControlSpace2.Name = "verticalControlSpace2";
 	        verticalControlSpace2.Size = new System.Drawing.Size(10, 780);
-	        verticalControlSpace2.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.LineBackgroundPanel;
+	        verticalControlSpace2.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.Line;
 	        verticalControlSpace2.TabIndex = 54;
 	        verticalControlSpace2.Text = "verticalControlSpace2";
 	        // 

@@ -289,7 +289,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel41.Buttons = null;
             this.evmeVioRadioButtonPanel41.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel41.Name = "evmeVioRadioButtonPanel41";
-            this.evmeVioRadioButtonPanel41.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel41.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel41.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel41.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel41.TabIndex = 0;
@@ -300,7 +300,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel42.Buttons = null;
             this.evmeVioRadioButtonPanel42.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel42.Name = "evmeVioRadioButtonPanel42";
-            this.evmeVioRadioButtonPanel42.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel42.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel42.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel42.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel42.TabIndex = 0;
@@ -311,7 +311,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel43.Buttons = null;
             this.evmeVioRadioButtonPanel43.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel43.Name = "evmeVioRadioButtonPanel43";
-            this.evmeVioRadioButtonPanel43.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel43.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel43.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel43.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel43.TabIndex = 0;
@@ -322,7 +322,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel44.Buttons = null;
             this.evmeVioRadioButtonPanel44.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel44.Name = "evmeVioRadioButtonPanel44";
-            this.evmeVioRadioButtonPanel44.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel44.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel44.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel44.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel44.TabIndex = 0;
@@ -349,7 +349,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel37.Buttons = null;
             this.evmeVioRadioButtonPanel37.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel37.Name = "evmeVioRadioButtonPanel37";
-            this.evmeVioRadioButtonPanel37.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel37.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel37.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel37.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel37.TabIndex = 0;
@@ -360,7 +360,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel38.Buttons = null;
             this.evmeVioRadioButtonPanel38.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel38.Name = "evmeVioRadioButtonPanel38";
-            this.evmeVioRadioButtonPanel38.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel38.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel38.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel38.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel38.TabIndex = 0;
@@ -371,7 +371,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel39.Buttons = null;
             this.evmeVioRadioButtonPanel39.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel39.Name = "evmeVioRadioButtonPanel39";
-            this.evmeVioRadioButtonPanel39.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel39.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel39.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel39.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel39.TabIndex = 0;
@@ -382,7 +382,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel40.Buttons = null;
             this.evmeVioRadioButtonPanel40.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel40.Name = "evmeVioRadioButtonPanel40";
-            this.evmeVioRadioButtonPanel40.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel40.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel40.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel40.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel40.TabIndex = 0;
@@ -409,7 +409,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel33.Buttons = null;
             this.evmeVioRadioButtonPanel33.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel33.Name = "evmeVioRadioButtonPanel33";
-            this.evmeVioRadioButtonPanel33.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel33.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel33.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel33.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel33.TabIndex = 0;
@@ -420,7 +420,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel34.Buttons = null;
             this.evmeVioRadioButtonPanel34.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel34.Name = "evmeVioRadioButtonPanel34";
-            this.evmeVioRadioButtonPanel34.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel34.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel34.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel34.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel34.TabIndex = 0;
@@ -431,7 +431,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel35.Buttons = null;
             this.evmeVioRadioButtonPanel35.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel35.Name = "evmeVioRadioButtonPanel35";
-            this.evmeVioRadioButtonPanel35.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel35.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel35.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel35.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel35.TabIndex = 0;
@@ -442,7 +442,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel36.Buttons = null;
             this.evmeVioRadioButtonPanel36.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel36.Name = "evmeVioRadioButtonPanel36";
-            this.evmeVioRadioButtonPanel36.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel36.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel36.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel36.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel36.TabIndex = 0;
@@ -469,7 +469,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel29.Buttons = null;
             this.evmeVioRadioButtonPanel29.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel29.Name = "evmeVioRadioButtonPanel29";
-            this.evmeVioRadioButtonPanel29.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel29.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel29.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel29.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel29.TabIndex = 0;
@@ -480,7 +480,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel30.Buttons = null;
             this.evmeVioRadioButtonPanel30.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel30.Name = "evmeVioRadioButtonPanel30";
-            this.evmeVioRadioButtonPanel30.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel30.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel30.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel30.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel30.TabIndex = 0;
@@ -491,7 +491,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel31.Buttons = null;
             this.evmeVioRadioButtonPanel31.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel31.Name = "evmeVioRadioButtonPanel31";
-            this.evmeVioRadioButtonPanel31.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel31.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel31.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel31.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel31.TabIndex = 0;
@@ -502,7 +502,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel32.Buttons = null;
             this.evmeVioRadioButtonPanel32.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel32.Name = "evmeVioRadioButtonPanel32";
-            this.evmeVioRadioButtonPanel32.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel32.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel32.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel32.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel32.TabIndex = 0;
@@ -529,7 +529,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel25.Buttons = null;
             this.evmeVioRadioButtonPanel25.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel25.Name = "evmeVioRadioButtonPanel25";
-            this.evmeVioRadioButtonPanel25.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel25.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel25.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel25.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel25.TabIndex = 0;
@@ -540,7 +540,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel26.Buttons = null;
             this.evmeVioRadioButtonPanel26.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel26.Name = "evmeVioRadioButtonPanel26";
-            this.evmeVioRadioButtonPanel26.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel26.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel26.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel26.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel26.TabIndex = 0;
@@ -551,7 +551,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel27.Buttons = null;
             this.evmeVioRadioButtonPanel27.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel27.Name = "evmeVioRadioButtonPanel27";
-            this.evmeVioRadioButtonPanel27.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel27.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel27.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel27.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel27.TabIndex = 0;
@@ -562,7 +562,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel28.Buttons = null;
             this.evmeVioRadioButtonPanel28.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel28.Name = "evmeVioRadioButtonPanel28";
-            this.evmeVioRadioButtonPanel28.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel28.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel28.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel28.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel28.TabIndex = 0;
@@ -589,7 +589,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel21.Buttons = null;
             this.evmeVioRadioButtonPanel21.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel21.Name = "evmeVioRadioButtonPanel21";
-            this.evmeVioRadioButtonPanel21.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel21.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel21.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel21.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel21.TabIndex = 0;
@@ -600,7 +600,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel22.Buttons = null;
             this.evmeVioRadioButtonPanel22.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel22.Name = "evmeVioRadioButtonPanel22";
-            this.evmeVioRadioButtonPanel22.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel22.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel22.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel22.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel22.TabIndex = 0;
@@ -611,7 +611,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel23.Buttons = null;
             this.evmeVioRadioButtonPanel23.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel23.Name = "evmeVioRadioButtonPanel23";
-            this.evmeVioRadioButtonPanel23.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel23.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel23.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel23.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel23.TabIndex = 0;
@@ -622,7 +622,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel24.Buttons = null;
             this.evmeVioRadioButtonPanel24.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel24.Name = "evmeVioRadioButtonPanel24";
-            this.evmeVioRadioButtonPanel24.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel24.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel24.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel24.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel24.TabIndex = 0;
@@ -649,7 +649,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel17.Buttons = null;
             this.evmeVioRadioButtonPanel17.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel17.Name = "evmeVioRadioButtonPanel17";
-            this.evmeVioRadioButtonPanel17.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel17.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel17.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel17.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel17.TabIndex = 0;
@@ -660,7 +660,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel18.Buttons = null;
             this.evmeVioRadioButtonPanel18.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel18.Name = "evmeVioRadioButtonPanel18";
-            this.evmeVioRadioButtonPanel18.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel18.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel18.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel18.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel18.TabIndex = 0;
@@ -671,7 +671,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel19.Buttons = null;
             this.evmeVioRadioButtonPanel19.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel19.Name = "evmeVioRadioButtonPanel19";
-            this.evmeVioRadioButtonPanel19.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel19.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel19.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel19.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel19.TabIndex = 0;
@@ -682,7 +682,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel20.Buttons = null;
             this.evmeVioRadioButtonPanel20.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel20.Name = "evmeVioRadioButtonPanel20";
-            this.evmeVioRadioButtonPanel20.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel20.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel20.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel20.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel20.TabIndex = 0;
@@ -709,7 +709,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel48.Buttons = null;
             this.evmeVioRadioButtonPanel48.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel48.Name = "evmeVioRadioButtonPanel48";
-            this.evmeVioRadioButtonPanel48.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel48.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel48.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel48.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel48.TabIndex = 0;
@@ -720,7 +720,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel14.Buttons = null;
             this.evmeVioRadioButtonPanel14.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel14.Name = "evmeVioRadioButtonPanel14";
-            this.evmeVioRadioButtonPanel14.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel14.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel14.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel14.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel14.TabIndex = 0;
@@ -731,7 +731,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel15.Buttons = null;
             this.evmeVioRadioButtonPanel15.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel15.Name = "evmeVioRadioButtonPanel15";
-            this.evmeVioRadioButtonPanel15.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel15.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel15.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel15.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel15.TabIndex = 0;
@@ -742,7 +742,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel16.Buttons = null;
             this.evmeVioRadioButtonPanel16.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel16.Name = "evmeVioRadioButtonPanel16";
-            this.evmeVioRadioButtonPanel16.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel16.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel16.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel16.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel16.TabIndex = 0;
@@ -768,7 +768,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel11.Buttons = null;
             this.evmeVioRadioButtonPanel11.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel11.Name = "evmeVioRadioButtonPanel11";
-            this.evmeVioRadioButtonPanel11.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel11.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel11.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel11.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel11.TabIndex = 0;
@@ -779,7 +779,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel12.Buttons = null;
             this.evmeVioRadioButtonPanel12.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel12.Name = "evmeVioRadioButtonPanel12";
-            this.evmeVioRadioButtonPanel12.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel12.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel12.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel12.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel12.TabIndex = 0;
@@ -790,7 +790,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel13.Buttons = null;
             this.evmeVioRadioButtonPanel13.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel13.Name = "evmeVioRadioButtonPanel13";
-            this.evmeVioRadioButtonPanel13.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel13.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel13.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel13.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel13.TabIndex = 0;
@@ -816,7 +816,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel45.Buttons = null;
             this.evmeVioRadioButtonPanel45.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel45.Name = "evmeVioRadioButtonPanel45";
-            this.evmeVioRadioButtonPanel45.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel45.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel45.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel45.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel45.TabIndex = 0;
@@ -827,7 +827,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel9.Buttons = null;
             this.evmeVioRadioButtonPanel9.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel9.Name = "evmeVioRadioButtonPanel9";
-            this.evmeVioRadioButtonPanel9.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel9.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel9.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel9.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel9.TabIndex = 0;
@@ -838,7 +838,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel10.Buttons = null;
             this.evmeVioRadioButtonPanel10.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel10.Name = "evmeVioRadioButtonPanel10";
-            this.evmeVioRadioButtonPanel10.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel10.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel10.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel10.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel10.TabIndex = 0;
@@ -863,7 +863,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel46.Buttons = null;
             this.evmeVioRadioButtonPanel46.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel46.Name = "evmeVioRadioButtonPanel46";
-            this.evmeVioRadioButtonPanel46.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel46.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel46.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel46.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel46.TabIndex = 0;
@@ -874,7 +874,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel8.Buttons = null;
             this.evmeVioRadioButtonPanel8.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel8.Name = "evmeVioRadioButtonPanel8";
-            this.evmeVioRadioButtonPanel8.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel8.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel8.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel8.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel8.TabIndex = 0;
@@ -898,7 +898,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel7.Buttons = null;
             this.evmeVioRadioButtonPanel7.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel7.Name = "evmeVioRadioButtonPanel7";
-            this.evmeVioRadioButtonPanel7.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel7.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel7.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel7.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel7.TabIndex = 0;
@@ -922,7 +922,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel6.Buttons = null;
             this.evmeVioRadioButtonPanel6.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel6.Name = "evmeVioRadioButtonPanel6";
-            this.evmeVioRadioButtonPanel6.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel6.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel6.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel6.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel6.TabIndex = 0;
@@ -946,7 +946,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel5.Buttons = null;
             this.evmeVioRadioButtonPanel5.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel5.Name = "evmeVioRadioButtonPanel5";
-            this.evmeVioRadioButtonPanel5.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel5.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel5.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel5.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel5.TabIndex = 0;
@@ -970,7 +970,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel4.Buttons = null;
             this.evmeVioRadioButtonPanel4.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel4.Name = "evmeVioRadioButtonPanel4";
-            this.evmeVioRadioButtonPanel4.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel4.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel4.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel4.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel4.TabIndex = 0;
@@ -994,7 +994,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel3.Buttons = null;
             this.evmeVioRadioButtonPanel3.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel3.Name = "evmeVioRadioButtonPanel3";
-            this.evmeVioRadioButtonPanel3.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel3.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel3.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel3.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel3.TabIndex = 0;
@@ -1018,7 +1018,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel2.Buttons = null;
             this.evmeVioRadioButtonPanel2.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel2.Name = "evmeVioRadioButtonPanel2";
-            this.evmeVioRadioButtonPanel2.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel2.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel2.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel2.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel2.TabIndex = 0;
@@ -1042,7 +1042,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel47.Buttons = null;
             this.evmeVioRadioButtonPanel47.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel47.Name = "evmeVioRadioButtonPanel47";
-            this.evmeVioRadioButtonPanel47.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel47.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel47.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel47.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel47.TabIndex = 0;
@@ -1066,7 +1066,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel1.Buttons = null;
             this.evmeVioRadioButtonPanel1.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel1.Name = "evmeVioRadioButtonPanel1";
-            this.evmeVioRadioButtonPanel1.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SolidRadioButional09;
+            this.evmeVioRadioButtonPanel1.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Button;
             this.evmeVioRadioButtonPanel1.SelectedIndex = -1;
             this.evmeVioRadioButtonPanel1.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel1.TabIndex = 0;

@@ -45,7 +45,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.evmeVioRadioButtonPanel1.Controls.Add(this._buttonOn);
             this.evmeVioRadioButtonPanel1.Location = new System.Drawing.Point(20, 10);
             this.evmeVioRadioButtonPanel1.Name = "evmeVioRadioButtonPanel1";
-            this.evmeVioRadioButtonPanel1.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.TouchSkin;
+            this.evmeVioRadioButtonPanel1.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Toggle;
             this.evmeVioRadioButtonPanel1.SelectedIndex = 0;
             this.evmeVioRadioButtonPanel1.Size = new System.Drawing.Size(120, 50);
             this.evmeVioRadioButtonPanel1.TabIndex = 0;
@@ -63,7 +63,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this._buttonOff.Location = new System.Drawing.Point(0, 0);
             this._buttonOff.Name = "_buttonOff";
             this._buttonOff.OverImage = null;
-            this._buttonOff.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.TouchSkin;
+            this._buttonOff.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Toggle;
             this._buttonOff.ShowText = true;
             this._buttonOff.Size = new System.Drawing.Size(60, 50);
             this._buttonOff.TabIndex = 0;
@@ -83,7 +83,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this._buttonOn.Location = new System.Drawing.Point(60, 0);
             this._buttonOn.Name = "_buttonOn";
             this._buttonOn.OverImage = null;
-            this._buttonOn.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.TouchSkin;
+            this._buttonOn.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.Toggle;
             this._buttonOn.ShowText = true;
             this._buttonOn.Size = new System.Drawing.Size(60, 50);
             this._buttonOn.TabIndex = 1;

@@ -72,7 +72,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             this.verticalControlSpace2.Location = new System.Drawing.Point(380, 0);
             this.verticalControlSpace2.Name = "verticalControlSpace2";
             this.verticalControlSpace2.Size = new System.Drawing.Size(10, 800);
-            this.verticalControlSpace2.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.Overflow;
+            this.verticalControlSpace2.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.Fill;
             this.verticalControlSpace2.TabIndex = 61;
             this.verticalControlSpace2.Text = "verticalControlSpace2";
             // 
@@ -107,7 +107,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             // _buttonDelete
             // 
             this._buttonDelete.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this._buttonDelete.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Standalone;
+            this._buttonDelete.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Standard;
             this._buttonDelete.CenterText = false;
             this._buttonDelete.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonDelete.ForeColor = System.Drawing.Color.White;

@@ -33,6 +33,7 @@ using EvmeVio.GUI.Workout.Exercises.LanvaRio3;
 using EvmeVio.GUI.Workout.Properties;
 using EvmeVio.Localization;
 using EvmeVio.GUI.Controls.Actions;
+using Resources = EvmeVio.GUI.Workout.Properties.Resources;
 
 namespace EvmeVio.GUI.Workout.Exercises
 {
@@ -98,7 +99,7 @@ namespace EvmeVio.GUI.Workout.Exercises
                 BorderStyle = BorderStyle.None,
                 MinFontSize = 8,
                 MaxFontSize = 20,
-                LayoutType = LayoutType.Circular,
+                LayoutType = LayoutType.Spiral,
                 Transparent = false
             };
             _cloud.Click += (sender, args) =>
@@ -152,13 +153,13 @@ namespace EvmeVio.GUI.Workout.Exercises
                 if (comboBoxWorkoutStyle?.Items == null || comboBoxWorkoutStyle.Items.Count == 0 ||
                     comboBoxWorkoutStyle.SelectedIndex < 0)
                 {
-                    return TrainingplanType.Normal;
+                    return TrainingplanType.normal;
                 }
 
                 if (comboBoxWorkoutStyle.SelectedItem is Localization.Tools.ComboBoxItem)
                     return (comboBoxWorkoutStyle.SelectedItem as Localization.Tools.ComboBoxItem).GetObject<TrainingplanType>();
 
-                return TrainingplanType.Normal;
+                return TrainingplanType.normal;
             }
             set
             {
@@ -225,7 +226,7 @@ namespace EvmeVio.GUI.Workout.Exercises
                 _init = true;
                 WorkoutType = value.WorkoutType;
                 NumberOfTabatasOrCircles = value.NumberOfTabatasOrCircles;
-                ForceLanvaRioDesign = value.WorkoutStyle == Trainingplan.Lanvario;
+                ForceLanvaRioDesign = value.WorkoutStyle == (int)Scheduling.NewWorkoutScheduleControl.WorkoutStyleType.ForceLanvaRio;
 
                 CurrentWorkout = value;
 
@@ -630,7 +631,8 @@ namespace EvmeVio.GUI.Workout.Exercises
                         setConfig.Id,
                         ColorTranslator.FromHtml(setConfig.Color),
                         ColorTranslator.FromHtml(setConfig.ForeColor),
-                        setConfig.IconName);
+                        setConfig.IconName,
+                        0);
 
                     var tabPage = new EvmeVioTabPage
                     {
@@ -670,7 +672,7 @@ namespace EvmeVio.GUI.Workout.Exercises
 
         private void ControlAddExerciseRequested(object sender, ExerciseListEventArgs args)
         {
-            if (args.Action == ExerciseListAction.AppendExercise)
+            if (args.Action == ExerciseListActions.Add)
             {
                 // add exercise for selected customer for building a workout for him
                  _workoutScheduleExerciseListControl.AppendExercise(args.Exercise, Customer);
@@ -1124,7 +1126,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // sent to the UI thread through the InvokeRequired checks.
             var images = new Dictionary<string, Image>();
             var id = PrintController.Print(_workoutScheduleExerciseListControl.ToXmlConvertable(), images,
-                _currentBlock.Name, PrintType.Classic, Workout);
+                _currentBlock.Name, PrintType.Workout, Workout);
             e.Result = id;
         }
 
@@ -1754,13 +1756,13 @@ namespace EvmeVio.GUI.Workout.Exercises
                     is TrainingplanType workoutStyle)
                 switch (workoutStyle)
                 {
-                    case TrainingplanType.Normal:
+                    case TrainingplanType.normal:
                         Normalmode();
                         break;
-                    case TrainingplanType.Circles:
+                    case TrainingplanType.zirkel:
                         CircleMode();
                         break;
-                    case TrainingplanType.Tabata:
+                    case TrainingplanType.tabata:
                         TabataMode();
                         break;
                 }
@@ -1793,7 +1795,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // control is being filled.
             if (!_init)
             {
-                ShowChangeTraininplanTypePopop(TrainingplanType.Tabata);
+                ShowChangeTraininplanTypePopop(TrainingplanType.tabata);
             }
         }
 
@@ -2145,7 +2147,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             this._buttonSwitchDesign.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this._buttonSwitchDesign.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this._buttonSwitchDesign.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tabbed;
+            this._buttonSwitchDesign.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._buttonSwitchDesign.CenterText = true;
             this._buttonSwitchDesign.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
             this._buttonSwitchDesign.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -2193,7 +2195,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             this._buttonStrip.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonStrip.Location = new System.Drawing.Point(0, 0);
             this._buttonStrip.Name = "_buttonStrip";
-            this._buttonStrip.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SingleTab;
+            this._buttonStrip.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.TabPage;
             this._buttonStrip.SelectedIndex = 0;
             this._buttonStrip.Size = new System.Drawing.Size(374, 40);
             this._buttonStrip.TabIndex = 44;
@@ -2202,7 +2204,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbCategories.AlwaysShowChecked = false;
             this._rbCategories.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbCategories.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._rbCategories.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._rbCategories.Checked = true;
             this._rbCategories.CheckedImage = null;
             this._rbCategories.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -2212,7 +2214,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             this._rbCategories.Name = "_rbCategories";
             this._rbCategories.OverImage = null;
             this._rbCategories.ProcessGlobalKeyEvents = true;
-            this._rbCategories.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SingleTab;
+            this._rbCategories.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.TabPage;
             this._rbCategories.ShowText = true;
             this._rbCategories.Size = new System.Drawing.Size(93, 40);
             this._rbCategories.TabIndex = 0;
@@ -2226,7 +2228,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbOther.AlwaysShowChecked = false;
             this._rbOther.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbOther.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._rbOther.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._rbOther.CheckedImage = null;
             this._rbOther.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbOther.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -2235,7 +2237,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             this._rbOther.Name = "_rbOther";
             this._rbOther.OverImage = null;
             this._rbOther.ProcessGlobalKeyEvents = true;
-            this._rbOther.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SingleTab;
+            this._rbOther.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.TabPage;
             this._rbOther.ShowText = false;
             this._rbOther.Size = new System.Drawing.Size(93, 40);
             this._rbOther.TabIndex = 2;
@@ -2248,7 +2250,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbList.AlwaysShowChecked = false;
             this._rbList.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbList.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._rbList.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._rbList.CheckedImage = null;
             this._rbList.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbList.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -2257,7 +2259,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             this._rbList.Name = "_rbList";
             this._rbList.OverImage = null;
             this._rbList.ProcessGlobalKeyEvents = true;
-            this._rbList.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SingleTab;
+            this._rbList.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.TabPage;
             this._rbList.ShowText = true;
             this._rbList.Size = new System.Drawing.Size(93, 40);
             this._rbList.TabIndex = 1;
@@ -2270,7 +2272,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbDesign.AlwaysShowChecked = false;
             this._rbDesign.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbDesign.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._rbDesign.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._rbDesign.CheckedImage = null;
             this._rbDesign.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbDesign.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -2279,7 +2281,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             this._rbDesign.Name = "_rbDesign";
             this._rbDesign.OverImage = null;
             this._rbDesign.ProcessGlobalKeyEvents = true;
-            this._rbDesign.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.SingleTab;
+            this._rbDesign.RadioButtonStyle = EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonStyle.TabPage;
             this._rbDesign.ShowText = true;
             this._rbDesign.Size = new System.Drawing.Size(93, 40);
             this._rbDesign.TabIndex = 1;
@@ -2338,7 +2340,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             this.verticalControlSpace1.Location = new System.Drawing.Point(438, 0);
             this.verticalControlSpace1.Name = "verticalControlSpace1";
             this.verticalControlSpace1.Size = new System.Drawing.Size(10, 626);
-            this.verticalControlSpace1.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.Content;
+            this.verticalControlSpace1.SpacerMode = EvmeVio.GUI.Style.Controls.SpacerMode.Fill;
             this.verticalControlSpace1.TabIndex = 41;
             this.verticalControlSpace1.Text = "verticalControlSpace1";
             // 
@@ -2391,7 +2393,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this.evmeVioToolbarButtonCheckWorkout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.evmeVioToolbarButtonCheckWorkout.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this.evmeVioToolbarButtonCheckWorkout.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this.evmeVioToolbarButtonCheckWorkout.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this.evmeVioToolbarButtonCheckWorkout.CenterText = true;
             this.evmeVioToolbarButtonCheckWorkout.GlobalShortCut = System.Windows.Forms.Keys.None;
             this.evmeVioToolbarButtonCheckWorkout.ImageId = null;
@@ -2551,7 +2553,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._buttonAutoEditWorkout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this._buttonAutoEditWorkout.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this._buttonAutoEditWorkout.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._buttonAutoEditWorkout.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._buttonAutoEditWorkout.CenterText = false;
             this._buttonAutoEditWorkout.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonAutoEditWorkout.ImageId = null;
@@ -2580,7 +2582,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._zoomActionBar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this._zoomActionBar.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this._zoomActionBar.DisplayStyle = EvmeVio.GUI.Style.Controls.ActionBar.EvmeVioActionBar.ActionBarDisplayStyle.Standard;
+            this._zoomActionBar.DisplayStyle = EvmeVio.GUI.Style.Controls.ActionBar.EvmeVioActionBar.ActionBarDisplayStyle.Default;
             this._zoomActionBar.Location = new System.Drawing.Point(1192, 0);
             this._zoomActionBar.Name = "_zoomActionBar";
             this._zoomActionBar.Size = new System.Drawing.Size(48, 40);
@@ -2725,7 +2727,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._buttonAddHeadline.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this._buttonAddHeadline.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this._buttonAddHeadline.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._buttonAddHeadline.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._buttonAddHeadline.CenterText = false;
             this._buttonAddHeadline.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonAddHeadline.Image = global::EvmeVio.GUI.Workout.Properties.Resources.style;
@@ -2748,7 +2750,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._buttonAddHeadline2.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this._buttonAddHeadline2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this._buttonAddHeadline2.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._buttonAddHeadline2.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._buttonAddHeadline2.CenterText = false;
             this._buttonAddHeadline2.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonAddHeadline2.Image = global::EvmeVio.GUI.Workout.Properties.Resources.style;
@@ -2771,7 +2773,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._buttonAddText.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this._buttonAddText.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this._buttonAddText.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._buttonAddText.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._buttonAddText.CenterText = false;
             this._buttonAddText.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonAddText.Image = global::EvmeVio.GUI.Workout.Properties.Resources.page;
@@ -2793,7 +2795,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // _buttonSave
             // 
             this._buttonSave.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this._buttonSave.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._buttonSave.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._buttonSave.CenterText = false;
             this._buttonSave.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonSave.Image = global::EvmeVio.GUI.Workout.Properties.Resources.database_save;
@@ -2816,7 +2818,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._buttonPrint.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this._buttonPrint.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this._buttonPrint.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._buttonPrint.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._buttonPrint.CenterText = false;
             this._buttonPrint.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonPrint.Image = global::EvmeVio.GUI.Workout.Properties.Resources.printer;
@@ -2839,7 +2841,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._buttonOk.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this._buttonOk.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this._buttonOk.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._buttonOk.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._buttonOk.CenterText = false;
             this._buttonOk.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonOk.Image = global::EvmeVio.GUI.Workout.Properties.Resources.door_in;
@@ -2861,7 +2863,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // _buttonCreateTemplate
             // 
             this._buttonCreateTemplate.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this._buttonCreateTemplate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Tertiary;
+            this._buttonCreateTemplate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Light;
             this._buttonCreateTemplate.CenterText = false;
             this._buttonCreateTemplate.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonCreateTemplate.Image = global::EvmeVio.GUI.Workout.Properties.Resources.database_save;

@@ -262,7 +262,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // Names are lowered with the current culture and then compared ordinally, so letters
             // sort by code point; for example "apfel" sorts before "zug", but umlauts sort after
             // "z". A null Name throws here.
-            if (CurrentSortOption == ExerciseSortOptions.ByName || CurrentSortOption == ExerciseSortOptions.ByPool)
+            if (CurrentSortOption == ExerciseSortOptions.Alphanumeric || CurrentSortOption == ExerciseSortOptions.ByPool)
                 return string.Compare(info1.Name.ToLower(), info2.Name.ToLower(), System.StringComparison.Ordinal);
 
             // Every other sort option falls back to ordering by Level inside the group.

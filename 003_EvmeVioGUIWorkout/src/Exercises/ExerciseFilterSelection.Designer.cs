@@ -102,7 +102,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbFilterAll.AlwaysShowChecked = false;
             this._rbFilterAll.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbFilterAll.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbFilterAll.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbFilterAll.Checked = true;
             this._rbFilterAll.CheckedImage = ((System.Drawing.Image)(resources.GetObject("_rbFilterAll.CheckedImage")));
             this._rbFilterAll.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -127,7 +127,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbFilterGreen.AlwaysShowChecked = false;
             this._rbFilterGreen.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbFilterGreen.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbFilterGreen.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbFilterGreen.CheckedImage = ((System.Drawing.Image)(resources.GetObject("_rbFilterGreen.CheckedImage")));
             this._rbFilterGreen.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbFilterGreen.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -150,7 +150,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbFilterYellow.AlwaysShowChecked = false;
             this._rbFilterYellow.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbFilterYellow.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbFilterYellow.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbFilterYellow.CheckedImage = ((System.Drawing.Image)(resources.GetObject("_rbFilterYellow.CheckedImage")));
             this._rbFilterYellow.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbFilterYellow.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -173,7 +173,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbFilterRed.AlwaysShowChecked = false;
             this._rbFilterRed.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbFilterRed.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbFilterRed.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbFilterRed.CheckedImage = ((System.Drawing.Image)(resources.GetObject("_rbFilterRed.CheckedImage")));
             this._rbFilterRed.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbFilterRed.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -213,7 +213,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbSecondaryOff.AlwaysShowChecked = false;
             this._rbSecondaryOff.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbSecondaryOff.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbSecondaryOff.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbSecondaryOff.Checked = true;
             this._rbSecondaryOff.CheckedImage = null;
             this._rbSecondaryOff.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -237,7 +237,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbSecondaryOn.AlwaysShowChecked = false;
             this._rbSecondaryOn.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbSecondaryOn.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbSecondaryOn.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbSecondaryOn.CheckedImage = null;
             this._rbSecondaryOn.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbSecondaryOn.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -310,7 +310,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbSortPool.AlwaysShowChecked = false;
             this._rbSortPool.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbSortPool.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbSortPool.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbSortPool.Checked = true;
             this._rbSortPool.CheckedImage = null;
             this._rbSortPool.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -334,7 +334,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbSortName.AlwaysShowChecked = false;
             this._rbSortName.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbSortName.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbSortName.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbSortName.CheckedImage = null;
             this._rbSortName.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbSortName.GlobalShortCut = System.Windows.Forms.Keys.None;
@@ -356,7 +356,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             // 
             this._rbSortLevel.AlwaysShowChecked = false;
             this._rbSortLevel.Appearance = System.Windows.Forms.Appearance.Button;
-            this._rbSortLevel.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.VerticalSmallHover;
+            this._rbSortLevel.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Flat;
             this._rbSortLevel.CheckedImage = null;
             this._rbSortLevel.Cursor = System.Windows.Forms.Cursors.Hand;
             this._rbSortLevel.GlobalShortCut = System.Windows.Forms.Keys.None;

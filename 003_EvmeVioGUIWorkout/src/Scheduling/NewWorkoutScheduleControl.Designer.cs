@@ -372,7 +372,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
       // evmeVioToolbarButtonEmptyWorkout
       // 
       this.evmeVioToolbarButtonEmptyWorkout.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-      this.evmeVioToolbarButtonEmptyWorkout.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Big;
+      this.evmeVioToolbarButtonEmptyWorkout.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Primary;
       this.evmeVioToolbarButtonEmptyWorkout.CenterText = true;
       this.evmeVioToolbarButtonEmptyWorkout.GlobalShortCut = System.Windows.Forms.Keys.None;
       this.evmeVioToolbarButtonEmptyWorkout.ImageId = null;
@@ -390,7 +390,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
       // evmeVioToolbarButtonWorkoutFromTemplate
       // 
       this.evmeVioToolbarButtonWorkoutFromTemplate.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-      this.evmeVioToolbarButtonWorkoutFromTemplate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Big;
+      this.evmeVioToolbarButtonWorkoutFromTemplate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Primary;
       this.evmeVioToolbarButtonWorkoutFromTemplate.CenterText = true;
       this.evmeVioToolbarButtonWorkoutFromTemplate.GlobalShortCut = System.Windows.Forms.Keys.None;
       this.evmeVioToolbarButtonWorkoutFromTemplate.ImageId = null;

@@ -64,7 +64,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             // _buttonDetail
             // 
             this._buttonDetail.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this._buttonDetail.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Dialog;
+            this._buttonDetail.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Normal;
             this._buttonDetail.CenterText = false;
             this._buttonDetail.GlobalShortCut = System.Windows.Forms.Keys.None;
             this._buttonDetail.ImageId = "icon_calendar";
@@ -387,7 +387,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             // evmeVioToolbarButtonEmptySchedule
             // 
             this.evmeVioToolbarButtonEmptySchedule.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this.evmeVioToolbarButtonEmptySchedule.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Dialog;
+            this.evmeVioToolbarButtonEmptySchedule.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Normal;
             this.evmeVioToolbarButtonEmptySchedule.CenterText = true;
             this.evmeVioToolbarButtonEmptySchedule.GlobalShortCut = System.Windows.Forms.Keys.None;
             this.evmeVioToolbarButtonEmptySchedule.ImageId = null;
@@ -405,7 +405,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             // evmeVioToolbarButtonTemplate
             // 
             this.evmeVioToolbarButtonTemplate.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this.evmeVioToolbarButtonTemplate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Dialog;
+            this.evmeVioToolbarButtonTemplate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Normal;
             this.evmeVioToolbarButtonTemplate.CenterText = true;
             this.evmeVioToolbarButtonTemplate.GlobalShortCut = System.Windows.Forms.Keys.None;
             this.evmeVioToolbarButtonTemplate.ImageId = null;

@@ -63,7 +63,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             {
                 _allowedPeriodType = value;
                 _groupTitle.Text = CreatePeriodTitle();
-                ((EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolbarButton)this.evmeVioToolbarButtonEmptySchedule).Text = (Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? ((value == PeriodTypes.Macrocycle) ? Localization.Application.PeriodDataControl_NewCRMPlan : Localization.Application.PeriodDataControl_NewCRMPeriod) : Localization.Application.PeriodDataControl_NewPeriod;
+                ((EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolbarButton)this.evmeVioToolbarButtonEmptySchedule).Text = (EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? ((value == PeriodTypes.Makro) ? Localization.Application.PeriodDataControl_NewCRMPlan : Localization.Application.PeriodDataControl_NewCRMPeriod) : Localization.Application.PeriodDataControl_NewPeriod;
                 ConfigureButtons();
                 SetColor();    
             }
@@ -124,7 +124,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
                     // relabeled as edit.
                     this.evmeVioToolbarButtonTemplate.Enabled = false;
                     this.evmeVioToolbarButtonEmptySchedule.Enabled = true;
-                    this.evmeVioToolbarButtonEmptySchedule.Text = (Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? ((AllowedPeriodType == PeriodTypes.Macrocycle) ?Localization.Application.PeriodDataControl_EditCRMPlan :Localization.Application.PeriodDataControl_EditCRMPeriod) : Localization.Application.PeriodDataControl_EditPeriod;
+                    this.evmeVioToolbarButtonEmptySchedule.Text = (EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? ((AllowedPeriodType == PeriodTypes.Makro) ?Localization.Application.PeriodDataControl_EditCRMPlan :Localization.Application.PeriodDataControl_EditCRMPeriod) : Localization.Application.PeriodDataControl_EditPeriod;
 
                     _tbGoal.Text = _data.Goal ?? string.Empty;
                     _tbTitle.Text = _data.Title ?? string.Empty;
@@ -147,17 +147,17 @@ namespace EvmeVio.GUI.Workout.Scheduling
 
                         
                     _tbMiscItemTextStart.Text = _data.UserStartReminderTitle;
-                    _tbMiscItemTextStart.Visible = _data.StartReminderType == PeriodReminderTypes.Other && checkBoxCreateStartReminder.Checked;
+                    _tbMiscItemTextStart.Visible = _data.StartReminderType == PeriodReminderTypes.UserDefinedReminder && checkBoxCreateStartReminder.Checked;
 
                     _tbMiscItemTextEnd.Text = _data.UserEndReminderTitle;
-                    _tbMiscItemTextEnd.Visible = _data.EndReminderType == PeriodReminderTypes.Other && checkBoxCreateEndReminder.Checked;
+                    _tbMiscItemTextEnd.Visible = _data.EndReminderType == PeriodReminderTypes.UserDefinedReminder && checkBoxCreateEndReminder.Checked;
 
                     // Detail planning is offered only for micro- and mesocycles. It also needs no
                     // CRM-schedule mode, a DetailViewSelected subscriber, HideDetailViewButton
                     // unset and the canPlanDetailedWorkout right.
-                    _buttonDetail.Visible = (AllowedPeriodType == PeriodTypes.Microcycle ||
-                                            AllowedPeriodType == PeriodTypes.Mesocycle) && 
-                                            (!Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule  &&  DetailViewSelected != null && !HideDetailViewButton &&
+                    _buttonDetail.Visible = (AllowedPeriodType == PeriodTypes.Mikro ||
+                                            AllowedPeriodType == PeriodTypes.Meso) && 
+                                            (!EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule  &&  DetailViewSelected != null && !HideDetailViewButton &&
                                              (bool) EvmeVioApplication.Instance["canPlanDetailedWorkout"]);
                     // SetColor runs after the stored color is loaded. For micro-, meso- and
                     // macrocycles it replaces that color with the standard color of the period
@@ -182,7 +182,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
         {
             // With no combo or no selection, the reminder type falls back to WorkoutPlan.
             if (itemTypeComboBox == null || itemTypeComboBox.SelectedItem == null)
-            { return PeriodReminderTypes.WorkoutPlan; }
+            { return PeriodReminderTypes.WorkoutReminder; }
 
             // DataObject holds the boxed enum value that FillReminderTypeComboBox put there.
             return (PeriodReminderTypes)((SimpleTextListItem)itemTypeComboBox.SelectedItem).DataObject;
@@ -209,7 +209,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
                     // A microcycle is kept to one week. The end is start + 6 days, inclusive, so a
                     // start on the 1st ends on the 7th. The end is capped at the start picker's
                     // MaxDate through the ticks.
-                    if (AllowedPeriodType == PeriodTypes.Microcycle)
+                    if (AllowedPeriodType == PeriodTypes.Mikro)
                     {
                         _dateTimeEnd.Value = new DateTime(Math.Min(_dateTimeStart.Value.AddDays(6).Ticks, _dateTimeStart.MaxDate.Ticks));
 
@@ -218,8 +218,8 @@ namespace EvmeVio.GUI.Workout.Scheduling
                             _dateTimeEnd.Value = _dateTimeStart.Value;
                         }
                     }
-                    _buttonDetail.Visible = (AllowedPeriodType == PeriodTypes.Microcycle ||
-                                            AllowedPeriodType == PeriodTypes.Mesocycle) && DetailViewSelected != null &&
+                    _buttonDetail.Visible = (AllowedPeriodType == PeriodTypes.Mikro ||
+                                            AllowedPeriodType == PeriodTypes.Meso) && DetailViewSelected != null &&
                                             !HideDetailViewButton && ((bool)EvmeVioApplication.Instance["canPlanDetailedWorkout"]) && !_reminderConfiguration.UseWorkoutPeriodsAsCRMSchedule;
                 }
 
@@ -329,7 +329,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
                 {
                     _dateTimeStart.MinDate = value;
                     _dateTimeEnd.MinDate = value;
-                    _buttonBegin.Enabled = (this.AllowedPeriodType != PeriodTypes.Macrocycle);
+                    _buttonBegin.Enabled = (this.AllowedPeriodType != PeriodTypes.Makro);
                 }
                 else
                 {
@@ -380,8 +380,8 @@ namespace EvmeVio.GUI.Workout.Scheduling
             this.checkBoxCreateStartReminder.Text = Localization.Application.PeriodDataControl_CreateStartReminder;
             this.checkBoxCreateEndReminder.Text = Localization.Application.PeriodDataControl_CreateEndReminder;
 
-            this.evmeVioToolbarButtonEmptySchedule.Text = (Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? Localization.Application.PeriodDataControl_NewCRMPeriod : Localization.Application.PeriodDataControl_NewPeriod;
-            this.evmeVioToolbarButtonTemplate.Text = (Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? Localization.Application.PeriodDataControl_CRMPeriodFromTemplate : Localization.Application.PeriodDataControl_PeriodFromTemplate;
+            this.evmeVioToolbarButtonEmptySchedule.Text = (EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? Localization.Application.PeriodDataControl_NewCRMPeriod : Localization.Application.PeriodDataControl_NewPeriod;
+            this.evmeVioToolbarButtonTemplate.Text = (EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? Localization.Application.PeriodDataControl_CRMPeriodFromTemplate : Localization.Application.PeriodDataControl_PeriodFromTemplate;
 
 
             // Both combos are refilled here, which replaces the designer's fixed entries with the
@@ -396,7 +396,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             this._cbItemTypeStart.Visible = this._tbMiscItemTextStart.Visible = checkBoxCreateStartReminder.Checked;
 
             //local settings
-            _reminderConfiguration = Configuration.GetConfiguration(true);
+            _reminderConfiguration = EvmeVio.Application.Reminder.Configuration.GetConfiguration(true);
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
         {
             switch (AllowedPeriodType)
             {
-                case PeriodTypes.Macrocycle:
+                case PeriodTypes.Makro:
                     _buttonAdd1.Text = "+6";
                     // Macrocycle tags count months, since _buttonAdd1_Click uses AddMonths for
                     // this period type.
@@ -442,7 +442,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
                     this.evmeVioToolbarButtonEmptySchedule.Enabled = true;
                     break;
 
-                case PeriodTypes.Mesocycle:
+                case PeriodTypes.Meso:
                     _buttonAdd1.Text = "+4";
                     // Mesocycle tags are weeks × 7 − 1 days, because the end is inclusive. For
                     // example, +4 gives 27 days, which is 28 days or 4 weeks counted from the
@@ -460,7 +460,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
                     this.evmeVioToolbarButtonEmptySchedule.Enabled = true;
                     break;
 
-                case PeriodTypes.Microcycle:
+                case PeriodTypes.Mikro:
                     _buttonAdd1.Text = "+7";
                     // Six days after the start gives an inclusive seven-day week, matching the
                     // "+7" label and the Start setter.
@@ -493,13 +493,13 @@ namespace EvmeVio.GUI.Workout.Scheduling
         /// <returns></returns>
         private string CreatePeriodTitle()
         {
-            if (Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule)
+            if (EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule)
             {
                 switch (AllowedPeriodType)
                 {
-                    case PeriodTypes.Mesocycle:
+                    case PeriodTypes.Meso:
                         return Localization.Application.PeriodDataControl_CRMMesocycle;
-                    case PeriodTypes.Macrocycle:
+                    case PeriodTypes.Makro:
                         return Localization.Application.PeriodDataControl_CRMMacrocycle;
                     default:
                         return string.Empty;
@@ -508,11 +508,11 @@ namespace EvmeVio.GUI.Workout.Scheduling
 
             switch (AllowedPeriodType)
             {
-                case PeriodTypes.Microcycle:
+                case PeriodTypes.Mikro:
                     return Localization.Common.MicroCycle;
-                case PeriodTypes.Mesocycle:
+                case PeriodTypes.Meso:
                     return Localization.Common.MesoCycle;
-                case PeriodTypes.Macrocycle:
+                case PeriodTypes.Makro:
                     return Localization.Common.MacroCycle;
                 default:
                     return string.Empty;
@@ -526,18 +526,18 @@ namespace EvmeVio.GUI.Workout.Scheduling
         {
             switch (AllowedPeriodType)
             {
-                case PeriodTypes.Microcycle:
+                case PeriodTypes.Mikro:
                     // The alpha falls with period length: microcycle 128, mesocycle 64, macrocycle
                     // 25, all on the darkest product color.
-                    _colorPanel.BackColor = Color.FromArgb(128, EvmeVioStyle.GetProductColor(ColorGraduations.Darkest));
+                    _colorPanel.BackColor = Color.FromArgb(128, EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull));
                     break;
 
-                case PeriodTypes.Mesocycle:
-                    _colorPanel.BackColor = Color.FromArgb(64, EvmeVioStyle.GetProductColor(ColorGraduations.Darkest));
+                case PeriodTypes.Meso:
+                    _colorPanel.BackColor = Color.FromArgb(64, EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull));
                     break;
 
-                case PeriodTypes.Macrocycle:
-                    _colorPanel.BackColor = Color.FromArgb(25, EvmeVioStyle.GetProductColor(ColorGraduations.Darkest));
+                case PeriodTypes.Makro:
+                    _colorPanel.BackColor = Color.FromArgb(25, EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull));
                     break;
 
             }
@@ -560,7 +560,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
         {
             // The three add buttons share this handler and read the Button's Tag. Tags count
             // months for macrocycles and days otherwise.
-            var toDate = (AllowedPeriodType == PeriodTypes.Macrocycle)
+            var toDate = (AllowedPeriodType == PeriodTypes.Makro)
                              ? _dateTimeStart.Value.AddMonths((int)((Button)sender).Tag)
                              : _dateTimeStart.Value.AddDays((int)((Button)sender).Tag);
 
@@ -590,12 +590,12 @@ namespace EvmeVio.GUI.Workout.Scheduling
                 _cbItemTypeStart.Visible = checkBoxCreateStartReminder.Checked;
                 // The free-text box appears only while the reminder is enabled and Other is
                 // selected.
-                _tbMiscItemTextStart.Visible = _cbItemTypeStart.SelectedIndex == (int) PeriodReminderTypes.Other && checkBoxCreateStartReminder.Checked;
+                _tbMiscItemTextStart.Visible = _cbItemTypeStart.SelectedIndex == (int) PeriodReminderTypes.UserDefinedReminder && checkBoxCreateStartReminder.Checked;
             }
             if (sender == checkBoxCreateEndReminder)
             {
                 _cbItemTypeEnd.Visible = checkBoxCreateEndReminder.Checked;
-                _tbMiscItemTextEnd.Visible = _cbItemTypeEnd.SelectedIndex == (int) PeriodReminderTypes.Other && checkBoxCreateEndReminder.Checked;
+                _tbMiscItemTextEnd.Visible = _cbItemTypeEnd.SelectedIndex == (int) PeriodReminderTypes.UserDefinedReminder && checkBoxCreateEndReminder.Checked;
             }
         }
 
@@ -616,7 +616,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             {
                 // The free-text box also depends on the combo's own visibility, so a disabled
                 // reminder keeps it hidden.
-                textBox.Visible = comboBox.SelectedIndex == (int) PeriodReminderTypes.Other && comboBox.Visible;
+                textBox.Visible = comboBox.SelectedIndex == (int) PeriodReminderTypes.UserDefinedReminder && comboBox.Visible;
             }
         }
 

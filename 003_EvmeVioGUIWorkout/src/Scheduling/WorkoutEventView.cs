@@ -38,7 +38,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             }
             // The type enum is cast to a combo index here and elsewhere, so the items must be
             // added in enum order with None at index 0.
-            _comboType.SelectedIndex = (int) WorkoutEventData.WorkoutEventDataType.None;
+            _comboType.SelectedIndex = (int) WorkoutEventData.WorkoutEventDataType.Undefined;
             _tbDate.BackColor =_tbDay.BackColor = EvmeVioStyle.Gray_10;
         }
 
@@ -70,7 +70,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
                 if (_comboType.SelectedItem != null)
                     _eventData.EventType = (WorkoutEventData.WorkoutEventDataType) ((SimpleTextListItem)_comboType.SelectedItem).DataObject;
                 else
-                    _eventData.EventType = WorkoutEventData.WorkoutEventDataType.None;
+                    _eventData.EventType = WorkoutEventData.WorkoutEventDataType.Undefined;
                 if (_view == null)
                     CreateEventView((WorkoutEventData.WorkoutEventDataType) ((SimpleTextListItem)_comboType.SelectedItem).DataObject);
                 if (_view != null) _view.CollectData(_eventData);
@@ -96,10 +96,10 @@ namespace EvmeVio.GUI.Workout.Scheduling
                 _comboType.SelectedIndex = 0;
 
             _tbDate.BackColor = _tbDay.BackColor =
-            ((WorkoutEventData.WorkoutEventDataType)((SimpleTextListItem)_comboType.SelectedItem).DataObject == WorkoutEventData.WorkoutEventDataType.None) ? EvmeVioStyle.Gray_10 : EvmeVioStyle.Background;
+            ((WorkoutEventData.WorkoutEventDataType)((SimpleTextListItem)_comboType.SelectedItem).DataObject == WorkoutEventData.WorkoutEventDataType.Undefined) ? EvmeVioStyle.Gray_10 : EvmeVioStyle.Background;
 
             _comboType.Font = _tbDay.Font = _tbDate.Font =
-             ((WorkoutEventData.WorkoutEventDataType)((SimpleTextListItem)_comboType.SelectedItem).DataObject == WorkoutEventData.WorkoutEventDataType.None) ? new Font(DefaultFont, FontStyle.Regular) : new Font(DefaultFont, FontStyle.Bold);
+             ((WorkoutEventData.WorkoutEventDataType)((SimpleTextListItem)_comboType.SelectedItem).DataObject == WorkoutEventData.WorkoutEventDataType.Undefined) ? new Font(DefaultFont, FontStyle.Regular) : new Font(DefaultFont, FontStyle.Bold);
             // The old sub-view is disposed before the new one is built, so only one sits in the
             // panel at any time.
             _panelSubcontent.Controls.ClearAndDispose();
@@ -129,9 +129,9 @@ namespace EvmeVio.GUI.Workout.Scheduling
                 case WorkoutEventData.WorkoutEventDataType.Strength:
                     CreateStrengthContent();
                     break;
-                case WorkoutEventData.WorkoutEventDataType.Rehab:
-                case WorkoutEventData.WorkoutEventDataType.Team:
-                case WorkoutEventData.WorkoutEventDataType.Functional:
+                case WorkoutEventData.WorkoutEventDataType.Reha:
+                case WorkoutEventData.WorkoutEventDataType.Mannschaftstraining:
+                case WorkoutEventData.WorkoutEventDataType.FunctionalTraining:
                     CreateDefaultContent();
                     break;
             }
@@ -167,7 +167,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
         /// </summary>
         internal void Save(int session, Customer customer)
         {
-            if (_comboType.SelectedIndex == (int) WorkoutEventData.WorkoutEventDataType.None)
+            if (_comboType.SelectedIndex == (int) WorkoutEventData.WorkoutEventDataType.Undefined)
             {
                 WorkoutEventData.Delete(session, customer, Date);
                 return;

@@ -93,7 +93,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 				_buttonStatistics.Text = Localization.Application.PeriodDataControl_Statistics;
 				_labelHeaderIntensity.Text = Localization.Application.PeriodDataControl_Intensiy;
 			}
-			UseWorkoutPeriodsAsCRMSchedule = Configuration.GetConfiguration(forceReload: false)
+			UseWorkoutPeriodsAsCRMSchedule = EvmeVio.Application.Reminder.Configuration.GetConfiguration(reload: false)
 				.UseWorkoutPeriodsAsCRMSchedule;
 			_buttonAdd.Enabled = !UseWorkoutPeriodsAsCRMSchedule && (bool)EvmeVioApplication.Instance["canPlanDetailedWorkout"];
 		}
@@ -189,7 +189,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 				return;
 			// The configuration is read again here, so a setting changed since construction still
 			// blocks adding.
-			if (Configuration.GetConfiguration(forceReload: false).UseWorkoutPeriodsAsCRMSchedule)
+			if (EvmeVio.Application.Reminder.Configuration.GetConfiguration(reload: false).UseWorkoutPeriodsAsCRMSchedule)
 				return;
 
 			// A sub-cycle covers seven days, clipped to the block's end, e.g. starting on the 22nd

@@ -31,7 +31,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 				var tmp = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof (WorkoutPeriodData),
 																					string.Format("customerId='{0}' AND periodType={1} AND startDate>={2} AND startDate<={3}",
 																									(customer.Internal.InternalId + string.Empty).Replace("'", "''"),
-																									(int)PeriodTypes.Micro,
+																									(int)PeriodTypes.Mikro,
 																									EvmeVioApplication.Instance.Datalayer.ConvertDate(period.StartDate),
 																									EvmeVioApplication.Instance.Datalayer.ConvertDate(period.EndDate)),
 																									"startDate", false);
@@ -50,7 +50,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 			var period = new WorkoutPeriodData
 				{
 					PeriodId = ApplicationHelperTools.CreateId(),
-					PeriodType = (int) PeriodTypes.Micro,
+					PeriodType = (int) PeriodTypes.Mikro,
 					StartDate = startDate,
 					EndDate = endDate,
 					Title = String.Empty,
@@ -64,7 +64,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 					Customer = customer,
 					DateRangeFrom = rangeFrom,
 					DateRangeTo = rangeTo,
-					AllowedWorkoutPeriodType = PeriodTypes.Micro,
+					AllowedWorkoutPeriodType = PeriodTypes.Mikro,
 					PeriodData = period
 				};
 			var res = EvmeVioUI.Instance.ShowDialog(_select, Localization.Application.Workout_NewMicrocycle, 600, 545, false, false);

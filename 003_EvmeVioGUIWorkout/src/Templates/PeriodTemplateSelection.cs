@@ -127,7 +127,7 @@ namespace EvmeVio.GUI.Workout.Templates
         public PeriodTypes PeriodType
         {
             // The getter always returns Microcycle, whatever the setter chose.
-            get { return PeriodTypes.Microcycle; }
+            get { return PeriodTypes.Mikro; }
             set
             {
                 foreach (var item in _comboLevel.Items)
@@ -213,7 +213,7 @@ namespace EvmeVio.GUI.Workout.Templates
             }
 
             // Runs after the try block, so the level is set even if loading the goals failed.
-            PeriodType = Period != null ? Period.PeriodType : (PeriodTypes)(-1);
+            PeriodType = Period != null ? (PeriodTypes)Period.PeriodType : (PeriodTypes)(-1);
             base.OnLoad(e);
         }
 

@@ -38,7 +38,7 @@ namespace EvmeVio.Tests.Workout
         public string SplitXml;
     }
 
-    public class WorkoutRun : MarshalByRefObject
+    public partial class WorkoutRun : MarshalByRefObject
     {
         private const string WorkoutSection =
             "    <section name=\"workout\" type=\"EvmeVio.Application.Workout.WorkoutConfigurationSectionHandler, EvmeVio.Application.Workout\" />\n";
@@ -96,7 +96,7 @@ namespace EvmeVio.Tests.Workout
         /// Starts the program and the workout module as the desktop start does once the licence
         /// check has passed.
         /// </summary>
-        private static EvmeVioApplication Start(string dataFolder)
+        internal static EvmeVioApplication Start(string dataFolder, Action<EvmeVioApplication> beforeWorkout = null)
         {
             var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -113,6 +113,7 @@ namespace EvmeVio.Tests.Workout
             typeof(EvmeVioApplication).GetField("_reminder", flags).SetValue(application, reminder);
 
             WriteExerciseDatabase();
+            beforeWorkout?.Invoke(application);
             WorkoutManager.Create(new SilentCallback());
             return application;
         }

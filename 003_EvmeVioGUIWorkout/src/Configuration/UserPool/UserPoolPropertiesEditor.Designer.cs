@@ -103,8 +103,8 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             // toolBarButtonPasteExercise
             // 
             this.toolBarButtonPasteExercise.Action = null;
-            this.toolBarButtonPasteExercise.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this.toolBarButtonPasteExercise.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Normal;
+            this.toolBarButtonPasteExercise.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this.toolBarButtonPasteExercise.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this.toolBarButtonPasteExercise.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.toolBarButtonPasteExercise.Image = global::EvmeVio.GUI.Workout.Properties.Resources.IconPaste23;
             this.toolBarButtonPasteExercise.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -125,8 +125,8 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             // toolBarButtonCopyExercise
             // 
             this.toolBarButtonCopyExercise.Action = null;
-            this.toolBarButtonCopyExercise.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this.toolBarButtonCopyExercise.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Normal;
+            this.toolBarButtonCopyExercise.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this.toolBarButtonCopyExercise.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this.toolBarButtonCopyExercise.Enabled = false;
             this.toolBarButtonCopyExercise.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.toolBarButtonCopyExercise.Image = global::EvmeVio.GUI.Workout.Properties.Resources.IconCopy23;
@@ -147,8 +147,8 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             // toolBarButtonDelete
             // 
             this.toolBarButtonDelete.Action = null;
-            this.toolBarButtonDelete.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this.toolBarButtonDelete.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Normal;
+            this.toolBarButtonDelete.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this.toolBarButtonDelete.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this.toolBarButtonDelete.Enabled = false;
             this.toolBarButtonDelete.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.toolBarButtonDelete.Image = global::EvmeVio.GUI.Workout.Properties.Resources.delete;
@@ -169,8 +169,8 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             // toolBarButtonEdit
             // 
             this.toolBarButtonEdit.Action = null;
-            this.toolBarButtonEdit.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this.toolBarButtonEdit.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Normal;
+            this.toolBarButtonEdit.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this.toolBarButtonEdit.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this.toolBarButtonEdit.Enabled = false;
             this.toolBarButtonEdit.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.toolBarButtonEdit.Image = global::EvmeVio.GUI.Workout.Properties.Resources.icon_edit_20_dark;
@@ -191,8 +191,8 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             // _buttonBack
             // 
             this._buttonBack.Action = null;
-            this._buttonBack.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Back;
-            this._buttonBack.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Back;
+            this._buttonBack.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.ArrowLeft;
+            this._buttonBack.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this._buttonBack.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonBack.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this._buttonBack.InvertBackground = false;
@@ -211,8 +211,8 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             // _buttonAdd
             // 
             this._buttonAdd.Action = null;
-            this._buttonAdd.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.None;
-            this._buttonAdd.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Normal;
+            this._buttonAdd.ButtonFunction = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonFunction.Button;
+            this._buttonAdd.ButtonStyle = EvmeVio.GUI.Controls.Common.ToolBar.ToolBarButton.ToolBarButtonStyle.Flat;
             this._buttonAdd.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._buttonAdd.Image = global::EvmeVio.GUI.Workout.Properties.Resources.add;
             this._buttonAdd.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;

@@ -88,7 +88,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
 
                 if (!String.IsNullOrEmpty(item.ImageID))
 			    {
-			        Image img = ExerciseDataTools.GetImageFromService(item.ImageID);
+			        Image img = EvmeVio.GUI.Controls.GUITools.GetImageById(item.ImageID);
 			        // c1 and c2 are the scale factors that fit the icon to 15 pixels high or 28
 			        // pixels wide. The smaller one wins, keeping the aspect ratio. For example, a
 			        // 30x30 icon gives 0.5 and 0.93, so it is drawn at 15x15, centred in the

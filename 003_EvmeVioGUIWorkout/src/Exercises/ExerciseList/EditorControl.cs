@@ -13,7 +13,7 @@ using EvmeVio.GUI.Controls.TouchControls;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Workout.Properties;
 using EvmeVio.Modules.Endurance.Pulsgrenzen;
-using EvmeVio.Modules.Endurance.Pulsgrenzen.ModuleUI;
+using Resources = EvmeVio.GUI.Workout.Properties.Resources;
 
 namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
 {
@@ -383,7 +383,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
                 var pulsgrenzenSet = service(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId);
                 if (pulsgrenzenSet != null)
                 {
-                    if (pulsgrenzenSet.SelectedSourceType == StufentestSourceType.Extern)
+                    if (pulsgrenzenSet.SelectedSourceType == ModuleUI.StufentestSourceType.ExterneAuswertung)
                         return true;
                     return false;
                 }

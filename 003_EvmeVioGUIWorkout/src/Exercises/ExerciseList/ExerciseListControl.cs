@@ -156,7 +156,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
         {
             // Returns whether the view actually ended up in full mode, which can differ from the
             // request.
-            return this.ListView.SetZoom(zoom ? ExerciseViewMode.Full : ExerciseViewMode.Standard) ==
+            return this.ListView.SetZoom(zoom ? ExerciseViewMode.Full : ExerciseViewMode.Medium) ==
                    ExerciseViewMode.Full;
         }
 

@@ -16,6 +16,7 @@ using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements;
 using EvmeVio.GUI.Workout.Exercises.ScheduleProgress;
 using EvmeVio.Localization;
+using Indication = EvmeVio.Application.Workout.Exercises.Indication;
 
 namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
 {

@@ -15,7 +15,6 @@ using EvmeVio.GUI.Style.Controls.TagCloud.TextAnalaysis.Processing;
 using EvmeVio.Modules.RequiredModules;
 using PrideVo.EvmeVio.Vorerkrankungen.Data;
 using log4net;
-using Orientation = PrideVo.EvmeVio.Vorerkrankungen.Data.Orientation;
 
 namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
 {
@@ -422,7 +421,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
             if (ModuleBroker.Instance.ServiceAvailable(moduleName))
             {
                 _contraindications =
-                    ((Vorerkrankungen.GetContraindicationsForCustomerHandler)
+                    ((EvmeVio.Modules.RequiredModules.Vorerkrankungen.GetContraindicationsForCustomerHandler)
                         ModuleBroker.Instance.GetModuleService(moduleName)).Invoke(ModuleBroker.Instance.CurrentCustomer);
             }
             else
@@ -462,12 +461,13 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
                             && customerContraindication.ContraIndikation == exerciseContraindication.ContraIndikation)
                         {
                             // A one-sided client contraindication, or an exercise that works both
-                            // sides, blocks the exercise.
-                            if (info.BothSided || customerContraindication.Orientation == Orientation.Left || customerContraindication.Orientation == Orientation.Right)
+                            // sides, blocks the exercise. Contraindication.Orientation is the
+                            // location index: 0 both sides, 1 left, 2 right, -1 none.
+                            if (info.BothSided || customerContraindication.Orientation == 1 || customerContraindication.Orientation == 2)
                             {
                                 filtered = 2;
                             }
-                            else if (customerContraindication.Orientation == Orientation.Neither || (customerContraindication.Orientation == Orientation.Both && filtered < 2))
+                            else if (customerContraindication.Orientation == -1 || (customerContraindication.Orientation == 0 && filtered < 2))
                             {
                                 filtered = 1;
                             }

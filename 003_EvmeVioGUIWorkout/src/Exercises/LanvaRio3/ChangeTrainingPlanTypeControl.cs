@@ -9,6 +9,7 @@ namespace EvmeVio.GUI.Workout.Exercises.LanvaRio3
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using ExerciseParameter = EvmeVio.GUI.Workout.Exercises.ExerciseParameter;
 
     public partial class ChangeTrainingPlanTypeControl : System.Windows.Forms.UserControl
     {
@@ -41,11 +42,11 @@ namespace EvmeVio.GUI.Workout.Exercises.LanvaRio3
             string trainingPlanTypeName = string.Empty;
             switch (value)
             {
-                case TrainingplanType.Circuit:
+                case TrainingplanType.zirkel:
                     trainingPlanTypeName = Application.ChangeTrainingPlanType_Zirkel;
                     break;
 
-                case TrainingplanType.Tabata:
+                case TrainingplanType.tabata:
                     trainingPlanTypeName = Application.ChangeTrainingPlanType_Tabata;
                     break;
             }

@@ -128,8 +128,8 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
             {
                 Action = null,
                 Anchor = ((( AnchorStyles.Top | AnchorStyles.Left))),
-                ButtonFunction = ToolBarButton.ToolBarButtonFunction.DialogUpdate,
-                ButtonStyle = ToolBarButton.ToolBarButtonStyle.RoundRect,
+                ButtonFunction = ToolBarButton.ToolBarButtonFunction.Ok,
+                ButtonStyle = ToolBarButton.ToolBarButtonStyle.Bump,
             };
             buttonAdjustDates.InvertBackground = false;
             buttonAdjustDates.MouseOverImage = null;

@@ -82,6 +82,24 @@ namespace EvmeVio.GUI.Controls.Common.TreeView
         }
 
         /// <summary>
+        /// Click on a content of a tree view that passes itself (for popups placed on screen);
+        /// by default handled as <see cref="MouseClick(Point)"/>.
+        /// </summary>
+        public virtual void MouseClick(Point position, Control parentControl)
+        {
+            MouseClick(position);
+        }
+
+        /// <summary>
+        /// Mouse move on a content of a tree view that passes itself; by default handled as
+        /// <see cref="MouseMove(Point)"/>.
+        /// </summary>
+        public virtual void MouseMove(Point position, Control parentControl)
+        {
+            MouseMove(position);
+        }
+
+        /// <summary>
         /// Default implementation.
         /// </summary>
         public virtual void MouseEnter()

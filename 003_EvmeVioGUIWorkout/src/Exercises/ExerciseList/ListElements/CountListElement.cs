@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using EvmeVio.Application.Globalization;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Properties;
+using Resources = EvmeVio.GUI.Style.Properties.Resources;
 
 namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 {
@@ -61,7 +62,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             get
             {
                 // A compact row is clickable as a whole because a click expands it.
-                if (MouseOver && ViewMode == ExerciseViewMode.Compact)
+                if (MouseOver && ViewMode == ExerciseViewMode.Small)
                 {
                     return Cursors.Hand;
                 }
@@ -168,14 +169,14 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             {
                 Rectangle copy = new Rectangle(CopyButton.Location, CopyButton.Size);
                 copy.Offset(clip.X, clip.Y);
-                EvmeVioRenderer.ButtonRenderer.RenderActionButton(g, copy, ColorGraduations.Gray_55, EvmeVioStyle.Icons.ActionCopy);
+                EvmeVioRenderer.ButtonRenderer.RenderActionButton(g, copy, ColorGraduations.Color55, EvmeVioStyle.Icons.ActionCopy);
             }
 
             if (PasteButtonVisible)
             {
                 Rectangle paste = new Rectangle(PasteButton.Location, PasteButton.Size);
                 paste.Offset(clip.X, clip.Y);
-                EvmeVioRenderer.ButtonRenderer.RenderActionButton(g, paste, ColorGraduations.Gray_40, EvmeVioStyle.Icons.ActionPaste);
+                EvmeVioRenderer.ButtonRenderer.RenderActionButton(g, paste, ColorGraduations.Color40, EvmeVioStyle.Icons.ActionPaste);
             }
         }
 
@@ -275,7 +276,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
                 return;
             }
 
-            if (MouseOver && ViewMode == ExerciseViewMode.Compact)
+            if (MouseOver && ViewMode == ExerciseViewMode.Small)
             {
                 // Sets the field directly, so ViewModeChanged is not called; the refresh with a
                 // structure rebuild relayouts the list.

@@ -51,7 +51,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
         {
             get
             {
-                if (ViewMode == ExerciseViewMode.Compact)
+                if (ViewMode == ExerciseViewMode.Small)
                 {
                     // Compact rows have a fixed height of 50; the text is clipped to 30 px when
                     // drawn.

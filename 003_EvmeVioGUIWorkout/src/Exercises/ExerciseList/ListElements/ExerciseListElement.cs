@@ -14,6 +14,7 @@ using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts;
 using EvmeVio.GUI.Workout.Properties;
 using EvmeVio.Localization;
+using Resources = EvmeVio.GUI.Workout.Properties.Resources;
 
 namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 {
@@ -384,7 +385,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             {
                 // With no category given, interval workouts default to the tabata set. Others map
                 // the exercise's recommended type into its lanvario form.
-                if (ExerciseEditorControl.CurrentWorkout.WorkoutType == TrainingplanType.Interval)
+                if (ExerciseEditorControl.CurrentWorkout.WorkoutType == TrainingplanType.tabata)
                 {
                     categoryId = "mc_tabata";
                 }
@@ -860,7 +861,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             // draw Button
             Rectangle b = new Rectangle(_toggleTypeButton.Location, _toggleTypeButton.Size);
             b.Offset(clip.X, clip.Y);
-            EvmeVioRenderer.ButtonRenderer.RenderActionButton(g, b, ColorGraduations.Darkest,
+            EvmeVioRenderer.ButtonRenderer.RenderActionButton(g, b, ColorGraduations.ColorFull,
                 EvmeVioStyle.Icons.ActionToggleGrod);
             // The menu anchor is stored here, so the type menu opens under the button as it was
             // last painted.

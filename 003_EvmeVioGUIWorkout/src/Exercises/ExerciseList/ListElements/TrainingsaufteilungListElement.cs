@@ -186,7 +186,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             // The stored button rectangle is element-relative, so it is shifted by the clip
             // origin.
             var bounding = new Rectangle(clip.X + editButton.X, clip.Y + editButton.Y, editButton.Width, editButton.Height);
-            EvmeVioRenderer.ButtonRenderer.RenderActionButton(graphics, bounding, ColorGraduations.Default,
+            EvmeVioRenderer.ButtonRenderer.RenderActionButton(graphics, bounding, ColorGraduations.ColorFull,
                 EvmeVioStyle.Icons.ActionEdit);
         }
 

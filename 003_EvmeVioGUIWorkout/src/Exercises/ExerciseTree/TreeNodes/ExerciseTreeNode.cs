@@ -236,7 +236,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree.TreeNodes{
 				g.DrawImage(bmp, rectf);
 			}
 
-			using(SolidBrush brush=new SolidBrush(_panoramaAvailable?EvmeVioStyle.GetProductColor(ColorGraduations._85):EvmeVioStyle.Gray_10)){
+			using(SolidBrush brush=new SolidBrush(_panoramaAvailable?EvmeVioStyle.GetProductColor(ColorGraduations.Color85):EvmeVioStyle.Gray_10)){
 				Rectangle circleRect=new Rectangle(clip.X+_circleImage.X,clip.Y+_circleImage.Y,_circleImage.Width,_circleImage.Height);
 				g.FillRectangle(brush,circleRect);
 				Bitmap bmp=Properties.Resources.image;
@@ -244,7 +244,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree.TreeNodes{
 				g.DrawImage(bmp, rectf);
 			}
 
-			using(SolidBrush brush=new SolidBrush(String.IsNullOrEmpty(Exercise.Video)?EvmeVioStyle.Gray_10:EvmeVioStyle.GetProductColor(ColorGraduations._70))){
+			using(SolidBrush brush=new SolidBrush(String.IsNullOrEmpty(Exercise.Video)?EvmeVioStyle.Gray_10:EvmeVioStyle.GetProductColor(ColorGraduations.Color70))){
 				Rectangle circleRect=new Rectangle(clip.X+_circleVideo.X,clip.Y+_circleVideo.Y,_circleVideo.Width,_circleVideo.Height);
 				g.FillRectangle(brush,circleRect);
 				Bitmap bmp=Properties.Resources.video;

@@ -172,7 +172,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree.TreeNodes
 			Rectangle rectangle = new Rectangle(clip.X, clip.Y, clip.Width, this.RequiredSize.Height - 10);
 			if (over)
 			{
-				using (SolidBrush x = new SolidBrush(EvmeVioStyle.GetProductColor(ColorGraduations.LevelE)))
+				using (SolidBrush x = new SolidBrush(EvmeVioStyle.GetProductColor(ColorGraduations.Color25)))
 					g.FillRectangle(x, rectangle);
 			}
 			else
@@ -281,7 +281,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree.TreeNodes
 
 		public override void MouseClick(System.Drawing.Point position, Control parentControl)
 		{
-			if (NodeState == NodeState.Opened)
+			if (NodeState == TreeNodeState.Open)
 				Close();
 			else
 				Open();

@@ -117,7 +117,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree.TreeNodes
         {
             if (_allowKlick)
             {
-                if (NodeState == NodeState.Opened)
+                if (NodeState == TreeNodeState.Open)
                     Close();
                 else
                     Open();
