@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
+using EvmeVio.Application.Broker;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.Tests.Anamnesis;
@@ -110,6 +111,115 @@ namespace EvmeVio.Tests.OptionalModules
                     Printed = string.Join(";", new[] { "WAIPunkte", "WAIIndex" }.Select(f => f + "=" + stored.GetType().GetField(f).GetValue(stored))),
                     Shown = FindScale(module.Controller.GetControl()).Value.ToString(),
                 };
+            }
+        }
+
+        /// <summary>
+        /// Related modules loaded together as the check screen shows them for the customer: each entry
+        /// "moduleId:box=text" typed into that box ("outer/box" for a box inside a named control; a blood value's box
+        /// found by its element id; a radio button is checked), the scale values of every module read
+        /// ("moduleId:v,v"), each module saved, loaded back and shown; the stored fields "moduleId.field" given with
+        /// the values of all rows ("a/b").
+        /// </summary>
+        public RatingResult EnterGroup(string dataFolder, string[] ids, string[] entries, string[] fields)
+        {
+            using (var run = AnamnesisRun.Start(dataFolder))
+            {
+                var modules = run.Load(ids);
+                foreach (var module in modules)
+                    module.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                foreach (var entry in entries)
+                {
+                    Control box = Box(modules, entry);
+                    if (box is RadioButton choice) choice.Checked = true;
+                    else box.Text = entry.Substring(entry.IndexOf('=') + 1);
+                }
+                string rated = Scales(modules);
+                foreach (var module in modules)
+                    run.SaveAndReload(module);
+
+                return new RatingResult
+                {
+                    SchemaErrors = run.SchemaErrors.ToArray(),
+                    Rated = rated,
+                    Printed = string.Join(";", fields.Select(f => f + "=" + Field(run, modules, f))),
+                    Shown = string.Join(";", entries.Select(e => Box(modules, e) is RadioButton r ? r.Checked.ToString() : Box(modules, e).Text)) + "|" + Scales(modules),
+                };
+            }
+        }
+
+        /// <summary>
+        /// Body measures entered as in <see cref="EnterGroup"/> for a customer whose stored height (the body data
+        /// module's service) is given.
+        /// </summary>
+        public RatingResult EnterBodyMeasures(string dataFolder, double storedHeight, string[] ids, string[] entries, string[] fields)
+        {
+            ModuleBroker.Instance.AddModuleService("Koerperdaten.persistent",
+                new Modules.RequiredModules.Koerperdaten.KoerperdatenPersistentService(id => new Modules.RequiredModules.Koerperdaten.KoerperdatenResult { Height = storedHeight }));
+            return EnterGroup(dataFolder, ids, entries, fields);
+        }
+
+        /// <summary>
+        /// Care scheme: the scheme's button chosen (the buttons are laid out when the screen loads), saved, loaded
+        /// back; the stored choice and the workout template the workout asks the module's service for.
+        /// </summary>
+        public RatingResult ChooseScheme(string dataFolder, string title)
+        {
+            using (var run = AnamnesisRun.Start(dataFolder))
+            {
+                var module = run.Load("Betreuungsschema")[0];
+                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                Control ui = module.Controller.GetControl();
+                ui.CreateControl();
+                var buttons = All(ui).OfType<RadioButton>().ToList();
+                buttons.First(b => b.Text == title).Checked = true;
+                run.SaveAndReload(module);
+
+                var stored = (Modules.OptionalModules.Betreuungsschema.ModuleData)run.Stored(module, typeof(Modules.OptionalModules.Betreuungsschema.ModuleData))[0];
+                var service = (global::EvmeVio.GUI.Workout.GetBetreuungsschemaDelegate)ModuleBroker.Instance.GetModuleService("Betreuungsschema.selectedWorkoutTemplateId");
+                return new RatingResult
+                {
+                    SchemaErrors = run.SchemaErrors.ToArray(),
+                    Rated = string.Join(",", buttons.Select(b => b.Text)),
+                    Printed = stored.SelectedId,
+                    Shown = service(run.CustomerId),
+                };
+            }
+        }
+
+        private static Control Box(IModule[] modules, string entry)
+        {
+            string id = entry.Substring(0, entry.IndexOf(':'));
+            string box = entry.Substring(id.Length + 1, entry.IndexOf('=') - id.Length - 1);
+            Control ui = modules.First(m => m.ID == id).Controller.GetControl();
+            var element = All(ui).OfType<Modules.OptionalModules.KleinesBlutbild.ElementUI>().FirstOrDefault(e => e.Id == box);
+            if (element != null) return element.Controls.Find("_enteredValue", true)[0];
+            foreach (var name in box.Split('/'))
+                ui = ui.Controls.Find(name, true)[0];
+            return ui;
+        }
+
+        private static string Scales(IModule[] modules)
+        {
+            return string.Join(";", modules.Select(m => m.ID + ":" + string.Join(",", All(m.Controller.GetControl())
+                .Select(c => c is ScaleControl s ? s.Value : c is ScaleControl2 s2 ? s2.Value1st : (int?)null).Where(v => v != null))));
+        }
+
+        private static string Field(CheckSession run, IModule[] modules, string field)
+        {
+            string id = field.Substring(0, field.IndexOf('.'));
+            string name = field.Substring(id.Length + 1);
+            var set = modules.First(m => m.ID == id).Controller.GetModuleData(run.CustomerId).First(s => s.DataType.GetField(name) != null);
+            return string.Join("/", set.DataSet.Select(d => Convert.ToString(d.GetType().GetField(name).GetValue(d), System.Globalization.CultureInfo.InvariantCulture)));
+        }
+
+        private static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (var inner in All(c))
+                    yield return inner;
             }
         }
 

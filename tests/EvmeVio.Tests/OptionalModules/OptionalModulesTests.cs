@@ -81,5 +81,131 @@ namespace EvmeVio.Tests.OptionalModules
             Assert.Equal("1", result.Rated);
             Assert.Equal(result.Rated, result.Shown);
         }
+
+        [Fact]
+        public void ExercisesAreEnteredRatedByTheCustomersBandsAddedUpSavedAndShown()
+        {
+            // The customer is a man; the three condition exercises give points (their result text) the condition
+            // result adds up.
+            var result = Run().EnterGroup(_dataFolder,
+                new[] { "LiegestuetzTest", "SitUpTest", "RumpfbeugeTest", "RudernImHang", "Wandsitzen", "Unterarmstuetz", "KonditionErgebnis" },
+                new[] { "LiegestuetzTest:_textInput=20", "SitUpTest:_textInput=33", "RumpfbeugeTest:_textInput=85", "RudernImHang:_textInput=25", "Wandsitzen:_textInput=70", "Unterarmstuetz:_textInput=45" },
+                new[] { "LiegestuetzTest.Result", "SitUpTest.Result", "RumpfbeugeTest.Result", "RudernImHang.Result", "Wandsitzen.Result", "Unterarmstuetz.Result", "KonditionErgebnis.Result", "KonditionErgebnis.ScaleIndex" });
+
+            Assert.Empty(result.SchemaErrors);
+            const string scales = "LiegestuetzTest:1;SitUpTest:3;RumpfbeugeTest:4;RudernImHang:2;Wandsitzen:1;Unterarmstuetz:0;KonditionErgebnis:1";
+            Assert.Equal(scales, result.Rated);
+            Assert.Equal("LiegestuetzTest.Result=mittel;SitUpTest.Result=durchschnittlich;RumpfbeugeTest.Result=gut;RudernImHang.Result=3;Wandsitzen.Result=2;Unterarmstuetz.Result=1;KonditionErgebnis.Result=6;KonditionErgebnis.ScaleIndex=1", result.Printed);
+            Assert.Equal("20;33;85;25;70;45|" + scales, result.Shown);
+        }
+
+        [Fact]
+        public void BloodValuesAreEnteredRatedAgainstTheirNormsSavedAndShown()
+        {
+            // A man: haemoglobin 12 lies below 13.5-17.5, leukocytes 7 inside 4-10; total cholesterol 250 above
+            // 200-239, HDL 50 inside 40-60, LDL 130 inside 130-159, their quotient 2.6 below 3-4.
+            var result = Run().EnterGroup(_dataFolder,
+                new[] { "KleinesBlutbild", "BlutCholesterin" },
+                new[] { "KleinesBlutbild:Haemoglobin=12", "KleinesBlutbild:Leukozyten=7", "BlutCholesterin:Gesamtcholesterin=250", "BlutCholesterin:HDL=50", "BlutCholesterin:LDL=130" },
+                new[] { "KleinesBlutbild.TestId", "KleinesBlutbild.Value", "KleinesBlutbild.ScaleValue", "BlutCholesterin.TestId", "BlutCholesterin.Value", "BlutCholesterin.ScaleValue" });
+
+            Assert.Empty(result.SchemaErrors);
+            const string scales = "KleinesBlutbild:0,-1,-1,1,-1;BlutCholesterin:2,1,1,0";
+            Assert.Equal(scales, result.Rated);
+            Assert.Equal("KleinesBlutbild.TestId=Haemoglobin/Haematokrit/Erythrozyten/Leukozyten/Thrombozyten;KleinesBlutbild.Value=12/-1/-1/7/-1;KleinesBlutbild.ScaleValue=0/-1/-1/1/-1;"
+                + "BlutCholesterin.TestId=Gesamtcholesterin/HDL/LDL/Quotient;BlutCholesterin.Value=250/50/130/2.6;BlutCholesterin.ScaleValue=2/1/1/0", result.Printed);
+            Assert.Equal("12;7;250;50;130|" + scales, result.Shown);
+        }
+
+        [Fact]
+        public void BodyMeasuresAreEnteredRatedSavedAndShown()
+        {
+            // A man 180 cm tall (his stored body data): waist 90 cm is below 94, waist to hip 0.9 in 0.90-1.00, waist
+            // to height 0.5 in 0.43-0.53. Body type: ectomorph 5, mesomorph 3, endomorph 2 of 7 is type 3
+            // (meso-ectomorph).
+            var result = Run().EnterBodyMeasures(_dataFolder, 180,
+                new[] { "Umfangsmessung", "WHtR", "Koerperbautypen" },
+                new[] { "Umfangsmessung:_textTaille=90", "Umfangsmessung:_textHuefte=100", "Koerperbautypen:_inputEktomorph/_rb5=", "Koerperbautypen:_inputMesomorph/_rb3=", "Koerperbautypen:_inputEndomorph/_rb2=" },
+                new[] { "Umfangsmessung.WHR", "Umfangsmessung.ScaleValueTaille", "Umfangsmessung.ScaleValueWHR", "WHtR.WHtR", "WHtR.ScaleValueWHtR", "Koerperbautypen.Ekto", "Koerperbautypen.Meso", "Koerperbautypen.Endo", "Koerperbautypen.Type" });
+
+            Assert.Empty(result.SchemaErrors);
+            // Scales: waist to hip, waist; waist to height; the body type's three (endo-, meso-, ectomorph).
+            const string scales = "Umfangsmessung:1,0;WHtR:2;Koerperbautypen:1,2,4";
+            Assert.Equal(scales, result.Rated);
+            Assert.Equal("Umfangsmessung.WHR=0.9;Umfangsmessung.ScaleValueTaille=0;Umfangsmessung.ScaleValueWHR=1;WHtR.WHtR=0.5;WHtR.ScaleValueWHtR=2;"
+                + "Koerperbautypen.Ekto=5;Koerperbautypen.Meso=3;Koerperbautypen.Endo=2;Koerperbautypen.Type=3", result.Printed);
+            Assert.Equal("90;100;True;True;True|" + scales, result.Shown);
+        }
+
+        [Fact]
+        public void CareSchemeIsChosenSavedAndHandedToTheWorkout()
+        {
+            var result = Run().ChooseScheme(_dataFolder, "Fortgeschrittene");
+
+            Assert.Empty(result.SchemaErrors);
+            Assert.Equal("Einsteiger,Fortgeschrittene,Gesundheit", result.Rated);
+            Assert.Equal("Fortgeschrittene", result.Printed);
+            Assert.Equal("Fortgeschrittene", result.Shown);
+        }
+
+        [Fact]
+        public void UserDefinedTestIsRatedOnItsTenStepsSavedAndShown()
+        {
+            // The seventh of ten steps is stored as 70 %.
+            var result = Run().EnterGroup(_dataFolder, new[] { "SimpleTest" }, new[] { "SimpleTest:_rb10_6=" }, new[] { "SimpleTest.DataValue" });
+
+            Assert.Empty(result.SchemaErrors);
+            Assert.Equal("SimpleTest:6", result.Rated);
+            Assert.Equal("SimpleTest.DataValue=70", result.Printed);
+            Assert.Equal("True|SimpleTest:6", result.Shown);
+        }
+
+        [Fact]
+        public void DiabetesRiskIsRatedFromTheWaistSavedAndShown()
+        {
+            // The waist (92 cm: 16 points) reaches the risk test through the girth module's risk factor watcher; the
+            // customer (born 1980: 45 to 49 years, 7 points) gives the age points. 23 points is below 39: 0 % risk,
+            // the best of ten levels (9), the lowest result (index 0, shown as 3 on its reversed scale).
+            var result = Run().EnterGroup(_dataFolder, new[] { "Umfangsmessung", "DiabetesRisikoTest" }, new[] { "Umfangsmessung:_textTaille=92" },
+                new[] { "DiabetesRisikoTest.Alter", "DiabetesRisikoTest.Taillenumfang", "DiabetesRisikoTest.Punkte", "DiabetesRisikoTest.Risiko", "DiabetesRisikoTest.ScaleIndex", "DiabetesRisikoTest.RisikoIndex" });
+
+            Assert.Empty(result.SchemaErrors);
+            const string scales = "Umfangsmessung:-1,0;DiabetesRisikoTest:3,9";
+            Assert.Equal(scales, result.Rated);
+            Assert.Equal("DiabetesRisikoTest.Alter=7;DiabetesRisikoTest.Taillenumfang=16;DiabetesRisikoTest.Punkte=23;DiabetesRisikoTest.Risiko=0;DiabetesRisikoTest.ScaleIndex=9;DiabetesRisikoTest.RisikoIndex=0", result.Printed);
+            Assert.Equal("92|" + scales, result.Shown);
+        }
+
+        [Fact]
+        public void BalanceTestIsEnteredRatedBySideDifferenceSavedAndShown()
+        {
+            // Arm length 80/70 and the best superior-lateral reaches 64/54 differ by 12.5 % and 15.6 % of the longer
+            // side: 10 to below 20 % rates in the middle (1); the other directions are not entered (-1).
+            var result = Run().EnterGroup(_dataFolder, new[] { "BalanceTest" },
+                new[] { "BalanceTest:textBoxArmLengthLeft=80", "BalanceTest:textBoxArmLengthRight=70", "BalanceTest:textBoxLeftSL1=60", "BalanceTest:textBoxLeftSL2=62", "BalanceTest:textBoxLeftSL3=64", "BalanceTest:textBoxRightSL1=50", "BalanceTest:textBoxRightSL2=52", "BalanceTest:textBoxRightSL3=54" },
+                new[] { "BalanceTest.ArmlaengeL", "BalanceTest.ArmlaengeR", "BalanceTest.SeitendifferenzAL", "BalanceTest.ReachDistanceSLLeft", "BalanceTest.ReachDistanceSLRight", "BalanceTest.SeitendifferenzSL", "BalanceTest.CompositeScoreObenLinks" });
+
+            Assert.Empty(result.SchemaErrors);
+            const string scales = "BalanceTest:1,-1,-1,-1,-1,-1,-1,1";
+            Assert.Equal(scales, result.Rated);
+            Assert.Equal("BalanceTest.ArmlaengeL=80;BalanceTest.ArmlaengeR=70;BalanceTest.SeitendifferenzAL=10;BalanceTest.ReachDistanceSLLeft=64;BalanceTest.ReachDistanceSLRight=54;"
+                + "BalanceTest.SeitendifferenzSL=10;BalanceTest.CompositeScoreObenLinks=-1", result.Printed);
+            Assert.Equal("80;70;60;62;64;50;52;54|" + scales, result.Shown);
+        }
+
+        [Fact]
+        public void BodyAnalysisIsEnteredRatedSavedAndShown()
+        {
+            // Visceral fat 15 on the Tanita levels (the provider chosen first) is 13 up to below 18: the middle
+            // (1); without a known weight no fat percentage is worked out.
+            var result = Run().EnterGroup(_dataFolder, new[] { "Koerperanalyse" },
+                new[] { "Koerperanalyse:_tbTBFM=20", "Koerperanalyse:_tbTBFFM=60", "Koerperanalyse:_tbVF=15" },
+                new[] { "Koerperanalyse.FullBodyFatMass", "Koerperanalyse.FullBodyFatPercent", "Koerperanalyse.FullBodyFatFreeMass", "Koerperanalyse.VisceralFat", "Koerperanalyse.visceralFatType" });
+
+            Assert.Empty(result.SchemaErrors);
+            Assert.Equal("Koerperanalyse:1", result.Rated);
+            Assert.Equal("Koerperanalyse.FullBodyFatMass=20;Koerperanalyse.FullBodyFatPercent=-1;Koerperanalyse.FullBodyFatFreeMass=60;Koerperanalyse.VisceralFat=15;Koerperanalyse.visceralFatType=0", result.Printed);
+            Assert.Equal("20;60;15|Koerperanalyse:1", result.Shown);
+        }
     }
 }
