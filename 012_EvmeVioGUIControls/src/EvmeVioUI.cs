@@ -1053,7 +1053,7 @@ namespace EvmeVio.GUI.Controls
 		{
 			if (_appControl.ParentForm != null)
 			{
-				SetForegroundWindow(_appControl.ParentForm.Handle);
+				try { SetForegroundWindow(_appControl.ParentForm.Handle); } catch (EntryPointNotFoundException) { } // no user32 under Mono
 				_appControl.ParentForm?.BringToFront();
 			}
 		}

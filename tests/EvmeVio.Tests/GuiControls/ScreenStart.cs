@@ -22,7 +22,7 @@ namespace EvmeVio.Tests.GuiControls
         public static EvmeVioApplication Start(string dataFolder)
         {
             var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
-            BehindLicenceCheck.Enter(application, new DesktopStart.SilentInitCallback());
+            BehindLicenceCheck.Enter(application);
             typeof(EvmeVioApplication).GetField("_crmManager", Members).SetValue(application, new EvmeVio.Application.CustomerRelationManagement.CRMManager());
             // The main window's control (whose constructor makes the WPF login screen, which Mono
             // cannot) sets EvmeVioUI.Instance; here it is an EvmeVioUI around an unbuilt control,

@@ -84,7 +84,7 @@ namespace EvmeVio.Tests.MuscleChecks
                 result.StoredSum = ((EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore.ModuleData)run.Stored(sumModule, typeof(EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore.ModuleData)).Single()).FMSSumScore;
 
                 // The FMS print section, configured with the screens, rendered by the print engine.
-                BehindLicenceCheck.Enter(run.Application, new DesktopStart.SilentInitCallback());
+                BehindLicenceCheck.Enter(run.Application);
                 var config = new XmlDocument();
                 config.LoadXml("<config>" + string.Concat(Screens.Select(s => "<module id=\"" + s + "\" />")) + "</config>");
                 var definition = new FMSPrintDefinition();

@@ -61,7 +61,7 @@ namespace EvmeVio.Tests.MuscleChecks
 
                 // The check's report: the modules' print nodes, rendered with the print engine (with a
                 // template of its own: the program ships no *.printing.xml print template).
-                BehindLicenceCheck.Enter(run.Application, new DesktopStart.SilentInitCallback());
+                BehindLicenceCheck.Enter(run.Application);
                 var images = new Dictionary<string, Image>();
                 var doc = new XmlDocument();
                 var print = doc.CreateElement("print");

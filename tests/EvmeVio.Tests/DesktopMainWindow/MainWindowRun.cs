@@ -1,19 +1,14 @@
-// The desktop program behind the licence check, up to its main window: the start (DesktopCore's DesktopStart,
-// with the program configuration's workout section added) stops at the licence check; from there the program is
-// given the user manager a licensed start would have (DesktopCore's BehindLicenceCheck: the check itself stays
-// in force, the licence is not initialised, so it has no licence data and no user is licensed), the rest of the
-// start is run in the order EvmeVioApplication.InitApplication runs it, the workout manager made, and the main
-// window made as Program.Main makes it (Program, InitializeForm, shown).
-// Left out because they read the licence data (UserManager.GetCurrentLicense() is null when unlicensed): licence
-// activation, CreateUserForHardwareLock and CheckLicenseUsers (the licensed users); the reminder manager's
-// configuration (ReminderConfig: product identifier), the interface manager (InterfacesAvailable: version type)
-// and the module manager (the modules' UIs ask InterfacesAvailable) are held as their constructors would leave
-// them without interfaces, reminders and modules.
-// STAGED (with MainWindowTests): under Mono the Mono-only faults on the way are mended (060 ActivationService,
-// ActionFactory; 012 EvmeVioApplicationControl goes on without the WPF login screen); it now stops in the main
-// window itself: EvmeVioApplicationControl -> EvmeVioActionPanel -> MainFrame.HomeControl reads
-// GetCurrentLicense().ProductIdentifier (as do 049's NavigationRights, EvmeVioStyle, LeftNavigationControl and
-// toolbar buttons): the main window is drawn for the licensed product, and an unlicensed start has none.
+// The desktop program behind the licence check, up to its main window with its navigation: the start (DesktopCore's
+// DesktopStart, with the program configuration's workout section added) stops at the licence check; from there the
+// program is given the user manager a licensed start would have (DesktopCore's BehindLicenceCheck.Enter), and its
+// licence reads a licence file the test writes without a valid checksum (BehindLicenceCheck.ReadLicenceFile): the
+// licence data exists, the licence stays invalid. The rest of the start runs in the order InitApplication runs it
+// (licence activation left out: that is the check), the workout manager is made and the main window as Program.Main
+// makes it (Program, InitializeForm, shown). A guest team member logs in (without the activation the licence's own
+// user cannot: the dongle is not valid), answering the password question the WPF log-in screen would ask.
+// Left as their constructors leave them without interfaces and modules: the interface manager and the module manager.
+// Seen: with the licence invalid, the areas do not open (ActionManager.GetAction warns 400210 and gives no action: the
+// check in force), so the home area shows that warning after the log-in; the test closes it as the user would.
 using System;
 using System.IO;
 using System.Linq;
@@ -29,7 +24,7 @@ using EvmeVio.Application.Workout;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Tests.DesktopCore;
 
-namespace EvmeVio.Tests.DesktopStartUp
+namespace EvmeVio.Tests.DesktopMainWindow
 {
     [Serializable]
     public class MainWindowResult
@@ -37,11 +32,34 @@ namespace EvmeVio.Tests.DesktopStartUp
         public bool Shown;
         public string Title;
         public string Controls;
+        /// <summary>The logged-in user and the texts of the main navigation's and the left navigation's buttons.</summary>
+        public string User;
+        public string Navigation;
+        public string SubNavigation;
+        public string Dialogs;
+        public bool LicenceValid;
         public string Error;
     }
 
     public class MainWindowRun : MarshalByRefObject
     {
+        /// <summary>The start's callback, answering the first-user setup's password question.</summary>
+        private class FirstUserSetup : IInitCallback
+        {
+            private readonly IInitCallback _callback;
+            public FirstUserSetup(IInitCallback callback) { _callback = callback; }
+            public double CurrentProgress => _callback.CurrentProgress;
+            public Form MainForm => _callback.MainForm;
+            public void SetDatabaseMaintenanceProgress(double normalizedValue) { }
+            public void SetLicenseData(EvmeVio.Application.DataObjects.LicenseData data) { }
+            public void SetProgress(double progress) { }
+            public void SetInitStep(int step) { }
+            public void SetText(string text) { }
+            public void AddMessageProcessor(ProcessWindowMessageDelegate processor) { }
+            public string SelectPasswordDialog(string unsername) { return "studio"; }
+            public void ActivationFailNotification(EvmeVio.Application.Activation.ActivationFailReason failReason, string failReasonVerbose, DateTime activationExpireDate) { }
+        }
+
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
         public static MainWindowResult Run(string dataFolder)
@@ -49,7 +67,7 @@ namespace EvmeVio.Tests.DesktopStartUp
             // DesktopStart's program configuration and the workout section the program's own adds (WorkoutManager reads it).
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             DesktopStart.CreateDomain<DesktopStart>();
-            string config = Path.Combine(baseDir, "desktopstartup.start.config");
+            string config = Path.Combine(baseDir, "desktopmainwindow.start.config");
             File.WriteAllText(config, File.ReadAllText(Path.Combine(baseDir, "desktopcore.start.config"))
                 .Replace("  </configSections>", "    <section name=\"workout\" type=\"EvmeVio.Application.Workout.WorkoutConfigurationSectionHandler, EvmeVio.Application.Workout\" />\n  </configSections>")
                 .Replace("</configuration>", "  <workout configSource=\"config/workout.config\" />\n</configuration>"));
@@ -80,6 +98,7 @@ namespace EvmeVio.Tests.DesktopStartUp
         {
             var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
             BehindLicenceCheck.Enter(application);
+            BehindLicenceCheck.ReadLicenceFile(application, dataFolder);
             typeof(EvmeVioApplication).GetProperty("IsInQuitState", Members).SetValue(null, false);
 
             var userManager = Get(application, "_userManager");
@@ -87,12 +106,12 @@ namespace EvmeVio.Tests.DesktopStartUp
             loggedIn.AddEventHandler(userManager, Delegate.CreateDelegate(loggedIn.EventHandlerType, application,
                 typeof(EvmeVioApplication).GetMethod("_userManager_UserLoggedIn", Members)));
 
+            // The licence is read: the hardware-locked licence's user is set up (the first-user setup's password given) and
+            // the licence users checked, as InitApplication goes on.
+            userManager.GetType().GetMethod("CreateUserForHardwareLock", Members).Invoke(userManager, new object[] { new FirstUserSetup(callback) });
+            userManager.GetType().GetMethod("CheckLicenseUsers", Members).Invoke(userManager, null);
             Set(application, "_crmManager", new CRMManager());
-            // The reminder manager's configuration reads the licence data: here it holds only its (empty) provider lists.
-            var reminder = FormatterServices.GetUninitializedObject(typeof(EvmeVio.Application.Reminder.ReminderManager));
-            reminder.GetType().GetField("_provider", Members).SetValue(reminder, new System.Collections.Generic.List<EvmeVio.Application.Reminder.IReminderProvider>());
-            reminder.GetType().GetField("_historyProviders", Members).SetValue(reminder, new System.Collections.Generic.List<EvmeVio.Application.Reminder.ICustomerHistoryDataProvider>());
-            Set(application, "_reminder", reminder);
+            Set(application, "_reminder", New("EvmeVio.Application.Reminder.ReminderManager", application));
             var datalayer = application.Datalayer;
             datalayer.GetType().GetMethod("DatabaseMaintenance", Members).Invoke(datalayer, new object[] { callback });
 
@@ -117,6 +136,11 @@ namespace EvmeVio.Tests.DesktopStartUp
             return application;
         }
 
+        private static string Texts(Control control)
+        {
+            return string.Join(";", control.Controls.Cast<Control>().SelectMany(c => new[] { c.Text }.Concat(Texts(c).Split(';'))).Where(t => t != ""));
+        }
+
         public MainWindowResult Open(string dataFolder)
         {
             var result = new MainWindowResult();
@@ -125,6 +149,8 @@ namespace EvmeVio.Tests.DesktopStartUp
             {
                 try
                 {
+                    // Program.Main handles the window's errors so (Application.ThreadException): the first one is the result.
+                    System.Windows.Forms.Application.ThreadException += (s, e) => result.Error = result.Error ?? e.Exception.ToString();
                     var callback = new DesktopStart.SilentInitCallback();
                     var application = BehindTheCheck(dataFolder, callback);
                     WorkoutManager.Create(callback);
@@ -132,14 +158,50 @@ namespace EvmeVio.Tests.DesktopStartUp
                     var form = new EvmeVio.StartUp.Program();
                     typeof(EvmeVio.StartUp.Form1).GetMethod("InitializeForm", Members).Invoke(form, null);
                     application.StartServices();
+                    typeof(EvmeVio.StartUp.Program).GetField("_application", Members).SetValue(null, application);
                     form.Shown += (s, e) =>
                     {
                         result.Shown = form.Visible;
                         result.Title = form.Text;
                         result.Controls = string.Join(";", form.Controls.Cast<Control>().Select(c => c.GetType().Name));
-                        var close = new System.Windows.Forms.Timer { Interval = 3000 };
-                        close.Tick += (o, a) => { close.Stop(); form.Close(); };
+                        // As the user: a dialog the window shows (after the log-in: the warning that the home area's action is
+                        // refused, licence invalid) is closed; then the navigation is read and the window closed.
+                        var close = new System.Windows.Forms.Timer { Interval = 2000 };
+                        close.Tick += (o, a) =>
+                        {
+                            var dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                            if (dialog != null)
+                            {
+                                result.Dialogs += dialog.Text + ";";
+                                dialog.Close();
+                                return;
+                            }
+                            close.Stop();
+                            result.User = application.UserManager.GetCurrentUser()?.Name;
+                            result.Navigation = Texts(form.Controls.Find("_mainnavigation", true).Single());
+                            result.SubNavigation = Texts(form.Controls.Find("_subnavigation", true).Single());
+                            result.LicenceValid = application.UserManager.IsValid;
+                            form.Close();
+                        };
                         close.Start();
+                        // Without the activation (the check stays in force) the licence's user cannot log in; a guest
+                        // team member can (UserManager's rule), as the log-in screen logs a team member in and answers
+                        // the password question (the WPF log-in screen does that; it is not there under Mono).
+                        ((EvmeVioApplicationControl)form.Controls.Find("_applicationControl", true).Single()).OnPasswordRequired += q => q.Text = "studio";
+                        // The user's setting "show the welcome dialog" is off: the dialog reads the help file manual/startupConfig.xml
+                        // (CommonConfiguration.StartUpHelp), which does not ship yet.
+                        var settings = typeof(EvmeVioApplicationControl).Assembly.GetType("EvmeVio.GUI.Controls.Properties.Settings", true);
+                        settings.GetProperty("ShowWelcomeDialog").SetValue(settings.GetProperty("Default").GetValue(null), false);
+                        var users = application.UserManager;
+                        var guest = users.CreateNewTeamMember();
+                        guest.GivenName = "Gast";
+                        guest.Name = "Studio";
+                        guest.UserState = EvmeVio.Application.Dongle.UserManagement.UserState.Guest;
+                        guest.IsActive = true;
+                        guest.Password = "studio";
+                        guest.Email = guest.City = guest.Mobile = guest.Other = guest.Phone = guest.Street = guest.Title = guest.Zip = "";
+                        guest.InsertIntoDatabase();
+                        users.LoginTeamMember(guest);
                     };
                     System.Windows.Forms.Application.Run(form);
                 }

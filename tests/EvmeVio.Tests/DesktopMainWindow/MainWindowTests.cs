@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-namespace EvmeVio.Tests.DesktopStartUp
+namespace EvmeVio.Tests.DesktopMainWindow
 {
     public class MainWindowTests : IDisposable
     {
-        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-desktopstartup-" + Guid.NewGuid().ToString("N"));
+        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-desktopmainwindow-" + Guid.NewGuid().ToString("N"));
 
         public void Dispose()
         {
@@ -21,6 +21,11 @@ namespace EvmeVio.Tests.DesktopStartUp
             Assert.True(result.Error == null, result.Error);
             Assert.True(result.Shown);
             Assert.Contains("EvmeVioApplicationControl", result.Controls);
+            Assert.False(result.LicenceValid);
+            Assert.Equal("Gast Studio", result.User);
+            // Main navigation: home, organisation, administration; the home area's left navigation: news, help, support.
+            Assert.Equal(3, result.Navigation.Split(';').Length);
+            Assert.Equal(3, result.SubNavigation.Split(';').Length);
         }
     }
 }
