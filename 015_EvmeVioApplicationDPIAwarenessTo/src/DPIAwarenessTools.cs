@@ -384,7 +384,7 @@ namespace EvmeVio.Application.DPIAwarenessTools
                 // and on any major version above 6. For example, 6.1.7601 fails while 6.2.9200 and
                 // 10.0 pass. The result follows whatever version Environment.OSVersion reports to
                 // this process.
-                return (Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor >= 2 && (Environment.OSVersion.Version.Build >= 9200 || Environment.OSVersion.Version.Minor >= 3)) || (Environment.OSVersion.Version.Major > 6);
+                return Environment.OSVersion.Platform == PlatformID.Win32NT && ((Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor >= 2 && (Environment.OSVersion.Version.Build >= 9200 || Environment.OSVersion.Version.Minor >= 3)) || (Environment.OSVersion.Version.Major > 6));
             }
         }
 

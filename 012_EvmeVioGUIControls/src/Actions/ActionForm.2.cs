@@ -8,8 +8,7 @@ namespace EvmeVio.GUI.Controls.Actions
     public enum ActionFormResult
     {
         Ok,
-        Cancel,
-        OK
+        Cancel
     }
 
     /// <summary>

@@ -99,7 +99,7 @@ namespace EvmeVio.GUI.Controls.Actions
                 _logger.Debug("Customer Form finished. Result: " + args.Result);
             }
 
-            if (args.Result == ActionFormResult.OK)
+            if (args.Result == ActionFormResult.Ok)
             {
                 // Read before the form is disposed below, because the customer is taken from the
                 // form.

@@ -73,7 +73,7 @@ namespace EvmeVio.GUI.Controls.Actions
 
             EvmeVio.Application.DataObjects.Group _group = null;
 
-            if (args.Result == ActionFormResult.OK)
+            if (args.Result == ActionFormResult.Ok)
             {
                 // Taken before the form is disposed, since the group is only reachable through the
                 // form.

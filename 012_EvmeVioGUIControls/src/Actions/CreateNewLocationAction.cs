@@ -103,7 +103,7 @@ namespace EvmeVio.GUI.Controls.Actions
 
             CRMLocation _tempLocation = null;
 
-            if (args.Result == ActionFormResult.OK)
+            if (args.Result == ActionFormResult.Ok)
             {
                 // Read before Dispose below, because the site is held by the form.
                 _tempLocation = _locationForm.CRMLocation;

@@ -56,7 +56,7 @@ namespace EvmeVio.GUI.Controls.Actions
 
             ITeamMember _teamMember = null;
 
-            if (args.Result == ActionFormResult.OK)
+            if (args.Result == ActionFormResult.Ok)
             {
                 // Taken before the form is disposed, since the member lives in the form.
                 _teamMember = _teamMemberForm.CurrentTeamMember;

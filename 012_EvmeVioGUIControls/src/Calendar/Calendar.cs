@@ -76,14 +76,14 @@ namespace EvmeVio.GUI.Controls.Calendar
         public event CalendarItemCancelEventHandler ItemDeleting;
 
         /// <summary>
-        /// Raised on each step of an item moved or resized with the mouse (followed by
-        /// ItemDatesChanged).
+        /// Raised on each step of an item moved or resized with the mouse (ItemDatesChanged follows
+        /// once, when the button is released).
         /// </summary>
         public event EventHandler<CalendarItemEventArgs> ItemDragging;
 
         /// <summary>
-        /// Raised when the mouse button is released after an item was moved or resized (after a
-        /// last ItemDatesChanged).
+        /// Raised when the mouse button is released after an item was moved or resized (after
+        /// ItemDatesChanged).
         /// </summary>
         public event EventHandler<CalendarItemEventArgs> ItemDropped;
 
@@ -669,7 +669,6 @@ namespace EvmeVio.GUI.Controls.Calendar
                     _dragItem.IsDragging = true;
                     Renderer.PerformLayout(true);
                     OnItemDragging(new CalendarItemEventArgs(_dragItem));
-                    OnItemDatesChanged(new CalendarItemEventArgs(_dragItem));
                 }
                 return;
             }
@@ -732,6 +731,9 @@ namespace EvmeVio.GUI.Controls.Calendar
             CalendarItem item = ItemAt(e.Location);
             if (item != null)
                 OnItemDoubleClick(new CalendarItemEventArgs(item));
+            else
+                // A double click on free time units creates an item over the selected units.
+                CreateItemOnSelection(string.Empty, true);
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)

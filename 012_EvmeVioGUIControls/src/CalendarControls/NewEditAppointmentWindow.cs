@@ -1057,7 +1057,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         /// </summary>
         private void HandleMultilineTitle()
         {
-            if (Appointment.Title.Contains(Environment.NewLine))
+            // A new appointment has no title yet.
+            if (Appointment.Title?.Contains(Environment.NewLine) == true)
             {
                 var index = Appointment.Title.IndexOf(Environment.NewLine, StringComparison.Ordinal);
                 var title = Appointment.Title.Substring(0, index);

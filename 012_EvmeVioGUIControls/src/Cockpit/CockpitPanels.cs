@@ -24,5 +24,17 @@ namespace EvmeVio.GUI.Controls.Cockpit
         {
             DoubleBuffered = true;
         }
+
+        /// <summary>
+        /// With AutoSize (as the view makes it) the panel is as high as what is placed in it, such as
+        /// the customer information placed below a selected tile.
+        /// </summary>
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            var size = base.GetPreferredSize(proposedSize);
+            foreach (Control control in Controls)
+                size.Height = System.Math.Max(size.Height, control.Bottom);
+            return size;
+        }
     }
 }

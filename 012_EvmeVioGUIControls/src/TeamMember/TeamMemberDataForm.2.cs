@@ -40,7 +40,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
 
             // A third user state entry is added only for internal members, and only once, because
             // the item count is checked first. SetUserStateComboBox relies on the count to decide
-            // whether Disabled maps to index 2 or to index 1.
+            // whether Administrator maps to index 2 or to index 1.
             if (_currentTeamMember.IsInternal
                 && _comboBoxUserState.Items.Count == 2)
             {
@@ -203,7 +203,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
             comboBoxICalApiId.Items.Clear();
             var accounts = ICalService.Instance.GetActiveAccounts();
             
-            comboBoxICalApiId.Items.Add( new ComboBoxItem(Common.NoSelection, string.Empty));
+            comboBoxICalApiId.Items.Add( new ComboBoxItem(Localization.Common.NoSelection, string.Empty));
 
             foreach (var account in accounts)
             {
@@ -254,29 +254,29 @@ namespace EvmeVio.GUI.Controls.TeamMember
         }
 
         /// <summary>
-        /// TypeInvalid and unknown values clear all three radio buttons. GetVisibility then maps
-        /// that state back to TypeInvalid.
+        /// Undefined and unknown values clear all three radio buttons. GetVisibility then maps
+        /// that state back to Undefined.
         /// </summary>
         private void SetVisibility(CalendarVisibility showInCalendar)
         {
             switch (showInCalendar)
             {
-                case CalendarVisibility.TypeInvalid:
+                case CalendarVisibility.Undefined:
                     _rbCalendarOff.Checked = _rbTeamCalendar.Checked = _rbPrivateCalendar.Checked = false;
                     break;
 
-                case CalendarVisibility.Team:
+                case CalendarVisibility.Visible:
                     _rbCalendarOff.Checked = false;
                     _rbTeamCalendar.Checked = true;
                     _rbPrivateCalendar.Checked = false;
                     break;
 
-                case CalendarVisibility.Private:
+                case CalendarVisibility.PrivateCalendar:
                     _rbCalendarOff.Checked = _rbTeamCalendar.Checked = false;
                     _rbPrivateCalendar.Checked = true;
                     break;
 
-                case CalendarVisibility.NotAvailable:
+                case CalendarVisibility.CalendarOff:
                     _rbCalendarOff.Checked = true;
                     _rbTeamCalendar.Checked = false;
                     _rbPrivateCalendar.Checked = false;
@@ -391,9 +391,9 @@ namespace EvmeVio.GUI.Controls.TeamMember
         }
 
         /// <summary>
-        /// Admins and disabled internal members get fixed rights. For an Admin, the edit boxes are
+        /// Guests and internal administrators get fixed rights. For a Guest, the edit boxes are
         /// disabled and forced off, while the customer, location and document boxes stay editable.
-        /// For a disabled internal member, every box is disabled and forced on. Everyone else can
+        /// For an internal administrator, every box is disabled and forced on. Everyone else can
         /// edit every right.
         /// </summary>
         private void ConfigureUserRights()
@@ -403,11 +403,11 @@ namespace EvmeVio.GUI.Controls.TeamMember
                 return;
             }
 
-            var canViewRights = _currentTeamMember.UserState == UserState.Disabled 
+            var canViewRights = _currentTeamMember.UserState == UserState.Administrator 
                 && _currentTeamMember.IsInternal;
             // This reads the CurrentTeamMember property, while the rest of the method reads the
             // _currentTeamMember field.
-            var canViewAndEdit = CurrentTeamMember.UserState == UserState.Admin;
+            var canViewAndEdit = CurrentTeamMember.UserState == UserState.Guest;
             var canEdit = !(canViewRights || canViewAndEdit);
            
             _canEditCheckUps.Enabled = canEdit;
@@ -490,7 +490,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
                 _canEditInvoices.Value = canViewRights;
             }
 
-            // Auto update is disabled only for disabled internal members, and in that case it is
+            // Auto update is disabled only for internal administrators, and in that case it is
             // always forced on.
             if (!_canAutoUpdate.Enabled)
             {
@@ -753,40 +753,40 @@ namespace EvmeVio.GUI.Controls.TeamMember
         {
             if (_rbCalendarOff.Checked)
             {
-                return CalendarVisibility.NotAvailable;
+                return CalendarVisibility.CalendarOff;
             }
             if (_rbTeamCalendar.Checked)
             {
-                return CalendarVisibility.Team;
+                return CalendarVisibility.Visible;
             }
             if (_rbPrivateCalendar.Checked)
             {
-                return CalendarVisibility.Private;
+                return CalendarVisibility.PrivateCalendar;
             }
 
-            return CalendarVisibility.TypeInvalid;
+            return CalendarVisibility.Undefined;
         }
 
         /// <summary>
-        /// Indexes outside 0 to 2 map to Admin.
+        /// Indexes outside 0 to 2 map to Guest.
         /// </summary>
         private static UserState TranslateUserStateComboBoxToUserState(int selectedIndex)
         {
             switch (selectedIndex)
             {
                 case 0:
-                    return UserState.Admin;
+                    return UserState.Guest;
                 case 1:
                     return UserState.User;
                 case 2:
-                    return UserState.Disabled;
+                    return UserState.Administrator;
                 default:
-                    return UserState.Admin;
+                    return UserState.Guest;
             }
         }
 
         /// <summary>
-        /// Disabled maps to index 2 only when the third item exists, that is for internal members.
+        /// Administrator maps to index 2 only when the third item exists, that is for internal members.
         /// Otherwise it maps to index 1.
         /// </summary>
         private void SetUserStateComboBox(UserState userState)
@@ -799,10 +799,10 @@ namespace EvmeVio.GUI.Controls.TeamMember
             int index = 0;
             switch (userState)
             {
-                case UserState.Disabled:
+                case UserState.Administrator:
                     index = _comboBoxUserState.Items.Count > 2 ? 2 : 1;
                     break;
-                case UserState.Admin:
+                case UserState.Guest:
                     index = 0;
                     break;
                 case UserState.User:
@@ -916,15 +916,15 @@ namespace EvmeVio.GUI.Controls.TeamMember
         {
             switch ((TeamMemberRelationShip)_contractType.SelectedIndex)
             {
-                case TeamMemberRelationShip.Inactive:
+                case TeamMemberRelationShip.NotSpecified:
                     SetInactiveMode();
                     break;
 
-                case TeamMemberRelationShip.FullTime:
-                case TeamMemberRelationShip.PartTime:
-                case TeamMemberRelationShip.MiniJob:
-                case TeamMemberRelationShip.Apprentice:
-                case TeamMemberRelationShip.Unpaid:
+                case TeamMemberRelationShip.EmployeeFulltime:
+                case TeamMemberRelationShip.EmployeePartTimeWork:
+                case TeamMemberRelationShip.EmployeeMiniJob:
+                case TeamMemberRelationShip.Student:
+                case TeamMemberRelationShip.EmployeeTemporary:
                     SetContractMode();
                     break;
 

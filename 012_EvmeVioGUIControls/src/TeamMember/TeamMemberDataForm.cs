@@ -182,6 +182,15 @@ namespace EvmeVio.GUI.Controls.TeamMember
         private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel evmeVioRadioButtonPanel20;
         private EvmeVio.GUI.Controls.TouchControls.OskTextBox oskTextBoxExternalCalendarName;
         private System.Windows.Forms.Label labelExternalCalendarId;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_afe54077_a82d_4869_8c74_e858a91d8416;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_241bf689_6e0b_42dd_985a_79942f36ce0b;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_2dd7251e_2152_4a3d_8bba_373764dca3bc;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_f74b43fe_9a0a_4036_8a7f_a2cc17819bfc;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_400f3949_012b_4da0_b660_fa60320e91dc;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_4fb66fd0_7c42_4ead_9320_4344ce50c9f1;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_fae085b4_6992_48e8_be32_25cb5044c6b7;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_71ea6df3_7913_4ddf_b6e4_0a6bac219f97;
+        private EvmeVio.GUI.Style.Controls.EvmeVioRadioButtonPanel object_467a76f3_a2e2_4b21_a7ff_18b9fb2ce495;
 
 
 
@@ -374,7 +383,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
             // never enables it.
             if (_openLicence == false)
             {
-                _pictureBoxUserStateWarn.Image = Resources._lock;
+                _pictureBoxUserStateWarn.Image = Properties.Resources._lock;
                 _comboBoxUserState.Enabled = false;
             }
 

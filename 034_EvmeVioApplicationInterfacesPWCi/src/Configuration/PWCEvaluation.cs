@@ -68,7 +68,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration {
 		}
 
 		private void _buttonFinish_Click(object sender, EventArgs e) {
-			OnActionFinished(ActionFormResult.OK);
+			OnActionFinished(ActionFormResult.Ok);
 		}
 
 		/// <summary>

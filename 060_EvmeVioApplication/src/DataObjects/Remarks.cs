@@ -19,6 +19,12 @@ namespace EvmeVio.Application.DataObjects
         public Remarks(Dictionary<Customer, Check> checks)
         {
             _checks = checks;
+            // As Check does for its rows: the row type is registered with the data layer, so that
+            // Save and Load find their table.
+            if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(RemarkDatabaseObject)))
+            {
+                EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(RemarkDatabaseObject));
+            }
         }
 
         /// <summary>

@@ -406,6 +406,6 @@ namespace EvmeVio.Application.Modules {
         /// Exposes summary entries straight from configuration; empty when none are configured.
         /// </summary>
         public SummaryStructureConfigutation[] SummaryStructureConfig
-            => _config.StructureConfiguration.SummaryStructure;
+            => _config.StructureConfiguration.SummaryStructure ?? new SummaryStructureConfigutation[0]; // XmlSerializer leaves an absent <summary> list null
     }
 }

@@ -53,7 +53,7 @@ namespace EvmeVio.Application.Modules
 			List<ModuleStructure> res = new List<ModuleStructure>();
 			// Results keep the configuration order. Entries whose file was missing or not loaded
 			// are skipped.
-			foreach (var structureConfigutation in _config.DisplayStructure)
+			foreach (var structureConfigutation in _config.DisplayStructure ?? new DisplayStructureConfigutation[0]) // null when modules.config lists none (XmlSerializer)
 			{
 				if (_structures.ContainsKey(structureConfigutation.Id))
 				{

@@ -14,7 +14,7 @@ namespace EvmeVio.Tests.DesktopMainWindow
         }
 
         [Fact]
-        public void BehindTheLicenceCheckTheMainWindowOpens()
+        public void BehindTheLicenceCheckTheMainWindowOpensItsAreasAndClosesTheProgram()
         {
             var result = MainWindowRun.Run(_dataFolder);
 
@@ -26,6 +26,15 @@ namespace EvmeVio.Tests.DesktopMainWindow
             // Main navigation: home, organisation, administration; the home area's left navigation: news, help, support.
             Assert.Equal(3, result.Navigation.Split(';').Length);
             Assert.Equal(3, result.SubNavigation.Split(';').Length);
+            // After the log-in: the refused home action's warning (licence invalid: the check in force), the welcome dialog.
+            Assert.StartsWith("DialogWarning;WelcomeControl;", result.Dialogs);
+            // Every area, from the point after GetAction's check, shows its control in the main window.
+            Assert.Equal("customers=CustomerView;calendar=CalendarView;checks=ConfigurationActionControl;back office=EvaluationView;" +
+                "settings=ConfigurationActionControl;messages=NewsView;training plans=WorkoutView;statistics=StatisticsFilterControl;", result.Areas);
+            Assert.Equal("Erika Muster", result.Customer);
+            Assert.StartsWith("CheckUpControl:", result.Check);
+            Assert.EndsWith(";Blutdruck:True:0;", result.Check);
+            Assert.True(result.ShutDown);
         }
     }
 }

@@ -6,6 +6,7 @@ using EvmeVio.Application;
 using System.Windows.Forms;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Printing;
+using EvmeVio.GUI.Controls.Configuration;
 
 namespace EvmeVio.Tests.GuiControls
 {
@@ -27,6 +28,87 @@ namespace EvmeVio.Tests.GuiControls
                         return e.Id + "=" + screen;
                     })
                     .ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Opens the configuration dialog of <paramref name="category"/> as the configuration actions do, shows
+        /// the page <paramref name="id"/>, sets <paramref name="property"/> of its control <paramref name="control"/> to <paramref name="value"/>
+        /// as the user would and saves as the dialog does when it is closed; returns the stored configuration
+        /// and, after it, <paramref name="afterSave"/>'s answer.
+        /// </summary>
+        private static string[] ChangeAndSave(EvmeVioApplication application, string category, string id, string control, string property, object value, Func<string> afterSave)
+        {
+            using (var dialog = new ConfigurationActionControl())
+            {
+                dialog.Initialize(application.Configuration.GetUserConfigurableElements(category));
+                dialog.ShowConfiguration(id);
+                Control field = null;
+                ScreenStart.Pump(() => (field = dialog.Controls.Find(control, true).SingleOrDefault()) != null, 10);
+                field.GetType().GetProperty(property).SetValue(field, value);
+                dialog.SaveDataAsync();
+                return new[] { application.Configuration.LoadUserConfiguration(id), afterSave() };
+            }
+        }
+
+        /// <summary>Switches the birthday reminders off on the reminder page ("organisation").</summary>
+        public string[] SwitchOffBirthdayReminders(string dataFolder)
+        {
+            var application = ScreenStart.Start(dataFolder);
+            try
+            {
+                return ChangeAndSave(application, "organisation", "ReminderList", "ynBirthdayReminder", "Value", false,
+                    () => EvmeVio.Application.Reminder.Configuration.GetConfiguration().ShowBirthdays.ToString());
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>Picks the table style on the customer history page ("common").</summary>
+        public string[] PickHistoryTable(string dataFolder)
+        {
+            var application = ScreenStart.Start(dataFolder);
+            try
+            {
+                return ChangeAndSave(application, "common", "CustomerHistory", "_configRenderStyle", "SelectedIndex", (int)EvmeVio.Application.CustomerRelationManagement.CustomerHistoryRenderStyle.Table,
+                    () => EvmeVio.Application.CustomerRelationManagement.CustomerHistoryConfiguration.Configuration.RenderStyle.ToString());
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A program whose data layer uses an external MySQL server (no server started by the program): the
+        /// connector, initialised with its settings, registers its page; the server is not reached (nothing
+        /// listens at the port), which the connector logs. The page is opened and left as the dialog does;
+        /// returns the page's type and what the dialog stored for it.
+        /// </summary>
+        public string[] OpenMySqlPage(string dataFolder)
+        {
+            var application = ScreenStart.Start(dataFolder);
+            try
+            {
+                var settings = new System.Xml.XmlDocument();
+                settings.LoadXml("<mySqlDataConnector><connectionString>server=127.0.0.1;port=1;database=evmevio;uid=evmevio;pwd=evmevio</connectionString>" +
+                                 "<internalServer start=\"false\" /></mySqlDataConnector>");
+                new EvmeVio.Application.Database.MySqlConnection.MySQLDataConnector().Initialize(settings.DocumentElement);
+                using (var dialog = new ConfigurationActionControl())
+                {
+                    dialog.Initialize(application.Configuration.GetUserConfigurableElements("common"));
+                    dialog.ShowConfiguration("MySQLDatabase");
+                    Control page = null;
+                    ScreenStart.Pump(() => (page = dialog.Controls.Find("_tbLog", true).FirstOrDefault()?.Parent?.Parent) != null, 10);
+                    dialog.SaveDataAsync();
+                    return new[] { page?.GetType().FullName, application.Configuration.LoadUserConfiguration("MySQLDatabase") };
+                }
             }
             finally
             {

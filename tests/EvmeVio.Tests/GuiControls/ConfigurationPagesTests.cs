@@ -16,8 +16,7 @@ namespace EvmeVio.Tests.GuiControls
 
         /// <summary>
         /// The program's settings pages are found by type name in this part: the SQLite connector,
-        /// printing and check-in pages come up as its screens. (The customer history page reads the
-        /// licence data, which an unlicensed start has none of, so it is not made here.)
+        /// printing and check-in pages come up as its screens.
         /// </summary>
         [Fact]
         public void ConfigurationDialogPagesAreTheScreensOfThisPart()
@@ -27,6 +26,42 @@ namespace EvmeVio.Tests.GuiControls
             Assert.Contains("SQLiteDatabase=EvmeVio.GUI.Controls.Configuration.SQLiteConfigControl", pages);
             Assert.Contains("Printing=EvmeVio.GUI.Controls.Printing.PrintingConfigControl", pages);
             Assert.Contains("CheckIn=EvmeVio.GUI.Controls.Configuration.CheckIn.CheckInConfiguration", pages);
+        }
+
+        /// <summary>
+        /// The reminder page in the organisation settings: the switch the user turns off is bound to the
+        /// reminder settings, which the dialog stores and the program then uses.
+        /// </summary>
+        [Fact]
+        public void ReminderPageStoresTheSwitchedOffBirthdayReminders()
+        {
+            var result = DesktopStart.CreateDomain<ConfigurationPagesRun>().SwitchOffBirthdayReminders(_dataFolder);
+
+            Assert.Contains("<ShowBirthdays>false</ShowBirthdays>", result[0]);
+            Assert.Equal("False", result[1]);
+        }
+
+        /// <summary>The customer history page as the dialog opens it: the chosen style is stored and in use.</summary>
+        [Fact]
+        public void CustomerHistoryPageStoresTheChosenStyle()
+        {
+            var result = DesktopStart.CreateDomain<ConfigurationPagesRun>().PickHistoryTable(_dataFolder);
+
+            Assert.Equal("Table", EvmeVio.Application.CustomerRelationManagement.CustomerHistoryConfigurationSet.FromXml(result[0]).RenderStyle.ToString());
+            Assert.Equal("Table", result[1]);
+        }
+
+        /// <summary>
+        /// With a MySQL database the connector brings its own page (server messages and the dump button, no
+        /// settings): the dialog shows it and stores nothing for it.
+        /// </summary>
+        [Fact]
+        public void MySqlConnectorPageIsShownAndHoldsNoSettings()
+        {
+            var result = DesktopStart.CreateDomain<ConfigurationPagesRun>().OpenMySqlPage(_dataFolder);
+
+            Assert.Equal("EvmeVio.GUI.Controls.Configuration.MySqlServerConfigControl", result[0]);
+            Assert.Equal("", result[1]);
         }
 
         [Fact]

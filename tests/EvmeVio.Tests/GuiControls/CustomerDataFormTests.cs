@@ -7,11 +7,6 @@ namespace EvmeVio.Tests.GuiControls
 {
     public class CustomerDataFormTests : IDisposable
     {
-        // Made here, the edit form's lists (title, check-in restriction) stay empty: its set-up, which
-        // logs and swallows its error, stops before it fills them, and setting the customer then throws
-        // ArgumentOutOfRangeException (SelectedIndex).
-        private const string EditFormListsStayEmpty = "the edit form's set-up stops before its lists are filled";
-
         private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-customerform-" + Guid.NewGuid().ToString("N"));
 
         public void Dispose()
@@ -24,16 +19,19 @@ namespace EvmeVio.Tests.GuiControls
         {
             var result = DesktopStart.CreateDomain<CustomerDataFormRun>().CreateChangeFind(_dataFolder, null);
 
-            // The save runs (worker) and the customer is stored. (The form then refreshes the
-            // customer's reminders before it finishes; behind the licence check there is no reminder
-            // manager, its settings read the licence data, so the form's finish is not awaited here.)
+            // The save runs (worker), the customer is stored with the default profile and the form finishes.
             Assert.Empty(result.Dialogs);
+            Assert.Equal("Ok", result.CreateResult);
             Assert.Equal(1, result.FoundByNewName);
             // The form stores the address without the spaces typed around it.
             Assert.Equal("erika@example.org", result.StoredEmail);
         }
 
-        [Fact(Skip = EditFormListsStayEmpty)]
+        /// <summary>
+        /// The edit form fills its lists (salutation, check-in restriction) in a set-up that reads the
+        /// licence data the program reads at start; then it shows the stored customer and saves the change.
+        /// </summary>
+        [Fact]
         public void CustomerChangedInTheFormIsFoundByItsNewName()
         {
             var result = DesktopStart.CreateDomain<CustomerDataFormRun>().CreateChangeFind(_dataFolder, "Beispiel");

@@ -1,6 +1,8 @@
 // Starts the desktop program for a screen test as DesktopCore's DesktopStart does (SQLite database in a
 // temp folder), then behind the licence check (DesktopCore's BehindLicenceCheck: the check stays in
-// force, no user is licensed), with the customer relations manager the start makes next.
+// force, no user is licensed; the licence reads a licence file without a valid checksum, so the licence
+// data the screens read exists), with the customer relations, reminder and calendar managers the start
+// makes next (the calendar manager holds the appointment categories).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,23 +23,33 @@ namespace EvmeVio.Tests.GuiControls
 
         public static EvmeVioApplication Start(string dataFolder)
         {
+            // A machine with German regional settings, for which the program's language data (de) ships.
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
             BehindLicenceCheck.Enter(application);
+            BehindLicenceCheck.ReadLicenceFile(application, dataFolder);
             typeof(EvmeVioApplication).GetField("_crmManager", Members).SetValue(application, new EvmeVio.Application.CustomerRelationManagement.CRMManager());
+            typeof(EvmeVioApplication).GetField("_reminder", Members).SetValue(application, Activator.CreateInstance(
+                typeof(EvmeVio.Application.Reminder.ReminderManager), Members, null, new object[] { application }, null));
+            typeof(EvmeVioApplication).GetProperty("CalendarManager").SetValue(application, new EvmeVio.Application.Calendar.CalendarManager());
             // The main window's control (whose constructor makes the WPF login screen, which Mono
-            // cannot) sets EvmeVioUI.Instance; here it is an EvmeVioUI around an unbuilt control,
-            // through which the screens raise their status event.
+            // cannot) sets EvmeVioUI.Instance; here it is an EvmeVioUI around that control built as a
+            // plain user control only (its own constructor not run), through which the screens raise
+            // their status event and which owns the questions and messages they show.
             var ui = FormatterServices.GetUninitializedObject(typeof(EvmeVioUI));
-            typeof(EvmeVioUI).GetField("_appControl", Members).SetValue(ui, FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl)));
+            var appControl = FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl));
+            typeof(UserControl).GetConstructor(Type.EmptyTypes).Invoke(appControl, null);
+            typeof(EvmeVioUI).GetField("_appControl", Members).SetValue(ui, appControl);
             typeof(EvmeVioUI).GetProperty("Instance", Members).SetValue(null, ui);
             return application;
         }
 
         /// <summary>
         /// Acts as the user at dialogs the screens open (for example a question or a warning): notes
-        /// their texts in <paramref name="seen"/> and closes them. Stops when the returned object is disposed.
+        /// their texts in <paramref name="seen"/> and closes them, unless <paramref name="answer"/> (run on the
+        /// dialog's thread) answers the dialog itself and says so. Stops when the returned object is disposed.
         /// </summary>
-        public static IDisposable AnswerDialogs(List<string> seen)
+        public static IDisposable AnswerDialogs(List<string> seen, Func<Form, bool> answer = null)
         {
             var stop = new CancellationTokenSource();
             var watcher = new Thread(() =>
@@ -49,7 +61,7 @@ namespace EvmeVio.Tests.GuiControls
                         dialog.Invoke(new Action(() =>
                         {
                             lock (seen) seen.Add(dialog.GetType().Name + ": " + Texts(dialog).Trim());
-                            dialog.Close();
+                            if (answer == null || !answer(dialog)) dialog.Close();
                         }));
                     }
                     Thread.Sleep(200);

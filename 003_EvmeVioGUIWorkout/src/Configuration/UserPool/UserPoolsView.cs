@@ -80,7 +80,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             {
                 // The new pool becomes the selection only when the editor confirms with OK, so the
                 // refill selects it. On cancel, the old selection is kept.
-                if (args.Result == ActionFormResult.OK)
+                if (args.Result == ActionFormResult.Ok)
                 {
                     this.SelectedPool = pool;
                     this.FillUserPools();

@@ -170,6 +170,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             // 09:30, and takes the current CRM location id when there is one, otherwise null.
             Appointment appointment = new Appointment
             {
+                // A new appointment gets its id when it is made, as a cloned one does (saving finds it by that id).
+                AppointmentId = Guid.NewGuid().ToString(),
                 TeamMemberId = TeamMember.TeamMemberId,
                 Begin = item.StartDate,
                 End = item.StartDate.AddMinutes(30),

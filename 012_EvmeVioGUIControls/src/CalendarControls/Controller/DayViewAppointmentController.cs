@@ -308,6 +308,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             // its end.
             var a = new Appointment
             {
+                // A new appointment gets its id when it is made, as a cloned one does (saving finds it by that id).
+                AppointmentId = Guid.NewGuid().ToString(),
                 TeamMemberId = TeamMember.TeamMemberId,
                 Begin = item.StartDate,
                 End = item.StartDate,

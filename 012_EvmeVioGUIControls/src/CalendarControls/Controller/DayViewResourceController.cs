@@ -230,6 +230,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             // the appointment is not added to the list.
             return new Appointment
             {
+                // A new appointment gets its id when it is made, as a cloned one does (saving finds it by that id).
+                AppointmentId = Guid.NewGuid().ToString(),
                 Begin = item.StartDate,
                 End = item.StartDate.AddMinutes(30),
                 CRMLocationId =

@@ -1,0 +1,304 @@
+// The screens of 012 as their callers make them, in a program started behind the licence check (DesktopMainWindow's
+// MainWindowRun.BehindTheCheck: the licence data read, the licence invalid) in an application domain of its own. The
+// main window's control (whose constructor makes the WPF login screen, which Mono cannot) is left unbuilt as in
+// GuiControls' ScreenStart; each screen is hosted in a window of its own as the main window's action panel hosts it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using EvmeVio.Application;
+using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.DocumentManagement;
+using EvmeVio.Application.Modules;
+using EvmeVio.GUI.Controls;
+using EvmeVio.GUI.Controls.Actions;
+using EvmeVio.GUI.Controls.Check;
+using EvmeVio.GUI.Controls.Cockpit;
+using EvmeVio.GUI.Controls.Modules;
+using EvmeVio.Tests.DesktopCore;
+using EvmeVio.Tests.DesktopMainWindow;
+using EvmeVio.Tests.GuiControls;
+
+namespace EvmeVio.Tests.GuiScreens
+{
+    [Serializable]
+    public class ScreenResult
+    {
+        public string Shown;
+        public string Selected;
+        public string Finished;
+        public string Stored;
+        public List<string> Dialogs = new List<string>();
+        public List<string> Errors = new List<string>();
+    }
+
+    public class ScreensRun : MarshalByRefObject
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private EvmeVioApplication _application;
+        private ModuleActivationTemplate _template;
+
+        /// <summary>The program started once for the screens of this domain, with its module manager.</summary>
+        public void Open(string dataFolder)
+        {
+            _application = Start(dataFolder);
+            _template = LoadKneeModule(_application, dataFolder);
+        }
+
+        public void Close()
+        {
+            _application.Dispose();
+        }
+
+        private static EvmeVioApplication Start(string dataFolder)
+        {
+            var application = MainWindowRun.BehindTheCheck(dataFolder, new DesktopStart.SilentInitCallback());
+            var ui = FormatterServices.GetUninitializedObject(typeof(EvmeVioUI));
+            typeof(EvmeVioUI).GetField("_appControl", Members).SetValue(ui, FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl)));
+            typeof(EvmeVioUI).GetProperty("Instance", Members).SetValue(null, ui);
+            // A guest team member logs in, as MainWindowRun's user does (the licence's own user cannot: no activation).
+            var users = application.UserManager;
+            var guest = MainWindowRun.NewGuest(application);
+            // The log-in screen answers the password question (the WPF log-in screen, not there under Mono).
+            application.PasswordRequired += (sender, query) => query.Text = "studio";
+            users.LoginTeamMember(guest);
+            return application;
+        }
+
+        /// <summary>
+        /// The program's module manager, made as the start makes it, over the knee finding module (056) only (its
+        /// description file in modules/), with the studio's display structure (a group holding that module) and check
+        /// template "Knie" saved as the template configuration saves it. Behind the licence check the module is loaded
+        /// but not activated (its activation code is checked against the licence).
+        /// </summary>
+        private static ModuleActivationTemplate LoadKneeModule(EvmeVioApplication application, string dataFolder)
+        {
+            string structure = Path.Combine(dataFolder, "check.structure.xml");
+            File.WriteAllText(structure, "<moduleStructure name=\"Check\"><moduleSequence><group id=\"medical\" displayName=\"Medizin\">" +
+                "<module id=\"MedicalGCKnie\" sort=\"0\" /></group></moduleSequence></moduleStructure>");
+            var configuration = application.Configuration;
+            var config = (ModuleManagerConfiguration)configuration.GetType().GetProperty("ModuleConfig", Members).GetValue(configuration);
+            config.FactoryConfiguration.Filter = "MedicalGCKnie.module.xml";
+            config.StructureConfiguration.DisplayStructure = new[] { new DisplayStructureConfigutation { Id = "default", DisplayStructure = structure } };
+            var managerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Modules.ModuleManager", true);
+            typeof(EvmeVioApplication).GetField("_moduleManager", Members).SetValue(application,
+                Activator.CreateInstance(managerType, Members, null, new object[] { application, config, new DesktopStart.SilentInitCallback() }, null));
+            var template = new ModuleActivationTemplate { Id = "knie", DisplayName = "Knie", Modules = new[] { new TemplateModuleEntry { Id = "MedicalGCKnie" } } };
+            application.Modules.RefreshTemplates(new[] { template });
+            return template;
+        }
+
+        private static Customer StoreCustomer(EvmeVioApplication application, string name)
+        {
+            var customer = new Customer { Name = name, GivenName = "Erika", Birthday = new DateTime(1980, 5, 1) };
+            int session = application.Datalayer.OpenSession();
+            try { customer.CreateDbEntry(session); }
+            finally { application.Datalayer.CloseSession(session); }
+            return customer;
+        }
+
+        private static Form Host(Control screen)
+        {
+            var window = new Form { Width = 1340, Height = 760, StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) };
+            screen.Dock = DockStyle.Fill;
+            window.Controls.Add(screen);
+            window.Show();
+            return window;
+        }
+
+        private static void Screenshot(Form window, string name)
+        {
+            // Only when asked for (a person looking at the screen): GUISCREENS_SHOTS names a folder.
+            string folder = Environment.GetEnvironmentVariable("GUISCREENS_SHOTS");
+            if (string.IsNullOrEmpty(folder)) return;
+            var errors = new List<string>();
+            ScreenStart.Pump(() => false, 2, errors);
+            if (errors.Count > 0) throw new InvalidOperationException(string.Join("\n", errors));
+            using (var shot = new System.Drawing.Bitmap(window.Width, window.Height))
+            {
+                using (var graphics = System.Drawing.Graphics.FromImage(shot))
+                    graphics.CopyFromScreen(window.Location, System.Drawing.Point.Empty, window.Size);
+                shot.Save(Path.Combine(folder, name + ".png"), System.Drawing.Imaging.ImageFormat.Png);
+            }
+        }
+
+        /// <summary>
+        /// The cockpit as ShowCockpitViewAction makes it, set active as the action panel does; the user types the
+        /// customer's name into its search: the one hit opens its tile and the customer's information.
+        /// </summary>
+        public ScreenResult Cockpit()
+        {
+            var result = new ScreenResult();
+            var application = _application;
+            var dialogs = ScreenStart.AnswerDialogs(result.Dialogs);
+            try
+            {
+                StoreCustomer(application, "Muster");
+                var cockpit = new CockpitView();
+                using (var window = Host(cockpit))
+                {
+                    cockpit.SetActive();
+                    // The user types once the cockpit has shown its last check-ins.
+                    var checkIns = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(cockpit, "_checkInMonitorWorker");
+                    ScreenStart.Pump(() => !checkIns.IsBusy, 10, result.Errors);
+                    var search = ScreenStart.Field<Control>(cockpit, "_search");
+                    ScreenStart.Field<Control>(search, "_textSearch").Text = "Muster";
+                    ScreenStart.Pump(() => ScreenStart.Field<CockpitCustomerInformation>(cockpit, "_customerInformation")?.SelectedCustomer != null, 20, result.Errors);
+                    var tiles = ScreenStart.Field<Control>(cockpit, "_controlPanel").Controls.Find("TilePanel", false).FirstOrDefault();
+                    result.Shown = tiles == null ? null : string.Join(";", tiles.Controls.Cast<Control>().Select(c => c.GetType().Name + ":" + c.Text));
+                    var information = ScreenStart.Field<CockpitCustomerInformation>(cockpit, "_customerInformation");
+                    result.Selected = information?.SelectedCustomer == null ? null : information.SelectedCustomer.GivenName + " " + information.SelectedCustomer.Name;
+                    Screenshot(window, "cockpit");
+                    cockpit.CleanUp();
+                }
+                return result;
+            }
+            finally
+            {
+                dialogs.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The check information form as CreateCheckDataAction shows it (in a popup at the calling control) for a
+        /// customer; the user starts the check with the studio's template: the action finishes with the new check,
+        /// stored for the customer.
+        /// </summary>
+        public ScreenResult StartCheck()
+        {
+            var result = new ScreenResult();
+            var application = _application;
+            var dialogs = ScreenStart.AnswerDialogs(result.Dialogs);
+            try
+            {
+                var customer = StoreCustomer(application, "Beispiel");
+                using (var window = Host(new Panel()))
+                {
+                    var action = new CreateCheckDataAction();
+                    CreateCheckDataEventArgs finished = null;
+                    action.ActionFinished += (sender, args) => finished = (CreateCheckDataEventArgs)args;
+                    action.Execute(customer, window.Controls[0]);
+                    var form = ScreenStart.Field<CheckInformationForm>(action, "_checkInfoForm");
+                    ScreenStart.Pump(() => form.Visible, 5, result.Errors);
+                    result.Shown = form.Template?.DisplayName;
+                    ScreenStart.Call(form, "ButtonStartCheckClick", form, EventArgs.Empty);
+                    ScreenStart.Pump(() => finished != null, 20, result.Errors);
+                    result.Finished = finished?.Result + " " + finished?.Template?.Id + " " + string.Join(",", finished?.Customers?.Select(c => c.Name) ?? new string[0]);
+                    int session = application.Datalayer.OpenSession();
+                    try { result.Stored = Check.GetLastCheckForCustomer(session, customer)?.TemplateID; }
+                    finally { application.Datalayer.CloseSession(session); }
+                }
+                return result;
+            }
+            finally
+            {
+                dialogs.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The check screen as DoCheckUpAction makes it for a check started for the customer (the check window with its
+        /// check control over the module data set of the check). Behind the licence check the module manager activates no
+        /// module, so the screen shows no module group (the check in force). From the point after that check: the
+        /// screen's module container shows the knee module as the screen shows a group's modules, the user enters a
+        /// finding and a remark and saves (the screen writes the module's input and saves the remarks); the module's
+        /// state is saved as the module manager saves a used module's. Finding and remark are read back.
+        /// </summary>
+        public ScreenResult CheckScreen()
+        {
+            var result = new ScreenResult();
+            var application = _application;
+            var dialogs = ScreenStart.AnswerDialogs(result.Dialogs);
+            try
+            {
+                var template = _template;
+                var customer = StoreCustomer(application, "Probe");
+                // The check as the check information form stores it.
+                var check = new Check { TemplateID = template.Id, ModuleActivationString = template.ToModuleActivationString(), GroupID = string.Empty, CheckDate = DateTime.Today };
+                check.Internal.CheckID = ApplicationHelperTools.CreateId();
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    check.CreateDbEntry(session);
+                    check.CreateCustomerList(session, new[] { customer });
+                }
+                finally { application.Datalayer.CloseSession(session); }
+
+                var checks = new Dictionary<Customer, Check> { { customer, check } };
+                var lastChecks = new Dictionary<Customer, Check> { { customer, null } };
+                application.Modules.CreateModuleDataset(checks, template);
+                using (var form = new CheckUpForm { Size = new System.Drawing.Size(1024, 768), KeyPreview = true, StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) })
+                {
+                    var control = new CheckUpControl { Dock = DockStyle.Fill, Customers = new[] { customer }, Remarks = new Remarks(checks) };
+                    control.SetCheckData(checks, lastChecks, DocumentManager.Instance.CreateDocumentHolder());
+                    typeof(CheckUpForm).GetProperty("CheckControl", Members).SetValue(form, control);
+                    ScreenStart.Call(control, "Reset", template.ToModuleActivationString());
+                    form.Show();
+                    ScreenStart.Pump(() => false, 1, result.Errors);
+                    result.Selected = "groups behind the check: " + ScreenStart.Field<System.Collections.IList>(control, "_usedGroups").Count;
+
+                    // After the check: the module as the template hands it out (in use, its data set for the customer).
+                    var module = application.Modules.GetModule("MedicalGCKnie");
+                    module.InUse = true;
+                    module.DataController.Initialize(new[] { customer });
+                    var group = application.Modules.GetDisplayGroups("default")[0];
+                    var container = ScreenStart.Field<ModuleContainer>(control, "_modules");
+                    container.ShowModules(new[] { module }, "default", group, customer, group.DisplayType, new EvmeVio.GUI.Style.Controls.ListBox.CheckUpNavigationInfo(0));
+                    ScreenStart.Pump(() => form.Controls.Find("_tbFinding", true).Any(), 10, result.Errors);
+                    var finding = form.Controls.Find("_tbFinding", true).FirstOrDefault();
+                    result.Shown = finding?.FindForm()?.GetType().Name;
+                    if (finding != null)
+                    {
+                        form.Controls.Find("_rbYes", true).OfType<RadioButton>().First().Checked = true;
+                        finding.Text = "Erguss links";
+                    }
+                    Screenshot(form, "check");
+
+                    // The screen's save: it writes the shown modules' input, saves the states of the modules in use and the
+                    // remark typed for the customer.
+                    ScreenStart.Field<Control>(control, "_tbRemarks").Text = "Knie links geschwollen";
+                    bool saved = false;
+                    ScreenStart.Field<System.ComponentModel.BackgroundWorker>(control, "_saveWorker").RunWorkerCompleted += (sender, args) => saved = true;
+                    ScreenStart.Call(control, "_buttonSave_Click", control, EventArgs.Empty);
+                    ScreenStart.Pump(() => saved, 20, result.Errors);
+                    var stateManager = ScreenStart.Field<object>(application.Modules, "_stateManager");
+                    session = application.Datalayer.OpenSession();
+                    try
+                    {
+                        var args = new object[] { null, session, 1, 0, true, module, checks };
+                        ScreenStart.Call(stateManager, "TrySaveSingleModule", args);
+                        result.Finished = "saved " + args[4];
+                    }
+                    finally { application.Datalayer.CloseSession(session); }
+                    form.ShowClosingQuestion = false;
+                    form.Close();
+
+                    // Read back as the module loads a check's data.
+                    session = application.Datalayer.OpenSession();
+                    try
+                    {
+                        module.DataController.Initialize(new[] { customer });
+                        module.DataController.LoadData(session, checks);
+                    }
+                    finally { application.Datalayer.CloseSession(session); }
+                    var remarks = new Remarks(checks);
+                    session = application.Datalayer.OpenSession();
+                    try { remarks.Load(session, checks); }
+                    finally { application.Datalayer.CloseSession(session); }
+                    result.Selected += "; remark: " + remarks.GetRemark(0, customer);
+                    var stored = module.Controller.GetModuleData(customer.Internal.InternalId).SelectMany(set => set.DataSet).FirstOrDefault();
+                    result.Stored = stored == null ? null : (string)stored.GetType().GetField("Data").GetValue(stored);
+                }
+                return result;
+            }
+            finally
+            {
+                dialogs.Dispose();
+            }
+        }
+    }
+}

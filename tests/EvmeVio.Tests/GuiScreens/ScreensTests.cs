@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using EvmeVio.Tests.DesktopCore;
+using Xunit;
+
+namespace EvmeVio.Tests.GuiScreens
+{
+    /// <summary>The program started behind the licence check once for the screen tests, in a domain of its own.</summary>
+    public sealed class StartedProgram : IDisposable
+    {
+        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "evmevio-guiscreens-" + Guid.NewGuid().ToString("N"));
+
+        public StartedProgram()
+        {
+            Run = DesktopStart.CreateDomain<ScreensRun>();
+            Run.Open(_dataFolder);
+        }
+
+        public ScreensRun Run { get; }
+
+        public void Dispose()
+        {
+            Run.Close();
+            try { Directory.Delete(_dataFolder, true); } catch (IOException) { }
+        }
+    }
+
+    public class ScreensTests : IClassFixture<StartedProgram>
+    {
+        private readonly ScreensRun _run;
+
+        public ScreensTests(StartedProgram program)
+        {
+            _run = program.Run;
+        }
+
+        [Fact]
+        public void CockpitFindsTheCustomerAndShowsItsData()
+        {
+            var result = _run.Cockpit();
+
+            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+            Assert.Empty(result.Dialogs);
+            Assert.Contains("CustomerTile", result.Shown);
+            Assert.Equal("Erika Muster", result.Selected);
+        }
+
+        [Fact]
+        public void CheckInformationFormStartsTheCheck()
+        {
+            var result = _run.StartCheck();
+
+            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+            Assert.Empty(result.Dialogs);
+            Assert.Equal("Knie", result.Shown);
+            Assert.Equal("Ok knie Beispiel", result.Finished);
+            Assert.Equal("knie", result.Stored);
+        }
+
+        [Fact]
+        public void CheckScreenHostsTheModuleAndSavesItsValues()
+        {
+            var result = _run.CheckScreen();
+
+            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+            Assert.Empty(result.Dialogs);
+            // Behind the licence check the module is not activated: the screen shows no module group.
+            // The screen's save stores the remark typed for the customer.
+            Assert.Equal("groups behind the check: 0; remark: Knie links geschwollen", result.Selected);
+            Assert.Equal("CheckUpForm", result.Shown);
+            Assert.Equal("saved True", result.Finished);
+            // The module stores the choice and the finding together.
+            Assert.Equal("True§Erguss links", result.Stored);
+        }
+    }
+}
