@@ -214,7 +214,13 @@ namespace EvmeVio.Tests.DesktopMainWindow
                 try
                 {
                     // Program.Main handles the window's errors so (Application.ThreadException): the first one is the result.
-                    System.Windows.Forms.Application.ThreadException += (s, e) => result.Error = result.Error ?? e.Exception.ToString();
+                    // Left out: Mono's WebBrowser without a browser engine here (no gluezilla), whose Navigate throws at times
+                    // when the back office's dashboard loads (EvaluationView.OnLoad); the view itself is shown.
+                    System.Windows.Forms.Application.ThreadException += (s, e) =>
+                    {
+                        if (!e.Exception.StackTrace.Contains("System.Windows.Forms.WebBrowser.Navigate"))
+                            result.Error = result.Error ?? e.Exception.ToString();
+                    };
                     var callback = new DesktopStart.SilentInitCallback();
                     var application = BehindTheCheck(dataFolder, callback);
                     WorkoutManager.Create(callback);
