@@ -113,10 +113,10 @@ namespace EvmeVio.Installation.UserSettingsEditor
 			if (Program.UserSettings.ContainsKey("UserDataPath"))
 			{
 				// Prefer the folder from settings.ini. Otherwise stay in the machine data path, so
-				// both cases resolve to "<folder>\config", where the program reads userSettings.config.
+				// both cases resolve to "<folder>\configuration".
 				commonPath = Program.UserSettings["UserDataPath"].ToString();
 			}
-			commonPath = Path.Combine(commonPath, "config");
+			commonPath = Path.Combine(commonPath, "configuration");
 
 			if (Directory.Exists(commonPath))
 			{

@@ -112,8 +112,7 @@ namespace EvmeVio.Installation.UserSettingsEditor
 
 		private void WriteUserConfiguration()
 		{
-			// The program reads userSettings.config from $COMMON_USER_CONFIG_PATH ("config").
-			string destinationPath = Path.Combine(Program.UserSettings["UserDataPath"].ToString(), "config");
+			string destinationPath = Path.Combine(Program.UserSettings["UserDataPath"].ToString(), "configuration");
 			if (!Directory.Exists(destinationPath))
 			{
 				Directory.CreateDirectory(destinationPath);

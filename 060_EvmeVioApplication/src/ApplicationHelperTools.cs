@@ -134,11 +134,11 @@ namespace EvmeVio.Application
                 return null;
 
             return path
-                .Replace("$INTERNAL_CONFIG_PATH", Path.Combine(ApplicationPath, "config"))
+                .Replace("$INTERNAL_CONFIG_PATH", Path.Combine(ApplicationPath, "configuration"))
                 .Replace("$APPLICATION_PATH", ApplicationPath)
-                .Replace("$COMMON_USER_CONFIG_PATH", Path.Combine(CommonUserPath, "config"))
+                .Replace("$COMMON_USER_CONFIG_PATH", Path.Combine(CommonUserPath, "configuration"))
                 .Replace("$COMMON_USER_PATH", CommonUserPath)
-                .Replace("$USER_CONFIG_PATH", Path.Combine(UserPath, "config"))
+                .Replace("$USER_CONFIG_PATH", Path.Combine(UserPath, "configuration"))
                 .Replace("$USER_PATH", UserPath)
                 .Replace("$LANGUAGE", GlobalizationManager.LanguageCode);
         }

@@ -2,7 +2,7 @@
 // desktop program started as DesktopCore's DesktopStart starts it. The start stops at the licence
 // check; the runs begin behind it and make the customer management the start makes after the
 // check (the reminders need a licence, so there are none). Each interface is made by the desktop's
-// InterfaceFactory from its description file in config/interfaces.
+// InterfaceFactory from its description file in configuration/interfaces.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,7 +42,7 @@ namespace EvmeVio.Tests.AccessDevices
         private readonly List<IEvmeVioInterface> _interfaces = new List<IEvmeVioInterface>();
 
         /// <summary>
-        /// The interface described by config/interfaces/<paramref name="name"/>.interface.xml.
+        /// The interface described by configuration/interfaces/<paramref name="name"/>.interface.xml.
         /// </summary>
         private IEvmeVioInterface CreateInterface(string name)
         {

@@ -8,7 +8,7 @@ namespace EvmeVio.Tests.BodyScales
 {
     /// <summary>
     /// An interface as the desktop's InterfaceFactory builds it from the description file its part
-    /// ships (config/interfaces), with the settings entry (InterfaceConfigurationManager) the
+    /// ships (configuration/interfaces), with the settings entry (InterfaceConfigurationManager) the
     /// factory registers in the "interfaces" category. The factory itself registers the entry with
     /// the running program, which stops at the licence check here, so the steps are taken one by one.
     /// </summary>
@@ -18,7 +18,7 @@ namespace EvmeVio.Tests.BodyScales
 
         public DescribedInterface(string part, string file)
         {
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", part, "config", "interfaces", file);
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", part, "configuration", "interfaces", file);
             Description = (InterfaceDescription)typeof(InterfaceDescription)
                 .GetMethod("FromFile", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { path });
             Interface = (IEvmeVioInterface)Activator.CreateInstance(Type.GetType(Description.InterfaceControllerType, true));

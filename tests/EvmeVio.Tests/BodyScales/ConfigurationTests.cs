@@ -33,7 +33,7 @@ namespace EvmeVio.Tests.BodyScales
             try
             {
                 var description = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..",
-                    "014_EvmeVioApplicationInterfacesLook", "config", "interfaces", "Lookinbody.interface.xml"));
+                    "014_EvmeVioApplicationInterfacesLook", "configuration", "interfaces", "Lookinbody.interface.xml"));
                 var result = run.ConfigureInSettings(description, new LookinbodyConfig { IsActive = true, ServiceHost = "127.0.0.1:9999" }.ToXml(),
                     control => ((TextBox)control.GetType().GetField("_textHost", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control)).Text = "127.0.0.1:19999",
                     iface => ((ILookinbodyConnector)iface).InterfaceReady.ToString());

@@ -1,5 +1,5 @@
 // Runs the desktop program's start (EvmeVioApplication.Create) in an application domain of its own,
-// so that it reads a program configuration (the sections 060 ships in config/) and starts with
+// so that it reads a program configuration (the sections 060 ships in configuration/) and starts with
 // fresh static state; the results come back as plain values.
 using System;
 using System.IO;
@@ -30,9 +30,9 @@ namespace EvmeVio.Tests.DesktopCore
             "    <section name=\"globalization\" type=\"EvmeVio.Application.Globalization.GlobalizationConfigurationSectionHandler, EvmeVio.Application\" />\n" +
             "    <section name=\"calendar\" type=\"EvmeVio.Application.Calendar.CalendarConfigurationSectionHandler, EvmeVio.Application\" />\n" +
             "  </configSections>\n" +
-            "  <common configSource=\"config/common.config\" />\n  <database configSource=\"config/database.config\" />\n" +
-            "  <modules configSource=\"config/modules.config\" />\n  <globalization configSource=\"config/globalization.config\" />\n" +
-            "  <calendar configSource=\"config/calendar.config\" />\n" +
+            "  <common configSource=\"configuration/common.config\" />\n  <database configSource=\"configuration/database.config\" />\n" +
+            "  <modules configSource=\"configuration/modules.config\" />\n  <globalization configSource=\"configuration/globalization.config\" />\n" +
+            "  <calendar configSource=\"configuration/calendar.config\" />\n" +
             "</configuration>\n";
 
         /// <summary>

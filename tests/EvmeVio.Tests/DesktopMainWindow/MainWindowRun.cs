@@ -85,7 +85,7 @@ namespace EvmeVio.Tests.DesktopMainWindow
             string config = Path.Combine(baseDir, "desktopmainwindow.start.config");
             File.WriteAllText(config, File.ReadAllText(Path.Combine(baseDir, "desktopcore.start.config"))
                 .Replace("  </configSections>", "    <section name=\"workout\" type=\"EvmeVio.Application.Workout.WorkoutConfigurationSectionHandler, EvmeVio.Application.Workout\" />\n  </configSections>")
-                .Replace("</configuration>", "  <workout configSource=\"config/workout.config\" />\n</configuration>"));
+                .Replace("</configuration>", "  <workout configSource=\"configuration/workout.config\" />\n</configuration>"));
             var domain = AppDomain.CreateDomain("desktop-main-window", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = config });
             return ((MainWindowRun)domain.CreateInstanceAndUnwrap(typeof(MainWindowRun).Assembly.FullName, typeof(MainWindowRun).FullName)).Open(dataFolder);
         }

@@ -1,5 +1,5 @@
 // Runs the desktop program's Main (EvmeVio.StartUp.Program) in an application domain of its own (made by
-// DesktopCore's DesktopStart, which reads the program configuration from config/), and acts as the user
+// DesktopCore's DesktopStart, which reads the program configuration from configuration/), and acts as the user
 // at the error dialog the start shows: notes its texts and closes it, so that Main goes on and returns.
 // The messages the start logs are kept (log4net into memory) for the tests of its rules.
 using System;

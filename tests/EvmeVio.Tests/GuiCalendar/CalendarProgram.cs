@@ -38,7 +38,7 @@ namespace EvmeVio.Tests.GuiCalendar
             string config = System.IO.Path.Combine(baseDir, "guicalendar.start.config");
             System.IO.File.WriteAllText(config, System.IO.File.ReadAllText(System.IO.Path.Combine(baseDir, "desktopcore.start.config"))
                 .Replace("  </configSections>", "    <section name=\"workout\" type=\"EvmeVio.Application.Workout.WorkoutConfigurationSectionHandler, EvmeVio.Application.Workout\" />\n  </configSections>")
-                .Replace("</configuration>", "  <workout configSource=\"config/workout.config\" />\n</configuration>"));
+                .Replace("</configuration>", "  <workout configSource=\"configuration/workout.config\" />\n</configuration>"));
             var domain = AppDomain.CreateDomain("gui-calendar", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = config });
             return (CalendarProgram)domain.CreateInstanceAndUnwrap(typeof(CalendarProgram).Assembly.FullName, typeof(CalendarProgram).FullName);
         }

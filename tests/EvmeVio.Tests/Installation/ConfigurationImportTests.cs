@@ -52,8 +52,8 @@ namespace EvmeVio.Tests.Installation
                 Assert.Equal("Rauchen Sie?", Xml(run.New("configuration/modules/de/AnamnesisTemplates.xml"), "/templates/template[@id='myImportedTemplate']/question[@id='q1']/text"));
                 Assert.Equal("Essen Sie Obst?", Xml(run.New("configuration/modules/de/LifestyleAnamnesisTemplates.xml"), "/templates/template/question/text"));
                 Assert.Equal("false", Xml(run.New("configuration/workout/system/exerciseOverrides.xml"), "/ExerciseOverrides/OverrideData[@id='ex1']/@isActive"));
-                Assert.Equal("Eigene Übung", Xml(run.New("config/userpool/userpool.xml"), "/ExerciseSet/Exercises/Exercise[@id='u1']/@name"));
-                Assert.Equal(Picture, File.ReadAllBytes(run.New("config/userpool/images/u1.png")));
+                Assert.Equal("Eigene Übung", Xml(run.New("configuration/userpool/userpool.xml"), "/ExerciseSet/Exercises/Exercise[@id='u1']/@name"));
+                Assert.Equal(Picture, File.ReadAllBytes(run.New("configuration/userpool/images/u1.png")));
                 Assert.Equal("licence", File.ReadAllText(run.New("license.lic")));
                 using (var logo = Image.FromFile(run.New("Userlogo.bmp")))
                     Assert.Equal(new Size(2147, 945), logo.Size);

@@ -82,7 +82,7 @@ namespace EvmeVio.Tests.Installation
 
         public void Dispose()
         {
-            foreach (string dir in new[] { OldFolder, New("configuration"), New(Path.Combine("config", "userpool")) })
+            foreach (string dir in new[] { OldFolder, New("configuration"), New(Path.Combine("configuration", "userpool")) })
                 if (Directory.Exists(dir))
                     Directory.Delete(dir, true);
             foreach (string file in new[] { "license.lic", "Userlogo.bmp" })

@@ -77,7 +77,7 @@ namespace EvmeVio.Tests.Installation
             Assert.Contains("commonApplicationData=" + _data, File.ReadAllText(Path.Combine(_data, "settings.ini")));
             // Read as the program reads it ($COMMON_USER_CONFIG_PATH\userSettings.config).
             InternalUserConfiguration settings;
-            using (var stream = File.OpenRead(Path.Combine(_data, "config", "userSettings.config")))
+            using (var stream = File.OpenRead(Path.Combine(_data, "configuration", "userSettings.config")))
                 settings = InternalUserConfiguration.FromXml(stream);
             Assert.Equal("MatrixDongle", settings.Dongle.Type.ToString());
             Assert.Equal("File", settings.UserConfiguration.Destination.ToString());

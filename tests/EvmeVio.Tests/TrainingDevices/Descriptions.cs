@@ -6,7 +6,7 @@ using EvmeVio.Application.Interfaces;
 namespace EvmeVio.Tests.TrainingDevices
 {
     /// <summary>
-    /// Reads an interface description file a part ships (config/interfaces/*.interface.xml) and hands
+    /// Reads an interface description file a part ships (configuration/interfaces/*.interface.xml) and hands
     /// its parts to an interface as the desktop's InterfaceFactory does.
     /// </summary>
     internal static class Descriptions

@@ -53,7 +53,7 @@ namespace EvmeVio.Tests.Workout
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             string config = File.ReadAllText(Path.Combine(baseDir, "desktopcore.start.config"))
                 .Replace("  </configSections>\n", WorkoutSection + "  </configSections>\n")
-                .Replace("</configuration>", "  <workout configSource=\"config/workout.config\" />\n</configuration>");
+                .Replace("</configuration>", "  <workout configSource=\"configuration/workout.config\" />\n</configuration>");
             string configFile = Path.Combine(baseDir, "workout.start.config");
             File.WriteAllText(configFile, config);
 
