@@ -182,7 +182,9 @@ namespace EvmeVio.Installation.UserSettingsEditor
         private void CreateConnectionString()
         {
             // Rebuilt on every field change so that database_connection always matches the current
-            // text boxes. The workstation number is not part of it.
+            // text boxes. The workstation number is not part of it. The finish page writes the
+            // cloud data layer (with its <cloud> element) for the database "Cloud".
+            Program.AddSetting("database", "Cloud");
             Program.AddSetting("database_connection", "Database=" + _tbDBName.Text + ";Data Source=10.123.0.1;User Id=" + _tbDBUsername.Text + ";password=" + _tbDBPassword.Text + ";default command timeout=180; Connection Timeout=60");
         }
 

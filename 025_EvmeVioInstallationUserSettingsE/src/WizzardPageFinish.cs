@@ -237,9 +237,12 @@ namespace EvmeVio.Installation.UserSettingsEditor
 					string connString = Program.UserSettings["database_connection"].ToString();
 					if (!ApplicationHelperTools.IsEncryptedbyteArray(connString, ':'))
 					{
-						// Encoded as the other data layers above, the form the program decodes
-						// (ApplicationHelperTools.DecodeConnectionString).
-						connString = ApplicationHelperTools.EncodeConnectionString(connString);
+						connString = ApplicationHelperTools.ByteArrayToString(
+							ApplicationHelperTools.Encode(
+								connString,
+								"CONFIG_ENCRYPTION_KEY_PLACEHOLDER",
+								"CONFIG_ENCRYPTION_IV_PLACEHOLDER"),
+							':');
 					}
 					xmlWriter.WriteElementString("connectionString", connString);
 					xmlWriter.WriteStartElement("internalServer");

@@ -34,7 +34,8 @@ namespace EvmeVio.Installation.UserSettingsEditor
         {
             // Read license data and check it
 
-            String filename = Program.UserSettings["licenseFile"].ToString();
+            // Started without /licenseFile= there is no licence file: the page shows it as invalid.
+            String filename = Program.UserSettings.ContainsKey("licenseFile") ? Program.UserSettings["licenseFile"].ToString() : null;
             licenseData = LicenseDecoder.ReadLicense(filename);
             if (licenseData == null)
             {

@@ -335,13 +335,16 @@ namespace EvmeVio.Application
             return File.ReadAllBytes(file);
         }
 
-        public static string ByteArrayToString(byte[] bytes)
+        /// <summary>
+        /// The bytes as decimal numbers joined by the separator, e.g. "12:250:3".
+        /// </summary>
+        public static string ByteArrayToString(byte[] bytes, char separator)
         {
-            return bytes == null ? null : string.Join(":", bytes);
+            return bytes == null ? null : string.Join(separator.ToString(), bytes);
         }
 
         /// <summary>
-        /// True when the text is a byte list in the form written by EncodeConnectionString.
+        /// True when the text is a byte list in the form written by ByteArrayToString.
         /// </summary>
         public static bool IsEncryptedbyteArray(string value, char separator)
         {
@@ -352,47 +355,81 @@ namespace EvmeVio.Application
         }
 
         /// <summary>
-        /// Connection strings and tokens are kept unreadable in the configuration: protected for
-        /// this machine and written as a byte list separated by ':'.
+        /// Key and initialisation vector of the configuration encoding, as the settings editor names them.
+        /// </summary>
+        private const string ConfigEncryptionKey = "CONFIG_ENCRYPTION_KEY_PLACEHOLDER";
+        private const string ConfigEncryptionIV = "CONFIG_ENCRYPTION_IV_PLACEHOLDER";
+
+        /// <summary>
+        /// AES over the UTF-8 text; the key and vector strings are hashed to the AES sizes
+        /// (SHA-256 for the key, MD5 for the vector).
+        /// </summary>
+        public static byte[] Encode(string value, string key, string iv)
+        {
+            using (var aes = CreateAes(key, iv))
+            using (var encryptor = aes.CreateEncryptor())
+            {
+                byte[] data = Encoding.UTF8.GetBytes(value);
+                return encryptor.TransformFinalBlock(data, 0, data.Length);
+            }
+        }
+
+        private static string Decode(byte[] data, string key, string iv)
+        {
+            using (var aes = CreateAes(key, iv))
+            using (var decryptor = aes.CreateDecryptor())
+            {
+                return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 0, data.Length));
+            }
+        }
+
+        private static System.Security.Cryptography.Aes CreateAes(string key, string iv)
+        {
+            var aes = System.Security.Cryptography.Aes.Create();
+            aes.Key = System.Security.Cryptography.SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(key));
+            aes.IV = System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(iv));
+            return aes;
+        }
+
+        /// <summary>
+        /// Connection strings and tokens are kept unreadable in the configuration: encoded and
+        /// written as a byte list separated by ':' (the form the settings editor writes).
         /// </summary>
         public static string EncodeConnectionString(string value)
         {
             if (string.IsNullOrEmpty(value))
                 return value;
-            byte[] data = System.Security.Cryptography.ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null,
-                System.Security.Cryptography.DataProtectionScope.LocalMachine);
-            return ByteArrayToString(data);
+            return ByteArrayToString(Encode(value, ConfigEncryptionKey, ConfigEncryptionIV), ':');
         }
 
         /// <summary>
-        /// Reverse of <see cref="EncodeConnectionString"/>; a plain value is returned as it is.
+        /// Reverse of <see cref="EncodeConnectionString"/>; text not in that form gives null.
         /// </summary>
         public static string DecodeConnectionString(string value)
         {
             if (!IsEncryptedbyteArray(value, ':'))
-                return value;
+                return null;
             try
             {
-                byte[] data = value.Split(':').Select(byte.Parse).ToArray();
-                return Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(data, null,
-                    System.Security.Cryptography.DataProtectionScope.LocalMachine));
+                return Decode(value.Split(':').Select(byte.Parse).ToArray(), ConfigEncryptionKey, ConfigEncryptionIV);
             }
             catch (Exception e)
             {
                 Logger.Error("Cannot decode connection string", e);
-                return value;
+                return null;
             }
         }
 
         /// <summary>
         /// The connection string of a connector configuration: the "connectionString" element
-        /// or attribute, decoded.
+        /// or attribute, decoded when it is in the encoded form (a plain one, as in the shipped
+        /// database.config, is taken as it is).
         /// </summary>
         public static string GetConnectionString(XmlNode configurationNode)
         {
             XmlNode node = configurationNode?.SelectSingleNode("connectionString") ?? configurationNode?.Attributes?["connectionString"];
             string value = node?.InnerText;
-            return ProcessPath(DecodeConnectionString(value));
+            return ProcessPath(IsEncryptedbyteArray(value, ':') ? DecodeConnectionString(value) : value);
         }
 
         #endregion

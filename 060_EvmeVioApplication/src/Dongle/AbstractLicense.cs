@@ -84,15 +84,13 @@ namespace EvmeVio.Application.Dongle
         }
 
         /// <summary>
-        /// End of the licence; a licence file without end date runs without end.
+        /// End of the licence; a licence file without end date has expired (as the licence service reads it).
         /// </summary>
         public DateTime ValidTo
         {
             get
             {
                 DateTime validTo;
-                if (string.IsNullOrEmpty(_data.ValidTo))
-                    return DateTime.MaxValue;
                 if (DateTime.TryParse(_data.ValidTo, CultureInfo.GetCultureInfo("de-DE"), DateTimeStyles.None, out validTo))
                     return validTo;
                 return DateTime.MinValue;

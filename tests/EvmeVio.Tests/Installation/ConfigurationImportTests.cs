@@ -49,14 +49,39 @@ namespace EvmeVio.Tests.Installation
                 var standard = templates["evmevio V1x Standardvorlage"].Modules;
                 Assert.Equal(new[] { "Blutdruck:True", "Ruhepuls:False" }, standard.Select(m => m.Id + ":" + m.Active));
 
-                Assert.Equal("Rauchen Sie?", Xml(run.New("configuration/modules/de/AnamnesisTemplates.xml"), "/templates/template[@id='myImportedTemplate']/question[@id='q1']/text"));
-                Assert.Equal("Essen Sie Obst?", Xml(run.New("configuration/modules/de/LifestyleAnamnesisTemplates.xml"), "/templates/template/question/text"));
-                Assert.Equal("false", Xml(run.New("configuration/workout/system/exerciseOverrides.xml"), "/ExerciseOverrides/OverrideData[@id='ex1']/@isActive"));
                 Assert.Equal("Eigene Übung", Xml(run.New("configuration/userpool/userpool.xml"), "/ExerciseSet/Exercises/Exercise[@id='u1']/@name"));
                 Assert.Equal(Picture, File.ReadAllBytes(run.New("configuration/userpool/images/u1.png")));
                 Assert.Equal("licence", File.ReadAllText(run.New("license.lic")));
                 using (var logo = Image.FromFile(run.New("Userlogo.bmp")))
                     Assert.Equal(new Size(2147, 945), logo.Size);
+            }
+        }
+
+        [Fact]
+        public void ImportedQuestionnairesAndExerciseSettingsReachTheModulesAndTheWorkout()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "evmevio-import-" + System.Guid.NewGuid().ToString("N"));
+            try
+            {
+                using (var run = new ImportRun())
+                {
+                    run.Old(@"Configuration/modules/DynamischeAnamnese.xml", "<fragebogen name=\"Sozial 1.x\"><frage id=\"q1\">Rauchen Sie?</frage></fragebogen>");
+                    run.Old(@"Configuration/modules/Ernaehrungsanamnese.xml", "<fragebogen name=\"Ernährung 1.x\"><frage id=\"e1\">Essen Sie Obst?</frage></fragebogen>");
+                    run.Old(@"Configuration/system/workout.xml", "<workout><exercise id=\"ex-squat\" name=\"Kniebeuge tief\" level=\"2\" nr=\"17\"/></workout>");
+                    Assert.DoesNotContain("Exception", run.RunForm(run.OldFolder));
+
+                    // The questionnaire modules show the imported catalogue first, beside their own.
+                    Assert.Equal(new[] { "Sozial 1.x", "Sozialanamnese", "Sozial 1.x" },
+                        ImportedItems.CreateDomain().Catalogues(Path.Combine(data, "social"), "SozialAnamnese"));
+                    Assert.Equal(new[] { "Ernährung 1.x", "Lebensstil", "Ernährung 1.x" },
+                        ImportedItems.CreateDomain().Catalogues(Path.Combine(data, "lifestyle"), "ErnaehrungsAnamnese"));
+                    Assert.Equal("Kniebeuge tief 17", ImportedItems.CreateDomain().Exercise(Path.Combine(data, "workout"), "ex-squat"));
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(data))
+                    Directory.Delete(data, true);
             }
         }
 

@@ -1,10 +1,12 @@
 // An evmevio 1.x installation folder made for the configuration import, and a run of the import
 // form (ConfigurationImportForm) on it as a user runs it: folder typed in, start pressed, wait for
 // the finish button. The import writes beside the program (the test output folder); what it
-// writes there is removed again.
+// writes there is removed again and the shipped configuration it merged into is put back.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using EvmeVio.Application;
@@ -17,9 +19,16 @@ namespace EvmeVio.Tests.Installation
         public readonly string OldFolder = Path.Combine(Path.GetTempPath(), "evmevio-v1-" + Guid.NewGuid().ToString("N"));
         public readonly string ProgramFolder = ApplicationHelperTools.ApplicationPath;
 
+        // The program's shipped configuration (files with their content, folders) before the import.
+        private readonly Dictionary<string, byte[]> _shippedFiles;
+        private readonly string[] _shippedFolders;
+
         public ImportRun()
         {
             Directory.CreateDirectory(OldFolder);
+            Directory.CreateDirectory(New("configuration"));
+            _shippedFiles = Directory.GetFiles(New("configuration"), "*", SearchOption.AllDirectories).ToDictionary(f => f, File.ReadAllBytes);
+            _shippedFolders = Directory.GetDirectories(New("configuration"), "*", SearchOption.AllDirectories);
         }
 
         /// <summary>Writes a file of the old installation (path relative to its folder).</summary>
@@ -82,9 +91,14 @@ namespace EvmeVio.Tests.Installation
 
         public void Dispose()
         {
-            foreach (string dir in new[] { OldFolder, New("configuration"), New(Path.Combine("configuration", "userpool")) })
-                if (Directory.Exists(dir))
-                    Directory.Delete(dir, true);
+            Directory.Delete(OldFolder, true);
+            // What the import wrote goes, what it changed of the shipped configuration is put back.
+            foreach (string dir in Directory.GetDirectories(New("configuration"), "*", SearchOption.AllDirectories).Except(_shippedFolders).OrderByDescending(d => d.Length))
+                Directory.Delete(dir, true);
+            foreach (string file in Directory.GetFiles(New("configuration"), "*", SearchOption.AllDirectories).Where(f => !_shippedFiles.ContainsKey(f)))
+                File.Delete(file);
+            foreach (var file in _shippedFiles)
+                File.WriteAllBytes(file.Key, file.Value);
             foreach (string file in new[] { "license.lic", "Userlogo.bmp" })
                 File.Delete(New(file));
         }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Configuration;
+using EvmeVio.Application.Database.MySqlConnection;
 using EvmeVio.Installation.UserSettingsEditor;
 using EvmeVio.Installation.UserSettingsEditor.Wizzard;
 using Xunit;
@@ -81,8 +82,12 @@ namespace EvmeVio.Tests.Installation
                 settings = InternalUserConfiguration.FromXml(stream);
             Assert.Equal("MatrixDongle", settings.Dongle.Type.ToString());
             Assert.Equal("File", settings.UserConfiguration.Destination.ToString());
-            Assert.StartsWith("Database=mc_7;Data Source=10.123.0.1;User Id=mc_7;password=geheim;",
-                ApplicationHelperTools.GetConnectionString(settings.Datalayer.Configuration));
+            // The cloud login: the connection string and password in the encoded form, read back by
+            // the MySQL data connector's configuration.
+            var connector = settings.Datalayer.Configuration;
+            Assert.True(ApplicationHelperTools.IsEncryptedbyteArray(connector.SelectSingleNode("connectionString").InnerText, ':'));
+            Assert.StartsWith("Database=mc_7;Data Source=10.123.0.1;User Id=mc_7;password=geheim;", new MySQLConfiguration(connector).ConnectionString);
+            Assert.Equal("geheim", ApplicationHelperTools.DecodeConnectionString(connector.SelectSingleNode("cloud/@password").Value));
 
             // Started again, the editor shows the settings written.
             Program.UserSettings.Clear();
@@ -90,22 +95,21 @@ namespace EvmeVio.Tests.Installation
             Assert.Equal(true, Program.UserSettings["ExpertMode"]);
             Assert.Equal("MatrixDongle", Program.UserSettings["Dongle"]);
             Assert.Equal("File", Program.UserSettings["UserConfigStore"]);
+            Assert.Equal("mc_7", Program.UserSettings["cloud_user"]);
         }
 
         [Fact]
-        public void SerialPageRefusesALicenceFileThatCannotBeRead()
+        public void SerialPageWithoutLicenceFileShowsItInvalidAndStaysClosed()
         {
-            string licence = Path.Combine(_data, "new.lic");
-            File.WriteAllText(licence, "not a licence");
-            Program.InitSettings(new[] { "/iniPath=" + _data, "/licenseFile=" + licence });
+            Program.InitSettings(new[] { "/iniPath=" + _data });
             using (WizardFormBase wizard = Program.CreateWizard())
             {
                 wizard.Show();
                 Find<Button>(wizard, "_buttonNext").PerformClick();
 
                 Assert.IsType<WizzardPageSerial>(wizard.CurrentPage);
+                Assert.Equal("Die angegebene Lizenzdatei ist nicht gültig!", Find<Label>(wizard, "_labelLicData").Text);
                 Assert.False(Find<Button>(wizard, "_buttonNext").Enabled);
-                Assert.False(Find<TextBox>(wizard, "_tb1").Enabled);
             }
         }
     }

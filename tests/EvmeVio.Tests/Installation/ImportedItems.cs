@@ -1,0 +1,46 @@
+// What the desktop shows of an imported configuration, each in a program started in a domain of its own
+// (DesktopStart's program configuration with the "workout" section): the catalogues of a questionnaire
+// as its module lists them, and an exercise as the workout's exercise factory gives it.
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EvmeVio.Application.Workout;
+using EvmeVio.Application.Workout.Exercises;
+using EvmeVio.Tests.Anamnesis;
+using EvmeVio.Tests.Workout;
+
+namespace EvmeVio.Tests.Installation
+{
+    public class ImportedItems : MarshalByRefObject
+    {
+        public static ImportedItems CreateDomain()
+        {
+            WorkoutRun.CreateDomain(); // writes workout.start.config
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(baseDir, "workout.start.config") };
+            var domain = AppDomain.CreateDomain("imported-items", null, setup);
+            return (ImportedItems)domain.CreateInstanceAndUnwrap(typeof(ImportedItems).Assembly.FullName, typeof(ImportedItems).FullName);
+        }
+
+        /// <summary>The questionnaire's catalogues as its module lists them, the one shown first.</summary>
+        public string[] Catalogues(string dataFolder, string moduleId)
+        {
+            using (var run = AnamnesisRun.Start(dataFolder))
+            {
+                var module = run.Load(moduleId)[0];
+                AnamnesisRun.Show(run, module);
+                var catalog = (ComboBox)module.Controller.GetControl().Controls.Find("_comboCatalog", true)[0];
+                return new[] { catalog.Text }.Concat(catalog.Items.Cast<object>().Select(i => i.ToString())).ToArray();
+            }
+        }
+
+        /// <summary>"name number" of the exercise as the workout gives it.</summary>
+        public string Exercise(string dataFolder, string id)
+        {
+            WorkoutRun.Start(dataFolder);
+            var exercise = WorkoutManager.Instance.Factory.GetExercises(ExerciseFactory.Sortbyname).Single(e => e.Id == id);
+            return exercise.Name + " " + exercise.Number;
+        }
+    }
+}
