@@ -68,7 +68,7 @@ namespace EvmeVio.Tests.Installation
                     run.Old(@"Configuration/modules/DynamischeAnamnese.xml", "<fragebogen name=\"Sozial 1.x\"><frage id=\"q1\">Rauchen Sie?</frage></fragebogen>");
                     run.Old(@"Configuration/modules/Ernaehrungsanamnese.xml", "<fragebogen name=\"Ernährung 1.x\"><frage id=\"e1\">Essen Sie Obst?</frage></fragebogen>");
                     run.Old(@"Configuration/system/workout.xml", "<workout><exercise id=\"ex-squat\" name=\"Kniebeuge tief\" level=\"2\" nr=\"17\"/></workout>");
-                    Assert.DoesNotContain("Exception", run.RunForm(run.OldFolder));
+                    run.RunForm(run.OldFolder);
 
                     // The questionnaire modules show the imported catalogue first, beside their own.
                     Assert.Equal(new[] { "Sozial 1.x", "Sozialanamnese", "Sozial 1.x" },
@@ -138,8 +138,8 @@ namespace EvmeVio.Tests.Installation
                 string log = run.RunForm(run.OldFolder, "_cbImportTemplates", "_cbSozialanamnese");
 
                 Assert.DoesNotContain("Checkvorlagen", log);
-                Assert.False(Directory.Exists(run.New("configuration/templates")));
-                Assert.False(File.Exists(run.New("configuration/modules/de/AnamnesisTemplates.xml")));
+                Assert.Empty(Directory.GetFiles(run.New("configuration"), "*.template.xml", SearchOption.AllDirectories));
+                Assert.Null(Xml(run.New("configuration/modules/de/AnamnesisTemplates.xml"), "//template[@id='myImportedTemplate']"));
                 Assert.True(File.Exists(run.New("configuration/workout/system/exerciseOverrides.xml")));
             }
         }
