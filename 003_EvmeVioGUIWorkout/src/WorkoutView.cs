@@ -1016,7 +1016,7 @@ namespace EvmeVio.GUI.Workout
         {
             EvmeVioActionBar actionBar = new EvmeVioActionBar
             {
-                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.IconOnly
+                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.ImageOnly
             };
 
             actionBar.AddAction(Common.Edit, EvmeVioStyle.Icons.ActionEdit, () =>
@@ -1079,7 +1079,7 @@ namespace EvmeVio.GUI.Workout
         {
             EvmeVioActionBar actionBar = new EvmeVioActionBar
             {
-                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.IconOnly
+                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.ImageOnly
             };
 
             // With periods used as the CRM schedule, micro cycles get no edit action.
@@ -1153,7 +1153,7 @@ namespace EvmeVio.GUI.Workout
         {
             EvmeVioActionBar actionBar = new EvmeVioActionBar
             {
-                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.IconOnly
+                DisplayStyle = EvmeVioActionBar.ActionBarDisplayStyle.ImageOnly
             };
 
             actionBar.AddAction(Common.Edit, EvmeVioStyle.Icons.ActionEdit, () =>

@@ -206,7 +206,7 @@ namespace EvmeVio.GUI.Controls
 
 		/// <summary>
 		/// Only active members are returned, ordered by their display text. Internal members are
-		/// left out unless showInternals is true, and non-consultants are left out unless showUsers
+		/// left out unless showInternals is true, and non-administrators (the dongle user is one) are left out unless showUsers
 		/// is true.
 		/// </summary>
 		public IEnumerable<ITeamMember> LoadTeamMembers(bool showUsers, bool showInternals)
@@ -218,12 +218,12 @@ namespace EvmeVio.GUI.Controls
 			{
 				return from m in array
 				       where m.IsActive && !m.IsInternal
-				             && (showUsers || m.UserState == UserState.Consultant)
+				             && (showUsers || m.UserState == UserState.Administrator)
 				       orderby m.ToString()
 				       select m;
 			}
 			return from m in array
-			       where m.IsActive && (showUsers || m.UserState == UserState.Consultant)
+			       where m.IsActive && (showUsers || m.UserState == UserState.Administrator)
 			       orderby m.ToString()
 			       select m;
 		}

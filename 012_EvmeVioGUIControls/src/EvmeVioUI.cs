@@ -165,11 +165,11 @@ namespace EvmeVio.GUI.Controls
 			UpdateManager.VersionOfAvailableUpdate = newVersion.ToString();
 
 			// With no current team member, both canUpdate and isActive become true, so the
-			// question is always offered; with a member, either the CanUpdate right or the Active
-			// state alone is enough.
+			// question is always offered; with a member, either the CanUpdate right or the Administrator
+			// state (the dongle user) alone is enough.
 			ITeamMember teamMember = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false);
 			bool canUpdate = teamMember == null || teamMember.UserRights.CanUpdate;
-			bool isActive = teamMember == null || teamMember.UserState == UserState.Active;
+			bool isActive = teamMember == null || teamMember.UserState == UserState.Administrator;
 
 			if ((canUpdate || isActive) && DialogQuestion.Show(null, string.Format(Application.UpdateAfterErrorQuestion, currentVersion, newVersion), true) == DialogResult.Yes)
 			{

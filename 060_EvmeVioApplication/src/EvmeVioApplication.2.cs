@@ -210,7 +210,8 @@ namespace EvmeVio.Application
     /// </summary>
     public enum DatabaseStatus
     {
-        VeryGood,
+        Verygood,
+        VeryGood = Verygood,
         Good,
         Average,
         Slowed,

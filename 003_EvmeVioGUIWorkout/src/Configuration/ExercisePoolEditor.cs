@@ -452,7 +452,7 @@ using System.ComponentModel;
 			// buttonResetOverridesForPool
 			// 
 			this.buttonResetOverridesForPool.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-			this.buttonResetOverridesForPool.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Back;
+			this.buttonResetOverridesForPool.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.ArrowBack;
 			this.buttonResetOverridesForPool.CenterText = false;
 			this.buttonResetOverridesForPool.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.buttonResetOverridesForPool.ForeColor = System.Drawing.Color.White;
@@ -484,7 +484,7 @@ using System.ComponentModel;
 			// buttonGlobalOverrideReset
 			// 
 			this.buttonGlobalOverrideReset.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-			this.buttonGlobalOverrideReset.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Back;
+			this.buttonGlobalOverrideReset.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.ArrowBack;
 			this.buttonGlobalOverrideReset.CenterText = false;
 			this.buttonGlobalOverrideReset.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.buttonGlobalOverrideReset.ForeColor = System.Drawing.Color.White;
@@ -504,7 +504,7 @@ using System.ComponentModel;
 			// buttonImportExerciseOverrides
 			// 
 			this.buttonImportExerciseOverrides.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-			this.buttonImportExerciseOverrides.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Back;
+			this.buttonImportExerciseOverrides.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.ArrowBack;
 			this.buttonImportExerciseOverrides.CenterText = false;
 			this.buttonImportExerciseOverrides.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.buttonImportExerciseOverrides.ForeColor = System.Drawing.Color.White;
@@ -524,7 +524,7 @@ using System.ComponentModel;
 			// buttonExportExerciseOverrides
 			// 
 			this.buttonExportExerciseOverrides.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-			this.buttonExportExerciseOverrides.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Back;
+			this.buttonExportExerciseOverrides.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.ArrowBack;
 			this.buttonExportExerciseOverrides.CenterText = false;
 			this.buttonExportExerciseOverrides.Enabled = false;
 			this.buttonExportExerciseOverrides.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -545,7 +545,7 @@ using System.ComponentModel;
 			// _buttonDeactivate
 			// 
 			this._buttonDeactivate.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-			this._buttonDeactivate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Back;
+			this._buttonDeactivate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.ArrowBack;
 			this._buttonDeactivate.CenterText = false;
 			this._buttonDeactivate.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this._buttonDeactivate.ForeColor = System.Drawing.Color.White;
@@ -566,7 +566,7 @@ using System.ComponentModel;
 			// _buttonActivate
 			// 
 			this._buttonActivate.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-			this._buttonActivate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Back;
+			this._buttonActivate.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.ArrowBack;
 			this._buttonActivate.CenterText = false;
 			this._buttonActivate.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this._buttonActivate.ForeColor = System.Drawing.Color.White;
@@ -587,7 +587,7 @@ using System.ComponentModel;
 			// _buttonEdit
 			// 
 			this._buttonEdit.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-			this._buttonEdit.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Back;
+			this._buttonEdit.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.ArrowBack;
 			this._buttonEdit.CenterText = false;
 			this._buttonEdit.Enabled = false;
 			this._buttonEdit.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -19,7 +19,8 @@ namespace EvmeVio.Application.SyncServices
 
     public enum OnlineServiceActions
     {
-        Activate,
-        Deactivate
+        AddService,
+        RemoveService,
+        Activate = AddService
     }
 }

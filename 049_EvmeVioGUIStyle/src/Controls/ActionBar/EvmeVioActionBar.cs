@@ -12,7 +12,7 @@ namespace EvmeVio.GUI.Style.Controls.ActionBar
 	/// </summary>
 	public class EvmeVioActionBar : Panel
 	{
-		public enum ActionBarDisplayStyle { Vertical = 0, Horizontal = 1, ActionButton, ActionMenuDropDown, AllFullHeightButtons, Default, IconOnly, Icons, IconsOnly, IconsOnlyButtons, ImageText, Normal, ShowBorder, Small, VerticalText }
+		public enum ActionBarDisplayStyle { Vertical = 0, Horizontal = 1, ActionButton = Vertical, ActionMenuDropDown = Vertical, AllFullHeightButtons = Vertical, Default = Vertical, IconOnly = Vertical, ImageOnly = Horizontal, Icons = Vertical, IconsOnly = Vertical, IconsOnlyButtons = Vertical, ImageText = Vertical, Normal = Vertical, ShowBorder = Vertical, Small = Vertical, VerticalText = Vertical }
 		/// <summary>
 		/// Logical button size in pixels before DPI scaling. Buttons are square.
 		/// </summary>

@@ -7,14 +7,6 @@ namespace EvmeVio.Application.Dongle.UserManagement
 		/// </summary>
 		Administrator = 0,
 		User = 1,
-		Guest = 2,
-		/// <summary>
-		/// A user not protected by a dongle; no stored state code maps to it.
-		/// </summary>
-		DongleUnprotected = 3,
-		Active,
-		Admin,
-		Consultant,
-		Disabled
+		Guest = 2
 	}
 }

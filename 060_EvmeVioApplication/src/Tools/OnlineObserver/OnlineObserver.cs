@@ -259,9 +259,9 @@ namespace EvmeVio.Application.Tools.OnlineObserver
             {
                 UpdateManager.VersionOfAvailableUpdate = newVersion.ToString();
                 // The available version is recorded for everyone, but only users with update
-                // rights or a dongle-unprotected state get the event.
+                // rights or the administrator state get the event.
                 if (EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).UserRights.CanUpdate ||
-                    EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).UserState == UserState.DongleUnprotected)
+                    EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).UserState == UserState.Administrator)
                     OnVersionUpdate(newVersion);
             }
         }
