@@ -43,5 +43,13 @@ namespace EvmeVio.Tests.GuiStyle
                 Assert.Equal(EvmeVioStyle.Gray_10.ToArgb(), bitmap.GetPixel(2, 2).ToArgb());
             }
         }
+
+        [Fact]
+        public void EveryGraduationNameHasAPaletteColour()
+        {
+            // A graduation whose value is no palette suffix is drawn black (GetColorByName's fallback).
+            foreach (ColorGraduations graduation in System.Enum.GetValues(typeof(ColorGraduations)))
+                Assert.NotEqual(Color.Black.ToArgb(), EvmeVioStyle.GetProductColor(graduation).ToArgb());
+        }
     }
 }

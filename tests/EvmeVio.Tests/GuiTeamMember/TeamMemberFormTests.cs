@@ -50,6 +50,18 @@ namespace EvmeVio.Tests.GuiTeamMember
         }
 
         [Fact]
+        public void EachStateShowsTheRightsItMayHave()
+        {
+            // State entry (guest 0, user 1, administrator 2), team editable, team right, customers editable, auto update open.
+            Assert.Equal(new[]
+            {
+                "0 False False True True",  // a guest: team rights off and locked, customer rights open
+                "1 True False True True",   // a user: every right open
+                "2 False True False False", // the internal administrator: every right on and locked
+            }, _run.RightsPerState());
+        }
+
+        [Fact]
         public void TeamMemberWithoutPasswordCannotBeSaved()
         {
             var result = _run.PasswordRequired();

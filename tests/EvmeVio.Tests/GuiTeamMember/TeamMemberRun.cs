@@ -189,6 +189,34 @@ namespace EvmeVio.Tests.GuiTeamMember
             return result;
         }
 
+        /// <summary>
+        /// A guest, a user and an internal administrator opened in the form: per state the selected state entry, whether the
+        /// team may be edited (enabled, value), whether customers may be edited (enabled) and whether auto update is open.
+        /// </summary>
+        public List<string> RightsPerState()
+        {
+            var shown = new List<string>();
+            foreach (var state in new[] { UserState.Guest, UserState.User, UserState.Administrator })
+            {
+                var member = _application.UserManager.CreateNewTeamMember();
+                member.GivenName = state.ToString();
+                member.Name = "Rechte";
+                member.Password = "geheim";
+                member.UserState = state;
+                if (state == UserState.Administrator)
+                    member.GetType().GetMethod("SetInternalFlag", Members).Invoke(member, null);
+                RunForm("EditTeamMember", new List<string>(), form =>
+                {
+                    T Right<T>(string name) where T : Control => ScreenStart.Field<T>(form, name);
+                    var team = Right<EvmeVio.GUI.Controls.Configuration.YesNoConfigurationControl>("_canEditTeam");
+                    shown.Add(string.Join(" ", Right<ComboBox>("_comboBoxUserState").SelectedIndex, team.Enabled, team.Value,
+                        Right<Control>("_canEditCustomers").Enabled, Right<Control>("_canAutoUpdate").Enabled));
+                    form.FindForm().Close();
+                }, member);
+            }
+            return shown;
+        }
+
         /// <summary>A new member with names but no password: can OK be pressed, is the password marked; then with a password.</summary>
         public TeamMemberResult PasswordRequired()
         {
