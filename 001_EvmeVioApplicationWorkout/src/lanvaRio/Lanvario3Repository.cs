@@ -1,4 +1,5 @@
 using System.Linq;
+using EvmeVio.Application.Database;
 using log4net;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.SyncServices.ApiConnector.DTOs;
@@ -57,8 +58,9 @@ namespace EvmeVio.Application.Workout.lanvaRio
             if (!IsLanvaRio3Workout(workout) || customer == null || !customer.IsLanvaRio3User)
                 return null;
 
-            var content = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(sessionId, typeof(WorkoutContentDBObject),
-                "BlockId='" + workout.Block.Id.Replace("'", "''") + "'", "BlockNumber", false).Cast<WorkoutContentDBObject>().ToArray();
+            var datalayer = EvmeVioApplication.Instance.Datalayer;
+            var content = datalayer.SelectDataObjects(sessionId, typeof(WorkoutContentDBObject), "BlockId=@blockId", null, "BlockNumber", -1, false,
+                new[] { datalayer.Connector.CreateParameter(DataFieldTypes.VarChar, "@blockId", workout.Block.Id) }).Cast<WorkoutContentDBObject>().ToArray();
             if (content.Length == 0)
             {
                 ApplicationHelperTools.ShowWarning(Localization.Application.LanvaRio3_TPUpload_Empty, Localization.Application.LanvaRio3_TPUpload_EmptyInfo);

@@ -177,6 +177,9 @@ namespace EvmeVio.Application.Dongle
             LastLoggedInUser = _currentUser;
             UserRights.LoadCurrentSet(_currentUser);
             ContentConfiguration.Configure();
+            // Training plans: the team member's workout right; detailed (day) planning also needs the professional version.
+            EvmeVioApplication.Instance["canPlanWorkout"] = UserRights.Current.CanEditWorkouts;
+            EvmeVioApplication.Instance["canPlanDetailedWorkout"] = UserRights.Current.CanEditWorkouts && License.VersionType == VersionType.Professional;
 
             if (!UserRights.Current.CanChangeLocation)
             {

@@ -70,6 +70,16 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
       _height = Math.Max(45, lh + 65);
     }
 
+    public override WorkoutContentDBObject ToDbObject()
+    {
+      return null;
+    }
+
+    public override IXmlConvertable ToXmlConvertable()
+    {
+      return null;
+    }
+
     public override void Focus(bool forward)
     {
     }
