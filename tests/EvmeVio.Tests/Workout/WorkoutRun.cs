@@ -1,8 +1,7 @@
 // Runs training plan jobs (001) in an application domain of its own. The program starts as
 // DesktopCore's DesktopStart starts it (SQLite database in a temp folder); its configuration gets
 // the "workout" section 001 ships. The start stops at the licence check, which stays in force: the
-// run then stands where a passed check leaves the program (a user manager holding the licence of
-// the installed licence assembly, a reminder manager), made here without any check.
+// run begins behind it (DesktopCore's BehindLicenceCheck) with a reminder manager.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,7 +10,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using LiteDB;
 using EvmeVio.Application;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Reminder;
@@ -43,6 +41,17 @@ namespace EvmeVio.Tests.Workout
         private const string WorkoutSection =
             "    <section name=\"workout\" type=\"EvmeVio.Application.Workout.WorkoutConfigurationSectionHandler, EvmeVio.Application.Workout\" />\n";
 
+        private static readonly List<AppDomain> Domains = new List<AppDomain>();
+
+        /// <summary>
+        /// Unloads the domains made so far: the exercise database a started program keeps open is closed with them.
+        /// </summary>
+        public static void UnloadDomains()
+        {
+            Domains.ForEach(AppDomain.Unload);
+            Domains.Clear();
+        }
+
         /// <summary>
         /// A domain reading DesktopStart's program configuration plus the "workout" section.
         /// </summary>
@@ -59,37 +68,8 @@ namespace EvmeVio.Tests.Workout
 
             var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = configFile };
             var domain = AppDomain.CreateDomain("workout", null, setup);
+            Domains.Add(domain);
             return (WorkoutRun)domain.CreateInstanceAndUnwrap(typeof(WorkoutRun).Assembly.FullName, typeof(WorkoutRun).FullName);
-        }
-
-        /// <summary>
-        /// The internal exercise database (exercises.bin) with one pool of one exercise.
-        /// </summary>
-        private static void WriteExerciseDatabase()
-        {
-            string folder = ApplicationHelperTools.ProcessPath(new WorkoutConfiguration().ExercisePath);
-            Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "exercises.bin");
-            File.Delete(file);
-            File.Delete(Path.Combine(folder, "exercises-log.bin"));
-            using (var db = new LiteDatabase("Filename=" + file))
-            {
-                db.GetCollection<WorkoutPoolModel>("workoutPools").Insert(new WorkoutPoolModel
-                {
-                    Id = 1, DomainId = "pool-core", PackageCode = 0,
-                    Names = new[] { new LocalizedTextModel { Lang = "de", Text = "Basis" } },
-                    Descriptions = new LocalizedTextModel[0]
-                });
-                db.GetCollection<WorkoutElementModel>("workoutElements").Insert(new WorkoutElementModel
-                {
-                    Id = 1, DomainId = "ex-squat", RelatedWorkoutPool = "pool-core", PackageCode = 0, Level = 1, Type = "kraft",
-                    Names = new[] { new LocalizedTextModel { Lang = "de", Text = "Kniebeuge" } },
-                    Descriptions = new[] { new LocalizedTextModel { Lang = "de", Text = "Beine" } },
-                    Contraindications = new ContraindicationModel[0],
-                    PrimaryMuscleIds = new[] { new IndicationModel { Type = "kraft", Indication = 1 } },
-                    SecondaryMuscleIds = new IndicationModel[0]
-                });
-            }
         }
 
         /// <summary>
@@ -98,21 +78,17 @@ namespace EvmeVio.Tests.Workout
         /// </summary>
         internal static EvmeVioApplication Start(string dataFolder, Action<EvmeVioApplication> beforeWorkout = null)
         {
+            // German, as the README's start (LANG=de_DE.UTF-8): the workout folder of that language ships.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
+            BehindLicenceCheck.Enter(application);
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-            var userManagerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Dongle.UserManager");
-            var userManager = FormatterServices.GetUninitializedObject(userManagerType);
-            var license = Activator.CreateInstance(Type.GetType("EvmeVio.Licenses.PersonalTraining.License, EvmeVio.Licenses.PersonalTraining"));
-            userManagerType.GetProperty("License", flags).SetValue(userManager, license);
-            typeof(EvmeVioApplication).GetField("_userManager", flags).SetValue(application, userManager);
 
             var reminder = FormatterServices.GetUninitializedObject(typeof(ReminderManager));
             typeof(ReminderManager).GetField("_provider", flags).SetValue(reminder, new List<IReminderProvider>());
             typeof(ReminderManager).GetField("_historyProviders", flags).SetValue(reminder, new List<ICustomerHistoryDataProvider>());
             typeof(EvmeVioApplication).GetField("_reminder", flags).SetValue(application, reminder);
 
-            WriteExerciseDatabase();
             beforeWorkout?.Invoke(application);
             WorkoutManager.Create(new SilentCallback());
             return application;
@@ -120,7 +96,7 @@ namespace EvmeVio.Tests.Workout
 
         /// <summary>
         /// For a customer: a template (level, split, attribute template) is stored; a plan is made
-        /// from it with one exercise of the internal and one of the user pool, saved, loaded again
+        /// from it with three exercises of a user pool (no internal pool ships), saved, loaded again
         /// and its print data made.
         /// </summary>
         public StoredPlan PlanFromTemplate(string dataFolder)
@@ -140,7 +116,8 @@ namespace EvmeVio.Tests.Workout
 
                 var userPool = new ExercisePool { Id = "pool-own", Name = "Eigene", PoolType = ExercisePool.PoolTypes.UserDefined, PoolOwner = "studio", PoolOwnerName = "Studio" };
                 factory.SaveUserPool(userPool);
-                factory.SaveExercise(userPool, new ExerciseInfo { Id = "ex-own", Name = "Wandsitzen", Number = "1", RecommendedSetId = "kraft" }, null, null, null);
+                foreach (var name in new[] { "Wandsitzen", "Plank", "Ergometer" })
+                    factory.SaveExercise(userPool, new ExerciseInfo { Id = "ex-" + name, Name = name, Number = "1", RecommendedSetId = "kraft" }, null, null, null);
                 factory.RefreshPools();
 
                 // The template a trainer stores from a plan.
@@ -158,11 +135,7 @@ namespace EvmeVio.Tests.Workout
                 plan.Block.AttributeTemplate = template.Blocks[0].AttributeTemplate;
                 plan.Trainingslevel = template.Trainingslevel;
                 plan.Trainingsaufteilung = new TrainingsaufteilungParamSet(template.Trainingsaufteilung);
-                var chosen = new[]
-                {
-                    factory.GetExercisePools(ExercisePool.PoolTypes.Internal).Single().Exercises.Single(),
-                    factory.GetExercisePools(ExercisePool.PoolTypes.UserDefined).Single().Exercises.Single()
-                };
+                var chosen = factory.GetExercisePools(ExercisePool.PoolTypes.UserDefined).Single().Exercises.OrderBy(e => e.Name).ToArray();
                 int number = 0;
                 foreach (var info in chosen)
                 {
@@ -222,7 +195,8 @@ namespace EvmeVio.Tests.Workout
                 {
                     plan.Trainingsaufteilung.SaveToDb(session, plan.Id);
                     plan.Trainingsaufteilung.SaveToDb(session, plan.Id);
-                    rows = application.Datalayer.SelectDataObjects(session, typeof(TrainingsaufteilungDB), "WorkoutId='" + plan.Id + "'", null, false).Length;
+                    rows = application.Datalayer.SelectDataObjects(session, typeof(TrainingsaufteilungDB), "WorkoutId=@id", null, null, -1, false,
+                        new[] { application.Datalayer.Connector.CreateParameter(EvmeVio.Application.Database.DataFieldTypes.VarChar, "@id", plan.Id) }).Length;
                     var loaded = TrainingsaufteilungParamSet.LoadFromDB(session, plan.Id);
                     return new[] { loaded.GetValueForSet("kraft"), loaded.GetValueForSet("ausdauer"), loaded.GetValueForSet("dehnung") };
                 }

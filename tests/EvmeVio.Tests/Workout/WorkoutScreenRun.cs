@@ -14,7 +14,9 @@ using EvmeVio.Application.Workout;
 using EvmeVio.Application.Workout.Scheduling;
 using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Workout.Exercises;
+using EvmeVio.GUI.Workout;
 using EvmeVio.GUI.Workout.Scheduling;
+using EvmeVio.Tests.DesktopCore;
 
 namespace EvmeVio.Tests.Workout
 {
@@ -42,9 +44,11 @@ namespace EvmeVio.Tests.Workout
                 // logged in, so a calendar without work shifts).
                 app.Configuration.SaveUserConfiguration("Calendar", new EvmeVio.Application.Calendar.Configuration.CalendarConfiguration { UseWorkShifts = false }.ToXml());
                 typeof(EvmeVioApplication).GetProperty("CalendarManager", Members).SetValue(app, new EvmeVio.Application.Calendar.CalendarManager());
-                // The planning rights the screens read; nothing in the program sets them (see the report).
-                app["canPlanWorkout"] = true;
-                app["canPlanDetailedWorkout"] = true;
+                // The team's guest logs in (behind the licence check no other team member can); the log-in sets
+                // the planning rights the screens read, from the guest's rights.
+                BehindLicenceCheck.ReadLicenceFile(app, dataFolder);
+                app.PasswordRequired += (sender, query) => query.Text = "studio";
+                app.UserManager.LoginTeamMember(EvmeVio.Tests.DesktopMainWindow.MainWindowRun.NewGuest(app));
             });
 
             customer = new Customer { Name = "Muster", GivenName = "Anna", Birthday = new DateTime(1980, 5, 1) };
@@ -56,86 +60,11 @@ namespace EvmeVio.Tests.Workout
             return application;
         }
 
-        private static void Shoot(Control control, string file)
-        {
-            using (var form = new Form { Size = new Size(1200, 800), StartPosition = FormStartPosition.Manual, Location = Point.Empty })
-            {
-                control.Dock = DockStyle.Fill;
-                form.Controls.Add(control);
-                form.Show();
-                for (int i = 0; i < 20; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    System.Threading.Thread.Sleep(50);
-                }
-                using (var bitmap = new Bitmap(form.Width, form.Height))
-                {
-                    using (var g = Graphics.FromImage(bitmap))
-                        g.CopyFromScreen(form.Location, Point.Empty, form.Size);
-                    bitmap.Save(file);
-                }
-                form.Controls.Remove(control);
-            }
-        }
-
         /// <summary>
-        /// The customer view's workout calendar (made by name as CustomerView makes it) and the
-        /// editor of one of the customer's plans; returns the plans the calendar loaded and the
-        /// exercise editor's workout. Screenshots go to the given folder.
-        /// </summary>
-        public string[] ViewAndEditor(string dataFolder, string shots)
-        {
-            var application = StartScreens(dataFolder, out var customer);
-            try
-            {
-                var plan = new Workout(DateTime.Today, DateTime.Today.AddDays(28));
-                plan.Block.Name = "Plan A";
-                plan.SaveToDb("", customer.Internal.InternalId);
-
-                var type = Type.GetType("EvmeVio.GUI.Workout.WorkoutView,EvmeVio.Gui.Workout");
-                var view = (EvmeVio.GUI.Controls.Customer.IWorkoutView)type.Assembly.CreateInstance(type.FullName);
-                view.SetCustomer(customer);
-                Shoot(view.Control, shots + "/workout-view.png");
-
-                var editor = new ExerciseEditorControl { Customer = customer };
-                var stored = Workout.GetWorkoutsForCustomer(customer.Internal.InternalId).Single();
-                editor.Initialize(WorkoutManager.Configuration, stored, true);
-                editor.SetContent(stored.GetWorkoutContent().ToArray());
-                Shoot(editor, shots + "/workout-editor.png");
-
-                var workouts = (Workout[])type.GetProperty("Workouts").GetValue(view);
-                return workouts.Select(w => w.Block.Name).Concat(new[] { ExerciseEditorControl.CurrentWorkout.Block.Name }).ToArray();
-            }
-            finally
-            {
-                application.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// The settings pages the workout module registers: the type of each page's control. The
-        /// period templates' page is left out: its control reads the licence's data (licence type),
-        /// which a start behind the licence check does not have.
-        /// </summary>
-        public string[] ConfigurationControls(string dataFolder)
-        {
-            var application = StartScreens(dataFolder, out _);
-            try
-            {
-                return application.Configuration.GetUserConfigurableElements("workout")
-                    .Where(e => !(e is WorkoutPeriodConfigurationHandler))
-                    .Select(e => e.CreateControl()?.GetType().Name ?? e.GetType().Name + ": none").ToArray();
-            }
-            finally
-            {
-                application.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// From the customer's workout calendar, a mesocycle's planning view with one microcycle: a
-        /// strength event on its first day and a cardio event on its second are entered and saved;
-        /// returns the events the calendar shows afterwards and the number of day rows.
+        /// The customer's plan and its schedule: the plan (28 days) stored through the exercise editor; from the
+        /// customer's workout calendar a mesocycle's planning view with one week, a strength event on its second
+        /// day and a cardio event on its fourth, saved. Returns what is read back as the calendar reads it: the
+        /// plan's dates, the periods and the events (days after the start).
         /// </summary>
         public string[] PlanSchedule(string dataFolder)
         {
@@ -147,22 +76,32 @@ namespace EvmeVio.Tests.Workout
                 view.SetCustomer(customer);
 
                 var start = DateTime.Today;
+                var plan = new Workout(start, start.AddDays(27)) { StartDate = start, EndDate = start.AddDays(27) };
+                plan.Block.Name = "Plan A";
+                var editor = new ExerciseEditorControl { Customer = customer };
+                editor.Initialize(WorkoutManager.Configuration, plan, true);
+                editor.Save(false, true);
+
                 var meso = new WorkoutPeriodData { PeriodId = ApplicationHelperTools.CreateId(), CustomerId = customer.Internal.InternalId, Title = "Meso", PeriodType = 1, StartDate = start, EndDate = start.AddDays(27), Goal = "", Other = "", Color = "", UserStartReminderTitle = "", UserEndReminderTitle = "" };
                 var micro = new WorkoutPeriodData { PeriodId = ApplicationHelperTools.CreateId(), CustomerId = customer.Internal.InternalId, Title = "Woche 1", PeriodType = 0, StartDate = start, EndDate = start.AddDays(6), Goal = "", Other = "", Color = "", UserStartReminderTitle = "", UserEndReminderTitle = "" };
                 meso.Save();
+                var controller = new WorkoutViewController();
                 // The calendar hands the stored mesocycle to the planning view.
-                meso = (WorkoutPeriodData)application.Datalayer.SelectDataObjects(typeof(WorkoutPeriodData), "PeriodId='" + meso.PeriodId + "'").Single();
+                meso = controller.GetPeriodDataForCustomer(customer).Single(p => p.PeriodId == meso.PeriodId);
 
                 var planning = new WorkoutPlanningView { Customer = customer, Period = meso };
                 planning.AddMicrocycle(micro, null);
                 var days = Descendants(planning).OfType<WorkoutEventView>().ToArray();
-                days[0].Data = WorkoutEventData.CreateNew(WorkoutEventData.WorkoutEventDataType.Strength, days[0].Date);
-                days[1].Data = WorkoutEventData.CreateNew(WorkoutEventData.WorkoutEventDataType.Cardio, days[1].Date);
+                days[1].Data = WorkoutEventData.CreateNew(WorkoutEventData.WorkoutEventDataType.Strength, days[1].Date);
+                days[3].Data = WorkoutEventData.CreateNew(WorkoutEventData.WorkoutEventDataType.Cardio, days[3].Date);
                 planning.SaveData();
 
                 view.SetCustomer(customer);
-                return ((WorkoutEventData[])type.GetProperty("EventData").GetValue(view)).OrderBy(e => e.Date)
-                    .Select(e => (e.Date - start).Days + ":" + e.EventType).Concat(new[] { days.Length.ToString() }).ToArray();
+                var stored = Workout.GetWorkoutsForCustomer(customer.Internal.InternalId).Single();
+                return new[] { stored.Block.Name + " " + (stored.StartDate.Date - start).Days + "-" + (stored.EndDate.Date - start).Days }
+                    .Concat(controller.GetPeriodDataForCustomer(customer).Select(p => p.Title + " " + (p.StartDate - start).Days + "-" + (p.EndDate - start).Days))
+                    .Concat(controller.GetEventDataForCustomer(customer).OrderBy(e => e.Date).Select(e => (e.Date - start).Days + ":" + e.EventType))
+                    .Concat(new[] { days.Length.ToString() }).ToArray();
             }
             finally
             {

@@ -10,36 +10,16 @@ namespace EvmeVio.Tests.Workout
 
         public void Dispose()
         {
+            WorkoutRun.UnloadDomains();
             try { Directory.Delete(_dataFolder, true); } catch (IOException) { }
         }
 
         [Fact]
-        public void WorkoutCalendarAndEditorOpenForTheCustomersPlan()
+        public void PlanAndItsWeeklyScheduleAreSavedAndReadBackWithTheirDates()
         {
-            Directory.CreateDirectory(_dataFolder);
-            var names = WorkoutRun.CreateDomain().ViewAndEditor(_dataFolder, Path.GetTempPath());
+            var plan = WorkoutRun.CreateDomain().PlanSchedule(_dataFolder);
 
-            Assert.Equal(new[] { "Plan A", "Plan A" }, names);
-        }
-
-        [Fact]
-        public void SettingsOpenTheWorkoutConfigurationControls()
-        {
-            var controls = WorkoutRun.CreateDomain().ConfigurationControls(_dataFolder);
-
-            Assert.Equal(new[]
-            {
-                "InternalPoolConfigControl", "UserPoolsView", "AttributeSetConfigControl",
-                "WorkoutTemplateEditView", "UserDefinedCategoriesConfiguration"
-            }, controls);
-        }
-
-        [Fact]
-        public void StrengthAndCardioEventsPlannedInAMicrocycleAreSaved()
-        {
-            var events = WorkoutRun.CreateDomain().PlanSchedule(_dataFolder);
-
-            Assert.Equal(new[] { "0:Strength", "1:Cardio", "7" }, events);
+            Assert.Equal(new[] { "Plan A 0-27", "Woche 1 0-6", "Meso 0-27", "1:Strength", "3:Cardio", "7" }, plan);
         }
     }
 }

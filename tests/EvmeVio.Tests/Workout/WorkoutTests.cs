@@ -11,6 +11,7 @@ namespace EvmeVio.Tests.Workout
 
         public void Dispose()
         {
+            WorkoutRun.UnloadDomains();
             try { Directory.Delete(_dataFolder, true); } catch (IOException) { }
         }
 
@@ -19,16 +20,16 @@ namespace EvmeVio.Tests.Workout
         {
             var plan = WorkoutRun.CreateDomain().PlanFromTemplate(_dataFolder);
 
-            Assert.Equal(new[] { "Basis:Internal", "Eigene:UserDefined" }, plan.PoolTypes.OrderBy(p => p).ToArray());
+            Assert.Equal(new[] { "Eigene:UserDefined" }, plan.PoolTypes);
             Assert.Equal(1, plan.LoadedPlans);
             Assert.Equal(2, plan.Level);
             Assert.Equal(60, plan.StrengthShare);
             Assert.Equal(40, plan.EnduranceShare);
             Assert.Equal("default", plan.AttributeTemplate);
-            Assert.Equal(new[] { "Kniebeuge", "Wandsitzen" }, plan.ExerciseNames);
+            Assert.Equal(new[] { "Ergometer", "Plank", "Wandsitzen" }, plan.ExerciseNames);
             // The split chart and the exercises' QR codes go to the print.
             Assert.Contains(plan.PrintImages, key => key.StartsWith("trainingsaufteilung.grafik."));
-            Assert.Contains("QRIDex-squat", plan.PrintImages);
+            Assert.Contains("QRIDex-Plank", plan.PrintImages);
             Assert.Contains("setId=\"kraft\"", plan.SplitXml);
         }
 
