@@ -205,8 +205,9 @@ namespace EvmeVio.ApplicationFramework.Nancy
         {
             if (Context.CurrentUser == null)
             {
-                // The context keeps the user per thread and a thread serves many requests, so the
-                // user of an earlier request is cleared rather than reused.
+                // The context keeps the user per thread and a thread serves many requests: left
+                // set, an anonymous request ran as the user of the thread's earlier request (its
+                // records carried that user's name and mandator), so it is cleared.
                 _context.Authorize(null);
                 return;
             }

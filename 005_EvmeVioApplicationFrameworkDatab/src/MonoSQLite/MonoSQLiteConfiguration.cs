@@ -1,3 +1,4 @@
+using System.Data;
 using FluentNHibernate.Cfg.Db;
 using NHibernate.Dialect;
 
@@ -14,7 +15,7 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate.MonoSQLite
         public MonoSQLiteConfiguration()
         {
             Driver<MonoSQLiteDriver>();
-            Dialect<SQLiteDialect>();
+            Dialect<MonoSQLiteDialect>();
             // SQLite has no boolean literals.
             Raw("query.substitutions", "true=1;false=0");
         }
@@ -25,6 +26,18 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate.MonoSQLite
         public MonoSQLiteConfiguration UsingFile(string fileName)
         {
             return ConnectionString(c => c.Is($"Data Source={fileName};Version=3;"));
+        }
+    }
+
+    /// <summary>
+    /// SQLiteDialect with doubles in DOUBLE columns: Mono.Data.Sqlite reads a REAL column as
+    /// System.Single.
+    /// </summary>
+    public class MonoSQLiteDialect : SQLiteDialect
+    {
+        public MonoSQLiteDialect()
+        {
+            RegisterColumnType(DbType.Double, "DOUBLE");
         }
     }
 }

@@ -47,9 +47,15 @@ namespace EvmeVio.BL.Services.BackOffice
 			};
 		}
 
+		/// <summary>
+		/// Receipts by payment day; as in the invoice search, only the start is cut to midnight.
+		/// </summary>
 		public IEnumerable<Receipt> GetByDateFromAndDateTo(IUnitOfWork unitOfWork, string dateFrom, string dateTo)
 		{
-			return new List<Receipt>();
+			var to = DateTime.Parse(dateTo);
+			var from = DateTime.Parse(dateFrom).Date;
+			return EntityService.GetAll(unitOfWork).Where(entity => entity.PaymentDay >= from && entity.PaymentDay <= to)
+				.Select(entity => Mapper.Map<Receipt>(entity)).ToList();
 		}
 	}
 }

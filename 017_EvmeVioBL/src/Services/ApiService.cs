@@ -164,6 +164,10 @@ namespace EvmeVio.BL.Services{
             // key in order. Any difference in count, order or type yields null and sends the
             // caller to its fallback.
             serviceMethodInfo = serviceType.GetMethod(methodName, serviceMethodTypes.ToArray());
+            // GetMethod also takes parameters the types convert to, such as the dynamic query of
+            // GetByQuery/GetCountByQuery themselves.
+            if (serviceMethodInfo != null && !serviceMethodInfo.GetParameters().Select(p => p.ParameterType).SequenceEqual(serviceMethodTypes))
+                serviceMethodInfo = null;
             return methodName;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using EvmeVio.Components.APIWrapper.OAuth.Json;
+using EvmeVio.OAuth;
 
 namespace EvmeVio.Components.APIWrapper.OAuth
 {

@@ -1,4 +1,5 @@
 using System;
+using EvmeVio.OAuth;
 
 namespace EvmeVio.Components.APIWrapper.OAuth
 {

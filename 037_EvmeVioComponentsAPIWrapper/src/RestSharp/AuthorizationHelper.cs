@@ -3,8 +3,7 @@ using System.IO;
 using System.Net;
 using log4net;
 using EvmeVio.Components.APIWrapper.OAuth;
-using Authorization = EvmeVio.OAuth.Authorization;
-using AuthorizationManager = EvmeVio.OAuth.OAuth;
+using Authorization = EvmeVio.Components.APIWrapper.OAuth.Authorization;
 
 namespace EvmeVio.Components.APIWrapper.RestSharp
 {

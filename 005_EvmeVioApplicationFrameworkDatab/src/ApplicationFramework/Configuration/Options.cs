@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
 
@@ -15,11 +16,14 @@ namespace EvmeVio.ApplicationFramework.Configuration
         /// <summary>
         /// Reads the default configuration, a .NET style file whose sections hold
         /// &lt;add key="..." value="..."/&gt; entries, then applies arguments of the form
-        /// section.key=value on top. The result becomes Options.Settings.
+        /// section.key=value on top, and the switches its "commandline" section names (key: the
+        /// switch, value: section.key) as "--switch value" or "--switch=value", the form of the web
+        /// shell's command line. The result becomes Options.Settings.
         /// </summary>
         public static IApplicationSettings Create(Stream defaultConfig, string[] args)
         {
             var settings = new ApplicationSettings();
+            var switches = new Dictionary<string, string>();
 
             if (defaultConfig != null)
             {
@@ -30,14 +34,25 @@ namespace EvmeVio.ApplicationFramework.Configuration
                         var key = (string)entry.Attribute("key");
                         if (key != null)
                             settings[section.Name.LocalName, key] = (string)entry.Attribute("value");
+                        if (key != null && section.Name.LocalName == "commandline")
+                            switches[key] = (string)entry.Attribute("value");
                     }
                 }
             }
 
-            foreach (var arg in args ?? new string[0])
+            args = args ?? new string[0];
+            for (var i = 0; i < args.Length; i++)
             {
-                var assignment = arg.TrimStart('-', '/');
+                var assignment = args[i].TrimStart('-', '/');
                 var equals = assignment.IndexOf('=');
+                if (args[i].StartsWith("-") && switches.TryGetValue(equals < 0 ? assignment : assignment.Substring(0, equals), out var fullKey))
+                {
+                    var value = equals >= 0 ? assignment.Substring(equals + 1)
+                        : i + 1 < args.Length && !args[i + 1].StartsWith("-") ? args[++i] : "";
+                    assignment = fullKey + "=" + value;
+                    equals = fullKey.Length;
+                }
+
                 var dot = assignment.IndexOf('.');
                 if (dot > 0 && equals > dot)
                     settings[assignment.Substring(0, dot), assignment.Substring(dot + 1, equals - dot - 1)] = assignment.Substring(equals + 1);
