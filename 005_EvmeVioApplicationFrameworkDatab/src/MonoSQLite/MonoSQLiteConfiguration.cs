@@ -35,8 +35,9 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate.MonoSQLite
     /// </summary>
     public class MonoSQLiteDialect : SQLiteDialect
     {
-        public MonoSQLiteDialect()
+        protected override void RegisterColumnTypes()
         {
+            base.RegisterColumnTypes();
             RegisterColumnType(DbType.Double, "DOUBLE");
         }
     }
