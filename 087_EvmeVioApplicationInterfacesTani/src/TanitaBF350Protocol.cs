@@ -557,11 +557,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
             result.BMI =
                 ParseSaveDouble(resultStringComponents[(int)BF350ResultParam.BMI], out successMode);
 
-            // kJ-to-kcal factor applied by multiplying; it is applied as written even though the
-            // field name says kJ.
+            // The scale reports kJ; dividing by the kJ-to-kcal factor gives kcal.
             var Fourpoint18 = 4.1868;
             result.BasalMetabolicRateKCal =
-                (int)(ParseSaveInt(resultStringComponents[(int)BF350ResultParam.BasalMetabolicRatekJ], out successMode) * Fourpoint18);
+                (int)(ParseSaveInt(resultStringComponents[(int)BF350ResultParam.BasalMetabolicRatekJ], out successMode) / Fourpoint18);
 
             // Default values for important body composition analysis fields
             result.LevelVisceralFat = -1;

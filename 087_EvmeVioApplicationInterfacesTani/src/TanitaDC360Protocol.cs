@@ -1146,8 +1146,8 @@ namespace EvmeVio.Application.Interfaces.Tanita
         }
 
         /// <summary>
-        /// Expects a date of the form dd?MM??yy, taking the year from characters 7 and 8 (for
-        /// example "05/03/2019" gives 19), and a time of the form HH?mm. Strings shorter than
+        /// Expects a date of the form dd/MM/yyyy, taking the year from characters 6 to 9, and a
+        /// time of the form HH?mm. Strings shorter than
         /// needed throw from Substring, for example the "-1" returned for a missing field.
         /// </summary>
         private static DateTime ParseSaveDateTime(string dateString, string timeString, out bool result)
@@ -1156,7 +1156,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
             
             if (int.TryParse(dateString.Substring(0, 2), out day) &&
                 int.TryParse(dateString.Substring(3, 2), out month) &&
-                int.TryParse(dateString.Substring(7, 2), out year))
+                int.TryParse(dateString.Substring(6, 4), out year))
             {
                 int hour, min;
 
@@ -1166,7 +1166,6 @@ namespace EvmeVio.Application.Interfaces.Tanita
                     )
                 {
                     result = true;
-                    // The two-digit year is used as written, so "19" becomes year 19, not 2019.
                     return new DateTime(year, month, day, hour, min, 0);
                 }
             }

@@ -1012,18 +1012,17 @@ namespace EvmeVio.Application.Interfaces.Tanita
         {
             int d, m, y, h, mi;
 
-            // Reads fixed character positions: day 0-1, month 3-4, the year from 7-8 and
-            // hour/minute from 0-1 and 3-4. A string shorter than 9 characters (date) or 5 (time)
+            // Reads fixed character positions: day 0-1, month 3-4, the year from 6-9 and
+            // hour/minute from 0-1 and 3-4. A string shorter than 10 characters (date) or 5 (time)
             // makes Substring throw, so callers must pass at least that many characters.
             if (int.TryParse(dateString.Substring(0, 2), out d) &&
                 int.TryParse(dateString.Substring(3, 2), out m) &&
-                int.TryParse(dateString.Substring(7, 2), out y) &&
+                int.TryParse(dateString.Substring(6, 4), out y) &&
                 int.TryParse(timeString.Substring(0, 2), out h) &&
                 int.TryParse(timeString.Substring(3, 2), out mi))
             {
                 result = true;
-                // The year is only the two digits taken at positions 7-8, so "05/03/2021" yields
-                // year 21. Seconds are always 0. An out-of-range day or month makes the DateTime
+                // Seconds are always 0. An out-of-range day or month makes the DateTime
                 // constructor throw.
                 return new DateTime(y, m, d, h, mi, 0);
             }

@@ -948,7 +948,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         }
 
         /// <summary>
-        /// Reads fixed two-character slices: day at offset 0, month at 3, year at 7 of the date,
+        /// Reads fixed slices: day at offset 0, month at 3, the four-digit year at 6 of the date,
         /// and hour at 0, minute at 3 of the time. Seconds are always 0. If any slice fails to
         /// parse, the result is 2000-01-01 00:00 with result false.
         /// </summary>
@@ -957,7 +957,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
             int day, month, year, hour, minute;
 
             if (Int32.TryParse(dateString.Substring(0, 2), out day) && Int32.TryParse(dateString.Substring(3, 2), out month)
-                && Int32.TryParse(dateString.Substring(7, 2), out year) && Int32.TryParse(timeString.Substring(0, 2), out hour)
+                && Int32.TryParse(dateString.Substring(6, 4), out year) && Int32.TryParse(timeString.Substring(0, 2), out hour)
                 && Int32.TryParse(timeString.Substring(3, 2), out minute))
             {
                 result = true;

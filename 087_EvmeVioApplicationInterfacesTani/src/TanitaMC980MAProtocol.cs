@@ -952,13 +952,12 @@ namespace EvmeVio.Application.Interfaces.Tanita
             int day;
 
             // The date field is read by fixed positions: day from characters 0-1, month from 3-4
-            // and year from 7-8, and the time field gives hour from 0-1 and minute from 3-4. A
-            // field shorter than these positions makes Substring throw instead of failing the
-            // parse. For "dd/MM/yyyy", the two characters at 7-8 are the last two year digits, so
-            // the year comes out below 100.
+            // and the four-digit year from 6-9 ("dd/MM/yyyy"), and the time field gives hour from 0-1
+            // and minute from 3-4. A field shorter than these positions makes Substring throw
+            // instead of failing the parse.
             if (Int32.TryParse(dateString.Substring(0, 2), out day) &&
                 Int32.TryParse(dateString.Substring(3, 2), out month) &&
-                Int32.TryParse(dateString.Substring(7, 2), out year) &&
+                Int32.TryParse(dateString.Substring(6, 4), out year) &&
                 Int32.TryParse(timeString.Substring(0, 2), out hour) &&
                 Int32.TryParse(timeString.Substring(3, 2), out minute)
                 )

@@ -983,10 +983,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
             int day, month, yearform, hour, minute;
             // Uses fixed character offsets, so a string shorter than the offsets throws instead of
             // returning false. A missing field arrives here as "-1" and throws. The year is read
-            // as the two digits at offset 7, so a date like "DD/MM/YYYY" gives a two-digit year.
+            // as the four digits at offset 6 ("DD/MM/YYYY").
             if (Int32.TryParse(dateString.Substring(0, 2), out day) &&
                 Int32.TryParse(dateString.Substring(3, 2), out month) &&
-                Int32.TryParse(dateString.Substring(7, 2), out yearform) &&
+                Int32.TryParse(dateString.Substring(6, 4), out yearform) &&
                 Int32.TryParse(timeString.Substring(0, 2), out hour) &&
                 Int32.TryParse(timeString.Substring(3, 2), out minute))
             {
