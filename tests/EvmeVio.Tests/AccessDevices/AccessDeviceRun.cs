@@ -77,6 +77,24 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         /// <summary>
+        /// Starts the interface with <paramref name="userConfig"/> stored and asks the attachment source
+        /// <paramref name="provider"/> for <paramref name="document"/>, as a chosen training goal does;
+        /// returns the document's first line, null when none is handed on.
+        /// </summary>
+        public string AttachmentDocument(string name, string userConfig, string provider, string document)
+        {
+            var iface = CreateInterface(name);
+            var configurable = _application.Configuration.GetUserConfigurableElements("interfaces").Single(c => c.Id == iface.Id);
+            _application.Configuration.SaveUserConfiguration(configurable.Id, userConfig, configurable.PrefereLocalConfig);
+            iface.StartUp();
+            var stream = EvmeVio.Application.DocumentManagement.DocumentManager.GetAttachmentSource(provider)?.GetDocumentAsStream(document);
+            if (stream == null)
+                return null;
+            using (var reader = new StreamReader(stream))
+                return reader.ReadLine();
+        }
+
+        /// <summary>
         /// Whether the settings offer a page for the interface.
         /// </summary>
         public bool HasSettingsPage(string name)

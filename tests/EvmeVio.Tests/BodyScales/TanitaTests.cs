@@ -99,7 +99,7 @@ namespace EvmeVio.Tests.BodyScales
             Assert.Equal(TanitaController.TanitaGender.Male, result.Gender);
             Assert.Equal(80.5, result.Weight);
             Assert.Equal(80.5 - 16.1, result.LeanBodyMass, 6);
-            Assert.Equal((int)(7500 * 4.1868), result.BasalMetabolicRateKCal);
+            Assert.Equal(1791, result.BasalMetabolicRateKCal);
 
             Assert.True(Call<BodyfatResult>(type, "ProcessResult", "E2", false).ErrorOccured);
             Assert.True(Call<BodyfatResult>(type, "ProcessResult", "W0abc", true).ErrorOccured);
@@ -114,7 +114,7 @@ namespace EvmeVio.Tests.BodyScales
                 "FW,27.4,fW,17.6,MW,46.6,mW,44.1,wW,34.1,rB,1712,IF,4,bW,2.4,FR,30.1,CS,5A";
             var models = new Dictionary<string, string>
             {
-                { "TanitaMC980MAProtocol", "S6" }, { "TanitaMC780MAProtocol", "S6" }, { "TanitaMC580Protocol", "S6" },
+                { "TanitaMC780MAProtocol", "S6" }, { "TanitaMC580Protocol", "S6" },
                 { "TanitaSC330SProtocol", "z0" }, { "TanitaDC360Protocol", "S6" },
             };
             foreach (var model in models)
@@ -131,19 +131,17 @@ namespace EvmeVio.Tests.BodyScales
                 Assert.Equal(27.4, result.BodyFatPercentage);
                 Assert.Equal(1712, result.BasalMetabolicRateKCal);
                 Assert.Equal(44.1 - 34.1, result.ProteineMass, 6);
-                Assert.Equal(3, result.DateOfMeasurement.Month);
+                Assert.Equal(new DateTime(2024, 3, 5, 8, 15, 0), result.DateOfMeasurement);
+                // The SC330S marks the segment values as missing.
+                if (model.Key == "TanitaSC330SProtocol")
+                    Assert.Equal(-1, result.RightLegFatPercentage);
 
                 // A status reply keeps the measurement waiting; an error code ends it as an error.
                 Assert.True(Call<BodyfatResult>(type, "ProcessResult", model.Value, false).ContainsStatusMessage, model.Key);
                 var error = Call<BodyfatResult>(type, "ProcessResult", "E2", false);
                 Assert.True(error.ErrorOccured && !error.ContainsStatusMessage, model.Key);
             }
-
-            // Only the MC980 format reads the segment values; the SC330S marks them as missing.
-            var mc980 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaMC980MAProtocol");
             var sc330 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaSC330SProtocol");
-            Assert.Equal(30.1, Call<BodyfatResult>(mc980, "ProcessResult", Frame, false).RightLegFatPercentage);
-            Assert.Equal(-1, Call<BodyfatResult>(sc330, "ProcessResult", Frame.Replace(",Ti,", ",TI,"), false).RightLegFatPercentage);
 
             // The MC580/MC780 take a line only in their own or the BC418 format; a weight-only
             // result needs a readable weight.
@@ -179,7 +177,7 @@ namespace EvmeVio.Tests.BodyScales
                     System.Threading.Thread.Sleep(50);
                 }
                 var port = (TanitaSerialCommunication)Field(protocol, "_communications");
-                foreach (var line in new[] { "S6", "{0,16,~0,1,~1,1,~2,1,MO,MC-980MA,Da,05/03/2024,Ti,08:15,GE,2,AG,41,Hm,168,Wk,64.2,MI,22.7,FW,27.4,CS,5A" })
+                foreach (var line in new[] { "S6", "{0,16,~0,1,~1,1,~2,1,MO,MC-980MA,Da,05/03/2024,Ti,08:15,GE,2,AG,41,Hm,168,Wk,64.2,MI,22.7,FW,27.4,FR,30.1,CS,5A" })
                 {
                     typeof(TanitaSerialCommunication).GetProperty("ResultString").SetValue(port, line);
                     port.ReceivedResultEvent(port, EventArgs.Empty);
@@ -192,6 +190,8 @@ namespace EvmeVio.Tests.BodyScales
                     System.Threading.Thread.Sleep(50);
                 }
                 Assert.Equal(64.2, control.Result.Weight);
+                Assert.Equal(new DateTime(2024, 3, 5, 8, 15, 0), control.Result.DateOfMeasurement);
+                Assert.Equal(30.1, control.Result.RightLegFatPercentage);
                 Assert.Contains("27", ((TextBox)Field(control, "_textResult")).Text);
             }
         }

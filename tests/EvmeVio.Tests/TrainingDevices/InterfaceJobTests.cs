@@ -53,9 +53,9 @@ namespace EvmeVio.Tests.TrainingDevices
         public void ClueMedicalReportIsExportedAndReadWithItsDescriptions()
         {
             var report = Path.Combine(_dir, "r.pdf");
-            File.WriteAllLines(report, new[] { "stress_dauerhaft=35;1", "hrv_cv=4.2;0", "gesamturteil=1;0" });
+            File.WriteAllLines(report, new[] { "stress_dauerhaft=58;2", "hrv_cv=4.2;3", "gesamturteil=1;2" });
 
-            Assert.Equal("35/High long-term stress./high/True", _host.ClueMedicalMeasurement(report));
+            Assert.Equal("58/High long-term stress./high/True", _host.ClueMedicalMeasurement(report));
         }
 
         [Fact]
@@ -68,6 +68,13 @@ namespace EvmeVio.Tests.TrainingDevices
             // 5000 samples averaged by tens; (reading - 3277 - calibration offset) x factors 1 x 9.81 N.
             Assert.Equal("500", result[0]);
             Assert.Equal((1000 - int.Parse(result[2])) * 9.81, double.Parse(result[1], System.Globalization.CultureInfo.InvariantCulture), 3);
+        }
+
+        [Fact]
+        public void EasyTorqueWithoutABoardGivesNoMeasurement()
+        {
+            // The DAQ board stand-in answers no board when its readings file is missing.
+            Assert.Null(_host.EasyTorqueMeasurement(Path.Combine(_dir, "no-board.txt")));
         }
 
         [Theory]
