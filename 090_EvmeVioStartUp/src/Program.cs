@@ -73,9 +73,10 @@ namespace EvmeVio.StartUp
             }
             catch (ConfigurationException ex)
             {
-                // The outer exception wraps the one carrying the file name; Mono throws that one
-                // itself, unwrapped.
-                var configurationException = (ConfigurationException)ex.InnerException ?? ex;
+                // The outer exception wraps the one carrying the file name; a missing or
+                // differently typed inner exception leaves the file untouched and returns false.
+                // Mono wraps the XmlException of a damaged file, and carries the file name itself.
+                var configurationException = ex.InnerException is System.Xml.XmlException ? ex : (ConfigurationException)ex.InnerException;
                 if (configurationException == null) { return false; }
 
                 var filename = configurationException.Filename;
@@ -88,6 +89,11 @@ namespace EvmeVio.StartUp
             }
             return false;
         }
+
+        // The WPF splash is only named in these methods, so Main still runs where WPF cannot load.
+        private static IInitCallback NewSplashScreenWpf(string[] args) => new SplashScreenWpf(args) { MainForm = _form };
+        private static void CloseSplashScreenWpf(object splashScreen) => ((SplashScreenWpf)splashScreen).Close();
+        private static void ShowSplashScreenWpf(object splashScreen) => ((SplashScreenWpf)splashScreen).ShowDialog();
 
         [STAThread]
         static void Main(string[] args)
@@ -162,12 +168,20 @@ namespace EvmeVio.StartUp
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
             AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;
             _form = new Program();
-            // The WPF splash (SplashScreenWpf) needs PresentationFramework, which Mono lacks: the WinForms
-            // splash shows instead, on its own thread; the dispatcher is this thread's.
-            SplashScreen.ShowSplashScreen(_form);
-            SplashScreen splashScreen = SplashScreen.SplashForm;
+            IInitCallback splashScreen;
+            try
+            {
+                splashScreen = NewSplashScreenWpf(args);
+            }
+            catch (Exception e) when (e is FileNotFoundException || e is TypeLoadException)
+            {
+                // Without WPF (Mono) the WinForms splash shows instead, on its own thread; the
+                // dispatcher is then this thread's.
+                SplashScreen.ShowSplashScreen(_form);
+                splashScreen = SplashScreen.SplashForm;
+            }
             GC.KeepAlive(splashScreen);
-            Dispatcher = Dispatcher.CurrentDispatcher;
+            Dispatcher = splashScreen is SplashScreen ? Dispatcher.CurrentDispatcher : ((DispatcherObject)splashScreen).Dispatcher;
             GC.KeepAlive(Dispatcher);
 
             EvmeVioApplication app = null;
@@ -252,16 +266,17 @@ namespace EvmeVio.StartUp
 
 #pragma warning disable 4014
                 // Created without a due time, so it only runs once finish or an error path calls
-                // Change; it closes the splash on the splash's own thread.
+                // Change; it closes the splash on its own dispatcher (the WinForms one on its own thread).
                 finishTimer = new System.Threading.Timer(o =>
                 {
                     Thread.Sleep(1000);
-                    SplashScreen.CloseForm();
+                    if (splashScreen is SplashScreen) SplashScreen.CloseForm();
+                    else Dispatcher.Invoke(() => CloseSplashScreenWpf(splashScreen));
                 });
 #pragma warning restore 4014
 
-                // Initialization runs on a separate STA thread while the splash runs on its own
-                // thread, keeping the splash responsive.
+                // Initialization runs on a separate STA thread while the main thread shows the
+                // splash modally (the WinForms one runs on its own thread), keeping the splash responsive.
                 _initThread = new Thread(() =>
                 {
                     try
@@ -291,6 +306,7 @@ namespace EvmeVio.StartUp
                 };
                 _initThread.SetApartmentState(ApartmentState.STA);
                 _initThread.Start();
+                if (!(splashScreen is SplashScreen)) ShowSplashScreenWpf(splashScreen);
                 // The splash closes before the init thread finishes, since the main form runs
                 // inside finish on that thread; Join waits for the whole session.
                 _initThread.Join();

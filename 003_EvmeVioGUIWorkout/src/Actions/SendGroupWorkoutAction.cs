@@ -19,6 +19,7 @@ using EvmeVio.GUI.Workout.Exercises;
 using EvmeVio.GUI.Workout.Exercises.LanvaRio3;
 using EvmeVio.GUI.Workout.Templates;
 using EvmeVio.Localization;
+using ItemConverters = EvmeVio.Application.Workout.lanvaRio.ItemConverters;
 
 namespace EvmeVio.GUI.Workout.Actions
 {

@@ -18,6 +18,7 @@ using EvmeVio.Application.Tools;
 using EvmeVio.Application.Tools.Imaging;
 using EvmeVio.Localization;
 using CustomerImageCache = EvmeVio.Application.CustomerRelationManagement.CustomerImageCache;
+using ItemConverters = EvmeVio.Application.SyncServices.ItemConverters;
 
 namespace EvmeVio.Application.DataObjects
 {

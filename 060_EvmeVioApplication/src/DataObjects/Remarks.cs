@@ -98,11 +98,11 @@ namespace EvmeVio.Application.DataObjects
         {
             foreach (KeyValuePair<Customer, Check> pair in checks)
             {
+                IDataConnector connector = EvmeVioApplication.Instance.Datalayer.Connector;
                 AbstractDataObject[] objects = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(
-                    session, typeof(RemarkDatabaseObject),
-                    "CheckId='" + AbstractModuleData.EscapeSqlValue(pair.Value.Internal.CheckID) +
-                    "' AND CustomerId='" + AbstractModuleData.EscapeSqlValue(pair.Key.Internal.InternalId) + "'",
-                    null, false);
+                    session, typeof(RemarkDatabaseObject), "CheckId=@checkId AND CustomerId=@customerId", null, null, -1, false,
+                    new[] { connector.CreateParameter(DataFieldTypes.VarChar, "@checkId", pair.Value.Internal.CheckID),
+                            connector.CreateParameter(DataFieldTypes.VarChar, "@customerId", pair.Key.Internal.InternalId) });
 
                 var rows = new Dictionary<int, RemarkDatabaseObject>();
                 foreach (RemarkDatabaseObject row in objects.Cast<RemarkDatabaseObject>())

@@ -725,7 +725,7 @@ namespace EvmeVio.Application.Database
         /// with SelectDataObjectsFailed set. An unknown session throws 200201 for key -1, otherwise
         /// 200202.
         /// </summary>
-        public AbstractDataObject[] SelectDataObjects(int sessionKey, Type type, string filter, string groupBy, string orderBy, int limit, bool byPassFilterByLocation = false)
+        public AbstractDataObject[] SelectDataObjects(int sessionKey, Type type, string filter, string groupBy, string orderBy, int limit, bool byPassFilterByLocation = false, IDbDataParameter[] parameters = null)
         {
             while (HandlingCriticalError)
             {
@@ -768,7 +768,7 @@ namespace EvmeVio.Application.Database
                             table = TableManager.GetTable(type);
                         }
 
-                        result = table.SelectDataObjects(info.Connection, filter, groupBy, orderBy, limit, byPassFilterByLocation);
+                        result = table.SelectDataObjects(info.Connection, filter, groupBy, orderBy, limit, byPassFilterByLocation, parameters);
                         success = true;
                     }
                     catch (Exception e)

@@ -87,8 +87,9 @@ namespace EvmeVio.Application.Database
         /// <param name="orderBy">The order definition.</param>
         /// <param name="limit">The maximum number of records to be returned</param>
         /// <param name="byPassFilterByLocation">If yes, the normal filtering by customeradmin wont get activated</param>
+        /// <param name="parameters">Values the filter names as parameters (made with the connector's CreateParameter).</param>
         /// <returns></returns>
-        AbstractDataObject[] SelectDataObjects(int sessionKey, Type type, string filter, string groupBy, string orderBy, int limit, bool byPassFilterByLocation = false);
+        AbstractDataObject[] SelectDataObjects(int sessionKey, Type type, string filter, string groupBy, string orderBy, int limit, bool byPassFilterByLocation = false, System.Data.IDbDataParameter[] parameters = null);
 
         /// <summary>
         /// Selects from data objects.

@@ -770,7 +770,7 @@ namespace EvmeVio.Application.Database
 			return (0);
 		}
 
-		public AbstractDataObject[] SelectDataObjects(IDbConnection con, string filter, string groupBy, string orderBy, int limit, bool byPassFilterByLocation = false)
+		public AbstractDataObject[] SelectDataObjects(IDbConnection con, string filter, string groupBy, string orderBy, int limit, bool byPassFilterByLocation = false, IDbDataParameter[] parameters = null)
 		{
 			if (con == null)
 			{
@@ -822,6 +822,8 @@ namespace EvmeVio.Application.Database
 			{
 
                 IDbCommand command = Manager.Connector.CreateCommand(sqlCommandText);
+                foreach (IDbDataParameter parameter in parameters ?? new IDbDataParameter[0])
+                    command.Parameters.Add(parameter);
 			    DatabaseOperationTimestamp = DateTime.Now;
 			    using (IDataReader reader = Manager.Connector.ExecuteReader(command, con))
 				{

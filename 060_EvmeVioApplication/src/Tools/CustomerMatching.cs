@@ -63,9 +63,10 @@ namespace EvmeVio.Application.Tools
 
             using (var session = new DatabaseSession())
             {
-                var candidates = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof(CustomerDB),
-                        "GivenName='" + (model.FirstName ?? "").Replace("'", "''") + "' AND Name='" + model.LastName.Replace("'", "''") + "'",
-                        null, false)
+                var datalayer = EvmeVioApplication.Instance.Datalayer;
+                var candidates = datalayer.SelectDataObjects(session.SessionId, typeof(CustomerDB), "GivenName=@givenName AND Name=@name", null, null, -1, false,
+                        new[] { datalayer.Connector.CreateParameter(DataFieldTypes.VarChar, "@givenName", model.FirstName ?? ""),
+                                datalayer.Connector.CreateParameter(DataFieldTypes.VarChar, "@name", model.LastName) })
                     .Cast<CustomerDB>().Select(db => new Customer(db)).ToList();
 
                 if (!string.IsNullOrEmpty(model.EMail))

@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using EvmeVio.Application;
+using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Tests.DesktopCore;
 
@@ -59,8 +60,8 @@ namespace EvmeVio.Tests.DesktopCalendar
                 session = application.Datalayer.OpenSession();
                 try
                 {
-                    var entries = application.Datalayer.SelectDataObjects(session, typeof(CustomerFileEntry),
-                        "CustomerId='" + customerId + "'");
+                    var entries = application.Datalayer.SelectDataObjects(session, typeof(CustomerFileEntry), "CustomerId=@customerId", null, null, -1, false,
+                        new[] { application.Datalayer.Connector.CreateParameter(DataFieldTypes.VarChar, "@customerId", customerId) });
                     result.JournalHeadline = entries.Cast<CustomerFileEntry>().Single().Headline;
                 }
                 finally

@@ -29,9 +29,7 @@ namespace EvmeVio.Application.Calendar.CalendarSync
         {
             using (var session = new DatabaseSession())
             {
-                return EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof(CalendarConnection),
-                        "TeamMemberId='" + (teamMemberId ?? "").Replace("'", "''") + "'")
-                    .Cast<CalendarConnection>().FirstOrDefault();
+                return SelectByTeamMember(session.SessionId, teamMemberId).FirstOrDefault();
             }
         }
 
@@ -113,8 +111,16 @@ namespace EvmeVio.Application.Calendar.CalendarSync
         {
             EvmeVioApi.Instance.CalendarApi?.DeleteTeamMemberCalendar(teamMemberId);
             using (var session = new DatabaseSession())
-                EvmeVioApplication.Instance.Datalayer.DeleteDataObjects(session.SessionId, typeof(CalendarConnection),
-                    "TeamMemberId='" + (teamMemberId ?? "").Replace("'", "''") + "'");
+                foreach (var connection in SelectByTeamMember(session.SessionId, teamMemberId))
+                    EvmeVioApplication.Instance.Datalayer.DeleteDataObject(session.SessionId, connection);
+        }
+
+        private static CalendarConnection[] SelectByTeamMember(int sessionId, string teamMemberId)
+        {
+            var datalayer = EvmeVioApplication.Instance.Datalayer;
+            return datalayer.SelectDataObjects(sessionId, typeof(CalendarConnection), "TeamMemberId=@teamMemberId", null, null, -1, false,
+                    new[] { datalayer.Connector.CreateParameter(DataFieldTypes.VarChar, "@teamMemberId", teamMemberId ?? "") })
+                .Cast<CalendarConnection>().ToArray();
         }
     }
 }
