@@ -1,3 +1,5 @@
+// Partly a stand-in: the online calendar sync service is outside this build, so FullSync reports it as not
+// available; the stored sync credentials and the service names are the program's own.
 using System;
 using EvmeVio.Application.Dongle.UserManagement;
 using EvmeVio.Application.SyncServices;

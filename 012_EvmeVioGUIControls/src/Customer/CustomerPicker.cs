@@ -17,11 +17,6 @@ using Control = System.Windows.Forms.Control;
 
 namespace EvmeVio.GUI.Controls.Customer
 {
-    /// <summary>
-    /// Raised with the customer of a tile that was double-clicked; the second argument is that
-    /// tile's customer.
-    /// </summary>
-
     public partial class CustomerPicker : UserControl
     {
         private readonly WaitAnimation _waitAnimation;

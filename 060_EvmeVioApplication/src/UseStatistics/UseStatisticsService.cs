@@ -1,3 +1,4 @@
+// Stand-in for the outside use statistics service: the configuration is kept, nothing is sent.
 namespace EvmeVio.Application.UseStatistics
 {
     /// <summary>

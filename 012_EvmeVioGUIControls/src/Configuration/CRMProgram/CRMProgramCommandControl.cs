@@ -514,8 +514,6 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
                             this.cbAppointmentTrigger.Visible = _useAppointmentTrigger = true;
                             break;
 
-                        // Immidiate is -1, so every combination with it is Immidiate itself
-                        // and is handled by the case above.
                         default:
                             this.tbTimeSpan.Visible = true;
                             this.tbCheckInCount.Visible = true;

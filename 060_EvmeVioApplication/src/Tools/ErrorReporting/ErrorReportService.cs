@@ -1,3 +1,4 @@
+// Stand-in for the outside ticket service: the error ticket is written to the log, not sent.
 using log4net;
 
 namespace EvmeVio.Application.Tools.ErrorReporting
