@@ -47,6 +47,8 @@ namespace EvmeVio.Application.Printing
             _guiType = Type.GetType("EvmeVio.GUI.Controls.Printing.PrintingConfigControl,EvmeVio.GUI.Controls");
 
             _templateHolder = new PrintTemplateHolder(EvmeVioApplication.Instance.Configuration.CommonConfig.PrintingConfig);
+            // The document views open a stored PDF as http://127.0.0.1:<port>/getPDF:<id>.
+            _app.HttpService.AddCommandProcessor(new GetPDFCommandProcessor());
 
             // Registration is guarded so that a second PrintManager does not register the same
             // types twice.

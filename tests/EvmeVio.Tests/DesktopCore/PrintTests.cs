@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
-using System.Text;
+using System.Threading;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.Printing;
 using Xunit;
@@ -19,40 +20,46 @@ namespace EvmeVio.Tests.DesktopCore
         }
 
         [Fact]
-        public void CustomDocumentIsPrintedToAPdfFile()
+        public void SummaryIsPrintedThroughTheProgramsTemplateAndStored()
         {
-            string template = Path.Combine(Path.GetTempPath(), "evmevio-print-" + Guid.NewGuid().ToString("N") + ".xsl");
-            File.WriteAllText(template,
-                "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:fo=\"http://www.w3.org/1999/XSL/Format\">" +
-                "<xsl:template match=\"/\"><fo:root><fo:layout-master-set><fo:simple-page-master master-name=\"A4\"><fo:region-body/></fo:simple-page-master></fo:layout-master-set>" +
-                "<fo:page-sequence master-reference=\"A4\"><fo:flow flow-name=\"xsl-region-body\"><fo:block>Report for <xsl:value-of select=\"report/name\"/></fo:block></fo:flow></fo:page-sequence></fo:root>" +
-                "</xsl:template></xsl:stylesheet>");
-            try
-            {
-                string pdfFile = Path.Combine(Path.GetTempPath(), "evmevio-print-" + Guid.NewGuid().ToString("N") + ".pdf");
-                DesktopStart.CreateDomain<Printer>().Print(_dataFolder, template, "<report><name>Erika Muster</name></report>", pdfFile);
+            string pdfFile = Path.Combine(Path.GetTempPath(), "evmevio-print-" + Guid.NewGuid().ToString("N") + ".pdf");
+            string stored = DesktopStart.CreateDomain<Printer>().PrintSummary(_dataFolder,
+                "<summary><koerper><property name=\"Gewicht\">72 kg</property></koerper><remarks type=\"0\">Rücken stärken</remarks></summary>", pdfFile);
 
-                byte[] pdf = File.ReadAllBytes(pdfFile);
-                File.Delete(pdfFile);
-                Assert.StartsWith("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
-            }
-            finally
-            {
-                File.Delete(template);
-            }
+            string text = PdfText.Read(File.ReadAllBytes(pdfFile));
+            File.Delete(pdfFile);
+            Assert.Contains("Erika Muster", text);
+            Assert.Contains("Eingangscheck", text);
+            Assert.Contains("Gewicht: 72 kg", text);
+            Assert.Contains("Rücken stärken", text);
+            Assert.Equal("stored", stored);
         }
 
-        /// <summary>Prints in the started program's domain, as a check's print does (behind the licence check).</summary>
+        /// <summary>Prints in the started program's domain (behind the licence check, on a German machine) as a check's summary print does.</summary>
         public class Printer : MarshalByRefObject
         {
-            public void Print(string dataFolder, string template, string xml, string pdfFile)
+            public string PrintSummary(string dataFolder, string xml, string pdfFile)
             {
+                Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
                 var application = DesktopStart.CreateApplication(dataFolder, new StartResult());
                 BehindLicenceCheck.Enter(application);
                 try
                 {
-                    var engine = new DefaultPrintEngine(new Customer(), null, null, null);
-                    File.WriteAllBytes(pdfFile, engine.RenderCustom(xml, new Dictionary<string, Image>(), template) ?? new byte[4]);
+                    var customer = new Customer { GivenName = "Erika", Name = "Muster", Birthday = new DateTime(1980, 5, 1) };
+                    var check = new Check { Title = "Eingangscheck", CheckDate = DateTime.Today };
+                    check.Internal.CheckID = EvmeVio.Application.ApplicationHelperTools.CreateId();
+                    int session = application.Datalayer.OpenSession();
+                    try { customer.CreateDbEntry(session); }
+                    finally { application.Datalayer.CloseSession(session); }
+
+                    var engine = new DefaultPrintEngine(customer, null, check, null);
+                    var pdf = engine.RenderSummary(xml, new Dictionary<string, Image> { { "customer.image", new Bitmap(1, 1) } });
+                    File.WriteAllBytes(pdfFile, pdf);
+                    // Stored where the printing setting says (the database), then loaded as the document view loads it.
+                    string id = application.Printing.SavePDFToDatabase(PrintType.Summary, check.Title, check, customer, null, pdf);
+                    int readSession = application.Datalayer.OpenSession();
+                    try { return application.Printing.LoadPDFData(readSession, id) != null && application.Printing.GetDocumentInfos(id)?.DocumentTitle == check.Title ? "stored" : "not stored"; }
+                    finally { application.Datalayer.CloseSession(readSession); }
                 }
                 finally
                 {
