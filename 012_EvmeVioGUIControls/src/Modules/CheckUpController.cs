@@ -264,9 +264,10 @@ namespace EvmeVio.GUI.Controls.Modules
 
         private void DisposeImages(Dictionary<string, Image> images)
         {
+            // The print engine adds the user's logo, which is null when the studio has none.
             foreach (var image in images)
             {
-                image.Value.Dispose();
+                image.Value?.Dispose();
             }
         }
 

@@ -33,6 +33,8 @@ namespace EvmeVio.Tests.GuiScreens
         public string Stored;
         public List<string> Dialogs = new List<string>();
         public List<string> Errors = new List<string>();
+        /// <summary>The text of each document printed for the check, by print type.</summary>
+        public Dictionary<string, string> Printed = new Dictionary<string, string>();
     }
 
     public class ScreensRun : MarshalByRefObject
@@ -45,6 +47,8 @@ namespace EvmeVio.Tests.GuiScreens
         /// <summary>The program started once for the screens of this domain, with its module manager.</summary>
         public void Open(string dataFolder)
         {
+            // The machine's language picks the shipped print templates (configuration/templates/de), as with LANG=de_DE.UTF-8.
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("de-DE");
             _application = Start(dataFolder);
             _template = LoadKneeModule(_application, dataFolder);
         }
@@ -208,7 +212,7 @@ namespace EvmeVio.Tests.GuiScreens
         /// finding and a remark and saves (the screen writes the module's input and saves the remarks); the module's
         /// state is saved as the module manager saves a used module's. Finding and remark are read back.
         /// </summary>
-        public ScreenResult CheckScreen()
+        public ScreenResult CheckScreen(bool print = false)
         {
             var result = new ScreenResult();
             var application = _application;
@@ -274,6 +278,8 @@ namespace EvmeVio.Tests.GuiScreens
                         result.Finished = "saved " + args[4];
                     }
                     finally { application.Datalayer.CloseSession(session); }
+                    if (print)
+                        Print(application, control, module, check, customer, result);
                     form.ShowClosingQuestion = false;
                     form.Close();
 
@@ -299,6 +305,33 @@ namespace EvmeVio.Tests.GuiScreens
             {
                 dialogs.Dispose();
             }
+        }
+
+        /// <summary>
+        /// The check screen's print for the current customer (its print worker's job) with the module filled: each document
+        /// the print stored for the check, read back as text.
+        /// </summary>
+        private static void Print(EvmeVioApplication application, CheckUpControl control, IModule module, Check check, Customer customer, ScreenResult result)
+        {
+            // After the check: the module among the active ones, as its activation puts it there.
+            var active = ScreenStart.Field<System.Collections.IDictionary>(ScreenStart.Field<object>(application.Modules, "_factory"), "_activeModules");
+            active[module.ID] = module;
+            try { result.Finished += "; printed " + (ScreenStart.Call(control, "PrintCurrentCustomer", new Progress(), false) != null); }
+            finally { active.Remove(module.ID); }
+            int session = application.Datalayer.OpenSession();
+            try
+            {
+                foreach (var document in application.Printing.GetDocumentInfosForCheck(session, check, customer))
+                    result.Printed[document.PrintType] = PdfText.Read(application.Printing.LoadPDFData(document.InternalId));
+            }
+            finally { application.Datalayer.CloseSession(session); }
+        }
+
+        private class Progress : IEvmeVioProgressCallback
+        {
+            public void Begin(int maxSteps, object userstate) { }
+            public void End() { }
+            public void NextStep(object userstate) { }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using EvmeVio.Tests.DesktopCore;
 using Xunit;
 
@@ -71,6 +72,22 @@ namespace EvmeVio.Tests.GuiScreens
             Assert.Equal("saved True", result.Finished);
             // The module stores the choice and the finding together.
             Assert.Equal("True§Erguss links", result.Stored);
+        }
+
+        [Fact]
+        public void CheckScreenPrintsTheCheckWithItsModuleThroughTheProgramsTemplates()
+        {
+            var result = _run.CheckScreen(print: true);
+
+            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+            Assert.True(result.Dialogs.Count == 0, string.Join("\n", result.Dialogs));
+            Assert.EndsWith("; printed True", result.Finished);
+            // The check print (detailed), the anamnesis and the summary, as the printing settings have them by default.
+            Assert.Equal(new[] { "Anamnesis", "Check", "Summary" }, result.Printed.Keys.OrderBy(k => k));
+            Assert.Contains("Erika Probe", result.Printed["Check"]);
+            // The knee module's part (056's module data hands the print an empty <data/> per stored row).
+            Assert.Contains("MedicalGCKnie\ndata", result.Printed["Check"]);
+            Assert.Contains("Erika Probe", result.Printed["Summary"]);
         }
     }
 }
