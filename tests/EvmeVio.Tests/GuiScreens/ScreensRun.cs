@@ -327,6 +327,60 @@ namespace EvmeVio.Tests.GuiScreens
             finally { application.Datalayer.CloseSession(session); }
         }
 
+        /// <summary>
+        /// A PDF attached to a customer as the document view's upload stores it (the upload popup's "store"): the customer's
+        /// history lists it (the second customer's does not), and the view opens it from the local web service (getPDF:id,
+        /// the address its browser is sent to). Returns "listed titles|opened equals file".
+        /// </summary>
+        public string AttachDocument(string dataFolder)
+        {
+            var customer = StoreCustomer(_application, "Anhang");
+            var other = StoreCustomer(_application, "Ohne");
+            string file = Path.Combine(dataFolder, "befund.pdf");
+            using (var pdf = new PdfSharp.Pdf.PdfDocument())
+            {
+                pdf.AddPage();
+                pdf.Save(file);
+            }
+            EvmeVio.Application.SyncServices.TrainingFeedback.TrainingFeedbackService.UploadDocument(file, customer,
+                EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.sonstiges, "Befund Dr. Meier", "Studio", Guid.NewGuid().ToString(), true, false, true);
+            var listed = customer.GetHistory(true).Concat(other.GetHistory(true)).Where(item => item.Documents != null)
+                .SelectMany(item => item.Documents.Select(d => item.TypeId + ":" + d.DocumentTitle));
+            var id = customer.GetHistory(true).Single(item => item.TypeId == "Other").Documents[0].DocumentId;
+            using (var client = new System.Net.WebClient())
+            {
+                byte[] opened = client.DownloadData("http://127.0.0.1:" + _application.HttpService.Port + "/getPDF:" + id);
+                return string.Join(",", listed) + "|" + opened.SequenceEqual(File.ReadAllBytes(file));
+            }
+        }
+
+        /// <summary>
+        /// The back office dashboards as their views' browsers load them: the dashboard's XML from the local web service, then
+        /// the stylesheet its xml-stylesheet instruction names, applied to it. Returns the HTML of both.
+        /// </summary>
+        public string[] Dashboards()
+        {
+            return new[] { "getInvoiceDashboard", "getEvaluationDashboard" }.Select(command =>
+            {
+                using (var client = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                {
+                    string address = "http://127.0.0.1:" + _application.HttpService.Port;
+                    var xml = new System.Xml.XmlDocument();
+                    xml.LoadXml(client.DownloadString(address + "/" + command + ":" + DateTime.Now.Ticks));
+                    var instruction = xml.ChildNodes.OfType<System.Xml.XmlProcessingInstruction>().Single(pi => pi.Name == "xml-stylesheet");
+                    string href = System.Text.RegularExpressions.Regex.Match(instruction.Data, "href=\"([^\"]+)\"").Groups[1].Value;
+                    var transform = new System.Xml.Xsl.XslCompiledTransform();
+                    using (var style = System.Xml.XmlReader.Create(new StringReader(client.DownloadString(address + href))))
+                        transform.Load(style);
+                    using (var html = new StringWriter())
+                    {
+                        transform.Transform(xml, null, html);
+                        return html.ToString();
+                    }
+                }
+            }).ToArray();
+        }
+
         private class Progress : IEvmeVioProgressCallback
         {
             public void Begin(int maxSteps, object userstate) { }

@@ -19,6 +19,8 @@ namespace EvmeVio.Tests.GuiScreens
 
         public ScreensRun Run { get; }
 
+        public string DataFolder => _dataFolder;
+
         public void Dispose()
         {
             Run.Close();
@@ -29,10 +31,28 @@ namespace EvmeVio.Tests.GuiScreens
     public class ScreensTests : IClassFixture<StartedProgram>
     {
         private readonly ScreensRun _run;
+        private readonly string _dataFolder;
 
         public ScreensTests(StartedProgram program)
         {
             _run = program.Run;
+            _dataFolder = program.DataFolder;
+        }
+
+        [Fact]
+        public void CustomerDocumentIsAttachedListedAndOpened()
+        {
+            Assert.Equal("Other:Befund Dr. Meier|True", _run.AttachDocument(_dataFolder));
+        }
+
+        [Fact]
+        public void DashboardsAreStyledIntoHtmlByTheirStylesheets()
+        {
+            var html = _run.Dashboards();
+
+            Assert.Contains("<th>billable</th>", html[0]);
+            Assert.Contains("sumOpenAmount</th>", html[0]);
+            Assert.Contains("<th>contentLevel</th>", html[1]);
         }
 
         [Fact]
