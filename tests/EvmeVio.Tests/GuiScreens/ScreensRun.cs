@@ -381,6 +381,18 @@ namespace EvmeVio.Tests.GuiScreens
             }).ToArray();
         }
 
+        /// <summary>The group statistic of two customers as CreateGroupStatisticsAction asks for it, as a PDF file; its text.</summary>
+        public string Statistic(string dataFolder)
+        {
+            var group = new Group { Name = "Rücken", IsTemporary = true };
+            group.Customers.Add(StoreCustomer(_application, "Statistik"));
+            group.Customers.Add(StoreCustomer(_application, "Zweite"));
+            string file = Path.Combine(dataFolder, "statistik.pdf");
+            _application.Statistics.CreateGroupCheckStatistics(new Progress(), group, DateTime.Today.AddYears(-1), DateTime.Today,
+                EvmeVio.Application.Statistics.GenderFilterType.None, file, EvmeVio.Application.Statistics.StatisticsFileType.Pdf);
+            return PdfText.Read(File.ReadAllBytes(file));
+        }
+
         private class Progress : IEvmeVioProgressCallback
         {
             public void Begin(int maxSteps, object userstate) { }

@@ -46,6 +46,13 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void GroupStatisticIsPrintedThroughTheProgramsTemplate()
+        {
+            // No report provider ships (no module names one), so the statistic holds its date and time.
+            Assert.Contains("Statistik " + DateTime.Now.ToString("d", new System.Globalization.CultureInfo("de-DE")), _run.Statistic(_dataFolder));
+        }
+
+        [Fact]
         public void DashboardsAreStyledIntoHtmlByTheirStylesheets()
         {
             var html = _run.Dashboards();
