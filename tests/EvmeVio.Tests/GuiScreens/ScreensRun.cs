@@ -33,6 +33,8 @@ namespace EvmeVio.Tests.GuiScreens
         public string Stored;
         public List<string> Dialogs = new List<string>();
         public List<string> Errors = new List<string>();
+        /// <summary>The text of each document printed for the check, by print type.</summary>
+        public Dictionary<string, string> Printed = new Dictionary<string, string>();
     }
 
     public class ScreensRun : MarshalByRefObject
@@ -45,6 +47,8 @@ namespace EvmeVio.Tests.GuiScreens
         /// <summary>The program started once for the screens of this domain, with its module manager.</summary>
         public void Open(string dataFolder)
         {
+            // The machine's language picks the shipped print templates (configuration/templates/de), as with LANG=de_DE.UTF-8.
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("de-DE");
             _application = Start(dataFolder);
             _template = LoadKneeModule(_application, dataFolder);
         }
@@ -208,7 +212,7 @@ namespace EvmeVio.Tests.GuiScreens
         /// finding and a remark and saves (the screen writes the module's input and saves the remarks); the module's
         /// state is saved as the module manager saves a used module's. Finding and remark are read back.
         /// </summary>
-        public ScreenResult CheckScreen()
+        public ScreenResult CheckScreen(bool print = false)
         {
             var result = new ScreenResult();
             var application = _application;
@@ -274,6 +278,8 @@ namespace EvmeVio.Tests.GuiScreens
                         result.Finished = "saved " + args[4];
                     }
                     finally { application.Datalayer.CloseSession(session); }
+                    if (print)
+                        Print(application, control, module, check, customer, result);
                     form.ShowClosingQuestion = false;
                     form.Close();
 
@@ -299,6 +305,99 @@ namespace EvmeVio.Tests.GuiScreens
             {
                 dialogs.Dispose();
             }
+        }
+
+        /// <summary>
+        /// The check screen's print for the current customer (its print worker's job) with the module filled: each document
+        /// the print stored for the check, read back as text.
+        /// </summary>
+        private static void Print(EvmeVioApplication application, CheckUpControl control, IModule module, Check check, Customer customer, ScreenResult result)
+        {
+            // After the check: the module among the active ones, as its activation puts it there.
+            var active = ScreenStart.Field<System.Collections.IDictionary>(ScreenStart.Field<object>(application.Modules, "_factory"), "_activeModules");
+            active[module.ID] = module;
+            try { result.Finished += "; printed " + (ScreenStart.Call(control, "PrintCurrentCustomer", new Progress(), false) != null); }
+            finally { active.Remove(module.ID); }
+            int session = application.Datalayer.OpenSession();
+            try
+            {
+                foreach (var document in application.Printing.GetDocumentInfosForCheck(session, check, customer))
+                    result.Printed[document.PrintType] = PdfText.Read(application.Printing.LoadPDFData(document.InternalId));
+            }
+            finally { application.Datalayer.CloseSession(session); }
+        }
+
+        /// <summary>
+        /// A PDF attached to a customer as the document view's upload stores it (the upload popup's "store"): the customer's
+        /// history lists it (the second customer's does not), and the view opens it from the local web service (getPDF:id,
+        /// the address its browser is sent to). Returns "listed titles|opened equals file".
+        /// </summary>
+        public string AttachDocument(string dataFolder)
+        {
+            var customer = StoreCustomer(_application, "Anhang");
+            var other = StoreCustomer(_application, "Ohne");
+            string file = Path.Combine(dataFolder, "befund.pdf");
+            using (var pdf = new PdfSharp.Pdf.PdfDocument())
+            {
+                pdf.AddPage();
+                pdf.Save(file);
+            }
+            EvmeVio.Application.SyncServices.TrainingFeedback.TrainingFeedbackService.UploadDocument(file, customer,
+                EvmeVio.Application.SyncServices.TrainingFeedback.DocumentType.sonstiges, "Befund Dr. Meier", "Studio", Guid.NewGuid().ToString(), true, false, true);
+            var listed = customer.GetHistory(true).Concat(other.GetHistory(true)).Where(item => item.Documents != null)
+                .SelectMany(item => item.Documents.Select(d => item.TypeId + ":" + d.DocumentTitle));
+            var id = customer.GetHistory(true).Single(item => item.TypeId == "Other").Documents[0].DocumentId;
+            using (var client = new System.Net.WebClient())
+            {
+                byte[] opened = client.DownloadData("http://127.0.0.1:" + _application.HttpService.Port + "/getPDF:" + id);
+                return string.Join(",", listed) + "|" + opened.SequenceEqual(File.ReadAllBytes(file));
+            }
+        }
+
+        /// <summary>
+        /// The back office dashboards as their views' browsers load them: the dashboard's XML from the local web service, then
+        /// the stylesheet its xml-stylesheet instruction names, applied to it. Returns the HTML of both.
+        /// </summary>
+        public string[] Dashboards()
+        {
+            return new[] { "getInvoiceDashboard", "getEvaluationDashboard" }.Select(command =>
+            {
+                using (var client = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                {
+                    string address = "http://127.0.0.1:" + _application.HttpService.Port;
+                    var xml = new System.Xml.XmlDocument();
+                    xml.LoadXml(client.DownloadString(address + "/" + command + ":" + DateTime.Now.Ticks));
+                    var instruction = xml.ChildNodes.OfType<System.Xml.XmlProcessingInstruction>().Single(pi => pi.Name == "xml-stylesheet");
+                    string href = System.Text.RegularExpressions.Regex.Match(instruction.Data, "href=\"([^\"]+)\"").Groups[1].Value;
+                    var transform = new System.Xml.Xsl.XslCompiledTransform();
+                    using (var style = System.Xml.XmlReader.Create(new StringReader(client.DownloadString(address + href))))
+                        transform.Load(style);
+                    using (var html = new StringWriter())
+                    {
+                        transform.Transform(xml, null, html);
+                        return html.ToString();
+                    }
+                }
+            }).ToArray();
+        }
+
+        /// <summary>The group statistic of two customers as CreateGroupStatisticsAction asks for it, as a PDF file; its text.</summary>
+        public string Statistic(string dataFolder)
+        {
+            var group = new Group { Name = "Rücken", IsTemporary = true };
+            group.Customers.Add(StoreCustomer(_application, "Statistik"));
+            group.Customers.Add(StoreCustomer(_application, "Zweite"));
+            string file = Path.Combine(dataFolder, "statistik.pdf");
+            _application.Statistics.CreateGroupCheckStatistics(new Progress(), group, DateTime.Today.AddYears(-1), DateTime.Today,
+                EvmeVio.Application.Statistics.GenderFilterType.None, file, EvmeVio.Application.Statistics.StatisticsFileType.Pdf);
+            return PdfText.Read(File.ReadAllBytes(file));
+        }
+
+        private class Progress : IEvmeVioProgressCallback
+        {
+            public void Begin(int maxSteps, object userstate) { }
+            public void End() { }
+            public void NextStep(object userstate) { }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using EvmeVio.Tests.DesktopCore;
 using Xunit;
 
@@ -18,6 +19,8 @@ namespace EvmeVio.Tests.GuiScreens
 
         public ScreensRun Run { get; }
 
+        public string DataFolder => _dataFolder;
+
         public void Dispose()
         {
             Run.Close();
@@ -28,10 +31,35 @@ namespace EvmeVio.Tests.GuiScreens
     public class ScreensTests : IClassFixture<StartedProgram>
     {
         private readonly ScreensRun _run;
+        private readonly string _dataFolder;
 
         public ScreensTests(StartedProgram program)
         {
             _run = program.Run;
+            _dataFolder = program.DataFolder;
+        }
+
+        [Fact]
+        public void CustomerDocumentIsAttachedListedAndOpened()
+        {
+            Assert.Equal("Other:Befund Dr. Meier|True", _run.AttachDocument(_dataFolder));
+        }
+
+        [Fact]
+        public void GroupStatisticIsPrintedThroughTheProgramsTemplate()
+        {
+            // No report provider ships (no module names one), so the statistic holds its date and time.
+            Assert.Contains("Statistik " + DateTime.Now.ToString("d", new System.Globalization.CultureInfo("de-DE")), _run.Statistic(_dataFolder));
+        }
+
+        [Fact]
+        public void DashboardsAreStyledIntoHtmlByTheirStylesheets()
+        {
+            var html = _run.Dashboards();
+
+            Assert.Contains("<th>billable</th>", html[0]);
+            Assert.Contains("sumOpenAmount</th>", html[0]);
+            Assert.Contains("<th>contentLevel</th>", html[1]);
         }
 
         [Fact]
@@ -71,6 +99,22 @@ namespace EvmeVio.Tests.GuiScreens
             Assert.Equal("saved True", result.Finished);
             // The module stores the choice and the finding together.
             Assert.Equal("True§Erguss links", result.Stored);
+        }
+
+        [Fact]
+        public void CheckScreenPrintsTheCheckWithItsModuleThroughTheProgramsTemplates()
+        {
+            var result = _run.CheckScreen(print: true);
+
+            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+            Assert.True(result.Dialogs.Count == 0, string.Join("\n", result.Dialogs));
+            Assert.EndsWith("; printed True", result.Finished);
+            // The check print (detailed), the anamnesis and the summary, as the printing settings have them by default.
+            Assert.Equal(new[] { "Anamnesis", "Check", "Summary" }, result.Printed.Keys.OrderBy(k => k));
+            Assert.Contains("Erika Probe", result.Printed["Check"]);
+            // The knee module's part (056's module data hands the print an empty <data/> per stored row).
+            Assert.Contains("MedicalGCKnie\ndata", result.Printed["Check"]);
+            Assert.Contains("Erika Probe", result.Printed["Summary"]);
         }
     }
 }
