@@ -56,6 +56,14 @@ namespace EvmeVio.BL.Services.BackOffice
 	        return result;
 		}
 
+		/// <summary>
+		/// Counts the customers GetByQuery finds (the count route asks for GetCountBy&lt;keys&gt;).
+		/// </summary>
+		public int GetCountByQuery(IUnitOfWork unitOfWork, string query)
+		{
+			return GetByQuery(unitOfWork, query).Count();
+		}
+
 		public IEnumerable<CustomerProfile> GetAvailableProfiles(IUnitOfWork unitOfWork)
 		{
 			var profileConfiguration = new CustomerProfileConfiguration(unitOfWork, ConfigurationEntityService);
