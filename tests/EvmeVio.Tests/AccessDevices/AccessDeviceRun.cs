@@ -1,8 +1,9 @@
 // Runs the access and studio system interfaces in an application domain of their own, with the
 // desktop program started as DesktopCore's DesktopStart starts it. The start stops at the licence
 // check; the runs begin behind it and make the customer management the start makes after the
-// check (the reminders need a licence, so there are none). Each interface is made by the desktop's
-// InterfaceFactory from its description file in configuration/interfaces.
+// check (the reminders need licence data, so there are none, except where the check-in settings are
+// saved). Each interface is made by the desktop's InterfaceFactory from its description file in
+// configuration/interfaces.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,12 +23,14 @@ namespace EvmeVio.Tests.AccessDevices
     public class AccessDeviceRun : MarshalByRefObject
     {
         private EvmeVioApplication _application;
+        private string _dataFolder;
 
         public override object InitializeLifetimeService() { return null; }
 
         public void Start(string dataFolder)
         {
             _application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
+            _dataFolder = dataFolder;
             var fields = typeof(EvmeVioApplication);
             fields.GetField("_crmManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_application, new CRMManager());
         }
@@ -194,6 +197,12 @@ namespace EvmeVio.Tests.AccessDevices
         /// </summary>
         public string[] SwitchWatcherInCheckInSettings()
         {
+            // The settings open in the started program, which made its reminder manager (once the licence was
+            // read) right after the customer management: switching check-in rebuilds the reminder cache.
+            BehindLicenceCheck.Enter(_application);
+            BehindLicenceCheck.ReadLicenceFile(_application, _dataFolder);
+            typeof(EvmeVioApplication).GetField("_reminder", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_application,
+                Activator.CreateInstance(typeof(EvmeVio.Application.Reminder.ReminderManager), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { _application }, null));
             _application.Configuration.SaveUserConfiguration("CheckIn",
                 new CheckInConfigurationSet { UseCheckIn = true, CockpitAutoRefresh = true }.ToXml(), false);
             CreateInterface("AutoCheckInWatcher").StartUp();

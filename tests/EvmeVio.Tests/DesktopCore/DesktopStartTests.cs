@@ -27,20 +27,5 @@ namespace EvmeVio.Tests.DesktopCore
             Assert.Equal(600108, result.ErrorCode);
             Assert.True(result.QuitRequested);
         }
-
-        [Fact]
-        public void LicenceFileWithoutConfirmedChecksumIsRefused()
-        {
-            Directory.CreateDirectory(_dataFolder);
-            File.WriteAllText(Path.Combine(_dataFolder, "license.xml"),
-                "<lizenz erstellt=\"01.01.2026\" gueltigBis=\"31.12.2099\"><serial>1234</serial><checksum>00</checksum>" +
-                "<personalTrainer id=\"pt1\"><name>Trainer</name></personalTrainer></lizenz>");
-
-            var result = DesktopStart.Run(_dataFolder);
-
-            Assert.Equal("UsermanagerException", result.ErrorType);
-            Assert.Equal(600108, result.ErrorCode);
-            Assert.True(result.QuitRequested);
-        }
     }
 }

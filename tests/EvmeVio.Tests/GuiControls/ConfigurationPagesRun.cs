@@ -86,37 +86,6 @@ namespace EvmeVio.Tests.GuiControls
         }
 
         /// <summary>
-        /// A program whose data layer uses an external MySQL server (no server started by the program): the
-        /// connector, initialised with its settings, registers its page; the server is not reached (nothing
-        /// listens at the port), which the connector logs. The page is opened and left as the dialog does;
-        /// returns the page's type and what the dialog stored for it.
-        /// </summary>
-        public string[] OpenMySqlPage(string dataFolder)
-        {
-            var application = ScreenStart.Start(dataFolder);
-            try
-            {
-                var settings = new System.Xml.XmlDocument();
-                settings.LoadXml("<mySqlDataConnector><connectionString>server=127.0.0.1;port=1;database=evmevio;uid=evmevio;pwd=evmevio</connectionString>" +
-                                 "<internalServer start=\"false\" /></mySqlDataConnector>");
-                new EvmeVio.Application.Database.MySqlConnection.MySQLDataConnector().Initialize(settings.DocumentElement);
-                using (var dialog = new ConfigurationActionControl())
-                {
-                    dialog.Initialize(application.Configuration.GetUserConfigurableElements("common"));
-                    dialog.ShowConfiguration("MySQLDatabase");
-                    Control page = null;
-                    ScreenStart.Pump(() => (page = dialog.Controls.Find("_tbLog", true).FirstOrDefault()?.Parent?.Parent) != null, 10);
-                    dialog.SaveDataAsync();
-                    return new[] { page?.GetType().FullName, application.Configuration.LoadUserConfiguration("MySQLDatabase") };
-                }
-            }
-            finally
-            {
-                application.Dispose();
-            }
-        }
-
-        /// <summary>
         /// Opens the printing page with the stored printing settings, switches the title page
         /// over and saves; returns the title page setting before and as saved.
         /// </summary>

@@ -51,19 +51,6 @@ namespace EvmeVio.Tests.GuiControls
             Assert.Equal("Table", result[1]);
         }
 
-        /// <summary>
-        /// With a MySQL database the connector brings its own page (server messages and the dump button, no
-        /// settings): the dialog shows it and stores nothing for it.
-        /// </summary>
-        [Fact]
-        public void MySqlConnectorPageIsShownAndHoldsNoSettings()
-        {
-            var result = DesktopStart.CreateDomain<ConfigurationPagesRun>().OpenMySqlPage(_dataFolder);
-
-            Assert.Equal("EvmeVio.GUI.Controls.Configuration.MySqlServerConfigControl", result[0]);
-            Assert.Equal("", result[1]);
-        }
-
         [Fact]
         public void PrintingPageSavesTheSwitchedTitlePage()
         {

@@ -110,22 +110,6 @@ namespace EvmeVio.Tests.GuiScreens
             return window;
         }
 
-        private static void Screenshot(Form window, string name)
-        {
-            // Only when asked for (a person looking at the screen): GUISCREENS_SHOTS names a folder.
-            string folder = Environment.GetEnvironmentVariable("GUISCREENS_SHOTS");
-            if (string.IsNullOrEmpty(folder)) return;
-            var errors = new List<string>();
-            ScreenStart.Pump(() => false, 2, errors);
-            if (errors.Count > 0) throw new InvalidOperationException(string.Join("\n", errors));
-            using (var shot = new System.Drawing.Bitmap(window.Width, window.Height))
-            {
-                using (var graphics = System.Drawing.Graphics.FromImage(shot))
-                    graphics.CopyFromScreen(window.Location, System.Drawing.Point.Empty, window.Size);
-                shot.Save(Path.Combine(folder, name + ".png"), System.Drawing.Imaging.ImageFormat.Png);
-            }
-        }
-
         /// <summary>
         /// The cockpit as ShowCockpitViewAction makes it, set active as the action panel does; the user types the
         /// customer's name into its search: the one hit opens its tile and the customer's information.
@@ -152,7 +136,6 @@ namespace EvmeVio.Tests.GuiScreens
                     result.Shown = tiles == null ? null : string.Join(";", tiles.Controls.Cast<Control>().Select(c => c.GetType().Name + ":" + c.Text));
                     var information = ScreenStart.Field<CockpitCustomerInformation>(cockpit, "_customerInformation");
                     result.Selected = information?.SelectedCustomer == null ? null : information.SelectedCustomer.GivenName + " " + information.SelectedCustomer.Name;
-                    Screenshot(window, "cockpit");
                     cockpit.CleanUp();
                 }
                 return result;
@@ -256,7 +239,6 @@ namespace EvmeVio.Tests.GuiScreens
                         form.Controls.Find("_rbYes", true).OfType<RadioButton>().First().Checked = true;
                         finding.Text = "Erguss links";
                     }
-                    Screenshot(form, "check");
 
                     // The screen's save: it writes the shown modules' input, saves the states of the modules in use and the
                     // remark typed for the customer.

@@ -122,21 +122,6 @@ namespace EvmeVio.Tests.GuiTeamMember
             ScreenStart.Field<Button>(form, "_buttonOk").PerformClick();
         }
 
-        private static void Screenshot(TeamMemberDataForm form)
-        {
-            // Only when asked for (a person looking at the form): GUITEAMMEMBER_SHOTS names a folder.
-            string folder = Environment.GetEnvironmentVariable("GUITEAMMEMBER_SHOTS");
-            if (string.IsNullOrEmpty(folder)) return;
-            var window = form.FindForm();
-            ScreenStart.Pump(() => false, 2);
-            using (var shot = new System.Drawing.Bitmap(window.Width, window.Height))
-            {
-                using (var graphics = System.Drawing.Graphics.FromImage(shot))
-                    graphics.CopyFromScreen(window.Location, System.Drawing.Point.Empty, window.Size);
-                shot.Save(Path.Combine(folder, "teammember-" + ScreenStart.Field<TabControl>(form, "_tabData").SelectedIndex + ".png"), System.Drawing.Imaging.ImageFormat.Png);
-            }
-        }
-
         private ITeamMember FindByName(string givenName, string name)
         {
             return _application.UserManager.GetTeamMembers(true).SingleOrDefault(m => m.GivenName == givenName && m.Name == name);
@@ -155,12 +140,10 @@ namespace EvmeVio.Tests.GuiTeamMember
                 Type(form, "_textGivenName", "Erika");
                 Type(form, "_textPassword", "geheim");
                 Type(form, "_textEmail", "erika@example.org");
-                Screenshot(form);
                 ScreenStart.Field<TabControl>(form, "_tabData").SelectedIndex = 1;
                 Choose(form, "_canCreateCustomers", true);
                 Choose(form, "_canEditCustomers", true);
                 result.CanSetTeamRights = ScreenStart.Field<Control>(form, "_canEditTeam").Enabled;
-                Screenshot(form);
                 Ok(form);
             });
             result.Created = created != null && created.Success && ((DeleteTeamMemberEventArgs)created).TeamMember != null;

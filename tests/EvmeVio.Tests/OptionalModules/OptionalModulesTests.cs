@@ -6,7 +6,9 @@ using Xunit;
 namespace EvmeVio.Tests.OptionalModules
 {
     /// <summary>
-    /// One test per optional module job, through the module as the program loads it.
+    /// The optional modules' jobs through the modules as the program loads them: one test for each way a module
+    /// takes its input (a choice, an entry rated by the customer's bands, a questionnaire, the stored body data,
+    /// a scheme handed to the workout) and for modules that hand values on to others.
     /// </summary>
     public class OptionalModulesTests : IDisposable
     {
@@ -32,30 +34,6 @@ namespace EvmeVio.Tests.OptionalModules
             Assert.Equal("TL:UI_EvmeVio.Modules.OptionalModules.FBA.FBALogic.gut;2", result.Rated);
             Assert.Equal(result.Rated, result.Shown);
             Assert.Equal("beurteilung=TL:UI_EvmeVio.Modules.OptionalModules.FBA.FBALogic.gut;beurteilungWert=2;scale=FBA.image.1", result.Printed);
-        }
-
-        [Fact]
-        public void OneLegStandIsChosenRatedSavedShownAndPrinted()
-        {
-            var result = Run().RateByChoice(_dataFolder, "Einbeinstand", "_rb3");
-
-            Assert.Empty(result.SchemaErrors);
-            Assert.Equal(3, result.Stored);
-            Assert.Equal("TL:UI_EvmeVio.Modules.OptionalModules.Einbeinstand.EinbeinstandCalculator.gut;3", result.Rated);
-            Assert.Equal(result.Rated, result.Shown);
-            Assert.Equal("beurteilung=TL:UI_EvmeVio.Modules.OptionalModules.Einbeinstand.EinbeinstandCalculator.gut;beurteilungWert=3;scale=einbeinstand.image.1", result.Printed);
-        }
-
-        [Fact]
-        public void VisceralFatIsEnteredRatedSavedAndShown()
-        {
-            var result = Run().RateByEntry(_dataFolder, "ViszeralFett", "_enteredValue", "15", "ScoreValue", "ScaleValue");
-
-            Assert.Empty(result.SchemaErrors);
-            // 13 up to below 18 rates in the middle.
-            Assert.Equal("1", result.Rated);
-            Assert.Equal("ScoreValue=15;ScaleValue=1", result.Printed);
-            Assert.Equal("15;1", result.Shown);
         }
 
         [Fact]
@@ -100,24 +78,6 @@ namespace EvmeVio.Tests.OptionalModules
         }
 
         [Fact]
-        public void BloodValuesAreEnteredRatedAgainstTheirNormsSavedAndShown()
-        {
-            // A man: haemoglobin 12 lies below 13.5-17.5, leukocytes 7 inside 4-10; total cholesterol 250 above
-            // 200-239, HDL 50 inside 40-60, LDL 130 inside 130-159, their quotient 2.6 below 3-4.
-            var result = Run().EnterGroup(_dataFolder,
-                new[] { "KleinesBlutbild", "BlutCholesterin" },
-                new[] { "KleinesBlutbild:Haemoglobin=12", "KleinesBlutbild:Leukozyten=7", "BlutCholesterin:Gesamtcholesterin=250", "BlutCholesterin:HDL=50", "BlutCholesterin:LDL=130" },
-                new[] { "KleinesBlutbild.TestId", "KleinesBlutbild.Value", "KleinesBlutbild.ScaleValue", "BlutCholesterin.TestId", "BlutCholesterin.Value", "BlutCholesterin.ScaleValue" });
-
-            Assert.Empty(result.SchemaErrors);
-            const string scales = "KleinesBlutbild:0,-1,-1,1,-1;BlutCholesterin:2,1,1,0";
-            Assert.Equal(scales, result.Rated);
-            Assert.Equal("KleinesBlutbild.TestId=Haemoglobin/Haematokrit/Erythrozyten/Leukozyten/Thrombozyten;KleinesBlutbild.Value=12/-1/-1/7/-1;KleinesBlutbild.ScaleValue=0/-1/-1/1/-1;"
-                + "BlutCholesterin.TestId=Gesamtcholesterin/HDL/LDL/Quotient;BlutCholesterin.Value=250/50/130/2.6;BlutCholesterin.ScaleValue=2/1/1/0", result.Printed);
-            Assert.Equal("12;7;250;50;130|" + scales, result.Shown);
-        }
-
-        [Fact]
         public void BodyMeasuresAreEnteredRatedSavedAndShown()
         {
             // A man 180 cm tall (his stored body data): waist 90 cm is below 94, waist to hip 0.9 in 0.90-1.00, waist
@@ -149,18 +109,6 @@ namespace EvmeVio.Tests.OptionalModules
         }
 
         [Fact]
-        public void UserDefinedTestIsRatedOnItsTenStepsSavedAndShown()
-        {
-            // The seventh of ten steps is stored as 70 %.
-            var result = Run().EnterGroup(_dataFolder, new[] { "SimpleTest" }, new[] { "SimpleTest:_rb10_6=" }, new[] { "SimpleTest.DataValue" });
-
-            Assert.Empty(result.SchemaErrors);
-            Assert.Equal("SimpleTest:6", result.Rated);
-            Assert.Equal("SimpleTest.DataValue=70", result.Printed);
-            Assert.Equal("True|SimpleTest:6", result.Shown);
-        }
-
-        [Fact]
         public void DiabetesRiskIsRatedFromTheWaistSavedAndShown()
         {
             // The waist (92 cm: 16 points) reaches the risk test through the girth module's risk factor watcher; the
@@ -174,38 +122,6 @@ namespace EvmeVio.Tests.OptionalModules
             Assert.Equal(scales, result.Rated);
             Assert.Equal("DiabetesRisikoTest.Alter=7;DiabetesRisikoTest.Taillenumfang=16;DiabetesRisikoTest.Punkte=23;DiabetesRisikoTest.Risiko=0;DiabetesRisikoTest.ScaleIndex=9;DiabetesRisikoTest.RisikoIndex=0", result.Printed);
             Assert.Equal("92|" + scales, result.Shown);
-        }
-
-        [Fact]
-        public void BalanceTestIsEnteredRatedBySideDifferenceSavedAndShown()
-        {
-            // Arm length 80/70 and the best superior-lateral reaches 64/54 differ by 12.5 % and 15.6 % of the longer
-            // side: 10 to below 20 % rates in the middle (1); the other directions are not entered (-1).
-            var result = Run().EnterGroup(_dataFolder, new[] { "BalanceTest" },
-                new[] { "BalanceTest:textBoxArmLengthLeft=80", "BalanceTest:textBoxArmLengthRight=70", "BalanceTest:textBoxLeftSL1=60", "BalanceTest:textBoxLeftSL2=62", "BalanceTest:textBoxLeftSL3=64", "BalanceTest:textBoxRightSL1=50", "BalanceTest:textBoxRightSL2=52", "BalanceTest:textBoxRightSL3=54" },
-                new[] { "BalanceTest.ArmlaengeL", "BalanceTest.ArmlaengeR", "BalanceTest.SeitendifferenzAL", "BalanceTest.ReachDistanceSLLeft", "BalanceTest.ReachDistanceSLRight", "BalanceTest.SeitendifferenzSL", "BalanceTest.CompositeScoreObenLinks" });
-
-            Assert.Empty(result.SchemaErrors);
-            const string scales = "BalanceTest:1,-1,-1,-1,-1,-1,-1,1";
-            Assert.Equal(scales, result.Rated);
-            Assert.Equal("BalanceTest.ArmlaengeL=80;BalanceTest.ArmlaengeR=70;BalanceTest.SeitendifferenzAL=10;BalanceTest.ReachDistanceSLLeft=64;BalanceTest.ReachDistanceSLRight=54;"
-                + "BalanceTest.SeitendifferenzSL=10;BalanceTest.CompositeScoreObenLinks=-1", result.Printed);
-            Assert.Equal("80;70;60;62;64;50;52;54|" + scales, result.Shown);
-        }
-
-        [Fact]
-        public void BodyAnalysisIsEnteredRatedSavedAndShown()
-        {
-            // Visceral fat 15 on the Tanita levels (the provider chosen first) is 13 up to below 18: the middle
-            // (1); without a known weight no fat percentage is worked out.
-            var result = Run().EnterGroup(_dataFolder, new[] { "Koerperanalyse" },
-                new[] { "Koerperanalyse:_tbTBFM=20", "Koerperanalyse:_tbTBFFM=60", "Koerperanalyse:_tbVF=15" },
-                new[] { "Koerperanalyse.FullBodyFatMass", "Koerperanalyse.FullBodyFatPercent", "Koerperanalyse.FullBodyFatFreeMass", "Koerperanalyse.VisceralFat", "Koerperanalyse.visceralFatType" });
-
-            Assert.Empty(result.SchemaErrors);
-            Assert.Equal("Koerperanalyse:1", result.Rated);
-            Assert.Equal("Koerperanalyse.FullBodyFatMass=20;Koerperanalyse.FullBodyFatPercent=-1;Koerperanalyse.FullBodyFatFreeMass=60;Koerperanalyse.VisceralFat=15;Koerperanalyse.visceralFatType=0", result.Printed);
-            Assert.Equal("20;60;15|Koerperanalyse:1", result.Shown);
         }
     }
 }

@@ -21,6 +21,7 @@ using EvmeVio.GUI.Controls.BodyView;
 using EvmeVio.GUI.Controls.Common;
 using EvmeVio.GUI.Controls.Modules;
 using EvmeVio.Tests.CheckModules;
+using EvmeVio.Tests.DesktopCore;
 
 namespace EvmeVio.Tests.RequiredModules
 {
@@ -75,14 +76,8 @@ namespace EvmeVio.Tests.RequiredModules
             run.Customer.Birthday = DateTime.Today.AddYears(-46);
             new WarningsController();
             new BodyViewController();
-            const BindingFlags members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-            File.WriteAllText(Path.Combine(dataFolder, "license.xml"), "<lizenz><personalTrainer id=\"1\" name=\"Studio\" /></lizenz>");
-            var license = new EvmeVio.Licenses.PersonalTraining.License();
-            license.InitLicense();
-            var userManagerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Dongle.UserManager");
-            object userManager = FormatterServices.GetUninitializedObject(userManagerType);
-            userManagerType.GetProperty("License", members).SetValue(userManager, license);
-            typeof(EvmeVioApplication).GetField("_userManager", members).SetValue(run.Application, userManager);
+            BehindLicenceCheck.Enter(run.Application);
+            BehindLicenceCheck.ReadLicenceFile(run.Application, dataFolder);
 
             // The manager as the start makes it, holding no device interface (none is set up here).
             var managerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceManager");
@@ -113,195 +108,6 @@ namespace EvmeVio.Tests.RequiredModules
             var node = module.PrintController.CreatePrintNode(new XmlDocument(), customerId, new Dictionary<string, Image>());
             var item = node.SelectSingleNode(".//dataitem");
             return item == null ? node.OuterXml : string.Join(";", item.Attributes.Cast<XmlAttribute>().Where(a => !a.Name.EndsWith("Id")).Select(a => a.Name + "=" + a.Value));
-        }
-
-        /// <summary>
-        /// Body data: height and weight entered, BMI worked out, saved, shown and printed.
-        /// </summary>
-        public ModuleResult BodyData(string dataFolder)
-        {
-            using (var run = Start(dataFolder))
-            {
-                var module = Load(run, "Koerperdaten")[0];
-                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
-                Control ui = module.Controller.GetControl();
-                Enter(ui, "_textSize", "180");
-                Enter(ui, "_textWeight", "81");
-                run.SaveAndReload(module);
-
-                var stored = run.Stored(module, typeof(Modules.RequiredModules.Koerperdaten.ModuleData))[0];
-                ui = module.Controller.GetControl();
-                return new ModuleResult
-                {
-                    SchemaErrors = run.SchemaErrors.ToArray(),
-                    Stored = Fields(stored, "Size", "Weight", "BMI"),
-                    Shown = Texts(ui, "_textSize", "_textWeight", "_textBMI"),
-                    Summary = Shown("koerperdaten"),
-                    Printed = Print(module, run.CustomerId),
-                };
-            }
-        }
-
-        /// <summary>
-        /// Blood pressure: systole and diastole entered, rated, warned about, saved, shown and printed.
-        /// </summary>
-        public ModuleResult BloodPressure(string dataFolder)
-        {
-            using (var run = Start(dataFolder))
-            {
-                var module = Load(run, "Blutdruck")[0];
-                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
-                Control ui = module.Controller.GetControl();
-                Enter(ui, "_textSystole", "125");
-                Enter(ui, "_textDiastole", "80");
-                string summary = Shown("blutdruck");
-                run.SaveAndReload(module);
-
-                var stored = run.Stored(module, typeof(Modules.RequiredModules.Blutdruck.ModuleData))[0];
-                ui = module.Controller.GetControl();
-                return new ModuleResult
-                {
-                    SchemaErrors = run.SchemaErrors.ToArray(),
-                    Stored = Fields(stored, "Systole", "Diastole"),
-                    Shown = Texts(ui, "_textSystole", "_textDiastole") + ";" + CheckSession.Find<ScaleControl>(ui, "_pictureScale").Value,
-                    Summary = summary,
-                    Printed = Print(module, run.CustomerId),
-                };
-            }
-        }
-
-        /// <summary>
-        /// Resting pulse: entered, rated on the scale, saved, shown and printed.
-        /// </summary>
-        public ModuleResult RestingPulse(string dataFolder)
-        {
-            using (var run = Start(dataFolder))
-            {
-                var module = Load(run, "Ruhepuls")[0];
-                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
-                Control ui = module.Controller.GetControl();
-                Enter(ui, "_textRuhepuls", "72");
-                run.SaveAndReload(module);
-
-                var stored = run.Stored(module, typeof(Modules.RequiredModules.Ruhepuls.ModuleData))[0];
-                ui = module.Controller.GetControl();
-                return new ModuleResult
-                {
-                    SchemaErrors = run.SchemaErrors.ToArray(),
-                    Stored = Fields(stored, "Ruhepuls", "EingabePuls"),
-                    Shown = Texts(ui, "_textRuhepuls") + ";" + CheckSession.Find<ScaleControl>(ui, "_pictureScale").Value,
-                    Summary = Shown("ruhepuls"),
-                    Printed = Print(module, run.CustomerId),
-                };
-            }
-        }
-
-        /// <summary>
-        /// Body fat: the weight comes from the body data, the body fat is entered in percent, its kg and
-        /// rating follow; saved, shown and printed.
-        /// </summary>
-        public ModuleResult BodyFat(string dataFolder)
-        {
-            using (var run = Start(dataFolder))
-            {
-                var modules = Load(run, "Koerperdaten", "Koerperfett");
-                foreach (var m in modules)
-                    m.Controller.ShowCheckDataForCustomer(run.CustomerId);
-                Enter(modules[0].Controller.GetControl(), "_textSize", "180");
-                Enter(modules[0].Controller.GetControl(), "_textWeight", "80");
-                var module = modules[1];
-                Control ui = module.Controller.GetControl();
-                Enter(ui, "_textFm", "20");
-                run.SaveAndReload(module);
-
-                var stored = run.Stored(module, typeof(Modules.RequiredModules.Koerperfett.ModuleData))[0];
-                ui = module.Controller.GetControl();
-                return new ModuleResult
-                {
-                    SchemaErrors = run.SchemaErrors.ToArray(),
-                    Stored = Fields(stored, "BF", "BF_Kg", "Prozent", "FatValue"),
-                    Shown = Texts(ui, "_textFm") + ";" + ui.Controls.OfType<ScaleControl>().First().Value,
-                    Summary = Shown("koerperfett"),
-                    Printed = Print(module, run.CustomerId),
-                };
-            }
-        }
-
-        /// <summary>
-        /// Basal metabolic rate: worked out from the body data (Harris-Benedict with Broca) and the activity
-        /// level, saved and shown again.
-        /// </summary>
-        public ModuleResult BasalMetabolicRate(string dataFolder)
-        {
-            using (var run = Start(dataFolder))
-            {
-                var modules = Load(run, "Koerperdaten", "Grundumsatz");
-                foreach (var m in modules)
-                    m.Controller.ShowCheckDataForCustomer(run.CustomerId);
-                Enter(modules[0].Controller.GetControl(), "_textSize", "180");
-                Enter(modules[0].Controller.GetControl(), "_textWeight", "81");
-                var module = modules[1];
-                run.SaveAndReload(module);
-
-                var stored = run.Stored(module, typeof(Modules.RequiredModules.Grundumsatz.ModuleData))[0];
-                Control ui = module.Controller.GetControl();
-                return new ModuleResult
-                {
-                    SchemaErrors = run.SchemaErrors.ToArray(),
-                    Stored = Fields(stored, "Grundumsatz", "Gesamtumsatz", "Factor", "FactorValue"),
-                    Shown = Texts(ui, "_tbBasalMetabolicRate", "_textVolume"),
-                    Summary = Shown("grundumsatz", "gesamtumsatz"),
-                };
-            }
-        }
-
-        /// <summary>
-        /// Constitution: a type chosen, saved and shown again; the body view gets it.
-        /// </summary>
-        public ModuleResult Constitution(string dataFolder)
-        {
-            using (var run = Start(dataFolder))
-            {
-                var module = Load(run, "Konstitution")[0];
-                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
-                CheckSession.Find<RadioButton>(module.Controller.GetControl(), "_rbAthletic").Checked = true;
-                run.SaveAndReload(module);
-
-                var stored = run.Stored(module, typeof(Modules.RequiredModules.Konstitution.ModuleData))[0];
-                Control ui = module.Controller.GetControl();
-                return new ModuleResult
-                {
-                    SchemaErrors = run.SchemaErrors.ToArray(),
-                    Stored = Fields(stored, "ConstitutionType"),
-                    Shown = string.Join(";", new[] { "_rbNormal", "_rbAthletic", "_rbAdipositas" }.Select(n => CheckSession.Find<RadioButton>(ui, n).Checked)),
-                };
-            }
-        }
-
-        /// <summary>
-        /// Medication: a medicine of the catalogue typed and taken with the return key, saved and shown again.
-        /// </summary>
-        public ModuleResult Medication(string dataFolder)
-        {
-            using (var run = Start(dataFolder))
-            {
-                var module = Load(run, "Medikamente")[0];
-                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
-                Control ui = module.Controller.GetControl();
-                var box = ui.Controls.Find("_textMedikament", true)[0];
-                box.Text = "Ibuprofen";
-                ui.GetType().GetMethod("timer_restart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ui, new object[] { box, new KeyEventArgs(Keys.Return) });
-                run.SaveAndReload(module);
-
-                var stored = run.Stored(module, typeof(Modules.RequiredModules.Medikamente.ModuleData))[0];
-                ui = module.Controller.GetControl();
-                return new ModuleResult
-                {
-                    SchemaErrors = run.SchemaErrors.ToArray(),
-                    Stored = Fields(stored, "Medikamente", "Betablocker", "Maxpuls"),
-                    Shown = string.Join(";", ((ListBox)ui.Controls.Find("_lvMedikamente", true)[0]).Items.Cast<Modules.RequiredModules.Medikamente.Controls.MedikamentenListItem>().Select(i => i.Medikament)),
-                };
-            }
         }
 
         /// <summary>

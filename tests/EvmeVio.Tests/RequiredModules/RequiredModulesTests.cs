@@ -6,8 +6,10 @@ using Xunit;
 namespace EvmeVio.Tests.RequiredModules
 {
     /// <summary>
-    /// One test per required module job, through the module as the program loads it (behind the licence
-    /// check, on a studio machine in German: numbers show with a decimal comma).
+    /// The required modules' jobs through the modules as the program loads them (behind the licence check, on a
+    /// studio machine in German): values entered in modules that hand them on, a choice offered to the other
+    /// modules, a lookup in the ailment database. The single modules' calculations and ratings are in
+    /// RequiredModulesRulesTests.
     /// </summary>
     public class RequiredModulesTests : IDisposable
     {
@@ -21,90 +23,6 @@ namespace EvmeVio.Tests.RequiredModules
         private static RequiredModulesRun Run()
         {
             return DesktopStart.CreateDomain<RequiredModulesRun>();
-        }
-
-        [Fact]
-        public void BodyDataIsEnteredWithItsBmiSavedShownAndPrinted()
-        {
-            var result = Run().BodyData(_dataFolder);
-
-            Assert.Empty(result.SchemaErrors);
-            // 81 kg / 1.8 m squared.
-            Assert.Equal("Size=180;Weight=81;BMI=25", result.Stored);
-            Assert.Equal("180;81;25", result.Shown);
-            Assert.Equal("180 cm, 81 kg, BMI: 25", result.Summary);
-            Assert.Equal("size=180;weight=81;bmi=25", result.Printed);
-        }
-
-        [Fact]
-        public void BloodPressureIsEnteredRatedSavedShownAndPrinted()
-        {
-            var result = Run().BloodPressure(_dataFolder);
-
-            Assert.Empty(result.SchemaErrors);
-            Assert.Equal("Systole=125;Diastole=80", result.Stored);
-            // Below 130 / 85 the configured rating is 0.
-            Assert.Equal("125;80;0", result.Shown);
-            Assert.Equal("125 / 80 mmHg", result.Summary);
-            Assert.Equal("systole=125;diastole=80", result.Printed);
-        }
-
-        [Fact]
-        public void RestingPulseIsEnteredRatedSavedShownAndPrinted()
-        {
-            var result = Run().RestingPulse(_dataFolder);
-
-            Assert.Empty(result.SchemaErrors);
-            Assert.Equal("Ruhepuls=72;EingabePuls=72", result.Stored);
-            Assert.Equal("72;2", result.Shown);
-            Assert.Equal("72 / min", result.Summary);
-            Assert.StartsWith("ruhepuls=72;eingabepuls=72;", result.Printed);
-        }
-
-        [Fact]
-        public void BodyFatIsEnteredWithItsMassAndRatingSavedShownAndPrinted()
-        {
-            var result = Run().BodyFat(_dataFolder);
-
-            Assert.Empty(result.SchemaErrors);
-            // 20 % of the 80 kg the body data gives; within the norm of a 46 year old man (rating 2).
-            Assert.Equal("BF=20;BF_Kg=16;Prozent=True;FatValue=2", result.Stored);
-            Assert.Equal("20;2", result.Shown);
-            Assert.Equal("20 %", result.Summary);
-            Assert.StartsWith("bf=20;bfKg=16;", result.Printed);
-            Assert.EndsWith("displayMode=normal", result.Printed);
-        }
-
-        [Fact]
-        public void BasalMetabolicRateIsWorkedOutFromTheBodyDataSavedAndShown()
-        {
-            var result = Run().BasalMetabolicRate(_dataFolder);
-
-            Assert.Empty(result.SchemaErrors);
-            // Man, 81 kg, 180 cm, 46 years: 3.4*81 + 15.3*180 - 6.8*46 - 961; normal activity (factor 1.5).
-            Assert.Equal("Grundumsatz=1755,6;Gesamtumsatz=2633,4;Factor=1,5;FactorValue=2", result.Stored);
-            Assert.Equal("1755,6;2633,4", result.Shown);
-            Assert.Equal("1755,6 kcal / Tag;2633,4 kcal / Tag", result.Summary);
-        }
-
-        [Fact]
-        public void ConstitutionIsChosenSavedAndShown()
-        {
-            var result = Run().Constitution(_dataFolder);
-
-            Assert.Empty(result.SchemaErrors);
-            Assert.Equal("ConstitutionType=1", result.Stored);
-            Assert.Equal("False;True;False", result.Shown);
-        }
-
-        [Fact]
-        public void MedicationIsTakenFromTheCatalogueSavedAndShown()
-        {
-            var result = Run().Medication(_dataFolder);
-
-            Assert.Empty(result.SchemaErrors);
-            Assert.Equal("Medikamente=Ibuprofen;Betablocker=;Maxpuls=-1", result.Stored);
-            Assert.Equal("Ibuprofen", result.Shown);
         }
 
         [Fact]

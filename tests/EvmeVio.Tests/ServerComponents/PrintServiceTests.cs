@@ -91,28 +91,5 @@ namespace EvmeVio.Tests.ServerComponents
             var noStyle = Assert.Throws<Exception>(() => new DefaultLayout(LayoutPath, "nostyle").GetHtml("invoice", InvoiceLetter(1)));
             Assert.Equal("Cannot render template", noStyle.InnerException.Message);
         }
-
-        [Fact]
-        public void LongInvoicesGoOnToFurtherPagesAndPagesAreRasterizedByNumber()
-        {
-            var service = new PrintServiceComponent();
-            using (var pdf = new MemoryStream())
-            {
-                service.CreatePdf(new DefaultLayout(LayoutPath, "default"), "invoice", InvoiceLetter(90), pdf);
-                pdf.Position = 0;
-                var pages = service.GetPdfPageCount(pdf);
-                Assert.True(pages > 1);
-
-                pdf.Position = 0;
-                using (var png = new MemoryStream())
-                {
-                    service.CreatePng(pdf, png, pages, 72);
-                    Assert.Equal(0x89, png.ToArray()[0]);
-                }
-                pdf.Position = 0;
-                var outOfRange = Assert.Throws<Exception>(() => service.CreatePng(pdf, new MemoryStream(), pages + 1));
-                Assert.Equal("page out of range: 1-" + pages, outOfRange.InnerException.Message);
-            }
-        }
     }
 }

@@ -124,19 +124,5 @@ namespace EvmeVio.Tests.TrainingDevices
                     values.Length, values[0], EasyTorqueInterface.CalibrationDiff1);
             }
         }
-
-        /// <summary>
-        /// The configuration control of a description file as the settings create it (by its type
-        /// name), given a stored configuration and asked for what it saves.
-        /// </summary>
-        public string ConfigurationRoundTrip(string part, string file, string stored)
-        {
-            var type = Type.GetType(Descriptions.ControlType(Descriptions.Load(part, file)), true);
-            using (var control = (UserConfigurationControl)Activator.CreateInstance(type))
-            {
-                control.SetConfiguration(stored);
-                return control.GetConfiguration();
-            }
-        }
     }
 }

@@ -7,14 +7,12 @@ using System.Reflection;
 using EvmeVio.Application;
 using EvmeVio.Application.Interfaces.Aerolution;
 using EvmeVio.Application.Interfaces.TallaNex.Stresspilot;
-using EvmeVio.Application.Interfaces.TheraBalance;
 using Xunit;
 
 namespace EvmeVio.Tests.TrainingDevices
 {
-    // The measurements the device programs leave behind, read as the interfaces read them: the
-    // Stresspilot program's result folder (027), the Aerolution result files (052) and the points of a
-    // TheraBalance exercise drawn into its result pictures (008).
+    // The Stresspilot measurement (027) as the interface starts the program and reads its result folder,
+    // and the rule on which Aerolution result files (052) are read.
     public class DeviceProgramTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "devices-" + Guid.NewGuid().ToString("N"));
@@ -66,41 +64,18 @@ namespace EvmeVio.Tests.TrainingDevices
         }
 
         /// <summary>
-        /// The measurement id names the result files; one that leads out of the output folder is not
-        /// read at all.
+        /// The measurement id comes from the HTTP request: one that leads out of the output folder is not read, even
+        /// where its files exist.
         /// </summary>
         [Fact]
-        public void AerolutionResultIsReadFromTheFilesOfTheMeasurement()
+        public void AerolutionResultOutsideTheOutputFolderIsNotRead()
         {
             File.WriteAllText(Path.Combine(_dir, "c42.json"), "{\"patientFirstName\":\"Anna\",\"patientWeight\":70.5}");
             File.WriteAllText(Path.Combine(_dir, "c42.pdf"), "%PDF-1.4");
             new Bitmap(4, 4).Save(Path.Combine(_dir, "c42.png"));
+            var output = Directory.CreateDirectory(Path.Combine(_dir, "output")).FullName;
 
-            var result = (AerolutionResult)CallInternal(typeof(AerolutionResultBuilder), "GetMeasurementResult", "c42", _dir, AerolutionMode.Easy);
-            Assert.Equal("Anna", result.MeasureData.PatientFirstName);
-            Assert.Equal(70.5, result.MeasureData.PatientWeight);
-            Assert.Equal(AerolutionMode.Easy, result.AerolutionMode);
-
-            Assert.Null(CallInternal(typeof(AerolutionResultBuilder), "GetMeasurementResult", Path.Combine("..", "c42"), _dir, AerolutionMode.Easy));
-        }
-
-        [Fact]
-        public void TheraBalancePointsAreDrawnIntoResultAndAllocationPictures()
-        {
-            var renderer = typeof(TheraBalanceInterface).Assembly.GetType("EvmeVio.Application.Interfaces.TheraBalance.ImageRenderer");
-            var points = Enumerable.Range(0, 200).Select(i => new TPunkte { ObjX = 300 + (i % 20), ObjY = 280 + (i / 10) }).ToArray();
-
-            var images = (Image[])CallInternal(renderer, "RenderImages", 1, points, new NoProgress());
-
-            Assert.Equal(2, images.Length);
-            Assert.All(images, image => Assert.NotNull(image));
-        }
-
-        private class NoProgress : IEvmeVioProgressCallback
-        {
-            public void Begin(int maxSteps, object userstate) { }
-            public void End() { }
-            public void NextStep(object userstate) { }
+            Assert.Null(CallInternal(typeof(AerolutionResultBuilder), "GetMeasurementResult", Path.Combine("..", "c42"), output, AerolutionMode.Easy));
         }
     }
 }

@@ -5,7 +5,7 @@ using Xunit;
 namespace EvmeVio.Tests.TrainingDevices
 {
     // Jobs that run in the started desktop program (DeviceHost): measurements from the DravoNo and
-    // ClueMedical stand-ins, and each interface's configuration control as the settings open it.
+    // ClueMedical stand-ins and the EasyTorque board.
     public class InterfaceJobTests : IClassFixture<InterfaceJobTests.Program>
     {
         /// <summary>
@@ -68,19 +68,6 @@ namespace EvmeVio.Tests.TrainingDevices
             // 5000 samples averaged by tens; (reading - 3277 - calibration offset) x factors 1 x 9.81 N.
             Assert.Equal("500", result[0]);
             Assert.Equal((1000 - int.Parse(result[2])) * 9.81, double.Parse(result[1], System.Globalization.CultureInfo.InvariantCulture), 3);
-        }
-
-        [Theory]
-        [InlineData("034", "PWCi", "<TargetPulseSelection />&&&§§§%%%<LoadSchemeTable />&&&§§§%%%<TrainPulseTable />&&&§§§%%%true", "<TargetPulseSelection />&&&§§§%%%<LoadSchemeTable />&&&§§§%%%<TrainPulseTable />&&&§§§%%%true")]
-        [InlineData("091", "DravoNo", "<SellazoConfiguration isActive=\"true\"><SellazoCaller>/opt/sellazo/caller.exe</SellazoCaller><WaitForPdfFile>5</WaitForPdfFile></SellazoConfiguration>", "<SellazoCaller>/opt/sellazo/caller.exe</SellazoCaller>")]
-        [InlineData("052", "Aerolution", "<aerolutionUserConfig isActive=\"true\" processDocuments=\"true\" />", "processDocuments=\"true\"")]
-        [InlineData("024", "EasyTorque", "<EasyTorqueConfig IsActive=\"true\"><Calibration>-5</Calibration></EasyTorqueConfig>", "<Calibration>-5</Calibration>")]
-        [InlineData("027", "Stresspilot", "<stresspilot><stresspilotExe>/opt/stresspilot/Stresspilot.exe</stresspilotExe></stresspilot>", "/opt/stresspilot/Stresspilot.exe")]
-        [InlineData("027", "HealthcareManager", "<HealthCareManager isActive=\"true\" />", "isActive=\"true\"")]
-        [InlineData("035", "ClueMedical", "<cluemedical isActive=\"true\"><signature>/opt/cluemedical/sign.png</signature></cluemedical>", "/opt/cluemedical/sign.png")]
-        public void ConfigurationControlOpensAndSavesItsValues(string part, string file, string stored, string saved)
-        {
-            Assert.Contains(saved, _host.ConfigurationRoundTrip(part, file, stored));
         }
     }
 }

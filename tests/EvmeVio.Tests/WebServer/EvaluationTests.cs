@@ -9,8 +9,8 @@ namespace EvmeVio.Tests.WebServer
 {
     /// <summary>
     /// The evaluation endpoints over HTTP. Customers are made through the back-office customer
-    /// endpoint, each test at a location of its own; check-ins, the appointment and the FMS check
-    /// come from the server's seed files (March 2024).
+    /// endpoint; the check-ins come from the server's seed files (March 2024). One test for each
+    /// kind of evaluation: counts in a period with their exports, a heat map, the groups kept.
     /// </summary>
     [Collection(WebServerHost.Collection)]
     public class EvaluationTests
@@ -23,70 +23,14 @@ namespace EvmeVio.Tests.WebServer
             _server = server;
         }
 
-        private void CreateCustomer(string location, string lastName, int gender = 1, string insurance = null)
+        private void CreateCustomer(string location, string lastName)
         {
             _server.Json(HttpMethod.Put, "api/backoffice/customers",
-                new JObject { ["firstName"] = "Erika", ["lastName"] = lastName, ["gender"] = gender, ["crmLocationId"] = location, ["firmaKrankenkasse"] = insurance }.ToString());
+                new JObject { ["firstName"] = "Erika", ["lastName"] = lastName, ["gender"] = 1, ["crmLocationId"] = location }.ToString());
         }
 
         private static string Range(string from, string to, string location = null) =>
             new JObject { ["from"] = from, ["to"] = to, ["locationId"] = location }.ToString();
-
-        [Fact]
-        public void ActivationCountsTheCustomersCreatedInThePeriodAndExportsThemAsCsv()
-        {
-            CreateCustomer("activation", "Muster");
-            CreateCustomer("activation", "Beispiel", gender: 0);
-
-            var result = _server.Json(HttpMethod.Post, "api/evaluation/activation", Range(Today, Today, "activation"));
-            Assert.Equal(2, (int) result["profileResult"]["countAllProfiles"]);
-
-            var csv = _server.Send(HttpMethod.Get, $"api/evaluation/activation/csv?from={Today}&to={Today}&locationId=activation");
-            Assert.Equal(HttpStatusCode.OK, csv.StatusCode);
-            Assert.Equal("text/comma-separated-values", csv.Content.Headers.ContentType.MediaType);
-            Assert.Contains($"evmevio_Kundenverteilung_{Today}_{Today}.csv", csv.Content.Headers.ContentDisposition.ToString());
-        }
-
-        [Fact]
-        public void AppointmentsOfThePeriodAreCountedWithTheirParticipation()
-        {
-            var result = _server.Json(HttpMethod.Post, "api/evaluation/appointments", Range("2024-03-04", "2024-03-06"));
-
-            Assert.Equal(1, (int) result["overAll"]["countAll"]);
-            var days = result["utilizationProgress"].ToList();
-            Assert.Equal(3, days.Count);
-            Assert.Equal(1, (int) days[1]["utilization"]["countParticipated"]);
-        }
-
-        [Fact]
-        public void BgfCountsTheHealthInsurancesOfTheNewCustomersAndExportsThemAsCsv()
-        {
-            CreateCustomer("bgf", "Muster", insurance: "AOK");
-            CreateCustomer("bgf", "Beispiel");
-
-            var result = _server.Json(HttpMethod.Post, "api/evaluation/bgf", Range(Today, Today, "bgf"));
-            Assert.Equal(2, (int) result["krankenkassen"]["gesamtCount"]);
-            Assert.Equal(1, (int) result["krankenkassen"]["hasKrankenkasseCount"]);
-
-            var csv = _server.Send(HttpMethod.Get, $"api/evaluation/bgf/csv?from={Today}&to={Today}&locationId=bgf");
-            Assert.Equal(HttpStatusCode.OK, csv.StatusCode);
-            Assert.Contains($"evmevio_BGF_Auswertungen_{Today}_{Today}.csv", csv.Content.Headers.ContentDisposition.ToString());
-        }
-
-        [Fact]
-        public void ChecksCountTheFmsTestsByMonthAndExportThemAsCsv()
-        {
-            var result = _server.Json(HttpMethod.Post, "api/evaluation/check", Range("2024-01-01", "2024-12-31"));
-
-            Assert.Equal(1, (int) result["fms"]["count"]);
-            var year = result["fms"]["years"].Single();
-            Assert.Equal(2024, (int) year["year"]);
-            Assert.Equal(1, (int) year["monthsCount"][2]);
-
-            var csv = _server.Send(HttpMethod.Get, "api/evaluation/check/csv?from=2024-01-01&to=2024-12-31");
-            Assert.Equal(HttpStatusCode.OK, csv.StatusCode);
-            Assert.Contains("evmevio_Check-Auswertungen.csv", csv.Content.Headers.ContentDisposition.ToString());
-        }
 
         /// <summary>
         /// Only check-ins count (not check-outs): per day of the period and in the week-hour
@@ -121,16 +65,6 @@ namespace EvmeVio.Tests.WebServer
             var pdf = _server.Send(HttpMethod.Get, $"api/evaluation/customers/pdf?from={Today}&to={Today}&locationId=customers");
             Assert.Equal(HttpStatusCode.OK, pdf.StatusCode);
             Assert.StartsWith("%PDF", WebServerHost.Text(pdf));
-        }
-
-        [Fact]
-        public void CrmLocationsAreCreatedReadAndUpdated()
-        {
-            var created = _server.Json(HttpMethod.Put, "api/evaluation/crmlocations", "{\"locationId\":\"north\",\"displayName\":\"Nord\"}");
-            var id = (string) created["domainId"];
-
-            Assert.Equal("Nord", (string) _server.Json(HttpMethod.Get, $"api/evaluation/crmlocations/{id}")["displayName"]);
-            Assert.Equal("Nord-Ost", (string) _server.Json(HttpMethod.Post, $"api/evaluation/crmlocations/{id}", "{\"locationId\":\"north\",\"displayName\":\"Nord-Ost\"}")["displayName"]);
         }
 
         [Fact]

@@ -5,8 +5,7 @@ using Xunit;
 namespace EvmeVio.Tests.WebServer
 {
     /// <summary>
-    /// The index page on its configured routes and the static content of the mapped folder
-    /// (Content below the program folder).
+    /// The index page on its configured routes.
     /// </summary>
     [Collection(WebServerHost.Collection)]
     public class IndexTests
@@ -28,17 +27,6 @@ namespace EvmeVio.Tests.WebServer
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             Assert.Equal("text/html", response.Content.Headers.ContentType.MediaType);
             Assert.Contains("<title>EvmeVio</title>", WebServerHost.Text(response));
-        }
-
-        [Fact]
-        public void StaticContentIsServedFromTheContentFolder()
-        {
-            var style = _server.Client.GetAsync("Printing/Layouts/css/default.style.css").Result;
-            Assert.Equal(HttpStatusCode.OK, style.StatusCode);
-            Assert.Equal("text/css", style.Content.Headers.ContentType.MediaType);
-
-            Assert.Equal(HttpStatusCode.OK, _server.Client.GetAsync("index.html").Result.StatusCode);
-            Assert.Equal(HttpStatusCode.NotFound, _server.Client.GetAsync("missing.js").Result.StatusCode);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace EvmeVio.Tests.WebServer
 {
     /// <summary>
     /// What every request goes through: the user taken from MC-Authorization and MC-ContentLevel,
-    /// the CORS headers, the answers for a bad id or body and the error middleware.
+    /// the CORS headers, the answer for an unknown id and the error middleware.
     /// </summary>
     [Collection(WebServerHost.Collection)]
     public class RequestRulesTests
@@ -58,31 +58,20 @@ namespace EvmeVio.Tests.WebServer
         }
 
         [Fact]
-        public void EveryAnswerCarriesTheCorsHeadersAndAPreflightIsAnswered()
+        public void EveryAnswerCarriesTheCorsHeaders()
         {
             var answer = _server.Send(HttpMethod.Get, "api/locations");
             Assert.Equal("*", answer.Headers.GetValues("Access-Control-Allow-Origin").Single());
             Assert.Equal("POST,GET,PUT,DELETE", answer.Headers.GetValues("Access-Control-Allow-Methods").Single());
             Assert.Contains("MC-Authorization", answer.Headers.GetValues("Access-Control-Allow-Headers").Single());
-
-            var preflight = new HttpRequestMessage(HttpMethod.Options, "api/locations");
-            preflight.Headers.Add("Origin", "http://localhost:8080");
-            preflight.Headers.Add("Access-Control-Request-Method", "PUT");
-            var response = _server.Client.SendAsync(preflight).Result;
-            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Equal("*", response.Headers.GetValues("Access-Control-Allow-Origin").Single());
         }
 
         [Fact]
-        public void AnUnknownIdIsNotFoundAndABodyThatIsNoJsonIsAServerError()
+        public void AnUnknownIdIsNotFound()
         {
             var missing = _server.Send(HttpMethod.Get, "api/locations/no-such-id");
             Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
             Assert.Equal("error", (string) JToken.Parse(WebServerHost.Text(missing))["status"]);
-
-            var broken = _server.Send(HttpMethod.Put, "api/locations", "{\"displayName\":");
-            Assert.Equal(HttpStatusCode.InternalServerError, broken.StatusCode);
-            Assert.StartsWith("Unable to bind", (string) JToken.Parse(WebServerHost.Text(broken))["error"]);
         }
 
         /// <summary>

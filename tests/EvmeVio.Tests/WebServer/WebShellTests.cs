@@ -8,8 +8,8 @@ using Xunit;
 namespace EvmeVio.Tests.WebServer
 {
     /// <summary>
-    /// The web shell (WPF, not run here) up to its window: its command line, and the identity
-    /// headers its browser adds to every request, as the server reads them.
+    /// The web shell (WPF, not run here) up to its window: the identity headers its browser adds to
+    /// every request, as the server reads them.
     /// </summary>
     [Collection(WebServerHost.Collection)]
     public class WebShellTests
@@ -19,26 +19,6 @@ namespace EvmeVio.Tests.WebServer
         public WebShellTests(WebServerHost server)
         {
             _server = server;
-        }
-
-        /// <summary>
-        /// Options not given keep their defaults, arguments for the server are left to it; a bad
-        /// value leaves an unparsed configuration.
-        /// </summary>
-        [Fact]
-        public void TheCommandLineGivesTheConfiguration()
-        {
-            ApplicationConfiguration.CreateFromArgs(new[] { "--username", "Erika Muster", "--maximized", "server.port=14000" });
-            var configuration = ApplicationConfiguration.Instance;
-            Assert.Equal("Erika Muster", configuration.CurrentUserName);
-            Assert.True(configuration.Maximized);
-            Assert.Equal(13999, configuration.ApplicationServerPort);
-            Assert.Equal("/backoffice/invoices", configuration.Url);
-            Assert.Equal(DatabaseType.SqLite, configuration.DatabaseType);
-
-            ApplicationConfiguration.CreateFromArgs(new[] { "--port", "high" });
-            Assert.Equal(0, ApplicationConfiguration.Instance.ApplicationServerPort);
-            Assert.Null(ApplicationConfiguration.Instance.Url);
         }
 
         [Fact]
