@@ -125,7 +125,7 @@ namespace org.apache.fop.apps
                 .Select(block => string.Join(" ", block.DescendantNodes().OfType<XText>().Select(t => t.Value.Trim()).Where(t => t.Length > 0)))
                 .ToList();
 
-            FontResolver.Register();
+            HiQPdf.FontResolver.Register();
             using (var pdf = new PdfSharp.Pdf.PdfDocument())
             {
                 var font = new XFont("Default", 10);
@@ -152,46 +152,6 @@ namespace org.apache.fop.apps
                     _output.write(value);
                 }
             }
-        }
-    }
-
-    /// <summary>
-    /// PDFsharp finds no system fonts outside Windows, so the text is drawn with a TrueType
-    /// file of this machine.
-    /// </summary>
-    internal class FontResolver : IFontResolver
-    {
-        private static readonly object Lock = new object();
-        private static readonly string[] Folders = { Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "/usr/share/fonts", "/usr/local/share/fonts" };
-        private static readonly string[] Preferred = { "DejaVuSans.ttf", "arial.ttf", "Arial.ttf", "LiberationSans-Regular.ttf" };
-
-        internal static void Register()
-        {
-            lock (Lock)
-            {
-                if (GlobalFontSettings.FallbackFontResolver == null)
-                {
-                    GlobalFontSettings.FallbackFontResolver = new FontResolver();
-                }
-            }
-        }
-
-        public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
-        {
-            return new FontResolverInfo("Fop.Default", isBold, isItalic);
-        }
-
-        public byte[] GetFont(string faceName)
-        {
-            var files = Folders.Where(f => !string.IsNullOrEmpty(f) && Directory.Exists(f))
-                .SelectMany(f => Directory.GetFiles(f, "*.ttf", SearchOption.AllDirectories))
-                .ToList();
-            var file = Preferred.Select(p => files.FirstOrDefault(f => Path.GetFileName(f) == p)).FirstOrDefault(f => f != null) ?? files.FirstOrDefault();
-            if (file == null)
-            {
-                throw new InvalidOperationException("No TrueType font found on this machine");
-            }
-            return File.ReadAllBytes(file);
         }
     }
 }

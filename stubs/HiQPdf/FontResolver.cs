@@ -1,5 +1,5 @@
-// Stand-in for the HiQPdf renderer (not served): PDFsharp finds no system fonts outside
-// Windows, so every font family is read from a TrueType file of this machine.
+// Stand-in for the HiQPdf renderer (not served), also linked into the ApacheFop.Net stand-in: PDFsharp
+// finds no system fonts outside Windows, so every font family is read from a TrueType file of this machine.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,6 +1,7 @@
 using System.Xml;
 using System.Xml.Serialization;
 using EvmeVio.Modules.MuscleChecks;
+using EvmeVio.Modules.MuscleChecks.Summary;
 
 namespace EvmeVio.Modules.BackCheck.MeasureModule
 {
@@ -26,7 +27,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
         public MCPrintConfiguration Print = new MCPrintConfiguration();
     }
 
-    public class BackCheckModuleInputConfiguration
+    public class BackCheckModuleInputConfiguration : DeviceResultInputConfiguration
     {
         /// <summary>
         /// The RegionName of the result's area (e.g. "HWS").
@@ -51,18 +52,6 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
         /// </summary>
         [XmlElement("optimalAbRatio")]
         public double OptimalAbRatio = 1.0;
-
-        [XmlElement("layer")]
-        public int Layer;
-
-        [XmlElement("alphaMapFemaleLeft")]
-        public string AlphaMapFemaleLeft = "";
-        [XmlElement("alphaMapFemaleRight")]
-        public string AlphaMapFemaleRight = "";
-        [XmlElement("alphaMapMaleLeft")]
-        public string AlphaMapMaleLeft = "";
-        [XmlElement("alphaMapMaleRight")]
-        public string AlphaMapMaleRight = "";
     }
 
     public class BackCheckTestConfiguration
