@@ -1,24 +1,24 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Xml;
 using EvmeVio.Application;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.DocumentManagement;
 using EvmeVio.Application.Interfaces.DravoNo;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls;
+using EvmeVio.Modules.MuscleChecks.Summary;
 
 namespace EvmeVio.Modules.DravoNo.InterfaceModule
 {
     /// <summary>
-    /// Starts a DravoNo measurement through the DravoNo interface and receives its result as
-    /// IDravoNoMeasureListener: the scores go to the UI, the whole result to the "dravonoresult"
-    /// watcher (which the result modules read) and a PDF report to the document list.
+    /// Starts a DravoNo measurement through the DravoNo interface (the "dravono.createMeasurement"
+    /// service) and receives its result as IDravoNoMeasureListener: the scores go to the UI, the
+    /// whole result to the "dravonoresult" watcher (which the result modules read) and a PDF report
+    /// to the document list.
     /// </summary>
-    public class Module : AbstractStatisticsModule, IDravoNoMeasureListener
+    public class Module : DeviceInterfaceModule, IDravoNoMeasureListener
     {
-        public Module()
+        public Module() : base("dravono.createMeasurement", "dravonoresult")
         {
             _ui = new ModuleUI { Module = this };
             _watcher = new SellazoDataWatcher();
@@ -27,11 +27,6 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
         public override long ActivationCode
         {
             get { return 0x2122; }
-        }
-
-        public override bool Required
-        {
-            get { return false; }
         }
 
         #region IDravoNoMeasureListener
@@ -72,18 +67,8 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
 
         #endregion
 
-        public override void RegisterToWatchers(IModuleBroker broker)
-        {
-        }
-
-        protected override void Configure(XmlNode config)
-        {
-        }
-
-        protected override List<ModuleDependency> CreateDependencies()
-        {
-            return null;
-        }
+        protected override Delegate StartService => new CreateMeasurementHandler(CreateMeasurement);
+        protected override IModuleDataWatcher ResultWatcher => _watcher;
 
         protected override IModuleUI CreateUserInterface()
         {
@@ -91,30 +76,19 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
         }
 
         /// <summary>
-        /// Publishes the start service the UI's button calls and the watcher the result modules
-        /// register to (under this module's id).
+        /// The DravoNo interface, or null when it is not available (a start request is then dropped).
         /// </summary>
-        protected override void RegisterWatchers(IModuleBroker broker)
-        {
-            broker.AddModuleService("dravono.createMeasurement", new CreateMeasurementHandler(CreateMeasurement));
-            broker.AddModuleDataWatcher(ID, "dravonoresult", _watcher);
-        }
+        private static ISellazo SellazoClient => EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("DravoNo")
+            ? (ISellazo)EvmeVioApplication.Instance.Interfaces.GetInterface("DravoNo") : null;
 
         private void CreateMeasurement()
         {
-            // Without the DravoNo interface the request is dropped.
-            if (!EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("DravoNo"))
-            {
-                return;
-            }
-
-            ISellazo sellazoClient = (ISellazo)EvmeVioApplication.Instance.Interfaces.GetInterface("DravoNo");
-            sellazoClient.StartDravoNoMeasurement(this, ModuleBroker.Instance.CurrentCustomer);
+            SellazoClient?.StartDravoNoMeasurement(this, ModuleBroker.Instance.CurrentCustomer);
         }
 
         private void ProcessPdfFile(string pdfFile)
         {
-            ISellazo sellazoClient = (ISellazo)EvmeVioApplication.Instance.Interfaces.GetInterface("DravoNo");
+            var sellazoClient = SellazoClient;
             if (sellazoClient != null && sellazoClient.ProcessDocuments && File.Exists(pdfFile))
             {
                 EvmeVioUI.Instance.CheckUpController.AddDocument(pdfFile, DocumentType.PDF);
