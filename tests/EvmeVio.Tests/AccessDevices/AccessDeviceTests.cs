@@ -45,13 +45,10 @@ namespace EvmeVio.Tests.AccessDevices
         /// </summary>
         private static AccessDeviceRun CreateDomainWithSetting(string key, string value)
         {
-            var program = (string)typeof(DesktopStart).GetField("ProgramConfig", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            var file = Path.Combine(baseDir, "accessdevices.start.config");
-            File.WriteAllText(file, program.Replace("</configuration>",
-                "  <appSettings>\n    <add key=\"" + key + "\" value=\"" + value + "\" />\n  </appSettings>\n</configuration>"));
-            var domain = AppDomain.CreateDomain("access-devices", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = file });
-            return (AccessDeviceRun)domain.CreateInstanceAndUnwrap(typeof(AccessDeviceRun).Assembly.FullName, typeof(AccessDeviceRun).FullName);
+            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accessdevices.start.config");
+            File.WriteAllText(file, File.ReadAllText(DesktopStart.ProgramConfigFile).Replace("<appSettings>",
+                "<appSettings>\n    <add key=\"" + key + "\" value=\"" + value + "\" />"));
+            return DesktopStart.CreateDomain<AccessDeviceRun>(file);
         }
 
         internal static T Field<T>(object control, string name)

@@ -1,5 +1,5 @@
 // Runs the desktop program's start (EvmeVioApplication.Create) in an application domain of its own,
-// so that it reads a program configuration (the sections 060 ships in configuration/) and starts with
+// so that it reads the program configuration 090 ships (its sections in configuration/) and starts with
 // fresh static state; the results come back as plain values.
 using System;
 using System.IO;
@@ -22,18 +22,10 @@ namespace EvmeVio.Tests.DesktopCore
 
     public class DesktopStart : MarshalByRefObject
     {
-        private const string ProgramConfig =
-            "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <configSections>\n" +
-            "    <section name=\"common\" type=\"EvmeVio.Application.Configuration.CommonConfigurationSectionHandler, EvmeVio.Application\" />\n" +
-            "    <section name=\"database\" type=\"EvmeVio.Application.Database.DataLayerConfigurationSectionHandler, EvmeVio.Application\" />\n" +
-            "    <section name=\"modules\" type=\"EvmeVio.Application.Modules.ModuleManagerConfigurationSectionHandler, EvmeVio.Application\" />\n" +
-            "    <section name=\"globalization\" type=\"EvmeVio.Application.Globalization.GlobalizationConfigurationSectionHandler, EvmeVio.Application\" />\n" +
-            "    <section name=\"calendar\" type=\"EvmeVio.Application.Calendar.CalendarConfigurationSectionHandler, EvmeVio.Application\" />\n" +
-            "  </configSections>\n" +
-            "  <common configSource=\"configuration/common.config\" />\n  <database configSource=\"configuration/database.config\" />\n" +
-            "  <modules configSource=\"configuration/modules.config\" />\n  <globalization configSource=\"configuration/globalization.config\" />\n" +
-            "  <calendar configSource=\"configuration/calendar.config\" />\n" +
-            "</configuration>\n";
+        /// <summary>
+        /// The program configuration 090 ships (its App.config beside the program).
+        /// </summary>
+        public static string ProgramConfigFile => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvmeVio.StartUp.exe.config");
 
         /// <summary>
         /// Starts the program with its common user folder in <paramref name="dataFolder"/>.
@@ -44,16 +36,12 @@ namespace EvmeVio.Tests.DesktopCore
         }
 
         /// <summary>
-        /// An application domain reading the program configuration, with a <typeparamref name="T"/>
-        /// made in it.
+        /// An application domain reading the program configuration (or <paramref name="configFile"/>), with a
+        /// <typeparamref name="T"/> made in it.
         /// </summary>
-        public static T CreateDomain<T>() where T : MarshalByRefObject
+        public static T CreateDomain<T>(string configFile = null) where T : MarshalByRefObject
         {
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            string configFile = Path.Combine(baseDir, "desktopcore.start.config");
-            File.WriteAllText(configFile, ProgramConfig);
-
-            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = configFile };
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile ?? ProgramConfigFile };
             var domain = AppDomain.CreateDomain("desktop-start", null, setup);
             return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
         }

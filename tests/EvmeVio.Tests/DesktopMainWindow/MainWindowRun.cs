@@ -79,15 +79,7 @@ namespace EvmeVio.Tests.DesktopMainWindow
 
         public static MainWindowResult Run(string dataFolder)
         {
-            // DesktopStart's program configuration and the workout section the program's own adds (WorkoutManager reads it).
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            DesktopStart.CreateDomain<DesktopStart>();
-            string config = Path.Combine(baseDir, "desktopmainwindow.start.config");
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(baseDir, "desktopcore.start.config"))
-                .Replace("  </configSections>", "    <section name=\"workout\" type=\"EvmeVio.Application.Workout.WorkoutConfigurationSectionHandler, EvmeVio.Application.Workout\" />\n  </configSections>")
-                .Replace("</configuration>", "  <workout configSource=\"configuration/workout.config\" />\n</configuration>"));
-            var domain = AppDomain.CreateDomain("desktop-main-window", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = config });
-            return ((MainWindowRun)domain.CreateInstanceAndUnwrap(typeof(MainWindowRun).Assembly.FullName, typeof(MainWindowRun).FullName)).Open(dataFolder);
+            return DesktopStart.CreateDomain<MainWindowRun>().Open(dataFolder);
         }
 
         private static object New(string typeName, params object[] args)

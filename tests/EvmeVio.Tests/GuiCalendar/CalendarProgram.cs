@@ -30,17 +30,10 @@ namespace EvmeVio.Tests.GuiCalendar
 
         public override object InitializeLifetimeService() { return null; }
 
-        /// <summary>The program in a domain of its own (the program configuration MainWindowRun writes).</summary>
+        /// <summary>The program in a domain of its own.</summary>
         public static CalendarProgram Create()
         {
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            DesktopStart.CreateDomain<DesktopStart>();
-            string config = System.IO.Path.Combine(baseDir, "guicalendar.start.config");
-            System.IO.File.WriteAllText(config, System.IO.File.ReadAllText(System.IO.Path.Combine(baseDir, "desktopcore.start.config"))
-                .Replace("  </configSections>", "    <section name=\"workout\" type=\"EvmeVio.Application.Workout.WorkoutConfigurationSectionHandler, EvmeVio.Application.Workout\" />\n  </configSections>")
-                .Replace("</configuration>", "  <workout configSource=\"configuration/workout.config\" />\n</configuration>"));
-            var domain = AppDomain.CreateDomain("gui-calendar", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = config });
-            return (CalendarProgram)domain.CreateInstanceAndUnwrap(typeof(CalendarProgram).Assembly.FullName, typeof(CalendarProgram).FullName);
+            return DesktopStart.CreateDomain<CalendarProgram>();
         }
 
         /// <summary>Starts the program and opens the calendar; returns the first error, or null.</summary>

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using EvmeVio.Application.Workout;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.Tests.Anamnesis;
+using EvmeVio.Tests.DesktopCore;
 using EvmeVio.Tests.Workout;
 
 namespace EvmeVio.Tests.Installation
@@ -16,11 +17,7 @@ namespace EvmeVio.Tests.Installation
     {
         public static ImportedItems CreateDomain()
         {
-            WorkoutRun.CreateDomain(); // writes workout.start.config
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(baseDir, "workout.start.config") };
-            var domain = AppDomain.CreateDomain("imported-items", null, setup);
-            return (ImportedItems)domain.CreateInstanceAndUnwrap(typeof(ImportedItems).Assembly.FullName, typeof(ImportedItems).FullName);
+            return DesktopStart.CreateDomain<ImportedItems>();
         }
 
         /// <summary>The questionnaire's catalogues as its module lists them, the one shown first.</summary>

@@ -38,9 +38,6 @@ namespace EvmeVio.Tests.Workout
 
     public partial class WorkoutRun : MarshalByRefObject
     {
-        private const string WorkoutSection =
-            "    <section name=\"workout\" type=\"EvmeVio.Application.Workout.WorkoutConfigurationSectionHandler, EvmeVio.Application.Workout\" />\n";
-
         private static readonly List<AppDomain> Domains = new List<AppDomain>();
 
         /// <summary>
@@ -53,20 +50,11 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
-        /// A domain reading DesktopStart's program configuration plus the "workout" section.
+        /// A domain reading the program configuration (with its "workout" section).
         /// </summary>
         public static WorkoutRun CreateDomain()
         {
-            // DesktopStart writes its program configuration while making its domain.
-            DesktopStart.CreateDomain<DesktopStart>();
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            string config = File.ReadAllText(Path.Combine(baseDir, "desktopcore.start.config"))
-                .Replace("  </configSections>\n", WorkoutSection + "  </configSections>\n")
-                .Replace("</configuration>", "  <workout configSource=\"configuration/workout.config\" />\n</configuration>");
-            string configFile = Path.Combine(baseDir, "workout.start.config");
-            File.WriteAllText(configFile, config);
-
-            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = configFile };
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = DesktopStart.ProgramConfigFile };
             var domain = AppDomain.CreateDomain("workout", null, setup);
             Domains.Add(domain);
             return (WorkoutRun)domain.CreateInstanceAndUnwrap(typeof(WorkoutRun).Assembly.FullName, typeof(WorkoutRun).FullName);
