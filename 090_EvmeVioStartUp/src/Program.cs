@@ -73,10 +73,11 @@ namespace EvmeVio.StartUp
             }
             catch (ConfigurationException ex)
             {
-                // The outer exception wraps the one carrying the file name; a missing or
-                // differently typed inner exception leaves the file untouched and returns false.
-                // Mono wraps the XmlException of a damaged file, and carries the file name itself.
-                var configurationException = ex.InnerException is System.Xml.XmlException ? ex : (ConfigurationException)ex.InnerException;
+                // The outer exception wraps the one carrying the file name; a differently typed
+                // inner exception leaves the file untouched and returns false. Mono carries the file
+                // name itself, with the XmlException of a damaged file or no inner exception.
+                var configurationException = ex.InnerException as ConfigurationException ??
+                    (ex.InnerException == null || ex.InnerException is System.Xml.XmlException ? ex : null);
                 if (configurationException == null) { return false; }
 
                 var filename = configurationException.Filename;
