@@ -46,7 +46,7 @@ namespace EvmeVio.Application.Workout.Exercises
 
         public XmlNode ToXmlNode(XmlDocument doc, AttributeTemplate template)
         {
-            using (var stringWriter = new StringWriter())
+            using (var stringWriter = new StringWriter { NewLine = "\r\n" })
             {
                 _xs.Serialize(stringWriter, template);
                 var innerXml = stringWriter.ToString();

@@ -95,6 +95,62 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
+        /// For a customer (the current one, as when the customer's view is open): a template (level, split,
+        /// attribute template) is stored and a plan made from it with three exercises of a user pool (no internal
+        /// pool ships) and saved.
+        /// </summary>
+        private static Workout SavePlan(EvmeVioApplication application)
+        {
+            var factory = WorkoutManager.Instance.Factory;
+            var customer = new Customer { Name = "Muster", GivenName = "Anna", Birthday = new DateTime(1980, 5, 1) };
+            int session = application.Datalayer.OpenSession();
+            try { customer.CreateDbEntry(session); }
+            finally { application.Datalayer.CloseSession(session); }
+            string customerId = customer.Internal.InternalId;
+            // The customer's view is open: the plan is made for the current customer.
+            EvmeVio.Application.Broker.ModuleBroker.Instance.CurrentCustomer = customer;
+            WorkoutManager.Instance.CurrentCustomer = customer;
+
+            var userPool = new ExercisePool { Id = "pool-own", Name = "Eigene", PoolType = ExercisePool.PoolTypes.UserDefined, PoolOwner = "studio", PoolOwnerName = "Studio" };
+            factory.SaveUserPool(userPool);
+            foreach (var name in new[] { "Wandsitzen", "Plank", "Ergometer" })
+                factory.SaveExercise(userPool, new ExerciseInfo { Id = "ex-" + name, Name = name, Number = "1", RecommendedSetId = "kraft" }, null, null, null);
+            factory.RefreshPools();
+
+            // The template a trainer stores from a plan.
+            var source = new Workout();
+            source.Block.AttributeTemplate = "default";
+            source.Trainingslevel.Trainingslevel = 2;
+            source.Trainingsaufteilung.SetValueForSet("kraft", 60);
+            source.Trainingsaufteilung.SetValueForSet("ausdauer", 40);
+            source.SaveAsTemplate("Basis", 2, "kraft");
+            var templateRow = (WorkoutTemplateDB)application.Datalayer.SelectDataObjects(typeof(WorkoutTemplateDB), "Name='Basis'", "Name").Single();
+            var template = WorkoutTemplate.FromXml(templateRow.XML);
+
+            // The plan made from the template, with its parameters and exercises.
+            var plan = new Workout(DateTime.Today, DateTime.Today.AddDays(28)) { StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(28) };
+            plan.Block.Name = "Plan A";
+            plan.Block.AttributeTemplate = template.Blocks[0].AttributeTemplate;
+            plan.Trainingslevel = template.Trainingslevel;
+            plan.Trainingsaufteilung = new TrainingsaufteilungParamSet(template.Trainingsaufteilung);
+            var chosen = factory.GetExercisePools(ExercisePool.PoolTypes.UserDefined).Single().Exercises.OrderBy(e => e.Name).ToArray();
+            int number = 0;
+            foreach (var info in chosen)
+            {
+                // The values a trainer enters in the editor's list, which gives each exercise its value sets.
+                var exercise = new ExerciseData(info, plan.Block.AttributeTemplate) { Data = new[] { new ExerciseDataSet(ExerciseDataType.Saetze) { Content = "3" } } };
+                var content = new WorkoutContentDBObject(exercise)
+                {
+                    BlockId = plan.Block.Id,
+                    BlockNumber = number++
+                };
+                application.Datalayer.InsertDataObject(content);
+            }
+            plan.SaveToDb("", customerId);
+            return plan;
+        }
+
+        /// <summary>
         /// For a customer: a template (level, split, attribute template) is stored; a plan is made
         /// from it with three exercises of a user pool (no internal pool ships), saved, loaded again
         /// and its print data made.
@@ -105,49 +161,8 @@ namespace EvmeVio.Tests.Workout
             try
             {
                 var factory = WorkoutManager.Instance.Factory;
-                var customer = new Customer { Name = "Muster", GivenName = "Anna", Birthday = new DateTime(1980, 5, 1) };
-                int session = application.Datalayer.OpenSession();
-                try { customer.CreateDbEntry(session); }
-                finally { application.Datalayer.CloseSession(session); }
-                string customerId = customer.Internal.InternalId;
-                // The customer's view is open: the plan is made for the current customer.
-                EvmeVio.Application.Broker.ModuleBroker.Instance.CurrentCustomer = customer;
-                WorkoutManager.Instance.CurrentCustomer = customer;
-
-                var userPool = new ExercisePool { Id = "pool-own", Name = "Eigene", PoolType = ExercisePool.PoolTypes.UserDefined, PoolOwner = "studio", PoolOwnerName = "Studio" };
-                factory.SaveUserPool(userPool);
-                foreach (var name in new[] { "Wandsitzen", "Plank", "Ergometer" })
-                    factory.SaveExercise(userPool, new ExerciseInfo { Id = "ex-" + name, Name = name, Number = "1", RecommendedSetId = "kraft" }, null, null, null);
-                factory.RefreshPools();
-
-                // The template a trainer stores from a plan.
-                var source = new Workout();
-                source.Block.AttributeTemplate = "default";
-                source.Trainingslevel.Trainingslevel = 2;
-                source.Trainingsaufteilung.SetValueForSet("kraft", 60);
-                source.Trainingsaufteilung.SetValueForSet("ausdauer", 40);
-                source.SaveAsTemplate("Basis", 2, "kraft");
-                var templateRow = (WorkoutTemplateDB)application.Datalayer.SelectDataObjects(typeof(WorkoutTemplateDB), "Name='Basis'", "Name").Single();
-                var template = WorkoutTemplate.FromXml(templateRow.XML);
-
-                // The plan made from the template, with its parameters and exercises.
-                var plan = new Workout(DateTime.Today, DateTime.Today.AddDays(28));
-                plan.Block.AttributeTemplate = template.Blocks[0].AttributeTemplate;
-                plan.Trainingslevel = template.Trainingslevel;
-                plan.Trainingsaufteilung = new TrainingsaufteilungParamSet(template.Trainingsaufteilung);
-                var chosen = factory.GetExercisePools(ExercisePool.PoolTypes.UserDefined).Single().Exercises.OrderBy(e => e.Name).ToArray();
-                int number = 0;
-                foreach (var info in chosen)
-                {
-                    var content = new WorkoutContentDBObject(new ExerciseData(info, plan.Block.AttributeTemplate))
-                    {
-                        BlockId = plan.Block.Id,
-                        BlockNumber = number++
-                    };
-                    application.Datalayer.InsertDataObject(content);
-                }
-                plan.SaveToDb("", customerId);
-
+                SavePlan(application);
+                string customerId = WorkoutManager.Instance.CurrentCustomer.Internal.InternalId;
                 var loaded = Workout.GetWorkoutsForCustomer(customerId);
                 var stored = loaded.Single();
                 var exercises = WorkoutTools.CreateExerciseDataFromDbObjects(stored.GetWorkoutContent());
@@ -169,6 +184,27 @@ namespace EvmeVio.Tests.Workout
                     PrintImages = images.Where(i => i.Value != null).Select(i => i.Key).ToArray(),
                     SplitXml = splitXml
                 };
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The saved plan printed by the plan action's print (its DoPrint: the plan's rows read back, 003's
+        /// PrintController.Print through the shipped template) and the stored PDF loaded back.
+        /// </summary>
+        public byte[] PrintPlan(string dataFolder)
+        {
+            // The values the user manager takes from the licence (the print reads "Demoversion").
+            var application = Start(dataFolder, app => BehindLicenceCheck.ReadLicenceFile(app, dataFolder));
+            try
+            {
+                var plan = SavePlan(application);
+                var action = FormatterServices.GetUninitializedObject(typeof(EvmeVio.GUI.Workout.Actions.CreateWorkoutActions));
+                string id = (string)action.GetType().GetMethod("DoPrint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(action, new object[] { plan });
+                return application.Printing.LoadPDFData(id);
             }
             finally
             {

@@ -34,6 +34,20 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void PlanIsPrintedWithTheCustomerAndItsExercises()
+        {
+            string text = EvmeVio.Tests.DesktopCore.PdfText.Read(WorkoutRun.CreateDomain().PrintPlan(_dataFolder));
+
+            Assert.Contains("Anna Muster", text);
+            Assert.Contains("Plan A", text);
+            Assert.Contains(DateTime.Today.ToString("dd.MM.yyyy") + " - " + DateTime.Today.AddDays(28).ToString("dd.MM.yyyy"), text);
+            Assert.Contains("1 Ergometer", text);
+            Assert.Contains("1 Plank", text);
+            Assert.Contains("1 Wandsitzen", text);
+            Assert.Contains("Saetze: 3", text);
+        }
+
+        [Fact]
         public void SplitKeepsOneValuePerCategoryAndSavingReplacesTheRows()
         {
             var values = WorkoutRun.CreateDomain().SplitSavedTwice(_dataFolder, out int rows);

@@ -1,8 +1,9 @@
 <?xml version="1.0" encoding="utf-8"?>
-<!-- Training plan print ("exercises", the attribute template's print template): <workout title from to> with its
+<!-- Training plan print ("exercises", the attribute template's print template): the customer (print engine extension), <workout title from to> with its
      <attributeTemplates>, the plan's headlines and texts and its <ExerciseBlock>s of <ExerciseData> (name, number,
      description and the <data><entry type> values). -->
-<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform" xmlns:fo="http://www.w3.org/1999/XSL/Format">
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform" xmlns:fo="http://www.w3.org/1999/XSL/Format"
+                xmlns:customer="evmevio:customer" exclude-result-prefixes="customer">
   <xsl:template match="/">
     <fo:root>
       <fo:layout-master-set>
@@ -12,6 +13,7 @@
       </fo:layout-master-set>
       <fo:page-sequence master-reference="A4">
         <fo:flow flow-name="xsl-region-body">
+          <fo:block font-weight="bold"><xsl:value-of select="customer:GetFullName()"/></fo:block>
           <xsl:if test="workout/@printTitle = 'true'">
             <fo:block font-weight="bold"><xsl:value-of select="workout/@title"/></fo:block>
           </xsl:if>
