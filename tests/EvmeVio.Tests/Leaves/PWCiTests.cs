@@ -13,7 +13,7 @@ namespace EvmeVio.Tests.Leaves
     /// <summary>
     /// Runs PWCi.exe as the interface starts it: "-s" with file switches, in its own process.
     /// PWCi reads its tables beside the exe, so each test copies the exe into a folder of its own
-    /// together with the tables it needs.
+    /// together with the tables 067 ships beside it.
     /// </summary>
     public class PWCiTests : IDisposable
     {
@@ -23,6 +23,10 @@ namespace EvmeVio.Tests.Leaves
         {
             Directory.CreateDirectory(_dir);
             File.Copy(typeof(PWCi.MainUI).Assembly.Location, Path.Combine(_dir, "PWCi.exe"));
+            foreach (var table in new[] { "TargetPulse.xml", "LoadScheme.xml", "PWCEvaluation.xml" })
+            {
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(PWCi.MainUI).Assembly.Location), table), Path.Combine(_dir, table));
+            }
         }
 
         public void Dispose()
@@ -56,16 +60,6 @@ namespace EvmeVio.Tests.Leaves
         [Fact]
         public void ConfigureWritesTheStepTestConfigurationForThePerson()
         {
-            Write("TargetPulse.xml", @"<TargetPulseSelection>
-  <TargetPulseRows minAge=""30"" maxAge=""49"" gender=""0"" NeutralHeartRateMin=""50"" NeutralHeartRateMax=""80""
-    TargetPulseNoTraining=""120"" TargetPulseSomeTraining=""125"" TargetPulseModerateTraining=""130"" TargetPulseGoodTraining=""135"" TargetPulseVeryGoodTraining=""140"" />
-</TargetPulseSelection>");
-            Write("LoadScheme.xml", @"<LoadSchemeTable>
-  <LoadSchemeDefinitions MinAge=""30"" MaxAge=""49"" MaxWeightUntrained=""70"" MaxWeightSomewhatTrained=""80"" MaxWeightModeratelyTrained=""90"" MaxWeightWellTrained=""100"" MaxWeightVeryWellTrained=""110"">
-    <LoadScheme>HollmannVenrath</LoadScheme>
-    <Gender>Male</Gender>
-  </LoadSchemeDefinitions>
-</LoadSchemeTable>");
             Write("prep.xml", @"<PWCiConfiguratorParameterSet>
   <gender>Male</gender><weight>80</weight><age>40</age><trainlevel>MediumTraining</trainlevel><neutralHeartRate>60</neutralHeartRate>
 </PWCiConfiguratorParameterSet>");
@@ -74,7 +68,8 @@ namespace EvmeVio.Tests.Leaves
 
             var config = XDocument.Load(Path.Combine(_dir, "config.xml")).Root;
             Assert.Equal("stufentestConfigData", config.Name.LocalName);
-            Assert.Equal("130", config.Element("pWCTargetPulse").Value);
+            // shipped rows: men 30-49 with a resting pulse of 60-79, moderately trained; Hollmann-Venrath up to 110 kg
+            Assert.Equal("136", config.Element("pWCTargetPulse").Value);
             Assert.Equal("HollmannVenrath", config.Element("loadScheme").Value);
             Assert.Equal("BicycleErgometer", config.Element("equipment").Value);
             Assert.Equal("50", config.Element("loadAtStartup").Value);
@@ -83,9 +78,6 @@ namespace EvmeVio.Tests.Leaves
         [Fact]
         public void EvaluateWritesRatingAndTrainingPulses()
         {
-            Write("PWCEvaluation.xml", @"<TrainPulseTable>
-  <trainPulseRows minAge=""30"" maxAge=""49"" minPWC=""1.5"" maxPWC=""2.5"" evaluation=""2"" faktor=""0.6""><Gender>Male</Gender></trainPulseRows>
-</TrainPulseTable>");
             Write("data.xml", @"<PWCData>
   <gender>Male</gender><powerPerKG>2</powerPerKG><trainlevel>MediumTraining</trainlevel><neutralHeartRate>60</neutralHeartRate><weight>80</weight><age>40</age>
 </PWCData>");
@@ -94,13 +86,14 @@ namespace EvmeVio.Tests.Leaves
 
             var result = XDocument.Load(Path.Combine(_dir, "evaluation.xml")).Root;
             Assert.Equal("PWCEvaluation", result.Name.LocalName);
-            Assert.Equal("2", result.Element("evaluation").Value);
-            // resting 60, age 40, factor 0.6: bicycle 60 + 0.6 * (220 - 40 - 60), fat burner 10 lower
-            Assert.Equal("132", result.Element("trainPulseBicycle").Value);
-            Assert.Equal("122", result.Element("trainPulseFatBurnerBicycle").Value);
-            Assert.Equal("138", result.Element("trainPulseFullBodyMovement").Value);
-            Assert.Equal("126", result.Element("trainPulseRecom").Value);
-            Assert.Equal("123", result.Element("trainPulseUpperbody").Value);
+            // shipped row: men 40-49 from 1.78 to 2.29 W/kg, bad (1), factor 0.55: bicycle 60 + 0.55 * (220 - 40 - 60),
+            // fat burner 10 lower
+            Assert.Equal("1", result.Element("evaluation").Value);
+            Assert.Equal("126", result.Element("trainPulseBicycle").Value);
+            Assert.Equal("116", result.Element("trainPulseFatBurnerBicycle").Value);
+            Assert.Equal("131", result.Element("trainPulseFullBodyMovement").Value);
+            Assert.Equal("120", result.Element("trainPulseRecom").Value);
+            Assert.Equal("117", result.Element("trainPulseUpperbody").Value);
         }
 
         /// <summary>
@@ -146,7 +139,7 @@ namespace EvmeVio.Tests.Leaves
 
             Assert.Equal(-1, result);
             Assert.Contains("MessageBox", shown);
-            Assert.Empty(Directory.GetFiles(_dir, "*.xml"));
+            Assert.Equal(3, Directory.GetFiles(_dir, "*.xml").Length); // the three tables only
         }
     }
 }
