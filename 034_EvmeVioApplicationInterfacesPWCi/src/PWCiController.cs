@@ -242,19 +242,20 @@ namespace EvmeVio.Application.Interfaces.PWCi
         }
 
         /// <summary>
-        /// Order matters: copy the executables, write the user tables, then write the customer
-        /// file.
+        /// Order matters: make the exchange folder, copy the executables into it, write the user
+        /// tables, then write the customer file.
         /// </summary>
         private static void WritePWCiConfigToFile(PWCiConfiguratorParameterSet parametersToSend)
         {
+          var customerFile = EvmeVio.Application.ApplicationHelperTools.ProcessPath( PWCiInterface.Configuration.ExternalPWCCustomerInfoFile );
+
+          CheckPathConsistencyForFileToWrite(ref customerFile);
+
           CopyExecutableFromThirdPartyFolderToConfiguredDestination();
 
           WriteUserConfiguredConfigTableFiles();
 
           StreamWriter sr = null;
-          var customerFile = EvmeVio.Application.ApplicationHelperTools.ProcessPath( PWCiInterface.Configuration.ExternalPWCCustomerInfoFile );
-
-          CheckPathConsistencyForFileToWrite(ref customerFile);
 
           try
           {

@@ -1,17 +1,62 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using EvmeVio.Application.Configuration;
 using EvmeVio.Application.Interfaces.PWCi;
+using EvmeVio.Tests.CheckModules;
+using EvmeVio.Tests.DesktopCore;
 using Xunit;
 
 namespace EvmeVio.Tests.TrainingDevices
 {
-    // The PWCi interface (034) configured from its description file (the exchange folder moved to a
-    // temporary one), with the tables of its user configuration: it writes the preparation and table
-    // files, runs PWCi (067) from thirdparty/ as the controller does and reads back what PWCi wrote.
+    // The PWCi interface (034) in the program's domain behind the licence check, configured from its description file
+    // (the exchange folder is $COMMON_USER_PATH\PWCi, in the data folder): its settings page holds the tables PWCi
+    // ships (as its pages import them) and is switched on; the settings are saved and applied as the configuration
+    // dialog does. The controller then writes the preparation and table files, runs PWCi (067) from thirdparty/ and
+    // reads back what PWCi wrote.
+    public class PWCiSettingsRun : MarshalByRefObject
+    {
+        /// <summary>
+        /// "target pulse;load scheme;evaluation;bicycle pulse;tables written".
+        /// </summary>
+        public string ConfigureAndEvaluate(string dataFolder)
+        {
+            using (var run = new CheckSession(dataFolder))
+            {
+                BehindLicenceCheck.Enter(run.Application);
+                var description = Descriptions.Load("034", "PWCi");
+                var iface = Descriptions.Configure(new PWCiInterface(), description);
+                var settings = (UserConfigurationControl)Activator.CreateInstance(Type.GetType(Descriptions.ControlType(description), true));
+                settings.SetConfiguration(run.Application.Configuration.LoadUserConfiguration(iface.Id, false));
+                var shipped = Path.GetDirectoryName(typeof(PWCi.MainUI).Assembly.Location);
+                settings.SetConfiguration(string.Join(PWCiInterfaceTests.Separator, new[] { "TargetPulse.xml", "LoadScheme.xml", "PWCEvaluation.xml" }
+                    .Select(table => File.ReadAllText(Path.Combine(shipped, table)))) + PWCiInterfaceTests.Separator + "true");
+                var text = settings.GetConfiguration();
+                run.Application.Configuration.SaveUserConfiguration(iface.Id, text, false);
+                iface.Stop();
+                iface.RefreshConfiguration(text);
+                iface.StartUp();
+
+                var configuration = PWCiController.ConfigureAndCallExternalPWCiConfiguration(new PWCiConfiguratorParameterSet
+                {
+                    Gender = Enums.GenderType.Female, Weight = 64, Age = 34, NeutralHeartRate = 58,
+                    Trainlevel = PWCiConfiguratorParameterSet.Trainlevels.MediumTraining
+                });
+                var result = PWCiController.SubmitResultAndCallExternalPWCiEvaluator(new PWCResultToBeEvaluated
+                {
+                    Gender = Enums.GenderType.Female, PowerPerKG = 2.2, NeutralHeartRate = 58, Weight = 64, Age = 34,
+                    Trainlevels = Enums.Trainlevels.MediumTraining
+                });
+                return configuration.PWCTargetPulse + ";" + configuration.LoadScheme + ";" + result.Evaluation + ";" + result.TrainPulseBicycle + ";"
+                    + Directory.GetFiles(Path.Combine(dataFolder, "PWCi"), "*.xml").Select(Path.GetFileName).Where(name => !name.StartsWith("ePWC")).OrderBy(name => name).Aggregate((x, y) => x + "," + y);
+            }
+        }
+    }
+
     public class PWCiInterfaceTests : IDisposable
     {
-        private const string Separator = "&&&§§§%%%";
+        internal const string Separator = "&&&§§§%%%";
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "pwci-iface-" + Guid.NewGuid().ToString("N"));
 
         public void Dispose()
@@ -29,35 +74,20 @@ namespace EvmeVio.Tests.TrainingDevices
         }
 
         [Fact]
-        public void StepTestIsPreparedAndEvaluatedByPWCi()
+        public void SettingsWriteTheShippedTablesAndAStepTestIsPreparedAndEvaluatedByPWCi()
         {
-            // The installation puts PWCi into thirdparty/ and creates the exchange folder.
+            // The installation puts PWCi into thirdparty/.
             var thirdparty = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "thirdparty");
             Directory.CreateDirectory(thirdparty);
             File.Copy(typeof(PWCi.MainUI).Assembly.Location, Path.Combine(thirdparty, "PWCi.exe"), true);
             Directory.CreateDirectory(_dir);
 
-            var iface = Descriptions.Configure(new PWCiInterface(),
-                Descriptions.Load("034", "PWCi", text => text.Replace("$COMMON_USER_PATH\\PWCi", _dir)));
-            const string targetPulse = @"<TargetPulseSelection><TargetPulseRows minAge=""30"" maxAge=""49"" gender=""0"" NeutralHeartRateMin=""50"" NeutralHeartRateMax=""80"" TargetPulseNoTraining=""120"" TargetPulseSomeTraining=""125"" TargetPulseModerateTraining=""130"" TargetPulseGoodTraining=""135"" TargetPulseVeryGoodTraining=""140"" /></TargetPulseSelection>";
-            const string evaluation = @"<TrainPulseTable><trainPulseRows minAge=""30"" maxAge=""49"" minPWC=""1.5"" maxPWC=""2.5"" evaluation=""2"" faktor=""0.6""><Gender>Male</Gender></trainPulseRows></TrainPulseTable>";
-            iface.RefreshConfiguration(targetPulse + Separator + "<LoadSchemeTable />" + Separator + evaluation + Separator + "true");
+            var result = DesktopStart.CreateDomain<PWCiSettingsRun>().ConfigureAndEvaluate(_dir);
 
-            var configuration = PWCiController.ConfigureAndCallExternalPWCiConfiguration(new PWCiConfiguratorParameterSet
-            {
-                Gender = Enums.GenderType.Male, Weight = 80, Age = 40, NeutralHeartRate = 60,
-                Trainlevel = PWCiConfiguratorParameterSet.Trainlevels.MediumTraining
-            });
-            Assert.NotNull(configuration);
-            Assert.Equal(130, configuration.PWCTargetPulse);
-
-            var result = PWCiController.SubmitResultAndCallExternalPWCiEvaluator(new PWCResultToBeEvaluated
-            {
-                Gender = Enums.GenderType.Male, PowerPerKG = 2, NeutralHeartRate = 60, Weight = 80, Age = 40,
-                Trainlevels = Enums.Trainlevels.MediumTraining
-            });
-            Assert.NotNull(result);
-            Assert.Equal(2, result.Evaluation);
+            // shipped rows for a woman of 34 with a resting pulse of 58, moderately trained and 64 kg: target pulse 130
+            // (30-49, 30-59), Hollmann-Venrath (up to 95 kg); 2.2 W/kg rates average (30-39: 2.14-2.61), factor 0.6:
+            // 58 + 0.6 * (220 - 34 - 58)
+            Assert.Equal("130;HollmannVenrath;2;134;LoadScheme.xml,PWCEvaluation.xml,TargetPulse.xml", result);
         }
 
         /// <summary>
