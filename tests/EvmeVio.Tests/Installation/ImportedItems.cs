@@ -32,10 +32,14 @@ namespace EvmeVio.Tests.Installation
             }
         }
 
-        /// <summary>"name number" of the exercise as the workout gives it.</summary>
+        /// <summary>"name number" of the studio's exercise <paramref name="id"/> (stored in its own pool) as the workout gives it.</summary>
         public string Exercise(string dataFolder, string id)
         {
             WorkoutRun.Start(dataFolder);
+            var pool = new ExercisePool { Id = "pool-own", Name = "Eigene", PoolType = ExercisePool.PoolTypes.UserDefined, PoolOwner = "studio", PoolOwnerName = "Studio" };
+            WorkoutManager.Instance.Factory.SaveUserPool(pool);
+            WorkoutManager.Instance.Factory.SaveExercise(pool, new ExerciseInfo { Id = id, Name = "Kniebeuge", Number = "1", RecommendedSetId = "kraft" }, null, null, null);
+            WorkoutManager.Instance.Factory.RefreshPools();
             var exercise = WorkoutManager.Instance.Factory.GetExercises(ExerciseFactory.Sortbyname).Single(e => e.Id == id);
             return exercise.Name + " " + exercise.Number;
         }
