@@ -57,5 +57,10 @@ namespace EvmeVio.Tests.TrainingDevices
                 configuration != null ? (XmlNode)configuration.SelectSingleNode("*") : null);
             return iface;
         }
+
+        public static string ControlType(XmlDocument description)
+        {
+            return description.DocumentElement.SelectSingleNode("userConfigurationManager/configurationControlType").InnerText;
+        }
     }
 }
