@@ -236,13 +236,6 @@ namespace EvmeVio.GUI.Workout.Exercises
                                                                               " delivered no TrainingLevel!");
                 }
 
-                // When creating rather than editing, the end date is worked out again from the
-                // start date.
-                if (!EditMode)
-                {
-                    CurrentWorkout.EndDate = CalculateEndDate(value.StartDate);
-                }
-
                 _tbTitle.Text = value.Block.Name;
 
                 _dateTimePickerStartDate.Value = value.Block.Start;
@@ -256,6 +249,13 @@ namespace EvmeVio.GUI.Workout.Exercises
                 else
                 {
                     _dateTimePickerEndsOn.Value = value.Block.End;
+                }
+
+                // When creating rather than editing, the end date is worked out again from the
+                // start date, once the pickers hold the plan's dates.
+                if (!EditMode)
+                {
+                    _dateTimePickerEndsOn.Value = CurrentWorkout.EndDate = CalculateEndDate(value.StartDate);
                 }
 
                 SetGUIFromRecurrenceRule(CurrentWorkout);

@@ -30,9 +30,11 @@ namespace EvmeVio.Tests.Workout
         {
             var application = Start(dataFolder, app =>
             {
-                // Reminder settings: their defaults without the licence product test of their constructor.
-                typeof(EvmeVio.Application.Reminder.Configuration).GetProperty("Config", Members)
-                    .SetValue(null, FormatterServices.GetUninitializedObject(typeof(EvmeVio.Application.Reminder.ReminderConfig)));
+                // Reminder settings: their defaults without the licence product test of their constructor
+                // (a new plan runs for their six months until the next re-check).
+                var reminderConfig = FormatterServices.GetUninitializedObject(typeof(EvmeVio.Application.Reminder.ReminderConfig));
+                typeof(EvmeVio.Application.Reminder.ReminderConfig).GetField("_monthUntilNextReCheck", Members).SetValue(reminderConfig, 6);
+                typeof(EvmeVio.Application.Reminder.Configuration).GetProperty("Config", Members).SetValue(null, reminderConfig);
                 // The reminder manager Start made gets its item builder.
                 typeof(EvmeVio.Application.Reminder.ReminderManager).GetField("_itemsBuilder", Members).SetValue(app.Reminder,
                     Activator.CreateInstance(typeof(EvmeVio.Application.Reminder.ReminderItemsBuilder), true));
@@ -48,6 +50,8 @@ namespace EvmeVio.Tests.Workout
                 // the planning rights the screens read, from the guest's rights.
                 BehindLicenceCheck.ReadLicenceFile(app, dataFolder);
                 app.PasswordRequired += (sender, query) => query.Text = "studio";
+                // The log-in screen lists the team members first (the list registers their table).
+                app.UserManager.GetTeamMembers();
                 app.UserManager.LoginTeamMember(EvmeVio.Tests.DesktopMainWindow.MainWindowRun.NewGuest(app));
             });
 
@@ -61,7 +65,8 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
-        /// The customer's plan and its schedule: the plan (28 days) stored through the exercise editor; from the
+        /// The customer's plan and its schedule: a new plan starting in seven months, made in the exercise editor (which
+        /// works its end out from the customer's category) and stored; from the
         /// customer's workout calendar a mesocycle's planning view with one week, a strength event on its second
         /// day and a cardio event on its fourth, saved. Returns what is read back as the calendar reads it: the
         /// plan's dates, the periods and the events (days after the start).
@@ -75,11 +80,11 @@ namespace EvmeVio.Tests.Workout
                 var view = (EvmeVio.GUI.Controls.Customer.IWorkoutView)type.Assembly.CreateInstance(type.FullName);
                 view.SetCustomer(customer);
 
-                var start = DateTime.Today;
+                var start = DateTime.Today.AddMonths(7);
                 var plan = new Workout(start, start.AddDays(27)) { StartDate = start, EndDate = start.AddDays(27) };
                 plan.Block.Name = "Plan A";
                 var editor = new ExerciseEditorControl { Customer = customer };
-                editor.Initialize(WorkoutManager.Configuration, plan, true);
+                editor.Initialize(WorkoutManager.Configuration, plan, false);
                 editor.Save(false, true);
 
                 var meso = new WorkoutPeriodData { PeriodId = ApplicationHelperTools.CreateId(), CustomerId = customer.Internal.InternalId, Title = "Meso", PeriodType = 1, StartDate = start, EndDate = start.AddDays(27), Goal = "", Other = "", Color = "", UserStartReminderTitle = "", UserEndReminderTitle = "" };

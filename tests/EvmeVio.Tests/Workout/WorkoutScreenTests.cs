@@ -19,7 +19,7 @@ namespace EvmeVio.Tests.Workout
         {
             var plan = WorkoutRun.CreateDomain().PlanSchedule(_dataFolder);
 
-            Assert.Equal(new[] { "Plan A 0-27", "Woche 1 0-6", "Meso 0-27", "1:Strength", "3:Cardio", "7" }, plan);
+            Assert.Equal(new[] { "Plan A 0-" + (DateTime.Today.AddMonths(13) - DateTime.Today.AddMonths(7)).Days, "Woche 1 0-6", "Meso 0-27", "1:Strength", "3:Cardio", "7" }, plan);
         }
     }
 }
