@@ -33,7 +33,7 @@ namespace EvmeVio.Tests.DesktopCore
         /// </summary>
         public static void ReadLicenceFile(IEvmeVioApplication application, string dataFolder)
         {
-            File.WriteAllText(Path.Combine(dataFolder, "license.xml"), "<lizenz><personalTrainer id=\"1\"><name>Studio</name></personalTrainer></lizenz>");
+            File.WriteAllText(Path.Combine(dataFolder, "license.xml"), "<lizenz><personalTrainer id=\"1001\"><name>Studio</name></personalTrainer></lizenz>");
             var userManager = typeof(EvmeVioApplication).GetField("_userManager", Members).GetValue(application);
             var license = (EvmeVio.Licenses.PersonalTraining.License)userManager.GetType().GetProperty("License", Members).GetValue(userManager);
             license.InitLicense();

@@ -21,14 +21,16 @@ namespace EvmeVio.Tests.GuiControls
     {
         public List<string> Imported = new List<string>();
         public List<string> Dialogs = new List<string>();
+        public List<string> Reminders = new List<string>();
     }
 
     public class CustomerImportExportRun : MarshalByRefObject
     {
         /// <summary>
         /// The user's answers: a file dialog gets <paramref name="file"/> and is confirmed; in the column mapping
-        /// the import id and the e-mail address are ticked besides the required columns and it is confirmed;
-        /// other dialogs (messages) are closed by ScreenStart.
+        /// the import id and the e-mail address are ticked besides the required columns where the file has them, and
+        /// it is confirmed; a question (rows without an import id) is answered yes; other dialogs (messages) are
+        /// closed by ScreenStart.
         /// </summary>
         private static bool Answer(Form dialog, string file)
         {
@@ -42,8 +44,13 @@ namespace EvmeVio.Tests.GuiControls
             if (dialog is EvmeVioDialog && All(dialog).OfType<ucImportMapping>().Any())
             {
                 foreach (var entry in All(dialog).OfType<ucMappingEntry>())
-                    if (entry.Key == "Internal.ImportId" || entry.Key == "Contact.Email") entry.IsActive = true;
+                    if ((entry.Key == "Internal.ImportId" || entry.Key == "Contact.Email") && entry.Selected != "") entry.IsActive = true;
                 ScreenStart.Call(dialog, "_buttonOk_Click", dialog, EventArgs.Empty);
+                return true;
+            }
+            if (dialog.GetType().Name == "DialogQuestion")
+            {
+                ScreenStart.Call(dialog, "ButtonYesClick", dialog, EventArgs.Empty);
                 return true;
             }
             return false;
@@ -78,8 +85,9 @@ namespace EvmeVio.Tests.GuiControls
         }
 
         /// <summary>
-        /// Imports <paramref name="file"/> through the import; returns the customers then found by the names
-        /// given ("given name|birthday|email") and the messages shown.
+        /// Imports <paramref name="file"/> through the import, with the reminder providers the main window registers;
+        /// returns the customers then found by the names given ("given name|birthday|email"), the messages shown and
+        /// the items of the reminder cache then built as the main window builds it at start ("item type|given name").
         /// </summary>
         public ImportExportResult Import(string dataFolder, string file, params string[] givenAndFamilyNames)
         {
@@ -88,12 +96,19 @@ namespace EvmeVio.Tests.GuiControls
             var dialogs = ScreenStart.AnswerDialogs(result.Dialogs, d => Answer(d, file));
             try
             {
+                // A first import on this machine: no column mapping saved by an earlier import (of the test host).
+                application.Configuration.SaveUserConfiguration("CSVImport", "");
+                application.Reminder.RegisterReminderProvider(new EvmeVio.GUI.Controls.Reminder.CheckReminderProvider());
+                application.Reminder.RegisterReminderProvider(new EvmeVio.GUI.Controls.Reminder.CustomerReminderProvider());
                 CustomerImport.Import();
 
                 using (var session = new DatabaseSession())
                     for (int i = 0; i + 1 < givenAndFamilyNames.Length; i += 2)
                         result.Imported.AddRange(Customer.GetCustomerByName(givenAndFamilyNames[i], givenAndFamilyNames[i + 1], session.SessionId)
                             .Select(c => c.GivenName + "|" + c.Birthday.ToString("yyyy-MM-dd") + "|" + c.Contact.Email));
+                application.Reminder.CreateReminderCache(true);
+                ScreenStart.Pump(() => !application.Reminder.CacheBuildingInProgress);
+                result.Reminders.AddRange(application.Reminder.GetCachedReminderItems().Select(r => r.ItemTypeName + "|" + r.Customer.GivenName));
                 return result;
             }
             finally

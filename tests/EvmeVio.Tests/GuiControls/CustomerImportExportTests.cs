@@ -29,5 +29,25 @@ namespace EvmeVio.Tests.GuiControls
             Assert.StartsWith("ID;KundenNr;Name;Vorname", exported[0]);
             Assert.Equal(new[] { "Erika|1970-05-17|erika@example.org", "Max|1985-11-02|" }, result.Imported);
         }
+
+        /// <summary>
+        /// A user's own CSV file (its own columns, no import id, no gender) is imported: a row whose date is no date
+        /// is left out (the import reports it in its warning), and a birthday in three days shows in the reminders.
+        /// </summary>
+        [Fact]
+        public void OwnCsvFileIsImportedAndBirthdayIsReminded()
+        {
+            string file = Path.Combine(_folder, "own.csv");
+            DateTime soon = DateTime.Today.AddDays(3).AddYears(-30), later = DateTime.Today.AddMonths(6).AddYears(-40);
+            Directory.CreateDirectory(_folder);
+            File.WriteAllLines(file, new[] { "Name;Vorname;Geburtstag;Email", "Sommer;Anna;" + soon.ToString("dd.MM.yyyy") + ";anna@example.org",
+                "Winter;Bernd;31.02.1980;", "Herbst;Clara;" + later.ToString("dd.MM.yyyy") + ";" });
+
+            var result = DesktopStart.CreateDomain<CustomerImportExportRun>().Import(Path.Combine(_folder, "data"), file,
+                "Anna", "Sommer", "Bernd", "Winter", "Clara", "Herbst");
+
+            Assert.Equal(new[] { "Anna|" + soon.ToString("yyyy-MM-dd") + "|anna@example.org", "Clara|" + later.ToString("yyyy-MM-dd") + "|" }, result.Imported);
+            Assert.Contains("birthday|Anna", result.Reminders);
+        }
     }
 }

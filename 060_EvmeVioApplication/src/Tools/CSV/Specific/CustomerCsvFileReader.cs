@@ -100,7 +100,7 @@ namespace EvmeVio.Application.Tools.CSV.Specific
             foreach (KeyValuePair<string, int> map in _mapping)
             {
                 string value = "";
-                if (row.Count > map.Value)
+                if (map.Value >= 0 && row.Count > map.Value)
                     value = row[map.Value];
 
                 if(_defaultValues.ContainsKey(map.Key))
@@ -193,6 +193,10 @@ namespace EvmeVio.Application.Tools.CSV.Specific
                         _logger.Error("CSV-Import: Unable to map property " + propertyToSet + " with value " + (targetObject==null?null:targetObject.ToString()) + " or default value "+ ((defaultValue==null)?null:defaultValue.ToString()) + " to customer " + targetCustomer.GivenName + " " + targetCustomer.Name + "!");
                     else
                         _logger.Error("CSV-Import: Unable to map property " + propertyToSet + " with value " + (targetObject == null ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer NULL!");
+                    // A value of the file that cannot be read is an error of its row: ReadCustomers
+                    // reports it and leaves the row out. Only a missing value takes the default.
+                    if (!string.IsNullOrEmpty(value))
+                        throw;
                 }
             }
             else if (fieldToSet != null)
@@ -227,6 +231,10 @@ namespace EvmeVio.Application.Tools.CSV.Specific
                         _logger.Error("CSV-Import: Unable to map field " + fieldToSet + " with value " + ((targetObject == null) ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer " + targetCustomer.GivenName + " " + targetCustomer.Name + "!");
                     else
                         _logger.Error("CSV-Import: Unable to map field " + fieldToSet + " with value " + (targetObject == null ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer NULL!");
+                    // A value of the file that cannot be read is an error of its row: ReadCustomers
+                    // reports it and leaves the row out. Only a missing value takes the default.
+                    if (!string.IsNullOrEmpty(value))
+                        throw;
                 }
             }
             else

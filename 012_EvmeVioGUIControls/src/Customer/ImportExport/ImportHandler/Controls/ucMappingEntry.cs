@@ -24,7 +24,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler.Controls
     /// One row of the import mapping page: a check box for the customer field (Key, shown as
     /// UserField) and the file column chosen for it from Possible. A row that must always be
     /// imported (AlwaysChecked) cannot be unchecked. An active row is valid only with a column
-    /// chosen.
+    /// chosen, except a required one: a file without that column gives its default value.
     /// </summary>
     public class ucMappingEntry : UserControl
     {
@@ -94,7 +94,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler.Controls
 
         public bool IsValid
         {
-            get { return !IsActive || !string.IsNullOrEmpty(Selected); }
+            get { return !IsActive || _alwaysChecked || !string.IsNullOrEmpty(Selected); }
         }
 
         public bool HasSubstitutions
