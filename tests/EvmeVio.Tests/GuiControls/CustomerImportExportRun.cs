@@ -96,8 +96,9 @@ namespace EvmeVio.Tests.GuiControls
             var dialogs = ScreenStart.AnswerDialogs(result.Dialogs, d => Answer(d, file));
             try
             {
-                // A first import on this machine: no column mapping saved by an earlier import (of the test host).
+                // As on a new installation: no column mapping or reminder settings saved by an earlier test of the test host.
                 application.Configuration.SaveUserConfiguration("CSVImport", "");
+                application.Configuration.SaveUserConfiguration("ReminderList", EvmeVio.Application.Reminder.ReminderConfig.GenerateNew<EvmeVio.Application.Reminder.ReminderConfig>().ToXml().ToString());
                 application.Reminder.RegisterReminderProvider(new EvmeVio.GUI.Controls.Reminder.CheckReminderProvider());
                 application.Reminder.RegisterReminderProvider(new EvmeVio.GUI.Controls.Reminder.CustomerReminderProvider());
                 CustomerImport.Import();
