@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using EvmeVio.Application.Modules;
+using EvmeVio.Tests.Workout;
 using Xunit;
 
 namespace EvmeVio.Tests.Installation
@@ -76,6 +77,7 @@ namespace EvmeVio.Tests.Installation
                     Assert.Equal(new[] { "Ernährung 1.x", "Lebensstil", "Ernährung 1.x" },
                         ImportedItems.CreateDomain().Catalogues(Path.Combine(data, "lifestyle"), "ErnaehrungsAnamnese"));
                     Assert.Equal("Kniebeuge tief 17", ImportedItems.CreateDomain().Exercise(Path.Combine(data, "workout"), "ex-squat"));
+                    WorkoutRun.UnloadDomains(); // closes the exercise database before the run puts the shipped files back
                 }
             }
             finally

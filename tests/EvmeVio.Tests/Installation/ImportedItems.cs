@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using EvmeVio.Application.Workout;
 using EvmeVio.Application.Workout.Exercises;
 using EvmeVio.Tests.Anamnesis;
-using EvmeVio.Tests.DesktopCore;
 using EvmeVio.Tests.Workout;
 
 namespace EvmeVio.Tests.Installation
@@ -17,7 +16,7 @@ namespace EvmeVio.Tests.Installation
     {
         public static ImportedItems CreateDomain()
         {
-            return DesktopStart.CreateDomain<ImportedItems>();
+            return WorkoutRun.CreateDomain<ImportedItems>();
         }
 
         /// <summary>The questionnaire's catalogues as its module lists them, the one shown first.</summary>

@@ -52,12 +52,15 @@ namespace EvmeVio.Tests.Workout
         /// <summary>
         /// A domain reading the program configuration (with its "workout" section).
         /// </summary>
-        public static WorkoutRun CreateDomain()
+        public static WorkoutRun CreateDomain() => CreateDomain<WorkoutRun>();
+
+        /// <summary>As <see cref="CreateDomain()"/>, with a <typeparamref name="T"/> made in it (unloaded by <see cref="UnloadDomains"/>).</summary>
+        public static T CreateDomain<T>() where T : MarshalByRefObject
         {
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = DesktopStart.ProgramConfigFile };
             var domain = AppDomain.CreateDomain("workout", null, setup);
             Domains.Add(domain);
-            return (WorkoutRun)domain.CreateInstanceAndUnwrap(typeof(WorkoutRun).Assembly.FullName, typeof(WorkoutRun).FullName);
+            return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
         }
 
         /// <summary>

@@ -20,7 +20,13 @@ namespace EvmeVio.Application.Calendar.Repositories
 
         private static IDataLayer Datalayer
         {
-            get { return EvmeVioApplication.Instance.Datalayer; }
+            get
+            {
+                // Registered before the first delete or insert (the data layer refuses an unregistered type).
+                if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(WeekOverviewCacheItem)))
+                    EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(WeekOverviewCacheItem));
+                return EvmeVioApplication.Instance.Datalayer;
+            }
         }
 
         #endregion
