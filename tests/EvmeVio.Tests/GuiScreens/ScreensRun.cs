@@ -14,6 +14,7 @@ using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.DocumentManagement;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls;
+using EvmeVio.GUI.Controls.BodyView;
 using EvmeVio.GUI.Controls.Actions;
 using EvmeVio.GUI.Controls.Check;
 using EvmeVio.GUI.Controls.Cockpit;
@@ -88,6 +89,11 @@ namespace EvmeVio.Tests.GuiScreens
             var config = (ModuleManagerConfiguration)configuration.GetType().GetProperty("ModuleConfig", Members).GetValue(configuration);
             config.FactoryConfiguration.Filter = "MedicalGCKnie.module.xml";
             config.StructureConfiguration.DisplayStructure = new[] { new DisplayStructureConfigutation { Id = "default", DisplayStructure = structure } };
+            // The studio's print structure: the module's own part and the body view its findings reach the print through.
+            string print = Path.Combine(dataFolder, "check.printstructure.xml");
+            File.WriteAllText(print, "<printStructure><module id=\"MedicalGCKnie\" /><custom id=\"BodyView\"><type>" + typeof(BodyViewPrintDefinition).AssemblyQualifiedName +
+                "</type><config><services><service id=\"MedicalGCKnie.bodyview\" /></services></config></custom></printStructure>");
+            config.StructureConfiguration.PrintStructure = new[] { new PrintStructureConfiguration { Id = "default", PrintStructure = print } };
             var managerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Modules.ModuleManager", true);
             typeof(EvmeVioApplication).GetField("_moduleManager", Members).SetValue(application,
                 Activator.CreateInstance(managerType, Members, null, new object[] { application, config, new DesktopStart.SilentInitCallback() }, null));

@@ -1,6 +1,6 @@
 <?xml version="1.0" encoding="utf-8"?>
 <!-- Check print (and the anamnesis print): <print><modules><module id><datatype><data>... as the module manager
-     writes them. Customer and check come from the print engine's extensions; each module's data is listed as lines
+     writes them, and the parts of a print structure (as BodyView). Customer and check come from the print engine's extensions; each module's data is listed as lines
      of element names with their attributes and text. The module layouts are included at the placeholder below. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform" xmlns:fo="http://www.w3.org/1999/XSL/Format"
                 xmlns:customer="evmevio:customer" xmlns:check="evmevio:check" exclude-result-prefixes="customer check">
@@ -24,7 +24,7 @@
 
   <xsl:template match="modules/*" priority="-1">
     <fo:block font-weight="bold" space-before="5mm"><xsl:value-of select="local-name()"/></fo:block>
-    <xsl:apply-templates select="datatype/data/*" mode="data"/>
+    <xsl:apply-templates select="datatype/data/* | *[not(self::datatype)]" mode="data"/>
   </xsl:template>
 
   <xsl:template match="*" mode="data">
