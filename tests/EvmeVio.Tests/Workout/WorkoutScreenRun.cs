@@ -40,7 +40,10 @@ namespace EvmeVio.Tests.Workout
                     Activator.CreateInstance(typeof(EvmeVio.Application.Reminder.ReminderItemsBuilder), true));
                 typeof(EvmeVioApplication).GetField("_crmManager", Members).SetValue(app, new EvmeVio.Application.CustomerRelationManagement.CRMManager());
                 var ui = FormatterServices.GetUninitializedObject(typeof(EvmeVioUI));
-                typeof(EvmeVioUI).GetField("_appControl", Members).SetValue(ui, FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl)));
+                var appControl = FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl));
+                // A plain user control (its own constructor not run): the warnings the screens show are owned by it.
+                typeof(UserControl).GetConstructor(Type.EmptyTypes).Invoke(appControl, null);
+                typeof(EvmeVioUI).GetField("_appControl", Members).SetValue(ui, appControl);
                 typeof(EvmeVioUI).GetProperty("Instance", Members).SetValue(null, ui);
                 // What the start makes after the licence check: the calendar manager (no team member
                 // logged in, so a calendar without work shifts).
@@ -107,6 +110,120 @@ namespace EvmeVio.Tests.Workout
                     .Concat(controller.GetPeriodDataForCustomer(customer).Select(p => p.Title + " " + (p.StartDate - start).Days + "-" + (p.EndDate - start).Days))
                     .Concat(controller.GetEventDataForCustomer(customer).OrderBy(e => e.Date).Select(e => (e.Date - start).Days + ":" + e.EventType))
                     .Concat(new[] { days.Length.ToString() }).ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The user pools' settings page (the exercise factory's user pool configuration control) and its "New":
+        /// in the pool editor the user names the pool, adds an exercise, loads its image through the file dialog,
+        /// picks its category in the category dialog, empties its name and clicks OK (the warning is noted and
+        /// closed), then types a name and clicks OK. Returns the warnings seen, the user pools stored before the
+        /// right name, and the pools with their exercises the factory lists at the end.
+        /// </summary>
+        public string[] PoolEditorAddsExercise(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out _);
+            try
+            {
+                string imageFile = System.IO.Path.Combine(dataFolder, "wandsitzen.png");
+                using (var bitmap = new Bitmap(60, 40)) bitmap.Save(imageFile, System.Drawing.Imaging.ImageFormat.Png);
+                var factory = WorkoutManager.Instance.Factory;
+                var handler = (EvmeVio.Application.Configuration.IUserConfigurable)factory.GetType().GetProperty("UserConfiguration", Members).GetValue(factory);
+                var poolsView = handler.CreateControl();
+                var result = new List<string>();
+                var steps = new Queue<Func<Form, bool>>();
+                EvmeVio.GUI.Workout.Configuration.UserPool.EditUserPoolView editor = null;
+                Func<string, Control> field = name => EvmeVio.Tests.GuiControls.ScreenStart.Field<Control>(editor, name);
+                // A click as the user's: posted, so that a dialog it opens runs its own loop.
+                Action<Control> click = control => control.BeginInvoke(new Action(() => EvmeVio.Tests.GuiControls.ScreenStart.Call(control, "OnClick", EventArgs.Empty)));
+                // Each step acts when the window on top is the one it waits for.
+                Func<Form, bool> atEditor = top => editor != null && top == editor.ParentForm;
+                steps.Enqueue(top =>
+                {
+                    editor = Descendants(top).OfType<EvmeVio.GUI.Workout.Configuration.UserPool.EditUserPoolView>().SingleOrDefault();
+                    if (editor == null) return false;
+                    field("_tbPoolName").Text = "Eigene Übungen";
+                    click(field("_actionBar").Controls[0]);
+                    return true;
+                });
+                steps.Enqueue(top =>
+                {
+                    if (!atEditor(top) || ((ListBox)field("_listBoxExercises")).SelectedIndex < 0) return false;
+                    field("_textboxExerciseName").Text = "Wandsitzen";
+                    click(field("_buttonLoadExerciseImage"));
+                    return true;
+                });
+                // The file dialog: the file's name is typed and "Open" clicked.
+                steps.Enqueue(top =>
+                {
+                    var fileDialog = EvmeVio.Tests.GuiControls.ScreenStart.Field<OpenFileDialog>(editor, "_openImageDlg");
+                    if (atEditor(top)) return false;
+                    EvmeVio.Tests.GuiControls.ScreenStart.Field<ComboBox>(fileDialog, "fileNameComboBox").Text = imageFile;
+                    EvmeVio.Tests.GuiControls.ScreenStart.Field<Button>(fileDialog, "openSaveButton").PerformClick();
+                    return true;
+                });
+                steps.Enqueue(top =>
+                {
+                    if (!atEditor(top)) return false;
+                    click(field("_buttonSelectCategory"));
+                    return true;
+                });
+                // The category dialog: a group of the strength set chosen (the shipped set trees hold none) and confirmed.
+                steps.Enqueue(top =>
+                {
+                    var selection = Descendants(top).OfType<EvmeVio.GUI.Workout.Configuration.CategorySelection>().SingleOrDefault();
+                    if (selection == null) return false;
+                    typeof(EvmeVio.GUI.Workout.Configuration.CategorySelection).GetField("_selectedGroup", Members).SetValue(selection, 7);
+                    typeof(EvmeVio.GUI.Workout.Configuration.CategorySelection).GetField("_selectedType", Members).SetValue(selection, "kraft");
+                    typeof(EvmeVio.GUI.Workout.Configuration.CategorySelection).GetField("_selectedName", Members).SetValue(selection, "Beine");
+                    top.DialogResult = DialogResult.OK;
+                    return true;
+                });
+                steps.Enqueue(top =>
+                {
+                    if (!atEditor(top)) return false;
+                    field("_textboxExerciseName").Text = "";
+                    click(field("_buttonOk"));
+                    return true;
+                });
+                // The warning: its texts noted, closed; what is stored now.
+                steps.Enqueue(top =>
+                {
+                    if (atEditor(top)) return false;
+                    result.Add(top.GetType().Name + ": " + string.Join(" ", Descendants(top).Select(c => c.Text).Where(t => !string.IsNullOrWhiteSpace(t))));
+                    top.Close();
+                    result.Add("stored: " + factory.GetExercisePools(EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined).Length);
+                    return true;
+                });
+                steps.Enqueue(top =>
+                {
+                    if (!atEditor(top)) return false;
+                    field("_textboxExerciseName").Text = "Wandsitzen";
+                    click(field("_buttonOk"));
+                    return true;
+                });
+                var deadline = DateTime.Now.AddSeconds(60);
+                var timer = new Timer { Interval = 300 };
+                timer.Tick += (o, a) =>
+                {
+                    var top = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                    if (DateTime.Now > deadline && top != null)
+                        top.Close();
+                    else if (top != null && steps.Count > 0 && steps.Peek()(top))
+                        steps.Dequeue();
+                };
+                timer.Start();
+                // The settings page's "New".
+                EvmeVio.Tests.GuiControls.ScreenStart.Call(EvmeVio.Tests.GuiControls.ScreenStart.Field<Control>(poolsView, "_actionBar").Controls[0], "OnClick", EventArgs.Empty);
+                timer.Stop();
+                result.Add("steps left: " + steps.Count);
+                result.AddRange(factory.GetExercisePools(EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined)
+                    .Select(p => p.Name + ": " + string.Join(", ", p.Exercises.Select(e => e.Name + " " + e.Groups[0].Category + "/" + e.Groups[0].Group))));
+                return result.ToArray();
             }
             finally
             {
