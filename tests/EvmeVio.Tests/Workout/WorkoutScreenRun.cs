@@ -42,7 +42,14 @@ namespace EvmeVio.Tests.Workout
                 var ui = FormatterServices.GetUninitializedObject(typeof(EvmeVioUI));
                 var appControl = FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl));
                 // A plain user control (its own constructor not run): the warnings the screens show are owned by it.
+                // It is created before any screen opens, as the main window's is; its load, laying out the
+                // navigation it lacks, fails then and its fault is dropped (left unhandled, Mono ends the next
+                // dialog's loop with it; made by the first warning, it ended that warning's loop).
                 typeof(UserControl).GetConstructor(Type.EmptyTypes).Invoke(appControl, null);
+                System.Threading.ThreadExceptionEventHandler standInLoad = (s, e) => { };
+                System.Windows.Forms.Application.ThreadException += standInLoad;
+                ((Control)appControl).CreateControl();
+                System.Windows.Forms.Application.ThreadException -= standInLoad;
                 typeof(EvmeVioUI).GetField("_appControl", Members).SetValue(ui, appControl);
                 typeof(EvmeVioUI).GetProperty("Instance", Members).SetValue(null, ui);
                 // What the start makes after the licence check: the calendar manager (no team member
@@ -142,6 +149,14 @@ namespace EvmeVio.Tests.Workout
                 Action<Control> click = control => control.BeginInvoke(new Action(() => EvmeVio.Tests.GuiControls.ScreenStart.Call(control, "OnClick", EventArgs.Empty)));
                 // Each step acts when the window on top is the one it waits for.
                 Func<Form, bool> atEditor = top => editor != null && top == editor.ParentForm;
+                // The exercise's name typed and the editor's OK clicked.
+                Func<string, Func<Form, bool>> okWithName = name => top =>
+                {
+                    if (!atEditor(top)) return false;
+                    field("_textboxExerciseName").Text = name;
+                    click(field("_buttonOk"));
+                    return true;
+                };
                 steps.Enqueue(top =>
                 {
                     editor = Descendants(top).OfType<EvmeVio.GUI.Workout.Configuration.UserPool.EditUserPoolView>().SingleOrDefault();
@@ -172,24 +187,17 @@ namespace EvmeVio.Tests.Workout
                     click(field("_buttonSelectCategory"));
                     return true;
                 });
-                // The category dialog: a group of the strength set chosen (the shipped set trees hold none) and confirmed.
+                // The category dialog: the strength set's group double-clicked.
                 steps.Enqueue(top =>
                 {
-                    var selection = Descendants(top).OfType<EvmeVio.GUI.Workout.Configuration.CategorySelection>().SingleOrDefault();
-                    if (selection == null) return false;
-                    typeof(EvmeVio.GUI.Workout.Configuration.CategorySelection).GetField("_selectedGroup", Members).SetValue(selection, 7);
-                    typeof(EvmeVio.GUI.Workout.Configuration.CategorySelection).GetField("_selectedType", Members).SetValue(selection, "kraft");
-                    typeof(EvmeVio.GUI.Workout.Configuration.CategorySelection).GetField("_selectedName", Members).SetValue(selection, "Beine");
-                    top.DialogResult = DialogResult.OK;
+                    var tree = Descendants(top).OfType<EvmeVio.GUI.Controls.Common.TreeView.TreeViewControl>().SingleOrDefault();
+                    var set = tree?.RootNode.Children.OfType<EvmeVio.GUI.Workout.Configuration.TreeNodes.CategoryGroupNode>().FirstOrDefault(n => n.Id == "kraft");
+                    if (set == null || set.Children.Length == 0) return false;
+                    var rect = set.Children[0].Children[0].BoundingRect;
+                    EvmeVio.Tests.GuiControls.ScreenStart.Call(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, rect.X + 5, rect.Y + 5 + tree.AutoScrollPosition.Y, 0));
                     return true;
                 });
-                steps.Enqueue(top =>
-                {
-                    if (!atEditor(top)) return false;
-                    field("_textboxExerciseName").Text = "";
-                    click(field("_buttonOk"));
-                    return true;
-                });
+                steps.Enqueue(okWithName(""));
                 // The warning: its texts noted, closed; what is stored now.
                 steps.Enqueue(top =>
                 {
@@ -199,13 +207,7 @@ namespace EvmeVio.Tests.Workout
                     result.Add("stored: " + factory.GetExercisePools(EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined).Length);
                     return true;
                 });
-                steps.Enqueue(top =>
-                {
-                    if (!atEditor(top)) return false;
-                    field("_textboxExerciseName").Text = "Wandsitzen";
-                    click(field("_buttonOk"));
-                    return true;
-                });
+                steps.Enqueue(okWithName("Wandsitzen"));
                 var deadline = DateTime.Now.AddSeconds(60);
                 var timer = new Timer { Interval = 300 };
                 timer.Tick += (o, a) =>

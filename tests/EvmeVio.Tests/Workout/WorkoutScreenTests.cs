@@ -23,13 +23,14 @@ namespace EvmeVio.Tests.Workout
             Assert.Equal(new[] { "Plan A 0-" + (DateTime.Today.AddMonths(13) - DateTime.Today.AddMonths(7)).Days, "Woche 1 0-6", "Meso 0-27", "1:Strength", "3:Cardio", "7" }, plan);
         }
 
-        [Fact(Skip = "Unfinished: after the empty name's OK the warning (DialogWarning shown with the main window's control as owner) is not seen and the run does not end")]
+        [Fact]
         public void PoolEditorAddsAnExerciseAndRefusesAnEmptyName()
         {
             var seen = WorkoutRun.CreateDomain().PoolEditorAddsExercise(_dataFolder);
 
-            Assert.Equal(new[] { "stored: 0", "steps left: 0", "Eigene Übungen: Wandsitzen kraft/7" }, seen.Skip(1));
-            Assert.StartsWith("DialogWarning: ", seen[0]);
+            Assert.Equal(new[] { "stored: 0", "steps left: 0", "Eigene Übungen: Wandsitzen kraft/1" }, seen.Skip(1));
+            // Only the name is missing.
+            Assert.Matches(@"^DialogWarning: [^-]*FillFieldsMessage\s+-  Name\s[^-]*$", seen[0]);
         }
     }
 }
