@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace EvmeVio.Tests.Workout
@@ -20,6 +21,16 @@ namespace EvmeVio.Tests.Workout
             var plan = WorkoutRun.CreateDomain().PlanSchedule(_dataFolder);
 
             Assert.Equal(new[] { "Plan A 0-" + (DateTime.Today.AddMonths(13) - DateTime.Today.AddMonths(7)).Days, "Woche 1 0-6", "Meso 0-27", "1:Strength", "3:Cardio", "7" }, plan);
+        }
+
+        [Fact]
+        public void PoolEditorAddsAnExerciseAndRefusesAnEmptyName()
+        {
+            var seen = WorkoutRun.CreateDomain().PoolEditorAddsExercise(_dataFolder);
+
+            Assert.Equal(new[] { "stored: 0", "steps left: 0", "Eigene Übungen: Wandsitzen kraft/1" }, seen.Skip(1));
+            // Only the name is missing.
+            Assert.Matches(@"^DialogWarning: [^-]*FillFieldsMessage\s+-  Name\s[^-]*$", seen[0]);
         }
     }
 }
