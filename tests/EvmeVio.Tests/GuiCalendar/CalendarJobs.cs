@@ -298,22 +298,6 @@ namespace EvmeVio.Tests.GuiCalendar
         }
 
         /// <summary>
-        /// The week view scrolled (as the user scrolls it) to <paramref name="time"/> of its day, then a screenshot.
-        /// </summary>
-        public void ScreenshotWeek(DateTime time, string file)
-        {
-            OnWindow(() =>
-            {
-                var week = ShowWeek();
-                Panel.ScrollToTime(time.AddHours(-1));
-                var day = week.Days.First(d => d.Date == time.Date);
-                Field<ScrollableControl>(Panel, "_panelCalendars").AutoScrollPosition = new Point(Math.Max(0, day.Bounds.Right + week.Left - Panel.Width + 40), 0);
-                return 0;
-            });
-            Screenshot(file);
-        }
-
-        /// <summary>
         /// Day and week views: the user switches with the view buttons (Tag / Woche); what each panel shows of the day.
         /// </summary>
         public ViewsResult SwitchViews()

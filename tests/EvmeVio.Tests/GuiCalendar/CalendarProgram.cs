@@ -151,22 +151,5 @@ namespace EvmeVio.Tests.GuiCalendar
 
         /// <summary>The first error of the window's thread, if any.</summary>
         public string Error => _error;
-
-        /// <summary>Screenshot of the main window (as on the screen) into <paramref name="file"/>.</summary>
-        public void Screenshot(string file)
-        {
-            OnWindow(() =>
-            {
-                Pump(500);
-                using (var bitmap = new System.Drawing.Bitmap(_form.Width, _form.Height))
-                {
-                    using (var g = System.Drawing.Graphics.FromImage(bitmap))
-                        g.CopyFromScreen(_form.Location, System.Drawing.Point.Empty, _form.Size);
-                    bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
-                }
-                return 0;
-            });
-        }
-
     }
 }

@@ -68,7 +68,6 @@ namespace EvmeVio.Tests.GuiCalendar
             var moved = _program.MoveInWeek("Probetraining", today.AddHours(14));
             var appointment = Assert.Single(moved, a => a.Title == "Probetraining");
             Assert.Equal(today.AddHours(14), appointment.Start);
-            _program.ScreenshotWeek(today.AddHours(14), Path.Combine(Path.GetTempPath(), "guicalendar-week.png"));
         }
 
         /// <summary>A customer taken into today's back course from its popup's customer search: stored and listed as its participant.</summary>

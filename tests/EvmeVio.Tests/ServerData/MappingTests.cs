@@ -25,24 +25,6 @@ namespace EvmeVio.Tests.ServerData
         }
 
         [Fact]
-        public void DtoAndEntityGiveBackTheValuesGivenBothWays()
-        {
-            var dto = new Invoice
-            {
-                DomainId = "3f0c1e9a-0000-4000-8000-000000000001", InvoiceNo = "R-2024-7", Amount = 119.5,
-                InvoiceDate = new DateTime(2024, 3, 1), RecipientName = "Max Muster", InternalETag = "token-9"
-            };
-
-            var entity = _mapper.Map<MCInvoice>(dto);
-            var back = _mapper.Map<Invoice>(entity);
-
-            Assert.Equal(new object[] { dto.DomainId, "R-2024-7", 119.5, new DateTime(2024, 3, 1), "Max Muster", "token-9" },
-                new object[] { entity.DomainId, entity.InvoiceNo, entity.Amount, entity.InvoiceDate, entity.RecipientName, entity.InternalETag });
-            Assert.Equal(new object[] { dto.DomainId, "R-2024-7", 119.5, "Max Muster", "token-9" },
-                new object[] { back.DomainId, back.InvoiceNo, back.Amount, back.RecipientName, back.InternalETag });
-        }
-
-        [Fact]
         public void EveryDtoMapsToItsEntityAndBack()
         {
             var dtoTypes = typeof(Invoice).Assembly.GetTypes().Where(t => typeof(MCDto).IsAssignableFrom(t) && !t.IsAbstract);
