@@ -93,7 +93,7 @@ namespace EvmeVio.StartUp
 
         // The WPF splash is only named in these methods, so Main still runs where WPF cannot load.
         private static IInitCallback NewSplashScreenWpf(string[] args) => new SplashScreenWpf(args) { MainForm = _form };
-        private static void CloseSplashScreenWpf(object splashScreen) => ((SplashScreenWpf)splashScreen).Close();
+        private static void CloseSplashScreenWpf(object splashScreen) => Dispatcher.Invoke(((SplashScreenWpf)splashScreen).Close);
         private static void ShowSplashScreenWpf(object splashScreen) => ((SplashScreenWpf)splashScreen).ShowDialog();
 
         [STAThread]
@@ -272,7 +272,7 @@ namespace EvmeVio.StartUp
                 {
                     Thread.Sleep(1000);
                     if (splashScreen is SplashScreen) SplashScreen.CloseForm();
-                    else Dispatcher.Invoke(() => CloseSplashScreenWpf(splashScreen));
+                    else CloseSplashScreenWpf(splashScreen);
                 });
 #pragma warning restore 4014
 

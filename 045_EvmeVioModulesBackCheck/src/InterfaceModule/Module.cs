@@ -21,8 +21,6 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
 
     using EvmeVio.Localization;
 
-    using EvmeVio.Modules.MuscleChecks.Summary;
-
     using EvmeVio.Modules.RequiredModules.Koerperdaten;
 
 
@@ -30,9 +28,9 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
     /// Starts a back measurement through the DravoNo interface and receives its result as
     /// IBackCheckListener, updating the UI, the data watcher and the document list.
     /// </summary>
-    public class Module : DeviceInterfaceModule, IBackCheckListener
+    public class Module : AbstractStatisticsModule, IBackCheckListener
     {
-        public Module() : base("backcheck.createMeasurement", "backcheckresult")
+        public Module()
         {
             _ui = new ModuleUI { Module =this};
             _watcher = new SellazoDataWatcher();
@@ -41,6 +39,14 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
         public override long ActivationCode
         {
             get => 8482;
+        }
+
+        public override bool Required
+        {
+            get
+            {
+                return false;
+            }
         }
 
         #region IBackCheckListener
@@ -81,17 +87,34 @@ namespace EvmeVio.Modules.BackCheck.InterfaceModule
 
         #endregion
 
+        public override void RegisterToWatchers(IModuleBroker broker)
+        {
+        }
+
+        protected override void Configure(XmlNode config)
+        {
+        }
+
+        protected override System.Collections.Generic.List<ModuleDependency> CreateDependencies()
+        {
+            return null;
+        }
+
         protected override IModuleUI CreateUserInterface()
         {
             return _ui;
         }
 
         /// <summary>
-        /// The start service and the watcher, published under "backcheck.createMeasurement" and
-        /// "backcheckresult"; other modules rely on these exact names.
+        /// Publishes the start service and the watcher under "backcheckresult"; other modules rely
+        /// on these exact names.
         /// </summary>
-        protected override Delegate StartService => new CreateMeasurementHandler(CreateMeasurement);
-        protected override IModuleDataWatcher ResultWatcher => _watcher;
+        protected override void RegisterWatchers(IModuleBroker broker)
+        {
+            broker.AddModuleService("backcheck.createMeasurement", new CreateMeasurementHandler(CreateMeasurement));
+
+            broker.AddModuleDataWatcher(ID, "backcheckresult", _watcher);
+        }
 
         private void CreateMeasurement()
         {

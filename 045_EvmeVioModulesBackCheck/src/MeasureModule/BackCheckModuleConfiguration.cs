@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Xml.Serialization;
 using EvmeVio.Modules.MuscleChecks;
-using EvmeVio.Modules.MuscleChecks.Summary;
 
 namespace EvmeVio.Modules.BackCheck.MeasureModule
 {
@@ -27,7 +26,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
         public MCPrintConfiguration Print = new MCPrintConfiguration();
     }
 
-    public class BackCheckModuleInputConfiguration : DeviceResultInputConfiguration
+    public class BackCheckModuleInputConfiguration
     {
         /// <summary>
         /// The RegionName of the result's area (e.g. "HWS").
@@ -52,6 +51,18 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
         /// </summary>
         [XmlElement("optimalAbRatio")]
         public double OptimalAbRatio = 1.0;
+
+        [XmlElement("layer")]
+        public int Layer;
+
+        [XmlElement("alphaMapFemaleLeft")]
+        public string AlphaMapFemaleLeft = "";
+        [XmlElement("alphaMapFemaleRight")]
+        public string AlphaMapFemaleRight = "";
+        [XmlElement("alphaMapMaleLeft")]
+        public string AlphaMapMaleLeft = "";
+        [XmlElement("alphaMapMaleRight")]
+        public string AlphaMapMaleRight = "";
     }
 
     public class BackCheckTestConfiguration

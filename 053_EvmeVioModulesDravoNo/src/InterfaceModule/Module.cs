@@ -1,24 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Xml;
 using EvmeVio.Application;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.DocumentManagement;
 using EvmeVio.Application.Interfaces.DravoNo;
 using EvmeVio.Application.Modules;
 using EvmeVio.GUI.Controls;
-using EvmeVio.Modules.MuscleChecks.Summary;
 
 namespace EvmeVio.Modules.DravoNo.InterfaceModule
 {
     /// <summary>
-    /// Starts a DravoNo measurement through the DravoNo interface (the "dravono.createMeasurement"
-    /// service) and receives its result as IDravoNoMeasureListener: the scores go to the UI, the
-    /// whole result to the "dravonoresult" watcher (which the result modules read) and a PDF report
-    /// to the document list.
+    /// Starts a DravoNo measurement through the DravoNo interface and receives its result as
+    /// IDravoNoMeasureListener: the scores go to the UI, the whole result to the "dravonoresult"
+    /// watcher (which the result modules read) and a PDF report to the document list.
     /// </summary>
-    public class Module : DeviceInterfaceModule, IDravoNoMeasureListener
+    public class Module : AbstractStatisticsModule, IDravoNoMeasureListener
     {
-        public Module() : base("dravono.createMeasurement", "dravonoresult")
+        public Module()
         {
             _ui = new ModuleUI { Module = this };
             _watcher = new SellazoDataWatcher();
@@ -27,6 +27,11 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
         public override long ActivationCode
         {
             get { return 0x2122; }
+        }
+
+        public override bool Required
+        {
+            get { return false; }
         }
 
         #region IDravoNoMeasureListener
@@ -67,8 +72,18 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
 
         #endregion
 
-        protected override Delegate StartService => new CreateMeasurementHandler(CreateMeasurement);
-        protected override IModuleDataWatcher ResultWatcher => _watcher;
+        public override void RegisterToWatchers(IModuleBroker broker)
+        {
+        }
+
+        protected override void Configure(XmlNode config)
+        {
+        }
+
+        protected override List<ModuleDependency> CreateDependencies()
+        {
+            return null;
+        }
 
         protected override IModuleUI CreateUserInterface()
         {
@@ -76,19 +91,30 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
         }
 
         /// <summary>
-        /// The DravoNo interface, or null when it is not available (a start request is then dropped).
+        /// Publishes the start service the UI's button calls and the watcher the result modules
+        /// register to (under this module's id).
         /// </summary>
-        private static ISellazo SellazoClient => EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("DravoNo")
-            ? (ISellazo)EvmeVioApplication.Instance.Interfaces.GetInterface("DravoNo") : null;
+        protected override void RegisterWatchers(IModuleBroker broker)
+        {
+            broker.AddModuleService("dravono.createMeasurement", new CreateMeasurementHandler(CreateMeasurement));
+            broker.AddModuleDataWatcher(ID, "dravonoresult", _watcher);
+        }
 
         private void CreateMeasurement()
         {
-            SellazoClient?.StartDravoNoMeasurement(this, ModuleBroker.Instance.CurrentCustomer);
+            // Without the DravoNo interface the request is dropped.
+            if (!EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("DravoNo"))
+            {
+                return;
+            }
+
+            ISellazo sellazoClient = (ISellazo)EvmeVioApplication.Instance.Interfaces.GetInterface("DravoNo");
+            sellazoClient.StartDravoNoMeasurement(this, ModuleBroker.Instance.CurrentCustomer);
         }
 
         private void ProcessPdfFile(string pdfFile)
         {
-            var sellazoClient = SellazoClient;
+            ISellazo sellazoClient = (ISellazo)EvmeVioApplication.Instance.Interfaces.GetInterface("DravoNo");
             if (sellazoClient != null && sellazoClient.ProcessDocuments && File.Exists(pdfFile))
             {
                 EvmeVioUI.Instance.CheckUpController.AddDocument(pdfFile, DocumentType.PDF);

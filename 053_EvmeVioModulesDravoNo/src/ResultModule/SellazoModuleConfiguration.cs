@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Xml.Serialization;
 using EvmeVio.Modules.MuscleChecks;
-using EvmeVio.Modules.MuscleChecks.Summary;
 
 namespace EvmeVio.Modules.DravoNo.ResultModule
 {
@@ -33,11 +32,28 @@ namespace EvmeVio.Modules.DravoNo.ResultModule
         #endregion Properties
     }
 
-    public class SellazoModuleInputConfiguration : DeviceResultInputConfiguration
+    public class SellazoModuleInputConfiguration
     {
         #region Properties
+        /// <summary>
+        /// Body-view layer index returned by GetAlphaLayerIndex.
+        /// </summary>
+        [XmlElement("layer")]
+        public int Layer;
         [XmlElement("measureName")]
         public string MeasureName;
+        /// <summary>
+        /// Resource names of the overlay maps. They default to empty so a missing element means no
+        /// overlay, not null.
+        /// </summary>
+        [XmlElement("alphaMapFemaleLeft")]
+        public string AlphaMapFemaleLeft = "";
+        [XmlElement("alphaMapFemaleRight")]
+        public string AlphaMapFemaleRight = "";
+        [XmlElement("alphaMapMaleLeft")]
+        public string AlphaMapMaleLeft = "";
+        [XmlElement("alphaMapMaleRight")]
+        public string AlphaMapMaleRight = "";
         #endregion Properties
     }
 }
