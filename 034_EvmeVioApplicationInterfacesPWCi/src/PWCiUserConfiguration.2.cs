@@ -32,16 +32,15 @@ namespace EvmeVio.Application.Interfaces.PWCi {
 		}
 		
 		/// <summary>
-		/// A null config yields inactive settings with PWCi's shipped tables (067's TargetPulse.xml,
-		/// LoadScheme.xml and PWCEvaluation.xml, embedded here); otherwise the string holds up to four
-		/// parts joined by a fixed separator.
+		/// A null config yields inactive settings with three empty XML documents; otherwise the
+		/// string holds up to four parts joined by a fixed separator.
 		/// </summary>
 		internal PWCiUserConfiguration(String userConfig) {
 			if (userConfig == null) {
 				IsActive = false;
-				TargetPulse = ShippedTable("TargetPulse.xml");
-				LoadScheme = ShippedTable("LoadScheme.xml");
-				PWCEvaluation = ShippedTable("PWCEvaluation.xml");
+				TargetPulse = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><TargetPulseSelection xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"></TargetPulseSelection>";
+				LoadScheme = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><LoadSchemeTable xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"></LoadSchemeTable>";
+				PWCEvaluation = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><TrainPulseTable xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"></TrainPulseTable>";
 				return;
 			}
 
@@ -56,12 +55,6 @@ namespace EvmeVio.Application.Interfaces.PWCi {
 			// Boolean.Parse throws on any text other than true or false, ignoring case and
 			// surrounding spaces.
 			IsActive = (userConfigs.Length > 3) && (userConfigs[3] != String.Empty) && (Boolean.Parse(userConfigs[3]));
-		}
-
-		private static String ShippedTable(String name) {
-			using (var reader = new System.IO.StreamReader(typeof(PWCiUserConfiguration).Assembly.GetManifestResourceStream(typeof(PWCiUserConfiguration), name))) {
-				return reader.ReadToEnd();
-			}
 		}
 	}
 }

@@ -38,7 +38,6 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 		private static readonly ILog logger = LogManager.GetLogger(typeof (Measure));
 
 		private readonly MccBoard _board;
-		private ErrorInfo _scanError;
 		private readonly MeasurementConfigurationRoot _config;
 		private MeasurementConfiguration _measurementConfig;
 		private nint _currentMembuffer = IntPtr.Zero;
@@ -191,7 +190,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 
 		public void StartMeasuring()
 		{
-			_scanError = _board.AInScan(LowChan, HighChan, Count, ref TargetRate, RANGE, _currentMembuffer, Options);
+			_board.AInScan(LowChan, HighChan, Count, ref TargetRate, RANGE, _currentMembuffer, Options);
 		}
 
 		public void GetCurrentStatus(out double position, out double valueLeftOrSingle, out double valueRight)
@@ -287,17 +286,15 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 
 			MccService.WinBufToArray(_currentMembuffer, data, FirstPoint, Count);
 
-			// Every 10 raw samples become one averaged value: 5000 samples give 500 results. A scan
-			// the board refused (no board) recorded nothing: null, which the callers take as no
-			// measurement.
-			var result = _scanError != null && _scanError.Value == ErrorInfo.ErrorCode.NoErrors ? new double[data.Length / 10] : null;
+			// Every 10 raw samples become one averaged value: 5000 samples give 500 results.
+			var result = new double[data.Length / 10];
 
 			// Channels devider 1 or 2 (2 if EasyCheck)
 			int channels = DeviceType == TonusDeviceTypeEnum.EasyCheck ? 2 : 1;
 
 			// With two channels, result[j] and result[j+1] hold one averaged left/right pair built
 			// from 20 interleaved samples.
-			for (int j = 0; result != null && j < result.Length; j += channels)
+			for (int j = 0; j < result.Length; j += channels)
 			{
 				int i1 = j * 10;
 

@@ -13,7 +13,7 @@ namespace EvmeVio.Tests.Leaves
     /// <summary>
     /// Runs PWCi.exe as the interface starts it: "-s" with file switches, in its own process.
     /// PWCi reads its tables beside the exe, so each test copies the exe into a folder of its own
-    /// together with the tables 067 ships beside it.
+    /// with the table rows a studio fills for the man they rate.
     /// </summary>
     public class PWCiTests : IDisposable
     {
@@ -23,10 +23,9 @@ namespace EvmeVio.Tests.Leaves
         {
             Directory.CreateDirectory(_dir);
             File.Copy(typeof(PWCi.MainUI).Assembly.Location, Path.Combine(_dir, "PWCi.exe"));
-            foreach (var table in new[] { "TargetPulse.xml", "LoadScheme.xml", "PWCEvaluation.xml" })
-            {
-                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(PWCi.MainUI).Assembly.Location), table), Path.Combine(_dir, table));
-            }
+            Write("TargetPulse.xml", @"<TargetPulseSelection><TargetPulseRows gender=""0"" minAge=""30"" maxAge=""49"" NeutralHeartRateMin=""60"" NeutralHeartRateMax=""79"" TargetPulseModerateTraining=""136"" /></TargetPulseSelection>");
+            Write("LoadScheme.xml", @"<LoadSchemeTable><LoadSchemeDefinitions MaxAge=""59"" MaxWeightModeratelyTrained=""110""><LoadScheme>HollmannVenrath</LoadScheme><Gender>Male</Gender></LoadSchemeDefinitions></LoadSchemeTable>");
+            Write("PWCEvaluation.xml", @"<TrainPulseTable><trainPulseRows minAge=""40"" maxAge=""49"" minPWC=""1.78"" maxPWC=""2.29"" evaluation=""1"" faktor=""0.55""><Gender>Male</Gender></trainPulseRows></TrainPulseTable>");
         }
 
         public void Dispose()
@@ -68,7 +67,7 @@ namespace EvmeVio.Tests.Leaves
 
             var config = XDocument.Load(Path.Combine(_dir, "config.xml")).Root;
             Assert.Equal("stufentestConfigData", config.Name.LocalName);
-            // shipped rows: men 30-49 with a resting pulse of 60-79, moderately trained; Hollmann-Venrath up to 110 kg
+            // rows: men 30-49 with a resting pulse of 60-79, moderately trained; Hollmann-Venrath up to 110 kg
             Assert.Equal("136", config.Element("pWCTargetPulse").Value);
             Assert.Equal("HollmannVenrath", config.Element("loadScheme").Value);
             Assert.Equal("BicycleErgometer", config.Element("equipment").Value);
@@ -86,7 +85,7 @@ namespace EvmeVio.Tests.Leaves
 
             var result = XDocument.Load(Path.Combine(_dir, "evaluation.xml")).Root;
             Assert.Equal("PWCEvaluation", result.Name.LocalName);
-            // shipped row: men 40-49 from 1.78 to 2.29 W/kg, bad (1), factor 0.55: bicycle 60 + 0.55 * (220 - 40 - 60),
+            // row: men 40-49 from 1.78 to 2.29 W/kg, bad (1), factor 0.55: bicycle 60 + 0.55 * (220 - 40 - 60),
             // fat burner 10 lower
             Assert.Equal("1", result.Element("evaluation").Value);
             Assert.Equal("126", result.Element("trainPulseBicycle").Value);

@@ -109,7 +109,7 @@ namespace EvmeVio.Tests.TrainingDevices
 
         /// <summary>
         /// An EasyTorque knee flexion measured from the DAQ board stand-in's readings: "number of
-        /// values/first value in N/calibration offset", null for no measurement.
+        /// values/first value in N/calibration offset".
         /// </summary>
         public string EasyTorqueMeasurement(string readings)
         {
@@ -120,7 +120,7 @@ namespace EvmeVio.Tests.TrainingDevices
                 measure.PrepareMeasuring("EasyTorqueKnieFlexion", NormvalueMeasureType.Both, 44, NormvalueGender.Female, 70, EasyCheckSensorConfig.L);
                 measure.StartMeasuring();
                 var values = measure.EndMeasuring();
-                return values == null ? null : string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}/{1:0.###}/{2}",
+                return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}/{1:0.###}/{2}",
                     values.Length, values[0], EasyTorqueInterface.CalibrationDiff1);
             }
         }

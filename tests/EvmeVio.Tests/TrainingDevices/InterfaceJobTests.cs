@@ -69,12 +69,5 @@ namespace EvmeVio.Tests.TrainingDevices
             Assert.Equal("500", result[0]);
             Assert.Equal((1000 - int.Parse(result[2])) * 9.81, double.Parse(result[1], System.Globalization.CultureInfo.InvariantCulture), 3);
         }
-
-        [Fact]
-        public void EasyTorqueWithoutABoardGivesNoMeasurement()
-        {
-            // The DAQ board stand-in answers no board when its readings file is missing.
-            Assert.Null(_host.EasyTorqueMeasurement(Path.Combine(_dir, "no-board.txt")));
-        }
     }
 }

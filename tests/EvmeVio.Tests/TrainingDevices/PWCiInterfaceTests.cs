@@ -11,8 +11,8 @@ using Xunit;
 namespace EvmeVio.Tests.TrainingDevices
 {
     // The PWCi interface (034) in the program's domain behind the licence check, configured from its description file
-    // (the exchange folder is $COMMON_USER_PATH\PWCi, in the data folder): its settings page holds the tables PWCi
-    // ships (as its pages import them) and is switched on; the settings are saved and applied as the configuration
+    // (the exchange folder is $COMMON_USER_PATH\PWCi, in the data folder): its settings page holds the table rows a
+    // studio fills for the woman it rates and is switched on; the settings are saved and applied as the configuration
     // dialog does. The controller then writes the preparation and table files, runs PWCi (067) from thirdparty/ and
     // reads back what PWCi wrote.
     public class PWCiSettingsRun : MarshalByRefObject
@@ -29,9 +29,9 @@ namespace EvmeVio.Tests.TrainingDevices
                 var iface = Descriptions.Configure(new PWCiInterface(), description);
                 var settings = (UserConfigurationControl)Activator.CreateInstance(Type.GetType(Descriptions.ControlType(description), true));
                 settings.SetConfiguration(run.Application.Configuration.LoadUserConfiguration(iface.Id, false));
-                var shipped = Path.GetDirectoryName(typeof(PWCi.MainUI).Assembly.Location);
-                settings.SetConfiguration(string.Join(PWCiInterfaceTests.Separator, new[] { "TargetPulse.xml", "LoadScheme.xml", "PWCEvaluation.xml" }
-                    .Select(table => File.ReadAllText(Path.Combine(shipped, table)))) + PWCiInterfaceTests.Separator + "true");
+                settings.SetConfiguration(string.Join(PWCiInterfaceTests.Separator, "<TargetPulseSelection><TargetPulseRows gender=\"1\" minAge=\"30\" maxAge=\"49\" NeutralHeartRateMin=\"30\" NeutralHeartRateMax=\"59\" TargetPulseModerateTraining=\"130\" /></TargetPulseSelection>",
+                    "<LoadSchemeTable><LoadSchemeDefinitions MaxAge=\"59\" MaxWeightModeratelyTrained=\"95\"><LoadScheme>HollmannVenrath</LoadScheme><Gender>Female</Gender></LoadSchemeDefinitions></LoadSchemeTable>",
+                    "<TrainPulseTable><trainPulseRows minAge=\"30\" maxAge=\"39\" minPWC=\"2.14\" maxPWC=\"2.61\" evaluation=\"2\" faktor=\"0.6\"><Gender>Female</Gender></trainPulseRows></TrainPulseTable>", "true"));
                 var text = settings.GetConfiguration();
                 run.Application.Configuration.SaveUserConfiguration(iface.Id, text, false);
                 iface.Stop();
@@ -74,7 +74,7 @@ namespace EvmeVio.Tests.TrainingDevices
         }
 
         [Fact]
-        public void SettingsWriteTheShippedTablesAndAStepTestIsPreparedAndEvaluatedByPWCi()
+        public void SettingsWriteTheTablesAndAStepTestIsPreparedAndEvaluatedByPWCi()
         {
             // The installation puts PWCi into thirdparty/.
             var thirdparty = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "thirdparty");
@@ -84,7 +84,7 @@ namespace EvmeVio.Tests.TrainingDevices
 
             var result = DesktopStart.CreateDomain<PWCiSettingsRun>().ConfigureAndEvaluate(_dir);
 
-            // shipped rows for a woman of 34 with a resting pulse of 58, moderately trained and 64 kg: target pulse 130
+            // rows for a woman of 34 with a resting pulse of 58, moderately trained and 64 kg: target pulse 130
             // (30-49, 30-59), Hollmann-Venrath (up to 95 kg); 2.2 W/kg rates average (30-39: 2.14-2.61), factor 0.6:
             // 58 + 0.6 * (220 - 34 - 58)
             Assert.Equal("130;HollmannVenrath;2;134;LoadScheme.xml,PWCEvaluation.xml,TargetPulse.xml", result);
