@@ -1,4 +1,8 @@
 using System.Drawing;
+using System.IO;
+using System.Reflection;
+using EvmeVio.Application;
+using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Style;
 using EvmeVio.GUI.Style.Controls.ActionBar;
 using Xunit;
@@ -6,8 +10,8 @@ using Xunit;
 namespace EvmeVio.Tests.GuiStyle
 {
     /// <summary>
-    /// The style rules: the stylesheet the web views get, and the colour graduations of the
-    /// product palette as controls draw them.
+    /// The style rules: the stylesheet the web views get, the colour graduations of the
+    /// product palette as controls draw them, and the shipped colour theme.
     /// </summary>
     public class StyleRulesTests
     {
@@ -45,11 +49,14 @@ namespace EvmeVio.Tests.GuiStyle
         }
 
         [Fact]
-        public void EveryGraduationNameHasAPaletteColour()
+        public void EveryThemeColourNameHasAColourInTheShippedTheme()
         {
-            // A graduation whose value is no palette suffix is drawn black (GetColorByName's fallback).
-            foreach (ColorGraduations graduation in System.Enum.GetValues(typeof(ColorGraduations)))
-                Assert.NotEqual(Color.Black.ToArgb(), EvmeVioStyle.GetProductColor(graduation).ToArgb());
+            // The program's load of its default theme (ci); a name the theme lacks comes back as the
+            // named Color.Black (GetColor's fallback), which no theme value (even #FF000000) equals.
+            typeof(EvmeVioColors).GetMethod("LoadColors", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null,
+                new object[] { ApplicationHelperTools.ProcessPath(Path.Combine("$INTERNAL_CONFIG_PATH", "styles", "ci.colors.xml")) });
+            foreach (FieldInfo name in typeof(EvmeVioColors).GetFields())
+                Assert.NotEqual(Color.Black, GUITools.GetColor((string)name.GetValue(null)));
         }
     }
 }
