@@ -34,8 +34,7 @@ namespace EvmeVio.Installation.UserSettingsEditor
         {
             // Read license data and check it
 
-            // Started without /licenseFile= there is no licence file: the page shows it as invalid.
-            String filename = Program.UserSettings.ContainsKey("licenseFile") ? Program.UserSettings["licenseFile"].ToString() : null;
+            String filename = Program.UserSettings["licenseFile"].ToString();
             licenseData = LicenseDecoder.ReadLicense(filename);
             if (licenseData == null)
             {

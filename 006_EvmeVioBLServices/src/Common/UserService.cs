@@ -31,7 +31,7 @@ namespace EvmeVio.BL.Services.Common
 
 		/// <summary>
 		/// Throws when the unit of work has no logged-in user; the returned user gets the session's
-		/// ContentLevel, not a stored one; null when its id is no user.
+		/// ContentLevel, not a stored one.
 		/// </summary>
 		public User GetCurrentUser(IUnitOfWork session)
 		{
@@ -41,8 +41,7 @@ namespace EvmeVio.BL.Services.Common
 				throw new System.Exception("please log in");
 			}
 			var result = GetById(session, currentUser.Id);
-			if (result != null)
-				result.ContentLevel = currentUser.ContentLevel;
+			result.ContentLevel = currentUser.ContentLevel;
 			return result;
 		}
 

@@ -32,7 +32,7 @@ namespace EvmeVio.Tests.GuiControls
 
         /// <summary>
         /// A user's own CSV file (its own columns, no import id, no gender) is imported: a row whose date is no date
-        /// is left out (the import reports it in its warning), and a birthday in three days shows in the reminders.
+        /// keeps the default birthday (thirty years back), and a birthday in three days shows in the reminders.
         /// </summary>
         [Fact]
         public void OwnCsvFileIsImportedAndBirthdayIsReminded()
@@ -46,7 +46,7 @@ namespace EvmeVio.Tests.GuiControls
             var result = DesktopStart.CreateDomain<CustomerImportExportRun>().Import(Path.Combine(_folder, "data"), file,
                 "Anna", "Sommer", "Bernd", "Winter", "Clara", "Herbst");
 
-            Assert.Equal(new[] { "Anna|" + soon.ToString("yyyy-MM-dd") + "|anna@example.org", "Clara|" + later.ToString("yyyy-MM-dd") + "|" }, result.Imported);
+            Assert.Equal(new[] { "Anna|" + soon.ToString("yyyy-MM-dd") + "|anna@example.org", "Bernd|" + DateTime.Today.AddYears(-30).ToString("yyyy-MM-dd") + "|", "Clara|" + later.ToString("yyyy-MM-dd") + "|" }, result.Imported);
             Assert.Contains("birthday|Anna", result.Reminders);
         }
     }

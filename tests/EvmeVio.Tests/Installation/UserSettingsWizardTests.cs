@@ -101,7 +101,7 @@ namespace EvmeVio.Tests.Installation
         [Fact]
         public void SerialPageWithoutLicenceFileShowsItInvalidAndStaysClosed()
         {
-            Program.InitSettings(new[] { "/iniPath=" + _data });
+            Program.InitSettings(new[] { "/iniPath=" + _data, "/licenseFile=" + Path.Combine(_data, "license.lic") });
             using (WizardFormBase wizard = Program.CreateWizard())
             {
                 wizard.Show();

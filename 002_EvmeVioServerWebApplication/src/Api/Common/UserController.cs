@@ -48,10 +48,6 @@ namespace EvmeVio.Server.WebApplication.Api.Common
 
         private object GetCurrentUser(dynamic args)
         {
-            // Without the identity headers the session is not set up for a user (it throws before
-            // the call below), so the missing header is answered here.
-            if (Context.CurrentUser == null) return BadRequest("MCAuthorization header is missing");
-
             return InSessionContext(session =>
                 {
                     try

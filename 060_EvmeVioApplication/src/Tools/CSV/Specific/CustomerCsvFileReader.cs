@@ -193,10 +193,6 @@ namespace EvmeVio.Application.Tools.CSV.Specific
                         _logger.Error("CSV-Import: Unable to map property " + propertyToSet + " with value " + (targetObject==null?null:targetObject.ToString()) + " or default value "+ ((defaultValue==null)?null:defaultValue.ToString()) + " to customer " + targetCustomer.GivenName + " " + targetCustomer.Name + "!");
                     else
                         _logger.Error("CSV-Import: Unable to map property " + propertyToSet + " with value " + (targetObject == null ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer NULL!");
-                    // A value of the file that cannot be read is an error of its row: ReadCustomers
-                    // reports it and leaves the row out. Only a missing value takes the default.
-                    if (!string.IsNullOrEmpty(value))
-                        throw;
                 }
             }
             else if (fieldToSet != null)
@@ -231,10 +227,6 @@ namespace EvmeVio.Application.Tools.CSV.Specific
                         _logger.Error("CSV-Import: Unable to map field " + fieldToSet + " with value " + ((targetObject == null) ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer " + targetCustomer.GivenName + " " + targetCustomer.Name + "!");
                     else
                         _logger.Error("CSV-Import: Unable to map field " + fieldToSet + " with value " + (targetObject == null ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer NULL!");
-                    // A value of the file that cannot be read is an error of its row: ReadCustomers
-                    // reports it and leaves the row out. Only a missing value takes the default.
-                    if (!string.IsNullOrEmpty(value))
-                        throw;
                 }
             }
             else
