@@ -147,9 +147,6 @@ namespace EvmeVio.Application
         /// </summary>
         public void Save(int sessionId)
         {
-            // Registered before the first insert (the data layer refuses an unregistered type).
-            if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(UserRights)))
-                EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(sessionId, typeof(UserRights));
             if (DBId < 0)
                 EvmeVioApplication.Instance.Datalayer.InsertDataObject(sessionId, this);
             else

@@ -18,13 +18,6 @@ namespace EvmeVio.Application.DocumentManagement
         private static readonly ILog Logger = LogManager.GetLogger(typeof(DocumentHolder));
         private Dictionary<string, List<DocumentInformation>> _documents = new Dictionary<string, List<DocumentInformation>>();
 
-        public DocumentHolder()
-        {
-            // Registered before the first delete or insert (the data layer refuses an unregistered type).
-            if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(DocumentCheckRelationDo)))
-                EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(DocumentCheckRelationDo));
-        }
-
         public DocumentInformation[] GetDocumentsForCustomer(string customerId)
         {
             // An unknown customer yields an empty array, never null.

@@ -14,6 +14,7 @@ using EvmeVio.Application;
 using EvmeVio.Application.Configuration;
 using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.DocumentManagement;
 using EvmeVio.Application.Interfaces;
 using EvmeVio.Application.Interfaces.MagicLine;
 using EvmeVio.Tests.DesktopCore;
@@ -80,21 +81,40 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         /// <summary>
-        /// Starts the interface with <paramref name="userConfig"/> stored and asks the attachment source
-        /// <paramref name="provider"/> for <paramref name="document"/>, as a chosen training goal does;
-        /// returns the document's first line, null when none is handed on.
+        /// Starts the interface with <paramref name="userConfig"/> stored; a customer's check takes the document the
+        /// attachment source <paramref name="provider"/> hands on for <paramref name="document"/> (as a training goal made
+        /// primary adds it to the check's document list, titled <paramref name="title"/>), the check is saved with its
+        /// documents and reopened as the module states are; returns the titles of the documents the reopened check lists.
         /// </summary>
-        public string AttachmentDocument(string name, string userConfig, string provider, string document)
+        public string CheckDocuments(string name, string userConfig, string provider, string document, string title)
         {
             var iface = CreateInterface(name);
             var configurable = _application.Configuration.GetUserConfigurableElements("interfaces").Single(c => c.Id == iface.Id);
             _application.Configuration.SaveUserConfiguration(configurable.Id, userConfig, configurable.PrefereLocalConfig);
             iface.StartUp();
-            var stream = EvmeVio.Application.DocumentManagement.DocumentManager.GetAttachmentSource(provider)?.GetDocumentAsStream(document);
-            if (stream == null)
-                return null;
-            using (var reader = new StreamReader(stream))
-                return reader.ReadLine();
+            var customer = new Customer { Name = "Ziel", GivenName = "Rita", Birthday = new DateTime(1980, 5, 1) };
+            var check = new Check { CheckDate = DateTime.Today };
+            check.Internal.CheckID = ApplicationHelperTools.CreateId();
+            var checks = new Dictionary<Customer, Check> { { customer, check } };
+            var documents = DocumentManager.Instance.CreateDocumentHolder();
+            int session = _application.Datalayer.OpenSession();
+            try
+            {
+                customer.CreateDbEntry(session);
+                using (var data = new MemoryStream())
+                {
+                    DocumentManager.GetAttachmentSource(provider).GetDocumentAsStream(document).CopyTo(data);
+                    documents.SetDocumentsForCustomer(customer.Internal.InternalId, new[] { new DocumentInformation { DisplayName = title, DocType = DocumentType.PDF, Data = data.ToArray() } });
+                }
+                documents.SaveDocuments(session, checks);
+                var reopened = DocumentManager.Instance.CreateDocumentHolder();
+                reopened.LoadDocuments(session, checks);
+                return string.Join(",", reopened.GetDocumentsForCustomer(customer.Internal.InternalId).Select(d => d.DisplayName));
+            }
+            finally
+            {
+                _application.Datalayer.CloseSession(session);
+            }
         }
 
         /// <summary>

@@ -120,13 +120,14 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         [Fact]
-        public void TordaTraHandsOnTheDocumentATrainingGoalNames()
+        public void TordaTraDocumentATrainingGoalNamesIsStoredWithTheCheck()
         {
             var goals = new System.Xml.XmlDocument();
             goals.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "023_EvmeVioModulesRequiredModules", "modules", "requiredmodules", "Trainingsziele.xml"));
             var attachment = (System.Xml.XmlElement)goals.SelectSingleNode("//attachment[@provider='TORDATRA']");
 
-            Assert.Equal("%PDF-1.4", _run.AttachmentDocument("TordaTra", "<TORDATRAConfiguration isActive=\"true\" />", "TORDATRA", attachment.GetAttribute("document")));
+            Assert.Equal("TORDATRA Empfehlung", _run.CheckDocuments("TordaTra", "<TORDATRAConfiguration isActive=\"true\" />", "TORDATRA",
+                attachment.GetAttribute("document"), attachment.GetAttribute("name")));
         }
 
         [Fact]

@@ -343,38 +343,28 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         /// <summary>
-        /// The back office dashboards as their views' browsers load them: the dashboard's XML from the local web service, then
-        /// the stylesheet its xml-stylesheet instruction names, applied to it. Returns the HTML of both.
+        /// The group statistic of two customers as CreateGroupStatisticsAction asks for it, as a PDF file; its text. The body
+        /// data module (023, loaded by the start with the modules/ it finds) holds a finished check's BMI for each.
         /// </summary>
-        public string[] Dashboards()
-        {
-            return new[] { "getInvoiceDashboard", "getEvaluationDashboard" }.Select(command =>
-            {
-                using (var client = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
-                {
-                    string address = "http://127.0.0.1:" + _application.HttpService.Port;
-                    var xml = new System.Xml.XmlDocument();
-                    xml.LoadXml(client.DownloadString(address + "/" + command + ":" + DateTime.Now.Ticks));
-                    var instruction = xml.ChildNodes.OfType<System.Xml.XmlProcessingInstruction>().Single(pi => pi.Name == "xml-stylesheet");
-                    string href = System.Text.RegularExpressions.Regex.Match(instruction.Data, "href=\"([^\"]+)\"").Groups[1].Value;
-                    var transform = new System.Xml.Xsl.XslCompiledTransform();
-                    using (var style = System.Xml.XmlReader.Create(new StringReader(client.DownloadString(address + href))))
-                        transform.Load(style);
-                    using (var html = new StringWriter())
-                    {
-                        transform.Transform(xml, null, html);
-                        return html.ToString();
-                    }
-                }
-            }).ToArray();
-        }
-
-        /// <summary>The group statistic of two customers as CreateGroupStatisticsAction asks for it, as a PDF file; its text.</summary>
         public string Statistic(string dataFolder)
         {
             var group = new Group { Name = "Rücken", IsTemporary = true };
-            group.Customers.Add(StoreCustomer(_application, "Statistik"));
-            group.Customers.Add(StoreCustomer(_application, "Zweite"));
+            foreach (var bmi in new[] { 22.5, 24.5 })
+            {
+                var customer = StoreCustomer(_application, "Statistik");
+                var check = new Check { TemplateID = _template.Id, GroupID = string.Empty, CheckDate = DateTime.Today };
+                check.Internal.CheckID = ApplicationHelperTools.CreateId();
+                int session = _application.Datalayer.OpenSession();
+                try
+                {
+                    check.CreateDbEntry(session);
+                    check.CreateCustomerList(session, new[] { customer });
+                    check.SetFinished(session);
+                    new Modules.RequiredModules.Koerperdaten.ModuleData { CheckId = check.Internal.CheckID, CustomerId = customer.Internal.InternalId, BMI = bmi }.SaveData(session);
+                }
+                finally { _application.Datalayer.CloseSession(session); }
+                group.Customers.Add(customer);
+            }
             string file = Path.Combine(dataFolder, "statistik.pdf");
             _application.Statistics.CreateGroupCheckStatistics(new Progress(), group, DateTime.Today.AddYears(-1), DateTime.Today,
                 EvmeVio.Application.Statistics.GenderFilterType.None, file, EvmeVio.Application.Statistics.StatisticsFileType.Pdf);

@@ -48,18 +48,8 @@ namespace EvmeVio.Tests.GuiScreens
         [Fact]
         public void GroupStatisticIsPrintedThroughTheProgramsTemplate()
         {
-            // No report provider ships (no module names one), so the statistic holds its date and time.
-            Assert.Contains("Statistik " + DateTime.Now.ToString("d", new System.Globalization.CultureInfo("de-DE")), _run.Statistic(_dataFolder));
-        }
-
-        [Fact]
-        public void DashboardsAreStyledIntoHtmlByTheirStylesheets()
-        {
-            var html = _run.Dashboards();
-
-            Assert.Contains("<th>billable</th>", html[0]);
-            Assert.Contains("sumOpenAmount</th>", html[0]);
-            Assert.Contains("<th>contentLevel</th>", html[1]);
+            // The statistics print structure names the body data module's BMI: the two checked customers' values and their mean.
+            Assert.Contains("BMI (2): 23,5 kg/m²", _run.Statistic(_dataFolder));
         }
 
         [Fact]

@@ -20,13 +20,7 @@ namespace EvmeVio.Application.Calendar.Repositories
 
         private static IDataLayer Datalayer
         {
-            get
-            {
-                // Registered before the first delete or insert (the data layer refuses an unregistered type).
-                if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(WeekOverviewCacheItem)))
-                    EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(WeekOverviewCacheItem));
-                return EvmeVioApplication.Instance.Datalayer;
-            }
+            get { return EvmeVioApplication.Instance.Datalayer; }
         }
 
         #endregion
