@@ -83,18 +83,6 @@ namespace EvmeVio.Application.Workout
 
             if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(WorkoutBlockRelationDB)))
                 EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(WorkoutBlockRelationDB));
-
-            if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(Params.TrainingsaufteilungDB)))
-                EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(Params.TrainingsaufteilungDB));
-
-            if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(WorkoutContentDBObject)))
-                EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(WorkoutContentDBObject));
-
-            if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(WorkoutTemplateDB)))
-                EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(WorkoutTemplateDB));
-
-            if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(ExerciseAdditionalData)))
-                EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(ExerciseAdditionalData));
         }
 
         /// <summary>

@@ -28,13 +28,11 @@ namespace EvmeVio.GUI.Workout
     {
         public WorkoutViewController()
         {
-            // The data layer must know these types before the SelectDataObjects and DeleteDataObject
-            // calls below can handle them. The checks keep a second controller from registering them
+            // The data layer must know this type before the SelectDataObjects and DeleteDataObject
+            // calls below can handle it. The check keeps a second controller from registering it
             // twice.
             if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(WorkoutPeriodData)))
                 EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(WorkoutPeriodData));
-            if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(typeof(WorkoutEventDataDb)))
-                EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(typeof(WorkoutEventDataDb));
         }
 
         /// <summary>

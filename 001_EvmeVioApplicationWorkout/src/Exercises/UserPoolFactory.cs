@@ -36,12 +36,6 @@ namespace EvmeVio.Application.Workout.Exercises
       try
       {
         session = EvmeVioApplication.Instance.Datalayer.OpenSession();
-        // The user pool tables are registered here, on the first load at start.
-        foreach(var type in new[] { typeof(UserPool), typeof(UserExercise), typeof(UserExerciseImage) })
-        {
-          if(!EvmeVioApplication.Instance.Datalayer.IsRegistered(type))
-            EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(session, type);
-        }
         var userPools = LoadPools(session);
         if(userPools != null)
         {

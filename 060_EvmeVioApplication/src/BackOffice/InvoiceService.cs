@@ -23,19 +23,6 @@ namespace EvmeVio.Application.BackOffice
         public static int InvoiceVersion;
 
         /// <summary>
-        /// Registers the billing data object types (declared below) with the data layer once per
-        /// process, as Customer registers its own when it is made.
-        /// </summary>
-        public InvoiceService()
-        {
-            foreach (var type in new[] { typeof(MCArticle), typeof(MCInvoice), typeof(MCInvoiceConfiguration), typeof(MCInvoiceItem), typeof(MCReceipt) })
-            {
-                if (!EvmeVioApplication.Instance.Datalayer.IsRegistered(type))
-                    EvmeVioApplication.Instance.Datalayer.RegisterDataObjectType(type);
-            }
-        }
-
-        /// <summary>
         /// Returns invoices with InvoiceState 1 that are not soft-deleted, earliest due date first.
         /// A null result from the data layer gives an empty list.
         /// </summary>
