@@ -869,14 +869,14 @@ namespace EvmeVio.Application.Interfaces.Tanita
 
         private static DateTime ParseSaveDateTime(string dateString, string timeString, out bool result)
         {
-            // formated as dd-mm-yy
+            // formated as dd-mm-yyyy
             int day, month, year, hour, minute;
-            // The date is read as day at 0-1, month at 3-4 and the year's last two digits at 7-8,
+            // The date is read as day at 0-1, month at 3-4 and the year's last two digits at 8-9,
             // which fits a four-digit year such as "24-05-2013". A shorter string throws
             // ArgumentOutOfRangeException from Substring before TryParse is reached.
             if (Int32.TryParse(dateString.Substring(0, 2), out day) &&
                 Int32.TryParse(dateString.Substring(3, 2), out month)
-                && Int32.TryParse(dateString.Substring(7, 2), out year)
+                && Int32.TryParse(dateString.Substring(8, 2), out year)
                 && Int32.TryParse(timeString.Substring(0, 2), out hour)
                 && Int32.TryParse(timeString.Substring(3, 2), out minute))
             {

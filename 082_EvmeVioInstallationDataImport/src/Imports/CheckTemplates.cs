@@ -84,13 +84,13 @@ namespace EvmeVio.Installation.DataImport.Imports
             // Relative to the configuration folder; LoadSourceFile later prefixes that folder
             // again.
             string fileName = "system" + Path.DirectorySeparatorChar + "customModuleActivation.xml";
-            if (File.Exists(Path.Combine(config.EvmeVioPath, "configuration" + Path.DirectorySeparatorChar + fileName)))
+            if (File.Exists(Path.Combine(config.EvmeVioPath, "Configuration" + Path.DirectorySeparatorChar + fileName)))
             {
                 callback.AddLogText("... gefunden: " + fileName);
                 answer.Add(fileName);
             }
 
-            string templatesDir = Path.Combine(config.EvmeVioPath, "configuration" + Path.DirectorySeparatorChar + "templates");
+            string templatesDir = Path.Combine(config.EvmeVioPath, "Configuration" + Path.DirectorySeparatorChar + "templates");
             if (Directory.Exists(templatesDir))
             {
                 foreach (string file in Directory.GetFiles(templatesDir, "*.xml"))

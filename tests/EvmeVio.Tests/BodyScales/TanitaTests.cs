@@ -81,6 +81,7 @@ namespace EvmeVio.Tests.BodyScales
             Assert.Equal(TanitaController.TanitaGender.Female, result.Gender);
             Assert.Equal(64.2, result.Weight);
             Assert.Equal(27.4, result.BodyFatPercentage);
+            Assert.Equal(new DateTime(2024, 3, 24, 8, 15, 0), result.DateOfMeasurement);
             Assert.Equal(-1, result.LevelVisceralFat);
 
             Assert.True(Call<BodyfatResult>(type, "ProcessResult", "E01", false).ErrorOccured);

@@ -2,8 +2,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using System.Xml.Serialization;
-using EvmeVio.Application.Modules;
 using EvmeVio.Tests.Workout;
 using Xunit;
 
@@ -20,7 +18,6 @@ namespace EvmeVio.Tests.Installation
         {
             using (var run = new ImportRun())
             {
-                run.LinkLowerCaseConfiguration();
                 run.Old(@"Configuration/system/customModuleActivation.xml",
                     "<moduleActivation><module id=\"Blutdruck\"/><module id=\"Ruhepuls\" active=\"false\"/><module id=\"Blutdruck\"/></moduleActivation>");
                 run.Old(@"Configuration/templates/Ruecken.xml", "<template><group><module id=\"BackCheck\"/></group></template>");
@@ -38,17 +35,15 @@ namespace EvmeVio.Tests.Installation
                     run.OldBytes("ressources/Userlogo.bmp", bytes.ToArray());
                 }
 
-                string log = run.RunForm(run.OldFolder);
+                var program = ImportedItems.CreateDomain();
+                string log = program.Import(run.OldFolder);
 
                 Assert.DoesNotContain("Exception", log);
-                // Check templates as the module manager reads them; the 1.x system activation gets a
-                // fixed name, a repeated module is dropped, "_" templates are not templates.
-                var templates = Directory.GetFiles(run.New("configuration/templates"), "*.template.xml", SearchOption.AllDirectories)
-                    .Select(f => { using (var s = File.OpenRead(f)) return (ModuleActivationTemplate)new XmlSerializer(typeof(ModuleActivationTemplate)).Deserialize(s); })
-                    .ToDictionary(t => t.Id);
-                Assert.Equal(new[] { "Ruecken", "evmevio V1x Standardvorlage" }, templates.Keys.OrderBy(k => k, System.StringComparer.Ordinal));
-                var standard = templates["evmevio V1x Standardvorlage"].Modules;
-                Assert.Equal(new[] { "Blutdruck:True", "Ruhepuls:False" }, standard.Select(m => m.Id + ":" + m.Active));
+                // Check templates as the program lists them; the 1.x system activation gets a fixed
+                // name, a repeated module is dropped, "_" templates are not templates.
+                Assert.Equal(new[] { "evmevio V1x Standardvorlage Blutdruck:True,Ruhepuls:False", "Ruecken BackCheck:True" },
+                    program.CheckTemplates(Path.Combine(run.OldFolder, "program")));
+                WorkoutRun.UnloadDomains(); // closes the program's database before the run puts the shipped files back
 
                 Assert.Equal("Eigene Übung", Xml(run.New("configuration/userpool/userpool.xml"), "/ExerciseSet/Exercises/Exercise[@id='u1']/@name"));
                 Assert.Equal(Picture, File.ReadAllBytes(run.New("configuration/userpool/images/u1.png")));
@@ -69,7 +64,7 @@ namespace EvmeVio.Tests.Installation
                     run.Old(@"Configuration/modules/DynamischeAnamnese.xml", "<fragebogen name=\"Sozial 1.x\"><frage id=\"q1\">Rauchen Sie?</frage></fragebogen>");
                     run.Old(@"Configuration/modules/Ernaehrungsanamnese.xml", "<fragebogen name=\"Ernährung 1.x\"><frage id=\"e1\">Essen Sie Obst?</frage></fragebogen>");
                     run.Old(@"Configuration/system/workout.xml", "<workout><exercise id=\"ex-squat\" name=\"Kniebeuge tief\" level=\"2\" nr=\"17\"/></workout>");
-                    run.RunForm(run.OldFolder);
+                    ImportRun.RunForm(run.OldFolder);
 
                     // The questionnaire modules show the imported catalogue first, beside their own.
                     Assert.Equal(new[] { "Sozial 1.x", "Sozialanamnese", "Sozial 1.x" },
@@ -98,7 +93,7 @@ namespace EvmeVio.Tests.Installation
                     "<template id=\"myImportedTemplate\" name=\"alt\"><question id=\"old\"/></template></templates>");
                 run.Old(@"Configuration/modules/DynamischeAnamnese.xml", "<fragebogen name=\"Neu\"><frage id=\"q1\">Rauchen Sie?</frage></fragebogen>");
 
-                run.RunForm(run.OldFolder);
+                ImportRun.RunForm(run.OldFolder);
 
                 var doc = new XmlDocument();
                 doc.Load(target);
@@ -115,9 +110,9 @@ namespace EvmeVio.Tests.Installation
         {
             using (var run = new ImportRun())
             {
-                Assert.Null(run.RunForm(Path.Combine(run.OldFolder, "absent")));
+                Assert.Null(ImportRun.RunForm(Path.Combine(run.OldFolder, "absent")));
 
-                string log = run.RunForm(run.OldFolder);
+                string log = ImportRun.RunForm(run.OldFolder);
 
                 // Each step reports its missing file and the import goes on to the end.
                 Assert.Contains("DynamischeAnamnese.xml existiert nicht", log);
@@ -137,7 +132,7 @@ namespace EvmeVio.Tests.Installation
                 run.Old(@"Configuration/modules/DynamischeAnamnese.xml", "<fragebogen><frage id=\"q1\">Rauchen Sie?</frage></fragebogen>");
                 run.Old(@"Configuration/system/workout.xml", "<workout><exercise id=\"ex1\" active=\"false\"/></workout>");
 
-                string log = run.RunForm(run.OldFolder, "_cbImportTemplates", "_cbSozialanamnese");
+                string log = ImportRun.RunForm(run.OldFolder, "_cbImportTemplates", "_cbSozialanamnese");
 
                 Assert.DoesNotContain("Checkvorlagen", log);
                 Assert.Empty(Directory.GetFiles(run.New("configuration"), "*.template.xml", SearchOption.AllDirectories));

@@ -46,16 +46,6 @@ namespace EvmeVio.Tests.Installation
             File.WriteAllBytes(file, content);
         }
 
-        /// <summary>
-        /// The old installation lay on a case-insensitive (Windows) file system: the import names
-        /// its configuration folder both "configuration" and "Configuration".
-        /// </summary>
-        public void LinkLowerCaseConfiguration()
-        {
-            Directory.CreateDirectory(Path.Combine(OldFolder, "Configuration"));
-            Process.Start(new ProcessStartInfo("ln", "-s Configuration configuration") { WorkingDirectory = OldFolder, UseShellExecute = false }).WaitForExit();
-        }
-
         /// <summary>A file the import wrote beside the program.</summary>
         public string New(string relativePath)
         {
@@ -67,7 +57,7 @@ namespace EvmeVio.Tests.Installation
         /// once the finish button is enabled, or null when the form did not start the import.
         /// The check boxes named in <paramref name="clearBoxes"/> are cleared first.
         /// </summary>
-        public string RunForm(string folder, params string[] clearBoxes)
+        public static string RunForm(string folder, params string[] clearBoxes)
         {
             using (var form = new ConfigurationImportForm())
             {

@@ -90,6 +90,7 @@ namespace EvmeVio.Tests.WebServer
 
             Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
             Assert.Equal("license data not found", (string) JToken.Parse(WebServerHost.Text(response))["error"]);
+            Assert.Contains("License file does not exists: " + System.IO.Path.Combine(_server.DataPath, "license.lic"), _server.Output);
         }
 
         /// <summary>

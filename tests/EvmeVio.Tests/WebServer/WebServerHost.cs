@@ -49,7 +49,8 @@ namespace EvmeVio.Tests.WebServer
             _runner = (Runner) _domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
             _runner.Start(new[]
             {
-                $"server.port={port}", "server.listen=127.0.0.1", $"application.datapath={DataPath}",
+                // The port and the data path as the web shell hands on the desktop's command line.
+                "--port", port.ToString(), "--datapath", DataPath, "server.listen=127.0.0.1",
                 $"application.licenseserverurl={_licenceServer.Url}",
                 "database.expose=create", "database.seeder.run=true", $"database.seeder.path={seedPath}"
             });

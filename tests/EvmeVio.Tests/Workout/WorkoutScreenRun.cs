@@ -214,7 +214,10 @@ namespace EvmeVio.Tests.Workout
                 {
                     var top = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
                     if (DateTime.Now > deadline && top != null)
+                    {
+                        result.Add("left open: " + top.GetType().Name);
                         top.Close();
+                    }
                     else if (top != null && steps.Count > 0 && steps.Peek()(top))
                         steps.Dequeue();
                 };

@@ -72,6 +72,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
                 PoolType = Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined,
                 PoolOwner = user.Id,
                 PoolOwnerName = user.Name,
+                LogoImage = Properties.Resources.NoImage,
                 Exercises = new ExerciseInfo[] { }
             };
             var pane = new EditUserPoolView();
