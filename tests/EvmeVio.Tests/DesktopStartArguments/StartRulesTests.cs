@@ -6,8 +6,6 @@ using System.Reflection;
 using EvmeVio.Tests.DesktopStartUp;
 using Xunit;
 
-// A folder of its own: the test host runs the program's Main once (a second WinForms start in one process
-// can crash Mono's X11 driver).
 namespace EvmeVio.Tests.DesktopStartArguments
 {
     public class StartRulesTests : IDisposable
@@ -25,7 +23,7 @@ namespace EvmeVio.Tests.DesktopStartArguments
             // Upper case is read as well; /forcedpi overrides /skipdpi.
             var forced = ProgramStart.Run(_dataFolder, "/FORCEDPI", "/skipdpi");
             Assert.Contains("Forced threadaware DPI aware setting", forced.Log);
-            Assert.True(forced.MainReturned);
+            Assert.Equal(0, forced.ExitCode);
         }
 
         [Fact]

@@ -1,75 +1,63 @@
-// Runs the desktop program's Main (EvmeVio.StartUp.Program) in an application domain of its own (made by
-// DesktopCore's DesktopStart, which reads the program configuration from configuration/), and acts as the user
-// at the error dialog the start shows: notes its texts and closes it, so that Main goes on and returns.
-// The messages the start logs are kept (log4net into memory) for the tests of its rules.
+// Starts the desktop program (EvmeVio.StartUp.exe) as its own process, as the README's start command does, and acts
+// as the user at its dialogs with xdotool: notes the window texts and clicks each dialog's Ok. The lines the start
+// logs (log/EvmeVio.StartUp.log in the working folder) are kept for the tests of its rules.
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
-using System.Threading;
-using System.Windows.Forms;
-using EvmeVio.Application;
-using EvmeVio.GUI.Controls.Dialogs;
-using EvmeVio.Tests.DesktopCore;
 
 namespace EvmeVio.Tests.DesktopStartUp
 {
-    [Serializable]
     public class ProgramStartResult
     {
-        public bool MainReturned;
-        public string DialogText;
-        public int Dialogs;
-        public bool QuitRequested;
+        public int ExitCode;
+        public List<string> Texts = new List<string>();
+        public HashSet<string> Dialogs = new HashSet<string>();
         public string Log;
     }
 
-    public class ProgramStart : MarshalByRefObject
+    public static class ProgramStart
     {
         public static ProgramStartResult Run(string dataFolder, params string[] arguments)
         {
-            return DesktopStart.CreateDomain<ProgramStart>().StartProgram(dataFolder, arguments);
-        }
-
-        public ProgramStartResult StartProgram(string dataFolder, string[] arguments)
-        {
             var result = new ProgramStartResult();
-            var log = new log4net.Appender.MemoryAppender();
-            log4net.Config.BasicConfigurator.Configure(log);
-            var main = typeof(EvmeVio.StartUp.Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-            var args = new[] { "/iniPath=" + dataFolder }.Concat(arguments).ToArray();
-            var start = new Thread(() => main.Invoke(null, new object[] { args }));
-            start.SetApartmentState(ApartmentState.STA);
-            start.Start();
-
-            var until = DateTime.Now.AddSeconds(90);
-            while (DateTime.Now < until && start.IsAlive)
+            var programFolder = AppDomain.CurrentDomain.BaseDirectory;
+            var logFile = Path.Combine(programFolder, "log", "EvmeVio.StartUp.log");
+            var logStart = File.Exists(logFile) ? new FileInfo(logFile).Length : 0;
+            var start = new ProcessStartInfo("mono", "EvmeVio.StartUp.exe /iniPath=" + dataFolder + " " + string.Join(" ", arguments))
             {
-                var dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is DialogError && f.Visible);
-                if (dialog != null)
+                WorkingDirectory = programFolder,
+                UseShellExecute = false
+            };
+            using (var program = Process.Start(start))
+            {
+                while (!program.WaitForExit(500) && result.Dialogs.Count < 5)
                 {
-                    // Mono shows the dialog before its text boxes are ready to be read: give it a moment.
-                    Thread.Sleep(500);
-                    dialog.Invoke(new Action(() =>
+                    foreach (var ok in XDoTool("search --onlyvisible --name ^Ok$").Where(result.Dialogs.Add))
                     {
-                        result.DialogText += Texts(dialog);
-                        result.Dialogs++;
-                        dialog.Close();
-                    }));
+                        result.Texts.AddRange(XDoTool("search --onlyvisible --name .").SelectMany(w => XDoTool("getwindowname " + w)));
+                        XDoTool("mousemove --window " + ok + " 10 10 click 1");
+                    }
                 }
-                Thread.Sleep(200);
+                result.ExitCode = program.WaitForExit(30000) ? program.ExitCode : -1;
             }
-            result.MainReturned = start.Join(TimeSpan.FromSeconds(30));
-            result.QuitRequested = EvmeVioApplication.IsInQuitState;
-            result.Log = string.Join("\n", log.GetEvents().Select(e => e.RenderedMessage));
+            using (var reader = new StreamReader(new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                reader.BaseStream.Seek(logStart, SeekOrigin.Begin);
+                result.Log = reader.ReadToEnd();
+            }
             return result;
         }
 
-        private static string Texts(Control control)
+        private static string[] XDoTool(string arguments)
         {
-            var texts = new StringBuilder(control.Text).AppendLine();
-            foreach (Control child in control.Controls) texts.Append(Texts(child));
-            return texts.ToString();
+            using (var tool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var output = tool.StandardOutput.ReadToEnd();
+                tool.WaitForExit();
+                return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
         }
     }
 }
