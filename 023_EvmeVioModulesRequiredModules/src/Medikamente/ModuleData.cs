@@ -15,12 +15,12 @@ namespace EvmeVio.Modules.RequiredModules.Medikamente
     [DataTable("Medikamente")]
     public class ModuleData : AbstractModuleData
     {
-        [DataField("betablocker", false, DataFieldTypes.Text, 150)] public string Betablocker;
+        [DataField("betablocker", false, DataFieldTypes.VarChar, 150)] public string Betablocker;
         /// <summary>
         /// Stored as a double, though import parses it as an integer.
         /// </summary>
         [DataField("maxpuls", false, DataFieldTypes.Double)] public double Maxpuls;
-        [DataField("medikamente", false, DataFieldTypes.VarChar)] public string Medikamente;
+        [DataField("medikamente", false, DataFieldTypes.Text)] public string Medikamente;
 
         protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc,
             Dictionary<string, Image> images)

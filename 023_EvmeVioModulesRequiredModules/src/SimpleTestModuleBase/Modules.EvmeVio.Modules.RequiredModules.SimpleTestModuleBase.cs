@@ -78,7 +78,7 @@ namespace EvmeVio.Modules.RequiredModules.SimpleTestModuleBase
     {
         [DataField("InputValue", false, DataFieldTypes.Double)] public double Value;
         [DataField("ScaleIndex", false, DataFieldTypes.Integer)] public int ScaleIndex;
-        [DataField("ResultText", false, DataFieldTypes.Text, 25)] public String Result;
+        [DataField("ResultText", false, DataFieldTypes.VarChar, 25)] public String Result;
 
         /// <summary>
         /// Deleted or unlinked checks contribute no report parameter.

@@ -25,7 +25,7 @@ namespace EvmeVio.Modules.VisualFindings.Back {
         /// <summary>
         /// Text field with a limit of 150; the feet module always sets it to an empty string.
         /// </summary>
-        [DataField("TextForm", true, DataFieldTypes.Text, 150)]
+        [DataField("TextForm", true, DataFieldTypes.VarChar, 150)]
         public string TextForm = "";
 
         [DataField("Zusatz", false, DataFieldTypes.Text)]

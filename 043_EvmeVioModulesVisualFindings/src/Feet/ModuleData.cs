@@ -13,7 +13,7 @@ namespace EvmeVio.Modules.VisualFindings.Feet
     [DataTable("SBFeet")]
     public class ModuleData : EvmeVio.Application.Modules.AbstractModuleData
     {
-        [DataField("TextForm", true, DataFieldTypes.Text, 150)]
+        [DataField("TextForm", true, DataFieldTypes.VarChar, 150)]
         public string TextForm = "";
 
         [DataField("SelectedAnomalie", true, DataFieldTypes.Integer)]

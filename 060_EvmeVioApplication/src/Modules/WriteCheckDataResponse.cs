@@ -8,8 +8,8 @@ namespace EvmeVio.Application.Modules
         OK,
         CustomerIdIsNull,
         CheckDataValidFailed,
-        CheckDataCompleteSaved,
-        CurrentCustomerIsEmpty,
-        InvalidData
+        CheckDataCompleteSaved = OK,
+        CurrentCustomerIsEmpty = CustomerIdIsNull,
+        InvalidData = CheckDataValidFailed
     }
 }
