@@ -199,9 +199,11 @@ namespace EvmeVio.Tests.GuiScreens
         /// module, so the screen shows no module group (the check in force). From the point after that check: the
         /// screen's module container shows the knee module as the screen shows a group's modules, the user enters a
         /// finding and a remark and saves (the screen writes the module's input and saves the remarks); the module's
-        /// state is saved as the module manager saves a used module's. Finding and remark are read back.
+        /// state is saved as the module manager saves a used module's. Finding and remark are read back. With a partner,
+        /// a group check (a check of its own for each customer, as the group check form stores them): after the first
+        /// customer's input the user clicks the partner in the screen's customer selection and enters hers.
         /// </summary>
-        public ScreenResult CheckScreen(bool print = false)
+        public ScreenResult CheckScreen(bool print = false, string partner = null)
         {
             var result = new ScreenResult();
             var application = _application;
@@ -210,23 +212,28 @@ namespace EvmeVio.Tests.GuiScreens
             {
                 var template = _template;
                 var customer = StoreCustomer(application, "Probe");
-                // The check as the check information form stores it.
-                var check = new Check { TemplateID = template.Id, ModuleActivationString = template.ToModuleActivationString(), GroupID = string.Empty, CheckDate = DateTime.Today };
-                check.Internal.CheckID = ApplicationHelperTools.CreateId();
+                var customers = partner == null ? new[] { customer } : new[] { customer, StoreCustomer(application, partner) };
+                var checks = new Dictionary<Customer, Check>();
+                var lastChecks = new Dictionary<Customer, Check>();
                 int session = application.Datalayer.OpenSession();
                 try
                 {
-                    check.CreateDbEntry(session);
-                    check.CreateCustomerList(session, new[] { customer });
+                    foreach (var person in customers)
+                    {
+                        // The check as the check information form stores it.
+                        var check = checks[person] = new Check { TemplateID = template.Id, ModuleActivationString = template.ToModuleActivationString(), GroupID = string.Empty, CheckDate = DateTime.Today };
+                        check.Internal.CheckID = ApplicationHelperTools.CreateId();
+                        lastChecks[person] = null;
+                        check.CreateDbEntry(session);
+                        check.CreateCustomerList(session, new[] { person });
+                    }
                 }
                 finally { application.Datalayer.CloseSession(session); }
 
-                var checks = new Dictionary<Customer, Check> { { customer, check } };
-                var lastChecks = new Dictionary<Customer, Check> { { customer, null } };
                 application.Modules.CreateModuleDataset(checks, template);
                 using (var form = new CheckUpForm { Size = new System.Drawing.Size(1024, 768), KeyPreview = true, StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) })
                 {
-                    var control = new CheckUpControl { Dock = DockStyle.Fill, Customers = new[] { customer }, Remarks = new Remarks(checks) };
+                    var control = new CheckUpControl { Dock = DockStyle.Fill, Customers = customers, Remarks = new Remarks(checks) };
                     control.SetCheckData(checks, lastChecks, DocumentManager.Instance.CreateDocumentHolder());
                     typeof(CheckUpForm).GetProperty("CheckControl", Members).SetValue(form, control);
                     ScreenStart.Call(control, "Reset", template.ToModuleActivationString());
@@ -237,7 +244,7 @@ namespace EvmeVio.Tests.GuiScreens
                     // After the check: the module as the template hands it out (in use, its data set for the customer).
                     var module = application.Modules.GetModule("MedicalGCKnie");
                     module.InUse = true;
-                    module.DataController.Initialize(new[] { customer });
+                    module.DataController.Initialize(customers);
                     var group = application.Modules.GetDisplayGroups("default")[0];
                     var container = ScreenStart.Field<ModuleContainer>(control, "_modules");
                     container.ShowModules(new[] { module }, "default", group, customer, group.DisplayType, new EvmeVio.GUI.Style.Controls.ListBox.CheckUpNavigationInfo(0));
@@ -253,6 +260,13 @@ namespace EvmeVio.Tests.GuiScreens
                     // The screen's save: it writes the shown modules' input, saves the states of the modules in use and the
                     // remark typed for the customer.
                     ScreenStart.Field<Control>(control, "_tbRemarks").Text = "Knie links geschwollen";
+                    if (partner != null)
+                    {
+                        ScreenStart.Call(control, "CustomerSelectionCustomerClicked", customers[1]);
+                        form.Controls.Find("_rbYes", true).OfType<RadioButton>().First().Checked = true;
+                        form.Controls.Find("_tbFinding", true).First().Text = "Erguss rechts";
+                        ScreenStart.Field<Control>(control, "_tbRemarks").Text = "Knie rechts geschwollen";
+                    }
                     bool saved = false;
                     ScreenStart.Field<System.ComponentModel.BackgroundWorker>(control, "_saveWorker").RunWorkerCompleted += (sender, args) => saved = true;
                     ScreenStart.Call(control, "_buttonSave_Click", control, EventArgs.Empty);
@@ -267,7 +281,7 @@ namespace EvmeVio.Tests.GuiScreens
                     }
                     finally { application.Datalayer.CloseSession(session); }
                     if (print)
-                        Print(application, control, module, check, customer, result);
+                        Print(application, control, module, checks[customer], customer, result);
                     form.ShowClosingQuestion = false;
                     form.Close();
 
@@ -275,7 +289,7 @@ namespace EvmeVio.Tests.GuiScreens
                     session = application.Datalayer.OpenSession();
                     try
                     {
-                        module.DataController.Initialize(new[] { customer });
+                        module.DataController.Initialize(customers);
                         module.DataController.LoadData(session, checks);
                     }
                     finally { application.Datalayer.CloseSession(session); }
@@ -283,9 +297,9 @@ namespace EvmeVio.Tests.GuiScreens
                     session = application.Datalayer.OpenSession();
                     try { remarks.Load(session, checks); }
                     finally { application.Datalayer.CloseSession(session); }
-                    result.Selected += "; remark: " + remarks.GetRemark(0, customer);
-                    var stored = module.Controller.GetModuleData(customer.Internal.InternalId).SelectMany(set => set.DataSet).FirstOrDefault();
-                    result.Stored = stored == null ? null : (string)stored.GetType().GetField("Data").GetValue(stored);
+                    result.Selected += "; remark: " + string.Join("|", customers.Select(c => remarks.GetRemark(0, c)));
+                    result.Stored = string.Join("|", customers.Select(c => module.Controller.GetModuleData(c.Internal.InternalId).SelectMany(set => set.DataSet)
+                        .Select(stored => (string)stored.GetType().GetField("Data").GetValue(stored)).FirstOrDefault()));
                 }
                 return result;
             }

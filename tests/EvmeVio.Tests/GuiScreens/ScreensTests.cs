@@ -92,6 +92,17 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void GroupCheckScreenSwitchesToThePartnerAndStoresEachCustomersInputUnderHerOwn()
+        {
+            var result = _run.CheckScreen(partner: "Schulz");
+
+            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+            Assert.Empty(result.Dialogs);
+            Assert.Equal("groups behind the check: 0; remark: Knie links geschwollen|Knie rechts geschwollen", result.Selected);
+            Assert.Equal("True§Erguss links|True§Erguss rechts", result.Stored);
+        }
+
+        [Fact]
         public void CheckScreenPrintsTheCheckWithItsModuleThroughTheProgramsTemplates()
         {
             var result = _run.CheckScreen(print: true);
