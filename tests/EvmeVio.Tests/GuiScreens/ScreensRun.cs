@@ -133,11 +133,14 @@ namespace EvmeVio.Tests.GuiScreens
             {
                 StoreCustomer(application, "Muster");
                 var cockpit = new CockpitView();
+                // Its search starts a first, empty search on a pool thread as soon as it is made: the window comes up
+                // once that has run (else the two threads make the window's controls at once).
+                var checkIns = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(cockpit, "_checkInMonitorWorker");
+                ScreenStart.Pump(() => ScreenStart.Field<string>(cockpit, "_processText") != null && !checkIns.IsBusy, 10);
                 using (var window = Host(cockpit))
                 {
                     cockpit.SetActive();
                     // The user types once the cockpit has shown its last check-ins.
-                    var checkIns = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(cockpit, "_checkInMonitorWorker");
                     ScreenStart.Pump(() => !checkIns.IsBusy, 10, result.Errors);
                     var search = ScreenStart.Field<Control>(cockpit, "_search");
                     ScreenStart.Field<Control>(search, "_textSearch").Text = "Muster";

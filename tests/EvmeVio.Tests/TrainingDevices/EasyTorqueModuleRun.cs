@@ -69,8 +69,7 @@ namespace EvmeVio.Tests.TrainingDevices
                         foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToArray())
                         {
                             var control = All(form).FirstOrDefault(c => c.GetType().Name == "MeasurementControl");
-                            // Under Mono there is no winmm.dll: each beep of the countdown shows this message.
-                            if (DateTime.Now > end || form.Text == "PlaySound() failed")
+                            if (DateTime.Now > end)
                                 form.Close();
                             else if (control != null && !started)
                                 started = Click(control.Controls.Find("_buttonStart", true)[0]);

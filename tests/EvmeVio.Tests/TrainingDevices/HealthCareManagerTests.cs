@@ -88,7 +88,7 @@ namespace EvmeVio.Tests.TrainingDevices
                                 else if (form is MeasurementDialog && form.Controls.Find("buttonStopMeasurement", true)[0].Enabled && values != null)
                                 {
                                     // The dialog waits for the measurement: the person steps on the scale.
-                                    File.WriteAllText(measurement, values);
+                                    Step(measurement, values);
                                     values = null;
                                 }
                                 else if (received != null && received.Tag == null)
@@ -138,7 +138,7 @@ namespace EvmeVio.Tests.TrainingDevices
                     var end = DateTime.Now.AddSeconds(10);
                     while (!healthCareManager.ScaleAvailable && DateTime.Now < end)
                         System.Threading.Thread.Sleep(100);
-                    File.WriteAllText(measurement, values);
+                    Step(measurement, values);
                     end = DateTime.Now.AddSeconds(10);
                     while (!texts.ToArray().Any(t => t.Contains("unerwartet")) && DateTime.Now < end)
                         System.Threading.Thread.Sleep(100);
@@ -172,6 +172,16 @@ namespace EvmeVio.Tests.TrainingDevices
             iface.RegisterWatchers(ModuleBroker.Instance);
             iface.StartUp();
             return iface;
+        }
+
+        /// <summary>
+        /// The measurement file appears whole (written beside it, then renamed): the stand-in polls for it and would
+        /// otherwise read a file that is still empty.
+        /// </summary>
+        private static void Step(string measurement, string values)
+        {
+            File.WriteAllText(measurement + ".part", values);
+            File.Move(measurement + ".part", measurement);
         }
 
         private static IEnumerable<Control> All(Control root)
