@@ -55,12 +55,17 @@ namespace EvmeVio.Tests.GuiScreens
         [Fact]
         public void CockpitFindsTheCustomerAndShowsItsData()
         {
-            var result = _run.Cockpit();
+            // In a program of its own: the search's pool-thread callback pumps window messages while it waits, and on a
+            // reused pool thread those would be the left windows of the other screens (whose paint errors end the program).
+            using (var program = new StartedProgram())
+            {
+                var result = program.Run.Cockpit();
 
-            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
-            Assert.Empty(result.Dialogs);
-            Assert.Contains("CustomerTile", result.Shown);
-            Assert.Equal("Erika Muster", result.Selected);
+                Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+                Assert.Empty(result.Dialogs);
+                Assert.Contains("CustomerTile", result.Shown);
+                Assert.Equal("Erika Muster", result.Selected);
+            }
         }
 
         [Fact]
