@@ -273,8 +273,12 @@ namespace EvmeVio.Application.Workout
         public void UploadToApi(int session, Customer customer, IEnumerable<WorkoutContentDBObject> dataobjects)
         {
             // Instance returns null when the broker or the "evmevio.api" service is unavailable,
-            // and this call does not check it.
-            EvmeVioTrainingApi.Instance.Training.UploadTraining(session, customer, this, dataobjects, (exception) =>
+            // and then nothing is uploaded.
+            var api = EvmeVioTrainingApi.Instance;
+            if (api == null)
+                return;
+
+            api.Training.UploadTraining(session, customer, this, dataobjects, (exception) =>
             {
                 // The callback may run after the upload finishes; any failure while writing the
                 // status bar is swallowed so the upload callback never throws.
@@ -372,7 +376,7 @@ namespace EvmeVio.Application.Workout
 
                 Block.DeleteFromDB(db.SessionId);
                 Trainingsaufteilung.DeleteFromDb(db.SessionId, Id);
-                Trainingslevel.DeleteFromDb(db.SessionId);
+                Trainingslevel?.DeleteFromDb(db.SessionId);
 
                 // Content rows are keyed by the block Id and removed last, after the block itself.
                 EvmeVioApplication.Instance.Datalayer.DeleteDataObjects(db.SessionId, typeof(WorkoutContentDBObject), $"BlockId='{EscapeFilterValue(Block.Id)}'");
@@ -651,6 +655,7 @@ namespace EvmeVio.Application.Workout
             copy.Block = (Block)Block.Clone();
             copy.Id = ApplicationHelperTools.CreateId();
             copy.Block.Id = ApplicationHelperTools.CreateId();
+            copy.Block.DBId = -1;
             copy.Block.RelatedCustomer = _customerId;
             copy.Trainingsaufteilung = Trainingsaufteilung;
             copy.Trainingslevel = Trainingslevel;
