@@ -235,7 +235,7 @@ namespace EvmeVio.Application.Workout.Exercises
     public string ToXml(Dictionary<string, Image> images)
     {
       // Bilder hinzufügen?
-      if (images != null)
+      if (images != null && Info != null)
       {
         // Exercise
         if (!images.ContainsKey(Info.Id))
