@@ -162,37 +162,36 @@ namespace EvmeVio.Application.Workout.Exercises
                                     ProcessNewTemplateCategory(newUserTemplate, template, "user1");
                                     ProcessNewTemplateCategory(newUserTemplate, template, "user2");
                                     ProcessNewTemplateCategory(newUserTemplate, template, "user3");
-                                    // Set definitions are compared by index, so a reordered or
-                                    // shorter user list skips matches. If the user list has fewer
-                                    // entries than the disk template,
-                                    // newUserTemplate.SetDefinitions[i] throws and loading stops.
+                                    // Set definitions are matched by id, so the order and length
+                                    // of the user list do not matter.
                                     for (int i = 0; i < template.SetDefinitions.Length; i++)
                                     {
-                                        if (template.SetDefinitions[i].Id == newUserTemplate.SetDefinitions[i].Id)
+                                        var userSet = newUserTemplate.GetSet(template.SetDefinitions[i].Id);
+                                        if (userSet != null)
                                         {
-                                            if (template.SetDefinitions[i].Layout != newUserTemplate.SetDefinitions[i].Layout)
+                                            if (template.SetDefinitions[i].Layout != userSet.Layout)
                                             {
                                                 LogManager.GetLogger(typeof(ExerciseAttributeTemplateManager)).Error("Correcting UserExerciseAttributeLayout from " +
-                                                    newUserTemplate.SetDefinitions[i].Layout + " to " + template.SetDefinitions[i].Layout + ".");
+                                                    userSet.Layout + " to " + template.SetDefinitions[i].Layout + ".");
                                                 // The layout always comes from the disk template, so
                                                 // users cannot keep their own layout.
-                                                newUserTemplate.SetDefinitions[i].Layout = template.SetDefinitions[i].Layout;
+                                                userSet.Layout = template.SetDefinitions[i].Layout;
                                             }
                                             // falls neue Attribute hinzugekommen sind, dann ersetzen 
                                             if (template.SetDefinitions[i].Attributes.Length >
-                                                newUserTemplate.SetDefinitions[i].Attributes.Length)
+                                                userSet.Attributes.Length)
                                             {
                                                 // Only attributes added at the end of the disk
                                                 // template are copied in. For example, a user set
                                                 // with 5 attributes and a disk set with 7 gets disk
                                                 // entries 5 and 6.
-                                                var oldLength = newUserTemplate.SetDefinitions[i].Attributes.Length;
-                                                Array.Resize(ref newUserTemplate.SetDefinitions[i].Attributes,
+                                                var oldLength = userSet.Attributes.Length;
+                                                Array.Resize(ref userSet.Attributes,
                                                     template.SetDefinitions[i].Attributes.Length);
                                                 for (int j = oldLength; j < template.SetDefinitions[i].Attributes.Length; j++)
                                                 {
-                                                    if (newUserTemplate.SetDefinitions[i].Attributes[j] == null)
-                                                        newUserTemplate.SetDefinitions[i].Attributes[j] =
+                                                    if (userSet.Attributes[j] == null)
+                                                        userSet.Attributes[j] =
                                                             template.SetDefinitions[i].Attributes[j];
                                                 }
                                             }
