@@ -263,10 +263,11 @@ namespace EvmeVio.Application.Workout.Exercises
             try
             {
                 var overrides = ExerciseOverrides.FromXml(File.ReadAllText(fileName));
-                IntegratePoolOverrides(overrides);
-                // Writing the internal pools afterwards overwrites the imported fields of every
-                // exercise in those pools with the pool's current values.
+                // The internal pools are written first, so the imported fields take precedence
+                // for the exercises in those pools.
                 SaveExerciseOverrides(WorkoutManager.Instance.Factory.GetExercisePools(ExercisePool.PoolTypes.Internal));
+                IntegratePoolOverrides(overrides);
+                SaveExerciseOverrides(new ExercisePool[0]);
             }
             catch (Exception ex)
             {
