@@ -347,7 +347,7 @@ namespace EvmeVio.Application.Workout.Exercises
             // The stream is disposed when the method returns, after Image.FromStream has been
             // called on it.
             using (Stream data = _database.GetStream(basePath))
-                return data == null ? null : Image.FromStream(data);
+                return data == null ? null : ImageFromStreamCopy(data);
         }
         /// <summary>
         /// Gets the panorama image of the exercise.
@@ -373,7 +373,7 @@ namespace EvmeVio.Application.Workout.Exercises
 
             string basePath = string.Format("$/panorama/{0}", exercise.Id);
             using (Stream data = _database.GetStream(basePath))
-                return data == null ? null : Image.FromStream(data);
+                return data == null ? null : ImageFromStreamCopy(data);
         }
         /// <summary>
         /// Gets the exercise image of the exercise.
@@ -389,7 +389,17 @@ namespace EvmeVio.Application.Workout.Exercises
 
             string basePath = string.Format("$/image/{0}", exercise.Id);
             using (Stream data = _database.GetStream(basePath))
-                return data == null ? null : Image.FromStream(data);
+                return data == null ? null : ImageFromStreamCopy(data);
+        }
+
+        private static Image ImageFromStreamCopy(Stream data)
+        {
+            // The image keeps using its source stream, so it gets an in-memory copy that lives
+            // as long as the image does.
+            MemoryStream copy = new MemoryStream();
+            data.CopyTo(copy);
+            copy.Position = 0;
+            return Image.FromStream(copy);
         }
         /// <summary>
         /// Gets the exercise info associated with the id.
@@ -582,9 +592,9 @@ namespace EvmeVio.Application.Workout.Exercises
                 // inactive ones are not.
                 if (temp.Archive)
                     continue;
-                // Configures the cached instance in place instead of a clone, so overrides are
-                // written into _exercises. Results are lazy and computed only when enumerated.
-                _configManager.ConfigureExerciseInfo(ref temp);
+                // Overrides are applied to a clone, leaving _exercises untouched. Results are
+                // lazy and computed only when enumerated.
+                temp = ApplyExerciseOverride(temp);
                 yield return temp;
             }
         }
@@ -679,7 +689,7 @@ namespace EvmeVio.Application.Workout.Exercises
                     ZipUtil.Unzip(fs, data, id);
                     try
                     {
-                        return data.Length == 0L ? null : Image.FromStream(data);
+                        return data.Length == 0L ? null : Image.FromStream(new MemoryStream(data.ToArray()));
                     }
                     catch (Exception ex)
                     {
