@@ -99,14 +99,16 @@ namespace EvmeVio.Application.Workout.Exercises
 
         /// <summary>
         /// Null panoramas are skipped so that no file is written for them. Null images and
-        /// thumbnails are not checked.
+        /// thumbnails are skipped as well.
         /// </summary>
         private void SaveTempImages()
         {
             foreach (string id in _tempImages.Keys)
-                SaveImage(_tempImages[id], "img_" + id + ".png");
+                if (_tempImages[id] != null)
+                    SaveImage(_tempImages[id], "img_" + id + ".png");
             foreach (string id in _tempThumbs.Keys)
-                SaveImage(_tempThumbs[id], "thumb_" + id + ".png");
+                if (_tempThumbs[id] != null)
+                    SaveImage(_tempThumbs[id], "thumb_" + id + ".png");
             foreach (string id in _tempPanoramas.Keys)
                 if (_tempPanoramas[id] != null)
                     SaveImage(_tempPanoramas[id], "panoramas_" + id + ".png");
