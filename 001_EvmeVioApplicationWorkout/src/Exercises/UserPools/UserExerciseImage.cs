@@ -57,10 +57,10 @@ namespace EvmeVio.Application.Workout.Exercises.UserPools
         Image image = null;
         try
         {
-          using (MemoryStream ms = new MemoryStream(data))
+          MemoryStream ms = new MemoryStream(data);
           {
-            // GDI+ requires the source stream to stay open for the image's lifetime, so returning
-            // it after the using block ends can fail later when the image is used.
+            // GDI+ requires the source stream to stay open for the image's lifetime, so the
+            // stream is left undisposed and lives as long as the returned image.
             image = Image.FromStream(ms);
             ImageDataDamaged = false;
           }
