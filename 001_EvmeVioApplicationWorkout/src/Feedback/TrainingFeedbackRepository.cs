@@ -107,8 +107,12 @@ namespace EvmeVio.Application.Workout.Feedback
             {
                 EvmeVioApplication.Instance.Datalayer.InsertDataObject(session, item);
 
-                // Old ratings are never deleted here, so saving the same items again adds their
-                // ratings a second time.
+                // Old ratings of the item are deleted first, so saving the same items again leaves
+                // one copy of their ratings.
+                EvmeVioApplication.Instance.Datalayer.DeleteDataObjects(
+                    session,
+                    typeof(TrainingFeedbackRating),
+                    $"RelatedFeedbackItem='{Escape(item.ApiFeedbackItemId)}'");
                 foreach (var rating in item.Ratings)
                 {
                     EvmeVioApplication.Instance.Datalayer.InsertDataObject(session, rating);
