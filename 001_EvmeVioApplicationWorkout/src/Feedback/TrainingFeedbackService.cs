@@ -91,9 +91,12 @@ namespace EvmeVio.Application.Workout.Feedback
                                                  f => f.ApiTrainingId != feedbackitem.TrainingFeedbackId)
                                          select feedbackitem)
             {
-                // GetByApiId can return null when no parent row exists; such an entry matches
-                // nothing later.
-                _preloadedFeedbackMetaData.Add(_repository.GetByApiId(session, feedbackitem.TrainingFeedbackId));
+                // GetByApiId can return null when no parent row exists; no entry is added then.
+                var feedback = _repository.GetByApiId(session, feedbackitem.TrainingFeedbackId);
+                if (feedback != null)
+                {
+                    _preloadedFeedbackMetaData.Add(feedback);
+                }
             }
 
             // Compares b to a, giving newest TrainedOn first; items whose parent feedback is
