@@ -113,7 +113,7 @@ namespace EvmeVio.Application.Workout.Params
                     if (value.SetId != "warmupcooldown" && value.SetId != "functional")
                     {
                         double wert = value.Value;
-                        if (wert != -1)
+                        if (wert != -1 && value.DrawingColor != null)
                         {
                             // DrawingColor is "#" followed by hex digits, and the parse includes
                             // any alpha byte. For example "#FF00FF00" becomes 0xFF00FF00, which is
