@@ -42,13 +42,13 @@ namespace EvmeVio.Application.Workout.Reminder
 
         /// <summary>
         /// Unlike FilterDateRanges this returns true when the date is kept. Example: with
-        /// WeeksBeforeExpires = 2, any date after today + 14 days is rejected while
-        /// ShowBeforeExpires is on.
+        /// WeeksBeforeExpires = 2, any date after today + 14 days is rejected, and while
+        /// ShowBeforeExpires is off any date after now.
         /// </summary>
         private static bool DateInRange(DateTime targetDate)
         {
             var td = DateTime.Now.Date.AddDays(ReminderConfig.Config.WeeksBeforeExpires * 7);
-            if (ReminderConfig.Config.ShowBeforeExpires && targetDate > td)
+            if (targetDate > td || (!ReminderConfig.Config.ShowBeforeExpires && targetDate > DateTime.Now))
             {
                 return false;
             }
@@ -132,7 +132,7 @@ namespace EvmeVio.Application.Workout.Reminder
         {
             // Category ids are compared case-insensitively against "default"; cat is computed here
             // but not used in this method.
-            var cat = customer.CRMInformation.CRMCategoryId.ToLower() == "default" ? null : EvmeVioApplication.Instance.CRM.GetCustomerCategory(customer.CRMInformation.CRMCategoryId);
+            var cat = String.IsNullOrEmpty(customer.CRMInformation.CRMCategoryId) || customer.CRMInformation.CRMCategoryId.ToLower() == "default" ? null : EvmeVioApplication.Instance.CRM.GetCustomerCategory(customer.CRMInformation.CRMCategoryId);
 
             if (customer.CRMInformation.ShowAnyWorkoutReminder)
             {
@@ -175,8 +175,7 @@ namespace EvmeVio.Application.Workout.Reminder
                     || (ReminderConfig.Config.ShowMicroPeriods && (PeriodTypes)period.PeriodType == PeriodTypes.Mikro))
                 {
                     // Start and end are checked separately, so one period can yield two items; the
-                    // PeriodReminder and default cases both use the period's StartDate even for
-                    // the end reminder.
+                    // end reminder is dated at the period's EndDate.
                     if (period.CreateStartReminder && DateInRange(period.StartDate))
                     {
                         switch (period.StartReminderType)
@@ -198,7 +197,7 @@ namespace EvmeVio.Application.Workout.Reminder
                         switch (period.EndReminderType)
                         {
                             case PeriodReminderTypes.PeriodReminder:
-                                CreatePeriodItem(dbSession, customer, period, ref items); break;
+                                CreatePeriodItem(dbSession, period.EndDate, customer, period, ref items); break;
                             case PeriodReminderTypes.UserDefinedReminder:
                                 CreatePeriodItem(dbSession, period.EndDate, customer, period, period.UserEndReminderTitle, ref items); break;
                             case PeriodReminderTypes.CheckUpReminder:
@@ -206,7 +205,7 @@ namespace EvmeVio.Application.Workout.Reminder
                             case PeriodReminderTypes.WorkoutReminder:
                                 CreateWorkoutItemFromPeriod(dbSession, period.EndDate, customer, items); break;
                             default:
-                                CreatePeriodItem(dbSession, customer, period, ref items); break;
+                                CreatePeriodItem(dbSession, period.EndDate, customer, period, ref items); break;
                         }
                     }
                 }
@@ -254,6 +253,12 @@ namespace EvmeVio.Application.Workout.Reminder
         {
             customer.LoadThumbnail(dbSession);
             items.Add(new PeriodReminderItem(workoutPeriod.PeriodType, workoutPeriod.Title, workoutPeriod.Goal, null, customer, workoutPeriod.StartDate, null));
+        }
+
+        private static void CreatePeriodItem(int dbSession, DateTime date, Customer customer, WorkoutPeriodData workoutPeriod, ref List<IReminderItem> items)
+        {
+            customer.LoadThumbnail(dbSession);
+            items.Add(new PeriodReminderItem(workoutPeriod.PeriodType, workoutPeriod.Title, workoutPeriod.Goal, null, customer, date, null));
         }
 
         private static void CreatePeriodItem(int dbSession, DateTime date, Customer customer, WorkoutPeriodData workoutPeriod, string description, ref List<IReminderItem> items)

@@ -690,9 +690,9 @@ namespace EvmeVio.GUI.Controls.Reminder
 			private void CreateBirthdayItem(int dbSession, EvmeVio.Application.DataObjects.Customer customer, DateTime fromDate, DateTime toDate, List<IReminderItem> items)
 			{
 					// The category "default", compared case-insensitively, uses the global
-					// birthday setting; any other category uses its own flag. A null category id
-					// would throw here.
-					CustomerCategory category = customer.CRMInformation.CRMCategoryId.ToLower() == "default" ? null : EvmeVioApplication.Instance.CRM.GetCustomerCategory(customer.CRMInformation.CRMCategoryId);
+					// birthday setting, as does a null category id; any other category uses its
+					// own flag.
+					CustomerCategory category = String.IsNullOrEmpty(customer.CRMInformation.CRMCategoryId) || customer.CRMInformation.CRMCategoryId.ToLower() == "default" ? null : EvmeVioApplication.Instance.CRM.GetCustomerCategory(customer.CRMInformation.CRMCategoryId);
 
 					if ((category == null && !ReminderConfig.Config.ShowBirthdays) || (category != null && !category.ShowBirthdays))
 					{
