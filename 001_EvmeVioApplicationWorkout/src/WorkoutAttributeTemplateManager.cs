@@ -210,11 +210,11 @@ namespace EvmeVio.Application.Workout
         }
 
         /// <summary>
-        /// Divides by Rows, so a category whose Rows is zero throws DivideByZeroException.
+        /// Divides by Columns, so a category whose Columns is zero throws DivideByZeroException.
         /// </summary>
         public static int GetRowOfDatafieldIndex(int indexOfDatafield, WorkoutSetCategory category)
         {
-            return (indexOfDatafield / category.Rows);
+            return (indexOfDatafield / category.Columns);
         }
 
         /// <summary>
