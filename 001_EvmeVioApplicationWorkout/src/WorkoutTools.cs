@@ -713,6 +713,8 @@ namespace EvmeVio.Application.Workout
 					case LanvaRioAbbreviationType.Hour:
 						return time.TotalHours.ToString("00") + ":" + time.Minutes.ToString("00") + ":" + time.Seconds.ToString("00");
 					case LanvaRioAbbreviationType.Minute:
+						if (number.Count(c => c == ':') == 1)
+							return ("00:" + ((int)time.TotalHours).ToString("00") + ":" + time.Minutes.ToString("00"));
 						return ("00:" + time.Minutes.ToString("00") + ":" + time.Seconds.ToString("00"));
 					default:
 						return (time.TotalHours.ToString("00") + ":" + time.Minutes.ToString("00") + ":" + time.Seconds.ToString("00"));
