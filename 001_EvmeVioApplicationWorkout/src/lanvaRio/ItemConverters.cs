@@ -25,7 +25,7 @@ namespace EvmeVio.Application.Workout.lanvaRio
         /// </summary>
         private static ExerciseInstanceDto ExerciseToExerciseInstanceDTO(ExerciseData exercise, int numberOfTabatasOrCircles, out string failMessage)
         {
-            if (exercise.AdditionalData?.AlertText.Length > 1000)
+            if (exercise.AdditionalData?.AlertText?.Length > 1000)
             {
                 failMessage = string.Format(EvmeVio.Localization.Application.LanvaRio3_AlertTooLong, exercise.Info.Name);
                 return null;
@@ -192,7 +192,7 @@ namespace EvmeVio.Application.Workout.lanvaRio
             int lastIndexOfEndTag = exerciseData.Content.LastIndexOf('>');
             if (lastIndexOfStartTag < 0 || exerciseData.Content.IndexOf('<') != lastIndexOfStartTag)
                 return;
-            if (lastIndexOfEndTag < 0 || exerciseData.Content.IndexOf('>') != lastIndexOfEndTag)
+            if (lastIndexOfEndTag < lastIndexOfStartTag || exerciseData.Content.IndexOf('>') != lastIndexOfEndTag)
                 return;
 
             // Example: "Run <%GA.GA1R%>" gives an inside of "%GA.GA1R%", which resolves to service
@@ -233,8 +233,9 @@ namespace EvmeVio.Application.Workout.lanvaRio
                 // Unknown value codes return the code itself, and a missing set also falls back to
                 // the raw code.
                 PulsgrenzenSet set = pulsgrenzen(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId);
-                if (set != null)
-                    switch (valueDescriptor)
+                if (set == null)
+                    return valueDescriptor;
+                switch (valueDescriptor)
                 {
                     case "GA1R":return BuildPulseString(set.GA1LowerPuls1, set.GA1UpperPuls1);
                     case "GA2R":return BuildPulseString(set.GA2LowerPuls1, set.GA2UpperPuls1);
