@@ -25,13 +25,11 @@ namespace com.evmevio.application
             }
             catch (Exception exc)
             {
-                // The body is written before the status is set; if headers have already been sent,
-                // the status change may not reach the client.
+                context.Response.StatusCode = 500;
+
                 var errorStream = new StreamWriter(context.Response.Body);
                 errorStream.Write("Internal Server Error");
                 errorStream.Flush();
-                
-                context.Response.StatusCode = 500;
 
                 Logger.Error(exc);
             }

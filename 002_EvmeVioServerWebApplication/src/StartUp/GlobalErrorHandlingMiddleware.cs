@@ -28,10 +28,10 @@ namespace EvmeVio.Server.WebApplication.StartUp
             }
             catch (Exception ex)
             {
-                var writer = new StreamWriter(context.Response.Body);
-                writer.Write(ex);
-                writer.Flush();
                 context.Response.StatusCode = 500;
+                var writer = new StreamWriter(context.Response.Body);
+                writer.Write("Internal server error");
+                writer.Flush();
                 LogManager.GetLogger("GlobalError").Error(ex);
             }
         }
