@@ -75,7 +75,7 @@ namespace EvmeVio.GUI.Workout.Actions
 
                 if (EvmeVioUI.Instance.ShowDialog(scheduleControl, Application.Workout_SelectExpiry, 550, 400, true, true) == System.Windows.Forms.DialogResult.OK)
                 {
-                    CreateEmptyWorkout(customer, scheduleControl.Start, scheduleControl.End, scheduleControl.Title, scheduleControl.PrintTitle, scheduleControl.Level, workoutStyle);
+                    CreateEmptyWorkout(customer, scheduleControl.Start, scheduleControl.End, scheduleControl.Title, scheduleControl.PrintTitle, scheduleControl.Level, scheduleControl.WorkoutStyle);
                 }
                 else
                     Finish(false, null);
