@@ -99,10 +99,11 @@ namespace EvmeVio.GUI.Workout.Actions
             _saveWorker.DoWork -= SaveWorkerDoWork;
             _saveWorker.RunWorkerCompleted -= SaveWorkerRunWorkerCompleted;
 
-            // Pops the waiting form pushed before the worker started. The action reports success
-            // even when SavePool only logged an exception.
+            // Pops the waiting form pushed before the worker started. The action reports failure
+            // when saving the pool did not succeed.
             EvmeVioUI.Instance.PopActionForm();
-            OnActionFinished(new ActionEventArgs(true));
+            bool saved = e.Error != null || !(e.Result is bool) || (bool) e.Result;
+            OnActionFinished(new ActionEventArgs(saved));
         }
 
         /// <summary>
@@ -113,7 +114,7 @@ namespace EvmeVio.GUI.Workout.Actions
             ExercisePool pool = e.Argument as ExercisePool;
             if (pool != null)
             {
-                SavePool(pool);
+                e.Result = SavePool(pool);
             }
 
             WorkoutManager.Instance.Factory.RefreshPools();
@@ -162,9 +163,9 @@ namespace EvmeVio.GUI.Workout.Actions
 
         /// <summary>
         /// Inserts or updates the pool by its ExercisePoolId, then stores the logo. Exceptions are
-        /// logged and swallowed, so callers see no failure.
+        /// logged and swallowed; false tells callers the save failed.
         /// </summary>
-        internal static void SavePool(ExercisePool pool)
+        internal static bool SavePool(ExercisePool pool)
         {
             // -1 marks "no session opened", so the finally block closes only a session that really
             // exists.
@@ -197,10 +198,12 @@ namespace EvmeVio.GUI.Workout.Actions
                 // Logo speichern
                 SavePoolImage(dbSession, dbUserPool.ExercisePoolId + "_pool", pool.LogoImage);
 
+                return true;
             }
             catch (System.Exception ex)
             {
                 Logger.Error(ex);
+                return false;
             }
             finally
             {

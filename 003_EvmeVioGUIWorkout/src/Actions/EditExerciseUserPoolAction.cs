@@ -144,13 +144,12 @@ namespace EvmeVio.GUI.Workout.Actions
         }
 
         /// <summary>
-        /// Always reports success, even when saving failed, because SavePool logs errors instead of
-        /// rethrowing them.
+        /// Reports failure when SavePool could not save the catalogue.
         /// </summary>
         void SaveWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             EvmeVioUI.Instance.PopActionForm();
-            OnActionFinished(new ActionEventArgs(true));
+            OnActionFinished(new ActionEventArgs(e.Error != null || !(e.Result is bool) || (bool) e.Result));
         }
 
         /// <summary>
@@ -163,7 +162,7 @@ namespace EvmeVio.GUI.Workout.Actions
 
             if (pool != null)
             {
-                SavePool(pool);
+                e.Result = SavePool(pool);
             }
 
             WorkoutManager.Instance.Factory.RefreshPools();
@@ -221,9 +220,9 @@ namespace EvmeVio.GUI.Workout.Actions
         /// <summary>
         /// Inserts the catalogue, or updates it when a row with the same ExerciseUserPoolId exists,
         /// then stores the logo under the id with "_pool" appended. Exceptions are logged, not
-        /// rethrown, and the session is closed only if it was opened.
+        /// rethrown (false is returned), and the session is closed only if it was opened.
         /// </summary>
-        internal static void SavePool(ExercisePool pool)
+        internal static bool SavePool(ExercisePool pool)
         {
             int session = -1;
 
@@ -248,10 +247,12 @@ namespace EvmeVio.GUI.Workout.Actions
                 }
                 
                 SavePoolImage(session, upool.ExercisePoolId + "_pool", pool.LogoImage);
+                return true;
             }
             catch (Exception ex)
             {
                 EditExerciseUserPoolAction.Logger.Error(ex);
+                return false;
             }
             finally
             {
