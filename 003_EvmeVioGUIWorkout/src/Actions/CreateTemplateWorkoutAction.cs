@@ -87,11 +87,11 @@ namespace EvmeVio.GUI.Workout.Actions
 
                 if (EvmeVioUI.Instance.ShowDialog(dlg, Localization.Application.Workout_SelectExpiry, 550, 400, true, true) == DialogResult.OK)
                 {
-                    CreateWorkout(c, dlg.Start, dlg.End, dlg.Title, dlg.Level, workoutStyle);
+                    CreateWorkout(c, dlg.Start, dlg.End, dlg.Title, dlg.Level, dlg.WorkoutStyle);
                 }
                 else
                 {
-                    Finish(false, previous);
+                    Finish(false, null);
                 }
             }
             else
