@@ -256,6 +256,12 @@ namespace EvmeVio.GUI.Workout.Actions
 			_loadDataWorker.DoWork -= LoadDataWorkerDoWorkOnlyWorkout;
 			_loadDataWorker.RunWorkerCompleted -= LoadDataWorkerRunWorkerCompleted;
 			_loadDataWorker.ProgressChanged -= LoadDataWorkerProgressChanged;
+			if (e.Error != null)
+			{
+				EvmeVioUI.Instance.ShowError(Common.ErrorCommon, e.Error.Message, e.Error, true);
+				Finish();
+				return;
+			}
 			ActionPreparingForm ctrl = new ActionPreparingForm(Localization.Application.Workout_WorkoutFormHeadline, Localization.Application.Workout_LockOtherMainFormMessage);
 			EvmeVioUI.Instance.SetActionControl(ctrl);
 			// Null when the customer has no stored plan. InitWorkout then creates one.
@@ -323,7 +329,7 @@ namespace EvmeVio.GUI.Workout.Actions
 			};
 			backgroundWorker.RunWorkerCompleted += delegate(object sender, RunWorkerCompletedEventArgs args)
 			{
-				Finish(args.Result?.ToString());
+				Finish(args.Error != null ? null : args.Result?.ToString());
 			};
 			backgroundWorker.RunWorkerAsync(workout);
 		}

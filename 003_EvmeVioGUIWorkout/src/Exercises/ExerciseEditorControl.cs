@@ -1149,7 +1149,7 @@ namespace EvmeVio.GUI.Workout.Exercises
             _workoutScheduleExerciseListControl.Visible = true;
             SetButtonState(true);
             // A null result means no document was created, so no preview is shown.
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 ShowDocuments(e.Result.ToString());
             }
