@@ -290,8 +290,8 @@ namespace EvmeVio.GUI.Workout.ApiTools
                     case FreqValue.MONTHLY:
                         // MONTHLY and YEARLY are turned into day counts by scaling. For example, a
                         // prior value of 2 becomes 60 for monthly and 730 for yearly. Note that
-                        // MONTHLY maps to Daily, not Monthly.
-                        rules.IterationType = IterationType.Daily;
+                        // MONTHLY maps to Monthly.
+                        rules.IterationType = IterationType.Monthly;
                         rules.IterationSequenceValue *= 30;
                         break;
 
