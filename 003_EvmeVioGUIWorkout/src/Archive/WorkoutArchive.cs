@@ -114,6 +114,10 @@ namespace EvmeVio.GUI.Workout.Archive
       // show the first customer's list.
       if (!_archiveLoader.IsBusy)
       {
+        _archiveLoader.DoWork -= ArchiveLoaderDoWork;
+        _archiveLoader.DoWork += ArchiveLoaderDoWork;
+        _archiveLoader.RunWorkerCompleted -= ArchiveLoaderRunWorkerCompleted;
+        _archiveLoader.RunWorkerCompleted += ArchiveLoaderRunWorkerCompleted;
         _archiveLoader.RunWorkerAsync();
       }
     
@@ -135,8 +139,7 @@ namespace EvmeVio.GUI.Workout.Archive
 
     private void ArchiveLoaderRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-      // Handlers are detached after the first run, so later calls to Init start the worker without
-      // loading or filling the list again.
+      // Handlers are detached after each run; Init attaches them again before starting the worker.
       _archiveLoader.DoWork -= ArchiveLoaderDoWork;
       _archiveLoader.RunWorkerCompleted -= ArchiveLoaderRunWorkerCompleted;
 
@@ -147,7 +150,7 @@ namespace EvmeVio.GUI.Workout.Archive
     {
       _archiveList.Items.Clear();
 
-      if (e.Result != null)
+      if (e.Error == null && e.Result != null)
       {
 
         // DoWork's result is expected to be a Workout array; any other type throws here.
