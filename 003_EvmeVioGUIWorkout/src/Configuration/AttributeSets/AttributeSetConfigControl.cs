@@ -156,7 +156,7 @@ namespace EvmeVio.GUI.Workout.Configuration.AttributeSets
         {
             var conf = new AttributeSetConfig();
             conf.DefaultId = this._default;
-            AttributeTemplate selected = this._comboTemplates.Items[_comboTemplates.SelectedIndex] as AttributeTemplate;
+            AttributeTemplate selected = this._comboTemplates.SelectedItem as AttributeTemplate;
             // A null or empty id means every template is reset and a different confirmation text
             // is shown.
             string templateID = selected != null ? selected.Id : null;
