@@ -111,7 +111,7 @@ using System.ComponentModel;
 
 		/// <summary>
 		/// The handler can only clear Ok, never set it, so a false from any handler vetoes the
-		/// change. PoolActivation returns false when no pool is selected.
+		/// change. PoolActivation returns false when the item has no pool.
 		/// </summary>
 		private void ElementActivationChanged(object sender, EventArgs e)
 		{
@@ -164,14 +164,14 @@ using System.ComponentModel;
 
 		/// <summary>
 		/// item.IsActive already holds the state the user asked for, and every exercise is set to
-		/// match it. The exercises changed are those of the selected pool, not the pool stored in
-		/// item. Returns true only when a pool is selected.
+		/// match it. The exercises changed are those of the pool stored in item. Returns true
+		/// only when item has a pool.
 		/// </summary>
 		private bool PoolActivation(ExercisePoolListItem item)
 		{
 			if (item.IsActive)
 			{
-				var pool = GetSelectedPool();
+				var pool = item.DataItem;
 				if (pool != null)
 				{
 					foreach (var info in pool.Exercises)
@@ -185,7 +185,7 @@ using System.ComponentModel;
 			}
 			else
 			{
-				var pool = GetSelectedPool();
+				var pool = item.DataItem;
 				if (pool != null)
 				{
 					foreach (var info in pool.Exercises)
@@ -208,6 +208,10 @@ using System.ComponentModel;
 		{
 			// The list and the edit and export buttons stay disabled while the editor window is
 			// open. EditPoolFinished turns them back on when that window closes.
+			if (GetSelectedPool() == null)
+			{
+				return;
+			}
 			_buttonEdit.Enabled = false;
 			_listBox.Enabled = false;
 			buttonExportExerciseOverrides.Enabled = false;
@@ -296,6 +300,10 @@ using System.ComponentModel;
 
 		private void buttonResetOverridesForPool_Click(object sender, EventArgs e)
 		{
+			if (GetSelectedPool() == null)
+			{
+				return;
+			}
 			var answer = EvmeVioUI.Instance.ShowQuestion(
 				String.Format(Localization.Application.ExerciseEditor_RevertOverridesPoolDescription, GetSelectedPool().Name));
 			if (answer == DialogResult.Yes)
