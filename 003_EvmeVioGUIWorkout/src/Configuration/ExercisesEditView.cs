@@ -192,7 +192,7 @@ namespace EvmeVio.GUI.Workout.Configuration
                 _textName.Text = _info.Name;
                 _comboLevel.SelectedIndex = _info.Level;
                 _textBoxNumber.Text = _info.Number;
-                _textDescription.Text = _info.Description.Replace("\n", "\r\n"); ;
+                _textDescription.Text = _info.Description.Replace("\r\n", "\n").Replace("\n", "\r\n"); ;
                 // An internal number of zero is shown as empty.
                 _textId.Text = _info.InternalNumber == 0 ? string.Empty : _info.InternalNumber.ToString();
                 _tbTags.Text = GetTagsForExercise(exerciseInfo);
@@ -404,14 +404,6 @@ namespace EvmeVio.GUI.Workout.Configuration
                 return;
             }
 
-            // OverrideApplied is computed from the values held before the control values are
-            // copied in below, so it reflects the state before this edit; the next call and the
-            // following CheckAndDisplayOriginalExerciseInfo pick up the newly typed values.
-            _info.OverrideApplied = _info.Name != _originalExercise.Name ||
-                                   _info.Description != _originalExercise.Description ||
-                                   _info.RecommendedSetId != _originalExercise.RecommendedSetId ||
-                                   _info.Level != _originalExercise.Level;
-
             _info.Name = _textName.Text;
             _info.Level = _comboLevel.SelectedIndex;
             _info.Number = _textBoxNumber.Text;
@@ -419,6 +411,13 @@ namespace EvmeVio.GUI.Workout.Configuration
             _info.Groups = new[] { new Indication {Category = _type, Group = _category } };
             _info.RecommendedSetId = ((TemplateSetDefinition)_comboTable.SelectedItem)?.Id; ;
             _info.UserCategoryId = _userCategory;
+
+            // OverrideApplied is computed from the values just copied in from the controls, so it
+            // reflects the state after this edit.
+            _info.OverrideApplied = _info.Name != _originalExercise.Name ||
+                                   _info.Description != _originalExercise.Description ||
+                                   _info.RecommendedSetId != _originalExercise.RecommendedSetId ||
+                                   _info.Level != _originalExercise.Level;
             CheckAndDisplayOriginalExerciseInfo(_info);   
         }
 
@@ -514,9 +513,8 @@ namespace EvmeVio.GUI.Workout.Configuration
                     return;
                 }
             }
-            _orig = original;
-
             Image = original;
+            _orig = original;
             Thumb = ImageTools.CreateThumbnail(original, 100);
         }
 
@@ -528,7 +526,9 @@ namespace EvmeVio.GUI.Workout.Configuration
             }
             // Both buttons rebuild the picture from _orig, not from the current Image, so repeated
             // clicks do not degrade it; the second one passes true for the cut variant.
-            Image = ImageTools.CreateThumbnail(_orig, 450, 300f, Color.White);
+            var orig = _orig;
+            Image = ImageTools.CreateThumbnail(orig, 450, 300f, Color.White);
+            _orig = orig;
             Thumb = ImageTools.CreateThumbnail(_orig, 100);
         }
 
@@ -538,7 +538,9 @@ namespace EvmeVio.GUI.Workout.Configuration
             {
                 return;
             }
-            Image = ImageTools.CreateThumbnail(_orig, 450, 300f, Color.White, true);
+            var orig = _orig;
+            Image = ImageTools.CreateThumbnail(orig, 450, 300f, Color.White, true);
+            _orig = orig;
             Thumb = ImageTools.CreateThumbnail(_orig, 100, true);
         }
 

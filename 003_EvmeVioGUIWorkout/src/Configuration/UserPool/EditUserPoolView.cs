@@ -687,7 +687,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             _textBoxNumber.Text = exerciseInfo.Number ?? string.Empty;
             // Stored descriptions use bare "\n"; the multiline TextBox needs "\r\n" to show line
             // breaks. Description must not be null here.
-            _textDescription.Text = exerciseInfo.Description.Replace("\n", "\r\n");
+            _textDescription.Text = exerciseInfo.Description.Replace("\r\n", "\n").Replace("\n", "\r\n");
             // When no template id matches, FirstOrDefault gives null and the combo is cleared.
             // ExerciseChanged may later choose a default table.
             _comboTable.SelectedItem = _comboTable.Items.Cast<TemplateSetDefinition>().FirstOrDefault(item => item.Id == exerciseInfo.RecommendedAttributeType);
