@@ -97,7 +97,7 @@ namespace EvmeVio.GUI.Workout.Configuration
             WorkoutSetConfiguration set = (WorkoutSetConfiguration)e.Argument;
             try
             {
-                SaveCurrentConfiguration();
+                Invoke(new MethodInvoker(SaveCurrentConfiguration));
                 _currentConfiguration = new WorkoutSetUserConfiguration(set);
             }
             catch (Exception ex)
