@@ -907,6 +907,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
                         Image = ImageTools.ResizeAndFlipImage(Image.FromStream(fs, true), false, false, 2000, 2000);
 
                         // try to rotate intelligently
+                        fs.Position = 0;
                         _orig = ImageTools.ResizeAndFlipImage(Image.FromStream(fs, true), false, true, 2000, 2000);
                         // A new image file means the exercise changed, so its upload flags are
                         // cleared.
