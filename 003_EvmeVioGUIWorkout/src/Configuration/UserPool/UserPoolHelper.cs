@@ -45,7 +45,8 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
 				FileAccess.Read))
             {
                 CategoryGroupNode gn = CategoryGroupNode.FromFile(fs);
-                if (gn != null) gn.Id = set.Id;
+                if (gn == null) return;
+                gn.Id = set.Id;
                 gn.Initialize();
 
                 List<int> cats = new List<int>();
