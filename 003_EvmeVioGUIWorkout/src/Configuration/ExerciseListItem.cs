@@ -220,7 +220,7 @@ namespace EvmeVio.GUI.Workout.Configuration
 				LogManager.GetLogger(GetType()).Error(ex.Message, ex);
 			}
 
-			rect = new Rectangle(clip.Width - 160, y + 2, 120, clip.Height - y - 10);
+			rect = new Rectangle(clip.Width - 160, y + 2, 120, clip.Bottom - y - 10);
 			GUITools.DrawText(g, rect, ContentAlignment.TopLeft, _category, box.Font, active, box.ForeColor, box.BackColor);
 
 

@@ -103,7 +103,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
             #endregion
 
             // Categories
-            rect = new Rectangle(clip.Width - 160, curY + 2, 120, clip.Height - curY - 10);
+            rect = new Rectangle(clip.Width - 160, curY + 2, 120, clip.Bottom - curY - 10);
             GUITools.DrawText(g, rect, ContentAlignment.TopLeft, _category, box.Font, active, box.ForeColor, box.BackColor);
 
             // Short description
