@@ -120,12 +120,12 @@ namespace EvmeVio.GUI.Workout
                 set.ConfigFile), FileMode.Open, FileAccess.Read))
             {
                 var node = CategoryGroupNode.FromFile(stream);
-                if (node != null)
+                // A file that does not parse yields no group and is skipped.
+                if (node == null)
                 {
-                    node.Id = set.Id;
+                    return;
                 }
-                // Initialize is called even when FromFile returned null, so a file that does not
-                // parse ends in a NullReferenceException.
+                node.Id = set.Id;
                 node.Initialize();
                 List<int> categoryIds = new List<int>();
                 node.GetTreeCategories(categoryIds);
