@@ -169,16 +169,14 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         }
 
         /// <summary>
-        /// Get the fields per attribute:
-        /// 1 = both attribute and value shares one space<br/>
-        /// 2 = attribute and value each take their own space
+        /// Get the fields per attribute: each attribute column holds one value cell per table row
         /// </summary>
         /// <returns>
         /// The <see cref="int"/> representing the number of fields per attribute
         /// </returns>
         public int GetNumberOfFieldsPerAttribute()
         {
-            return ColumnWidth;
+            return RowsInTable;
         }
 
         /// <summary>
@@ -362,7 +360,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         {
             // A missing exercise, missing data, an index past the end or a null cell all return an
             // empty string.
-            if (this._exercise == null || this._exercise.Data == null || this._exercise.Data.Length <= this.EditorOverIndex || this._exercise.Data[this.EditorOverIndex] == null)
+            if (this._exercise == null || this._exercise.Data == null || this.EditorOverIndex < 0 || this._exercise.Data.Length <= this.EditorOverIndex || this._exercise.Data[this.EditorOverIndex] == null)
             {
                 return "";
             }
@@ -450,9 +448,9 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
             // Each pass fills four cells of one row. For example, 4 attributes give 12 areas:
             // passes at 0, 4 and 8 map to rows 0, 1 and 2 at y = 19, 39 and 59, below the header
             // row.
-            while (cols < this._editableAreas.Length)
+            while (cols < RowsInTable * ColumnsInTable && cols + ColumnsInTable <= this._editableAreas.Length)
             {
-                var currentRow = cols / 3;
+                var currentRow = cols / ColumnsInTable;
                 // The first row sits below the header. The -1 aligns the cell with the grid line
                 // above it.
                 var yPos = TableRowHeight + currentRow * TableRowHeight - 1;
@@ -462,7 +460,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
                     this._editableAreas[cols + colCol] = new Rectangle(colCol * ColumnWidth, yPos, ColumnWidth, TableRowHeight);
                 }
 
-                cols += this._attributeSet.Length;
+                cols += ColumnsInTable;
             }
         }
 
