@@ -87,13 +87,13 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         public ExerciseDataSet[] CreateEmptyDataSet()
         {
             SetAttributeConfiguration[] attributes = GetSet().Attributes;
-            // The extra slot and the 2 * Columns reserve for pyramid set ids size the array larger
+            // The extra slot and the Columns-per-pyramid reserve (at least 2 * Columns) for pyramid set ids size the array larger
             // than the slots filled, so trailing entries stay null.
             int len = attributes.Length + 1;
             PyramidAttribute = null;
             if (_setId != null && _setId.ToLower().Contains("pyramid"))
             {
-                len += 2 * Columns;
+                len += Math.Max(2, attributes.Count(a => a.IsPyramidAttribute)) * Columns;
             }
             ExerciseDataSet[] results = new ExerciseDataSet[len];
             int index = 0;
@@ -293,7 +293,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
         public Rectangle GetOverRectangle(int xoffset, int yoffset)
         {
-            if (EditorOverIndex < 0 || EditorOverIndex >= _editableAreas.Length)
+            if (EditorOverIndex < 0 || EditorOverIndex >= _editableAreas.Length || _editableAreas[EditorOverIndex] == null)
             {
                 return Rectangle.Empty;
             }
@@ -360,7 +360,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
                     // Editable areas use the same slot numbering as CreateEmptyDataSet, so an
                     // editor index is also a data index.
-                    _editableAreas = new EditableArea[_attributeSets.Length + 2*Columns];
+                    _editableAreas = new EditableArea[_attributeSets.Length + Math.Max(2, _attributeSets.Count(a => a.IsPyramidAttribute))*Columns];
                 }
                 else
                 {
@@ -382,12 +382,13 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
                     }
                     else
                     {
-                        _editableAreas[editableArea] = new EditableArea(attr, new Rectangle(LabelSpace , row * TableRowHeight, ColumnWidth, TableRowHeight));
+                        _editableAreas[editableArea] = new EditableArea(attr, attr.Type == ExerciseDataType.Empty ? Rectangle.Empty : new Rectangle(LabelSpace , row * TableRowHeight, ColumnWidth, TableRowHeight));
                         editableArea++;
                     }
-                    // Rows advance for every attribute, including NoEditor ones, whereas drawing
-                    // skips those rows.
-                    row++;
+                    // Rows advance only for attributes with an editor, as drawing skips Empty
+                    // rows.
+                    if (attr.Type != ExerciseDataType.Empty)
+                        row++;
                 }
             }
         }
