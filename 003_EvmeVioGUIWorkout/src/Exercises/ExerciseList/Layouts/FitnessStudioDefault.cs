@@ -189,7 +189,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
             // Returns an empty string for a missing entry so the editor never receives null from
             // this path.
             if (_exercise == null || _exercise.Data == null || 
-                _exercise.Data.Length <= EditorOverIndex || _exercise.Data[EditorOverIndex] == null)
+                EditorOverIndex < 0 || _exercise.Data.Length <= EditorOverIndex || _exercise.Data[EditorOverIndex] == null)
                 return "";
             return _exercise.Data[EditorOverIndex].Content;
         }

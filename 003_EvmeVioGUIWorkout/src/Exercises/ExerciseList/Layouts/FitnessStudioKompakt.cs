@@ -272,7 +272,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         public string GetEditorData()
         {
             if (_exercise == null || _exercise.Data == null || 
-                _exercise.Data.Length <= EditorOverIndex || _exercise.Data[EditorOverIndex] == null)
+                EditorOverIndex < 0 || _exercise.Data.Length <= EditorOverIndex || _exercise.Data[EditorOverIndex] == null)
                 return "";
             return _exercise.Data[EditorOverIndex].Content;
         }

@@ -261,7 +261,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
         public string GetEditorData()
         {
-            if (_exercise == null || _exercise.Data == null || _exercise.Data.Length <= EditorOverIndex || _exercise.Data[EditorOverIndex] == null)
+            if (_exercise == null || _exercise.Data == null || EditorOverIndex < 0 || _exercise.Data.Length <= EditorOverIndex || _exercise.Data[EditorOverIndex] == null)
             {
                 return "";
             }

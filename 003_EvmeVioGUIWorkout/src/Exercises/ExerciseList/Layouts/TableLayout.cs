@@ -166,7 +166,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
 		public string GetEditorData()
 		{
-			if (_exercise == null || _exercise.Data == null || _exercise.Data.Length <= EditorOverIndex || _exercise.Data[EditorOverIndex] == null)
+			if (_exercise == null || _exercise.Data == null || EditorOverIndex < 0 || _exercise.Data.Length <= EditorOverIndex || _exercise.Data[EditorOverIndex] == null)
 			{
 				return "";
 			}
@@ -323,7 +323,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 				#endregion
 
 				#region draw the content
-				if (_exercise.Data[curNumber] != null && _exercise.Data[curNumber].Content != null)
+				if (curNumber < _exercise.Data.Length && _exercise.Data[curNumber] != null && _exercise.Data[curNumber].Content != null)
 				{
 					ExerciseDataTools.DrawPulsZoneCell(_exercise.Data[curNumber].Content, g, new Rectangle(_editableAreas[curNumber].X + x, _editableAreas[curNumber].Y + y, _editableAreas[curNumber].Width, _editableAreas[curNumber].Height), NormalFont);
 				}
