@@ -1001,7 +1001,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
         private AdditionalDataLayout MeasureAdditionalDataHeight(Graphics g, int x, int attributesOffset)
         {
 
-            if (_layout.GetType() != typeof(Layouts.LanvarioLayout))
+            if (_layout?.GetType() != typeof(Layouts.LanvarioLayout))
             {
                 return new AdditionalDataLayout
                 {
