@@ -141,7 +141,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
                     if (set.Id == "tools" || set.Id == "functional")
                         continue;
                     // -1 means no share is set and is shown as a dash below.
-                    var value = _params.GetValueForSet(set.Id);
+                    var value = _params?.GetValueForSet(set.Id) ?? -1;
                     // The color string after its first character is parsed as a 32-bit ARGB hex
                     // value, so it must include the alpha digits. For example, "#FF336699" gives
                     // 0xFF336699, which is opaque.
