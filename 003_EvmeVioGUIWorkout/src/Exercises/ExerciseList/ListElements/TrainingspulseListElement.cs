@@ -49,8 +49,8 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
     public TrainingspulseListElement(Control parent)
       : base(parent)
     {
-      // With this constructor _pulsgrenzen stays null, and CalcHeight reads
-      // _pulsgrenzen.Pulsgrenzen before any null check on the holder itself.
+      // With this constructor _pulsgrenzen stays null, and CalcHeight counts
+      // only the four fixed zone rows.
       CalcHeight();
     }
 
@@ -126,7 +126,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
       gxt.Dispose();
 
       int pulsgrenzenCount = 4;
-      if (_pulsgrenzen.Pulsgrenzen != null)
+      if (_pulsgrenzen != null && _pulsgrenzen.Pulsgrenzen != null)
       {
         if (!String.IsNullOrEmpty(_pulsgrenzen.Pulsgrenzen.RecomName))
           ++pulsgrenzenCount;
