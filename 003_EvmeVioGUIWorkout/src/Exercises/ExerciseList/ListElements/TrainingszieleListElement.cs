@@ -119,7 +119,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
         {
             var g = System.Drawing.Graphics.FromImage(TmpImage);
             var sset =
-                g.MeasureString(_ziele.Sekundaer, Font, BoundingRect.Width - 300);
+                g.MeasureString(_ziele?.Sekundaer, Font, BoundingRect.Width - 300);
             var h2 = (int) sset.ToSize().Height;
             g.Dispose();
             _textHeight = h2;
