@@ -8,8 +8,8 @@ using EvmeVio.GUI.Style;
 namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
 {
     /// <summary>
-    /// Search box that debounces typing. SearchTextChanged fires 500 ms after the last change, on a
-    /// thread-pool thread.
+    /// Search box that debounces typing. SearchTextChanged fires 500 ms after the last change, on the
+    /// UI thread.
     /// </summary>
     public class ExerciseSearchFilter : UserControl
     {
@@ -61,13 +61,22 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
 
 
         /// <summary>
-        /// Runs on a thread-pool thread and reads _textSearch.Text from there. Clearing the flag
-        /// lets the next keystroke start a new debounce.
+        /// Runs on a thread-pool thread and moves to the UI thread before reading _textSearch.Text.
+        /// Clearing the flag lets the next keystroke start a new debounce.
         /// </summary>
         private void TimerTick(object obj)
         {
-            _eventFireInProgress = false;
-            SearchTextChanged?.Invoke(this, new ExerciseSearchFilterEventArgs(_textSearch.Text));
+            if (IsDisposed || !IsHandleCreated)
+            {
+                _eventFireInProgress = false;
+                return;
+            }
+
+            BeginInvoke((MethodInvoker)(() =>
+            {
+                _eventFireInProgress = false;
+                SearchTextChanged?.Invoke(this, new ExerciseSearchFilterEventArgs(_textSearch.Text));
+            }));
         }
 
         protected override void OnPaint(PaintEventArgs e)
