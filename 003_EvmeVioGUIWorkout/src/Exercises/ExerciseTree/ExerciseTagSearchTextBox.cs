@@ -239,9 +239,13 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
                 {
                     // single term
                     selectionStart--;
+                    if (selectionStart < 0)
+                    {
+                        return;
+                    }
                     firstchunk = Text.Substring(0, selectionStart);
                     _autocompleting = true;
-                    Text = firstchunk + _possibleCompletions[_currentCompletion].Substring(firstchunk.Length);
+                    Text = firstchunk + _possibleCompletions[_currentCompletion].Substring(Math.Min(firstchunk.Length, _possibleCompletions[_currentCompletion].Length));
                     _autocompleting = false;
 
                     // Restores the caret after the typed prefix and selects the rest of the newly
