@@ -467,7 +467,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
                             {
                                 filtered = 2;
                             }
-                            else if (customerContraindication.Orientation == -1 || (customerContraindication.Orientation == 0 && filtered < 2))
+                            else if ((customerContraindication.Orientation == -1 || customerContraindication.Orientation == 0) && filtered < 2)
                             {
                                 filtered = 1;
                             }

@@ -220,7 +220,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
                         {
                             filter = 2;
                         }
-                        else if (c.Orientation == 2 || (c.Orientation == 3 && filter < 2))
+                        else if ((c.Orientation == 2 || c.Orientation == 3) && filter < 2)
                         {
                             filter = 1;
                         }
