@@ -197,6 +197,11 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
 
         private void CloseGroups(TreeNode root)
         {
+            if (root == null)
+            {
+                return;
+            }
+
             if (root is MuscleGroupTreeNode)
             {
                 root.Close(false);
