@@ -51,14 +51,15 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
         public event TreeNodeStateChangedEventHandler TreeNodeStateChanged;
 
         /// <summary>
-        /// Must run after deserialization to set Parent links and forward events recursively. Each
-        /// call adds another forwarding subscription.
+        /// Must run after deserialization to set Parent links and forward events recursively. An
+        /// earlier forwarding subscription is removed first, so a child is forwarded once.
         /// </summary>
         internal void Initialize()
         {
             foreach (TreeNode child in this._children)
             {
                 child.Parent = this;
+                child.TreeNodeStateChanged -= this.ChildTreeNodeStateChanged;
                 child.TreeNodeStateChanged += this.ChildTreeNodeStateChanged;
                 child.Initialize();
             }
@@ -118,6 +119,10 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
         {
             this.NodeState = TreeNodeState.Closed;
             this.SetVisible(this.IsVisible);
+            foreach (TreeNode child in this._children)
+            {
+                child.SetVisible(false);
+            }
             if (fireEvent)
             {
                 this.OnTreeNodeStateChanged();
