@@ -100,10 +100,10 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree.TreeNodes{
 			if(Exercise.UserDefined){
 				Process.Start(Exercise.Video);
 			}else{
-				// An InternalVideoPath in the configuration overrides this computed path.
+				// An InternalVideoPath in the configuration replaces the video folder of this computed path.
 				String videoPath=ApplicationHelperTools.ProcessPath(Path.Combine(Path.Combine(Path.Combine("$APPLICATION_PATH","exercises"),"videos"),Exercise.Video+".mp4"));
 				if(!String.IsNullOrEmpty(WorkoutManager.Configuration.InternalVideoPath)){
-					videoPath=WorkoutManager.Configuration.InternalVideoPath;
+					videoPath=ApplicationHelperTools.ProcessPath(Path.Combine(WorkoutManager.Configuration.InternalVideoPath,Exercise.Video+".mp4"));
 				}
 				if(File.Exists(videoPath)){
 					Process.Start(videoPath);
