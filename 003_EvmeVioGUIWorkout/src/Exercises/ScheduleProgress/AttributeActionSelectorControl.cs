@@ -76,9 +76,9 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
                 Category = value.Category;
                 Activated = value.Activated;
                 Attribute = value.Attribute;
+                Value = value.Value;
                 SelectedAction = value.SelectedAction;
                 SelectedColumnsOrRows = value.SelectedColumnsOrRows;
-                Value = value.Value;
                 SelectedColumnsOrRows = value.SelectedColumnsOrRows;
                 RowOrColumnOfAttribute = value.RowOrColumnOfAttribute;
                 AttributesInCategory = value.AttributesInCategory;
@@ -130,7 +130,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
         /// </summary>
         public WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation AttributeOrientation
         {
-            get { return _attributeAction.AttributeOrientation; }
+            get { return _attributeAction != null ? _attributeAction.AttributeOrientation : default(WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation); }
             set { _attributeAction.AttributeOrientation = value; }
         }
 
