@@ -75,7 +75,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
         /// </summary>
         internal AttributeAction[] GetScheduleProgressCommands()
         {
-            return _scheduleProgressControl.GetScheduleProgressCommands();
+            return _scheduleProgressControl != null ? _scheduleProgressControl.GetScheduleProgressCommands() : new AttributeAction[0];
         }
     }
 }
