@@ -120,7 +120,7 @@ namespace EvmeVio.GUI.Workout
                             WorkoutPeriodData curMeso = meso;
                             // A micro belongs to a meso when its start date falls within that
                             // meso. Its end date may reach past the meso.
-                            foreach (WorkoutPeriodData micro in _micro.Where(m => m.StartDate.Date >= curMeso.StartDate && m.StartDate.Date <= curMeso.EndDate.Date))
+                            foreach (WorkoutPeriodData micro in _micro.Where(m => m.StartDate.Date >= curMeso.StartDate.Date && m.StartDate.Date <= curMeso.EndDate.Date))
                             {
                                 xmlWriter.WriteStartElement("micro");
                                 micro.ToXml(xmlWriter);
