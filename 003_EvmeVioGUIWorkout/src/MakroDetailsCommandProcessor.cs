@@ -48,8 +48,7 @@ namespace EvmeVio.GUI.Workout
         }
 
         /// <summary>
-        /// SetDetailData must run before this is called: _makro and _customer are used without null
-        /// checks.
+        /// The macro data, chart and customer line are skipped while SetDetailData has not run.
         /// </summary>
         public void ProcessCommand(WebConnection con, String parameters)
         {
@@ -68,20 +67,26 @@ namespace EvmeVio.GUI.Workout
 
             // The macro data comes before the chart in the output; changing this order changes the
             // XML that WorkoutDetails.xslt receives.
-            _makro.ToXml(xmlWriter);
-
-            var image = StatisticsBuilder.CreateMacroCycleStatistics(_makro, _events);
-            using (var stream = new MemoryStream())
+            if (_makro != null)
             {
-                image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
-                Base64Encoder encoder = new Base64Encoder(stream.ToArray());
-                xmlWriter.WriteElementString("image", new string(encoder.GetEncoded()));
+                _makro.ToXml(xmlWriter);
+
+                var image = StatisticsBuilder.CreateMacroCycleStatistics(_makro, _events);
+                using (var stream = new MemoryStream())
+                {
+                    image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                    Base64Encoder encoder = new Base64Encoder(stream.ToArray());
+                    xmlWriter.WriteElementString("image", new string(encoder.GetEncoded()));
+                }
+                image.Dispose();
             }
-            image.Dispose();
 
             // The customer line is "given name, name (birthday)", with the birthday in the current
             // culture's short date pattern.
-            xmlWriter.WriteElementString("customer", string.Format("{0} {1} ({2})", _customer.GivenName, _customer.Name, _customer.Birthday.ToString(LocalizationProperties.CurrentCulture.DateTimeFormat.ShortDatePattern)));
+            if (_customer != null)
+            {
+                xmlWriter.WriteElementString("customer", string.Format("{0} {1} ({2})", _customer.GivenName, _customer.Name, _customer.Birthday.ToString(LocalizationProperties.CurrentCulture.DateTimeFormat.ShortDatePattern)));
+            }
 
             xmlWriter.WriteStartElement("css");
             xmlWriter.WriteCData(EvmeVioCssCommandProcessor.CompileCssToString());

@@ -56,8 +56,8 @@ namespace EvmeVio.GUI.Workout
         }
 
         /// <summary>
-        /// The chart and customer line come before the null check on _meso, so a null _customer or
-        /// a chart failure throws outside the try block.
+        /// The chart and customer line come before the try block and are skipped when their data
+        /// is null; a chart failure still throws outside the try block.
         /// </summary>
         public void ProcessCommand(WebConnection con, String parameters)
         {
@@ -75,15 +75,21 @@ namespace EvmeVio.GUI.Workout
             xmlWriter.WriteStartElement("workoutData");
 
             // The whole event array is passed to the chart, unfiltered. It is drawn at 800 by 500.
-            var image = StatisticsBuilder.CreateMesoCycleStatistics(_meso, _events, 800, 500);
-            using (var stream = new MemoryStream())
+            if (_meso != null)
             {
-                image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
-                Base64Encoder encoder = new Base64Encoder(stream.ToArray());
-                xmlWriter.WriteElementString("image", new string(encoder.GetEncoded()));
+                var image = StatisticsBuilder.CreateMesoCycleStatistics(_meso, _events, 800, 500);
+                using (var stream = new MemoryStream())
+                {
+                    image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                    Base64Encoder encoder = new Base64Encoder(stream.ToArray());
+                    xmlWriter.WriteElementString("image", new string(encoder.GetEncoded()));
+                }
             }
 
-            xmlWriter.WriteElementString("customer", string.Format("{0} {1} ({2})", _customer.GivenName, _customer.Name, _customer.Birthday.ToString(LocalizationProperties.CurrentCulture.DateTimeFormat.ShortDatePattern)));
+            if (_customer != null)
+            {
+                xmlWriter.WriteElementString("customer", string.Format("{0} {1} ({2})", _customer.GivenName, _customer.Name, _customer.Birthday.ToString(LocalizationProperties.CurrentCulture.DateTimeFormat.ShortDatePattern)));
+            }
 
             xmlWriter.WriteStartElement("css");
             xmlWriter.WriteCData(EvmeVioCssCommandProcessor.CompileCssToString());
