@@ -94,9 +94,8 @@ namespace EvmeVio.GUI.Workout
                 XmlNode actualNode = mainNode;
                 string templateName = "exercises";
                 int printEvery = 1;
-                // workout is dereferenced here without the null check used above, so a null
-                // workout fails at this point and is reported through the generic catch.
-                AttributeTemplate template = WorkoutManager.Instance.AttributeTemplates.GetTemplate(workout.Block.AttributeTemplate);
+                // A null workout has no block template, so the defaults above are kept.
+                AttributeTemplate template = workout != null ? WorkoutManager.Instance.AttributeTemplates.GetTemplate(workout.Block.AttributeTemplate) : null;
                 if (template != null)
                 {
                     printEvery = template.ExerciseGroupSize;
@@ -184,7 +183,7 @@ namespace EvmeVio.GUI.Workout
                 if (printDocument != null)
                 {
                     Check check = ModuleBroker.Instance.CurrentCheck;
-                    return EvmeVioApplication.Instance.Printing.SavePDFToDatabase(printType, title, check, customer, workout.Id, printDocument);
+                    return EvmeVioApplication.Instance.Printing.SavePDFToDatabase(printType, title, check, customer, workout?.Id, printDocument);
                 }
             }
             catch (TypeInitializationException ex)
