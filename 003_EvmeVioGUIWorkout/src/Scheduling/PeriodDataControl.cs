@@ -159,10 +159,10 @@ namespace EvmeVio.GUI.Workout.Scheduling
                                             AllowedPeriodType == PeriodTypes.Meso) && 
                                             (!EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule  &&  DetailViewSelected != null && !HideDetailViewButton &&
                                              (bool) EvmeVioApplication.Instance["canPlanDetailedWorkout"]);
-                    // SetColor runs after the stored color is loaded. For micro-, meso- and
-                    // macrocycles it replaces that color with the standard color of the period
-                    // type.
-                    SetColor();
+                    // SetColor runs only when no color is stored. For micro-, meso- and
+                    // macrocycles it then sets the standard color of the period type.
+                    if (string.IsNullOrEmpty(_data.Color))
+                        SetColor();
                 }
             }
         }
