@@ -131,8 +131,8 @@ namespace EvmeVio.GUI.Workout.Scheduling
                 // indexes picked.
                 _comboSports.SelectedIndex = cardioData.PulseAreaSportIndex;
                 // The sports change above has just refilled this list, so a stored index beyond
-                // the freshly loaded areas would throw.
-                _comboPulseAreas.SelectedIndex = cardioData.PulseAreaIndex;
+                // the freshly loaded areas is treated as no selection.
+                _comboPulseAreas.SelectedIndex = cardioData.PulseAreaIndex < _comboPulseAreas.Items.Count ? cardioData.PulseAreaIndex : -1;
                 _comboSports.Text = cardioData.Sport;
                 _comboPulseAreas.Text = cardioData.PulseArea;
                 _intensity.Intensity = cardioData.Intensity;
@@ -211,6 +211,8 @@ namespace EvmeVio.GUI.Workout.Scheduling
         /// </summary>
         private void _comboPulseAreas_DrawItem(object sender, DrawItemEventArgs e)
         {
+            if (e.Index < 0)
+                return;
             var item = _comboPulseAreas.Items[e.Index] as PulseAreaListItem;
             if (item == null)
                 return;
