@@ -95,7 +95,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 			}
 			UseWorkoutPeriodsAsCRMSchedule = EvmeVio.Application.Reminder.Configuration.GetConfiguration(reload: false)
 				.UseWorkoutPeriodsAsCRMSchedule;
-			_buttonAdd.Enabled = !UseWorkoutPeriodsAsCRMSchedule && (bool)EvmeVioApplication.Instance["canPlanDetailedWorkout"];
+			_buttonAdd.Enabled = _period != null && !UseWorkoutPeriodsAsCRMSchedule && (bool)EvmeVioApplication.Instance["canPlanDetailedWorkout"];
 		}
 
 		public Customer Customer
@@ -127,7 +127,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 					_period = value;
 					// Start and end are set equal so the next add begins on the block's first day;
 					// once a sub-cycle extends the end, adds continue from the day after it.
-					_usedDatesEnd = _usedDatesStart = _period.StartDate;
+					UsedDaysEnd = _usedDatesStart = _period.StartDate;
 					_tbGoal.Text = _period.Goal ?? string.Empty;
 					_tbSystem.Text = _period.Other ?? string.Empty;
 					// Counts whole days inclusive of both ends, e.g. a block from the 1st to the
@@ -144,8 +144,10 @@ namespace EvmeVio.GUI.Workout.Scheduling
 		{
 			// Runs from both the Customer and Period setters; rows are only built once both are
 			// set, so the assignment order does not matter.
+			_flowPanel.Controls.ClearAndDispose();
 			if (Period == null || Customer == null)
 				return;
+			UsedDaysEnd = _usedDatesStart;
 			var check = Check.GetLastCheckForCustomer(Customer);
 			_micros = new List<WorkoutPeriodData>(_controller.LoadMicrocycles(Customer, Period) ?? new WorkoutPeriodData[0]);
 			foreach (var micro in _micros)
