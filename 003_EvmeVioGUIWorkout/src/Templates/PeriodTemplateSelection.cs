@@ -55,13 +55,12 @@ namespace EvmeVio.GUI.Workout.Templates
             set { _comboZiele.SelectedIndex = value; }
         }
         /// <summary>
-        /// Returns an empty string when "show all" or nothing is selected, or when no level is
-        /// selected. The level combo is hidden, so a level must still be set for this to return an
-        /// id.
+        /// Returns an empty string when "show all" or nothing is selected. The level selection
+        /// does not affect the returned id.
         /// </summary>
         public string TrainingszielId
         {
-            get { return _comboLevel.SelectedIndex == -1 || _comboZiele.SelectedIndex <= 0 ? "" : ((TrainingszielConfig)_comboZiele.Items[_comboZiele.SelectedIndex]).Id; }
+            get { return _comboZiele.SelectedIndex <= 0 ? "" : ((TrainingszielConfig)_comboZiele.Items[_comboZiele.SelectedIndex]).Id; }
             set
             {
                 // An empty or null id clears the selection and does not choose "show all".
