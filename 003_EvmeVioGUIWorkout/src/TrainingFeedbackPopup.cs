@@ -34,7 +34,7 @@ namespace EvmeVio.GUI.Workout
 		public TrainingFeedbackPopup(Guid feedbackId, Customer customer)
 		{
 			InitializeComponent();
-			webBrowserFeedbackDisplay.Navigated += BrowserReady;
+			webBrowserFeedbackDisplay.DocumentCompleted += (sender, e) => BrowserReady(sender, new WebBrowserNavigatedEventArgs(e.Url));
 			// This first call's result is discarded. Only the second call, with its own tick
 			// value, is navigated to.
 			CreateFeedbackUri(feedbackId, customer);
