@@ -280,7 +280,7 @@ namespace EvmeVio.GUI.Workout
             }
             catch (Exception ex)
             {
-                EvmeVioUI.Instance.ShowError(Localization.Common.ErrorCommon, ex.Message, ex, true);
+                Invoke((MethodInvoker)(() => EvmeVioUI.Instance.ShowError(Localization.Common.ErrorCommon, ex.Message, ex, true)));
             }
             finally
             {
@@ -356,6 +356,12 @@ namespace EvmeVio.GUI.Workout
 
             _tabContainer.Visible = true;
 
+            if (e.Error != null)
+            {
+                EvmeVioUI.Instance.ShowError(Localization.Common.ErrorCommon, e.Error.Message, e.Error, true);
+                return;
+            }
+
             // Closing takes priority: reInit and startEditor are ignored when the editor is
             // closing.
             if (_closeAfterSafe)
@@ -388,13 +394,13 @@ namespace EvmeVio.GUI.Workout
         }
 
         /// <summary>
-        /// Runs on a worker thread. It reads _params through CollectWorkout, saves the workout and
-        /// then prints, and the PDF id becomes the result. Any exception here reaches
-        /// RunWorkerCompleted as e.Error, which is not inspected.
+        /// Runs on a worker thread. It saves the workout collected by Save and then prints, and
+        /// the PDF id becomes the result. Any exception here reaches RunWorkerCompleted as
+        /// e.Error, which is shown to the user there.
         /// </summary>
         private void SaveWorkerDoWork(object sender, DoWorkEventArgs e)
         {
-            Application.Workout.Workout workout = CollectWorkout();
+            Application.Workout.Workout workout = _currentWorkoutSet;
             // With no current check, the workout is saved with an empty check id.
             string checkId = "";
             if (ModuleBroker.Instance.CurrentCheck != null)
@@ -446,6 +452,8 @@ namespace EvmeVio.GUI.Workout
                                                                                    "saveExercisesAction.description");
 
                 Cursor = Cursors.WaitCursor;
+
+                CollectWorkout();
 
                 // The argument is not read by SaveWorkerDoWork; the close decision is taken from
                 // _closeAfterSafe instead.
@@ -565,6 +573,8 @@ namespace EvmeVio.GUI.Workout
         {
             _currentAction = action;
             _tabContainer.SelectTab(_archiveTab.Name);
+            _archiveControl.SelectionFinished -= ArchiveControlSelectionFinished;
+            _archiveControl.SelectionFinished += ArchiveControlSelectionFinished;
             _archiveControl.DoSelectWorkout();
         }
 
