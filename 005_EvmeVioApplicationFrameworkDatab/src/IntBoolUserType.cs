@@ -72,7 +72,7 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate
         public object NullSafeGet(DbDataReader rs, string name, ISessionImplementor session)
         {
             // A null column is read as false.
-            return NHibernateUtil.Boolean.Get(rs, name, session) ?? false;
+            return NHibernateUtil.Boolean.NullSafeGet(rs, name, session) ?? false;
         }
         #endregion
 
