@@ -126,8 +126,7 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate
                         {
                             Logger.Warn("No create method found");
                             // Returning here leaves the transaction neither committed nor rolled
-                            // back, and disposing the unit of work then throws
-                            // TransactionException.
+                            // back, and disposing the unit of work then rolls it back.
                             return;
                         }
 

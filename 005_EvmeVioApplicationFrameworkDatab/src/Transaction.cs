@@ -41,7 +41,7 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate
         }
 
         /// <summary>
-        /// Disposing an unfinished transaction throws. Callers must commit or roll back first.
+        /// Disposing an unfinished transaction rolls it back. Callers should commit or roll back first.
         /// </summary>
         public void Dispose()
         {
@@ -50,8 +50,16 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate
 
             if (!_transaction.WasRolledBack && !_transaction.WasCommitted)
             {
-                _logger.Warn("Cannot dispose transaction. Transaction must be commited or rolled back...");
-                throw new TransactionException("Transaction not finished. Please commit or rollback the transaction before closing.");
+                _logger.Warn("Transaction not finished on dispose. Rolling back...");
+                try
+                {
+                    _transaction.Rollback();
+                    Status = TransactionStatus.RolledBack;
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error("Rollback on dispose failed.", ex);
+                }
             }
 
             _transaction.Dispose();
