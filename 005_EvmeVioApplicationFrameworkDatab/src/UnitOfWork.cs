@@ -26,10 +26,16 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate
 
         public override void Dispose()
         {
-            // The transaction is disposed before the session; if it is still unfinished, this
-            // throws and the session is not disposed.
-            _transaction?.Dispose();
-            Session.Dispose();
+            // The transaction is disposed before the session; the session is disposed even if
+            // that throws.
+            try
+            {
+                _transaction?.Dispose();
+            }
+            finally
+            {
+                Session.Dispose();
+            }
         }
 
         /// <summary>
