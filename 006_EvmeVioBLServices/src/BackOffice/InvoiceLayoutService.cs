@@ -123,18 +123,15 @@ namespace EvmeVio.BL.Services.BackOffice
 	        // shifts the other-pages image to index 0.
 	        if (letterPaper.BackgroundPageOne != null)
 	        {
-	            using (var memoryStream = new MemoryStream(letterPaper.BackgroundPageOne))
-	            {
-	                result.Add(Image.FromStream(memoryStream));
-	            }
+	            // The image reads from its stream for its whole lifetime, so the stream stays open.
+	            var memoryStream = new MemoryStream(letterPaper.BackgroundPageOne);
+	            result.Add(Image.FromStream(memoryStream));
 	        }
 
 	        if (letterPaper.BackgroundOtherPages != null)
 	        {
-	            using (var memoryStream = new MemoryStream(letterPaper.BackgroundOtherPages))
-	            {
-	                result.Add(Image.FromStream(memoryStream));
-	            }
+	            var memoryStream = new MemoryStream(letterPaper.BackgroundOtherPages);
+	            result.Add(Image.FromStream(memoryStream));
 	        }
 
 	        return result.ToArray();
