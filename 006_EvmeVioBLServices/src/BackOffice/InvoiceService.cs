@@ -235,7 +235,7 @@ namespace EvmeVio.BL.Services.BackOffice
 
             // Setting the culture here changes the thread's culture after the call returns, and
             // that number and date formatting is what the PDF uses.
-            if (!string.IsNullOrWhiteSpace(invoice.Configuration.DefaultLocale))
+            if (!string.IsNullOrWhiteSpace(invoice.Configuration?.DefaultLocale))
             {
                 var culture = new CultureInfo(invoice.Configuration.DefaultLocale);
                 if (!string.IsNullOrWhiteSpace(invoice.Configuration.Currency) &&
@@ -253,7 +253,7 @@ namespace EvmeVio.BL.Services.BackOffice
             var ms = new MemoryStream();
             // Layouts are looked up under the working directory, so the process's working
             // directory decides which files are found.
-            var layout = new InvoicePrintLayout(Path.Combine(Directory.GetCurrentDirectory(), "Content", "Printing", "Layouts"), style, _invoiceLayoutService.GetById(unitOfWork, invoice.Configuration.LetterPaperId))
+            var layout = new InvoicePrintLayout(Path.Combine(Directory.GetCurrentDirectory(), "Content", "Printing", "Layouts"), style, invoice.Configuration == null ? null : _invoiceLayoutService.GetById(unitOfWork, invoice.Configuration.LetterPaperId))
             {
                 Margin = new Margin
                 {
@@ -265,7 +265,7 @@ namespace EvmeVio.BL.Services.BackOffice
             };
             // Background images are added only when letter paper is turned on; the page margins
             // still come from the layout either way.
-            if (invoice.Configuration.UseLetterPaper)
+            if (invoice.Configuration?.UseLetterPaper == true)
             {
                 layout.BackgroundImages =
                     _invoiceLayoutService.GetBackgroundImagesByLayoutId(unitOfWork, invoice.Configuration.LetterPaperId);
