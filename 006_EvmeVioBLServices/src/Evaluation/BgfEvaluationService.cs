@@ -287,8 +287,8 @@ namespace EvmeVio.BL.Services.Evaluation
             // closes the MemoryStream it wraps, and the caller needs that stream open.
             var writer = new System.IO.StreamWriter(ms,Encoding.UTF8);
 
-            writer.WriteLine("Standort;Anzahl");
-            writer.WriteLine("Gesamt;{0}", model.Standorte.HasLocationCount);
+            writer.WriteLine("Profil;{0}", string.Join(";", model.Standorte.Locations));
+            writer.WriteLine("Gesamt;{0}", string.Join(";", model.Standorte.LocationValues));
             foreach (var key in model.Standorte.Profiles.Keys)
             {
                 writer.WriteLine("{0};{1}", key, string.Join(";", model.Standorte.Profiles[key]));
