@@ -315,10 +315,13 @@ namespace EvmeVio.BL.Services.Evaluation
         {
             foreach (var fms in durchgefuehrt)
             {
-                // Assumes every scored FMS row has a matching check; a missing CheckId makes
-                // FirstOrDefault return null and the CheckDate access throws, aborting the whole
-                // evaluation.
-                var date = checks.FirstOrDefault(c => c.DomainId == fms.CheckId).CheckDate;
+                // A scored FMS row without a matching check is left out of the monthly counts.
+                var check = checks.FirstOrDefault(c => c.DomainId == fms.CheckId);
+                if (check == null)
+                {
+                    continue;
+                }
+                var date = check.CheckDate;
                 // Key format "yyyy-MM" makes ordinal string order equal chronological order and is
                 // parsed back with ParseExact in the counting step, so both formats must change
                 // together.
