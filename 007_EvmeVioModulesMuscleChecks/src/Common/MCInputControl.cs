@@ -73,9 +73,11 @@ namespace EvmeVio.Modules.MuscleChecks.Common {
                 if ( _rb120.Checked )
                     return 120;
                 // An empty custom field reads as -1, not tested. A partly filled mask may still
-                // hold prompt or space characters that Int32.Parse rejects.
-                if ( _rbCustom.Checked )
-                    return _textValue.Text == String.Empty ? -1 : Int32.Parse ( _textValue.Text );
+                // hold space characters in its gaps, which are dropped before parsing.
+                if ( _rbCustom.Checked ) {
+                    String customText = _textValue.Text.Replace ( " ", String.Empty );
+                    return customText == String.Empty ? -1 : Int32.Parse ( customText );
+                }
                 if ( _rbSchmerz.Checked )
                     return -2;
                 return -1;
