@@ -58,15 +58,15 @@ namespace EvmeVio.Modules.MuscleChecks {
                     int left = -1;
                     int right = -1;
                     if (leftData != null && leftData.Value != null && leftData.Value != string.Empty) {
-                        // int.Parse throws on text that is not a number. Imported values are kept
-                        // as read, and the lock flags stay false.
+                        // int.Parse throws on text that is not a number. Imported values are mapped
+                        // by MapImportValue, and the lock flags stay false.
                         left = int.Parse(leftData.Value);
                     }
                     if (rightData != null && rightData.Value != null && rightData.Value != string.Empty) {
                         right = int.Parse(rightData.Value);
                     }
-                    result.LeftValue = left;
-                    result.RightValue = right;
+                    result.LeftValue = MapImportValue(left);
+                    result.RightValue = MapImportValue(right);
                     return new AbstractModuleData[] { result };
                 }
             }
