@@ -127,9 +127,10 @@ namespace EvmeVio.Modules.MuscleChecks {
 
         private void _inputLeft_ValueChanged(object sender, EventArgs e) {
             // Copying left into right keeps a single-sided result identical on both sides. When
-            // both sides show, every left entry also overwrites the right one, so the right side
-            // should be entered after the left.
-            _inputRight.Value = _inputLeft.Value;
+            // both sides show, the right side keeps its own entry.
+            if (_singleSided) {
+                _inputRight.Value = _inputLeft.Value;
+            }
             RefreshScale();
         }
 
@@ -255,7 +256,7 @@ namespace EvmeVio.Modules.MuscleChecks {
                     if (d != null) {
                         _inputLeft.Value = d.LeftValue;
                         // Right is assigned after left, because setting left copies its value into
-                        // right. The stored right value must overwrite that copy.
+                        // right when single-sided. The stored right value must overwrite that copy.
                         _inputRight.Value = d.RightValue;
 
                         RefreshScale();
