@@ -242,7 +242,7 @@ namespace EvmeVio.Application.Interfaces.TheraBalance {
                // val lies between 0 and 1 because max is the largest cell count. An empty cell
                // gives alpha 0 and stays invisible, while a filled cell gets 200 * val +
                // MIN_ALPHA, at most 225, so even a single sample shows.
-               double val = 1.0 / max * pixel[2];
+               double val = max > 0 ? 1.0 / max * pixel[2] : 0.0;
                byte alpha = (byte)(200 * val);
                // offset picks a column of the 300-pixel colour bar; 299 keeps it inside the bitmap
                // when val is 1.
