@@ -43,6 +43,13 @@ namespace EvmeVio.Application.Interfaces.TheraBalance
         /// </summary>
         private void MeasureWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                _result = null;
+                _labelMeasureStatusText.Text = e.Error.Message;
+                return;
+            }
+
             _resultControl.SetResult(_result);
             _calcPanel.Visible = false;
             BringToFront();
@@ -101,8 +108,13 @@ namespace EvmeVio.Application.Interfaces.TheraBalance
 
         private void ButtonStartClick(object sender, EventArgs e)
         {
-            // The worker is not checked for being busy, so a second click while a measurement runs
-            // makes RunWorkerAsync throw.
+            // A click while a measurement runs is ignored, as RunWorkerAsync would throw on a busy
+            // worker.
+            if (_measureWorker.IsBusy)
+            {
+                return;
+            }
+
             var cb = new CallbackToBackgroundWorkerConverter(_measureWorker, 0, 100);
             _calcPanel.Visible = true;
             _progress.Value = 0;
