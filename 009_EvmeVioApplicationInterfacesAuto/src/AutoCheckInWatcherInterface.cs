@@ -56,9 +56,8 @@ namespace EvmeVio.Application.Interfaces.AutoCheckInWatcher
                 _config = (CheckInConfigurationSet) sender;
             }
 
-            // This assumes the configuration is set, either when the service starts or by the
-            // sender above.
-            if (_config.CockpitAutoRefresh)
+            // Without a loaded configuration, or with check-in off, the watcher is stopped.
+            if (_config != null && _config.UseCheckIn && _config.CockpitAutoRefresh)
             {
                 CheckInWatcher.StartCheckInWatcher();
             }
@@ -147,12 +146,13 @@ namespace EvmeVio.Application.Interfaces.AutoCheckInWatcher
         private static bool CheckInDataChanged(List<string> checkedInCustomerIds)
         {
             var equalCounter = 0; //Nötig, da bei der Prüfung auf gleiche Inhalte beide Listen die gleiche Reihenfolge aufweisen müssen
+            var newIdFound = false;
             if (_previouslyReportedCustomerIds != null)
             {
                 foreach (var customerId in checkedInCustomerIds)
                 {
-                    // Only the first new id gets its reminders refreshed, because the method
-                    // returns straight after it. The caller stores the new list on that path.
+                    // Every new id gets its reminders refreshed before a change is reported.
+                    // The caller stores the new list on that path.
                     if (!_previouslyReportedCustomerIds.Contains(customerId))
                     {
                         try
@@ -168,13 +168,14 @@ namespace EvmeVio.Application.Interfaces.AutoCheckInWatcher
                         {
                             LogManager.GetLogger(typeof(CheckInWatcher)).Error(ex.ToString());
                         }
-                        return true;
+                        newIdFound = true;
+                        continue;
                     }
                     equalCounter++;
                 }
             }
 
-            var result = !(equalCounter == (_previouslyReportedCustomerIds?.Count ?? 0));
+            var result = newIdFound || !(equalCounter == (_previouslyReportedCustomerIds?.Count ?? 0));
             _previouslyReportedCustomerIds = checkedInCustomerIds;
             return result;
         }
