@@ -141,15 +141,17 @@ namespace EvmeVio.GUI.Controls.Actions
                 }
                 else
                 {
-                    // The confirm result is not read, so an unfinished check always continues and
-                    // the popup is skipped.
-                    EvmeVioUI.Instance.ShowConfirm(EvmeVio.Localization.Application.CheckUp_ContinueCheckupMessage);
-                    ModuleActivationTemplate template = ModuleActivationTemplate.FromActivationString(_lastCheck.ModuleActivationString);
-                    Customer[] customers = new[] { _customer };
-                    // The unfinished check is passed as both the current and the previous check,
-                    // and this returns before any popup is shown.
-                    OnActionFinished(new CreateCheckDataEventArgs(ActionFormResult.Ok, _lastCheck, _lastCheck, customers, template));
-                    return;
+                    // If the user confirms, the unfinished check continues and the popup is
+                    // skipped; otherwise the popup is shown to start a new check.
+                    if (EvmeVioUI.Instance.ShowQuestion(EvmeVio.Localization.Application.CheckUp_ContinueCheckupMessage) == DialogResult.Yes)
+                    {
+                        ModuleActivationTemplate template = ModuleActivationTemplate.FromActivationString(_lastCheck.ModuleActivationString);
+                        Customer[] customers = new[] { _customer };
+                        // The unfinished check is passed as both the current and the previous check,
+                        // and this returns before any popup is shown.
+                        OnActionFinished(new CreateCheckDataEventArgs(ActionFormResult.Ok, _lastCheck, _lastCheck, customers, template));
+                        return;
+                    }
                 }
             }
             _checkInfoForm.ActionFinished += _checkInfoForm_ActionFinished;
