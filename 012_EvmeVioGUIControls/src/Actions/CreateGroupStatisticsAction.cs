@@ -246,8 +246,17 @@ namespace EvmeVio.GUI.Controls.Actions
         {
             _worker.Dispose();
 
-            // The saved-file message and success are reported even when e.Error is set, because
-            // the error is never checked.
+            // The saved-file message and success are reported only when the worker finished
+            // without an error.
+            if (e.Error != null)
+            {
+                Logger.Error("Error creating group statistics", e.Error);
+                EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));
+                EvmeVioUI.Instance.SetMenusEnabled(true);
+                EvmeVioUI.Instance.PopActionForm();
+                OnActionFinished(new ActionEventArgs(false));
+                return;
+            }
             EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Text, string.Format(EvmeVio.Localization.Common.FileSavedMessage, _filename)));
             EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));
             EvmeVioUI.Instance.SetMenusEnabled(true);
