@@ -65,7 +65,8 @@ namespace EvmeVio.GUI.Controls.Actions
                 idf.CloseIdentification();
 
             }
-            // Unlike the early exit above, this path never calls OnActionFinished.
+            // Like the early exit above, this path ends by calling OnActionFinished.
+            OnActionFinished(new ActionEventArgs(true));
             return null;
         }
 
