@@ -218,14 +218,21 @@ namespace EvmeVio.GUI.Controls.Actions
         }
 
         /// <summary>
-        /// Runs whether the work succeeded or threw; the action still finishes as successful and
-        /// the saved-file message is shown, as e.Error is never checked.
+        /// Runs whether the work succeeded or threw; the action finishes as successful and
+        /// the saved-file message is shown only when e.Error is null.
         /// </summary>
         private void WorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             _worker.Dispose();
             EvmeVioUI.Instance.SetMenusEnabled(true);
             EvmeVioUI.Instance.PopActionForm();
+            if (e.Error != null)
+            {
+                Logger.Error("Creating location statistics failed", e.Error);
+                OnActionFinished(new ActionEventArgs(false));
+                EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));
+                return;
+            }
             OnActionFinished(new ActionEventArgs(true));
             EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(
                 StatusInfoType.Text, 
