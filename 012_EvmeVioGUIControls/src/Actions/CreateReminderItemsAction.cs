@@ -29,9 +29,9 @@ namespace EvmeVio.GUI.Controls.Actions
 
         protected override object OnExecute(params object[] parameter)
         {
-            // A missing or non-config first parameter means no site filter; a null or empty
-            // parameter array throws here.
-            ReminderConfig _createConfig = parameter[0] as ReminderConfig;
+            // A missing or non-config first parameter means no site filter; an empty parameter
+            // array means the same, and a null one throws here.
+            ReminderConfig _createConfig = parameter.Length > 0 ? parameter[0] as ReminderConfig : null;
 
             List<IJournaledReminderItem> _remainingItems = new List<IJournaledReminderItem>();
             int _sessionId = -1;
