@@ -40,7 +40,7 @@ namespace EvmeVio.GUI.Controls.Actions
 
         /// <summary>
         /// Asks for confirmation first; the database row is removed before the calendar link, and
-        /// any exception from either step is swallowed, so no status text is shown on failure.
+        /// any exception from either step is logged and ends the action as failed, with no status text.
         /// </summary>
         private void DoDelete(ITeamMember teamMember)
         {
@@ -63,8 +63,11 @@ namespace EvmeVio.GUI.Controls.Actions
                         teamMember.GivenName + " " + teamMember.Name);
                     EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Text, question));
                 }
-                catch
+                catch (System.Exception ex)
                 {
+                    _logger.Error("Deleting team member " + teamMember.TeamMemberId + " failed", ex);
+                    OnActionFinished(new ActionEventArgs(false));
+                    return;
                 }
             }
 
