@@ -103,9 +103,8 @@ namespace EvmeVio.GUI.Controls.Actions
         {
             _currentCustomer = customer;
 
-            // The current action form is pushed here and popped again in Finish, so every path
-            // must end in Finish to keep the stack balanced; the cancel path below only raises
-            // ActionFinished.
+            // The current action form is pushed here and popped again in Finish, or on the cancel
+            // path below before it raises ActionFinished, so the stack stays balanced.
             EvmeVioUI.Instance.PushActionForm();
 
             IAction createCheckData =
@@ -182,6 +181,7 @@ namespace EvmeVio.GUI.Controls.Actions
             }
             else
             {
+                EvmeVioUI.Instance.SetActionControl(EvmeVioUI.Instance.PopActionForm());
                 OnActionFinished(new ActionEventArgs(false));
             }
         }
@@ -292,7 +292,10 @@ namespace EvmeVio.GUI.Controls.Actions
                 ProgressCRMProgram();
             }
 
-            Finish(lastDocumentId);
+            if (_checkUpForm != null)
+            {
+                Finish(lastDocumentId);
+            }
         }
 
         private void CheckAndFinishExistingCheckupReminderItems()
