@@ -343,6 +343,10 @@ namespace EvmeVio.GUI.Controls.Actions
 
                     EvmeVioApplication.Instance.Reminder.RefreshReminderItems(session, _currentCustomer);
                 }
+                catch (System.Exception ex)
+                {
+                    Logger.Error(ex);
+                }
                 finally
                 {
                     if (session != -1)

@@ -235,7 +235,6 @@ namespace EvmeVio.GUI.Controls.Actions
                 foreach (Customer customer in _currentChecks.Keys)
                 {
                     Check currentCheck = _currentChecks[customer];
-                    Check lastCheck = _lastChecks[customer];
                     if (currentCheck.IsEmpty)
                     {
                         int session = -1;
@@ -312,6 +311,10 @@ namespace EvmeVio.GUI.Controls.Actions
                     customer.UpdateDbEntry(session, Customer.SyncDirective.RequestSync);
 
                     EvmeVioApplication.Instance.Reminder.RefreshReminderItems(session, customer);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
                 }
                 finally
                 {
