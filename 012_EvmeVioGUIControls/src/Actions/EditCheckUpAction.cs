@@ -118,6 +118,13 @@ namespace EvmeVio.GUI.Controls.Actions
 
     private void _loadDataWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+      if (e.Error != null)
+      {
+        _logger.Error("Loading module data for EditCheckUp failed", e.Error);
+        EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset));
+        Finish();
+        return;
+      }
       // The waiting form replaces the loading form as the action control while the modal check-up
       // window is open.
       CheckUpWaitingForm checkUpWaitingForm = new CheckUpWaitingForm();
