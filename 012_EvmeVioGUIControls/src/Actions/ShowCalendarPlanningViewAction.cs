@@ -12,6 +12,7 @@ namespace EvmeVio.GUI.Controls.Actions
     public class ShowCalendarPlanningViewAction : BaseAction
     {
         private static CalendarView _calendar;
+        private static ShowCalendarPlanningViewAction _handlerOwner;
 
         public override string Id
         {
@@ -28,13 +29,18 @@ namespace EvmeVio.GUI.Controls.Actions
 
         protected override Object OnExecute(params Object[] parameter)
         {
-            // The toolbar buttons and handler are set only on first creation; the handler stays
-            // bound to the first action instance for later runs.
+            // The toolbar buttons are set only on first creation; the handler is rebound to the
+            // current action instance on every run.
             if (_calendar == null)
             {
                 _calendar = new CalendarView {VisibleButtons = CalendarViewToolbarButtons.Today | CalendarViewToolbarButtons.ExtendedFunctions | CalendarViewToolbarButtons.Refresh | CalendarViewToolbarButtons.CalendarViewModeSwitch };
-                _calendar.ActionFinished += CalendarActionFinished;
             }
+            if (_handlerOwner != null)
+            {
+                _calendar.ActionFinished -= _handlerOwner.CalendarActionFinished;
+            }
+            _calendar.ActionFinished += CalendarActionFinished;
+            _handlerOwner = this;
 
             // Mode and date are reset on every run because the shared calendar keeps the state
             // left by the previous use.
