@@ -14,6 +14,7 @@ namespace EvmeVio.GUI.Controls.Actions
     public class ShowCalendarViewAction : BaseAction
     {
         private static CalendarView _calendar;
+        private static ShowCalendarViewAction _listener;
 
         public override string Id
         {
@@ -37,8 +38,12 @@ namespace EvmeVio.GUI.Controls.Actions
                 // the single-user flag does not alter the buttons.
                 if ((Boolean)EvmeVioApplication.Instance["isSingleUser"])
                     _calendar.VisibleButtons |= CalendarViewToolbarButtons.ExtendedFunctions;
-                _calendar.ActionFinished += CalendarActionFinished;
             }
+
+            if (_listener != null)
+                _calendar.ActionFinished -= _listener.CalendarActionFinished;
+            _listener = this;
+            _calendar.ActionFinished += CalendarActionFinished;
 
             // Planning mode is set on every run, unlike the buttons, so it follows the current
             // configuration.
