@@ -48,6 +48,8 @@ namespace EvmeVio.GUI.Controls.Actions
 
         protected override void OnAbort()
         {
+            if (_cockpit != null)
+                _cockpit.ActionFinished -= CockpitViewActionFinished;
             OnActionFinished(new ActionEventArgs());
         }
     }
