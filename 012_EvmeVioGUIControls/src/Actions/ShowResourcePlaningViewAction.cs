@@ -6,10 +6,11 @@ namespace EvmeVio.GUI.Controls.Actions
     public class ShowResourcePlaningViewAction : BaseAction
     {
         /// <summary>
-        /// Shared by every instance of this action, so the calendar, its settings and its one event
-        /// subscription are created only on the first run and reused afterwards.
+        /// Shared by every instance of this action, so the calendar and its settings are created only
+        /// on the first run and reused afterwards; its one event subscription moves to the running instance.
         /// </summary>
         private static CalendarView _calendar;
+        private static ShowResourcePlaningViewAction _subscriber;
         public override string Id => "ShowResourcePlaningView";
 
         public override IAction CreateInstance()
@@ -32,10 +33,13 @@ namespace EvmeVio.GUI.Controls.Actions
                         CalendarViewToolbarButtons.Today | CalendarViewToolbarButtons.ExtendedFunctions |
                         CalendarViewToolbarButtons.Refresh | CalendarViewToolbarButtons.ResourceFilterDropDown
                 };
-                // Subscribed only once because the calendar is static; subscribing on each run
-                // would raise the handler several times.
-                _calendar.ActionFinished += CalendarActionFinished;
             }
+            // The calendar is static, so the previous instance's handler is removed before this
+            // instance subscribes; otherwise the handler would be raised several times.
+            if (_subscriber != null)
+                _calendar.ActionFinished -= _subscriber.CalendarActionFinished;
+            _calendar.ActionFinished += CalendarActionFinished;
+            _subscriber = this;
             _calendar.Mode = CalendarControls.Controller.CalendarMode.Resource;
             _calendar.GoToToDay();
 
