@@ -32,9 +32,10 @@ namespace EvmeVio.GUI.Controls.Actions
                         CalendarViewToolbarButtons.Today |
                         CalendarViewToolbarButtons.Refresh | CalendarViewToolbarButtons.ResourceFilterTabs
                 };
-                // Attached once, when the shared calendar is first built.
-                _calendar.ActionFinished += CalendarActionFinished;
             }
+            // Attached for the instance currently running on the shared calendar.
+            _calendar.ActionFinished -= CalendarActionFinished;
+            _calendar.ActionFinished += CalendarActionFinished;
             _calendar.Mode = CalendarControls.Controller.CalendarMode.Resource;
             _calendar.GoToToDay();
 
@@ -45,11 +46,14 @@ namespace EvmeVio.GUI.Controls.Actions
 
         private void CalendarActionFinished(ActionForm form, ActionFormResultEventArgs args)
         {
+            _calendar.ActionFinished -= CalendarActionFinished;
             OnActionFinished(new ActionEventArgs(args.Result == ActionFormResult.Ok));
         }
 
         protected override void OnAbort()
         {
+            if (_calendar != null)
+                _calendar.ActionFinished -= CalendarActionFinished;
             OnActionFinished(new ActionEventArgs());
         }
     }
