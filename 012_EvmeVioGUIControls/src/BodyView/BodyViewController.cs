@@ -148,9 +148,15 @@ namespace EvmeVio.GUI.Controls.BodyView
         /// </summary>
         private void _worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            while (_jobs.Count > 0)
+            while (true)
             {
-                object[] job = _jobs.Dequeue();
+                object[] job;
+                lock (_jobs)
+                {
+                    if (_jobs.Count == 0)
+                        break;
+                    job = _jobs.Dequeue();
+                }
                 RunMergeMap((Image)job[0], (Color)job[1], (BodyViewData.OverlayType)job[2], (int)job[3], (bool)job[4]);   
             }
         }
@@ -187,7 +193,8 @@ namespace EvmeVio.GUI.Controls.BodyView
         /// </summary>
         public void MergeMap(Image alphaMap, Color color, BodyViewData.OverlayType type, int layer,bool hasGlobalEffect = false)
         {
-            _jobs.Enqueue(new object[] { alphaMap, color, type, layer,hasGlobalEffect });
+            lock (_jobs)
+                _jobs.Enqueue(new object[] { alphaMap, color, type, layer,hasGlobalEffect });
             if (!_worker.IsBusy)
                 _worker.RunWorkerAsync();
         }
@@ -373,7 +380,7 @@ namespace EvmeVio.GUI.Controls.BodyView
                     // The finished composite is stored per overlay type, so later paints reuse it
                     // until the worker completion handler or SetConstitution clears the stored
                     // images.
-                    lock (bodyView)
+                    lock (_lock)
                     {
                         using (Graphics graph = Graphics.FromImage(bodyView))
                         {
