@@ -370,20 +370,24 @@ namespace EvmeVio.GUI.Controls.BodyView
                 alphaBitmapData = ((Bitmap) alphaMap).LockBits(new Rectangle(0, 0, alphaMap.Width, alphaMap.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
                 layerBitmapData = destImg.LockBits(new Rectangle(0, 0, destImg.Width, destImg.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
                 byte[] alphaData = new byte[alphaBitmapData.Width*alphaBitmapData.Height*4];
-                // Both buffers are sized from the alpha map, so the layer must be at least as
-                // large as the map, and the stride is assumed to be width times 4 with no row
-                // padding. For example, a 300x500 map gives 600000 bytes.
-                byte[] layerData = new byte[alphaBitmapData.Width*alphaBitmapData.Height*4];
+                // Each buffer is sized from its own bitmap and only the overlapping area is merged;
+                // the stride is assumed to be width times 4 with no row padding. For example, a
+                // 300x500 map gives 600000 bytes.
+                byte[] layerData = new byte[layerBitmapData.Width*layerBitmapData.Height*4];
+                int mergeWidth = Math.Min(alphaBitmapData.Width, layerBitmapData.Width);
+                int mergeHeight = Math.Min(alphaBitmapData.Height, layerBitmapData.Height);
                 Marshal.Copy(alphaBitmapData.Scan0, alphaData, 0, alphaData.Length);
                 Marshal.Copy(layerBitmapData.Scan0, layerData, 0, layerData.Length);
                 // The pivot is the HSL brightness of the color scaled to 0..255; for example, pure
                 // red has brightness 0.5, which gives a pivot of 127.
                 byte colorPivot = (byte) (color.GetBrightness()*255);
-                for (int i = 0; i < layerData.Length; i += 4)
+                for (int p = 0; p < mergeWidth*mergeHeight; p++)
                 {
+                    int i = ((p/mergeWidth)*layerBitmapData.Width + p%mergeWidth)*4;
+                    int a = ((p/mergeWidth)*alphaBitmapData.Width + p%mergeWidth)*4;
                     // Pixels whose alpha in the map is 0 leave the layer untouched, so earlier
                     // merges remain wherever the map is empty.
-                    if (alphaData[i + 3] > 0)
+                    if (alphaData[a + 3] > 0)
                     {
                         // A fully transparent color erases the layer pixel (alpha 0, white)
                         // wherever the map has content.
@@ -400,8 +404,8 @@ namespace EvmeVio.GUI.Controls.BodyView
                         {
                             // This is the mean of the map pixel's channels; the map's alpha is
                             // copied to the layer unchanged.
-                            byte targetGrey = (byte) ((alphaData[i] + alphaData[i + 1] + alphaData[i + 2])/3f);
-                            layerData[i + 3] = alphaData[i + 3];
+                            byte targetGrey = (byte) ((alphaData[a] + alphaData[a + 1] + alphaData[a + 2])/3f);
+                            layerData[i + 3] = alphaData[a + 3];
                             ColoriseRGBPointered(color, ref layerData[i + 2], ref layerData[i + 1], ref layerData[i], targetGrey, colorPivot);
                         }
                     }
