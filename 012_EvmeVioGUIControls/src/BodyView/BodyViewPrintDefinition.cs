@@ -19,15 +19,15 @@ namespace EvmeVio.GUI.Controls.BodyView
     public class BodyViewPrintDefinition : AbstractPrintDefinition
     {
         private readonly List<string> _services = new List<string>();
-        private readonly BodyViewData _data;
+        private BodyViewData _data;
 
         /// <summary>
         /// CTOR
         /// </summary>
         public BodyViewPrintDefinition()
         {
-            // This instance is never reset here, so values and remarks from earlier services and
-            // calls accumulate in it.
+            // A new instance is created for each print node; within one call the values and
+            // remarks of all services accumulate in it.
             this._data = new BodyViewData();
         }
 
@@ -75,6 +75,7 @@ namespace EvmeVio.GUI.Controls.BodyView
 
             #endregion
 
+            this._data = new BodyViewData();
             foreach (String serviceId in this._services)
             {
                 if (ModuleBroker.Instance.ServiceAvailable(serviceId))
