@@ -150,6 +150,7 @@ namespace EvmeVio.GUI.Controls.BodyView
                 g.DrawImage(lImg, new Rectangle(0, 0, retval.Width, retval.Height),
                             new Rectangle(0, 0, lImg.Width, lImg.Height), GraphicsUnit.Pixel);
             }
+            lImg.Dispose();
             return retval;
         }
 
