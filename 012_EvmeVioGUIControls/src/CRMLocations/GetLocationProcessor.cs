@@ -144,7 +144,7 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 
             // A missing category leaves profile null, which is also written as "-".
             string profile = cc?.DisplayName;
-            writer.WriteElementString("internet", string.IsNullOrEmpty(profile) ? "-" : profile);
+            writer.WriteElementString("profile", string.IsNullOrEmpty(profile) ? "-" : profile);
             writer.WriteElementString("personemail", string.IsNullOrEmpty(location.PersonEmail) ? "-" : location.PersonEmail);
             writer.WriteElementString("personname", string.IsNullOrEmpty(location.PersonName) ? "-" : location.PersonName);
             writer.WriteElementString("personphone", string.IsNullOrEmpty(location.PersonPhone) ? "-" : location.PersonPhone);
