@@ -92,9 +92,9 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
             DateTime current;
             DateTime now = DateTime.Now;
             // Steps back to the first day of the week. Example: on a Wednesday (3) with
-            // FirstDayOfWeek Monday (1), the offset is -3 + 1 + 1 = -1, giving Tuesday. Only the
+            // FirstDayOfWeek Monday (1), the offset is -3 + 1 = -2, giving Monday. Only the
             // weekday name of each column is used, not the date.
-            current = now.AddDays((-(int)(DateTime.Now.DayOfWeek) % 7) + 1 + (int)Calendar.FirstDayOfWeek);
+            current = now.AddDays((-(int)(DateTime.Now.DayOfWeek) % 7) + (int)Calendar.FirstDayOfWeek);
             for (int i = 0; i < DayNameHeaderColumns.Length; i++)
             {
                 // The day for column i is current plus i days, so the names run in order from the
