@@ -230,13 +230,13 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 _foundFirstVisibleUnit = foundFirst;
             }
 
-            // Opening hours come from the weekday entry; without one for this weekday,
-            // workingHours is null and the next line throws.
+            // Opening hours come from the weekday entry; without one for this weekday the day
+            // counts as closed.
             var workingHours = EvmeVioApplication.Instance.CalendarManager.Configuration.WorkingHours.FirstOrDefault(wh => wh.Day == e.Unit.Date.DayOfWeek);
 
             TimeSpan timeOfDay = e.Unit.Date.TimeOfDay;
-            var opening = workingHours.Opening.TimeOfDay;
-            var closing = workingHours.Closing.TimeOfDay;
+            var opening = workingHours?.Opening.TimeOfDay ?? TimeSpan.Zero;
+            var closing = workingHours?.Closing.TimeOfDay ?? TimeSpan.Zero;
             bool isOpened = timeOfDay >= opening && timeOfDay < closing;
             
             var unitBackBrush = GetBackgroundBrush(e, backItem, workShift, isOpened);

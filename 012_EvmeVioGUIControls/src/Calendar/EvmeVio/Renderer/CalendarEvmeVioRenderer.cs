@@ -248,14 +248,14 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 // Finds an item that covers the whole unit. While one does, the hour label is not
                 // drawn under it.
                 var businessItem = EvmeVioCalendar.Items.FirstOrDefault(bi => e.Unit.Date >= bi.StartDate && e.Unit.Date.Add(e.Unit.Duration) <= bi.EndDate);
-                // FirstOrDefault gives null if a weekday has no working hours entry. The catch
-                // below then logs the error and the unit is left undrawn.
+                // FirstOrDefault gives null if a weekday has no working hours entry; such a day is
+                // drawn as closed.
                 var bh = EvmeVioApplication.Instance.CalendarManager.Configuration.WorkingHours.FirstOrDefault(wh => wh.Day == e.Unit.Date.DayOfWeek);
                 // Only the time of day is compared, so the date part of the stored Opening and
                 // Closing values does not matter.
                 var timeUnitTme = e.Unit.Date - e.Unit.Date.Date;
-                var opening = bh.Opening - bh.Opening.Date;
-                var closing = bh.Closing - bh.Closing.Date;
+                var opening = bh != null ? bh.Opening - bh.Opening.Date : TimeSpan.Zero;
+                var closing = bh != null ? bh.Closing - bh.Closing.Date : TimeSpan.Zero;
 
                 Color highlightColor = ColorTable.TimeUnitHighlightedBackground;
                 // Opening is inclusive and closing exclusive. With opening 08:00 and closing

@@ -131,12 +131,12 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 return;
             }
 
-            // FirstOrDefault gives null for a weekday with no entry. There is no catch here, so
-            // the exception reaches the caller.
+            // FirstOrDefault gives null for a weekday with no entry; such a day is drawn as
+            // closed.
             var bh = EvmeVioApplication.Instance.CalendarManager.Configuration.WorkingHours.FirstOrDefault(wh => wh.Day == e.Unit.Date.DayOfWeek);
             var timeUnitTme = e.Unit.Date - e.Unit.Date.Date;
-            var opening = bh.Opening - bh.Opening.Date;
-            var closing = bh.Closing - bh.Closing.Date;
+            var opening = bh != null ? bh.Opening - bh.Opening.Date : TimeSpan.Zero;
+            var closing = bh != null ? bh.Closing - bh.Closing.Date : TimeSpan.Zero;
 
             // Open hours default to a faint green (alpha 24). Selection does not change the colour
             // in this mode.

@@ -74,14 +74,14 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
 				return e.Unit.Date >= bi.StartDate && (e.Unit.Date + e.Unit.Duration) <= bi.EndDate;
 			});
 			
-			// Assumes one entry per weekday; if no entry matches the day, wh is null and the next
-			// line throws.
+			// Assumes one entry per weekday; if no entry matches the day, wh is null and the day
+			// counts as closed.
 			WorkingHours wh = EvmeVioApplication.Instance.CalendarManager.Configuration.WorkingHours.FirstOrDefault(w => w.Day == e.Unit.Date.DayOfWeek);
 			TimeSpan testtime = e.Unit.Date - e.Unit.Date.Date;
 			// Only the time of day of opening and closing counts, e.g. opening 08:30 on any date
 			// gives 08:30.
-			TimeSpan openDay = wh.Opening - wh.Opening.Date;
-			TimeSpan closeDay = wh.Closing - wh.Closing.Date;
+			TimeSpan openDay = wh != null ? wh.Opening - wh.Opening.Date : TimeSpan.Zero;
+			TimeSpan closeDay = wh != null ? wh.Closing - wh.Closing.Date : TimeSpan.Zero;
 
 			Color color = ColorTable.TimeUnitHighlightedBackground;
 
