@@ -115,10 +115,10 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
             RenderNoteTeaser = true;
             _appointment = e.Item.Tag as Appointment;
             var isOnlineBooking = _appointment.IsOnlineBooked;
-            // Category colours darker than a luminance of 210 switch to the white theme, which
+            // Background colours darker than a luminance of 210 switch to the white theme, which
             // means white text and the white icon variants. Lighter colours use the gray text and
             // the gray icons.
-            IsWhiteThemeEnabled = _appointment.CategoryObject.Color.GetLuminance() < 210;
+            IsWhiteThemeEnabled = BackgroundColor.GetLuminance() < 210;
             ForegroundColor = IsWhiteThemeEnabled ? Color.White : EvmeVioStyle.Gray_90;
             
             // An item can report several bounds, and each of them gets the full content plus any
