@@ -313,9 +313,9 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
         protected virtual void DrawDuration(Graphics graphics, Rectangle bounds)
         {
             TimeSpan duration = _appointment.End - _appointment.Begin;
-            // Only the Hours and Minutes components are shown. For example, 1 h 5 min renders as
-            // "1:05".
-            string timeString = string.Format("{0}:{1:00}", duration.Hours, duration.Minutes);
+            // Total hours include whole days. For example, 1 h 5 min renders as "1:05" and 26 h
+            // 5 min as "26:05".
+            string timeString = string.Format("{0}:{1:00}", (int)duration.TotalHours, duration.Minutes);
             Rectangle timeIconBounds = new Rectangle(bounds.X, bounds.Y + 24, 60, 24);
             Rectangle timeIconImageBounds = new Rectangle(timeIconBounds.X + 3, timeIconBounds.Y + 3, 20, 20);
             Rectangle timeStringBounds = new Rectangle(timeIconBounds.X + 14, timeIconBounds.Y + 1, timeIconBounds.Width - 15, timeIconBounds.Height);

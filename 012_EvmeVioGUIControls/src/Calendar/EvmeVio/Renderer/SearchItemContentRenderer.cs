@@ -73,8 +73,8 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
         protected override void DrawDuration(Graphics graphics, Rectangle bounds)
         {
             TimeSpan span = Appointment.End - Appointment.Begin;
-            // Only Hours and Minutes are used, so 26h30m shows as "2:30"; days are dropped.
-            string duration = string.Format("{0}:{1:00}", span.Hours, span.Minutes);
+            // Total hours include whole days, so 26h30m shows as "26:30".
+            string duration = string.Format("{0}:{1:00}", (int)span.TotalHours, span.Minutes);
 
             // The duration takes the rightmost 40 pixels of the tile.
             Rectangle line = new Rectangle(bounds.Right - 40, bounds.Y, 40, Height);
