@@ -68,14 +68,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // In place mode the appointment comes from the cockpit template; otherwise the
             // supplied factory builds it. The item's Tag is set before the dialog so later
             // handlers find the appointment.
-            var appointment = IsInPlaceAppointmentMode ? CreateCurrentPlaceAppointment(item.Date) : CreateAppointmentFunc(item);
+            var appointment = (IsInPlaceAppointmentMode ? CreateCurrentPlaceAppointment(item.Date) : null) ?? CreateAppointmentFunc(item);
             item.Tag = appointment;
             return OpenNewAppointmentWindow(item, workShiftsOfTheDay, appointment);
         }
 
         /// <summary>
-        /// Returns null when the cockpit has no temporary appointment; callers then work with a
-        /// null appointment.
+        /// Returns null when the cockpit has no temporary appointment; callers then use the
+        /// supplied factory instead.
         /// </summary>
         private Appointment CreateCurrentPlaceAppointment(DateTime start)
         {
@@ -947,7 +947,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         /// <summary>
         /// Saves a drag or resize. Moving one day of a series turns it into a standalone instance
-        /// and adds an exception at the new start.
+        /// and adds an exception for the occurrence's own day.
         /// </summary>
         public void SaveAppointmentDateChanged(CalendarItem calendarItem, Action overflowAction)
         {
@@ -959,10 +959,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             bool dayOverflowed;
             if (appointment.IsIterationTemplate)
             {
-                var clonedAppointment = CreateClonedAppointment(appointment, appointment.Begin.Date);
-                // The exception is keyed by the item's new start, the same value the clone is
-                // moved to.
-                appointment.AddIterationException(calendarItem.StartDate, true, -1);
+                var clonedAppointment = CreateClonedAppointment(appointment, appointment.ActualBegin.Date);
+                // The exception is keyed by the occurrence's own day; the clone is then moved to
+                // the item's new start.
+                appointment.AddIterationException(appointment.ActualBegin.Date, true, -1);
                 clonedAppointment.Begin = calendarItem.StartDate;
                 clonedAppointment.End = calendarItem.EndDate;
                 calendarItem.Tag = clonedAppointment;
