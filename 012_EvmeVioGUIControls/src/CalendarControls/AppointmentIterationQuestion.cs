@@ -85,7 +85,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 			if(_radioButtonSingleEdit.Checked)
 				SelectedValue = IterationSelection.Single;
 			
-			// _radioButtonFollowingOnly is not wired to this handler, so selecting it never
+			// _radioButtonFollowingOnly is wired to this handler as well, so selecting it
 			// updates SelectedValue.
 			if(_radioButtonFollowingOnly.Checked)
 				SelectedValue = IterationSelection.Following;
@@ -190,6 +190,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 			this._radioButtonFollowingOnly.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this._radioButtonFollowingOnly.UseVisualStyleBackColor = true;
 			this._radioButtonFollowingOnly.Visible = false;
+			this._radioButtonFollowingOnly.CheckedChanged += new System.EventHandler(this.RadioButtonCheckedChanged);
 			// 
 			// AppointmentIterationQuestion
 			// 
