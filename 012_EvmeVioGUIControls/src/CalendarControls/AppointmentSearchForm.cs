@@ -148,7 +148,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 {
                     if (category.Id == value)
                     {
-                        var item = new SimpleTextListItem(category.Title, category);
+                        var item = new ColorListItem(category.Color, category.Title, category);
                         this._evmeVioListBoxCategories.Items.Add(item);
                         this._evmeVioListBoxCategories.SelectedItem = item;
 
@@ -495,12 +495,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         }
 
         /// <summary>
-        /// Moving the start pushes the end to the day after the start's last day and reloads.
+        /// Moving the start pushes the end to the day after the start's last day. That assignment
+        /// always raises the end's DateChanged, whose handler reloads.
         /// </summary>
         private void WeekPickerStartValueChanged(object sender, EventArgs e)
         {
             this._weekPickerEnd.SelectedDate = this._weekPickerStart.SelectedDateEnd.AddDays(1);
-            this.LoadItems("WeekPickerStart");
         }
 
         /// <summary>
@@ -892,10 +892,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 }
                 else
                 {
-                    // Without work shifts only appointments that start at or after the opening
+                    // Without work shifts only appointments that end after the opening
                     // count for this member and day. They are sorted by start so the free gaps can
                     // be worked out in order.
-                    var currentAppointments = appointments.Where(a => a.ActualBegin.Date == currentDate.Date && a.ActualBegin - a.ActualBegin.Date >= currentOpening && a.TeamMemberId == teamMember.TeamMemberId);
+                    var currentAppointments = appointments.Where(a => a.ActualBegin.Date == currentDate.Date && a.ActualEnd - a.ActualBegin.Date > currentOpening && a.TeamMemberId == teamMember.TeamMemberId);
                     currentAppointments = currentAppointments.OrderBy(ap => ap.ActualBegin);
                     this.CreateAppointmentListItemsForDayAndTeamMember(currentAppointments, currentDate, teamMember, currentOpening, currentClosing, null, categories, searchResultListItems, minimumDuration);
                 }
@@ -908,7 +908,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         /// Work-shift path: only shifts whose category allows the first selected category, or
         /// allows any appointment when its list is empty, are used, plus WorkShiftCategory.Empty.
         /// Each shift that overlaps the window is cut down to the overlap, and only appointments
-        /// that lie fully inside the cut shift are passed on.
+        /// that end inside the cut shift are passed on, also those that begin before it.
         /// </summary>
         private void CreateAppointmentListItemsForDayAndTeamMemberWithWorkshift(DateTime currentDate, IEnumerable<Appointment> appointments, IEnumerable<Category> categories, TimeSpan minimumDuration, ITeamMember teamMember, TimeSpan startTime, TimeSpan closingTime, List<AppointmentListItem> searchResultListItems)
         {
@@ -933,7 +933,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                         .ToList()?
                         .Where(a => a.ActualBegin.Date == workShift.Begin.Date)
                         .ToList()?
-                        .Where(a => a.ActualBegin.TimeOfDay >= begin)
+                        .Where(a => a.ActualEnd.TimeOfDay > begin)
                         .ToList()?
                         .Where(a => a.ActualEnd.TimeOfDay <= end)
                         .ToList();
@@ -1401,7 +1401,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
             int currentItemIndex = listBox.CurrentOverItemIndex;
 
-            if (currentItemIndex == -1 || this._internalListChange) return;
+            if (currentItemIndex == -1) return;
 
             if (currentItemIndex == 0)
             {
