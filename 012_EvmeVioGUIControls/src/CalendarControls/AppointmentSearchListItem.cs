@@ -154,6 +154,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls{
             if (!string.IsNullOrEmpty(Appointment.ConcreteTitle)){
                 fullTitle += Appointment.ConcreteTitle;
                 var titleHeight = graphics.MeasureString(fullTitle, TitleFont).Height;
+                var timeWidth = (int)graphics.MeasureString(timeContent, TimeFont).Width;
+                var reservedRight = IsBookingTimeBlock ? (ShowDate ? 2 : 4) * IconFontHeight : 0;
+                var titleRectangle = new Rectangle(bounds.X + timeWidth, bounds.Y,
+                    System.Math.Max(0, bounds.Width - timeWidth - reservedRight), LinesRectHeight);
+                GUITools.DrawText(graphics, titleRectangle, ContentAlignment.MiddleLeft, fullTitle, TitleFont, false,
+                    ForegroundColor,
+                    BackgroundColor);
             }
         }
 
