@@ -94,9 +94,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         private void DoDrawBottomLine(Graphics g, Rectangle clip)
         {
             Color lineColor = LineColor ;
-            // Y is clip.Height - 1, so the line sits on the row's last pixel row only when clip.Y
-            // is 0.
-            var bottomLineRect = new Rectangle(clip.X, clip.Height -1, clip.Width, 1);
+            // Y is clip.Y + clip.Height - 1, so the line sits on the row's last pixel row.
+            var bottomLineRect = new Rectangle(clip.X, clip.Y + clip.Height -1, clip.Width, 1);
             DrawLine(bottomLineRect, g, lineColor);
         }
 
@@ -182,7 +181,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             }
 
             DrawThumbnail(g, clip, thumbRectWidth, textColor, active);
+            var state = g.Save();
+            g.TranslateTransform(clip.X, clip.Y);
             DrawText(g, box, textRectHeight, thumbRectWidth, textColor, textRectY, textRectWidth);
+            g.Restore(state);
         }
     }
 }
