@@ -74,7 +74,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             this._buttonDayPrevious.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this._buttonDayPrevious.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this._buttonDayPrevious.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this._buttonDayPrevious.GlobalShortCut = System.Windows.Forms.Keys.Next;
+            this._buttonDayPrevious.GlobalShortCut = System.Windows.Forms.Keys.Prior;
             this._buttonDayPrevious.Image = global::EvmeVio.GUI.Controls.Properties.Resources.back;
             this._buttonDayPrevious.Location = new System.Drawing.Point(20, 0);
             this._buttonDayPrevious.Name = "_buttonDayPrevious";
@@ -93,7 +93,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             this._buttonDayNext.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this._buttonDayNext.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this._buttonDayNext.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this._buttonDayNext.GlobalShortCut = System.Windows.Forms.Keys.Prior;
+            this._buttonDayNext.GlobalShortCut = System.Windows.Forms.Keys.Next;
             this._buttonDayNext.Image = global::EvmeVio.GUI.Controls.Properties.Resources.next;
             this._buttonDayNext.Location = new System.Drawing.Point(250, 0);
             this._buttonDayNext.Name = "_buttonDayNext";
