@@ -96,7 +96,15 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // IsAppearedSelectedChanged. SetCheckBoxes then updates the radio buttons to match.
             _isAppearedSelected = isAppearedSelected;
             _buttonMove.Enabled = _isAppearedSelected == null;
-            SetCheckBoxes();
+            _updatingCheckBoxes = true;
+            try
+            {
+                SetCheckBoxes();
+            }
+            finally
+            {
+                _updatingCheckBoxes = false;
+            }
         }
 
         #endregion Properties
@@ -145,6 +153,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         private bool? _isAppearedSelected;
 
+        private bool _updatingCheckBoxes;
+
         #endregion Private Members
 
         #region Event-Handler
@@ -170,6 +180,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // Switching from one button to the other fires both handlers. The handler of the
             // button being unchecked sees the other one checked and leaves the value alone, so
             // null is set only when both buttons end up cleared.
+            if (_updatingCheckBoxes)
+                return;
             if (_rbAppeared.Checked)
                 IsAppearedSelected = true;
             else if (!_rbAbsent.Checked)
@@ -180,6 +192,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         {
             // Mirrors the appeared handler: false when absent is checked, and null only if neither
             // button is checked.
+            if (_updatingCheckBoxes)
+                return;
             if (_rbAbsent.Checked)
                 IsAppearedSelected = false;
             else if (!_rbAppeared.Checked)
