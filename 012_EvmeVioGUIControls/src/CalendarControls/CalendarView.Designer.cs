@@ -199,6 +199,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             this._buttonPanelDayWeekSwitch.Buttons = new EvmeVio.GUI.Style.Controls.EvmeVioRadioButton[] {
         this._rbDayView,
         this._rbWeekView};
+            this._buttonPanelDayWeekSwitch.Controls.Add(this._rbDayView);
+            this._buttonPanelDayWeekSwitch.Controls.Add(this._rbWeekView);
             this._buttonPanelDayWeekSwitch.Location = new System.Drawing.Point(685, 0);
             this._buttonPanelDayWeekSwitch.Margin = new Padding(10, 0, 0, 3);
             this._buttonPanelDayWeekSwitch.Name = "_buttonPanelDayWeekSwitch";
@@ -338,8 +340,6 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         this._rbSlimSizeView};
             this._buttonPanelcalendarDisplayModeSwitch.Controls.Add(this._rbFullSizeView);
             this._buttonPanelcalendarDisplayModeSwitch.Controls.Add(this._rbSlimSizeView);
-            this._buttonPanelcalendarDisplayModeSwitch.Controls.Add(this._rbDayView);
-            this._buttonPanelcalendarDisplayModeSwitch.Controls.Add(this._rbWeekView);
             this._buttonPanelcalendarDisplayModeSwitch.Location = new System.Drawing.Point(270, 43);
             this._buttonPanelcalendarDisplayModeSwitch.Margin = new Padding(10, 0, 0, 3);
             this._buttonPanelcalendarDisplayModeSwitch.Name = "_buttonPanelcalendarDisplayModeSwitch";
