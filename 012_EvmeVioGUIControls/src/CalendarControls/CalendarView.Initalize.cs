@@ -963,22 +963,17 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             _progress.Close();
             _progress.Dispose();
             _progress = null;
-            // A non-null result from FullSync is shown as a warning, with its message and help
-            // link.
-            if (_syncReply != null)
+            // An error from the worker, or else a non-null result from FullSync, is shown as a
+            // warning, with its message and help link.
+            var syncReply = e.Error ?? _syncReply;
+            if (syncReply != null)
             {
-                EvmeVioUI.Instance.ShowWarning(_syncReply.Message, _syncReply.HelpLink, false);
+                EvmeVioUI.Instance.ShowWarning(syncReply.Message, syncReply.HelpLink, false);
             }
         }
 
         internal void FullSyncAsync(object sender, DoWorkEventArgs e)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new Action<object, DoWorkEventArgs>(FullSyncAsync), sender, e);
-                return;
-            }
-
             // Syncs from the shared selected date. The team member of the first active column is
             // passed, or null when there is none.
             _syncReply = SyncTools.FullSync(Controller.SelectedDate, Controller?.ActiveViews?.FirstOrDefault()?.TeamMember, UpdateProgressView);
@@ -1112,9 +1107,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             _panelPlaceholder.Location = this.AutoScalePoint(new Point(40, _radioButtonPanelFilter.Visible ? 130 : 60), AutoScaleDimensions);
             _panelPlaceholder.Width = Width - _panelPlaceholder.Location.X;
             _panelPlaceholder.Height = Height - _panelPlaceholder.Location.Y;
-            // This reads the selected tab's name, so at least one tab must be selected at this
-            // point.
-            SetFilter(_radioButtonPanelFilter.SelectedTab.Name);
+            // This reads the selected tab's name; with no tab selected, no filter is applied.
+            SetFilter(_radioButtonPanelFilter.SelectedTab?.Name);
             Controller.CurrentPanel.CalendarPanelController.UpdateChildrenLayout();
         }
 
