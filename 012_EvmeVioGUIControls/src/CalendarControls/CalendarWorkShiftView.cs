@@ -237,7 +237,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             {
                 // This keeps a 20 px right margin and a 5 px bottom margin. The layout is
                 // refreshed after the size changes.
-                _calendar.Size = new Size(Width - _calendar.Left - 20, Bottom - _calendar.Top - 5);
+                _calendar.Size = new Size(Width - _calendar.Left - 20, Height - _calendar.Top - 5);
 
                 _calendar.Controller.RefreshLayout();
             }
