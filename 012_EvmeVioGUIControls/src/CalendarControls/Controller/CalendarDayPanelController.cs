@@ -154,7 +154,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller {
             LoadViewController();
             // The cached position is applied right after the columns are created, so they open
             // where the panel was last left.
-            if (EvmeVio.Application.Calendar.CalendarManager.ScrollPositionCache.ContainsKey(PanelId)) {
+            if (!String.IsNullOrEmpty(PanelId) && EvmeVio.Application.Calendar.CalendarManager.ScrollPositionCache.ContainsKey(PanelId)) {
                 View.SetScrollPosition(EvmeVio.Application.Calendar.CalendarManager.ScrollPositionCache[PanelId]);
             }
 
@@ -339,7 +339,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller {
         public override void ScrollCalendars(int position) {
             // The cache stores the position negated, so a position of 120 is saved as -120.
             // CachedScrollPosition returns -1 when there is no panel id or no entry.
-            EvmeVio.Application.Calendar.CalendarManager.ScrollPositionCache[PanelId] = position * -1;
+            if (!String.IsNullOrEmpty(PanelId)) EvmeVio.Application.Calendar.CalendarManager.ScrollPositionCache[PanelId] = position * -1;
             foreach (CalendarPanelElementController<CalendarDayColumn> t in ActiveViews) {
                 t.ScrollCalender(position);
             }
