@@ -138,10 +138,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         {
             SelectedView.CurrentDate = SelectedDate.Date;
             SelectedView.LoadData ();
-            // Adds a new handler on every reload without removing the old one, so earlier handlers
-            // fire again each time loading completes.
-            SelectedView.LoadingReady += (s, args) => InvokeSelectedDateLoaded ();
+            SelectedView.LoadingReady -= SelectedViewLoadingReady;
+            SelectedView.LoadingReady += SelectedViewLoadingReady;
             View.Reload ();
+        }
+
+        private void SelectedViewLoadingReady ( object sender, System.EventArgs e )
+        {
+            InvokeSelectedDateLoaded ();
         }
 
         public override void SetView ( CalendarPanelElementController view )
