@@ -47,6 +47,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         /// </summary>
         public bool IsLoading { get; set; }
 
+        private readonly object loadLock = new object();
+
         /// <summary>
         /// flag which describes if the corresponding View should be visible or not
         /// </summary>
@@ -219,22 +221,30 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
 
             var loadThread = new Thread(() =>
             {
-                // The flag is checked and set inside the worker thread without a lock, so two
-                // loads started close together can both get past this check.
-                if (IsLoading)
-                    return;
+                // Loads run one after another under a lock, so a load started while another
+                // is running waits for it and then loads the current date.
+                lock (loadLock)
+                {
+                    if (IsLoading)
+                        return;
 
-                IsLoading = true;
+                    IsLoading = true;
 
-                // Attendance is loaded before appointments and shifts, so it is already known when
-                // LoadingCompleted builds the day.
-                LoadAnwesenheit();
+                    try
+                    {
+                        // Attendance is loaded before appointments and shifts, so it is already known when
+                        // LoadingCompleted builds the day.
+                        LoadAnwesenheit();
 
-                LoadAppointmentsAndWorkshifts();
+                        LoadAppointmentsAndWorkshifts();
 
-                LoadingCompleted();
-
-                IsLoading = false;
+                        LoadingCompleted();
+                    }
+                    finally
+                    {
+                        IsLoading = false;
+                    }
+                }
             });
 
             loadThread.Start();
@@ -242,12 +252,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
 
         public virtual void LoadAppointmentsAndWorkshifts()
         {
-            Appointments.Clear();
-            WorkShifts.Clear();
-
             // Shifts and appointments both come from one cached day record for this date and team
             // member.
             DayDataStorage dayStorage = CachingCalendarServices.LoadDayWithCache(CurrentDate, TeamMember);
+
+            Appointments.Clear();
+            WorkShifts.Clear();
 
             Appointments.AddRange(dayStorage.Appointments);
             WorkShifts.AddRange(dayStorage.WorkShifts);
