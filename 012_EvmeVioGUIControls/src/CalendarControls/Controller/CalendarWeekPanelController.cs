@@ -93,7 +93,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             }
 
             if ( ActiveViews.Count > 0 )
+            {
+                if ( SelectedView != null )
+                    SelectedView.AppointmentsChanged -= SelectedViewAppointmentsChanged;
                 SelectedView = (WeekViewController) ActiveViews.First ();
+                SelectedView.AppointmentsChanged += SelectedViewAppointmentsChanged;
+            }
         }
 
         public override void ScrollCalendars(int position)
@@ -161,8 +166,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         {
             SelectedView.CurrentDate = SelectedDate.Date;
             SelectedView.LoadData();
-            SelectedView.LoadingReady += (s,args) => InvokeSelectedDateLoaded ();
+            SelectedView.LoadingReady -= SelectedViewLoadingReady;
+            SelectedView.LoadingReady += SelectedViewLoadingReady;
             View.Reload();
+        }
+
+        private void SelectedViewLoadingReady ( object sender, System.EventArgs e )
+        {
+            InvokeSelectedDateLoaded ();
         }
 
         /// <summary>
