@@ -31,6 +31,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
 
         protected EditAppointmentHandler EditAppointmentHandler { get; }
 
+        private bool reloadHandlerAttached;
+
         public DayViewAppointmentController(CalendarDayPanelController controller)
             : base(controller)
         {
@@ -211,9 +213,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
         public override void ItemDoubleClicked(CalendarItem calendarItem, Point mousePosition)
         {
             EditAppointmentHandler.ItemDoubleClicked(calendarItem, mousePosition);
-            // A new Reload handler is attached on every double-click and none is removed, so
-            // repeated double-clicks add more handlers that each reload the panel.
-            EditAppointmentHandler.Reload += (sender, args) => CalendarDayController.Reload();
+            // The Reload handler is attached on the first double-click only, so one reload event
+            // reloads the panel once.
+            if (!reloadHandlerAttached)
+            {
+                reloadHandlerAttached = true;
+                EditAppointmentHandler.Reload += (sender, args) => CalendarDayController.Reload();
+            }
         }
 
         public override void ItemDateChanged(CalendarItem calendarItem)
