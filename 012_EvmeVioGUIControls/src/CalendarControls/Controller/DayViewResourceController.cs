@@ -173,13 +173,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls.Controller
             // The item is taken out of the calendar while the reloads are requested and then added
             // back.
             calendar.Items.Remove(calendarItem);
-            Appointment appointment = (Appointment)calendarItem.Tag;
+            Appointment appointment = calendarItem.Tag as Appointment;
             if (appointment != null)
                 OnReloadNeeded(this,
                     new ReloadCalendarEventArgs {CalendarId = appointment.TeamMemberId, ResourceId = appointment.ResourceId});
             // If the appointment now has a different resource, this resource's column is reloaded
             // as well.
-            if (appointment.ResourceId != Resource.Id)
+            if (appointment != null && appointment.ResourceId != Resource.Id)
                 OnReloadNeeded(this, new ReloadCalendarEventArgs {ResourceId = Resource.Id});
             calendar.Items.Add(calendarItem);
         }
