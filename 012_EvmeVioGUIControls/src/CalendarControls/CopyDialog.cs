@@ -15,15 +15,20 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             InitializeComponent();
         }
 
+        private bool _initialized;
+
         /// <summary>
         /// The parameterless constructor never calls Init, so the localized texts are applied here
-        /// when the handle is created. With the other constructor Init runs a second time at this
-        /// point and resets the captions set by the switch.
+        /// when the handle is created. With the other constructor Init has already run and is not
+        /// repeated here, so the captions set by the switch are kept.
         /// </summary>
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            Init();
+            if (!_initialized)
+            {
+                Init();
+            }
         }
 
         private readonly CalendarPeriod _initialCopyType;
@@ -92,6 +97,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         private void Init()
         {
+            _initialized = true;
             _labelWeek.Text                             = Localization.Application.CopyDialog_Week;
             _checkBoxCopyAppointments.Text              = Localization.Application.Calendar_CheckboxCopyAppointments;
             _labelWeeks.Text                            = Localization.Application.Calendar_CopyDaysOrWeeks;
