@@ -52,7 +52,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         /// <summary>
         /// Always marks the template as daily; only the field for the checked option is written,
-        /// the other keeps its previous value.
+        /// except that the daily option also clears the work days.
         /// </summary>
         protected override void UpdateIterationTemplate()
         {
@@ -61,6 +61,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             if (_radioButtonDaily.Checked)
             {
                 IterationTemplateWrapper.Interruption = (int)_numericUpDownDailyIteration.Value;
+                IterationTemplateWrapper.WorkDays = WorkDay.None;
             }
             if (_radioButtonWorkDay.Checked)
             {
