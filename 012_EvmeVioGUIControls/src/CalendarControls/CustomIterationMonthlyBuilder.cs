@@ -109,6 +109,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 					{
 						// "Every" together with "day of month" saves every day number from 1 to
 						// 31, and the method ends here.
+						IterationTemplateWrapper.Days.Clear();
 						for (int i = 1; i <= 31; i++)
 						{
 							IterationTemplateWrapper.Days.Add(i);
