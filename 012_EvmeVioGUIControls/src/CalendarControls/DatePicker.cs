@@ -331,17 +331,17 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
       e.Graphics.Clear(BackColor);
 
-      // The top 32 pixels of the clip hold the label and the arrows, and the rest goes to the
-      // calendar. A 200 pixel clip leaves a 168 pixel calendar area.
-      var selLabelArea = new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width, 32);
-      var calendarArea = new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y + 32, e.ClipRectangle.Width, e.ClipRectangle.Height - 32);
+      // The top 32 pixels of the client area hold the label and the arrows, and the rest goes to the
+      // calendar. A 200 pixel client area leaves a 168 pixel calendar area.
+      var selLabelArea = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width, 32);
+      var calendarArea = new Rectangle(ClientRectangle.X, ClientRectangle.Y + 32, ClientRectangle.Width, ClientRectangle.Height - 32);
 
       e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
 
       PaintSelectionLabel(e.Graphics, selLabelArea);
       PaintCalendarArea(e.Graphics, calendarArea);
 
-      e.Graphics.DrawRectangle(new Pen(DefaultBorderColor), e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+      e.Graphics.DrawRectangle(new Pen(DefaultBorderColor), ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
     }
 
     protected void PaintSelectionLabel(Graphics g, Rectangle clip)
