@@ -15,7 +15,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             GUITools.DrawBackgroundBlackStyle(g, clip, true);
             Color c = GUITools.GetColor(EvmeVioColors.Background);
             var f = box.Font;
-            var r = new Rectangle(clip.Y + 4, clip.Y + 5, clip.Width - 16, clip.Height - 8);
+            var r = new Rectangle(clip.X + 4, clip.Y + 5, clip.Width - 16, clip.Height - 8);
             GUITools.DrawText(g, r, ContentAlignment.MiddleLeft, Day.ToShortDateString(), f, false, c, Color.Transparent);
         }
     }
