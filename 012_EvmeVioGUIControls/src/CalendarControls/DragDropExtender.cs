@@ -156,7 +156,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // dragged.
             var originalStartDate = _originalAppointmentDate;
             if (appointment.IsIterationTemplate)
+            {
                 HandleDropIterationTemplate(appointment, originalStartDate);
+                // A cancelled dialog has already finished the drop.
+                if (_draggingItem == null)
+                    return;
+            }
 
             // A move to another team member deletes a copy under the old member with the old
             // ExternalId, and the moved appointment gets a new ExternalId.
@@ -233,10 +238,11 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                     Calendar.EvmeVio.GlobalCalendarController.HandleDragEvents = false;
 					if (EvmeVioUI.Instance.ShowDialog(question, EvmeVio.Localization.Application.Calendar_RecurringAppointment, 400, 350, true, true) == DialogResult.Cancel)
                     {
-						// Cancelling the dialog resets the item, but the drop handler still goes
-						// on to save the appointment afterwards.
+						// Cancelling the dialog resets the item and finishes the drop, so the drop
+						// handler stops afterwards.
 						ResetItems(EvmeVio.Localization.Common.Cancelled);
                         IsMouseMoveOnHalt = false;
+                        CalendarItemDroppedFinished();
                         return;
                     }
                     iterationSelection = question.SelectedValue;
@@ -301,7 +307,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             followingTemplate.IsIterationTemplate = true;
             // Exception dates on or after the split day belong to the new template; those up to
             // the new IterationEnd stay with the old one.
-            followingTemplate.IterationExceptionDates.AddRange(appointment.IterationExceptionDates.Where(dt => dt.Date >= followingTemplate.Begin.Date));
+            followingTemplate.IterationExceptionDates = appointment.IterationExceptionDates.Where(dt => dt.Date >= followingTemplate.Begin.Date).ToList();
             
             if (followingTemplate.IterationEnd.Date > DateTime.MinValue)
 				followingTemplate.IterationEnd = appointment.IterationEnd.Date.Add(followingTemplate.End.TimeOfDay);
@@ -356,10 +362,13 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                     EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).TeamMemberId);
             }
             // Participants follow the occurrence to its new day and team member.
-            foreach (var participant in draggedTemplate.Participants)
+            if (draggedTemplate.Participants != null)
             {
-                participant.AppointmentDate = draggingItemStartDate.Date;
-                participant.TeamMemberId = draggedTemplate.TeamMemberId;
+                foreach (var participant in draggedTemplate.Participants)
+                {
+                    participant.AppointmentDate = draggingItemStartDate.Date;
+                    participant.TeamMemberId = draggedTemplate.TeamMemberId;
+                }
             }
             appointment.TeamMemberId = OriginalDraggingController.TeamMember != null ? OriginalDraggingController.TeamMember.TeamMemberId : appointment.TeamMemberId;
 
