@@ -281,6 +281,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 //do not add existing customers
                 if (_originalParticipants.Any(p => p.CustomerId == customer.Internal.InternalId))
                 {
+                    _removedParticipants.RemoveAll(p => p.CustomerId == customer.Internal.InternalId);
                     continue;
                 }
 
@@ -485,6 +486,12 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         private void ParticipantSetPresentSelected(ParticipantListItem item)
         {
             AppointmentCustomerRelation participant = GetParticipantFromListItem(item);
+            if (participant.HasAttended == true)
+            {
+                SetCustomMouseOverIconForItem(item);
+                return;
+            }
+
             //reserve CRM Addon unit
             if (!String.IsNullOrEmpty(SelectedCategory.RelatedCRMAddonType))
             {
