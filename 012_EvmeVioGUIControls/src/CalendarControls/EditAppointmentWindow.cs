@@ -494,8 +494,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 var endPos = Appointment.Title.IndexOf(Environment.NewLine, StringComparison.Ordinal);
                 var newTitle = Appointment.Title.Substring(0, endPos);
                 var firstSplitted = Appointment.Title.Substring(endPos);
-                // The public notes are cut at the same position as the title.
-                var secondSplitted = Appointment.PublicNotes.Substring(endPos);
+                // The public notes are kept whole; the title's line break says nothing about them.
+                var secondSplitted = Appointment.PublicNotes ?? string.Empty;
 
                 Appointment.Title = newTitle;
                 Appointment.Note = firstSplitted.Trim();
@@ -987,13 +987,16 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                         this.ClosePopup(popup);
                     };
 
-                    // The template is saved with the session of the outer using block, and the
+                    // The template is saved with its own session, and the
                     // appointment is updated from the form right away.
                     iterationBuilder.OkayClicked += (s, args) =>
                     {
-                        Appointment.CustomIterationTemplateId =
-                            IterationTemplateCacheService.Instance.SaveCustomIterationTemplate(
-                                iterationBuilder.IterationTemplate, this.Appointment, session.SessionId);
+                        using (var okSession = new DatabaseSession())
+                        {
+                            Appointment.CustomIterationTemplateId =
+                                IterationTemplateCacheService.Instance.SaveCustomIterationTemplate(
+                                    iterationBuilder.IterationTemplate, this.Appointment, okSession.SessionId);
+                        }
                         this.UpdateAppointment();
 
                         _regularOpoupClose = true;
@@ -1007,13 +1010,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         private void CheckCustomIterationPopupCloseCondition(object sender, ToolStripDropDownClosedEventArgs e)
         {
-            // Only the flag is handled here, and it is never set back to false after a regular
-            // close, so later popups see it as true.
+            // After a regular close the flag is set back to false; any other close cancels the
+            // custom repetition.
             if (_regularOpoupClose)
             {
+                _regularOpoupClose = false;
                 return;
             }
-            _regularOpoupClose = false;
+            this.CancelCustomIteration();
         }
 
         private void ClosePopup(Popup popup)
