@@ -1481,9 +1481,9 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 item.Title = EvmeVioApplication.Instance.CalendarManager.GetCategory(searchResultItem.CategoryId).Title;
             }
 
+            int sessionId = EvmeVioApplication.Instance.Datalayer.OpenSession();
             try
             {
-                int sessionId = EvmeVioApplication.Instance.Datalayer.OpenSession();
                 // With no customer set, the user edits the appointment in a dialog. The first
                 // participant added there becomes the customer for the remaining picks in the same
                 // booking run.
@@ -1496,7 +1496,6 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                         control.UpdateAppointment();
 
                         item.UpdateParticipantsAndSaveAppointment(control.AddedParticipants, control.RemovedParticipants, sessionId, false);
-                        EvmeVioApplication.Instance.Datalayer.CloseSession(sessionId);
 
                         if (control.AddedParticipants != null && control.AddedParticipants.Count > 0)
                         {
@@ -1505,8 +1504,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                     }
                     else
                     {
-                        // A cancelled dialog skips this pick. The session opened above is not
-                        // closed on this path.
+                        // A cancelled dialog skips this pick. The session opened above is
+                        // closed in the finally block.
                         return null;
                     }
                 }
@@ -1518,13 +1517,16 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                     // its only added participant, carrying the reminder item if one is set.
                     item.UpdateParticipantsAndSaveAppointment(new List<AppointmentCustomerRelation>() { participant }, new List<AppointmentCustomerRelation>(),
                                                               sessionId, false);
-                    EvmeVioApplication.Instance.Datalayer.CloseSession(sessionId);
                 }
                 return item;
             }
             catch
             {
                 throw;
+            }
+            finally
+            {
+                EvmeVioApplication.Instance.Datalayer.CloseSession(sessionId);
             }
         }
 
