@@ -53,6 +53,8 @@ public class NewAppointmentWindow : EditAppointmentControl
 
 	private bool _handledPopupClose;
 
+	private int? _originalNumberOfParticipants;
+
 	private static readonly SimpleTextListItem TeamMemberNone = new SimpleTextListItem(Localization.Common.Nobody);
 
 	private IContainer components;
@@ -142,7 +144,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 		{
 			// This cast throws if nothing is selected, so callers must make sure an item exists
 			// first.
-			if (!(((SimpleTextListItem)_comboBoxTeamMember.SelectedItem).DataObject is ITeamMember))
+			if (ShowTeamMember && !(((SimpleTextListItem)_comboBoxTeamMember.SelectedItem).DataObject is ITeamMember))
 			{
 				return string.Empty;
 			}
@@ -211,13 +213,13 @@ public class NewAppointmentWindow : EditAppointmentControl
 			{
 				return;
 			}
-			// With items present, a value missing from the list leaves the selection as it is. The
-			// matching reads value.Id, so a null value throws here.
+			// With items present, a value missing from the list leaves the selection as it is. A
+			// null value matches no item.
 			if (_comboBoxResource.Items != null && _comboBoxResource.Items.Count > 0)
 			{
 				foreach (SimpleTextListItem item in _comboBoxResource.Items)
 				{
-					if (item != null && item.DataObject != null && ((Resource)item.DataObject).Id == value.Id)
+					if (item != null && item.DataObject != null && value != null && ((Resource)item.DataObject).Id == value.Id)
 					{
 						_comboBoxResource.SelectedItem = item;
 						break;
@@ -660,7 +662,11 @@ public class NewAppointmentWindow : EditAppointmentControl
 		{
 			// The count is adjusted by the difference rather than recounted. For example, 5
 			// existing participants with 2 added and 1 removed gives 6.
-			Appointment.NumberOfParticipants += AddedParticipants.Count - RemovedParticipants.Count;
+			if (!_originalNumberOfParticipants.HasValue)
+			{
+				_originalNumberOfParticipants = Appointment.NumberOfParticipants;
+			}
+			Appointment.NumberOfParticipants = _originalNumberOfParticipants.Value + AddedParticipants.Count - RemovedParticipants.Count;
 		}
 	}
 
@@ -900,6 +906,11 @@ public class NewAppointmentWindow : EditAppointmentControl
 		// Only the date part is replaced; the start and end times of day are kept.
 		Begin = new DateTime(value.Year, value.Month, value.Day, Begin.Hour, Begin.Minute, Begin.Second);
 		End = new DateTime(value.Year, value.Month, value.Day, End.Hour, End.Minute, End.Second);
+		bool wasInitializing = IsInitializing;
+		IsInitializing = true;
+		_dateTimePickerFrom.Value = Begin;
+		_dateTimePickerTo.Value = End;
+		IsInitializing = wasInitializing;
 		if (!IsInitializing)
 		{
 			HasChanges = true;
@@ -1040,7 +1051,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 			return;
 		}
 		// The session is disposed when this handler returns, while the popup is still open. The OK
-		// handler uses only the saved session id.
+		// handler opens its own session.
 		using (DatabaseSession databaseSession = new DatabaseSession())
 		{
 			if (SelectedIterationType == IterationType.Custom)
@@ -1064,7 +1075,10 @@ public class NewAppointmentWindow : EditAppointmentControl
 				};
 				customIterationBuilder.OkayClicked += delegate
 				{
-					SaveCustomIterationTemplate(customIterationBuilder.IterationTemplate, databaseSession.SessionId);
+					using (DatabaseSession okSession = new DatabaseSession())
+					{
+						SaveCustomIterationTemplate(customIterationBuilder.IterationTemplate, okSession.SessionId);
+					}
 					UpdateAppointment();
 					_handledPopupClose = true;
 					popup.Close();
@@ -1103,7 +1117,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 		{
 			ShowWarning(Localization.Application.NewAppointment_AppointmentNeedsResourceOrTeammember);
 			// IsInitializing was set to true just above, so the else branch always runs. On this
-			// path the flag is never reset to false.
+			// path the flag is reset to false after the resource is restored.
 			if (!IsInitializing)
 			{
 				IsInitializing = true;
@@ -1114,6 +1128,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 			{
 				SelectedResource = Appointment?.Resource;
 			}
+			IsInitializing = false;
 		}
 		else
 		{
