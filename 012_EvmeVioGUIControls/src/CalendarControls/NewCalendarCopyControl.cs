@@ -199,7 +199,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
         {
             // Participants, attendance and resources all belong to appointments. They are disabled
             // and cleared when appointments are not copied.
-            _checkBoxCopyParticipants.Enabled = _checkBoxCopyAttendance.Enabled = _checkBoxCopyResources.Enabled = _checkBoxCopyAppointments.Checked;
+            _checkBoxCopyParticipants.Enabled = _checkBoxCopyResources.Enabled = _checkBoxCopyAppointments.Checked;
+            _checkBoxCopyAttendance.Enabled = _checkBoxCopyAppointments.Checked && _checkBoxCopyParticipants.Checked;
 
             if (!_checkBoxCopyAppointments.Checked)
                 _checkBoxCopyResources.Checked = _checkBoxCopyAttendance.Checked = _checkBoxCopyParticipants.Checked = false;
