@@ -43,6 +43,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
         private long _currentDurationInTicks = -1L;
 
+        private int _appliedParticipantChange;
+
         private Appointment _appointment;
 
         private bool _allowedToChangeCategory;
@@ -361,8 +363,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             }
 
             var customersInList = _customerListSelection.Customers.ToList();
-            if (Appointment.CategoryObject.IsFixedParticipants && Appointment.CategoryObject.HasParticipants && customersInList.Count <
-                Appointment.MaximumParticipants)
+            if (Appointment.CategoryObject.IsFixedParticipants && Appointment.CategoryObject.HasParticipants && (Appointment.MaximumParticipants <= 0 || customersInList.Count <
+                Appointment.MaximumParticipants))
             {
                 if (!customersInList.Any(c => c.Internal.InternalId == customer.Internal.InternalId))
                 {
@@ -999,9 +1001,9 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 _comboBoxTeamMember.Items.Add(TeamMemberNone);
             }
 
-            var presentTeamMembers = _attendanceService.GetPresentTeamMembers(Appointment.Begin.Date).OrderBy(tm => tm.DisplayName);
+            var presentTeamMembers = _attendanceService.GetPresentTeamMembers(Appointment.ActualBegin.Date).OrderBy(tm => tm.DisplayName);
 
-            var workshifts = WorkshiftService.GetWorkShifts(Appointment.Begin.Date);
+            var workshifts = WorkshiftService.GetWorkShifts(Appointment.ActualBegin.Date);
             foreach (var teamMember in presentTeamMembers)
             {
                 if (HasWorkshift)
@@ -1063,10 +1065,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 var index = Appointment.Title.IndexOf(Environment.NewLine, StringComparison.Ordinal);
                 var title = Appointment.Title.Substring(0, index);
                 var note = Appointment.Title.Substring(index);
-                var publicNote = Appointment.PublicNotes.Substring(index);
+                var publicNote = Appointment.PublicNotes;
                 Appointment.Title = title;
                 Appointment.Note = note.Trim();
-                Appointment.PublicNotes = publicNote.Trim();
+                Appointment.PublicNotes = publicNote?.Trim();
             }
         }
 
@@ -1202,6 +1204,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                     AddedParticipants.Add(participant);
                     // Re-adding a customer removed earlier cancels that removal.
                     RemoveParticipantFromListIfExists(RemovedParticipants, customer);
+                }
+                else
+                {
+                    RemovedParticipants.RemoveAll(p => p.CustomerId == customer.Internal.InternalId);
                 }
             }
         }
@@ -1356,7 +1362,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 var workshift = WorkshiftsTouchedByAppointment.FirstOrDefault();
                 if (workshift != null)
                 {
-                    categoriesForWorkshifts = workshift.Category.AllowedAppointmentCategories;
+                    categoriesForWorkshifts = workshift.Category.AllowedAppointmentCategories.ToList();
                 }
                 else
                 {
@@ -1368,7 +1374,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                     }
                     else
                     {
-                        categoriesForWorkshifts = AppointmentTypeConfiguration.StaticInstance.Categories;
+                        categoriesForWorkshifts = AppointmentTypeConfiguration.StaticInstance.Categories.ToList();
                     }
                 }
             }
@@ -1644,12 +1650,14 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             {
                 Appointment.ClearParticipants();
                 Appointment.NumberOfParticipants = 0;
+                _appliedParticipantChange = 0;
             }
             else
             {
-                // The net count change from this edit. Repeated calls add the same difference
-                // again.
-                Appointment.NumberOfParticipants += AddedParticipants.Count - RemovedParticipants.Count;
+                // The net count change from this edit. Repeated calls add only the part not
+                // applied before.
+                Appointment.NumberOfParticipants += AddedParticipants.Count - RemovedParticipants.Count - _appliedParticipantChange;
+                _appliedParticipantChange = AddedParticipants.Count - RemovedParticipants.Count;
             }
         }
 
@@ -2131,7 +2139,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // Equal start and end are not an error; only an end strictly before the start is.
             HasDateError = collisionMarkers.EndBeforeBegin = tempAppointment.End < tempAppointment.Begin;
 
-            var workshifts = WorkshiftService.GetWorkShifts(tempAppointment.TeamMemberId, Appointment.Begin.Date);
+            var workshifts = WorkshiftService.GetWorkShifts(tempAppointment.TeamMemberId, tempAppointment.Begin.Date);
             if (UseWorkShifts)
             {
                 foreach (var ws in workshifts)
@@ -2272,7 +2280,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             Appointment app = tempAppointment;
             // A title typed by the user is kept as ConcreteTitle only if the category allows title
             // editing; otherwise the stored title is carried over.
-            if (_textBoxTitle.Text != app.Title && CategoryFromGUI().IsTitleEditable)
+            if (_textBoxTitle.Text != app.Title && CategoryFromGUI()?.IsTitleEditable == true)
             {
                 app.ConcreteTitle = _textBoxTitle.Text;
             }
