@@ -37,8 +37,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // DateTime.MinValue means there is no minimum.
             if (MinimumAllowedDate > DateTime.MinValue && MinimumAllowedDate > _currentWeeks[_overWeek].Date.AddDays(7))
                 return;
-            // The selection is always the row's first date, which is a Monday except in the Sunday
-            // case.
+            // The selection is always the row's first date, which is a Monday.
             _selectedDate = _currentWeeks[_overWeek];
         }
 
@@ -94,9 +93,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             _currentWeeks.Clear();
             var start = new DateTime(SelectedDate.Year, SelectedDate.Month, 1);
             // Moves back to the Monday on or before the first of the month. Sunday has DayOfWeek
-            // 0, so a month starting on Sunday moves forward one day to the following Monday
-            // instead, and that first Sunday is not shown in the grid.
-            start = start.AddDays(((int)start.DayOfWeek - 1) * -1);
+            // 0, so it counts as six days after Monday.
+            start = start.AddDays(-(((int)start.DayOfWeek + 6) % 7));
             for (int row = 1; row <= 6; row++)
             {
                 // Each grid always has six rows of seven days, so every week that touches the
