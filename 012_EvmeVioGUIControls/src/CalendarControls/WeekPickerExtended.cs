@@ -224,7 +224,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             }
             // The dropdown button is left out of the text area so centred text does not run under
             // it.
-            PaintCalendar(e.Graphics, new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width - _dropDownButton.Width, e.ClipRectangle.Height));
+            PaintCalendar(e.Graphics, new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - _dropDownButton.Width, ClientRectangle.Height));
         }
 
         private void PaintCalendar(Graphics graphics, Rectangle clip)
