@@ -62,9 +62,9 @@ namespace EvmeVio.GUI.Controls.Check
             // The inverted placeholder is chosen on active rows so the thumbnail stays visible
             // against the selection colour.
             Image thumbnail = active ? EvmeVioImages.NoImageThumbInverted : EvmeVioImages.NoImageThumb;
-            // Thumbnail position and size are fixed and take no account of clip or ThumbnailSize,
-            // unlike the text column at left.
-            g.DrawImage(thumbnail, new Rectangle(10, 5, 40, 40),
+            // Thumbnail is offset within the clip; its size is fixed and takes no account of
+            // ThumbnailSize, unlike the text column at left.
+            g.DrawImage(thumbnail, new Rectangle(clip.X + 10, clip.Y + 5, 40, 40),
                  new Rectangle(0, 0, thumbnail.Width, thumbnail.Height), GraphicsUnit.Pixel);
 
             // Second line starts one font height plus the same 2-pixel gap used in the centring
