@@ -191,9 +191,12 @@ namespace EvmeVio.GUI.Controls.Check
         private void ListTemplatesSelectedIndexChanged(object sender, EventArgs e)
         {
             // With nothing selected, the detail area is cleared and the print buttons are hidden.
-            // The Copy, Edit and Delete states and the checkbox are left as they are.
+            // Copy, Edit and Delete are disabled. The checkbox is left as it is.
             if (_listTemplates.SelectedIndex < 0)
             {
+                _buttonCreateKopie.Enabled = false;
+                _buttonEdit.Enabled = false;
+                _buttonDelete.Enabled = false;
                 _labelTemplateHeadline.Text = String.Empty;
                 _labelTemplateDescription.Text = String.Empty;
                 _buttonPrint.Visible = false;
@@ -493,6 +496,10 @@ namespace EvmeVio.GUI.Controls.Check
 
                 currentTemplates.UserDefinedModuleActivationTemplates.Add(newTemplate);
             }
+
+            EvmeVioApplication.Instance.Modules.RefreshTemplates(
+                EvmeVioApplication.Instance.Modules.ModuleActivationTemplates.Where(template => template.Default)
+                    .Concat(currentTemplates.UserDefinedModuleActivationTemplates).ToArray());
 
             var sw = new StringWriter();
 
