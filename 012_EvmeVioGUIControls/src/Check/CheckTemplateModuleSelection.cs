@@ -126,6 +126,7 @@ namespace EvmeVio.GUI.Controls.Check
         void CloneTable(ref TableLayoutPanel _table)
         {
             Controls.Remove(_table);
+            _table.Dispose();
             _table = new TableLayoutPanel()
             {
                 AutoScroll = true,
