@@ -394,8 +394,15 @@ namespace EvmeVio.GUI.Controls.Cockpit
             _checkOutData = checkOutData;
             _upcomingAppointmentHasValue = false;
             SelectedCustomer = customer;
-            // Buttons are added to Controls here without removing the ones from an earlier SetData
-            // call.
+            // Controls from an earlier SetData call are removed before the buttons are added
+            // again.
+            foreach (var control in Controls.Cast<Control>().Where(c => !(c is LinkLabel)).ToList())
+            {
+                Controls.Remove(control);
+                control.Dispose();
+            }
+
+            _panelAttendance = null;
             RightBorderOfButtons = CreateActionButtons();
             if (ReminderConfiguration.GetConfiguration(false).IsActive)
             {
@@ -716,7 +723,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
             var checkInRemainingLabel = new Label
             {
                 Name = "CheckInRemainingLabel",
-                Location = new Point(ControlExtensions.AutoScaleWidth(this, Width - RightBarWidth, AutoScaleDimensions), y),
+                Location = new Point(Width - ControlExtensions.AutoScaleWidth(this, RightBarWidth, AutoScaleDimensions), y),
                 Size = ControlExtensions.AutoScaleSize(this, new Size(150, 40), AutoScaleDimensions),
                 TextAlign = ContentAlignment.MiddleCenter,
                 Font = new Font(Font.FontFamily, 14f),
@@ -766,6 +773,8 @@ namespace EvmeVio.GUI.Controls.Cockpit
                 // The checkout button is always created but only added to Controls when check-out
                 // is in use. Code that uses _checkout still finds an object either way.
                 _checkout = CreateToolbarButton(Width - RightBarWidth + 25, y, "icon_checkout", Localization.Common.Button_CheckOut);
+                _checkin.Left = Width - ControlExtensions.AutoScaleWidth(this, RightBarWidth - 25, AutoScaleDimensions);
+                _checkout.Left = _checkin.Left;
                 _checkin.Anchor = Anchor = AnchorStyles.Top | AnchorStyles.Right;
                 _checkout.Anchor = Anchor = AnchorStyles.Top | AnchorStyles.Right;
                 _checkin.Click += CheckInOutCustomer;
@@ -805,7 +814,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
                 var checkInDeniedLabel = new Label
                 {
                     Name = "CheckInDeniedLabel",
-                    Location = new Point(ControlExtensions.AutoScaleWidth(this, Width - RightBarWidth, AutoScaleDimensions), y),
+                    Location = new Point(Width - ControlExtensions.AutoScaleWidth(this, RightBarWidth, AutoScaleDimensions), y),
                     Size = ControlExtensions.AutoScaleSize(this, new Size(150, 40), AutoScaleDimensions),
                     TextAlign = ContentAlignment.MiddleCenter,
                     Font = new Font(Font.FontFamily, 10f),
