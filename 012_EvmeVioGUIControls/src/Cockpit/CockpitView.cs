@@ -245,10 +245,9 @@ namespace EvmeVio.GUI.Controls.Cockpit
                 _selectedAppointment = appointment;
                 _showResetSearch = true;
 
-                // Participant ids that are missing become an empty string. Whatever
-                // GetCustomerById returns for them stays in the array, and CreateCustomerTiles
-                // later removes null entries.
-                var relevantCustomers = appointment.Participants?.Select(relation => Customer.GetCustomerById(relation?.CustomerId ?? string.Empty))?.ToArray();
+                // Participant ids that are missing become an empty string. Customers that
+                // GetCustomerById does not find are left out of the array.
+                var relevantCustomers = appointment.Participants?.Select(relation => Customer.GetCustomerById(relation?.CustomerId ?? string.Empty))?.Where(customer => customer != null).ToArray();
 
                 if (relevantCustomers != null && relevantCustomers.Length != 0)
                 {
@@ -736,7 +735,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
         private static void RefreshCustomerData(ref List<Customer> customers, int index, int sessionId)
         {
             Customer customer = Customer.GetCustomerById(sessionId, customers[index]?.Internal?.InternalId);
-            if (customer == null)
+            if (customer == null && customers[index] != null)
             {
                 EvmeVioApplication.Instance.Reminder.DeleteCustomerFromItemCache(customers[index].Internal.InternalId);
             }
@@ -775,7 +774,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
 
                 foreach (Customer customer in customers)
                 {
-                    if (customer.AllowMails && customer.AllowMarketingMails && !string.IsNullOrEmpty(customer.Contact.Email))
+                    if (customer != null && customer.AllowMails && customer.AllowMarketingMails && !string.IsNullOrEmpty(customer.Contact.Email))
                     {
                         to += customer.Contact.Email;
                         // The separator is left out only after the last customer in the whole
