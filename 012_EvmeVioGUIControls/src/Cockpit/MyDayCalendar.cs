@@ -94,11 +94,10 @@ namespace EvmeVio.GUI.Controls.Cockpit
                     // is still drawn, clipped by the rectangle.
                     if (appointment.ActualBegin < endRender && appointment.ActualEnd > startRender) {
                         TimeSpan startOffset = appointment.ActualBegin - now;
-                        // Uses only Hours and Minutes, so the Days part of a span is dropped; a
-                        // start before now gives a negative offset above the top edge.
-                        int relStartMinute = startOffset.Hours * 60 + startOffset.Minutes;
+                        // A start before now gives a negative offset above the top edge.
+                        int relStartMinute = (int)startOffset.TotalMinutes;
                         TimeSpan duration = appointment.ActualEnd - appointment.ActualBegin;
-                        int minuteDuration = duration.Hours * 60 + duration.Minutes;
+                        int minuteDuration = (int)duration.TotalMinutes;
 
                         Rectangle appointmentRect = new Rectangle(0, relStartMinute, Width, minuteDuration);
 
@@ -107,7 +106,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
                         if (!_appointmentHook.ContainsKey(appointmentRect)) {
                             _appointmentHook.Add(appointmentRect, appointment);
                         }
-                        pe.Graphics.SetClip(appointmentRect);
+                        pe.Graphics.SetClip(this.AutoScaleRectangle(appointmentRect, this.AutoScaleDimensions));
 
                         using (SolidBrush categoryBrush = new SolidBrush(appointment.CategoryObject.Color)) {
                             pe.Graphics.FillRectangle(categoryBrush, this.AutoScaleRectangle(appointmentRect, this.AutoScaleDimensions));
@@ -201,8 +200,8 @@ namespace EvmeVio.GUI.Controls.Cockpit
 
         protected override void OnMouseMove(MouseEventArgs e) {
             base.OnMouseMove(e);
-            // Hit tests against unscaled rectangles while mouse coordinates are in device pixels.
-            if (_appointmentHook.Keys.Any(rect => rect.Contains(e.Location))) {
+            // Hit tests against the scaled rectangles, since mouse coordinates are in device pixels.
+            if (_appointmentHook.Keys.Any(rect => this.AutoScaleRectangle(rect, this.AutoScaleDimensions).Contains(e.Location))) {
                 this.Cursor = Cursors.Hand;
             } else {
                 this.Cursor = Cursors.Default;
@@ -212,7 +211,7 @@ namespace EvmeVio.GUI.Controls.Cockpit
         protected override void OnMouseClick(MouseEventArgs e) {
             base.OnMouseClick(e);
             // Only the first matching appointment raises AppointmentClicked.
-            IEnumerable<Appointment> mouseAppointments = _appointmentHook.Keys.Where(rect => rect.Contains(e.Location)).Select(rect => _appointmentHook[rect]);
+            IEnumerable<Appointment> mouseAppointments = _appointmentHook.Keys.Where(rect => this.AutoScaleRectangle(rect, this.AutoScaleDimensions).Contains(e.Location)).Select(rect => _appointmentHook[rect]);
             foreach (Appointment appointment in mouseAppointments) {
                 AppointmentClicked?.Invoke(this, appointment);
                 return;
