@@ -112,7 +112,7 @@ namespace EvmeVio.GUI.Controls.Common
             // content gets the rest. For example, at 200 x 24 the button is 23 wide and the
             // content is 177 wide. Without text, the whole control is the button.
             ButtonRect = ShowText
-                             ? new Rectangle(e.ClipRectangle.Right - Height, 0, Height - 1, Height - 1)
+                             ? new Rectangle(Width - Height, 0, Height - 1, Height - 1)
                              : new Rectangle(0, 0, Width, Height);
             ContentRect = new Rectangle(1, 0, Width - ButtonRect.Width, Height - 1);
 
@@ -123,7 +123,7 @@ namespace EvmeVio.GUI.Controls.Common
 
                 using (Pen p = new Pen(EvmeVioStyle.Gray_20))
                 {
-                    var rectangle = new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+                    var rectangle = new Rectangle(0, 0, Width - 1, Height - 1);
                     e.Graphics.DrawRectangle(p, rectangle);
                 }
             }
@@ -186,6 +186,7 @@ namespace EvmeVio.GUI.Controls.Common
             if (WillShowPopup != null)
                 WillShowPopup(this, EventArgs.Empty);
 
+            IsExtended = true;
             _popup.Show(this);
         }
 
