@@ -281,12 +281,12 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
         protected override void OnMouseClick(MouseEventArgs e)
         {
             // A click only counts on a highlighted box, which means the mouse must have moved over
-            // it first. After a resize, an old box that is no longer in the dictionary would throw
-            // on the lookup below.
-            if (_currentHighlightRect == Rectangle.Empty)
+            // it first. After a resize, an old box that is no longer in the dictionary is ignored.
+            char clickedChar;
+            if (_currentHighlightRect == Rectangle.Empty || !_buttonPositionHook.TryGetValue(_currentHighlightRect, out clickedChar))
                 return;
 
-            _currentClickedChar = _buttonPositionHook[_currentHighlightRect];
+            _currentClickedChar = clickedChar;
 
             // The event is raised on every valid click, even when the same letter is clicked
             // again.
