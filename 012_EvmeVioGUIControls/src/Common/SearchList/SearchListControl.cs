@@ -264,7 +264,10 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
                 return;
 
             SetWaitMode(true);
-            loadContentWorker.RunWorkerAsync(_source);
+            var filter = comboBoxFilter.SelectedItem == null
+                ? new KeyValuePair<int, string>(-1, null)
+                : (KeyValuePair<int, string>)((SimpleTextListItem)comboBoxFilter.SelectedItem).DataObject;
+            loadContentWorker.RunWorkerAsync(Tuple.Create(_source, filter, textBoxSearch.Text));
         }
 
         public void LoadContentData(SearchListDataSource source, int preselectedFilter = 0)
@@ -297,10 +300,11 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
         private void LoadContentWorkerDoWork(object sender, DoWorkEventArgs e)
         {
             // The lock keeps this load from running at the same moment as SelectItem. The filter
-            // combo box and search text are read here from the worker thread.
+            // and search text are read on the UI thread before the load starts.
             lock (_lock)
             {
-                var source = e.Argument as SearchListDataSource;
+                var args = e.Argument as Tuple<SearchListDataSource, KeyValuePair<int, string>, string>;
+                var source = args?.Item1;
 
                 if (source != null)
                 {
@@ -310,20 +314,12 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
                     if (LetterChooserType == LetterChooserTypes.KeyboardChooser)
                     {
                         e.Result = source.LoadDataItems(
-                            comboBoxFilter.Items.Count == 0  
-                            
-                            ? new KeyValuePair<int, string>(-1, null) 
-                            
-                            : (KeyValuePair<int, string>)((SimpleTextListItem)comboBoxFilter.SelectedItem).DataObject, 
-                        
-                            textBoxSearch.Text.ToLower());
+                            args.Item2,
+                            args.Item3.ToLower());
                     }
                     else
                     {
-                        e.Result = source.LoadDataItems
-                        (comboBoxFilter.Items.Count == 0 
-                        ? new KeyValuePair<int, string>(-1, null) 
-                        : (KeyValuePair<int, string>)((SimpleTextListItem)comboBoxFilter.SelectedItem).DataObject);
+                        e.Result = source.LoadDataItems(args.Item2);
                     }
                 }
             }
@@ -331,7 +327,7 @@ namespace EvmeVio.GUI.Controls.Common.SearchList
 
         private void LoadContentWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            SearchListDataItem[] results = e.Result as SearchListDataItem[];
+            SearchListDataItem[] results = e.Error == null && !e.Cancelled ? e.Result as SearchListDataItem[] : null;
           
             // A failed or empty load leaves the previous items and list unchanged; only the wait
             // mode is ended.
