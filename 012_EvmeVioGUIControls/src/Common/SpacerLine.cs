@@ -30,6 +30,13 @@ namespace EvmeVio.GUI.Controls.Common
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			// Below a width of 2 the gradient points coincide and the brush throws.
+			if (this.Width < 2)
+			{
+				base.OnPaint(e);
+				return;
+			}
+
 			Rectangle r1 = new Rectangle(0, 0, this.Width, this.Height);
 
 			// The line sits one pixel above the vertical middle, for example y = 43 at height 88.

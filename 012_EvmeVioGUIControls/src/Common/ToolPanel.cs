@@ -82,14 +82,17 @@ namespace EvmeVio.GUI.Controls.Common
 
 			// An angle of 90 runs the gradient from top to bottom, so the top half goes from
 			// FillColor to BackColor.
-			Brush b1 = new LinearGradientBrush(r1, _fillColor, this.BackColor, 90);
-			Brush b2 = new LinearGradientBrush(r1, this.BackColor, _fillColor, 90);
+			if (gapY > 0 && this.Width > 0)
+			{
+				Brush b1 = new LinearGradientBrush(r1, _fillColor, this.BackColor, 90);
+				Brush b2 = new LinearGradientBrush(r1, this.BackColor, _fillColor, 90);
 
-			e.Graphics.FillRectangle(b1, r1);
-			e.Graphics.FillRectangle(b2, r2);
+				e.Graphics.FillRectangle(b1, r1);
+				e.Graphics.FillRectangle(b2, r2);
 
-			b2.Dispose();
-			b1.Dispose();
+				b2.Dispose();
+				b1.Dispose();
+			}
 
 			Pen p1 = new Pen(_lineColor);
 
