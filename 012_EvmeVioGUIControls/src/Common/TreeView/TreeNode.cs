@@ -50,8 +50,9 @@ namespace EvmeVio.GUI.Controls.Common.TreeView
                 // Deserialized or array-assigned children have no parent link or event
                 // subscription until this runs. The method recurses through the whole subtree.
                 node._parent = this;
-                // Each call adds another subscription, so calling Initialize twice raises each
-                // state change twice.
+                // Any earlier subscription is removed first, so calling Initialize again does not
+                // raise a state change twice.
+                node.TreeNodeStateChanged -= ChildTreeNodeStateChanged;
                 node.TreeNodeStateChanged += ChildTreeNodeStateChanged;
                 node.Initialize();
             }
