@@ -128,7 +128,7 @@ namespace EvmeVio.GUI.Controls.Common.TreeView.TreeNodes
                 // those Close calls already include this node open.
                 Open();
                 // Alle andere HeadlineNodes auf der gleichen Ebene schließen
-                if (Parent != null)
+                if (CloseOtherHeadlines && Parent != null)
                 {
                     // Children returns a copy, so handlers that change the parent's list do not
                     // disturb this loop. A root headline has no siblings to close.
