@@ -197,7 +197,7 @@ namespace EvmeVio.GUI.Controls.Common.TreeView
                 }
             }
 
-            if (node.NodeState == TreeNodeState.Open)
+            if (node != null && node.IsVisible && node.NodeState == TreeNodeState.Open)
             {
                 TreeNode[] children = node.Children;
                 for (int i = 0; i < children.Length; i++)
@@ -241,7 +241,7 @@ namespace EvmeVio.GUI.Controls.Common.TreeView
                     // time.
                     if (e.Clicks == 1 && e.Button == MouseButtons.Left)
                     {
-                        node.MouseClick(new Point(e.X - node.BoundingRect.X, e.Y - node.BoundingRect.Y));
+                        node.MouseClick(new Point(e.X - node.BoundingRect.X, e.Y - AutoScrollPosition.Y - node.BoundingRect.Y));
                         NodeClicked(node);
                     }
                     else if (e.Clicks == 2 && e.Button == MouseButtons.Left)
