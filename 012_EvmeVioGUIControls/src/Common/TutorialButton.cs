@@ -93,6 +93,8 @@ namespace EvmeVio.GUI.Controls.Common
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing && EvmeVioApplication.Instance != null)
+                EvmeVioApplication.Instance.TutorialButtonStateChanged -= ChangeButtonState;
             base.Dispose(disposing);
         }
 
