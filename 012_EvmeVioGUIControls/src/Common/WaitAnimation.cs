@@ -11,7 +11,7 @@ namespace EvmeVio.GUI.Controls.Common
     {
         /// <summary>
         /// The animated image is static and shared by every instance; the first constructor loads
-        /// it, and Dispose of any instance disposes it and sets it to null.
+        /// it. EvmeVioStyle caches it for the whole process, so no instance disposes it.
         /// </summary>
         private static Bitmap _animatedImage = null;
         private static Bitmap Bmp = null;
@@ -92,7 +92,14 @@ namespace EvmeVio.GUI.Controls.Common
                 Bmp = new Bitmap(Width, Height);
                 try
                 {
-                    Parent.DrawToBitmap(Bmp, new Rectangle(Left, Top, Bmp.Width, Bmp.Height));
+                    using (var parentBmp = new Bitmap(Parent.Width, Parent.Height))
+                    using (var bmpGraphics = Graphics.FromImage(Bmp))
+                    {
+                        Parent.DrawToBitmap(parentBmp, new Rectangle(0, 0, parentBmp.Width, parentBmp.Height));
+                        var clientOrigin = Parent.PointToScreen(Point.Empty);
+                        var outerOrigin = Parent.Parent == null ? Parent.Location : Parent.Parent.PointToScreen(Parent.Location);
+                        bmpGraphics.DrawImageUnscaled(parentBmp, outerOrigin.X - clientOrigin.X - Left, outerOrigin.Y - clientOrigin.Y - Top);
+                    }
                     e.Graphics.DrawImage(Bmp, 0, 0);
                 }
                 catch (Exception)
@@ -179,17 +186,13 @@ namespace EvmeVio.GUI.Controls.Common
                 return;
             }
 
+            if (_currentlyAnimating && _animatedImage != null)
+            {
+                ImageAnimator.StopAnimate(_animatedImage, OnFrameChanged);
+                _currentlyAnimating = false;
+            }
+
             DisposeBmp();
-            try
-            {
-                _animatedImage?.Dispose();
-
-                _animatedImage = null;
-            }
-            catch
-            {
-
-            }
 
             if (disposing && (components != null))
             {
