@@ -99,7 +99,7 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram
 
         UserConfigurationControl IUserConfigurable.CreateControl()
         {
-            return new UserConfigurationControl();
+            return new CRMProgramConfigurationControl();
         }
         
 
