@@ -72,7 +72,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
 			_saveCategory(category);
 			// Categories that also exist in the default configuration are written into the local
 			// configuration as well.
-			if (IsDefaultCategory)
+			if (_config.DefaultConfig.Categories.Any(c => category.Id == c.Id))
 			{
 				_config.AddOrUpdateCategory(category);
 			}
