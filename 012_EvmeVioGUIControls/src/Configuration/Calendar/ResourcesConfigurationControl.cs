@@ -96,6 +96,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
                 Enabled = false; 
             // An unparsable or empty XML yields null, which falls back to an empty configuration.
             _config = ResourceConfiguration.FromXml(xml) ?? new ResourceConfiguration();
+            _selectedResource = null;
             _evmeVioListBox.Items.Clear();
 
             // Read once before the loop, and from the UI thread, rather than for every resource.
