@@ -84,10 +84,10 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
 
             // Kept separately because the current category's own service is itself counted as in
             // use and would otherwise be filtered out.
-            var currentSelected = services.FirstOrDefault(s => s.Id == this.SelectedServiceId);
-            var freeServices = services.Where(s => !appointmentCategories.Any(a => a.ExternalServiceId == s.Id)).ToList();
+            var currentSelected = services.FirstOrDefault(s => s != null && s.Id == this.SelectedServiceId);
+            var freeServices = services.Where(s => s == null || !appointmentCategories.Any(a => a.ExternalServiceId == s.Id)).ToList();
             if (currentSelected != null && this.CurrentCategory != null &&
-                !freeServices.Any(s => s.Id == this.SelectedServiceId))
+                !freeServices.Any(s => s != null && s.Id == this.SelectedServiceId))
             {
                 // Adds the category's own service back once, so the current link stays visible and
                 // selectable.
