@@ -352,6 +352,8 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
             if (!_yesNoConfigurationCanHaveAppointments.Value && _selectedCategory != null)
             {
                 _selectedCategory.AllowedAppointments.Clear();
+                _evmeVioListBoxAllowedAppointments.Items.Clear();
+                HandleEmptyItemList();
             }
         }
 
