@@ -49,6 +49,7 @@ namespace EvmeVio.GUI.Controls.Configuration {
             // Each call discards the previous editors and list entries and rebuilds both from the
             // given configs. Null leaves the list empty.
             _controls = new Dictionary<IUserConfigurable, UserConfigurationControl>();
+            _currentSelectedIndex = -1;
             _configItems.Items.Clear();
 
             if(configs != null) {
@@ -99,6 +100,7 @@ namespace EvmeVio.GUI.Controls.Configuration {
             // A switch made while a save is still running starts no second save. The completion
             // handler then shows whatever is selected at that moment.
             if(_saveDataWorker.IsBusy) {
+                _controlPanel.ResumeLayout(false);
                 return;
 
             }
