@@ -205,6 +205,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Email
             // Unparsable or missing XML falls back to a default configuration. This keeps _config
             // non-null for FillGUI and CreateConfigFromGUI.
             _config = UserConfiguration.FromXml(xml) ?? new UserConfiguration();
+            _selectedTemplate = null;
 
             _labelEmailTestResult.Text = "";
             TryFillGUI();
@@ -321,10 +322,12 @@ namespace EvmeVio.GUI.Controls.Configuration.Email
             _textBoxSubject.Text = _selectedTemplate.Subject;
             // Lines are joined with a newline between them and none after the last one. This
             // mirrors the split in UpdateSelectedTemplate.
+            var lineCount = _selectedTemplate.Body.Count();
+            var lineIndex = 0;
             foreach (var line in _selectedTemplate.Body)
             {
                 _textBoxBody.AppendText(line);
-                if (_selectedTemplate.Body.Last() != line)
+                if (++lineIndex < lineCount)
                     _textBoxBody.AppendText(Environment.NewLine);
             }
         }
@@ -430,7 +433,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Email
 
             // An empty or whitespace-only sender address is rejected before any connection is
             // made.
-            if (string.IsNullOrEmpty(_config.ServerConfiguration.SenderAddress.Trim()))
+            if (string.IsNullOrWhiteSpace(_config.ServerConfiguration.SenderAddress))
             {
                 EvmeVioUI.Instance.ShowWarning(Localization.Common.TestEmailMissingSenderAdressHeadline, Localization.Common.TestEmailMissingSenderAdressDescription, false);
                 _labelEmailTestResult.Text = Localization.Common.TestEmailMissingSenderAdressHeadline;
