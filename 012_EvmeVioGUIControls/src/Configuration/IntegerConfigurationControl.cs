@@ -65,6 +65,8 @@ namespace EvmeVio.GUI.Controls.Configuration {
                 // give 1.
                 if(value < this.Minimum)
                     value = this.Minimum;
+                if(value > this.Maximum)
+                    value = this.Maximum;
                 // NumericUpDown also raises ValueChanged for changes made in code, so this
                 // control's event fires too; assigning the current value again raises nothing.
                 this._numericUpDown.Value = value;
