@@ -252,7 +252,8 @@ namespace EvmeVio.GUI.Controls.Configuration
                 if (string.IsNullOrEmpty(activeSystem))
                 {
                     _cbActive.Checked = true;
-                    EvmeVioApplication.Instance["CustomerAdministrationSystem"] = "Thedex";
+                    if (_cbActive.Checked)
+                        EvmeVioApplication.Instance["CustomerAdministrationSystem"] = "Thedex";
                 }
                 else
                 {
