@@ -98,12 +98,10 @@ namespace EvmeVio.GUI.Controls.Configuration.UserDefinedModules
 
         public override void SetConfiguration(string xml)
         {
-            // Reads the stored "UserDefinedModules" configuration. Each file is appended to the
+            // Reads the given configuration xml. Each file is appended to the
             // list without clearing it first.
             ModuleDescriptionFile[] moduleFiles = UserDefinedModulesConfiguration.FromXml(
-                EvmeVioApplication.Instance.Configuration.
-                LoadUserConfiguration(
-                "UserDefinedModules")).ModuleFiles;
+                xml).ModuleFiles;
 
             // When no module files are stored, the list is left as it is.
             if (moduleFiles == null)
