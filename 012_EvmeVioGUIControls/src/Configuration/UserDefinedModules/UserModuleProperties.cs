@@ -87,9 +87,23 @@ namespace EvmeVio.GUI.Controls.Configuration.UserDefinedModules
                     .First(s => s.Id == "default")
                     .Groups.Where(g => g.AllowUserDefinedModules)
                     .Cast<object>().ToArray());
+                string storedGroup = _data.DescriptionFile.Info.PreferredStructureGroup;
                 // This throws when no group allows user-defined modules, and that is logged as
                 // well.
                 _comboTestPosition.SelectedIndex = 0;
+                // A group stored before the list was filled is kept and shown when offered.
+                if (!string.IsNullOrEmpty(storedGroup))
+                {
+                    _data.DescriptionFile.Info.PreferredStructureGroup = storedGroup;
+                    for (int i = 0; i < _comboTestPosition.Items.Count; i++)
+                    {
+                        if (((ModuleStructureGroup)_comboTestPosition.Items[i]).Id == storedGroup)
+                        {
+                            _comboTestPosition.SelectedIndex = i;
+                            break;
+                        }
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -152,10 +166,12 @@ namespace EvmeVio.GUI.Controls.Configuration.UserDefinedModules
 
                 if (string.IsNullOrEmpty(_data.DescriptionFile.Info.PreferredStructureGroup))
                 {
-                    // Throws when the list is empty, because SelectedItem is null and the cast
-                    // then has no Id to read.
-                    _comboTestPosition.SelectedIndex = 0;
-                    _data.DescriptionFile.Info.PreferredStructureGroup = ((ModuleStructureGroup)_comboTestPosition.SelectedItem).Id;
+                    // When the list is still empty the group is left unset.
+                    if (_comboTestPosition.Items.Count > 0)
+                    {
+                        _comboTestPosition.SelectedIndex = 0;
+                        _data.DescriptionFile.Info.PreferredStructureGroup = ((ModuleStructureGroup)_comboTestPosition.SelectedItem).Id;
+                    }
                 }
                 else
                 {
@@ -234,9 +250,9 @@ namespace EvmeVio.GUI.Controls.Configuration.UserDefinedModules
 
             double val;
 
-            // Parsing here uses the current culture, while the setter writes invariant text.
+            // Invariant text, as the setter writes it, is tried first, then the current culture.
             // Unparsable input means no limit.
-            _data.Content.UIConfiguration.MinValue = double.TryParse(_textMin.Text, out val) ?
+            _data.Content.UIConfiguration.MinValue = double.TryParse(_textMin.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out val) || double.TryParse(_textMin.Text, out val) ?
                 val :
                 double.MinValue;
         }
@@ -254,7 +270,7 @@ namespace EvmeVio.GUI.Controls.Configuration.UserDefinedModules
 
             double val;
 
-            _data.Content.UIConfiguration.MaxValue = double.TryParse(_textMax.Text, out val) ?
+            _data.Content.UIConfiguration.MaxValue = double.TryParse(_textMax.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out val) || double.TryParse(_textMax.Text, out val) ?
                 val :
                 double.MaxValue;
         }
