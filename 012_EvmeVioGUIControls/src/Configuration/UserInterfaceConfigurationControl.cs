@@ -152,7 +152,8 @@ namespace EvmeVio.GUI.Controls.Configuration
             }
 
             var configuration = new UserInterfaceConfiguration();
-            configuration.ColorThemeId = (((ColorTemplateProperties)_cbColors.Items[_cbColors.SelectedIndex]).Id);
+            if (_cbColors.SelectedIndex >= 0)
+                configuration.ColorThemeId = (((ColorTemplateProperties)_cbColors.Items[_cbColors.SelectedIndex]).Id);
             return configuration.ToXml();
         }
     }
