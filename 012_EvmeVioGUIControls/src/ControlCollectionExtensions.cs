@@ -10,9 +10,9 @@ namespace EvmeVio.GUI.Controls
         /// </summary>
         public static void ClearAndDispose(this Control.ControlCollection controlCollection)
         {
-            foreach (var control in controlCollection)
+            for (int i = controlCollection.Count - 1; i >= 0; i--)
             {
-                ((Control) control).Dispose();
+                controlCollection[i].Dispose();
             }
 
             controlCollection.Clear();

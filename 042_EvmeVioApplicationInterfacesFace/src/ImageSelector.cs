@@ -40,11 +40,10 @@ namespace EvmeVio.Application.Interfaces.FaceDetect
 
         private void InitalizeControls()
         {
-            // Disposing a child removes it from the collection while it is iterated, so some old
-            // items may remain.
-            foreach (Control control in _ImagePanel.Controls)
+            // Disposing a child removes it from the collection, so the loop runs from the end.
+            for (int i = _ImagePanel.Controls.Count - 1; i >= 0; i--)
             {
-                control.Dispose();
+                _ImagePanel.Controls[i].Dispose();
             }
 
             // Items are added in array order and the first one added is preselected.

@@ -113,9 +113,9 @@ namespace EvmeVio.Modules.OptionalModules.Betreuungsschema
         /// </summary>
         private void DoLayout()
         {
-            foreach (Control control in _flowPanel.Controls)
+            for (int i = _flowPanel.Controls.Count - 1; i >= 0; i--)
             {
-                control.Dispose();
+                _flowPanel.Controls[i].Dispose();
             }
             _flowPanel.Controls.Clear();
 
