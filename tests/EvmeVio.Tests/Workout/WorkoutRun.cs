@@ -272,15 +272,16 @@ namespace EvmeVio.Tests.Workout
 
         /// <summary>
         /// A user's stored copy of the "default" attribute template (its own layout, the strength
-        /// set without the later attributes) is merged with the shipped template at the start.
+        /// set without the later attributes, optionally without the endurance set) is merged with the
+        /// shipped template at the start.
         /// </summary>
-        public string[] UserTemplateMerged(string dataFolder)
+        public string[] UserTemplateMerged(string dataFolder, bool withoutEnduranceSet = false)
         {
             var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
             application.Configuration.SaveUserConfiguration("WorkoutTemplate_default",
                 "<?xml version=\"1.0\" encoding=\"utf-16\"?><exerciseAttributeTemplate id=\"default\"><set id=\"warmupcooldown\" layout=\"Own\"><attributes>" +
                 "<attribute id=\"dauer\" name=\"Zeit\" type=\"Dauer\" /></attributes></set>" +
-                "<set id=\"ausdauer\" layout=\"Own\"><attributes /></set>" +
+                (withoutEnduranceSet ? "" : "<set id=\"ausdauer\" layout=\"Own\"><attributes /></set>") +
                 "<set id=\"kraft\" layout=\"Own\"><attributes><attribute id=\"saetze\" name=\"Runden\" type=\"Saetze\" /></attributes></set>" +
                 "<set id=\"dehnung\" layout=\"Own\"><attributes /></set><set id=\"koordination\" layout=\"Own\"><attributes /></set>" +
                 "<set id=\"functional\" layout=\"Own\"><attributes /></set><set id=\"sonstiges\" layout=\"Own\"><attributes /></set>" +

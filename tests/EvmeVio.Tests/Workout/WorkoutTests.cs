@@ -81,5 +81,17 @@ namespace EvmeVio.Tests.Workout
                 "Runden:Saetze", "$attributes.wiederholungen:Wiederholungen", "$attributes.gewicht:Gewicht", "$attributes.pause:Pause"
             }, strength);
         }
+
+        [Fact]
+        public void UserTemplateWithoutASetGetsShippedLayoutAndLaterAttributes()
+        {
+            var strength = WorkoutRun.CreateDomain().UserTemplateMerged(_dataFolder, withoutEnduranceSet: true);
+
+            Assert.Equal(new[]
+            {
+                "EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts.TableLayout, EvmeVio.GUI.Workout",
+                "Runden:Saetze", "$attributes.wiederholungen:Wiederholungen", "$attributes.gewicht:Gewicht", "$attributes.pause:Pause"
+            }, strength);
+        }
     }
 }
