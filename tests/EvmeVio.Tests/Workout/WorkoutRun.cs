@@ -271,6 +271,33 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
+        /// A saved plan whose level row is missing, loaded for its customer and deleted; returns the
+        /// rows left of its block and of its content.
+        /// </summary>
+        public int[] PlanWithoutLevelDeleted(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                var plan = SavePlan(application);
+                int session = application.Datalayer.OpenSession();
+                try { application.Datalayer.DeleteDataObjects(session, typeof(TrainingslevelParamSet), "WorkoutId='" + plan.Id + "'"); }
+                finally { application.Datalayer.CloseSession(session); }
+                var stored = Workout.GetWorkoutsForCustomer(WorkoutManager.Instance.CurrentCustomer.Internal.InternalId).Single();
+                stored.DeleteWorkout();
+                return new[]
+                {
+                    application.Datalayer.SelectDataObjects(typeof(EvmeVio.Application.Workout.Scheduling.BlockDB), "BlockId='" + stored.Block.Id + "'").Length,
+                    application.Datalayer.SelectDataObjects(typeof(WorkoutContentDBObject), "BlockId='" + stored.Block.Id + "'").Length
+                };
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// A user's stored copy of the "default" attribute template (its own layout, the strength
         /// set without the later attributes, optionally without the endurance set) is merged with the
         /// shipped template at the start.

@@ -93,5 +93,11 @@ namespace EvmeVio.Tests.Workout
                 "Runden:Saetze", "$attributes.wiederholungen:Wiederholungen", "$attributes.gewicht:Gewicht", "$attributes.pause:Pause"
             }, strength);
         }
+
+        [Fact]
+        public void PlanWithoutLevelRowIsDeletedWhole()
+        {
+            Assert.Equal(new[] { 0, 0 }, WorkoutRun.CreateDomain().PlanWithoutLevelDeleted(_dataFolder));
+        }
     }
 }
