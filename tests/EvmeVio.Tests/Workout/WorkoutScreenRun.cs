@@ -236,6 +236,36 @@ namespace EvmeVio.Tests.Workout
             }
         }
 
+        /// <summary>
+        /// The customer's stored plan handed to the template action (as the customer's view hands the last plan);
+        /// the user closes its date dialog without OK. Returns whether the action succeeded and the plans stored
+        /// for the customer afterwards.
+        /// </summary>
+        public string[] TemplatePlanCancelled(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out var customer);
+            try
+            {
+                var plan = new Workout(DateTime.Today, DateTime.Today.AddDays(28)) { StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(28) };
+                plan.Block.Name = "Plan A";
+                plan.SaveToDb("", customer.Internal.InternalId);
+                var result = new List<string>();
+                var action = new EvmeVio.GUI.Workout.Actions.CreateTemplateWorkoutAction();
+                action.ActionFinished += (sender, args) => result.Add("success: " + args.Success);
+                var timer = new Timer { Interval = 300 };
+                timer.Tick += (o, a) => System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal)?.Close();
+                timer.Start();
+                action.Execute(customer, Workout.GetWorkoutsForCustomer(customer.Internal.InternalId).Single());
+                timer.Stop();
+                result.AddRange(Workout.GetWorkoutsForCustomer(customer.Internal.InternalId).Select(w => w.Block.Name));
+                return result.ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             foreach (Control child in control.Controls)

@@ -24,6 +24,14 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void CancellingTheTemplatePlansDatesKeepsTheStoredPlan()
+        {
+            var seen = WorkoutRun.CreateDomain().TemplatePlanCancelled(_dataFolder);
+
+            Assert.Equal(new[] { "success: False", "Plan A" }, seen);
+        }
+
+        [Fact]
         public void PoolEditorAddsAnExerciseAndRefusesAnEmptyName()
         {
             var seen = WorkoutRun.CreateDomain().PoolEditorAddsExercise(_dataFolder);
