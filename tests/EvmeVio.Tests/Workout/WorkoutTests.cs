@@ -34,6 +34,23 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void MonthlyPlanRecurrenceIsReadBackAsMonthly()
+        {
+            var monthly = new EvmeVio.Application.SyncServices.WorkoutRecurrenceData
+            {
+                IterationType = EvmeVio.Application.CalendarSync.IterationType.Monthly, IterationSequenceValue = 2,
+                Begin = DateTime.Today, EndDate = new DateTime(1974, 1, 1)
+            };
+            EvmeVio.GUI.Workout.ApiTools.RecurrenceTools.CreateWorkoutRecurrenceRule(monthly, out string rule, out _, out _);
+
+            var read = EvmeVio.GUI.Workout.ApiTools.RecurrenceTools.ReadRecurrenceRule(rule, DateTime.Today, DateTime.Today.AddDays(28));
+            EvmeVio.GUI.Workout.ApiTools.RecurrenceTools.CreateWorkoutRecurrenceRule(read, out string again, out _, out _);
+
+            Assert.Equal(EvmeVio.Application.CalendarSync.IterationType.Monthly, read.IterationType);
+            Assert.Equal("FREQ=MONTHLY;INTERVAL=2", again);
+        }
+
+        [Fact]
         public void PlanIsPrintedWithTheCustomerAndItsExercises()
         {
             string text = EvmeVio.Tests.DesktopCore.PdfText.Read(WorkoutRun.CreateDomain().PrintPlan(_dataFolder));
