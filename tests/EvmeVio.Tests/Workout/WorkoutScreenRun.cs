@@ -125,6 +125,37 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
+        /// A mesocycle's planning view for the customer with a stored week, then another customer with a week of
+        /// its own chosen while the block stays loaded. Returns the titles of the week rows the view shows.
+        /// </summary>
+        public string[] PlanningViewOfAnotherCustomer(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out var customer);
+            try
+            {
+                var other = new Customer { Name = "Beispiel", GivenName = "Ben", Birthday = new DateTime(1975, 3, 2) };
+                int session = application.Datalayer.OpenSession();
+                try { other.CreateDbEntry(session); }
+                finally { application.Datalayer.CloseSession(session); }
+                var controller = new WorkoutViewController();
+                var start = DateTime.Today.AddMonths(7);
+                var meso = new WorkoutPeriodData { PeriodId = ApplicationHelperTools.CreateId(), CustomerId = customer.Internal.InternalId, Title = "Meso", PeriodType = 1, StartDate = start, EndDate = start.AddDays(27), Goal = "", Other = "", Color = "", UserStartReminderTitle = "", UserEndReminderTitle = "" };
+                meso.Save();
+                foreach (var owner in new[] { customer, other })
+                    new WorkoutPeriodData { PeriodId = ApplicationHelperTools.CreateId(), CustomerId = owner.Internal.InternalId, Title = "Woche " + owner.GivenName, PeriodType = 0, StartDate = start, EndDate = start.AddDays(6), Goal = "", Other = "", Color = "", UserStartReminderTitle = "", UserEndReminderTitle = "" }.Save();
+                meso = controller.GetPeriodDataForCustomer(customer).Single(p => p.PeriodId == meso.PeriodId);
+
+                var planning = new WorkoutPlanningView { Customer = customer, Period = meso };
+                planning.Customer = other;
+                return Descendants(planning).OfType<PeriodDetails>().Select(d => d.PeriodData.Title).ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// The user pools' settings page (the exercise factory's user pool configuration control) and its "New":
         /// in the pool editor the user names the pool, adds an exercise, loads its image through the file dialog,
         /// picks its category in the category dialog, empties its name and clicks OK (the warning is noted and

@@ -32,6 +32,12 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void PlanningViewShowsOnlyTheWeeksOfTheCustomerChosenLast()
+        {
+            Assert.Equal(new[] { "Woche Ben" }, WorkoutRun.CreateDomain().PlanningViewOfAnotherCustomer(_dataFolder));
+        }
+
+        [Fact]
         public void PoolEditorAddsAnExerciseAndRefusesAnEmptyName()
         {
             var seen = WorkoutRun.CreateDomain().PoolEditorAddsExercise(_dataFolder);
