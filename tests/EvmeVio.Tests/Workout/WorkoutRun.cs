@@ -204,6 +204,26 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
+        /// The saved plan's rows printed through 003's PrintController.Print with no plan given (its null check
+        /// lets a print go without one) and the stored PDF loaded back.
+        /// </summary>
+        public byte[] PrintRowsWithoutPlan(string dataFolder)
+        {
+            var application = Start(dataFolder, app => BehindLicenceCheck.ReadLicenceFile(app, dataFolder));
+            try
+            {
+                var rows = WorkoutTools.CreateExerciseDataFromDbObjects(SavePlan(application).GetWorkoutContent());
+                string id = EvmeVio.GUI.Workout.PrintController.Print(rows.ToArray<IXmlConvertable>(), new Dictionary<string, Image>(), "Plan A",
+                    EvmeVio.Application.Printing.PrintType.Workout, null);
+                return application.Printing.LoadPDFData(id);
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// A split set twice for one category and once for another, saved twice for one plan;
         /// returns the values loaded back per category ("kraft", "ausdauer", an unset "dehnung")
         /// and the number of stored rows.

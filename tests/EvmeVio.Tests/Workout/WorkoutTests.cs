@@ -65,6 +65,15 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void RowsArePrintedWithoutAPlan()
+        {
+            string text = EvmeVio.Tests.DesktopCore.PdfText.Read(WorkoutRun.CreateDomain().PrintRowsWithoutPlan(_dataFolder));
+
+            Assert.Contains("1 Plank", text);
+            Assert.Contains("Saetze: 3", text);
+        }
+
+        [Fact]
         public void SplitKeepsOneValuePerCategoryAndSavingReplacesTheRows()
         {
             var values = WorkoutRun.CreateDomain().SplitSavedTwice(_dataFolder, out int rows);
