@@ -59,7 +59,7 @@ namespace EvmeVio.Tests.GuiCalendar
         private string GuestId => _application.UserManager.GetCurrentTeamMember(false).TeamMemberId;
 
         /// <summary>An appointment of the logged-in team member stored through the calendar's own service (as the studio made it before).</summary>
-        private string StoreAppointment(string title, string categoryId, DateTime begin, DateTime end)
+        private string StoreAppointment(string title, string categoryId, DateTime begin, DateTime end, string publicNotes = null)
         {
             {
                 var appointment = new Appointment
@@ -69,7 +69,8 @@ namespace EvmeVio.Tests.GuiCalendar
                     Title = title,
                     CategoryId = categoryId,
                     Begin = begin,
-                    End = end
+                    End = end,
+                    PublicNotes = publicNotes
                 };
                 AppointmentService.SaveAppointment(appointment, false, _application.CalendarManager.CurrentUser.Id);
                 return appointment.AppointmentId;
@@ -294,6 +295,35 @@ namespace EvmeVio.Tests.GuiCalendar
                 popup.Close();
                 Pump(300);
                 return Tuple.Create(stored, listed);
+            });
+        }
+
+        /// <summary>
+        /// The appointment at <paramref name="begin"/> opened in the full editor as the user does: a double click on it
+        /// in the week view (the appointment popup), the popup's edit button, the editor dialog closed unchanged.
+        /// Returns the note and the public notes the editor shows, or null when no editor opened.
+        /// </summary>
+        public string[] NotesInEditor(DateTime begin)
+        {
+            return OnWindow(() =>
+            {
+                var week = ShowWeek();
+                WaitFor(() => week.Items.Any(i => i.StartDate == begin));
+                Panel.ScrollToTime(begin.AddMinutes(-30));
+                Pump(300);
+                DoubleClick(week, Middle(week.GetTimeUnit(begin).Bounds));
+                EvmeVio.GUI.Controls.Common.PopupControls.Popup popup = null;
+                WaitFor(() => (popup = OpenPopups().FirstOrDefault(p => p.Content is EditAppointmentPopup)) != null);
+                string[] shown = null;
+                Answer(dialog =>
+                {
+                    var window = All(dialog).OfType<NewEditAppointmentWindow>().Single();
+                    shown = new[] { Field<Control>(window, "_textBoxNotes").Text, Field<Control>(window, "_textBoxPublicNotes").Text };
+                    dialog.Close();
+                });
+                Click(Field<Control>(popup.Content, "_buttonEdit"));
+                Pump(500);
+                return shown;
             });
         }
 

@@ -70,6 +70,19 @@ namespace EvmeVio.Tests.GuiCalendar
             Assert.Equal(today.AddHours(14), appointment.Start);
         }
 
+        /// <summary>
+        /// Today's older appointment at 8:00, whose title still holds its note on a second line and whose public notes are
+        /// shorter than the title's first line: the full editor opens with the second line as note and the public notes whole.
+        /// </summary>
+        [Fact]
+        public void AnOldTwoLineTitleOpensInTheEditor()
+        {
+            var shown = _program.NotesInEditor(DateTime.Today.AddHours(8));
+            Assert.True(_program.Error == null, _program.Error);
+
+            Assert.Equal(new[] { "Matte mitbringen", "Ab 8 Uhr" }, shown);
+        }
+
         /// <summary>A customer taken into today's back course from its popup's customer search: stored and listed as its participant.</summary>
         [Fact]
         public void ACustomerAddedToTheCourseIsFoundAmongItsParticipants()
