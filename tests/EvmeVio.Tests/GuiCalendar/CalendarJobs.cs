@@ -299,6 +299,43 @@ namespace EvmeVio.Tests.GuiCalendar
         }
 
         /// <summary>
+        /// The user opens the course appointment <paramref name="title"/> (double click: its popup), switches its
+        /// participant list to editing, removes its listed participants, takes the customer found by
+        /// <paramref name="search"/> back from the customer search and closes the popup, which saves. Returns what is
+        /// stored for the day afterwards (with participants).
+        /// </summary>
+        public ShownAppointment[] RemoveAndTakeBackParticipant(string title, string search)
+        {
+            return OnWindow(() =>
+            {
+                var week = ShowWeek();
+                Panel.ScrollToTime(week.Items.First(i => i.Text == title).StartDate.AddMinutes(-30));
+                Pump(300);
+                var item = week.Items.First(i => i.Text == title);
+                DoubleClick(week, Middle(week.GetTimeUnit(item.StartDate).Bounds));
+                EvmeVio.GUI.Controls.Common.PopupControls.Popup popup = null;
+                WaitFor(() => (popup = OpenPopups().FirstOrDefault(p => p.Content is EditAppointmentPopup)) != null);
+                var participants = All(popup.Content).OfType<EvmeVio.GUI.Controls.Customer.CustomerListView>().Single();
+                Click(Field<Control>(participants, "_editMembers"));
+                var listed = Field<EvmeVio.GUI.Style.Controls.ListBox.EvmeVioListBox>(participants, "_customerList");
+                foreach (var participant in listed.Items.OfType<EvmeVio.GUI.Controls.Customer.CustomerListItem>())
+                    participant.Checked = true;
+                Click(Field<Control>(participants, "_buttonRemove"));
+                Pump(300);
+                var selector = Field<EvmeVio.GUI.Controls.Customer.CustomerSelector>(participants, "_customerSearch");
+                Field<EvmeVio.GUI.Controls.Common.SearchTextBox>(selector, "_customerSearch").SearchText = search;
+                var picker = Field<Control>(selector, "_customerPicker");
+                EvmeVio.GUI.Controls.Customer.CustomerTile tile = null;
+                WaitFor(() => (tile = All(picker).OfType<EvmeVio.GUI.Controls.Customer.CustomerTile>().FirstOrDefault()) != null);
+                Call(tile, "OnDoubleClick", EventArgs.Empty);
+                Pump(300);
+                popup.Close();
+                Pump(1500);
+                return Stored(item.StartDate.Date);
+            });
+        }
+
+        /// <summary>
         /// The appointment at <paramref name="begin"/> opened in the full editor as the user does: a double click on it
         /// in the week view (the appointment popup), the popup's edit button, the editor dialog closed unchanged.
         /// Returns the note and the public notes the editor shows, or null when no editor opened.

@@ -74,6 +74,8 @@ namespace EvmeVio.Tests.GuiCalendar
                                 // The day's appointments the studio made before: a check-up at 10:00 and the back course at 16:00.
                                 StoreAppointment("Check-up", TrainingCategory, DateTime.Today.AddHours(10), DateTime.Today.AddHours(11));
                                 StoreAppointment("Rückenkurs", CourseCategory, DateTime.Today.AddHours(16), DateTime.Today.AddHours(17));
+                                // The evening course at 18:00.
+                                StoreAppointment("Abendkurs", CourseCategory, DateTime.Today.AddHours(18), DateTime.Today.AddHours(19));
                                 // An older one at 8:00 whose title still holds its note on a second line, its public notes short.
                                 StoreAppointment("Rückenfit" + Environment.NewLine + "Matte mitbringen", TrainingCategory, DateTime.Today.AddHours(8), DateTime.Today.AddHours(9), "Ab 8 Uhr");
                                 // A customer of the studio.

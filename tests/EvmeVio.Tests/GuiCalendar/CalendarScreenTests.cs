@@ -83,6 +83,21 @@ namespace EvmeVio.Tests.GuiCalendar
             Assert.Equal(new[] { "Matte mitbringen", "Ab 8 Uhr" }, shown);
         }
 
+        /// <summary>
+        /// The evening course's participant removed and taken back in the same edit of its popup: still stored as its
+        /// participant.
+        /// </summary>
+        [Fact]
+        public void AParticipantRemovedAndTakenBackStaysInTheCourse()
+        {
+            _program.AddParticipant("Abendkurs", "Muster");
+            var stored = _program.RemoveAndTakeBackParticipant("Abendkurs", "Muster");
+            Assert.True(_program.Error == null, _program.Error);
+
+            var course = Assert.Single(stored, a => a.Title == "Abendkurs");
+            Assert.Equal("Muster, Anna", course.Participants);
+        }
+
         /// <summary>A customer taken into today's back course from its popup's customer search: stored and listed as its participant.</summary>
         [Fact]
         public void ACustomerAddedToTheCourseIsFoundAmongItsParticipants()
