@@ -86,6 +86,31 @@ namespace EvmeVio.Tests.GuiControls
         }
 
         /// <summary>
+        /// Opens the "common" settings in the dialog, shows the printing page, then initializes the
+        /// same dialog again with the printing page alone; returns how many title page switches it shows.
+        /// </summary>
+        public int ReopenWithPrintingPageOnly(string dataFolder)
+        {
+            var application = ScreenStart.Start(dataFolder);
+            try
+            {
+                using (var dialog = new ConfigurationActionControl())
+                {
+                    var common = application.Configuration.GetUserConfigurableElements("common");
+                    dialog.Initialize(common);
+                    dialog.ShowConfiguration("Printing");
+                    ScreenStart.Pump(() => dialog.Controls.Find("_cbPrintTitlePage", true).Any(), 10);
+                    dialog.Initialize(common.Where(e => e.Id == "Printing").ToArray());
+                    return dialog.Controls.Find("_cbPrintTitlePage", true).Length;
+                }
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Opens the printing page with the stored printing settings, switches the title page
         /// over and saves; returns the title page setting before and as saved.
         /// </summary>

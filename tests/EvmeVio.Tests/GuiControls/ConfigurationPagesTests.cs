@@ -51,6 +51,13 @@ namespace EvmeVio.Tests.GuiControls
             Assert.Equal("Table", result[1]);
         }
 
+        /// <summary>The dialog opened again with other pages after a page was shown: it shows the new page.</summary>
+        [Fact]
+        public void DialogInitializedAgainShowsItsNewPage()
+        {
+            Assert.Equal(1, DesktopStart.CreateDomain<ConfigurationPagesRun>().ReopenWithPrintingPageOnly(_dataFolder));
+        }
+
         [Fact]
         public void PrintingPageSavesTheSwitchedTitlePage()
         {
