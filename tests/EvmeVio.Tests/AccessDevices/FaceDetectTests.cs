@@ -53,6 +53,11 @@ namespace EvmeVio.Tests.AccessDevices
                     typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(third, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
                     Assert.Same(faces[2], selector.SelectedImage);
+
+                    // Other faces given to the same selector replace the ones shown.
+                    selector.Images = faces.Skip(3).Take(2).ToArray();
+                    Assert.Equal(2, selector.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<ImageSelectorItem>().Count());
+                    Assert.Same(faces[3], selector.SelectedImage);
                 }
                 capture.Dispose();
             }
