@@ -73,6 +73,20 @@ namespace EvmeVio.Tests.ServerData
             }
         }
 
+        [Fact]
+        public void AnUnfinishedTransactionIsRolledBackWhenItsUnitOfWorkIsDisposed()
+        {
+            var bone = new MCAeBone { LateinischerName = "Radius" };
+            using (var unitOfWork = _db.Factory.Create())
+            {
+                unitOfWork.WithTransaction();
+                new TestRepository<MCAeBone>(unitOfWork).Create((MCAeBone)Stamp(bone));
+            }
+
+            using (var unitOfWork = _db.Factory.Create())
+                Assert.Null(new TestRepository<MCAeBone>(unitOfWork).GetById(bone.Id));
+        }
+
         private static MCEntity Stamp(MCEntity entity)
         {
             entity.DomainId = Guid.NewGuid().ToString();
