@@ -98,6 +98,27 @@ namespace EvmeVio.Tests.ServerServices
         }
 
         [Fact]
+        public void FmsResultsWithoutTheirCheckAreLeftOutOfTheMonths()
+        {
+            using (var unitOfWork = _db.Factory.Create())
+            {
+                var transaction = unitOfWork.WithTransaction();
+                var check = _container.Resolve<MCCheckEntityService>().Create(unitOfWork, new MCCheck { Title = "FMS", CheckDate = new DateTime(2032, 5, 6), IsFinished = true });
+                var fms = _container.Resolve<MCFmsPointsEntityService>();
+                fms.Create(unitOfWork, new MCFmsPoints { CheckId = check.DomainId, CustomerId = Guid.NewGuid().ToString(), FmsSumScore = 14 });
+                // A scored row whose check no longer exists.
+                fms.Create(unitOfWork, new MCFmsPoints { CheckId = Guid.NewGuid().ToString(), CustomerId = Guid.NewGuid().ToString(), FmsSumScore = 17 });
+                transaction.Commit();
+            }
+
+            using (var unitOfWork = _db.Factory.Create())
+            {
+                var fms = _container.Resolve<CheckEvaluationService>().GetCheckEvaluation(unitOfWork, new CheckEvaluationRequest()).Fms;
+                Assert.Equal(1, fms.Years.Single(year => year.Year == 2032).MonthsCount[4]);
+            }
+        }
+
+        [Fact]
         public void AppointmentsAndCheckInsOfADayAreEvaluated()
         {
             var locationId = Guid.NewGuid().ToString();
