@@ -7,10 +7,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Xml;
 using EvmeVio.Application.Broker;
 using EvmeVio.Application.Modules;
 using EvmeVio.Application.Printing;
+using EvmeVio.GUI.Controls;
 using EvmeVio.GUI.Controls.BodyView;
 using EvmeVio.Modules.MuscleChecks;
 using EvmeVio.Modules.MuscleChecks.Common;
@@ -33,6 +35,8 @@ namespace EvmeVio.Tests.MuscleChecks
     {
         public MuscleResult EnterSaveShowPrint(string dataFolder, string template)
         {
+            // A click reaches the on-screen summary through the UI, which has no summary open here.
+            typeof(EvmeVioUI).GetProperty("Instance").SetValue(null, FormatterServices.GetUninitializedObject(typeof(EvmeVioUI)));
             using (var run = new CheckSession(dataFolder))
             {
                 var ids = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modules"), "MC*.module.xml")
@@ -44,9 +48,15 @@ namespace EvmeVio.Tests.MuscleChecks
                     module.Controller.ShowCheckDataForCustomer(run.CustomerId);
                     var ui = module.Controller.GetControl();
                     // A single-sided check hides the right input.
-                    CheckSession.Find<MCInputControl>(ui, "_inputLeft").Value = 80;
+                    var left = CheckSession.Find<MCInputControl>(ui, "_inputLeft");
+                    left.Value = 80;
                     if (!((MCModule)module).SingleSided)
+                    {
+                        // The right level is entered first, then the left one is corrected by a click.
+                        left.Value = 20;
                         CheckSession.Find<MCInputControl>(ui, "_inputRight").Value = 45;
+                        CheckSession.Find<System.Windows.Forms.RadioButton>(left, "_rb80").Checked = true;
+                    }
 
                     run.SaveAndReload(module);
 
