@@ -76,7 +76,7 @@ namespace EvmeVio.Tests.WebServer
 
         /// <summary>
         /// A content level that is no number fails before any controller runs; the error
-        /// middleware answers with the exception.
+        /// middleware answers with a plain error, without the exception.
         /// </summary>
         [Fact]
         public void AFailureOutsideTheControllersIsAnsweredByTheErrorMiddleware()
@@ -84,7 +84,7 @@ namespace EvmeVio.Tests.WebServer
             var response = CreateLocation("u-7;Erika;0001", "high");
 
             Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
-            Assert.StartsWith("System.FormatException", WebServerHost.Text(response));
+            Assert.Equal("Internal server error", WebServerHost.Text(response));
         }
     }
 }
