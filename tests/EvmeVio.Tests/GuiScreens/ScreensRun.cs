@@ -162,9 +162,10 @@ namespace EvmeVio.Tests.GuiScreens
         /// <summary>
         /// The check information form as CreateCheckDataAction shows it (in a popup at the calling control) for a
         /// customer; the user starts the check with the studio's template: the action finishes with the new check,
-        /// stored for the customer.
+        /// stored for the customer. With <paramref name="again"/> the action then runs again for the customer, whose check
+        /// is not finished: the user does not answer yes to continuing it, and the form is offered for a new check.
         /// </summary>
-        public ScreenResult StartCheck()
+        public ScreenResult StartCheck(bool again = false)
         {
             var result = new ScreenResult();
             var application = _application;
@@ -187,6 +188,34 @@ namespace EvmeVio.Tests.GuiScreens
                     int session = application.Datalayer.OpenSession();
                     try { result.Stored = Check.GetLastCheckForCustomer(session, customer)?.TemplateID; }
                     finally { application.Datalayer.CloseSession(session); }
+                    if (again)
+                    {
+                        // The question is owned by the main window's control: a plain user control here (its own
+                        // constructor not run), made as Workout's WorkoutScreenRun makes it.
+                        var owner = typeof(EvmeVioUI).GetField("_appControl", Members);
+                        var unbuilt = owner.GetValue(EvmeVioUI.Instance);
+                        var plain = FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl));
+                        typeof(UserControl).GetConstructor(Type.EmptyTypes).Invoke(plain, null);
+                        System.Threading.ThreadExceptionEventHandler standInLoad = (s, e) => { };
+                        System.Windows.Forms.Application.ThreadException += standInLoad;
+                        ((Control)plain).CreateControl();
+                        System.Windows.Forms.Application.ThreadException -= standInLoad;
+                        owner.SetValue(EvmeVioUI.Instance, plain);
+                        try
+                        {
+                            using (var secondWindow = Host(new Panel()))
+                            {
+                                var second = new CreateCheckDataAction();
+                                CreateCheckDataEventArgs secondFinished = null;
+                                second.ActionFinished += (sender, args) => secondFinished = (CreateCheckDataEventArgs)args;
+                                second.Execute(customer, secondWindow.Controls[0]);
+                                var secondForm = ScreenStart.Field<CheckInformationForm>(second, "_checkInfoForm");
+                                ScreenStart.Pump(() => secondForm.Visible, 5, result.Errors);
+                                result.Selected = secondFinished == null ? "new check offered" : "continued: " + secondFinished.Result;
+                            }
+                        }
+                        finally { owner.SetValue(EvmeVioUI.Instance, unbuilt); }
+                    }
                 }
                 return result;
             }

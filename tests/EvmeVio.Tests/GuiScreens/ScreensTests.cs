@@ -81,6 +81,16 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void AnUnfinishedCheckIsContinuedOnlyWhenTheUserSaysYes()
+        {
+            var result = _run.StartCheck(again: true);
+
+            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+            // The dialog is closed, not answered with yes: the form for a new check comes up.
+            Assert.Equal("new check offered", result.Selected);
+        }
+
+        [Fact]
         public void CheckScreenHostsTheModuleAndSavesItsValues()
         {
             var result = _run.CheckScreen();
