@@ -178,8 +178,9 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
                     _measurePointsRight.Add(new PointF((float)xMarker, (float)rightValue));
                 }
             }
-            // Invalidate is called outside the lock so the repaint can take it.
-            Invalidate();
+            // Invalidate is called outside the lock so the repaint can take it; from the measuring
+            // worker it is handed to the control's thread.
+            InvalidateOnOwnThread();
         }
 
         public void SetCountdown(int countDown)
@@ -188,7 +189,19 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
             {
                 _countDown = countDown;
             }
-            Invalidate();
+            InvalidateOnOwnThread();
+        }
+
+        /// <summary>
+        /// The measuring worker adds points and counts down on its own thread; the repaint is asked
+        /// for on the control's thread, which alone paints the double buffer.
+        /// </summary>
+        private void InvalidateOnOwnThread()
+        {
+            if (InvokeRequired)
+                BeginInvoke(new MethodInvoker(Invalidate));
+            else
+                Invalidate();
         }
 
         protected override void Dispose(bool disposing)
