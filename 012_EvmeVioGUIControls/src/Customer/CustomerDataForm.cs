@@ -574,7 +574,7 @@ namespace EvmeVio.GUI.Controls.Customer
           }
           _cbAktivierungsweg.Text = CurrentCustomer.Aktivierungsdaten.Aktivierungsweg;
           _hashtagTBActivationRemarks.Text = CurrentCustomer.Aktivierungsdaten.Bemerkungen;
-          _dateTimePickerActivatedOn.Value = CurrentCustomer.Aktivierungsdaten.Datum;
+          _dateTimePickerActivatedOn.Value = CurrentCustomer.Aktivierungsdaten.Datum.CheckDateTime();
           _cbCommendationBy.Text = CurrentCustomer.Aktivierungsdaten.EmpfohlenVon;
 
           _cbBG.Text = CurrentCustomer.Firmendaten.Berufsgenossenschaft;
@@ -583,7 +583,7 @@ namespace EvmeVio.GUI.Controls.Customer
           _cbRV.Text = CurrentCustomer.Firmendaten.Rentenversicherung;
           _cbSchonarbeitsplatz.Checked = CurrentCustomer.Firmendaten.Schonarbeitsplatz;
           _cbTaetigkeit.Text = CurrentCustomer.Firmendaten.Taetigkeit;
-          _dateTimePickerCompanyEntry.Value = CurrentCustomer.Firmendaten.ZugehoerigSeit;
+          _dateTimePickerCompanyEntry.Value = CurrentCustomer.Firmendaten.ZugehoerigSeit.CheckDateTime();
           
           checkBoxAltSVVorhanden.Checked = CurrentCustomer.AltSVNehmer;
           // CheckDateTime is applied to this date before it reaches the picker.
