@@ -791,6 +791,7 @@ namespace EvmeVio.GUI.Controls.Customer
             // The history is re-read from the source so the deleted file disappears from both
             // lists.
             _currentDocument = null;
+            _other = null;
             _documentsLoaded = false;
             LoadDocuments(true);
 
@@ -818,11 +819,10 @@ namespace EvmeVio.GUI.Controls.Customer
             }
             else
             {
-                // Otherwise the entry before the removed one is selected, clamped at 0; for
-                // example, removing index 0 selects the new index 0.
+                // Otherwise the reload has already rebuilt the list without the removed entry,
+                // so the current selection is kept, clamped at 0.
                 int selectedIndex = listBoxOtherDocuments.SelectedIndex;
-                listBoxOtherDocuments.Items.Remove(listBoxOtherDocuments.SelectedItem);
-                listBoxOtherDocuments.SelectedIndex = Math.Max((selectedIndex - 1), 0);
+                listBoxOtherDocuments.SelectedIndex = Math.Max(selectedIndex, 0);
             }
         }
 
@@ -880,6 +880,7 @@ namespace EvmeVio.GUI.Controls.Customer
                         if (feedback.StoreDocument)
                         {
                             _rbOther.Enabled=true;
+                            _other = null;
                             LoadDocuments(true);
                             RefreshCurrentTab();
                         }
