@@ -124,7 +124,7 @@ namespace EvmeVio.GUI.Controls.Customer
 		{
 			// A null result, including the one left when DoWork throws, counts as nothing
 			// imported, yet the form still finishes with Ok.
-			if (e.Result != null)
+			if (e.Error == null && e.Result != null)
 			{
 				// The "as" cast gives null for any result that is not a CustomerInfo array.
 				this._customerSelectionControl.SetCustomerData(e.Result as EvmeVio.Application.DataObjects.CustomerInfo[]);
