@@ -32,6 +32,8 @@ namespace EvmeVio.GUI.Controls.Customer
 
         private string[][] _currentSearchPattern;
 
+        private string[][] _runningSearchPattern;
+
         #endregion
 
         #region Constructors, initializer
@@ -162,8 +164,8 @@ namespace EvmeVio.GUI.Controls.Customer
                 return;
             }
 
-            // While a search runs, a new pattern is stored but not started; it is used only when
-            // this method runs again.
+            // While a search runs, a new pattern is stored but not started; it is started when
+            // the running search completes.
             if (!_loadDataWorker.IsBusy)
             {
                 if (SearchBegin != null)
@@ -175,6 +177,7 @@ namespace EvmeVio.GUI.Controls.Customer
                 _waitAnimation.Visible = true;
                 _resultText.Visible = false;
 
+                _runningSearchPattern = pattern;
                 _loadDataWorker.RunWorkerAsync(pattern);
             }
         }
@@ -208,6 +211,11 @@ namespace EvmeVio.GUI.Controls.Customer
             if (SearchEnd != null)
             {
                 SearchEnd(this, new EventArgs());
+            }
+
+            if (!ReferenceEquals(_runningSearchPattern, _currentSearchPattern))
+            {
+                DoInitWidthSearchPattern();
             }
         }
 
@@ -247,9 +255,9 @@ namespace EvmeVio.GUI.Controls.Customer
             }
             // The lock is taken on the array itself, so it only serializes callers that pass the
             // same array instance.
-            lock (_customers)
+            lock (Customers)
             {
-                foreach (CustomerTile control in _flowPanel.Controls)
+                foreach (CustomerTile control in _flowPanel.Controls.Cast<CustomerTile>().ToArray())
                 {
                     control.DoubleClick -= CustomerTileDoubleClick;
                     control.SelectionChanged -= CustomerTileSelectionChanged;
