@@ -187,7 +187,8 @@ namespace EvmeVio.GUI.Controls.Customer
 
             /// <summary>
             /// Accepts null for a new category and then shows defaults. _currentCategory is set to
-            /// the argument, which is the object GetProfileData later writes into and returns.
+            /// the argument, or to a new category for null, which is the object GetProfileData
+            /// later writes into and returns.
             /// </summary>
             internal void SetProfileData(CustomerCategory category)
             {
@@ -196,7 +197,7 @@ namespace EvmeVio.GUI.Controls.Customer
                 LoadTemplates();
 
                 ReminderConfig config = Configuration.GetConfiguration(false);
-                _currentCategory = category;
+                _currentCategory = category ?? new CustomerCategory();
 
                 _tbName.Text = category == null ? string.Empty : category.DisplayName;
                 _tbDescription.Text = category == null ? string.Empty : category.Description;
