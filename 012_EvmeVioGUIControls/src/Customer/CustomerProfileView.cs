@@ -69,6 +69,7 @@ namespace EvmeVio.GUI.Controls.Customer
         /// </summary>
         private void AddNewProfile()
         {
+            if (_loadProfilesWorker.IsBusy) return;
             var profile = new CustomerCategory()
             {
                 Locked = false,
@@ -102,6 +103,7 @@ namespace EvmeVio.GUI.Controls.Customer
         /// </summary>
         private void UpdateProfile()
         {
+            if (_loadProfilesWorker.IsBusy) return;
             var all = new TextListItem[_listBoxProfiles.Items.Count];
             _listBoxProfiles.Items.CopyTo(all, 0);
 
@@ -239,6 +241,7 @@ namespace EvmeVio.GUI.Controls.Customer
             var item = (TextListItem)_listBoxProfiles.SelectedItem;
             _listBoxProfiles.Items.Remove(item);
             _selectedProfile = null;
+            SetActionButtons();
             UpdateProfile();
         }
 
