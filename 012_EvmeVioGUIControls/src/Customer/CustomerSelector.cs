@@ -60,6 +60,10 @@ namespace EvmeVio.GUI.Controls.Customer
                 // defaults.
                 LogManager.GetLogger(GetType()).Error(ex.Message, ex);
             }
+            finally
+            {
+                base.OnLoad(e);
+            }
         }
 
         public string EmptySearchText
