@@ -45,6 +45,7 @@ namespace EvmeVio.GUI.Controls.Customer
         private bool _mouseButtonPressed = false;
         private int _scrollDayOffset;
         private System.Threading.Timer _timer;
+        private bool _reloadPending;
         #endregion
 
         #region Designer fields
@@ -165,10 +166,15 @@ namespace EvmeVio.GUI.Controls.Customer
                     }
                 }
 
-                // A call made while a load is still running starts no second load.
+                // A call made while a load is still running queues one reload that starts when
+                // the running load completes.
                 if (!this._backgroundWorker.IsBusy)
                 {
                     this._backgroundWorker.RunWorkerAsync();
+                }
+                else
+                {
+                    this._reloadPending = true;
                 }
             }
             catch (Exception e)
@@ -249,8 +255,8 @@ namespace EvmeVio.GUI.Controls.Customer
         #region private methods
         /// <summary>
         /// The one-shot timer fires after 100 ms, and its callback re-arms it, so the offset keeps
-        /// changing by the given step every 100 ms until OnMouseUp stops it with Change(-1, -1).
-        /// The callback runs on a thread-pool thread.
+        /// changing by the given step every 100 ms until OnMouseUp disposes it.
+        /// The callback hands each step to the UI thread.
         /// </summary>
         private void StartTimer(int offset)
         {
@@ -261,9 +267,23 @@ namespace EvmeVio.GUI.Controls.Customer
 
             this._timer = new System.Threading.Timer(new System.Threading.TimerCallback(delegate(object state)
             {
-                this._scrollDayOffset += offset;
-                this.Invalidate();
-                this.StartTimer(offset);
+                if (!this.IsHandleCreated)
+                {
+                    return;
+                }
+
+                this.BeginInvoke(new System.Action(delegate
+                {
+                    // A timer that was stopped or replaced in the meantime neither scrolls nor re-arms.
+                    if (!object.ReferenceEquals(state, this._timer))
+                    {
+                        return;
+                    }
+
+                    this._scrollDayOffset += offset;
+                    this.Invalidate();
+                    this.StartTimer(offset);
+                }));
             }));
 
             this._timer.Change(100, -1);
@@ -273,9 +293,11 @@ namespace EvmeVio.GUI.Controls.Customer
         {
             if (this._timer != null)
             {
-                this._timer.Change(-1, -1);
+                this._timer.Dispose();
+                this._timer = null;
             }
 
+            var wasPressed = this._mouseButtonPressed;
             var offset = this._scrollDayOffset;
 
             // The new date is the one under the centre line, not the one under the mouse. An
@@ -291,7 +313,7 @@ namespace EvmeVio.GUI.Controls.Customer
             // Positions come from the last paint. Only the first matching key is reported.
             foreach (string key in this._drawPositions.Keys)
             {
-                if (cursorRect.Contains(this._drawPositions[key]))
+                if (wasPressed && cursorRect.Contains(this._drawPositions[key]))
                 {
                     if (this.TimelineEventSelected != null)
                     {
@@ -426,6 +448,13 @@ namespace EvmeVio.GUI.Controls.Customer
         /// </summary>
         void BackgroundWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (this._reloadPending)
+            {
+                this._reloadPending = false;
+                this._backgroundWorker.RunWorkerAsync();
+                return;
+            }
+
             this.Invalidate();
             if (this.CustomerHistoryLoaded != null)
             {
