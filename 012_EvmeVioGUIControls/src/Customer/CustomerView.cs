@@ -354,7 +354,8 @@ namespace EvmeVio.GUI.Controls.Customer
             // below.
             _initializing = true;
             // Konfigurationswerte setzen
-            _customerSearch.MaxDisplayedResults = NetworkingConfiguration.Instance.MaxVisibleCustomerEntries;
+            if (NetworkingConfiguration.Instance != null)
+                _customerSearch.MaxDisplayedResults = NetworkingConfiguration.Instance.MaxVisibleCustomerEntries;
             CheckInRefDate = DateTime.Now;
             // Without networking configuration, the search falls back to a 1000 ms delay and
             // starts from the first typed character.
@@ -678,6 +679,8 @@ namespace EvmeVio.GUI.Controls.Customer
 
         private void _buttonWorkout_Click(object sender, EventArgs e)
         {
+            if (_workoutView == null)
+                return;
             _workoutView.SetCustomer(_currentCustomer);
             SetView(CustomerViews.Workout);
             _workoutView.CreateNewWorkout();
@@ -1036,7 +1039,7 @@ namespace EvmeVio.GUI.Controls.Customer
                 baseUrl = $"{baseUrl}/getCustomerFile:{_currentCustomer.Internal.InternalId}";
                 // A start of 1 January 1980 and an end of "now" make the page include all entries,
                 // so the anchored event is sure to be present.
-                NavigateHistoryBrowserOrCacheIfBusy($"{baseUrl},history,{DateTime.Now.Ticks},{new DateTime(1980, 1, 1).Ticks}#{id}");
+                NavigateHistoryBrowserOrCacheIfBusy($"{baseUrl},history,{new DateTime(1980, 1, 1).Ticks},{DateTime.Now.Ticks}#{id}");
             }
         }
 
@@ -1472,16 +1475,22 @@ namespace EvmeVio.GUI.Controls.Customer
             catch (SmtpException exception)
             {
                 HandleSmtpError(exception);
+                memoryStream?.Dispose();
+                HideProgress();
+                Cursor = Cursors.Default;
             }
             catch (MailConfigurationException exception)
             {
                 EvmeVioUI.Instance.ShowWarning(Localization.Application.AppointmentEditor_SmtpConfigError, exception.Message + "\r\n" + exception.StackTrace);
                 EvmeVioUI.Instance.Cursor = Cursors.Default;
+                memoryStream?.Dispose();
+                HideProgress();
+                Cursor = Cursors.Default;
             }
             catch (Exception exception)
             {
                 EvmeVioUI.Instance.ShowWarning(GlobalizationManager.Instance.GetString("controls", DictionaryType.System, "HomeControl.Reminder.mailboxError"), exception.InnerException?.ToString() ?? exception.ToString(), false);
-                // The stream is closed here only on a general failure. A failed send goes through
+                // The stream is closed here on a general failure. A failed send goes through
                 // mailSendCompleted.
                 if (memoryStream != null)
                 {
