@@ -113,8 +113,8 @@ namespace EvmeVio.GUI.Controls.Customer {
             this.SendToMC3 = this.sYesNoCC_LanvaRioV3.Value;
 
             this.StoreDocument = this.sYesNoCC_OtherDocuments.Value;
-            // An empty title falls back to the file name.
-            this.Title = !String.IsNullOrEmpty(this.osktb_Title.Text) ? this.osktb_Title.Text : _document.Name;
+            // An empty title falls back to the file name, or to the unknown placeholder without a document.
+            this.Title = !String.IsNullOrEmpty(this.osktb_Title.Text) ? this.osktb_Title.Text : (_document != null ? _document.Name : EvmeVio.Localization.Common.UnknownDashed);
 
             // Control.Invoke calls an EventHandler with this control as sender and
             // EventArgs.Empty, on the UI thread, before returning.
