@@ -87,9 +87,9 @@ namespace EvmeVio.GUI.Controls.Customer
       var array          = messageItems.Length <= 1 ? new String[ 0 ] : preHashElement.Split( ",".ToCharArray() );
 
       Thread.Sleep( 20 );
-      // An id alone, without a render option, also counts as empty: at least two comma-separated
-      // values are required, and the first must be non-empty.
-      if ( array.Length <= 1 || array[ 0 ] == String.Empty )
+      // An id alone, without a render option, is accepted: at least one comma-separated value is
+      // required, and the first must be non-empty.
+      if ( array.Length < 1 || array[ 0 ] == String.Empty )
       {
         writer.WriteLine( "HTTP/1.1 200 OK" );
         writer.WriteLine( "Content-type: text/xml" );
