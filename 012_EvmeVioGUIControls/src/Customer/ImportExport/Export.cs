@@ -34,7 +34,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport
 
         /// <summary>
         /// Supports a leading and/or trailing asterisk only; "*.csv" matches by suffix,
-        /// case-sensitively, so "A.CSV" finds no handler.
+        /// ignoring case, so "A.CSV" finds the CSV handler.
         /// </summary>
         private bool IsMatch(string descriptor, string pattern)
         {
@@ -45,7 +45,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport
 
             if (pattern.StartsWith("*"))
             {
-                return descriptor.EndsWith(pattern.Substring(1));
+                return descriptor.EndsWith(pattern.Substring(1), System.StringComparison.OrdinalIgnoreCase);
             }
 
             if (pattern.EndsWith("*"))
