@@ -39,7 +39,8 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport
         }
 
         /// <summary>
-        /// Same matching as in Export: case-sensitive, with asterisks only at the ends.
+        /// Same matching as in Export, with asterisks only at the ends; a leading asterisk matches the
+        /// ending regardless of case, otherwise matching is case-sensitive.
         /// </summary>
         private bool IsMatch(string descriptor, string pattern)
         {
@@ -50,7 +51,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport
 
             if (pattern.StartsWith("*"))
             {
-                return descriptor.EndsWith(pattern.Substring(1));
+                return descriptor.EndsWith(pattern.Substring(1), System.StringComparison.OrdinalIgnoreCase);
             }
 
             if (pattern.EndsWith("*"))

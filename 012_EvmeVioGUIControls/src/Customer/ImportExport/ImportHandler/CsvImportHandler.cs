@@ -339,7 +339,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
 
                         // The separator is chosen by file extension: a comma for .txt files, a
                         // semicolon for everything else.
-                        csvFileReader.Seperator = descriptor.EndsWith(".txt") ? ',' : ';';
+                        csvFileReader.Seperator = descriptor.EndsWith(".txt", StringComparison.OrdinalIgnoreCase) ? ',' : ';';
 
                         //Read the header from teh CSV file.
 
