@@ -66,7 +66,8 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
             //Exact-Matches
             tryMap.AddRange(row.Where(str => _mapping.Any(k => k.Key.ToLower() == str.Trim().ToLower())).Select(
                 str => _mapping.FirstOrDefault(m => m.Key.ToLower() == str.Trim().ToLower())).Where(
-                    kv => tryMap.All(k => k.Value.ToLower() != kv.Value.ToLower())).ToList());
+                    kv => tryMap.All(k => k.Value.ToLower() != kv.Value.ToLower())).GroupBy(
+                        kv => kv.Value.ToLower()).Select(g => g.First()).ToList());
 
             //Double-Matches Handlen
             tryMap.AddRange(
@@ -112,6 +113,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
                     lastPropertyInfo = t.GetProperty(level);
                     if (lastPropertyInfo != null)
                     {
+                        lastFieldInfo = null;
                         t = lastPropertyInfo.PropertyType;
                         if (i < levels.Length - 1)
                         {
@@ -134,8 +136,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
                     }
                 }
 
-                // Property and field info are kept from different levels, so after a walk both can
-                // be set and both branches may run.
+                // Only the last level's property or field info is kept, so at most one branch runs.
                 if (lastPropertyInfo != null)
                 {
                     lastPropertyInfo.SetValue(current, Convert.ChangeType(value, lastPropertyInfo.PropertyType), null);
