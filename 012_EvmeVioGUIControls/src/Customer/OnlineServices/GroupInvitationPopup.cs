@@ -136,8 +136,12 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
         /// <returns>true if the email is used by another customer</returns>
         private bool CheckAlreadyInUse(Customer customer, int sessionId, out string otherCustomersName)
         {
+            return this.CheckAlreadyInUse(customer, ApplicationHelperTools.GetOnlineEmail(customer), sessionId, out otherCustomersName);
+        }
+
+        private bool CheckAlreadyInUse(Customer customer, string email, int sessionId, out string otherCustomersName)
+        {
             otherCustomersName = String.Empty;
-            var email = ApplicationHelperTools.GetOnlineEmail(customer);
             if (!String.IsNullOrEmpty(email?.Trim()))
             {
                 var customerFromDb = Customer.GetCustomerByEMail(email, sessionId);
@@ -332,7 +336,7 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                             resultListForUI.Add(new KeyValuePair<Customer, string>(customerInfo.Customer, string.Format(Application.GroupInvitationPopup_WrongOrNoEmail, customerInfo.Email)));
                             continue;
                         }
-                        if (this.CheckAlreadyInUse(customerInfo.Customer, session.SessionId, out var existentCustomerName))
+                        if (this.CheckAlreadyInUse(customerInfo.Customer, customerInfo.Email, session.SessionId, out var existentCustomerName))
                         {
                             resultListForUI.Add(new KeyValuePair<Customer, string>(customerInfo.Customer, string.Format(Application.GroupInvitationPopup_WrongOrNoEmail, customerInfo.Email)));
                             continue;
@@ -390,10 +394,11 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
 
                     // account does not exist
                     var onlineServiceDTO = OnlineInvitationService.Instance.CreateDTO(customerInfo.Email, customerInfo.Customer, requestedScopes, out message);
-                    // A failed DTO marks the invitation Failed and writes the journal, but adds no
-                    // result entry, so the success confirmation can still appear.
+                    // A failed DTO marks the invitation Failed, writes the journal and adds a
+                    // result entry.
                     if (onlineServiceDTO == default)
                     {
+                        resultListForUI.Add(new KeyValuePair<Customer, string>(customerInfo.Customer, string.Format(Application.OnlineServicePopup_InvitationFailedJournalBody, message)));
                         customerInfo.Status = InvitationInfo.OnlineInvitationStatus.Failed;
                         customerInfo.Customer.AddJournalEntry(string.Format(Application.OnlineServicePopup_InvitiationJournalHeadline, customerInfo.Email), string.Format(Application.OnlineServicePopup_InvitationFailedJournalBody, message), false, true);
                         continue;
