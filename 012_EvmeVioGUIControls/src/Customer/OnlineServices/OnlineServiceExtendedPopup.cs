@@ -310,7 +310,11 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices {
                 return;
             }
 
-            CheckEmail(osktb_Email.Text.Trim());
+            if (!CheckEmail(osktb_Email.Text.Trim()) &&
+                EvmeVioV3AccountStatus != OnlineInvitation.AccountStatus.AlreadyInUse) {
+                _buttonOk.Enabled = false;
+                return;
+            }
             // AlreadyInUse is reached here only through CheckEmail, either for another client's
             // account or for the licence address. Both cases reject the address and clear
             // CurrentEmail, so OK can never report it.
