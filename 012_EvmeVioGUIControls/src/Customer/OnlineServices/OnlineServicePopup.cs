@@ -1146,10 +1146,13 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             {
                 CurrentCustomer.OnlineServiceAlternativeEmail = result.Email;
             }
-            // The account and user ids are written back and saved against the device after every
-            // non-null result, including replies with an error.
-            CurrentCustomer.OnlineServiceAccountId = CurrentAccount.AccountId;
-            CurrentCustomer.OnlineServiceUserId = CurrentAccount.UserId;
+            // The account and user ids are written back when an account is known, and the customer
+            // is saved against the device after every non-null result, including replies with an error.
+            if (CurrentAccount != null)
+            {
+                CurrentCustomer.OnlineServiceAccountId = CurrentAccount.AccountId;
+                CurrentCustomer.OnlineServiceUserId = CurrentAccount.UserId;
+            }
             using (var session = new DatabaseSession())
             {
                 CurrentCustomer.UpdateDbEntry(
