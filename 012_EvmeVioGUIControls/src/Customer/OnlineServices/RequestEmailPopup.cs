@@ -387,6 +387,8 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
             {
                 labelV3AccountStatus.Text = Localization.Application.OnlineServicePopup_EmailFautyWarningDetails;
                 checkAccountTimer.Stop();
+                Email = null;
+                _buttonOk.Enabled = false;
                 return;
             }
 
