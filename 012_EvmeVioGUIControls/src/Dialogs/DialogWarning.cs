@@ -122,9 +122,9 @@ namespace EvmeVio.GUI.Controls.Dialogs {
             // line with nothing selected.
             dialog._textDescription.SelectionStart = 0;
             dialog._textDescription.SelectionLength = 0;
-            // With a null owner, the dialog is built but never shown, and the result is Cancel.
+            // With a null owner, the dialog is shown without an owner window.
             if (owner == null) {
-                return DialogResult.Cancel;
+                return dialog.ShowDialog();
             }
 
             return dialog.ShowDialog(owner); 
