@@ -53,11 +53,19 @@ namespace EvmeVio.GUI.Controls.Dialogs
             InitializeComponent();
             Initialize();
 
-            _txtDescription.Text = message + "\r\n" +
+            _message = message;
+            ShowReport();
+        }
+
+        private readonly string _message;
+
+        private void ShowReport()
+        {
+            _txtDescription.Text = _message + "\r\n" +
                                    ErrorReportService.CapsuledErrorReport.UpdateReport();
             if (!ErrorReportService.ErrorReport.Anonymize)
             {
-                _txtDescription.Text = DateTime.Now.ToString() + "\r\n" + message + "\r\n" +
+                _txtDescription.Text = DateTime.Now.ToString() + "\r\n" + _message + "\r\n" +
                                 ErrorReportService.ErrorReport.LicenseUser + " " +
                                 ErrorReportService.ErrorReport.LicenseCompany + "\r\n" + _txtDescription.Text;
             }
@@ -194,7 +202,7 @@ namespace EvmeVio.GUI.Controls.Dialogs
         private void CbAnonymizeCheckedChanged(object sender, EventArgs e)
         {
             ErrorReportService.CapsuledErrorReport.Anonymize = _cbAnonymize.Checked;
-            ErrorReportService.CapsuledErrorReport.UpdateReport();
+            ShowReport();
         }
 
         protected override void Dispose(bool disposing)
@@ -233,7 +241,6 @@ namespace EvmeVio.GUI.Controls.Dialogs
             this.bottomPanel1.Name = "bottomPanel1";
             this.bottomPanel1.Size = new System.Drawing.Size(775, 50);
             this.bottomPanel1.TabIndex = 43;
-            this.bottomPanel1.Click += new System.EventHandler(this.ButtonOkClick);
             // 
             // _btnCancel
             // 
