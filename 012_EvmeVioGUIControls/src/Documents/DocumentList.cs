@@ -356,7 +356,7 @@ namespace EvmeVio.GUI.Controls.Documents
                             dlg.Document.Save(ms);
                             docInfo.Data = ms.ToArray();
                         }
-                        _lbDocuments.Update();
+                        _lbDocuments.Invalidate();
 
                     }
                 }
