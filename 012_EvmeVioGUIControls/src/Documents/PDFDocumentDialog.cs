@@ -562,6 +562,7 @@ namespace EvmeVio.GUI.Controls.Documents
 			this.Controls.Add(this._waitingForm);
 			this._waitingForm.BringToFront();
 			this._buttonLoad.Enabled = false;
+			this._buttonPreview.Enabled = false;
 			// The load button stays disabled until the worker completes, which prevents a second
 			// RunWorkerAsync while the worker is busy.
 			this._loadPDFDocument.RunWorkerAsync(filename);
