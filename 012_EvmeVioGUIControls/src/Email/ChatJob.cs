@@ -142,10 +142,11 @@ namespace EvmeVio.GUI.Controls.Email
                     }
                 }
 
+                string protocolBeforeSend = Protocol;
                 SendMessage(message, recipient);
-                // A delivery line is written only when there was no timeout, even if SendMessage
-                // logged a failure.
-                if (waitCount < 75)
+                // A delivery line is written only when there was no timeout and SendMessage
+                // logged no failure.
+                if (waitCount < 75 && Protocol == protocolBeforeSend)
                 {
                     Protocol += string.Format(Localization.Application.Messaging_ChatMessageDelivered, recipient.Name, recipient.GivenName, recipient.Contact.Email);
                 }
@@ -184,7 +185,7 @@ namespace EvmeVio.GUI.Controls.Email
                 CustomerId = customer.Internal.InternalId,
                 SendOnDateTime = DateTime.Now,
                 IsReceivedMessage = false,
-                SenderName = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).DisplayName,
+                SenderName = EvmeVioApplication.Instance.UserManager?.GetCurrentTeamMember(false)?.DisplayName,
                 ServerTimestamp = DateTime.Now,
                 Text = text,
                 MessageType = (int)EvmeVio.Application.SyncServices.ApiConnector.DTOs.MessageType.text

@@ -558,7 +558,7 @@ namespace EvmeVio.GUI.Controls.Email
 		/// </summary>
 		private void FileTransferToMC3Job(IEnumerable<Customer> recipients, FileInfo file)
 		{
-			string createdBy = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).DisplayName;
+			string createdBy = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false)?.DisplayName;
 			foreach (var recipient in recipients)
 			{
 				EvmeVio.Application.SyncServices.TrainingFeedback.TrainingFeedbackService.UploadDocument(file.FullName, recipient,
