@@ -540,6 +540,7 @@ namespace EvmeVio.GUI.Controls.Email
 						string.Format(Application.GroupMailDialog_FileSizeWarning, 
 						(fi.Length / (1024.0 * 1024.0)).ToString("#.#")));
 					_selectedFile = null;
+					oskTextBoxPDFDokument.Text = string.Empty;
 					return;
 				}
 
@@ -550,6 +551,7 @@ namespace EvmeVio.GUI.Controls.Email
 			}
 			// Cancelling the dialog also clears a previously chosen file.
 			_selectedFile = null;
+			oskTextBoxPDFDokument.Text = string.Empty;
 		}
 
 		/// <summary>
