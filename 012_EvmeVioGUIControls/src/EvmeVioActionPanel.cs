@@ -186,8 +186,8 @@ namespace EvmeVio.GUI.Controls
 
 
         /// <summary>
-        /// Clears all controls; the home control, the main form, forms marked AvoidDisposing and
-        /// TeamMemberView survive for reuse.
+        /// Clears all controls; the home control, the main form, forms marked AvoidDisposing, stacked
+        /// forms and TeamMemberView survive for reuse.
         /// </summary>
         private void RemoveActionForm()
         {
@@ -200,6 +200,7 @@ namespace EvmeVio.GUI.Controls
             if (CurrentActionForm != _homeControl
                 && CurrentActionForm != _mainActionForm
                 && !CurrentActionForm.AvoidDisposing
+                && !_actionForms.Contains(CurrentActionForm)
                 && CurrentActionForm.GetType() != typeof (GUI.Controls.TeamMember.TeamMemberView))
                 CurrentActionForm.Dispose();
             CurrentActionForm = null;
