@@ -479,7 +479,16 @@ namespace EvmeVio.GUI.Controls
 					                // The callback runs on a thread-pool thread, so the label is
 					                // removed through Invoke on the UI thread. The key arrives as
 					                // the timer state object.
-					                Invoke((MethodInvoker) (() => ActionPanel.Controls.RemoveByKey((string) s)));
+					                try
+					                {
+						                Invoke((MethodInvoker) (() => ActionPanel.Controls.RemoveByKey((string) s)));
+					                }
+					                catch (ObjectDisposedException)
+					                {
+					                }
+					                catch (InvalidOperationException)
+					                {
+					                }
 					                AlertTimers.Remove((string) s);
 				                }, key, 5000, Timeout.Infinite));
 			}));
