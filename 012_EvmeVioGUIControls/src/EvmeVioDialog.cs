@@ -109,6 +109,27 @@ namespace EvmeVio.GUI.Controls
                         UpdateButtons();
                         dia.Initialize(this);
                     }
+                    else
+                    {
+                        // Plain content uses the designer Ok and Cancel buttons again.
+                        List<Control> oldButtons = _bottomPanel.Controls.Cast<Control>().ToList();
+                        _bottomPanel.Controls.Clear();
+                        _bottomPanel.Controls.Add(_buttonCancel);
+                        _bottomPanel.Controls.Add(_buttonOk);
+                        foreach (Control c in oldButtons)
+                        {
+                            if (c != _buttonCancel && c != _buttonOk)
+                            {
+                                c.Dispose();
+                            }
+                        }
+
+                        Control accept = AcceptButton as Control;
+                        if (accept != null && accept.IsDisposed)
+                        {
+                            AcceptButton = null;
+                        }
+                    }
                 }
             }
         }
@@ -148,8 +169,8 @@ namespace EvmeVio.GUI.Controls
                 return b1.Index.CompareTo(b2.Index);
             });
 
-            // This also takes the designer Ok and Cancel buttons out of the panel. From then on
-            // OkVisible and BeforeSubmit no longer affect what the user sees.
+            // This also takes the designer Ok and Cancel buttons out of the panel. Until plain
+            // content is set again, OkVisible and BeforeSubmit no longer affect what the user sees.
             _bottomPanel.Controls.Clear();
 
             int startX = 20;
