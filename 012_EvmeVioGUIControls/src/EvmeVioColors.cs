@@ -201,7 +201,7 @@ namespace EvmeVio.GUI.Controls
                 // Read XML node 
                 while (reader.Read())
                 {
-                    if (reader.Name == "color")
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "color")
                     {
                         string key = reader.GetAttribute("id");
                         // The first character of value is dropped and the rest parsed as hex ARGB.

@@ -119,7 +119,7 @@ namespace EvmeVio.GUI.Controls
                 // Read XML node 
                 while (reader.Read())
                 {
-                    if (reader.Name == "image")
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "image")
                     {
                         string key = reader.GetAttribute("id");
                         string value = reader.GetAttribute("value");
