@@ -45,8 +45,10 @@ namespace EvmeVio.GUI.Controls.Group {
                     sessionId = EvmeVioApplication.Instance.Datalayer.OpenSession();
                     // Loads the group image and turns it into a round thumbnail, or the group
                     // placeholder when there is none.
-                    Image image = ProcessImage(Application.DataObjects.Group.GetImage(sessionId, id), size);
+                    Image source = Application.DataObjects.Group.GetImage(sessionId, id);
+                    Image image = ProcessImage(source, size);
 
+                    using (source != null ? image : null)
                     using (var memStream = new MemoryStream()) {
                         ImageCodecInfo res = GetEncoderInfo("image/png");
                         // The quality setting is passed on to the PNG encoder as it is.
@@ -112,7 +114,10 @@ namespace EvmeVio.GUI.Controls.Group {
                 if (size > maxSize) {
                     size = maxSize;
                 }
-                Image img = EvmeVioRendererHelper.CreateRoundImage(ImageTools.CreateThumbnail(image, size, true), EvmeVioStyle.Background);
+                Image thumb = ImageTools.CreateThumbnail(image, size, true);
+                Image img = EvmeVioRendererHelper.CreateRoundImage(thumb, EvmeVioStyle.Background);
+                if (thumb != img) thumb.Dispose();
+                if (image != img) image.Dispose();
                 Bitmap bmp = (Bitmap)img;
                 if (bmp != null) {
                     // White is turned transparent after rounding, so white parts of the picture
