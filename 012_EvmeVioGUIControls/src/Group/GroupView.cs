@@ -438,7 +438,7 @@ namespace EvmeVio.GUI.Controls.Group {
 
       // The member list is filled from the group's Customers collection as loaded in the worker,
       // not from the worker's Result.
-      _customerList.Customers = _currentGroup == null ? new Application.DataObjects.Customer[0] : _currentGroup.Customers.ToArray();
+      _customerList.Customers = _currentGroup == null || _currentGroup.Customers == null ? new Application.DataObjects.Customer[0] : _currentGroup.Customers.ToArray();
     }
 
     private void _buttonCheckUp_Click(object sender, EventArgs e) {
