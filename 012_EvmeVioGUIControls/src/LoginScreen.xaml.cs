@@ -214,9 +214,8 @@ namespace EvmeVio.GUI.Controls {
                 }
 
                 args.Text = password;
-                // While the overlay lock is active, the request is always reported as cancelled,
-                // even if a password was entered.
-                args.Cancel = cancel || _specialLock;
+                // The request is reported as cancelled only if the prompt was aborted.
+                args.Cancel = cancel;
                 this._model.PasswordRequired = false;
             }
             catch (Exception e) {
