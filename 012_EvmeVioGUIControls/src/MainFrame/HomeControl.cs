@@ -80,7 +80,7 @@ namespace EvmeVio.GUI.Controls.MainFrame
 	  // 
 	  // HomeControl
 	  // 
-	  this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+	  this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 	  this.AutoScaleMode = AutoScaleMode.Dpi;
 	  this.BackColor = System.Drawing.Color.White;
 	  this.Controls.Add(this._pictureBox);
