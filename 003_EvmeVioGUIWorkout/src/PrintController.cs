@@ -199,7 +199,7 @@ namespace EvmeVio.GUI.Workout
                 }
                 EvmeVioApplication.SendQuitSignal();
             }
-            catch (IOException ex)
+            catch (IOException ex) when (ex is FileNotFoundException || ex is FileLoadException)
             {
                 MessageBox.Show(Localization.Application.PrintEngine_VJRedistFixNeeded + "\r\n\r\n\r\n" + ex.ToString());
                 if (!PrintEngine.FixVjRedist())

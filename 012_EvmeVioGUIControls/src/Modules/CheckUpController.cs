@@ -241,7 +241,7 @@ namespace EvmeVio.GUI.Controls.Modules
                 }
                 EvmeVioApplication.SendQuitSignal();
             }
-            catch (IOException ex)
+            catch (IOException ex) when (ex is FileNotFoundException || ex is FileLoadException)
             {
                 MessageBox.Show(Application.PrintEngine_VJRedistFixNeeded + "\r\n\r\n\r\n" + ex);
                 if (!FixVjRedist())
