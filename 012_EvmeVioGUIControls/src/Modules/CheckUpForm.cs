@@ -180,7 +180,14 @@ namespace EvmeVio.GUI.Controls.Modules
                     }
                     else
                     {
-                        DialogResult = DialogResult.Cancel;
+                        if (EvmeVioUI.Instance.ShowQuestion(this, Application.CheckUp_CancelCheckupAndDiscardQuestion) == DialogResult.No)
+                        {
+                            e.Cancel = true;
+                        }
+                        else
+                        {
+                            DialogResult = DialogResult.Cancel;
+                        }
                     }
                 }
             }
