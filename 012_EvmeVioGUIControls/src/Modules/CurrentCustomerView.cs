@@ -70,6 +70,7 @@ namespace EvmeVio.GUI.Controls.Modules
 			set
 			{
 				_customers = value;
+				_scrollOffset = 0;
 
 				if (_customers != null && _customers.Length > 0)
 				{
@@ -255,7 +256,7 @@ namespace EvmeVio.GUI.Controls.Modules
 		/// <param name="e">Some mouse eventargs</param>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
-			if (_buttonsEnabled)
+			if (_buttonsEnabled && _customers != null)
 			{
 				if (_buttonRectRight.Contains(e.Location))
 				{
