@@ -235,7 +235,7 @@ namespace EvmeVio.GUI.Controls.Modules {
 				// showing data see the new customer.
 				mb.CurrentCustomer = customer;
 
-				foreach(var module in _modules) {
+				foreach(var module in _modules ?? new IModule[0]) {
 					// Loading continues past a failed module so every module that could not load
 					// raises its own warning.
 					if(!module.Controller.ShowCheckDataForCustomer(customer.Internal.InternalId)) {
@@ -368,8 +368,9 @@ namespace EvmeVio.GUI.Controls.Modules {
 						var c = module.Controller.GetControl();
 
 						// A module with no structure entry makes GetTabIndexForModule return null,
-						// so this line throws and the catch shows a message box.
-						if(GetTabIndexForModule(module, structure).TabId != navInfo.TabId)
+						// so it is treated as tab id -1.
+						var tabEntry = GetTabIndexForModule(module, structure);
+						if((tabEntry == null ? -1 : tabEntry.TabId) != navInfo.TabId)
 							continue;
 
 						c.Parent = null;
@@ -625,6 +626,10 @@ namespace EvmeVio.GUI.Controls.Modules {
 				foreach(Control control in c.Parent.Controls) {
 					control.Top = top;
 					top += control.Height;
+				}
+
+				if(c.Parent == _modulePanel) {
+					_modulePanel.Height = top;
 				}
 			}
 		}
