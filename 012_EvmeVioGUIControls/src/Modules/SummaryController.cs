@@ -49,7 +49,11 @@ namespace EvmeVio.GUI.Controls.Modules
 				var structurePath = ApplicationHelperTools.ProcessPath(conf.SummaryStructure);
 				// A missing file or invalid XML throws out of the constructor. A duplicate Id
 				// makes Add throw an ArgumentException.
-				var config = Serializer.Deserialize(new FileStream(structurePath, FileMode.Open, FileAccess.Read)) as SummaryConfiguration;
+				SummaryConfiguration config;
+				using (var stream = new FileStream(structurePath, FileMode.Open, FileAccess.Read))
+				{
+					config = Serializer.Deserialize(stream) as SummaryConfiguration;
+				}
 				if (config != null)
 				{
 					_configs.Add(conf.Id, config);
@@ -205,7 +209,10 @@ namespace EvmeVio.GUI.Controls.Modules
 
         public void Dispose()
         {
-            Instance = null;
+            if (Instance == this)
+            {
+                Instance = null;
+            }
         }
 
         public void Refresh()
