@@ -107,7 +107,11 @@ namespace EvmeVio.GUI.Controls.Navigation
             SubNavigationConfiguration subnave = NavigationFactory.GetSubnavigation(this._subnaviId);
             // At 96 DPI this is 5 px. Every item below is placed relative to this value.
             this._currentPosition = this.AutoScaleHeight(5, this.AutoScaleDimensions);
-            // Removes the existing headlines and buttons before the new ones are added.
+            // Removes and disposes the existing headlines and buttons before the new ones are added.
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
+            {
+                this.Controls[i].Dispose();
+            }
             this.Controls.Clear();
             if (subnave != null && subnave.Items != null)
             {
