@@ -143,9 +143,8 @@ namespace EvmeVio.GUI.Controls.Reminder {
         static CRMProgramResult ProcessCommand(int dbSession, Customer customer, CRMProgramScheme cRMProgram, CRMProgramCommand command, bool triggered) {
             switch (command.CommandType) {
                 case CRMProgramCommandTypes.Branch:
-                    // The success target is used unchanged here while the fail target is reduced
-                    // by one, so the two land differently once the pointer is incremented.
-                    customer.CRMInformation.CRMProgramState.ProgramPointer = triggered ? command.OnSuccessGoto : command.OnFailGoto - 1;
+                    // Both targets are reduced by one, like the other jump commands.
+                    customer.CRMInformation.CRMProgramState.ProgramPointer = triggered ? command.OnSuccessGoto - 1 : command.OnFailGoto - 1;
                     break;
                 case CRMProgramCommandTypes.Gosub:
                     if (triggered) {
