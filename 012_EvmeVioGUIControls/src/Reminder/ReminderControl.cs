@@ -84,6 +84,13 @@ namespace EvmeVio.GUI.Controls.Reminder
 
         private void ReminderOnReminderCacheChanged(object sender, EventArgs eventArgs)
         {
+            // InvokeSafe cannot be used here: RefreshTasks calls it again, and a nested call
+            // waits for a worker that is still busy with the outer one.
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler(ReminderOnReminderCacheChanged), sender, eventArgs);
+                return;
+            }
             RefreshTasks();
         }
 
@@ -97,8 +104,8 @@ namespace EvmeVio.GUI.Controls.Reminder
         }
 
         /// <summary>
-        /// Can be called from the cache-changed event off the UI thread; data is grouped here and
-        /// all control access goes through InvokeSafe.
+        /// The cache-changed event marshals its call onto the UI thread before calling this; data
+        /// is grouped here and all control access goes through InvokeSafe.
         /// </summary>
         private void RefreshTasks()
         {
@@ -161,10 +168,9 @@ namespace EvmeVio.GUI.Controls.Reminder
                     else if ((_currentSelectedTab == 0) && greenEnabled) { ShowItemLevel(0); return; }
                 }
 
-                // When the "today" tab was checked and upcoming items exist, the overdue tab is
-                // checked first; with no overdue items that tab stays disabled but checked, and
-                // level 2 is shown.
-                if ((greenEnabled && (!_rbLevel2.Checked) && _rbLevel1.Checked)) _rbLevel2.Checked = true;
+                // When the "today" tab was checked and upcoming items exist, the upcoming tab is
+                // checked first; the lines below can still override it.
+                if ((greenEnabled && (!_rbLevel2.Checked) && _rbLevel1.Checked)) _rbLevel0.Checked = true;
                 // Overdue items take precedence: whenever any exist, the overdue tab is checked,
                 // so this runs after the line above and can override it.
                 if (redEnabled) _rbLevel2.Checked = true;
