@@ -116,15 +116,15 @@ namespace EvmeVio.GUI.Controls.TeamMember
             // ManagePictureBox*Warn methods turn an empty box back into 0, so the two directions
             // agree.
             _textPay.Text = _currentTeamMember.Payment > 0
-                ? _currentTeamMember.Payment.ToString(CultureInfo.InvariantCulture)
+                ? _currentTeamMember.Payment.ToString(CultureInfo.CurrentCulture)
                 : string.Empty;
 
             _textHours.Text = _currentTeamMember.HoursPerWeek > 0
-                ? _currentTeamMember.HoursPerWeek.ToString(CultureInfo.InvariantCulture)
+                ? _currentTeamMember.HoursPerWeek.ToString(CultureInfo.CurrentCulture)
                 : string.Empty;
 
             _textHoliday.Text = _currentTeamMember.Holidays > 0
-                ? _currentTeamMember.Holidays.ToString(CultureInfo.InvariantCulture)
+                ? _currentTeamMember.Holidays.ToString(CultureInfo.CurrentCulture)
                 : string.Empty;
 
             SetDateTimePicker(_dateValidFrom, _currentTeamMember.ValidFrom);
@@ -566,7 +566,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
         /// <summary>
         /// An empty box is valid and stores 0. Text that Double.TryParse rejects under the current
         /// culture shows the error and also stores 0. Example: "12.5" is rejected where the decimal
-        /// separator is a comma. FillGui writes the value with the invariant culture.
+        /// separator is a comma. FillGui writes the value with the current culture.
         /// </summary>
         public void ManagePictureBoxPaymentWarn()
         {
