@@ -191,11 +191,17 @@ namespace EvmeVio.GUI.Controls.TeamMember
         /// </summary>
         internal void RefreshTeamMembers()
         {
+            ITeamMember selectedMember = SelectedTeamMember();
+
             _listTeamMembers.Items.Clear();
 
             foreach (ITeamMember teamMember in EvmeVioApplication.Instance.UserManager.GetTeamMembers(false))
             {
                 _listTeamMembers.Items.Add(new TeamMemberListItem(_listTeamMembers, teamMember));
+            }
+            if (selectedMember != null)
+            {
+                SelectTeamMember(selectedMember);
             }
             SortList();
         }
