@@ -85,6 +85,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
 
             _waitAnimationList.Visible = true;
             _listBoxTeamMembers.Items.Clear();
+            FillTeamMemberList(LoadTeamMembers());
         }
 
         public override void SetActive()
@@ -195,6 +196,7 @@ namespace EvmeVio.GUI.Controls.TeamMember
             else
             {
                 ShowTeamMember();
+                SetActionButtons();
             }
 
             _waitAnimationList.Visible = false;
