@@ -19,6 +19,7 @@ namespace EvmeVio.Application.Interfaces.ChartRenderer
     {
         Size _imageSize;
         float _dimensions;
+        string _yAxisTitle;
 
         readonly GraphPane _pane = new GraphPane();
 
@@ -74,8 +75,13 @@ namespace EvmeVio.Application.Interfaces.ChartRenderer
         /// </summary>
         public string YAxisTitle
         {
-            get => _pane.YAxis.Title.Text;
-            set => _pane.YAxis.Title.Text = value;
+            get => _pane.YAxisList.Count > 0 ? _pane.YAxis.Title.Text : _yAxisTitle;
+            set
+            {
+                _yAxisTitle = value;
+                if (_pane.YAxisList.Count > 0)
+                    _pane.YAxis.Title.Text = value;
+            }
         }
 
         /// <summary>
