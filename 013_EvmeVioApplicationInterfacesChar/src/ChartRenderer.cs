@@ -175,6 +175,7 @@ namespace EvmeVio.Application.Interfaces.ChartRenderer
                     yReadings.ToArray(), color, SymbolType.Circle)
                     {
                         YAxisIndex = yAxisIndex,
+                        IsY2Axis = right,
                         Color = color
                     };
                 _pane.CurveList.Add(dataSet);
@@ -209,6 +210,11 @@ namespace EvmeVio.Application.Interfaces.ChartRenderer
 
             if (_pane.CurveList == null || _pane.CurveList.Count < 1)
                 return null;
+
+            // ZedGraph needs a left-hand axis, so a hidden one is added when all curves are on the
+            // right.
+            if (_pane.YAxisList.Count == 0)
+                _pane.YAxisList[_pane.AddYAxis(null)].IsVisible = false;
 
             //Update graph axis and render - based on available xValues
             if (CheckAxisChange(_pane.CurveList))

@@ -81,7 +81,7 @@ namespace EvmeVio.Application.Interfaces.ChartRenderer
             pane.XAxis.Scale.FontSpec.Size = fontsize;
             pane.XAxis.Scale.FontSpec.IsAntiAlias = true;
             pane.XAxis.Scale.FontSpec.IsBold = pane.XAxis.Scale.FontSpec.IsItalic =
-                pane.YAxis.Scale.FontSpec.IsUnderline = false;
+                pane.XAxis.Scale.FontSpec.IsUnderline = false;
 
             // The Y axes must already be added when this runs. Axes added later keep ZedGraph's
             // default style.
