@@ -18,6 +18,14 @@ namespace EvmeVio.Application.Interfaces.Lookinbody
         /// </summary>
         private const double UnknownValue = -1;
 
+        private static readonly NumberFormatInfo DecimalCommaFormat = new NumberFormatInfo
+        {
+            NumberDecimalSeparator = ",",
+            NumberGroupSeparator = ".",
+            CurrencyDecimalSeparator = ",",
+            CurrencyGroupSeparator = "."
+        };
+
         public string Name { get; set; }
         public string User_id { get; set; }
         public string Ht { get; set; }
@@ -280,15 +288,15 @@ namespace EvmeVio.Application.Interfaces.Lookinbody
         {
             double result;
 
-            // The culture depends on the text. Any comma switches to the current culture,
-            // otherwise invariant culture is used. With invariant culture "72.5" gives 72.5. Under
-            // a German culture "72,5" gives 72.5, but under an English culture the comma is read
-            // as a group separator and "72,5" gives 725. NumberStyles.Any also accepts signs,
+            // The format depends on the text. Any comma switches to a decimal-comma format,
+            // otherwise invariant culture is used. With invariant culture "72.5" gives 72.5. With
+            // the decimal-comma format "72,5" gives 72.5 whatever the current culture is.
+            // NumberStyles.Any also accepts signs,
             // currency symbols and thousands separators. Null fails TryParse and ends up as
             // UnknownValue.
             if (double.TryParse(fieldContent, System.Globalization.NumberStyles.Any,
                                 fieldContent != null && fieldContent.Contains(',') ?
-                                CultureInfo.CurrentCulture : CultureInfo.InvariantCulture, out result))
+                                (IFormatProvider)DecimalCommaFormat : CultureInfo.InvariantCulture, out result))
             {
                 // A parsed zero is treated as "not measured" and mapped to UnknownValue, so a real
                 // value of 0 cannot be stored.
@@ -299,6 +307,15 @@ namespace EvmeVio.Application.Interfaces.Lookinbody
             }
 
             return UnknownValue;
+        }
+
+        private double GetPercentageOfWeight(string fieldContent)
+        {
+            double part = GetDouble(fieldContent);
+            double weight = GetDouble(Wt);
+            if (part == UnknownValue || weight == UnknownValue)
+                return UnknownValue;
+            return part / weight * 100;
         }
 
         string GetString(string fieldContent)
@@ -335,11 +352,11 @@ namespace EvmeVio.Application.Interfaces.Lookinbody
                 DailyCaloryIntakekCal = GetDouble(BMR),                 // aus Messung
                 DateOfMeasurement = GetDateTime(DateTimes),             // from InbodyData
                 ExtracellularWaterMass = GetDouble(ECW),                // aus Messung
-                ExtracellularWaterPercentage = GetDouble(ECW) / GetDouble(Wt) * 100, // calculated
+                ExtracellularWaterPercentage = GetPercentageOfWeight(ECW), // calculated
                 InbodyVisceralFatArea = this.GetDouble(VFA),
                 InbodyVisceralFatLevel = this.GetDouble(VFA_Level),
                 IntracellularWaterMass = GetDouble(ICW),                // aus Messung
-                IntracellularWaterPercentage = GetDouble(ICW) / GetDouble(Wt) * 100,   // calculated
+                IntracellularWaterPercentage = GetPercentageOfWeight(ICW),   // calculated
                 LeanBodyMass = GetDouble(FFM),
                 LeftArmFatAbsolute = GetDouble(FLA),                    // aus Messung
                 LeftArmFatPercentage = UnknownValue,                    // not available (only in more precise segment mode)
