@@ -44,7 +44,7 @@ namespace EvmeVio.Application.Interfaces.Lookinbody
             // tick.
             if (response.ErrorException != null || response.StatusCode != HttpStatusCode.OK) return null;
             Measure measure = response.Data;
-            return measure.Id;
+            return measure?.Id;
         }
 
         public Measure GetByMeasureId(string measureId)
