@@ -91,7 +91,7 @@ namespace EvmeVio.Application.Interfaces.Lookinbody
             // Runs every 2.5 seconds on the UI thread, so each poll blocks the UI for the whole
             // request.
             var result = Proxy.FetchLastMeasureId(_currentUserId);
-            if (result == null) return;
+            if (string.IsNullOrEmpty(result)) return;
             // A non-empty id that differs from the baseline means a new measurement; polling stops
             // before loading so ticks don't overlap.
             if(string.IsNullOrEmpty(this._lastMeasureId) || this._lastMeasureId != result)
