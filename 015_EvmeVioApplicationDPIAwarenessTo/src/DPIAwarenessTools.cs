@@ -49,11 +49,11 @@ namespace EvmeVio.Application.DPIAwarenessTools
         /// <remarks>https://msdn.microsoft.com/en-us/library/dd145037.aspx</remarks>
         struct LogFont
         {
-            public long lfHeight;
-            public long lfWidth;
-            public long lfEscapement;
-            public long lfOrientation;
-            public long lfWeight;
+            public int lfHeight;
+            public int lfWidth;
+            public int lfEscapement;
+            public int lfOrientation;
+            public int lfWeight;
             public byte lfItalic;
             public byte lfStrikeOut;
             public byte lfUnderline;
