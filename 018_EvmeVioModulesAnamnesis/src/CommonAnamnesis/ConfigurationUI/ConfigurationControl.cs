@@ -91,9 +91,9 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.ConfigurationUI
             _listTemplates.Items.Clear();
 
             TemplateConfiguration c = null;
-            // The module's own configuration is read before the null check below, so this line
-            // needs a module; the parameterless constructor leaves _module null.
-            TemplateConfiguration defaultTemplateConfiguration = _module.Templates;
+            // The module's own configuration is read only when a module exists; the parameterless
+            // constructor leaves _module null.
+            TemplateConfiguration defaultTemplateConfiguration = _module?.Templates;
             if (string.IsNullOrEmpty(xml))
             {
                 if (_module != null)
@@ -107,8 +107,9 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.ConfigurationUI
             }
 
             // The stored XML and the module's built-in catalogues are merged here, and only the
-            // merged result is loaded into the list.
-            TemplateConfiguration.MergeConfigs(ref c, ref defaultTemplateConfiguration);
+            // merged result is loaded into the list; without a module there is nothing to merge.
+            if (defaultTemplateConfiguration != null)
+                TemplateConfiguration.MergeConfigs(ref c, ref defaultTemplateConfiguration);
 
             if ((c != null) && (c.Templates != null))
             {
@@ -339,6 +340,8 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.ConfigurationUI
                     // one unlocked entry; two templates with the same Id in one file end with only
                     // the later one listed.
                     template.IsDefault = oldIsDefault;
+                    if (oldIsDefault)
+                        _currentDefault = template;
                     _listTemplates.Items.Add(new ImageTextListItem<Template>(Resources.template, template.Name, template));
                 }
 
