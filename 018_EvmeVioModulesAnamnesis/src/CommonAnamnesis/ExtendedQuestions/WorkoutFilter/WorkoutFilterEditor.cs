@@ -91,9 +91,9 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.ExtendedQuestions.WorkoutFil
         void item_ActivationChanged(object sender, System.EventArgs e)
         {
             var item = sender as ExercisePoolListItem;
-            // Reads IsActive from the pool itself, not from the list item. When it is inactive,
-            // all of the pool's exercises leave the filter. When it is active, all are added.
-            if (!item.DataItem.IsActive)
+            // Reads IsActive from the list item. When it is active, all of the pool's exercises
+            // leave the filter. When it is inactive, all are added.
+            if (item.IsActive)
             {
                 RemovePoolExercisesFromFilter(item.DataItem);
                 return;
