@@ -113,6 +113,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
       if (mod.Templates != null)
       {
         var tmpl = mod.Templates.GetTemplate(TemplateId);
+        if (tmpl == null) return result;
         result.SetAttribute("templateName", tmpl.Name);
 
         foreach (var q in tmpl.Questions)
@@ -183,6 +184,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
       if (modu.Templates != null)
       {
         var tmpl = modu.Templates.GetTemplate(TemplateId);
+        if (tmpl == null) return null;
 
         foreach (var q in tmpl.Questions)
           if (q.Id == QuestionId)
