@@ -403,7 +403,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
             templateId = data.TemplateId;
 
             if (string.IsNullOrEmpty(templateId))
-              templateId = ((Template) _comboCatalog.SelectedItem).Id;
+              templateId = ((Template) _comboCatalog.SelectedItem)?.Id;
 
             if (_comboCatalog.Enabled)
               SelectTemplate(templateId);
