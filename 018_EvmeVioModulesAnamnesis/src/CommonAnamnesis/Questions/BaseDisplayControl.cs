@@ -331,7 +331,9 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
                 // The dialog edits the same object that config refers to, so both calls below read
                 // the edited values. Config is then stored once more from that object.
                 RefreshConfigFromObject((IPropertiesObject)panel.SelectedObject);
-                _question.Config = KeyValueListToConfigString(config.ToKeyValueList());
+                var list = config.ToKeyValueList();
+                if (list != null)
+                    _question.Config = KeyValueListToConfigString(list);
             }
         }
 
