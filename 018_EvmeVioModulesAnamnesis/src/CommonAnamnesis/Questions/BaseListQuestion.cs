@@ -23,6 +23,8 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
         /// </summary>
         internal ListDefinitions AnswerDefinitions;
 
+        private bool _listPanelNarrowed;
+
 		public BaseListQuestion()
 		{
 			InitializeComponent();
@@ -92,10 +94,11 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions
 		{
 			// Alte Items entfernen
             _listPanel.Controls.ClearAndDispose();
-		    if (EditMode)
+		    if (EditMode != _listPanelNarrowed)
 			{
                 // Platz für Schalter schaffen
-			    _listPanel.Width = _listPanel.Width - 75;
+			    _listPanel.Width = _listPanel.Width + (EditMode ? -75 : 75);
+			    _listPanelNarrowed = EditMode;
 			}
 
 			// Neue Items anlegen
