@@ -142,7 +142,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
         Id = ApplicationHelperTools.CreateId(),
         Name =
           GlobalizationManager.Instance.GetUIString(GetType(), "copy") + Name,
-        Questions = Questions.Select(q => q.CreateCopy()).ToArray()
+        Questions = Questions == null ? new Question[0] : Questions.Select(q => q.CreateCopy()).ToArray()
       };
     }
 
