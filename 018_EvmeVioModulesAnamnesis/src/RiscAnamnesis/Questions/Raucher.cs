@@ -197,12 +197,12 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
         {
             base.OnItemTextChanged(item);
 
-            // Text changes of the count answer are sent straight to the watcher, but _points is
-            // not updated here, so GetPoints may lag until the item is selected again.
+            // Text changes of the count answer update _points and are sent straight to the watcher.
             if (item.Answer.Value == 2 && (EvmeVioApplication.Instance.UserManager.DongleUnplugInProgress == false)) // [#5135]
             {
+                _points = ProcessZigarettenAnzahl(item);
                 Module.Watcher.SetRiscFactorData(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId,
-                                                 "raucher", ProcessZigarettenAnzahl(item));
+                                                 "raucher", _points);
             }
         }
 
