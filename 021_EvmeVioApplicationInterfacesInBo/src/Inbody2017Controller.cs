@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Text;
 using System.Threading;
 using System.IO.Ports;
@@ -87,7 +88,7 @@ namespace EvmeVio.Application.Interfaces.InBody2017
                 return false;
             }
 
-            if (_port != null && _port.PortName.ToLower() == portname.ToLower())
+            if (_port != null && _port.IsOpen && _port.PortName.ToLower() == portname.ToLower())
             {
                 return true;
             }
@@ -475,9 +476,9 @@ namespace EvmeVio.Application.Interfaces.InBody2017
             // Any gender value other than 0 is sent as female.
             result.Add(gender == GenderMale ? InbodyGenderMale : InbodyGenderFemale);
             result.Add(DataSeparatorChar);
-            // Uses the current culture, so the decimal separator can be a comma. The '#'
+            // Uses the invariant culture, so the decimal separator is always a point. The '#'
             // placeholders drop a leading zero, so 0.5 becomes ".5".
-            result.AddRange(height.ToString(InbodyHeightFormat).ToCharArray());
+            result.AddRange(height.ToString(InbodyHeightFormat, CultureInfo.InvariantCulture).ToCharArray());
             result.Add(DataSeparatorChar);
             // An int has no fraction, so "##.#" gives just the digits. For example, 35 becomes
             // "35", and 0 becomes an empty string.
@@ -513,6 +514,7 @@ namespace EvmeVio.Application.Interfaces.InBody2017
         private bool WaitForStatus(InbodyStatus expectedStatus, InbodyStatus targetStatus, int timeOut)
         {
             InbodyStatus currentStatus;
+            DateTime deadline = DateTime.UtcNow.AddMilliseconds(timeOut);
             do
             {
                 currentStatus = RequestStatus(timeOut);
@@ -524,7 +526,7 @@ namespace EvmeVio.Application.Interfaces.InBody2017
                 if (currentStatus == targetStatus || (currentStatus != expectedStatus && expectedStatus != InbodyStatus.Unknown))
                     break;
             }
-            while (currentStatus != InbodyStatus.TimeOut);
+            while (currentStatus != InbodyStatus.TimeOut && DateTime.UtcNow < deadline);
 
             // True only when the target was actually seen. Leaving early on another status or on a
             // timeout returns false.
