@@ -292,6 +292,7 @@ namespace EvmeVio.Modules.RequiredModules.Blutdruck
       _startWorkers = false;
 
       _textDiastole.Text = _textSystole.Text = "";
+      _checkedSystole = _checkedDiastole = -1;
       _labelWarning.Visible = false;
       RefreshScale();
 

@@ -395,6 +395,8 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
             _textVolume.Text = "";
             CurrentSender = string.Empty;
             _evaluation = -1;
+            _minimumVolume = _volume = -1;
+            _sourceConfidence = (int) SourceConfidence.NotSet;
 
             _pictureEvaluation.Value = _evaluation;
 			_pictureEvaluation.Animate = true;
