@@ -59,12 +59,11 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
                 node.SetAttribute("dataSourceId", DataSourceId ?? String.Empty);
 
 
-                // Dictionary.Add throws on a duplicate key; the catch below logs it and the node
-                // is returned with only the attributes set so far.
-                images.Add("matebolic.datasource." + DataSourceId, Properties.Resources.aerolution_Logo);
+                // Records sharing a data source id share the same logo entry.
+                images["matebolic.datasource." + DataSourceId] = Properties.Resources.aerolution_Logo;
 
-                // The rate scale uses FactorValue, but whether it is drawn depends on Grundumsatz.
-                if (this.Grundumsatz > -1)
+                // The rate scale uses FactorValue and is drawn only when a rating exists.
+                if (this.FactorValue > -1)
                 {
                     var scaleId = "grundumsatz.image." + this.DBId;
 
