@@ -560,9 +560,9 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
 					_pictureScale.Animate = false;
 					_minimumVolume = bmrData.BasalMetabolicRate;
 					_evaluation = bmrData.Evalutation;
-					// Aerolution results are kept here with the FromScaleOrDevice rank, not the
-					// Aerolution rank, so a later scale value can replace them in this control.
-					_sourceConfidence = (int) SourceConfidence.FromScaleOrDevice;
+					// Aerolution results are kept here with the Aerolution rank, so a later scale
+					// value cannot replace them in this control.
+					_sourceConfidence = (int) SourceConfidence.Aerolution;
 
 					CurrentSender = "aerolution";
 
