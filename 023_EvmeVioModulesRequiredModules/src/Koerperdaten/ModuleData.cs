@@ -126,8 +126,8 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
         return null;
       }
 
-      // BMI parameters are keyed by InternalId, not providerId.
-      return new ReportParameter(InternalId, relatedCheck.CheckDate, BMI.GetType(), BMI, BMICalculator.GetBMIValue(BMI));
+      // BMI parameters are keyed by providerId.
+      return new ReportParameter(providerId, relatedCheck.CheckDate, BMI.GetType(), BMI, BMICalculator.GetBMIValue(BMI));
     }
 
     public override IScale CreateReportScale()
