@@ -137,7 +137,8 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
                 _buttonInBody.Visible = EvmeVioApplication.Instance.Interfaces.InterfacesAvailable && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("InBody");
             }
 
-            _buttonInBody.Visible = EvmeVioApplication.Instance.Interfaces.InterfacesAvailable && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("InBody");
+            if (EvmeVioApplication.Instance != null)
+                _buttonInBody.Visible = EvmeVioApplication.Instance.Interfaces.InterfacesAvailable && EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("InBody");
 
             base.OnLoad(e);
         }
@@ -397,8 +398,8 @@ namespace EvmeVio.Modules.RequiredModules.Koerperdaten
             _startWorkers = false;
             _textWeight.Text = _textBMI.Text = _textSize.Text = "";
             // The cached values must be reset by hand, because the TextChanged handlers were
-            // suppressed above. _bmi is not touched here.
-            _checkWeight = _checkedSize = -1;
+            // suppressed above. _bmi is cleared as well.
+            _checkWeight = _checkedSize = _bmi = -1;
             _startWorkers = true;
             RefreshScale();
             _pictureScale.Animate = true;
