@@ -46,14 +46,14 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 
 		/// <summary>
 		/// Values are built with the invariant culture and the date of birth as dd.MM.yyyy. The WEI
-		/// value is computed from height, not from weight.
+		/// value is computed from weight.
 		/// </summary>
 		public string GetParametersString()
 		{
 			return " LNG:" + language + " " +
 				"SEX:" + gender + " " +
 				"HEI:" + Math.Round(this.height, 0).ToString(CultureInfo.InvariantCulture) + " " +
-				"WEI:" + Math.Round((this.height * 100), 0).ToString(CultureInfo.InvariantCulture) + " " +
+				"WEI:" + Math.Round((this.weight * 100), 0).ToString(CultureInfo.InvariantCulture) + " " +
 				"DOB:" + birthday.ToString("dd.MM.yyyy");
 		}
 
