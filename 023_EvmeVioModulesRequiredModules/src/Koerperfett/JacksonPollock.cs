@@ -68,11 +68,11 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
                 {
                     double dSumme = ui.ValueSum;
 
-                    // Female density = 1.0902369 - 0.0009379*S + 0.0000026*S^2 - 0.00000979*age,
+                    // Female density = 1.0902369 - 0.0009379*S + 0.0000026*S^2 - 0.0000979*age,
                     // with the same conversion to percent as above.
                     double dSumme5 = 0.0009379 * dSumme;
                     double dSumme6 = 0.0000026 * dSumme * dSumme;
-                    double dSumme7 = 0.00000979 * age;
+                    double dSumme7 = 0.0000979 * age;
 
                     double dSumme8 = 1.0902369 - dSumme5 + dSumme6 - dSumme7;
                     if (dSumme8 != 0)
