@@ -160,12 +160,11 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
                 bcData.ICW_Kg = bodyfat.IntracellularWaterMass;
                 bcData.ICW_Percent = bodyfat.IntracellularWaterPercentage;
                 bcData.TBW_Kg = bodyfat.BodyWaterMass;
-                // The check reads bcData.Weight, which is never set in this method, while the
-                // division uses bodyfat.Weight. The result is a fraction, not a percent: 40 kg of
-                // 80 kg gives 0.5.
-                if (bcData.Weight > 0)
+                // The water mass as a percent of bodyfat.Weight: 40 kg of 80 kg gives 50. A water
+                // mass the scale did not supply (-1) keeps the -1 marker.
+                if (bodyfat.Weight > 0 && bodyfat.BodyWaterMass >= 0)
                 {
-                    bcData.TBW_Percent = bodyfat.BodyWaterMass / bodyfat.Weight;
+                    bcData.TBW_Percent = bodyfat.BodyWaterMass * 100 / bodyfat.Weight;
                 }
                 _ui.SetBodyCompositionData(bcData);
             }
