@@ -131,9 +131,9 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 			rootNode.SetAttribute("scaleId", scaleId);
 			rootNode.SetAttribute("prozent", Prozent.ToString());
 			rootNode.SetAttribute("icw", PercentageToString(ICW));
-			// These shares divide by total water, so they are written only when TBW is non-zero;
+			// These shares divide by total water, so they are written only when TBW is positive;
 			// otherwise "-1" marks them as missing. Example: ICW 24 and TBW 40 give "60".
-			if (TBW != 0)
+			if (TBW > 0)
 			{
 				rootNode.SetAttribute("icwtbw", PercentageToString(ICW / TBW * 100));
 				rootNode.SetAttribute("ecwtbw", PercentageToString(ECW / TBW * 100));
