@@ -278,7 +278,7 @@ namespace EvmeVio.Modules.RequiredModules.Medikamente
                     ChangeList();
                 }
 
-                if (a.KeyCode == Keys.Down && sender == _textMedikament && _textMedikament.Text != string.Empty)
+                if (a.KeyCode == Keys.Down && sender == _textMedikament && _textMedikament.Text != string.Empty && _lvPossibleMedikamente.Items.Count > 0)
                 {
                     _lvPossibleMedikamente.Focus();
                     _lvPossibleMedikamente.SelectedIndex = 0;
