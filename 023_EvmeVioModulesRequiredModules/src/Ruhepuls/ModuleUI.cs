@@ -156,6 +156,12 @@ namespace EvmeVio.Modules.RequiredModules.Ruhepuls
                         // that multiplies the value by four.
                         if ((this._checkedPuls <= Module.Configuration.MultiplierValue) && (this._checkedPuls > 0))
                         {
+                            if (this._cb15SekundenMessung.Checked && (this._currentTimerTarget != TimerTarget.Ruhepuls))
+                            {
+                                this.ProcessSekundenmessung(this, new EventArgs());
+                                this._nextTimerTarget = TimerTarget.Ruhepuls;
+                            }
+
                             this._cb15SekundenMessung.Checked = true;
                             this._cb15SekundenMessung.Refresh();
                         }
@@ -181,6 +187,12 @@ namespace EvmeVio.Modules.RequiredModules.Ruhepuls
                     {
                         if ((this._checkedTagespuls <= Module.Configuration.MultiplierValue) && (this._checkedTagespuls > 0))
                         {
+                            if (this._cb15SekundenMessung.Checked && (this._currentTimerTarget != TimerTarget.Tagespuls))
+                            {
+                                this.ProcessSekundenmessung(this, new EventArgs());
+                                this._nextTimerTarget = TimerTarget.Tagespuls;
+                            }
+
                             this._cb15SekundenMessung.Checked = true;
                             this._cb15SekundenMessung.Refresh();
                         }
@@ -684,7 +696,7 @@ namespace EvmeVio.Modules.RequiredModules.Ruhepuls
 
                             if (data.SekundenMessung && (this._checkedPuls != -1))
                             {
-                                this._ruhepuls = this._checkedPuls * 4;
+                                this._ruhepuls = this._checkedPuls *= 4;
                             }
 
                             this._textRuhepuls.Text = this._ruhepuls < 1 ? "" : this._ruhepuls.ToString();
