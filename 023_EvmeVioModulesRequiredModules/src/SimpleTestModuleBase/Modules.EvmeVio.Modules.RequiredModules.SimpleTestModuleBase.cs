@@ -258,9 +258,9 @@ namespace EvmeVio.Modules.RequiredModules.SimpleTestModuleBase
                     {
                         var data = (SimpleTestModuleData)set.DataSet[0];
                         _textBeurteilung.Text = data.Result;
-                        // The sentinel becomes an empty box; other values are written in invariant
-                        // culture while parsing uses the current culture.
-                        _textInput.Text = data.Value == _configuration.EmptyValue ? string.Empty : data.Value.ToString(CultureInfo.InvariantCulture);
+                        // The sentinel becomes an empty box; other values are written in the current
+                        // culture, matching the parsing.
+                        _textInput.Text = data.Value == _configuration.EmptyValue ? string.Empty : data.Value.ToString(CultureInfo.CurrentCulture);
                         _pictureScaleFBA.Value = data.ScaleIndex;
                         OnValueChanged(data.Result);
                     }
