@@ -143,7 +143,7 @@ namespace EvmeVio.Modules.RequiredModules.Trainingsziele.Controls
 		/// </summary>
 		private void CheckColourConfig()
 		{
-			foreach (ChartsConfiguration cc in _config.Charts)
+			foreach (ChartsConfiguration cc in _config.Charts ?? new ChartsConfiguration[0])
 			{
 				foreach (ChartConfiguration cconfig in cc.Curves)
 				{
