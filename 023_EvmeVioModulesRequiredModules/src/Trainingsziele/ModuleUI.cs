@@ -274,7 +274,7 @@ namespace EvmeVio.Modules.RequiredModules.Trainingsziele
 							var trainingsZielSet = _trainingsziele.Controls.OfType<Trainingsziel>().ToList();
 							for (int i = 0; i < trainingsZielSet.Count; i++)
 							{
-								var dt = trainingsZielSet.FirstOrDefault(t => (t.Id == trainingsZielSet[i].Id));
+								var dt = (trainingsZielSet[i].Id == data.Id) ? trainingsZielSet[i] : null;
 								if (dt != null)
 								{
 									dt.FillData(data);
