@@ -508,7 +508,14 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
         {
             // The pulse and the selection state are re-evaluated here because _maxPulseOK may be
             // stale, for example when the text was never edited.
-            ParseMaxPuls(sender, new EventArgs());
+            if (_gbMaxpuls.Visible)
+            {
+                ParseMaxPuls(sender, new EventArgs());
+            }
+            else
+            {
+                _maxPulseOK = true;
+            }
             SelectionChanged(sender, new EventArgs());
 
             // Cancel is decided from the selection first. The dialogs below can only set it to
@@ -524,10 +531,11 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
                     _isAkut = true; //Immer akut wenn MaxPuls oder AlwaysAcute
 
                     // Without a specialist's value, only the warning is shown and the method
-                    // returns. The pulse check dialog never runs, and _maxPuls keeps whatever the
-                    // text box parsed to.
+                    // returns. The pulse check dialog never runs, and _maxPuls is set to the
+                    // safety value named in the warning.
                     if (_rbKeinFacharzt.Checked == true)
                     {
+                        _maxPuls = 115;
                         EvmeVioUI.Instance.ShowConfirm("Ohne Facharztangabe wird ein Sicherheitswert von 115 als Maximalpuls eingesetzt. "
                             + "Der Kunde sollte baldmöglichst eine Information vom Facharzt einholen. Bis dahin trainiert der Kunde auf eigene Gefahr");
                         return;
