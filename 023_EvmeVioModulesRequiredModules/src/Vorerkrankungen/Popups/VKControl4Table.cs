@@ -249,9 +249,9 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
 
             set
             {
-                // The setter only acts when a location is preselected. When none is preselected,
+                // The setter only acts when no location is preselected. When one is preselected,
                 // assignments are ignored.
-                if (_preselectedLokationID != -1)
+                if (_preselectedLokationID == -1)
                 {
                     this._lbLokation.SelectedIndex = value;
                 }
