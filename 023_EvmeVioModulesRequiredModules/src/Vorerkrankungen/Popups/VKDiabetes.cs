@@ -288,7 +288,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
         {
             // _allSelected is otherwise refreshed only by list selection events, so it is
             // recomputed here before it decides args.Cancel.
-            SelectionChanged(sender, new EventArgs());
+            _allSelected = ((_lbTyp.SelectedIndex != -1 || _hardcodedType > 0) && (_lbAlter.SelectedIndex != -1) && (_lbBehandlungsart.SelectedIndex != -1));
             args.Cancel = !_allSelected;
             if (_allSelected)
             {
