@@ -445,7 +445,6 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
                     _rbBWS.Checked = true;
 
                     _gbBWS_Joint.Visible = true;
-                    MessageBox.Show("BWSJoint");
                     break;
 
                 case Module.WSControlMode.LWSJoint:
