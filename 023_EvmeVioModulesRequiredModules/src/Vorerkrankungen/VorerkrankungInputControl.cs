@@ -397,6 +397,21 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen
             _timer_VKParser.Start();
         }
 
+        /// <summary>
+        /// KeyUp counterpart of timer_restart. Return was already handled on KeyDown, so here it
+        /// only restarts the wait.
+        /// </summary>
+        private void timer_restart_keyup(object sender, KeyEventArgs e)
+        {
+            if (e != null && e.KeyCode == System.Windows.Forms.Keys.Return)
+            {
+                _timer_VKParser.Stop();
+                _timer_VKParser.Start();
+                return;
+            }
+            timer_restart(sender, e);
+        }
+
         private void VKEntered()
         {
             if (AilmentEntered != null)
@@ -498,7 +513,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen
             this._tbVE.TextChanged += new EventHandler(this._tbVE_TextChanged);
             this._tbVE.KeyDown += new KeyEventHandler(this.timer_restart);
             this._tbVE.KeyPress += new KeyPressEventHandler(this.keypress_catcher);
-            this._tbVE.KeyUp += new KeyEventHandler(this.timer_restart);
+            this._tbVE.KeyUp += new KeyEventHandler(this.timer_restart_keyup);
             // 
             // _tbICD10
             // 
@@ -511,7 +526,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen
             this._tbICD10.TextChanged += new EventHandler(this._tbICD10_TextChanged);
             this._tbICD10.KeyDown += new KeyEventHandler(this.timer_restart);
             this._tbICD10.KeyPress += new KeyPressEventHandler(this.keypress_catcher);
-            this._tbICD10.KeyUp += new KeyEventHandler(this.timer_restart);
+            this._tbICD10.KeyUp += new KeyEventHandler(this.timer_restart_keyup);
             // 
             // _lVK
             // 
