@@ -304,8 +304,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Configuration
         private void _worker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             IEasyTorque easyTorque = (IEasyTorque)EvmeVioApplication.Instance.Interfaces.GetInterface("EasyTorque");
-            // Leaves e.Result null, which the completion handler then casts and calls
-            // EndCalibration on.
+            // Leaves e.Result null, which the completion handler then skips.
             if(easyTorque==null)return;
             easyTorque.PrepareCalibration();
             System.Threading.Thread.Sleep(1000);
@@ -331,9 +330,15 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Configuration
         /// </summary>
         private void _worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            IEasyTorque easyTorque = (IEasyTorque)e.Result;
             _buttonCalibrate.Enabled = true;
             _labelStatus.Visible = false;
+            if (e.Error != null)
+            {
+                Logger.Error(e.Error.ToString());
+                return;
+            }
+            IEasyTorque easyTorque = (IEasyTorque)e.Result;
+            if (easyTorque == null) return;
             CalibrationData data = easyTorque.EndCalibration();
             _currentValueSensor1 = data.Sensor1;
             _currentValueSensor2 = data.Sensor2;
