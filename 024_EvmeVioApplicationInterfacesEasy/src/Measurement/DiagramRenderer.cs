@@ -125,7 +125,8 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 					}
 					case LineType.Curve:
 					{
-						g.DrawCurve(forePen, renderPoints.ToArray());
+						if (renderPoints.Count > 1)
+							g.DrawCurve(forePen, renderPoints.ToArray());
 						break;
 					}
 				}
