@@ -104,11 +104,14 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 		private void OnStatusTimerTick(object state)
 		{
 			// Skips re-entrant ticks while a board read is still running. Returning early when the
-			// interface is unavailable leaves the flag set, so later ticks also do nothing.
+			// interface is unavailable clears the flag, so later ticks poll again.
 			if (_timerRunning) return;
 			_timerRunning = true;
 			if (!EvmeVioApplication.Instance.Interfaces.IsInterfaceAvailable("EasyTorque"))
+			{
+				_timerRunning = false;
 				return;
+			}
 			Status newStatus = Status.Offline;
 			// Check if Online or Offline
 			try
