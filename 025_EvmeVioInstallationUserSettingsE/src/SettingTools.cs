@@ -55,10 +55,9 @@ namespace EvmeVio.Installation.UserSettingsEditor
 					{
 						sw.WriteLine("Arbeitsplatz Nummer: " + Program.UserSettings["cloud_workstationNumber"] as string);
 					}
-					// The unboxing cast needs StartInternalServer to hold a bool.
-					// LoadConfiguration sets it for SQLite, and for MySQL only when
-					// internalServer/@start exists.
-					sw.WriteLine("Internen Server starten: " + ((bool)Program.UserSettings["StartInternalServer"] ? "Ja" : "Nein"));
+					// LoadConfiguration sets StartInternalServer for SQLite, and for MySQL only
+					// when internalServer/@start exists; a missing key prints "Nein".
+					sw.WriteLine("Internen Server starten: " + ((Program.UserSettings.ContainsKey("StartInternalServer") && (bool)Program.UserSettings["StartInternalServer"]) ? "Ja" : "Nein"));
 				}
 				sw.WriteLine();
 				// Any store value other than "Database" is reported as file storage.

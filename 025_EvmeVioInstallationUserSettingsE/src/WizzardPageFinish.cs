@@ -246,7 +246,7 @@ namespace EvmeVio.Installation.UserSettingsEditor
 					}
 					xmlWriter.WriteElementString("connectionString", connString);
 					xmlWriter.WriteStartElement("internalServer");
-					xmlWriter.WriteAttributeString("start", Program.UserSettings["StartInternalServer"].ToString().ToLower());
+					xmlWriter.WriteAttributeString("start", Program.UserSettings.ContainsKey("StartInternalServer") ? Program.UserSettings["StartInternalServer"].ToString().ToLower() : "false");
 					if (Program.UserSettings.ContainsKey("WaitForInternalServer"))
 					{
 						xmlWriter.WriteAttributeString("waitAfterStartServer", Program.UserSettings["WaitForInternalServer"].ToString());
