@@ -282,13 +282,17 @@ namespace EvmeVio.Installation.UserSettingsEditor
                 && _processButtonEvent)
             {
                 ButtonStateNext |= WizardButtonState.Enabled;
-                // The parent form is refreshed only when Next becomes enabled. Disabling only
-                // changes the page's state flag.
+                // The parent form is refreshed whenever Next is enabled or, once the page was
+                // activated, disabled.
                 ParentWizardForm.UpdateWizardForm(this);
             }
             else
             {
                 ButtonStateNext &= ~WizardButtonState.Enabled;
+                if (_processButtonEvent)
+                {
+                    ParentWizardForm.UpdateWizardForm(this);
+                }
             }
         }
 
