@@ -70,8 +70,7 @@ namespace EvmeVio.Windows.Application.Configuration
 
 
         /// <summary>
-        /// On a parse failure Instance is a new, unparsed object instead of null, so its properties
-        /// keep CLR defaults such as null strings and port 0, not the attribute defaults. The
+        /// On a parse failure Instance is a new object that holds only the attribute defaults. The
         /// errors are only written to the console.
         /// </summary>
         public static void CreateFromArgs(string[] args)
@@ -82,12 +81,13 @@ namespace EvmeVio.Windows.Application.Configuration
 
             if (success)
             {
-                // Instance is only set on success, with the parsed values.
+                // On success Instance holds the parsed values.
                 Instance = config;
             }
             else
             {
                 Instance = new ApplicationConfiguration();
+                Parser.Default.ParseArguments(new string[0], Instance);
                 foreach (var er in config.LastParserState.Errors)
                 {
                     if (er.ViolatesRequired)
