@@ -15,6 +15,7 @@ namespace EvmeVio.Windows.Application.Configuration
         {
             var waitEvent = new ManualResetEvent(false);
             SaveFileDialog dialog = null;
+            bool accepted = false;
             PrintSettings settings = printJob.PrintSettings;
             System.Windows.Application.Current.Dispatcher.BeginInvoke(new System.Action(() =>
                                                                      {
@@ -27,6 +28,7 @@ namespace EvmeVio.Windows.Application.Configuration
                                                                          if (print.HasValue && print.Value)
                                                                          {
                                                                              settings.PDFFilePath = dialog.FileName;
+                                                                             accepted = true;
                                                                          }
                                                                          waitEvent.Set();
                                                                      }));
@@ -35,8 +37,11 @@ namespace EvmeVio.Windows.Application.Configuration
             // Waits for the save dialog on the UI thread. Calling this from the UI thread would
             // deadlock.
             waitEvent.WaitOne();
-            // This runs even when the dialog is cancelled, in which case PDFFilePath keeps
-            // whatever value it had before, and the job still continues.
+            // When the dialog is cancelled, the print job is cancelled.
+            if (!accepted)
+            {
+                return PrintStatus.CANCEL;
+            }
             settings.PrintToPDF = true;
             settings.DisplayHeaderFooter = false;
             settings.PrintBackgrounds = true;
