@@ -214,6 +214,7 @@ namespace EvmeVio.Application.Interfaces.TallaNex.HealthCareManager
         /// <param name="e">The <see cref="T:System.EventArgs"/> instance containing the event data.</param>
         private void buttonStopMeasurement_Click(object sender, EventArgs e)
         {
+            progressTimer.Stop();
             _measurementIsRunning = false;
             // Without a result the bar is reset to zero; with one it is shown as full.
             _progressBar.Value = (_result == null) ? 0 : _progressBar.Maximum;
