@@ -199,7 +199,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 			int worstResult = Module.GetWorstValueFromObservedModules();
 
 			//no valid other result, 
-			if(worstResult == -1 || data.Points < worstResult)
+			if(worstResult == -1 || (data.Points >= 0 && data.Points < worstResult))
 			{
 				worstResult = data.Points;
 			}
@@ -323,7 +323,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 			int worstResult = Module.GetWorstValueFromObservedModules();
 
 			//no valid other result, 
-			if(worstResult < 0 || _value < worstResult)
+			if(worstResult < 0 || (_value >= 0 && _value < worstResult))
 			{
 				worstResult = _value;
 			}

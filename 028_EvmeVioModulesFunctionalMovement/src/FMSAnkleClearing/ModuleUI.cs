@@ -161,7 +161,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSAnkleClearing
                     {
                         int points = Module.GetWorstValueFromObservedModules();
 
-                        if (points == -1 || dataSet.Points < points)
+                        if (points == -1 || (dataSet.Points >= 0 && dataSet.Points < points))
                             points = dataSet.Points;
 
                         BodyView.SetPoints(Module, points);
@@ -260,7 +260,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSAnkleClearing
         {
             int value = Module.GetWorstValueFromObservedModules();
 
-            if (value < 0 || _value < value)
+            if (value < 0 || (_value >= 0 && _value < value))
                 value = _value;
 
             BodyView.SetPoints(Module, value);

@@ -164,7 +164,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSHipFlexorClearing
                         // Reports the lower of this test's saved points and the worst value of the
                         // observed modules, with -1 meaning no value yet.
                         int worst = Module.GetWorstValueFromObservedModules();
-                        if (worst == -1 || dataItem.Points < worst) worst = dataItem.Points;
+                        if (worst == -1 || (dataItem.Points >= 0 && dataItem.Points < worst)) worst = dataItem.Points;
                         BodyView.SetPoints(Module, worst);
                     }
                 }
@@ -272,7 +272,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSHipFlexorClearing
         internal void RefreshSummary()
         {
             int worst = Module.GetWorstValueFromObservedModules();
-            if(worst < 0 || _value < worst) worst = _value;
+            if(worst < 0 || (_value >= 0 && _value < worst)) worst = _value;
             BodyView.SetPoints(Module, worst);
         }
 

@@ -188,11 +188,11 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSLWSClearing
                     var data = (FMSModuleData)set.DataSet[0];
                     if (data != null)
                     {
-                        // Same rule as Module.GetBodyViewLayer: the lower value wins, and -1 from
-                        // observed modules means none.
+                        // The lower value wins; -1 means none, from observed modules or this
+                        // module.
                         var otherValue = Module.GetWorstValueFromObservedModules();
 
-                        if (otherValue == -1 || data.Points < otherValue)
+                        if (otherValue == -1 || (data.Points >= 0 && data.Points < otherValue))
                         {
                             otherValue = data.Points;
                         }
@@ -285,8 +285,8 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSLWSClearing
             var otherValue = Module.GetWorstValueFromObservedModules();
 
             // The current value wins when observed modules give none or it is lower; an unscored
-            // -1 is always lower than any other value.
-            if (otherValue < 0 || _value < otherValue)
+            // -1 does not replace a value of the observed modules.
+            if (otherValue < 0 || (_value >= 0 && _value < otherValue))
             {
                 otherValue = _value;
             }

@@ -153,7 +153,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSShoulderClearing
 						// The body view gets the lowest score among this module and the modules it
 						// observes; -1 from the observed modules means none are scored.
 						int minPoints = Module.GetWorstValueFromObservedModules();
-						if (minPoints == -1 || data.Points < minPoints) minPoints = data.Points;
+						if (minPoints == -1 || (data.Points >= 0 && data.Points < minPoints)) minPoints = data.Points;
 
 						BodyView.SetPoints(Module, minPoints);
 					}
@@ -222,15 +222,15 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSShoulderClearing
 						{
 							_textBoxNotes.Text = data.Note;
 						}
-						// This is turned back on before the scale is set, but the scale below
-						// takes the raw side values, not the ones passed through
+						// This is turned back on before the scale is set; the scale below takes
+						// the side values from the input controls, passed through
 						// TranslateScaleValue.
 						_processData = true;
 
-						_pictureScale.Value1st = data.PointsLeft;
-						_pictureScale.Value2nd = data.PointsRight;
-						_pictureScale.Render1stValue = data.PointsLeft >= 0;
-						_pictureScale.Render2ndValue = data.PointsRight >= 0;
+						_pictureScale.Value1st = TranslateScaleValue(fmsInputControlLeft.Value);
+						_pictureScale.Value2nd = TranslateScaleValue(fmsInputControlRight.Value);
+						_pictureScale.Render1stValue = fmsInputControlLeft.Value >= 0;
+						_pictureScale.Render2ndValue = fmsInputControlRight.Value >= 0;
 						_pictureScale.Animate = true;
 					}
 					else Reset();
@@ -266,7 +266,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSShoulderClearing
 			int points = Module.GetWorstValueFromObservedModules();
 			// A negative result from the observed modules is replaced by this module's value,
 			// which may itself be -1.
-			if (points < 0 || _value < points) points = _value;
+			if (points < 0 || (_value >= 0 && _value < points)) points = _value;
 			BodyView.SetPoints(Module, points);
 		}
 
