@@ -96,7 +96,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
             }
 
             // Warnings are raised only for sums from 0 to 14. A total of 15 or more never gets a
-            // warning, and no branch hides an earlier one.
+            // warning, and SetSummaryData hides an earlier one.
             if (Sum > -1 && Sum < 15)
             {
                  var value = Calculator.GetScaleValueFMSSumScore(sum);
@@ -157,8 +157,7 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
                 if (sum > -1)
                 {
                     EvmeVioUI.Instance.SummaryController.SetValue("fmssumscore", sum.ToString() ?? "");
-                    // Scores of 15 or more still reach the summary but leave the warning state as
-                    // it was.
+                    // Scores of 15 or more still reach the summary and clear any earlier warning.
                     if (sum < 15)
                     {
                         var value = Calculator.GetScaleValueFMSSumScore(sum);
@@ -190,6 +189,11 @@ namespace EvmeVio.Modules.FunctionalMovementScreen.FMSSumScore
                             WarningsController.Instance.SetWarning("fmssumscore", null);
                             _warningControl.Visible = false;
                         }
+                    }
+                    else
+                    {
+                        WarningsController.Instance.SetWarning("fmssumscore", null);
+                        _warningControl.Visible = false;
                     }
                 }
                 else
