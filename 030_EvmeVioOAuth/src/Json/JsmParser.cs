@@ -50,7 +50,7 @@ namespace EvmeVio.OAuth.Json
                         found = true;
                         break;
                 }
-                if (js[_pos] < 32 || js[_pos] > 127)
+                if (!found && (js[_pos] < 32 || js[_pos] > 127))
                 {
                     _pos = start;
                     return JsmError.JSM_ERROR_INVAL;
