@@ -236,6 +236,11 @@ namespace EvmeVio.OAuth
                         {
                             authorization.RefreshToken = c.Children.FirstOrDefault()?.Value;
                         }
+                        if (c.Value == "expires_in")
+                        {
+                            authorization.AccessTokenValidUntil =
+                                DateTime.Now.AddSeconds(int.Parse(c.Children.FirstOrDefault()?.Value ?? "0"));
+                        }
                     });
                 return authorization;
             }

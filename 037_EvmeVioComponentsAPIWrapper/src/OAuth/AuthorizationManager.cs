@@ -166,8 +166,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth
         }
 
         /// <summary>
-        /// Reads only the access and refresh tokens. Any expires_in in the reply is not read, so
-        /// AccessTokenValidUntil keeps its default.
+        /// Reads the access and refresh tokens and expires_in, as Refresh does.
         /// </summary>
         public Authorization GetAuthorizationByCode(string code)
         {
@@ -199,6 +198,9 @@ namespace EvmeVio.Components.APIWrapper.OAuth
                     authorization.AccessToken = c.Children.FirstOrDefault()?.Value;
                 if (c.Value == "refresh_token")
                     authorization.RefreshToken = c.Children.FirstOrDefault()?.Value;
+                if (c.Value == "expires_in")
+                    authorization.AccessTokenValidUntil =
+                        DateTime.Now.AddSeconds(int.Parse(c.Children.FirstOrDefault()?.Value ?? "0"));
             });
 
             return authorization;
