@@ -35,8 +35,11 @@ namespace EvmeVio.Application.Interfaces.InBody
 			}
 			catch (Exception) {
 				_statusError = true;
-				_buttonStart.Enabled = false;
+				if (_buttonStart != null)
+					_buttonStart.Enabled = false;
 				EvmeVioUI.Instance.ShowWarning (GlobalizationManager.Instance.GetString ( typeof(InBodyMeasurementControl), "warningLookinBody" ), GlobalizationManager.Instance.GetString ( typeof(InBodyMeasurementControl), "warningLookinBodyDescription" ), true );
+				if (_pbLogo == null)
+					return;
 			}
 			// Skips localisation and images when no application instance exists, so the control
 			// can be built without one.
