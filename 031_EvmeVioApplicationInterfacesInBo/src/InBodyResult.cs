@@ -626,10 +626,10 @@ namespace EvmeVio.Application.Interfaces.InBody
         public static double ParseDouble(string value)
         {
             double d;
-            // TryParse uses the current culture. A decimal comma or point can therefore be read
-            // differently on machines with different regional settings. Null, empty or non-numeric
+            // TryParse uses the invariant culture, so a decimal point is read the same way on
+            // machines with any regional settings. Null, empty or non-numeric
             // text fails and yields the -1 "not supplied" marker.
-            if (!double.TryParse(value, out d))
+            if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d))
             {
                 d = -1;
             }
