@@ -127,7 +127,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
 				// second, matching what CollectData writes.
 				_browser.Document.InvokeScript("addRowWithData",
 					new object[] {
-                        el.ChildNodes[1].FirstChild.Value, //Gender
+                        el.ChildNodes[1].InnerText, //Gender
 						el.GetAttribute("MinAge"),
 						el.GetAttribute("MaxAge"),
 						el.GetAttribute("MaxWeightUntrained"),
@@ -135,7 +135,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
 						el.GetAttribute("MaxWeightModeratelyTrained"),
 						el.GetAttribute("MaxWeightWellTrained"),
 						el.GetAttribute("MaxWeightVeryWellTrained"),
-						el.ChildNodes[0].FirstChild.Value //loadsheme
+						el.ChildNodes[0].InnerText //loadsheme
 						}
 				);
 			}
