@@ -120,7 +120,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration {
 			foreach (XmlElement node in list) {
 				// Argument order must match the script function addRowWithData: gender, minAge,
 				// maxAge, minPWC, maxPWC, evaluation, faktor.
-				_browser.Document.InvokeScript("addRowWithData", new Object[] { node.ChildNodes[0].FirstChild.Value, node.GetAttribute("minAge"), node.GetAttribute("maxAge"), node.GetAttribute("minPWC"), node.GetAttribute("maxPWC"), node.GetAttribute("evaluation"), node.GetAttribute("faktor") });
+				_browser.Document.InvokeScript("addRowWithData", new Object[] { node.ChildNodes[0].InnerText, node.GetAttribute("minAge"), node.GetAttribute("maxAge"), node.GetAttribute("minPWC"), node.GetAttribute("maxPWC"), node.GetAttribute("evaluation"), node.GetAttribute("faktor") });
 			}
 		}
 
