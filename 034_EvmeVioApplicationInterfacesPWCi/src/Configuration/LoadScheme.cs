@@ -17,8 +17,8 @@ using System.Runtime.InteropServices;
 namespace EvmeVio.Application.Interfaces.PWCi.Configuration
 {
 	/// <summary>
-	/// Exposes the rule table as XML; for LoadScheme the getter always rebuilds it from the page
-	/// rather than returning the stored value.
+	/// Exposes the rule table as XML; once the page has loaded the getter rebuilds it from the
+	/// page, before that it returns the stored value.
 	/// </summary>
 	internal interface IConfigDataGetter
 	{
@@ -48,12 +48,13 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
 		}
 
 		string _xmlData;
+		bool _pageLoaded;
 
 		public string XmlData
 		{
-			// Reading returns the current page contents, while writing only stores XML to be
-			// loaded once the page has finished loading.
-			get { return CollectData(); }
+			// Reading returns the current page contents once the page has loaded (the stored XML
+			// before), while writing only stores XML to be loaded once the page has finished loading.
+			get { return _pageLoaded || _xmlData == null ? CollectData() : _xmlData; }
 			set { _xmlData = value; }
 		}
 
@@ -76,6 +77,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
 			{
 				LoadFromXmlData(_xmlData);
 			}
+			_pageLoaded = true;
 		}
 
 		private void _buttonImport_Click(object sender, System.EventArgs e)

@@ -20,13 +20,15 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration {
 	[ComVisible(true)]
 	public partial class PWCEvaluation : ActionForm, IConfigDataGetter { 
 		private String _xmlData = null;
+		private bool _pageLoaded;
 
 		/// <summary>
-		/// Reading always rebuilds the XML from the page rows, never returning the stored value.
+		/// Reading rebuilds the XML from the page rows once the page has loaded; before that it
+		/// returns the stored value.
 		/// </summary>
 		public String XmlData {
 			get {
-				return CollectData();
+				return _pageLoaded || _xmlData == null ? CollectData() : _xmlData;
 			}
 
 			set {
@@ -80,6 +82,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration {
 			if (_xmlData != null) {
 				LoadFromXmlData(_xmlData);
 			}
+			_pageLoaded = true;
 		}
 
 		private void _buttonImport_Click(object sender, EventArgs e) {

@@ -22,6 +22,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
         #region Private Members
 
         private String _xmlData;
+        private bool _pageLoaded;
 
         private EvmeVioToolBar _toolBar;
         private Label _labelHeadline;
@@ -32,7 +33,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
 
         public String XmlData
         {
-            get { return CollectData(); }
+            get { return _pageLoaded || _xmlData == null ? CollectData() : _xmlData; }
             set { _xmlData = value; }
         }
 
@@ -84,6 +85,7 @@ namespace EvmeVio.Application.Interfaces.PWCi.Configuration
             //if data exists, load it (overrides initial vlaues)
             if (_xmlData != null)
                 LoadFromXmlData(_xmlData);
+            _pageLoaded = true;
         }
 
         #endregion events
