@@ -80,9 +80,13 @@ namespace EvmeVio.Application.Interfaces.PWCi
             try
             {
                 process = System.Diagnostics.Process.Start(processStartInfo);
-                // The return value of WaitForExit is ignored, so if the 10-second timeout expires,
-                // the ReadToEnd call below still blocks until the process ends.
-                process.WaitForExit( 10000 );
+                // If the 10-second timeout expires, the process is killed and the call fails.
+                if (!process.WaitForExit( 10000 ))
+                {
+                  process.Kill();
+                  Logger.Error("PWCi: Timeout calling " + EvmeVio.Application.ApplicationHelperTools.ProcessPath(PWCiInterface.Configuration.ExternalEvaluatorExecutable) + " " + arguments);
+                  return false;
+                }
 
                 STDResult = process.StandardOutput.ReadToEnd();
                 
@@ -162,7 +166,12 @@ namespace EvmeVio.Application.Interfaces.PWCi
             try
             {
                 process = System.Diagnostics.Process.Start(processStartInfo);
-                process.WaitForExit( 10000 );
+                if (!process.WaitForExit( 10000 ))
+                {
+                  process.Kill();
+                  Logger.Error("PWCi: Timeout calling " + EvmeVio.Application.ApplicationHelperTools.ProcessPath(PWCiInterface.Configuration.ExternalConfiguratorExecutable) + " " + arguments);
+                  return false;
+                }
 
                 STDResult = process.StandardOutput.ReadToEnd();
                 Console.WriteLine(STDResult);
@@ -220,7 +229,7 @@ namespace EvmeVio.Application.Interfaces.PWCi
             File.Copy(currentExec, configuredConfiguratorExec, true );
             if( configuredConfiguratorExec != configuredEvaluatorExec )
             {
-              currentExec = GetFileLocationInThirdPartyFolder(configuredEvaluatorExec);
+              currentExec = EvmeVio.Application.ApplicationHelperTools.ProcessPath(GetFileLocationInThirdPartyFolder(configuredEvaluatorExec));
               File.Copy(currentExec, configuredEvaluatorExec, true );
             }
           }
