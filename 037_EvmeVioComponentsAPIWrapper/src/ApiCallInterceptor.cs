@@ -16,8 +16,8 @@ namespace EvmeVio.Components.APIWrapper
     internal class ApiCallInterceptor : IInterceptor
     {
         /// <summary>
-        /// Static, so the first interceptor to run builds the client and every later proxy reuses
-        /// it, along with the bearer token captured at that moment.
+        /// Not used for calls; each call builds its own client from this interceptor's
+        /// configuration and the current bearer token.
         /// </summary>
         private static IRestClient _client;
         private readonly ApiConfiguration _configuration;
@@ -47,17 +47,14 @@ namespace EvmeVio.Components.APIWrapper
         private void InterceptWithStream(IInvocation invocation)
         {
             var start = DateTime.Now;
-            // The client is built lazily on first use, so authorization failures surface on the
-            // first call rather than at proxy creation.
-            if (ApiCallInterceptor._client == null)
-            {
-                ApiCallInterceptor._client = RestSharpHelper.CreateAuthorizedClient(this._configuration.ApiBaseUrl, this._tokenStore,
-                    this._configuration.ApiKey, this._configuration.ClientKey, this._configuration.ClientSecret,
-                    this._configuration.Scope);
-            }
+            // The client is built on each call, so authorization failures surface on the
+            // call rather than at proxy creation.
+            var restClient = RestSharpHelper.CreateAuthorizedClient(this._configuration.ApiBaseUrl, this._tokenStore,
+                this._configuration.ApiKey, this._configuration.ClientKey, this._configuration.ClientSecret,
+                this._configuration.Scope);
 
             var request = RestSharpHelper.CreateRequestFromMethod(invocation.Method, invocation.Arguments);
-            var response = ApiCallInterceptor._client.Execute(request);
+            var response = restClient.Execute(request);
             var duration = DateTime.Now - start;
             LogManager.GetLogger("Api").Debug($"Response received from {response.ResponseUri}");
             // Any status other than 200 is routed to ProcessServerErrors, which always throws.
@@ -83,16 +80,13 @@ namespace EvmeVio.Components.APIWrapper
             // The executor is closed over the method's return type at runtime, because the
             // response type is only known through reflection.
             var executor = typeof(GenericClientExecutor<>).MakeGenericType(invocation.Method.ReturnType);
-            if (ApiCallInterceptor._client == null)
-            {
-                ApiCallInterceptor._client = RestSharpHelper.CreateAuthorizedClient(this._configuration.ApiBaseUrl, this._tokenStore,
-                    this._configuration.ApiKey, this._configuration.ClientKey, this._configuration.ClientSecret,
-                    this._configuration.Scope);
-            }
+            var restClient = RestSharpHelper.CreateAuthorizedClient(this._configuration.ApiBaseUrl, this._tokenStore,
+                this._configuration.ApiKey, this._configuration.ClientKey, this._configuration.ClientSecret,
+                this._configuration.Scope);
 
             var request = RestSharpHelper.CreateRequestFromMethod(invocation.Method, invocation.Arguments);
             var client = (IClientExecutor) Activator.CreateInstance(executor);
-            var result = client.Execute(ApiCallInterceptor._client, request, this._logger);
+            var result = client.Execute(restClient, request, this._logger);
             invocation.ReturnValue = result;
         }
     }
