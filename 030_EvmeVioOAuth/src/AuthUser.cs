@@ -42,7 +42,7 @@ namespace EvmeVio.OAuth
             }
             catch (Exception ex)
             {
-                throw new Exception(string.Format("Invalid json {0}", decryptString), ex);
+                throw new Exception("Invalid json", ex);
             }
         }
     }

@@ -50,7 +50,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth
             }
             catch (Exception ex)
             {
-                throw new Exception($"Invalid json {json}", ex);
+                throw new Exception("Invalid json", ex);
             }
         }
     }
