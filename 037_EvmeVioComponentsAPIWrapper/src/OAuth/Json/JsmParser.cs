@@ -58,7 +58,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                     done = true;
                 }
 
-                if (js[_pos] < 32 || js[_pos] > 127)
+                if (!done && (js[_pos] < 32 || js[_pos] > 127))
                 {
                     _pos = start;
                     return JsmError.JSM_ERROR_INVAL;
