@@ -78,7 +78,7 @@ namespace EvmeVio.Scheduler.Quartz
 		public void Dispose()
 		{
 			// Passing true waits for running jobs to finish before shutdown completes.
-			_scheduler.Shutdown(true);
+			_scheduler.Shutdown(true).GetAwaiter().GetResult();
 		}
 	}
 }
