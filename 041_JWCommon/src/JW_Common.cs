@@ -489,12 +489,13 @@ namespace JW_Common
 
         public void fuSaveLog(string sErrFunction, object sExcep, bool bDebug)
         {
-            // The file name is "msg_" plus today's date in gs_DATETIME_SHOT_FORMAT plus ".log", so
+            // The file name is "msg_" plus today's date in gs_DATETIME_SHOT_FORMAT, with any "/"
+            // turned into "-", plus ".log", so
             // one file is kept per day and every call on the same day appends to it.
             string sExePath = gs_App_Path + CS_DirLOG;
             // Taken from DateTime.Now separately from the file name, so it always uses the full
             // regional date-time format at the moment of the call.
-            string sExeFile = sExePath + CS_LOG_FILE.Replace("{(date)}", string.Format("{0:" + gs_DATETIME_SHOT_FORMAT + "}", System.DateTime.Now));
+            string sExeFile = sExePath + CS_LOG_FILE.Replace("{(date)}", string.Format("{0:" + gs_DATETIME_SHOT_FORMAT + "}", System.DateTime.Now).Replace("/", "-"));
             string sDateTime = string.Format("{0:" + gs_DATETIME_FULL_FORMAT + "}", System.DateTime.Now);
 
             // When bDebug is false nothing is formatted or written; the call has no effect.
