@@ -116,7 +116,7 @@ namespace EvmeVio.Application.Interfaces.FaceDetect
                 if (scale == 0)
                     scale = 1;
 
-                float offset = -(max + min) / 2 / scale;
+                float offset = -min * scale;
 
                 return image.ConvertScale<byte>(scale, offset);
             }
