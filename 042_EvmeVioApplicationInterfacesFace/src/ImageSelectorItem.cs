@@ -70,10 +70,17 @@ namespace EvmeVio.Application.Interfaces.FaceDetect
         {
             // The item owns its source image and disposes it, so images passed to the selector
             // cannot be used after it is disposed.
-            _roundedImage.Dispose();
-            _roundedImage = null;
+            if (disposing && _roundedImage != null)
+            {
+                _roundedImage.Dispose();
+                _roundedImage = null;
+            }
 
-            _originalImage.Dispose();
+            if (disposing && _originalImage != null)
+            {
+                _originalImage.Dispose();
+                _originalImage = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
