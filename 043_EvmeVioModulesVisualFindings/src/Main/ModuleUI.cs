@@ -108,7 +108,7 @@ namespace EvmeVio.Modules.VisualFindings.Main
                 }
             }
 
-            return base.CollectData(datasets);
+            return base.PrepareData(datasets);
         }
 
         /// <summary>
