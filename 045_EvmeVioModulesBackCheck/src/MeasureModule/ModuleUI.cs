@@ -55,9 +55,9 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
       _processData = false;
       this._scaleA.Animate = this._scaleB.Animate = this._scaleR.Animate = false;
       this._scaleA.Value1st = this._scaleB.Value1st = this._scaleR.Value1st = -1;
-      this._textScoreA.Text = this._textRecommendedA.Text = this._textScoreA.Text = string.Empty;
-      this._textScoreB.Text = this._textRecommendedB.Text = this._textScoreB.Text = string.Empty;
-      this._textScoreR.Text = this._textRecommendedR.Text = this._textScoreR.Text = string.Empty;
+      this._textScoreA.Text = this._textRecommendedA.Text = this._textValueA.Text = string.Empty;
+      this._textScoreB.Text = this._textRecommendedB.Text = this._textValueB.Text = string.Empty;
+      this._textScoreR.Text = this._textRecommendedR.Text = this._textValueR.Text = string.Empty;
       this._scaleA.Value2nd = this._scaleB.Value2nd = this._scaleR.Value2nd = -1;
       this._scaleA.Animate = this._scaleB.Animate = this._scaleR.Animate = true;
       // If no configuration is present, the recommended ratio box still shows 1.0.
@@ -120,6 +120,8 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
       }
 
       _processData = false;
+      try
+      {
       var d = datasets[0];
       if (d.DataSet.Count == 0)
       {
@@ -136,7 +138,11 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
       info.ForceRelation = _textValueR.Text == string.Empty ? -1 : double.Parse(_textValueR.Text);
       info.ForceRelationRecommendation = _textRecommendedR.Text == string.Empty ? -1 : double.Parse(_textRecommendedR.Text);
       info.ForceRelationScore = _textScoreR.Text == string.Empty ? -1 : double.Parse(_textScoreR.Text);
-      _processData = true;
+      }
+      finally
+      {
+        _processData = true;
+      }
       return true;
     }
 
