@@ -69,6 +69,7 @@ namespace EvmeVio.GUI.Style.Controls
                 return;
 
             GlobalKeyEventListener.OnKeyPressed -= OnGlobalShortcutPressed;
+            base.Dispose(disposing);
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
