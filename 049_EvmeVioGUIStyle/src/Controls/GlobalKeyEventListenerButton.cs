@@ -107,6 +107,7 @@ namespace EvmeVio.GUI.Style.Controls
                 return;
 
             UnregisterEvents();
+            base.Dispose(disposing);
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
