@@ -130,6 +130,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
 				graphics.DrawString(_text, textFont, textBrush, dRect, NoWrapFormat);
 			}
 			graphics.ResetClip();
+			textFont.Dispose();
 			// Returns the bottom of the drawn text in item coordinates. TextListItem uses it to
 			// place the subtext beneath.
 			return (int)dRect.Bottom;
