@@ -121,6 +121,7 @@ namespace EvmeVio.GUI.Style
             ((Bitmap)i)?.MakeTransparent(color);
             
             g.DrawImage(i,position);
+            i.Dispose();
         }
 
         /// <summary>

@@ -180,9 +180,11 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
         {
             // A transparent background is swapped for white before rounding, and that color is
             // then made transparent in the result.
-            var roundedImage = EvmeVioRendererHelper.CreateRoundImage(image, color == Color.Transparent ? Color.White : color);
-            ((Bitmap)roundedImage).MakeTransparent(color);
-            g.DrawImage(roundedImage, position);
+            using (var roundedImage = EvmeVioRendererHelper.CreateRoundImage(image, color == Color.Transparent ? Color.White : color))
+            {
+                ((Bitmap)roundedImage).MakeTransparent(color);
+                g.DrawImage(roundedImage, position);
+            }
         }
 
         /// <summary>
