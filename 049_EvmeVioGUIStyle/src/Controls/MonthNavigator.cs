@@ -87,9 +87,9 @@ namespace EvmeVio.GUI.Style.Controls
                 // The minimum is moved to the first day of its month so that the whole month stays
                 // selectable.
                 var min = value.First().Date;
-                if (min < DateTime.MinValue)
+                if (min < DateTimePicker.MinimumDateTime)
                 {
-                    min = DateTime.MinValue.Date;
+                    min = DateTimePicker.MinimumDateTime.Date;
                 }
                 this._selectMonth.MinDate = min;
             }
