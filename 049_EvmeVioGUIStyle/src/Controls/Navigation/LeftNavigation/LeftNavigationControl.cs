@@ -203,7 +203,7 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
         {
             // Casts every child to a button, so buttonPanel must hold only LeftNavigationButton
             // controls.
-            foreach (LeftNavigationButton button in this.buttonPanel.Controls)
+            foreach (LeftNavigationButton button in new System.Collections.ArrayList(this.buttonPanel.Controls))
             {
                 button.Activated -= new EventHandler(this.ButtonActivated);
                 button.Activating -= new FinishActivationEventHandler(this.ButtonActivating);
@@ -235,6 +235,10 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
                     button.Enabled = true;
                     if (button.IsModalActionButton)
                     {
+                        if (button == this._activeButton)
+                        {
+                            this._activeButton = null;
+                        }
                         button.IsSelected = false;
                     }
                 }
