@@ -45,7 +45,7 @@ namespace EvmeVio.GUI.Style
 
             int width, height;
 
-            if (sourceRatio > 0)
+            if (sourceRatio > 1)
             {
                 // The width is pinned to the target size and the height follows the source aspect
                 // ratio. For example, a 400x200 source at size 100 gives width 100 and height 50.
@@ -62,7 +62,7 @@ namespace EvmeVio.GUI.Style
             // does not cover stay transparent.
             var b = new Bitmap(size, size);
 
-            var destRect = new RectangleF((size / 2f - width / 2f), (height / 2 - width / 2), width, height);
+            var destRect = new RectangleF((size / 2f - width / 2f), (size / 2f - height / 2f), width, height);
             var srcRect = new RectangleF(0, 0, source.Width, source.Height);
 
             using (var g = Graphics.FromImage(b))
