@@ -186,6 +186,10 @@ namespace DataCompatiableLib
 				Monitor.Enter(this);
 				try
 				{
+					if (this.m_aEventSinkHelpers == null)
+					{
+						return;
+					}
 					int count = this.m_aEventSinkHelpers.Count;
 					int num = 0;
 					while (num < count)
@@ -249,6 +253,10 @@ namespace DataCompatiableLib
 				Monitor.Enter(this);
 				try
 				{
+					if (this.m_aEventSinkHelpers == null)
+					{
+						return;
+					}
 					int count = this.m_aEventSinkHelpers.Count;
 					int num = 0;
 					while (num < count)
