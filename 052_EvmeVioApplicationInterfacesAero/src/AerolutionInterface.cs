@@ -142,8 +142,8 @@ namespace EvmeVio.Application.Interfaces.Aerolution
             }
 
             // When active, the questionnaire module is enabled unless the license product is "fw".
-            // Modules is only null-checked in the inactive branch.
-            if(_userConfiguration.IsActive)
+            // A null Modules falls through to the inactive branch, which logs it.
+            if(_userConfiguration.IsActive && EvmeVioApplication.Instance.Modules != null)
             {
                 if (EvmeVioApplication.Instance.UserManager.GetCurrentLicense().ProductIdentifier == "fw")
                 {
