@@ -333,6 +333,19 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             return 100 - v;
         }
 
+        private static void AddMeasured(ref double sum, ref int n, double v)
+        {
+            if (v == -1) return;
+            sum += v;
+            n++;
+        }
+
+        private static double AverageOfMeasured(double sum, int n)
+        {
+            if (n == 0) return -1;
+            return Math.Round(sum / n, 0);
+        }
+
         /// <summary>
         /// Averages report entries for progress statistics. Each parameter must hold a
         /// BalanceReportData, or the cast throws InvalidCastException.
@@ -355,41 +368,42 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             double aggrSDPL = 0;
             double aggrSDPM = 0;
             double aggrSDSL = 0;
+            int nOL = 0, nOR = 0, nUL = 0, nUR = 0, nSDAL = 0, nSDAN = 0, nSDBL = 0, nSDIL = 0, nSDME = 0, nSDPL = 0, nSDPM = 0, nSDSL = 0;
 
-            // Values are summed as they are, so a -1 "no value" in any entry is averaged together
-            // with real values.
+            // A -1 "no value" in an entry is left out of that value's sum and count, so each
+            // value is averaged only over the entries that have it.
             foreach (BalanceReportData reportData in parameter.Select((param) => (BalanceReportData)param.Parameter))
             {
-                aggrOL += reportData.CompositeScoreObenLinks;
-                aggrOR += reportData.CompositeScoreObenRechts;
-                aggrUL += reportData.CompositeScoreUntenLinks;
-                aggrUR += reportData.CompositeScoreUntenRechts;
-                aggrSDAL += reportData.SeitendifferenzALPercent;
-                aggrSDAN += reportData.SeitendifferenzANPercent;
-                aggrSDBL += reportData.SeitendifferenzBLPercent;
-                aggrSDIL += reportData.SeitendifferenzILPercent;
-                aggrSDME += reportData.SeitendifferenzMEPercent;
-                aggrSDPL += reportData.SeitendifferenzPLPercent;
-                aggrSDPM += reportData.SeitendifferenzPMPercent;
-                aggrSDSL += reportData.SeitendifferenzSLPercent;
+                AddMeasured(ref aggrOL, ref nOL, reportData.CompositeScoreObenLinks);
+                AddMeasured(ref aggrOR, ref nOR, reportData.CompositeScoreObenRechts);
+                AddMeasured(ref aggrUL, ref nUL, reportData.CompositeScoreUntenLinks);
+                AddMeasured(ref aggrUR, ref nUR, reportData.CompositeScoreUntenRechts);
+                AddMeasured(ref aggrSDAL, ref nSDAL, reportData.SeitendifferenzALPercent);
+                AddMeasured(ref aggrSDAN, ref nSDAN, reportData.SeitendifferenzANPercent);
+                AddMeasured(ref aggrSDBL, ref nSDBL, reportData.SeitendifferenzBLPercent);
+                AddMeasured(ref aggrSDIL, ref nSDIL, reportData.SeitendifferenzILPercent);
+                AddMeasured(ref aggrSDME, ref nSDME, reportData.SeitendifferenzMEPercent);
+                AddMeasured(ref aggrSDPL, ref nSDPL, reportData.SeitendifferenzPLPercent);
+                AddMeasured(ref aggrSDPM, ref nSDPM, reportData.SeitendifferenzPMPercent);
+                AddMeasured(ref aggrSDSL, ref nSDSL, reportData.SeitendifferenzSLPercent);
             }
             // Math.Round with zero digits uses banker's rounding: 72.5 becomes 72 and 73.5 becomes
             // 74. Example: scores 70, 75 and 76 sum to 221, and 221 / 3 = 73.67 rounds to 74.
             int count = parameter.Length;
             return new BalanceReportData()
             {
-                CompositeScoreObenLinks = Math.Round(aggrOL / count, 0),
-                CompositeScoreObenRechts = Math.Round(aggrOR / count, 0),
-                CompositeScoreUntenLinks = Math.Round(aggrUL / count, 0),
-                CompositeScoreUntenRechts = Math.Round(aggrUR / count, 0),
-                SeitendifferenzALPercent = Math.Round(aggrSDAL / count, 0),
-                SeitendifferenzANPercent = Math.Round(aggrSDAN / count, 0),
-                SeitendifferenzBLPercent = Math.Round(aggrSDBL / count, 0),
-                SeitendifferenzILPercent = Math.Round(aggrSDIL / count, 0),
-                SeitendifferenzMEPercent = Math.Round(aggrSDME / count, 0),
-                SeitendifferenzPLPercent = Math.Round(aggrSDPL / count, 0),
-                SeitendifferenzPMPercent = Math.Round(aggrSDPM / count, 0),
-                SeitendifferenzSLPercent = Math.Round(aggrSDSL / count, 0),
+                CompositeScoreObenLinks = AverageOfMeasured(aggrOL, nOL),
+                CompositeScoreObenRechts = AverageOfMeasured(aggrOR, nOR),
+                CompositeScoreUntenLinks = AverageOfMeasured(aggrUL, nUL),
+                CompositeScoreUntenRechts = AverageOfMeasured(aggrUR, nUR),
+                SeitendifferenzALPercent = AverageOfMeasured(aggrSDAL, nSDAL),
+                SeitendifferenzANPercent = AverageOfMeasured(aggrSDAN, nSDAN),
+                SeitendifferenzBLPercent = AverageOfMeasured(aggrSDBL, nSDBL),
+                SeitendifferenzILPercent = AverageOfMeasured(aggrSDIL, nSDIL),
+                SeitendifferenzMEPercent = AverageOfMeasured(aggrSDME, nSDME),
+                SeitendifferenzPLPercent = AverageOfMeasured(aggrSDPL, nSDPL),
+                SeitendifferenzPMPercent = AverageOfMeasured(aggrSDPM, nSDPM),
+                SeitendifferenzSLPercent = AverageOfMeasured(aggrSDSL, nSDSL),
             };
         }
 
