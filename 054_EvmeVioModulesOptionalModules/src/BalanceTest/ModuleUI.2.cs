@@ -39,15 +39,15 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
         }
 
         /// <summary>
-        /// A -1 entry is shown as a dash. Any other value gets the custom format built from the
-        /// localization culture's decimal separator, so the separator matches what
+        /// A -1 entry is shown as a dash. Any other value is formatted with the localization
+        /// culture's number format, so the separator matches what
         /// GetValueFromTextbox accepts.
         /// </summary>
         private string ValueOrDash(double value)
         {
             if (value == -1)
                 return "-";
-            return value.ToString("(0)" + LocalizationProperties.CurrentCulture.NumberFormat.NumberDecimalSeparator + "#");
+            return value.ToString("0.#", LocalizationProperties.CurrentCulture.NumberFormat);
         }
 
         private void RefreshSummary(ModuleData md)
@@ -64,11 +64,11 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             {
                 if (summary != string.Empty)
                 {
-                    EvmeVioUI.Instance.SummaryController.SetValue("Balance-Test", summary);
+                    EvmeVioUI.Instance.SummaryController.SetValue("BalanceTest", summary);
                 }
                 else
                 {
-                    EvmeVioUI.Instance.SummaryController.SetValue("Balance-Test", null);
+                    EvmeVioUI.Instance.SummaryController.SetValue("BalanceTest", null);
                 }
             }
         }
