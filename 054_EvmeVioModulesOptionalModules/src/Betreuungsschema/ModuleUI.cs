@@ -46,6 +46,7 @@ namespace EvmeVio.Modules.OptionalModules.Betreuungsschema
         /// </summary>
         public override bool FillData(List<ModuleDataSet> datasets)
         {
+            _selectedId = string.Empty;
             if (datasets != null)
             {
                 ModuleDataSet dataSet = datasets[0];
