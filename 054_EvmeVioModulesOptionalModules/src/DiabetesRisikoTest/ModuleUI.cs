@@ -122,6 +122,7 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
             _labelResult.Text = string.Empty;
             _labelHints.Text = string.Empty;
             _risiko = -1;
+            _risikoIndex = -1;
 
             _checkedGlukose = -1;
             _checkedGlukoseType = 0;
@@ -475,6 +476,7 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
             _pictureScale.Value = data.ScaleIndex;
             _pictureScale.Animate = true;
 
+            _textPoints.Text = data.Punkte == -1 ? string.Empty : data.Punkte.ToString();
             _points = data.Punkte;
             _risiko = data.Risiko;
             _risikoIndex = data.RisikoIndex;
@@ -596,6 +598,11 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
         {
             var args = new RiscFactorEventArgs("", "", -1);
             SetPoints(sender, args);
+            if (_processValueChange)
+            {
+                ProcessGlukose();
+            }
+            RefreshSummary(_points, _risikoIndex);
         }
     }
 }
