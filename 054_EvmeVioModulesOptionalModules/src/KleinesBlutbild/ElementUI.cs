@@ -177,6 +177,7 @@ namespace EvmeVio.Modules.OptionalModules.KleinesBlutbild {
           _enteredValue.ForeColor = ForeColor;
           _pictureError.Visible = false;
           if (_enteredValue.Text == string.Empty) {
+            val = -1;
             _pictureScale.Value = -1;
           }
           else {
