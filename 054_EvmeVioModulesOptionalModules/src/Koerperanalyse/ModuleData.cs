@@ -496,7 +496,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
             SetValueCheckedAttribute(node, "FBTBW.Text", FullBodyWaterMass, "0.##");
             // The water share is computed against the body weight. For example, 44 kg water at 80
             // kg weight gives "55".
-            SetValueCheckedAttribute(node, "FBTBWP.Text", (FullBodyWaterMass / Weight) * 100d, "0.#");
+            SetValueCheckedAttribute(node, "FBTBWP.Text", Weight > 0 ? (FullBodyWaterMass / Weight) * 100d : -1, "0.#");
             SetValueCheckedAttribute(node, "FBECW.Text", FullBodyECW, "0.##");
             SetValueCheckedAttribute(node, "FBICW.Text", FullBodyICW, "0.##");
             // The ECW and ICW shares are written only when that value is positive. For example, 18
@@ -593,7 +593,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
                     FullBodyMuscleMass, "MM", Color.DarkGreen, 24f);
                 images.Add(diagramFBBMMMName, diagramFBBMMM);
             }
-            else if (FullBodyMuscleMass > 0)
+            else if (FullBodyMuscleMass > 0 && Weight > 0)
             {
                 // Without bone mass, the gray filler is the rest of the weight and the middle
                 // segment has zero width.
@@ -605,7 +605,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
             }
 
             // full body protein/water diagram
-            if (FullBodyProteineMass > 0 && FullBodyWaterMass > 0)
+            if (FullBodyProteineMass > 0 && FullBodyWaterMass > 0 && Weight > 0)
             {
                 // Gray filler stands for the weight not taken up by protein and water. It stays
                 // correct only while the weight is above their sum.
@@ -615,7 +615,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
                     FullBodyWaterMass, "TBW", Color.DarkBlue, 24f);
                 images.Add(diagramFBPMTBWName, diagramFBPMTBW);
             }
-            else if (FullBodyWaterMass > 0)
+            else if (FullBodyWaterMass > 0 && Weight > 0)
             {
                 Image diagramFBPMTBW = RenderFBCompositionBar(1698, 60,
                     Weight - FullBodyWaterMass, "", GUITools.GetColor(EvmeVioColors.GrayLightLight),
@@ -626,7 +626,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
 
             // Drawn only when ECW + ICW rounds to the total water, so the two segments really
             // split the water mass.
-            if (waterPlausible && FullBodyECW > 0 && FullBodyICW > 0 && FullBodyWaterMass > 0)
+            if (waterPlausible && FullBodyECW > 0 && FullBodyICW > 0 && FullBodyWaterMass > 0 && Weight > 0)
             {
                 Image diagramFBECWICW = RenderFBCompositionBar(1698, 60,
                     Weight - FullBodyWaterMass, "", GUITools.GetColor(EvmeVioColors.GrayLightLight),

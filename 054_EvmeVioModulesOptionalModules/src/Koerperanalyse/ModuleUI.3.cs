@@ -176,7 +176,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
 					md.FullBodyBoneMass, "BM", Color.FromArgb(192, 192, 128),
 					md.FullBodyMuscleMass, "MM", Color.FromArgb(0, 100, 0), 8);
 			}
-			else if (md.FullBodyMuscleMass > 0)
+			else if (md.FullBodyMuscleMass > 0 && _weight > 0)
 			{
 				// When only muscle mass is known, the rest of the weight is drawn grey: weight 80
 				// and MM 35 give a grey part of 45.
@@ -190,7 +190,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
 			{
 				_pbBMMM.Image = ModuleUI.WhiteImage(566, 20);
 			}
-			if (md.FullBodyProteineMass > 0 && md.FullBodyWaterMass > 0)
+			if (md.FullBodyProteineMass > 0 && md.FullBodyWaterMass > 0 && _weight > 0)
 			{
 				// The grey part is whatever weight remains after protein and water: 80 - 12 - 45 =
 				// 23.
@@ -199,7 +199,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
 					md.FullBodyProteineMass, "Protein", Color.FromArgb(241, 173, 115),
 					md.FullBodyWaterMass, "TBW", Color.DarkBlue, 8);
 			}
-			else if (md.FullBodyWaterMass > 0)
+			else if (md.FullBodyWaterMass > 0 && _weight > 0)
 			{
 				_pbPTTBW.Image = ModuleData.RenderFBCompositionBar(
 					566, 20, _weight - md.FullBodyWaterMass, "",
@@ -211,7 +211,7 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
 			{
 				_pbPTTBW.Image = ModuleUI.WhiteImage(566, 20);
 			}
-			if (md.FullBodyECW > 0 && md.FullBodyICW > 0 && md.FullBodyECW > 0)
+			if (md.FullBodyECW > 0 && md.FullBodyICW > 0 && md.FullBodyECW > 0 && _weight > 0)
 			{
 				// The grey part is the weight that remains after ICW and ECW.
 				_pbECWICW.Image = ModuleData.RenderFBCompositionBar(
