@@ -534,7 +534,10 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
 				{
 					double totalBodyWater;
 					if (!double.TryParse(this._tbTBTBW.Text, out totalBodyWater))
+					{
+						value = -1;
 						return false;
+					}
 					value = value / 100 * totalBodyWater;
 				}
 				else
