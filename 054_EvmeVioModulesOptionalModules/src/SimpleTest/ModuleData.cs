@@ -34,6 +34,10 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
             element.SetAttribute("print", (DataValue != double.MinValue).ToString().ToLower());
             element.SetAttribute("value", DataValue.ToString());
             UserModuleContentConfiguration config = ((Module)module).Configuration;
+            if (config == null)
+            {
+                return element;
+            }
 
             string unit;
             if (config.UIConfiguration.ValueType == UserModuleValueType.Scale10)
