@@ -130,6 +130,7 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
             this._rb10_5.Checked = false;
             this._rb10_6.Checked = false;
             this._rb10_7.Checked = false;
+            this._rb10_8.Checked = false;
             this._rb10_9.Checked = false;
         }
 
@@ -351,6 +352,12 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
 
         private void _loadDiagramDataWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action(() => this._loadDiagramDataWorker_RunWorkerCompleted(sender, e)));
+                return;
+            }
+
             // A null Result (no data, or an exception in DoWork) clears the picture.
             if (e == null)
             {
@@ -375,51 +382,81 @@ namespace EvmeVio.Modules.OptionalModules.SimpleTest
 
         private void _rb10_0_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(0);
+            if (this._rb10_0.Checked)
+            {
+                this.ProcessScaleValueChanged(0);
+            }
         }
 
         private void _rb10_1_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(1);
+            if (this._rb10_1.Checked)
+            {
+                this.ProcessScaleValueChanged(1);
+            }
         }
 
         private void _rb10_2_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(2);
+            if (this._rb10_2.Checked)
+            {
+                this.ProcessScaleValueChanged(2);
+            }
         }
         private void _rb10_3_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(3);
+            if (this._rb10_3.Checked)
+            {
+                this.ProcessScaleValueChanged(3);
+            }
         }
 
         private void _rb10_4_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(4);
+            if (this._rb10_4.Checked)
+            {
+                this.ProcessScaleValueChanged(4);
+            }
         }
 
         private void _rb10_5_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(5);
+            if (this._rb10_5.Checked)
+            {
+                this.ProcessScaleValueChanged(5);
+            }
         }
 
         private void _rb10_6_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(6);
+            if (this._rb10_6.Checked)
+            {
+                this.ProcessScaleValueChanged(6);
+            }
         }
 
         private void _rb10_7_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(7);
+            if (this._rb10_7.Checked)
+            {
+                this.ProcessScaleValueChanged(7);
+            }
         }
 
         private void _rb10_8_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(8);
+            if (this._rb10_8.Checked)
+            {
+                this.ProcessScaleValueChanged(8);
+            }
         }
 
         private void _rb10_9_CheckedChanged(object sender, EventArgs e)
         {
-            this.ProcessScaleValueChanged(9);
+            if (this._rb10_9.Checked)
+            {
+                this.ProcessScaleValueChanged(9);
+            }
         }
     }
 }
