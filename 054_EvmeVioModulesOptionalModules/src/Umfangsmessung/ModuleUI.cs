@@ -259,7 +259,7 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung {
         // to a -1 result, which shows as an empty box.
         this._whr = Calculator.GetWHR(this._checkedTaille, this._checkedHuefte);
         this._textWHR.Text = this._whr == -1 ? "" : this._whr.ToString();
-        if(RiscWatcher != null) {
+        if(RiscWatcher != null && ModuleBroker.Instance.CurrentCustomer != null) {
           // Requires a current customer; the risk points come from the waist value alone,
           // including -1.
           RiscWatcher.SetRiscFactorData(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId, "diabetes.taillenumfang", Calculator.GetDiabetesRiscPoints(this._checkedTaille));
