@@ -259,7 +259,7 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung
 
         /// <summary>
         /// Goes through all stored records of this module for the customer and returns the waist of
-        /// the last one visited, or -1 if there is none.
+        /// the last one visited that has a waist, or -1 if there is none.
         /// </summary>
         private double GetWaistForCustomer(string customerId)
         {
@@ -271,9 +271,10 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung
                 {
                     foreach (ModuleData data in datasetInfo.DataSet)
                     {
+                        double previous = waist;
                         waist = data.Taille;
                         if (waist == -1)
-                            waist = data.Taille;
+                            waist = previous;
                     }
                 }
             }
