@@ -60,7 +60,7 @@ namespace EvmeVio.Modules.OptionalModules.WAI
                         temp.Dimension3 = 5;
                     else
                         if (temp.Krankheiten == 2)
-                            temp.Dimension3 = 3;
+                            temp.Dimension3 = 4;
                         else
                             if (temp.Krankheiten == 3)
                                 temp.Dimension3 = 3;
