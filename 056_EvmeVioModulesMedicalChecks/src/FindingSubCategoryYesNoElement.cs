@@ -93,7 +93,7 @@ namespace EvmeVio.Modules.MedicalChecks
 
 		void b_Click(object sender, EventArgs e)
 		{
-			if (((Button)sender).Tag != null)
+			if (((Button)sender).Tag != null && GUI.Controls.EvmeVioUI.Instance.CheckUpController != null)
 			{
 				GUI.Controls.EvmeVioUI.Instance.CheckUpController.ShowHelpId(((Button)sender).Tag.ToString(), (Control)sender);
 			}
