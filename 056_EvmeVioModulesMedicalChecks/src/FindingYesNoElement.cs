@@ -74,7 +74,7 @@ namespace EvmeVio.Modules.MedicalChecks
 
 		internal override void SetData(string data)
 		{
-			string[] arr = data.Split("§".ToCharArray());
+			string[] arr = data.Split("§".ToCharArray(), 2);
 			if (arr.Length > 0)
 			{
 				// bool.Parse throws on anything but True or False.
@@ -117,7 +117,7 @@ namespace EvmeVio.Modules.MedicalChecks
 		{
 			bool yes = false;
 
-			string[] arr = data.Split("§".ToCharArray());
+			string[] arr = data.Split("§".ToCharArray(), 2);
 			if (arr.Length > 0)
 			{
 				yes = bool.Parse(arr[0]);
