@@ -41,7 +41,10 @@ namespace EvmeVio.BL.Repositories.NHibernate.BackOffice
 
 			// artikelNo is used as a LIKE pattern as given. Without wildcards it is an exact
 			// match, and a caller may pass "%" or "_" to widen it.
-			return CurrentSession.Query<MCArticle>().Where(article => !article.IsDeleted && SqlMethods.Like(article.ArticleNo, artikelNo));
+			Expression<Func<MCArticle, bool>> predicate = PredicateBuilder.True<MCArticle>();
+			predicate = FilterMandator(predicate);
+			predicate = predicate.And(article => !article.IsDeleted && SqlMethods.Like(article.ArticleNo, artikelNo));
+			return CurrentSession.Query<MCArticle>().Where(predicate);
 		}
 
 		public IEnumerable<MCArticle> GetByQuery(string query)
