@@ -69,9 +69,13 @@ namespace EvmeVio.Application.AutoUpdate
 
         private static void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                logger.Error(e.Error.ToString());
+            }
             if (_finishedEventHandler != null)
             {
-                _finishedEventHandler(_filename);
+                _finishedEventHandler(e.Error == null && !e.Cancelled ? _filename : null);
             }
         }
 
