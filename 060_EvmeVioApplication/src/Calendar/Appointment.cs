@@ -599,7 +599,9 @@ namespace EvmeVio.Application.Calendar
             // notes the appointment dataobject is somewhere saved
             if ((rewriteDataObject && !appointmentWillBeSavedByCaller) || AppointmentDataObjectShouldBeRewritten)
             {
-                UpdateDb(sessionKey, true);
+                AppointmentDataObject appointmentDataObject = ToDataObject();
+                appointmentDataObject.UpdateDb(sessionKey);
+                DBId = appointmentDataObject.DBId;
                 // Cleared after the write so the same load does not trigger a second rewrite.
                 AppointmentDataObjectShouldBeRewritten = false;
             }
@@ -638,7 +640,15 @@ namespace EvmeVio.Application.Calendar
         /// </summary>
         internal void UpdateDbWithoutChangingParticipants(int sessionKey)
         {
-            EnqueueSyncItem(sessionKey, false);
+            _skipImmediateSave = true;
+            try
+            {
+                EnqueueSyncItem(sessionKey, false);
+            }
+            finally
+            {
+                _skipImmediateSave = false;
+            }
 
             SyncService syncService = new SyncService();
             SyncToken = syncService?.GetCurrentSyncTokenForCalendar(TeamMemberId) ?? string.Empty;
@@ -737,7 +747,7 @@ namespace EvmeVio.Application.Calendar
 
             // NeedsSyncApiService has just filled the external calendar ids, so they are saved at
             // once. skipSync is true to avoid queuing again.
-            if (updateAppointment)
+            if (updateAppointment && !_skipImmediateSave)
                 UpdateDb(sessionId, true);
         }
 
@@ -807,13 +817,15 @@ namespace EvmeVio.Application.Calendar
             if (!doNotSyncAttendeeUpdate)
                 SyncRemovedCustomers.AddRange(removedParticipants);
             EnqueueSyncItem(sessionId, skipsync);
-            // Every remaining participant is written again: a deleted row is restored if one
-            // exists, otherwise a new row is inserted.
+            // Every remaining participant is written again: a stored row is updated, a deleted row
+            // is restored if one exists, otherwise a new row is inserted.
             foreach (AppointmentCustomerRelation participant in Participants)
             {
                 participant.AppointmentDate = ActualBegin.Date;
 
-                if (Services.ParticipantsService.DeletedParticipantEntryAvailable(this, participant, sessionId))
+                if (participant.DBId > 0)
+                    EvmeVioApplication.Instance.Datalayer.UpdateDataObject(sessionId, false, participant);
+                else if (Services.ParticipantsService.DeletedParticipantEntryAvailable(this, participant, sessionId))
                     Services.ParticipantsService.UndeleteParticipantEntry(this, participant, sessionId);
                 else
                     EvmeVioApplication.Instance.Datalayer.InsertDataObject(sessionId, participant);
@@ -1129,5 +1141,6 @@ namespace EvmeVio.Application.Calendar
         /// CleanIterationExceptionDates writes the record.
         /// </summary>
         public bool AppointmentDataObjectShouldBeRewritten = false;
+        private bool _skipImmediateSave = false;
     }
 }
