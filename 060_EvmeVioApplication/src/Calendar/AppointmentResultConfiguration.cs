@@ -172,8 +172,8 @@ namespace EvmeVio.Application.Calendar
         {
             //Find result type with the given id
             AppointmentResultType res = this.ResultTypes.FirstOrDefault(ar => ar.AppointmentResultTypeId == appointmentResultId);
-            // An unknown id adds a new type with a freshly generated id; the id that was passed in
-            // is not used.
+            // An unknown id adds a new type under the id that was passed in; an empty id gets a
+            // freshly generated one.
             if (res != null)
             {
                 res.Title = appointmentResultTitle;
@@ -181,7 +181,7 @@ namespace EvmeVio.Application.Calendar
             }
             else
             {
-                var newRes = new AppointmentResultType(appointmentResultTitle, valueType);
+                var newRes = new AppointmentResultType(appointmentResultTitle, valueType, appointmentResultId);
                 this.ResultTypes.Add(newRes);
             }
         }
