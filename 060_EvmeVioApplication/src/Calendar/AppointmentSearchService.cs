@@ -172,7 +172,8 @@ namespace EvmeVio.Application.Calendar
         /// <summary>
         /// Returns the category's own resource if it is not booked in the window. Otherwise it
         /// returns the first id from resourceIds that belongs to the available resources for the
-        /// current location. Returns null when the category has no resource or nothing is cached.
+        /// current location and is not booked in the window. Returns null when the category has no
+        /// resource, nothing is cached or no listed resource is free.
         /// </summary>
         public string GetFirstFreeResourceFromCache(string categoryId, List<string> resourceIds, DateTime from, DateTime to)
         {
@@ -190,7 +191,7 @@ namespace EvmeVio.Application.Calendar
                 .Where(a => !string.IsNullOrEmpty(a.ResourceId) && Intersects(a.ActualBegin, a.ActualEnd, from, to) && resourceIds.Any(r => r == a.ResourceId)).ToList();
 
             if (string.IsNullOrEmpty(category.ResourceId) || intersectingAppointments.Any(a => a.ResourceId == category.ResourceId))
-                return resourceIds.FirstOrDefault(r => availableResources.Any(ar => ar.Id == r) && !intersectingAppointments.Any(a => string.IsNullOrEmpty(a.ResourceId) && a.ResourceId == r));
+                return resourceIds.FirstOrDefault(r => availableResources.Any(ar => ar.Id == r) && !intersectingAppointments.Any(a => a.ResourceId == r));
             else
                 return category.ResourceId;
         }
