@@ -130,13 +130,13 @@ namespace EvmeVio.Application.Calendar
 
                 // Cancellation is set when a duplicate prompt answers Stop, and it ends both this
                 // pass and the per-member loop.
-                if (_copyCancelled)
-                {
-                    return;
-                }
-
                 foreach (ITeamMember teamMember in _teamMembers)
                 {
+                    if (_copyCancelled)
+                    {
+                        break;
+                    }
+
                     _currentTeamMember = teamMember.DisplayName;
                     copyAction(teamMember.TeamMemberId, day, parts, numberOfCopies, interruption, session.SessionId);
 
@@ -147,8 +147,7 @@ namespace EvmeVio.Application.Calendar
                 }
             }
 
-            // Completed is also skipped when the copy is cancelled by the check above, because
-            // that check returns early.
+            // Completed is also raised when the copy is cancelled.
             this.Completed?.Invoke(this, new EventArgs());
         }
 
@@ -260,9 +259,8 @@ namespace EvmeVio.Application.Calendar
                 _maximumItemCount++;
             }
 
-            // Moves to Monday using DayOfWeek minus 1. For a Sunday (value 0) this moves forward
-            // one day to the next Monday.
-            var firstWeekDay = day.AddDays(((int)day.DayOfWeek - 1) * -1);
+            // Moves back to the Monday of the same week. A Sunday (value 0) moves back six days.
+            var firstWeekDay = day.AddDays(-(((int)day.DayOfWeek + 6) % 7));
 
             for (int i = 1; i <= numberOfCopies; i++)
             {
