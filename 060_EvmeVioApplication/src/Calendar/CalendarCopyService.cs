@@ -368,14 +368,14 @@ namespace EvmeVio.Application.Calendar
         }
 
         /// <summary>
-        /// Copies the day schedule type day by day. The loop includes EndDate, so a one-day period
-        /// also writes the following day.
+        /// Copies the day schedule type day by day. The loop stops before EndDate, so a one-day period
+        /// writes only that day.
         /// </summary>
         private static void CopyTrainerAttendance(int sessionId, Period sourcePeriod, Period targetPeriod, string teamMemberId)
         {
             var sourceDate = sourcePeriod.BeginDate;
             var targetDate = targetPeriod.BeginDate;
-            while (sourceDate <= sourcePeriod.EndDate)
+            while (sourceDate < sourcePeriod.EndDate)
             {
                 var schichtTypId = AttendanceRepository.GetFirstOrDefaultSchichtTypId(teamMemberId, sourceDate, sessionId);
                 AttendanceRepository.SaveTrainerAnwesenheit(teamMemberId, targetDate, schichtTypId, sessionId);
@@ -389,7 +389,7 @@ namespace EvmeVio.Application.Calendar
         {
             var sourceDate = sourcePeriod.BeginDate;
             var targetDate = targetPeriod.BeginDate;
-            while (sourceDate <= sourcePeriod.EndDate)
+            while (sourceDate < sourcePeriod.EndDate)
             {
                 var schichtTypId = AttendanceRepository.GetFirstOrDefaultSchichtTypId(sourceTeamMemberId, sourceDate, sessionId);
                 AttendanceRepository.SaveTrainerAnwesenheit(targetTeamMemberId, targetDate, schichtTypId, sessionId);
