@@ -57,7 +57,7 @@ namespace EvmeVio.Application.Calendar
 	        {
 	            // Falls back to UserManager when the cached list lacks the current user; a missing
 	            // member is logged and null is returned.
-	            var cTeamMember = TeamMembers.FirstOrDefault(tm => tm.TeamMemberId == CurrentUser.Id);
+	            var cTeamMember = TeamMembers.FirstOrDefault(tm => tm.TeamMemberId == CurrentUser?.Id);
 	            if (cTeamMember == null)
 	            {
                     cTeamMember = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false);
