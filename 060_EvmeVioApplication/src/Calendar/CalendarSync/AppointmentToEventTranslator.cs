@@ -166,12 +166,13 @@ namespace EvmeVio.Application.Calendar.CalendarSync
         }
 
         /// <summary>
-        /// A yearly rule has no interval set. A Month of 0 or less means no BYMONTH. With
+        /// Interval comes from Interruption. A Month of 0 or less means no BYMONTH. With
         /// UseSequence every weekday gets the same offset, such as the 2nd Tuesday.
         /// </summary>
         private static void CreateCustomYearlyRule(RecurrencePattern rule, CustomIterationTemplate customTemplate)
         {
             rule.Frequency = FrequencyType.Yearly;
+            rule.Interval = customTemplate.Interruption;
             if (customTemplate.Month > 0)
             {
                 rule.ByMonth.Add(customTemplate.Month);
