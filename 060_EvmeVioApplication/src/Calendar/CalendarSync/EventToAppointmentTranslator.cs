@@ -99,6 +99,11 @@ namespace EvmeVio.Application.Calendar.CalendarSync
 
                 customTemplate.IterationType = IterationType.Yearly;
                 customTemplate.Interruption = rrule.Interval;
+                // An interval of 0 means the rule set none, and it is stored as every 1 year.
+                if (customTemplate.Interruption == 0)
+                {
+                    customTemplate.Interruption = 1;
+                }
 
                 foreach (var day in rrule.ByMonthDay)
                 {
@@ -136,6 +141,11 @@ namespace EvmeVio.Application.Calendar.CalendarSync
 
                 customTemplate.IterationType = IterationType.Monthly;
                 customTemplate.Interruption = rrule.Interval;
+                // An interval of 0 means the rule set none, and it is stored as every 1 month.
+                if (customTemplate.Interruption == 0)
+                {
+                    customTemplate.Interruption = 1;
+                }
 
                 foreach (var day in rrule.ByMonthDay)
                 {
