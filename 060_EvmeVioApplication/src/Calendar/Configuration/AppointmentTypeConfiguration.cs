@@ -207,7 +207,7 @@ namespace EvmeVio.Application.Calendar.Configuration
             if (appointmentTypeConfiguration != null)
                 foreach (var category in appointmentTypeConfiguration.DefaultConfig.Categories.Where(c => !string.IsNullOrEmpty(c.RelatedCRMAddonType)))
                 {
-                    var _category = appointmentTypeConfiguration.UserCategories.FirstOrDefault(c => c.Id == category.Id);
+                    var _category = appointmentTypeConfiguration.UserCategories?.FirstOrDefault(c => c.Id == category.Id);
                     if (_category != null)
                         _category.RelatedCRMAddonType = category.RelatedCRMAddonType;
                 }
