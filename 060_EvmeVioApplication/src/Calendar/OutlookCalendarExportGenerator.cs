@@ -212,7 +212,8 @@ namespace EvmeVio.Application.Calendar
                                 var customIterationTemplate = IterationTemplateCacheService.Instance.GetCustomIterationTemplate(bookedAppointment.CustomIterationTemplateId, bookedAppointment, count);
                                 // Unlike CreateICal, a missing custom template is not replaced
                                 // here, and by-day and end date are not copied.
-                                item.RecurrenceRules.Add(new RecurrencePattern(IterationTypeToFrequencyType(customIterationTemplate.IterationType), (int)customIterationTemplate.IterationSequence));
+                                if (customIterationTemplate != null)
+                                    item.RecurrenceRules.Add(new RecurrencePattern(IterationTypeToFrequencyType(customIterationTemplate.IterationType), (int)customIterationTemplate.IterationSequence));
                             }
                             catch
                             {
@@ -282,7 +283,8 @@ namespace EvmeVio.Application.Calendar
                             try
                             {
                                 var customIterationTemplate = IterationTemplateCacheService.Instance.GetCustomIterationTemplate(bookedAppointment.CustomIterationTemplateId, bookedAppointment, count);
-                                item.RecurrenceRules.Add(new RecurrencePattern(IterationTypeToFrequencyType(customIterationTemplate.IterationType), (int)customIterationTemplate.IterationSequence));
+                                if (customIterationTemplate != null)
+                                    item.RecurrenceRules.Add(new RecurrencePattern(IterationTypeToFrequencyType(customIterationTemplate.IterationType), (int)customIterationTemplate.IterationSequence));
                             }
                             catch
                             {
