@@ -56,6 +56,50 @@ namespace EvmeVio.Tests.GuiControls
                 application.Dispose();
             }
         }
+
+        /// <summary>
+        /// Loads the timeline for a first customer and, while that load is still running, for a second one (as when
+        /// the user picks another customer); returns the given names of the customers whose entries then have a pin.
+        /// </summary>
+        public string[] SwitchedWhileLoading(string dataFolder)
+        {
+            var application = ScreenStart.Start(dataFolder);
+            try
+            {
+                var customers = new[] { "Erika", "Max" }.Select(name =>
+                {
+                    var customer = new Customer { Name = "Muster", GivenName = name, Birthday = new DateTime(1970, 5, 17) };
+                    customer.Internal.InternalId = EvmeVio.Application.ApplicationHelperTools.CreateId();
+                    using (var session = new DatabaseSession())
+                    {
+                        customer.CreateDbEntry(session.SessionId);
+                        application.Datalayer.InsertDataObject(session.SessionId, new CustomerFileEntry
+                        {
+                            CustomerId = customer.Internal.InternalId, Id = EvmeVio.Application.ApplicationHelperTools.CreateId(),
+                            EntryDate = DateTime.Today, Headline = name, DescriptionText = name
+                        });
+                    }
+                    return customer;
+                }).ToArray();
+                var loaded = new System.Threading.ManualResetEvent(false);
+                var firstRunning = new System.Threading.ManualResetEvent(false);
+                var secondSet = new System.Threading.ManualResetEvent(false);
+                var timeline = new EvmeVio.GUI.Controls.Customer.CustomerTimeline();
+                timeline.CustomerHistoryLoaded += (s, e) => loaded.Set();
+                // The first load waits in its worker until the second customer is set.
+                timeline.InitWithCustomer(customers[0], c => { firstRunning.Set(); secondSet.WaitOne(30000); });
+                firstRunning.WaitOne(30000);
+                timeline.InitWithCustomer(customers[1]);
+                secondSet.Set();
+                for (var until = DateTime.Now.AddSeconds(30); !loaded.WaitOne(50) && DateTime.Now < until;)
+                    System.Windows.Forms.Application.DoEvents();
+                return customers.Where(c => c.GetHistory(true).Any(i => timeline.GetEvent(i.Id) != null)).Select(c => c.GivenName).ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
     }
 
     public class CustomerTimelineTests : IDisposable
@@ -78,6 +122,15 @@ namespace EvmeVio.Tests.GuiControls
 
             Func<int, string> day = days => DateTime.Today.AddDays(-days).ToString("yyyy-MM-dd");
             Assert.Equal(new[] { "Other " + day(0) + " " + day(0), "ManualEntry " + day(3) + " " + day(3), "ManualEntry " + day(30) + " " + day(30) }, history);
+        }
+
+        /// <summary>
+        /// A customer picked while the timeline still loads the one before gets its own entries, not the other's.
+        /// </summary>
+        [Fact]
+        public void CustomerPickedWhileLoadingGetsItsOwnEntries()
+        {
+            Assert.Equal(new[] { "Max" }, DesktopStart.CreateDomain<CustomerTimelineRun>().SwitchedWhileLoading(_dataFolder));
         }
     }
 }
