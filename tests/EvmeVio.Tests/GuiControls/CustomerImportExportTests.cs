@@ -49,5 +49,20 @@ namespace EvmeVio.Tests.GuiControls
             Assert.Equal(new[] { "Anna|" + soon.ToString("yyyy-MM-dd") + "|anna@example.org", "Bernd|" + DateTime.Today.AddYears(-30).ToString("yyyy-MM-dd") + "|", "Clara|" + later.ToString("yyyy-MM-dd") + "|" }, result.Imported);
             Assert.Contains("birthday|Anna", result.Reminders);
         }
+
+        /// <summary>
+        /// A user's CSV file with two columns that both name one field (phone and landline) is imported.
+        /// </summary>
+        [Fact]
+        public void FileWithTwoColumnsForOneFieldIsImported()
+        {
+            string file = Path.Combine(_folder, "phones.csv");
+            Directory.CreateDirectory(_folder);
+            File.WriteAllLines(file, new[] { "Name;Vorname;Geburtstag;Email;Telefon;Festnetz", "Sommer;Anna;17.05.1970;anna@example.org;030 1234;030 5678" });
+
+            var result = DesktopStart.CreateDomain<CustomerImportExportRun>().Import(Path.Combine(_folder, "data"), file, "Anna", "Sommer");
+
+            Assert.Equal(new[] { "Anna|1970-05-17|anna@example.org" }, result.Imported);
+        }
     }
 }
