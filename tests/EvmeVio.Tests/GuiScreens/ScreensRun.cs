@@ -342,6 +342,66 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         /// <summary>
+        /// The group check screen (a check of its own for each of two customers, as in <see cref="CheckScreen"/>) with input
+        /// in the first customer's check: the user closes the window. The question it asks is noted; the user closes it
+        /// without answering no. Returns the question's text (Shown) and the window's result (Finished).
+        /// </summary>
+        public ScreenResult CloseGroupCheckScreen()
+        {
+            var result = new ScreenResult();
+            var application = _application;
+            var dialogs = ScreenStart.AnswerDialogs(result.Dialogs);
+            // The question is owned by the main window's control: a plain user control here, made as StartCheck makes it.
+            var owner = typeof(EvmeVioUI).GetField("_appControl", Members);
+            var unbuilt = owner.GetValue(EvmeVioUI.Instance);
+            try
+            {
+                var plain = FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl));
+                typeof(UserControl).GetConstructor(Type.EmptyTypes).Invoke(plain, null);
+                System.Threading.ThreadExceptionEventHandler standInLoad = (s, e) => { };
+                System.Windows.Forms.Application.ThreadException += standInLoad;
+                ((Control)plain).CreateControl();
+                System.Windows.Forms.Application.ThreadException -= standInLoad;
+                owner.SetValue(EvmeVioUI.Instance, plain);
+                var customers = new[] { StoreCustomer(application, "Probe"), StoreCustomer(application, "Schulz") };
+                var checks = new Dictionary<Customer, Check>();
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    foreach (var person in customers)
+                    {
+                        var check = checks[person] = new Check { TemplateID = _template.Id, ModuleActivationString = _template.ToModuleActivationString(), GroupID = string.Empty, CheckDate = DateTime.Today };
+                        check.Internal.CheckID = ApplicationHelperTools.CreateId();
+                        check.CreateDbEntry(session);
+                        check.CreateCustomerList(session, new[] { person });
+                    }
+                    // The first customer's check holds input, as the screen's save marks it.
+                    checks[customers[0]].SetNotEmpty(session);
+                }
+                finally { application.Datalayer.CloseSession(session); }
+                application.Modules.CreateModuleDataset(checks, _template);
+                using (var form = new CheckUpForm { Size = new System.Drawing.Size(1024, 768), StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) })
+                {
+                    var control = new CheckUpControl { Dock = DockStyle.Fill, Customers = customers, Remarks = new Remarks(checks) };
+                    control.SetCheckData(checks, customers.ToDictionary(c => c, c => (Check)null), DocumentManager.Instance.CreateDocumentHolder());
+                    typeof(CheckUpForm).GetProperty("CheckControl", Members).SetValue(form, control);
+                    ScreenStart.Call(control, "Reset", _template.ToModuleActivationString());
+                    form.Show();
+                    ScreenStart.Pump(() => false, 1, result.Errors);
+                    form.Close();
+                    result.Finished = form.DialogResult.ToString();
+                }
+                result.Shown = EvmeVio.Localization.Application.CheckUp_CancelCheckupAndDiscardQuestion;
+                return result;
+            }
+            finally
+            {
+                owner.SetValue(EvmeVioUI.Instance, unbuilt);
+                dialogs.Dispose();
+            }
+        }
+
+        /// <summary>
         /// The check screen's print for the current customer (its print worker's job) with the module filled: each document
         /// the print stored for the check, read back as text.
         /// </summary>

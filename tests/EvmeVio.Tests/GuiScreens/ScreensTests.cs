@@ -118,6 +118,16 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void GroupCheckScreenAsksBeforeItDropsTheInput()
+        {
+            var result = _run.CloseGroupCheckScreen();
+
+            Assert.True(result.Errors.Count == 0, string.Join("\n", result.Errors));
+            Assert.Contains(result.Shown, Assert.Single(result.Dialogs));
+            Assert.Equal("Cancel", result.Finished);
+        }
+
+        [Fact]
         public void CheckScreenPrintsTheCheckWithItsModuleThroughTheProgramsTemplates()
         {
             var result = _run.CheckScreen(print: true);
