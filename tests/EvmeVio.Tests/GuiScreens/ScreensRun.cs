@@ -402,6 +402,24 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         /// <summary>
+        /// The main window's action panel: a screen is pushed (as DoCheckUpAction pushes the shown screen before a check),
+        /// the data loading form takes its place, and the pushed screen is popped back. Returns "shown again, disposed".
+        /// </summary>
+        public string PopPushedScreen()
+        {
+            using (var window = Host(new EvmeVioActionPanel()))
+            {
+                var panel = (EvmeVioActionPanel)window.Controls[0];
+                var screen = new ActionForm();
+                panel.SetActionPanel(screen);
+                ScreenStart.Call(panel, "PushActionForm");
+                panel.SetActionPanel(new EvmeVio.GUI.Controls.Common.DataLoadingActionForm { Text = "Lade Daten..." });
+                ScreenStart.Call(panel, "PopActionForm");
+                return (panel.CurrentActionForm == screen) + ", " + screen.IsDisposed;
+            }
+        }
+
+        /// <summary>
         /// The check screen's print for the current customer (its print worker's job) with the module filled: each document
         /// the print stored for the check, read back as text.
         /// </summary>

@@ -128,6 +128,12 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void ActionPanelShowsThePushedScreenAgainAfterAnother()
+        {
+            Assert.Equal("True, False", _run.PopPushedScreen());
+        }
+
+        [Fact]
         public void CheckScreenPrintsTheCheckWithItsModuleThroughTheProgramsTemplates()
         {
             var result = _run.CheckScreen(print: true);
