@@ -50,5 +50,27 @@ namespace EvmeVio.Tests.ChartInterface
             // The curves went into that chart; the next one starts empty.
             Assert.Null(renderer.CreateLineChart());
         }
+
+        [Fact]
+        public void ChartWithCurvesOnlyOnTheRightIsDrawn()
+        {
+            var iface = CreateInterface(ApplicationHelperTools.ProcessPath(Path.Combine("$INTERNAL_CONFIG_PATH", "interfaces", "ChartRenderer.interface.xml")));
+            iface.RegisterWatchers(ModuleBroker.Instance);
+            var renderer = (IChartRenderer)ModuleBroker.Instance.GetModuleService("evmevio.chartrenderer").DynamicInvoke();
+
+            renderer.ImageSize = new Size(400, 300);
+            renderer.IsXAxisDateType = true;
+            var days = Enumerable.Range(0, 5).Select(d => new DateTime(2024, 3, 1).AddDays(d * 7)).ToArray();
+            renderer.AddCurve("Puls", days, new double[] { 70, 68, 66, 65, 64 }, Color.FromArgb(0, 0, 200), true);
+            using (var chart = (Bitmap)renderer.CreateLineChart())
+            {
+                Assert.Equal(new Size(400, 300), chart.Size);
+                Assert.Contains(Enumerable.Range(0, 400), x => Enumerable.Range(0, 300).Any(y =>
+                {
+                    var c = chart.GetPixel(x, y);
+                    return c.B > 180 && c.R < 40 && c.G < 40;
+                }));
+            }
+        }
     }
 }
