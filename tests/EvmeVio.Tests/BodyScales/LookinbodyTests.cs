@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using EvmeVio.Application.Interfaces.Lookinbody;
@@ -55,6 +56,25 @@ namespace EvmeVio.Tests.BodyScales
             // A record without a weight gives no body data; an unknown check is an error.
             Assert.Null(new InbodyData { BFM = "17.6" }.ToEvmeVioBodyCompositionType());
             Assert.ThrowsAny<Exception>(() => proxy.GetByMeasureId("unknown"));
+        }
+
+        [Fact]
+        public void DecimalCommaValuesAreReadUnderAnEnglishCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                var body = new InbodyData { Wt = "72,5", ICW = "25,3" }.ToEvmeVioBodyCompositionType();
+                Assert.Equal(72.5, body.Weight);
+                Assert.Equal(25.3, body.IntracellularWaterMass);
+                // Without an ECW value its share of the weight is unknown too.
+                Assert.Equal(-1, body.ExtracellularWaterPercentage);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
