@@ -62,6 +62,12 @@ namespace EvmeVio.Tests.GuiTeamMember
         }
 
         [Fact]
+        public void FractionalPayIsKeptWhenEditedUnderAGermanCulture()
+        {
+            Assert.Equal(12.5, _run.PayAfterEditUnderGermanCulture());
+        }
+
+        [Fact]
         public void TeamMemberWithoutPasswordCannotBeSaved()
         {
             var result = _run.PasswordRequired();

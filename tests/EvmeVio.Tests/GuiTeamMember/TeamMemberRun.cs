@@ -200,6 +200,31 @@ namespace EvmeVio.Tests.GuiTeamMember
             return shown;
         }
 
+        /// <summary>A member paid 12.5, opened under a German culture, only the e-mail changed and OK pressed: the pay kept.</summary>
+        public double PayAfterEditUnderGermanCulture()
+        {
+            var member = _application.UserManager.CreateNewTeamMember();
+            member.GivenName = "Komma";
+            member.Name = "Lohn";
+            member.Password = "geheim";
+            member.Payment = 12.5;
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var edited = RunForm("EditTeamMember", new List<string>(), form =>
+                {
+                    Type(form, "_textEmail", "lohn@example.org");
+                    Ok(form);
+                }, member);
+                return ((EditTeamMemberEventArgs)edited).TeamMember.Payment;
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         /// <summary>A new member with names but no password: can OK be pressed, is the password marked; then with a password.</summary>
         public TeamMemberResult PasswordRequired()
         {
