@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using EvmeVio.Application.Interfaces.InBody2017;
 using Xunit;
 
@@ -44,6 +46,24 @@ namespace EvmeVio.Tests.BodyScales
             Assert.False((bool)get(frame("\u0002d4711"), "IsValid"));
             values[18] = "0";
             Assert.False(new Inbody2017Data(string.Join(Esc.ToString(), values.Select(v => v ?? ""))).IsValid);
+        }
+
+        /// <summary>The customer data sent to the scale on a German studio machine: id, gender, height, age.</summary>
+        [Fact]
+        public void InBody2017CustomerDataSendsTheHeightWithAPointInAnyCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var data = (char[])typeof(Inbody2017Controller).GetMethod("InbodyCustomerDataArray", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(new Inbody2017Controller(), new object[] { "4711", 0, 180.5, 46 });
+                Assert.Equal("4711" + Esc + "M" + Esc + "180.5" + Esc + "46" + Esc, new string(data));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
