@@ -70,6 +70,13 @@ namespace EvmeVio.Tests.RequiredModules
         }
 
         [Fact]
+        public void TheFutrexProgramIsGivenTheClientsHeightAndWeight()
+        {
+            var client = new Modules.RequiredModules.Koerperfett.FutrexResult(1, new DateTime(1978, 5, 4), 80.5, 180.0);
+            Assert.EndsWith(" HEI:180 WEI:8050 DOB:04.05.1978", client.GetParametersString());
+        }
+
+        [Fact]
         public void StoredValuesAreRatedWithTheShippedConfiguration()
         {
             var pressures = new[] { new[] { 125.0, 80 }, new[] { 150.0, 80 }, new[] { 125.0, 95 }, new[] { 125.0, 87 }, new[] { 135.0, 87 }, new[] { 125.0, 105 }, new[] { 190.0, 115 } };
