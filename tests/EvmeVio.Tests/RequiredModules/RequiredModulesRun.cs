@@ -221,6 +221,21 @@ namespace EvmeVio.Tests.RequiredModules
         }
 
         /// <summary>
+        /// Body fat: only the fat share entered, saved, loaded back and printed.
+        /// </summary>
+        public ModuleResult BodyFat(string dataFolder, string fat)
+        {
+            using (var run = Start(dataFolder))
+            {
+                var module = Load(run, "Koerperfett")[0];
+                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                Enter(module.Controller.GetControl(), "_textFm", fat);
+                run.SaveAndReload(module);
+                return new ModuleResult { SchemaErrors = run.SchemaErrors.ToArray(), Printed = Print(module, run.CustomerId) };
+            }
+        }
+
+        /// <summary>
         /// The ratings the modules give stored values with their configuration (the report's scale index):
         /// blood pressure pairs, BMI values and body fat values of the session's man and, second, of a woman.
         /// </summary>

@@ -60,5 +60,16 @@ namespace EvmeVio.Tests.RequiredModules
             Assert.Equal("Herzinfarkt", result.Stored);
             Assert.Equal("1", result.Shown);
         }
+
+        [Fact]
+        public void BodyFatEnteredWithoutBodyWaterPrintsNoWaterShares()
+        {
+            var result = Run().BodyFat(_dataFolder, "20");
+
+            Assert.Empty(result.SchemaErrors);
+            Assert.Contains("bf=20;", result.Printed);
+            // Without total body water the shares of it are printed as missing.
+            Assert.Contains("icwtbw=-1;ecwtbw=-1;", result.Printed);
+        }
     }
 }
