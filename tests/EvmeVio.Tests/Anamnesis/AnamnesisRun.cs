@@ -86,7 +86,8 @@ namespace EvmeVio.Tests.Anamnesis
         /// <summary>
         /// Answers a question as the customer does: "2" checks the list answer of that index, "yes"/"no" the
         /// radio button, "t:text" types into its text box, "yn:0110" answers a yes/no list item by item (0 yes, 1 no),
-        /// "rb:_rb8" clicks the radio button of that name, "cb:0" ticks the box of that item; "" leaves it open.
+        /// "rb:_rb8" clicks the radio button of that name, "cb:0" ticks the box of that item, "2:25" answers the list
+        /// answer of that index and types into its text box; "" leaves it open.
         /// </summary>
         internal static void Answer(BaseDisplayControl question, string answer)
         {
@@ -109,10 +110,13 @@ namespace EvmeVio.Tests.Anamnesis
             {
                 var items = (AnswerListBaseItem[])typeof(BaseListQuestion).GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(question);
                 // The customer clicks the item's radio button where it has one (the free-text items hide Checked).
-                var item = items[int.Parse(answer)];
+                var parts = answer.Split(':');
+                var item = items[int.Parse(parts[0])];
                 var radio = item.Controls.OfType<RadioButton>().FirstOrDefault();
                 if (radio != null) radio.Checked = true;
                 else item.Checked = true;
+                if (parts.Length > 1)
+                    item.Controls.Find("_tbText", true)[0].Text = parts[1];
             }
         }
 

@@ -47,6 +47,17 @@ namespace EvmeVio.Tests.Anamnesis
         }
 
         [Fact]
+        public void SmokerCountTypedAfterChoosingTheCountAnswerGivesItsPoints()
+        {
+            var result = Run().Answer(_dataFolder, "Risikofaktoren", new[] { "1", "2:25" });
+
+            Assert.Empty(result.SchemaErrors);
+            // 21 to 30 cigarettes a day: 9 points.
+            Assert.Contains("|Risikofaktoren.q2=raucher3§25:9|", result.Stored);
+            Assert.Equal(result.Stored, result.Shown);
+        }
+
+        [Fact]
         public void AerolutionQuestionnaireGivesTheStepTestTheCountOfYesAnswers()
         {
             var result = Run().Answer(_dataFolder, "AerolutionFragebogen", new[] { "yn:00100010" }, "AerolutionFragebogen.points");
