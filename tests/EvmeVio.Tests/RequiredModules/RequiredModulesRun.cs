@@ -141,6 +141,36 @@ namespace EvmeVio.Tests.RequiredModules
         }
 
         /// <summary>
+        /// Resting pulse: a 15-second count typed into the resting pulse and, within the two seconds the module
+        /// waits, into the day pulse, saved and loaded back; then a stored 15-second reading shown again.
+        /// </summary>
+        public ModuleResult RestingPulse(string dataFolder)
+        {
+            using (var run = Start(dataFolder))
+            {
+                var module = Load(run, "Ruhepuls")[0];
+                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                Enter(module.Controller.GetControl(), "_textRuhepuls", "30");
+                Enter(module.Controller.GetControl(), "_textTagespuls", "30");
+                run.SaveAndReload(module);
+
+                var stored = (Modules.RequiredModules.Ruhepuls.ModuleData)run.Stored(module, typeof(Modules.RequiredModules.Ruhepuls.ModuleData))[0];
+                string fields = Fields(stored, "Ruhepuls", "Tagespuls");
+                stored.EingabePuls = 30;
+                stored.Ruhepuls = 120;
+                stored.SekundenMessung = true;
+                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                return new ModuleResult
+                {
+                    SchemaErrors = run.SchemaErrors.ToArray(),
+                    Stored = fields,
+                    Shown = Texts(module.Controller.GetControl(), "_textRuhepuls"),
+                    Summary = Shown("ruhepuls"),
+                };
+            }
+        }
+
+        /// <summary>
         /// Training goals: a primary goal with its value and a secondary goal chosen, saved, shown again and
         /// given to the other modules by the goal service.
         /// </summary>

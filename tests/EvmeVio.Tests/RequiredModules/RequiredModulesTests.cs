@@ -39,6 +39,18 @@ namespace EvmeVio.Tests.RequiredModules
         }
 
         [Fact]
+        public void FifteenSecondPulseCountsAreTakenPerMinuteInBothFieldsAndWhenLoadedBack()
+        {
+            var result = Run().RestingPulse(_dataFolder);
+
+            Assert.Empty(result.SchemaErrors);
+            // 30 is at most the multiplier value of 30: a 15-second count, taken four times.
+            Assert.Equal("Ruhepuls=120;Tagespuls=120", result.Stored);
+            Assert.Equal("120", result.Shown);
+            Assert.Equal("120 / min", result.Summary);
+        }
+
+        [Fact]
         public void TrainingGoalsAreChosenSavedShownAndOfferedToTheOtherModules()
         {
             var result = Run().TrainingGoals(_dataFolder);
