@@ -59,6 +59,9 @@ namespace EvmeVio.Tests.Installation
                 Find<TextBox>(wizard, "_tbDBName").Text = "mc_7";
                 Assert.False(next.Enabled); // the cloud password is required
                 Find<TextBox>(wizard, "_tbDBPassword").Text = "geheim";
+                Find<TextBox>(wizard, "_tbDBName").Text = "";
+                Assert.False(next.Enabled); // cleared again, the name is missing
+                Find<TextBox>(wizard, "_tbDBName").Text = "mc_7";
                 next.PerformClick();
 
                 Assert.IsType<WizzardPageUserConfig>(wizard.CurrentPage);
