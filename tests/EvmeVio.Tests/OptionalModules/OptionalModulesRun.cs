@@ -86,6 +86,23 @@ namespace EvmeVio.Tests.OptionalModules
         }
 
         /// <summary>
+        /// <see cref="RateByEntry"/> on a studio machine in German (decimal comma).
+        /// </summary>
+        public RatingResult RateByEntryInGerman(string dataFolder, string id, string box, string text, params string[] fields)
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                return RateByEntry(dataFolder, id, box, text, fields);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary>
         /// Work ability index: the WAI questionnaire (018) answered, its points reach the evaluation through the risk
         /// factor watcher, the index rated; the evaluation saved, loaded back and shown.
         /// </summary>

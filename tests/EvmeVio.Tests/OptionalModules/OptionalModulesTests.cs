@@ -49,6 +49,17 @@ namespace EvmeVio.Tests.OptionalModules
         }
 
         [Fact]
+        public void ADecimalEntryIsShownAgainInTheCultureItWasTypedIn()
+        {
+            // Wall sit of a man: 58 s up to below 102 s is the second of three levels.
+            var result = Run().RateByEntryInGerman(_dataFolder, "Wandsitzen", "_textInput", "70,5");
+
+            Assert.Empty(result.SchemaErrors);
+            Assert.Equal("1", result.Rated);
+            Assert.Equal("70,5;1", result.Shown);
+        }
+
+        [Fact]
         public void WorkAbilityIndexIsRatedFromTheQuestionnaireSavedAndShown()
         {
             var result = Run().WorkAbility(_dataFolder, new[] { "0", "rb:_rb8", "1", "1", "yn:11111111111111", "cb:0", "1", "0", "1", "1", "1" });
