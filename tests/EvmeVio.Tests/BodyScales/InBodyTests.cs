@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml;
 using EvmeVio.Application.Interfaces.InBody;
 using EvmeVio.Application.Interfaces.InBody.ScaleTypes;
@@ -33,6 +35,25 @@ namespace EvmeVio.Tests.BodyScales
             Assert.Equal(-1, (int)result.EvaluationData.InBodyWeightEvaluation);
 
             Assert.Throws<IndexOutOfRangeException>(() => new InBody720().ProcessInBodyResult(string.Join(Esc.ToString(), values.Take(100))));
+        }
+
+        [Fact]
+        public void ResultValuesKeepTheirDecimalPointOnADecimalCommaMachine()
+        {
+            var values = Enumerable.Repeat("", 132).ToArray();
+            values[0] = "20240305081500"; values[1] = "64.2"; values[7] = "17.6";
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+            try
+            {
+                var result = new InBody720().ProcessInBodyResult(string.Join(Esc.ToString(), values));
+                Assert.Equal(64.2, result.Weight);
+                Assert.Equal(17.6, result.BodyFatMass);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
