@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using EvmeVio.OAuth;
 using EvmeVio.OAuth.Deferred;
+using EvmeVio.OAuth.Json;
 using Authorization = EvmeVio.OAuth.Authorization;
 using Xunit;
 
@@ -63,6 +65,19 @@ namespace EvmeVio.Tests.Leaves
                     Configuration.UrlBase = urlBase;
                 }
             }
+        }
+
+        /// <summary>
+        /// A token answer laid out over several lines: a number before a line break is read.
+        /// </summary>
+        [Fact]
+        public void TokenAnswerWithLineBreaksIsParsed()
+        {
+            const string answer = "{\n\"access_token\":\"at-1\",\n\"expires_in\":3600\n}";
+            var parser = new JsmParser();
+            var tokens = parser.BuildValueTokens(parser.Parse(answer.ToCharArray(), answer.Length), answer);
+
+            Assert.Equal("3600", tokens[0].Children.Single(c => c.Value == "expires_in").Children[0].Value);
         }
 
         /// <summary>
