@@ -38,6 +38,7 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
         public string Rated;
         public string Printed;
         public string ManualShown;
+        public string ManualAfterReset;
     }
 
     [Serializable]
@@ -112,6 +113,9 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
                 manual.Controls.Find("_textValueA", true)[0].Text = "30";
                 manual.Controls.Find("_textValueB", true)[0].Text = "24";
                 outcome.ManualShown = Texts(manual, "_textValueR", "_textScoreR", "_textRelationValueDisplay") + "/" + Scale(manual, "_scaleR");
+                // The next session starts with the module reset: no force typed before remains.
+                ((EvmeVio.Modules.BackCheck.MeasureModule.ModuleUI)manual).ResetValue();
+                outcome.ManualAfterReset = Texts(manual, "_textValueA", "_textValueB", "_textValueR");
                 return outcome;
             }
         }
