@@ -54,6 +54,28 @@ namespace EvmeVio.Tests.TrainingDevices
         }
     }
 
+    public class PWCiEditorsRun : MarshalByRefObject
+    {
+        /// <summary>
+        /// The settings with tables set, each table page opened in turn (its page does not load here)
+        /// and the settings read back.
+        /// </summary>
+        public string OpenEachTableAndSave(string dataFolder, string configuration)
+        {
+            using (var run = new CheckSession(dataFolder))
+            {
+                BehindLicenceCheck.Enter(run.Application);
+                var description = Descriptions.Load("034", "PWCi");
+                var settings = (UserConfigurationControl)Activator.CreateInstance(Type.GetType(Descriptions.ControlType(description), true));
+                settings.SetConfiguration(configuration);
+                var list = (System.Windows.Forms.ListBox)settings.GetType().GetField("_listBoxConfig", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(settings);
+                for (int i = 0; i < 3; i++)
+                    list.SelectedIndex = i;
+                return settings.GetConfiguration();
+            }
+        }
+    }
+
     public class PWCiInterfaceTests : IDisposable
     {
         internal const string Separator = "&&&§§§%%%";
@@ -88,6 +110,17 @@ namespace EvmeVio.Tests.TrainingDevices
             // (30-49, 30-59), Hollmann-Venrath (up to 95 kg); 2.2 W/kg rates average (30-39: 2.14-2.61), factor 0.6:
             // 58 + 0.6 * (220 - 34 - 58)
             Assert.Equal("130;HollmannVenrath;2;134;LoadScheme.xml,PWCEvaluation.xml,TargetPulse.xml", result);
+        }
+
+        [Fact]
+        public void TablesOfAPageThatHasNotLoadedAreKeptWhenSaved()
+        {
+            var configuration = string.Join(Separator, "<TargetPulseSelection><TargetPulseRows gender=\"1\" /></TargetPulseSelection>",
+                "<LoadSchemeTable><LoadSchemeDefinitions MaxAge=\"59\"><LoadScheme>WHO</LoadScheme><Gender>Female</Gender></LoadSchemeDefinitions></LoadSchemeTable>",
+                "<TrainPulseTable><trainPulseRows minAge=\"30\"><Gender>Female</Gender></trainPulseRows></TrainPulseTable>", "true");
+            Directory.CreateDirectory(_dir);
+
+            Assert.Equal(configuration, DesktopStart.CreateDomain<PWCiEditorsRun>().OpenEachTableAndSave(_dir, configuration));
         }
 
         /// <summary>
