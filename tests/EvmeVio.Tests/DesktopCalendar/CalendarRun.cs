@@ -102,6 +102,37 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         /// <summary>
+        /// Saves the series with one participant and two exception dates on 16 March, then loads
+        /// it twice: the first load drops the second date and writes the record back. Returns the
+        /// participant count the second load reads.
+        /// </summary>
+        public int SaveSeriesWithTwoExceptionsOnOneDayAndLoadTwice(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                var series = CreateWeeklySeries();
+                series.IterationExceptionDates = new List<DateTime> { new DateTime(2026, 3, 16, 18, 0, 0), new DateTime(2026, 3, 16, 20, 0, 0) };
+                var participant = new AppointmentCustomerRelation { AppointmentId = series.AppointmentId, CustomerId = "customer-anna" };
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    series.UpdateParticipantsAndSaveAppointment(new[] { participant }, new AppointmentCustomerRelation[0], session, true);
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+                AppointmentService.GetAppointment(series.AppointmentId);
+                return AppointmentService.GetAppointment(series.AppointmentId).NumberOfParticipants;
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Exports the series as an iCal file (as mailed to customers), reads the file and imports
         /// its event the way the iCal import does, then loads the stored appointment. Returns the
         /// exported text and the appointment found.

@@ -28,6 +28,13 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         [Fact]
+        public void SeriesLoadedWithTwoExceptionsOnOneDayKeepsItsParticipantCount()
+        {
+            // The first load writes the cleaned record back; the count stored with it stays 1.
+            Assert.Equal(1, DesktopStart.CreateDomain<CalendarRun>().SaveSeriesWithTwoExceptionsOnOneDayAndLoadTwice(_dataFolder));
+        }
+
+        [Fact]
         public void SeriesExportedAsICalIsImportedAsItsFirstAppointment()
         {
             var result = DesktopStart.CreateDomain<CalendarRun>().ExportSeriesAndImport(_dataFolder);
