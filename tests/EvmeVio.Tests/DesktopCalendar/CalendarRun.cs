@@ -133,6 +133,49 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         /// <summary>
+        /// Saves a single appointment with two participants, then maps onto it, as the calendar
+        /// sync does, the stored appointment with only the first participant. Returns the number of
+        /// stored relation rows (not deleted) of each of the two customers.
+        /// </summary>
+        public int[] SaveTwoParticipantsAndMapOneAway(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                var single = new Appointment
+                {
+                    AppointmentId = Guid.NewGuid().ToString(),
+                    TeamMemberId = "tm-calendar",
+                    Title = "Check-up",
+                    Begin = new DateTime(2026, 4, 10, 9, 0, 0),
+                    End = new DateTime(2026, 4, 10, 10, 0, 0)
+                };
+                var customerIds = new[] { "customer-anna", "customer-ben" };
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    single.UpdateParticipantsAndSaveAppointment(customerIds.Select(id => new AppointmentCustomerRelation { AppointmentId = single.AppointmentId, CustomerId = id }).ToList(),
+                        new AppointmentCustomerRelation[0], session, true);
+                    var target = AppointmentService.GetAppointment(session, single.AppointmentId);
+                    target.LoadParticipants(session, false, false);
+                    var source = AppointmentService.GetAppointment(session, single.AppointmentId);
+                    source.Participants.Add(new AppointmentCustomerRelation { AppointmentId = single.AppointmentId, CustomerId = customerIds[0] });
+                    Appointment.MapAppointmentDataToExistingAppointment(ref target, source, true, session);
+                    return customerIds.Select(id => application.Datalayer.SelectDataObjects(session, typeof(AppointmentCustomerRelation),
+                        $"AppointmentId='{single.AppointmentId}' AND CustomerId='{id}' AND (IsDeleted is NULL OR IsDeleted=0)").Length).ToArray();
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Exports the series as an iCal file (as mailed to customers), reads the file and imports
         /// its event the way the iCal import does, then loads the stored appointment. Returns the
         /// exported text and the appointment found.

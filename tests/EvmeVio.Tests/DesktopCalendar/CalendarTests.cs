@@ -35,6 +35,12 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         [Fact]
+        public void ParticipantMappedAwayIsDeletedAndTheOtherKeepsOneRow()
+        {
+            Assert.Equal(new[] { 1, 0 }, DesktopStart.CreateDomain<CalendarRun>().SaveTwoParticipantsAndMapOneAway(_dataFolder));
+        }
+
+        [Fact]
         public void SeriesExportedAsICalIsImportedAsItsFirstAppointment()
         {
             var result = DesktopStart.CreateDomain<CalendarRun>().ExportSeriesAndImport(_dataFolder);
