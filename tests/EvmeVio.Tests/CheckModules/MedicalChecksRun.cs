@@ -66,5 +66,24 @@ namespace EvmeVio.Tests.CheckModules
                 return result;
             }
         }
+
+        /// <summary>
+        /// Enters "yes" with the given finding text, saves, loads back and returns the text shown.
+        /// </summary>
+        public string EnterSaveReloadFinding(string dataFolder, string finding)
+        {
+            using (var run = new CheckSession(dataFolder))
+            {
+                var module = run.Load("MedicalGCKnie")[0];
+                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                Control ui = module.Controller.GetControl();
+                CheckSession.Find<RadioButton>(ui, "_rbYes").Checked = true;
+                ui.Controls.Find("_tbFinding", true)[0].Text = finding;
+
+                run.SaveAndReload(module);
+
+                return module.Controller.GetControl().Controls.Find("_tbFinding", true)[0].Text;
+            }
+        }
     }
 }

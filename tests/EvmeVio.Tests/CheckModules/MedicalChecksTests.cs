@@ -33,5 +33,11 @@ namespace EvmeVio.Tests.CheckModules
             Assert.Equal("MedicalGCKnie", result.PrintedNode);
             Assert.Equal(3, result.PrintedRecords);
         }
+
+        [Fact]
+        public void FindingTextWithASectionSignIsLoadedBackWhole()
+        {
+            Assert.Equal("Erguss § links", DesktopStart.CreateDomain<MedicalChecksRun>().EnterSaveReloadFinding(_dataFolder, "Erguss § links"));
+        }
     }
 }
