@@ -72,6 +72,15 @@ namespace EvmeVio.Tests.OptionalModules
         }
 
         [Fact]
+        public void WorkAbilityIndexCountsTwoDiseasesAsFourPoints()
+        {
+            // As above, but with two diagnosed diseases instead of fourteen: dimension 3 gives 4 points instead of 1.
+            var result = Run().WorkAbility(_dataFolder, new[] { "0", "rb:_rb8", "1", "1", "yn:11000000000000", "cb:0", "1", "0", "1", "1", "1" });
+
+            Assert.Equal("WAIPunkte=34;WAIIndex=1", result.Printed);
+        }
+
+        [Fact]
         public void ExercisesAreEnteredRatedByTheCustomersBandsAddedUpSavedAndShown()
         {
             // The customer is a man; the three condition exercises give points (their result text) the condition
