@@ -55,6 +55,20 @@ namespace EvmeVio.Tests.GuiStyle
         }
 
         [Fact]
+        public void RebuildingTheMenuReleasesEveryOldButton()
+        {
+            using (var menu = new LeftNavigationControl { SubNavigationId = "administration" })
+            {
+                menu.SetUser(Admin);
+                var old = menu.Controls[0].Controls.Cast<LeftNavigationButton>().ToList();
+                Assert.True(old.Count > 1);
+
+                menu.SetUser(Admin);
+                Assert.All(old, b => Assert.True(b.IsDisposed));
+            }
+        }
+
+        [Fact]
         public void MainMenuAnnouncesTheNewSubnavigationAndRunsTheCallbackOnceFinished()
         {
             using (var bar = new NavigationBar())
