@@ -1281,8 +1281,8 @@ namespace EvmeVio.Application.Calendar.Repositories
                 Datalayer.ConvertDate(startDate.Date),
                 Datalayer.ConvertDate(SqlDateTime.MinValue.Value));
 
-            // No length guard here. GetTeamMemberFilter needs a non-empty array.
-            GetTeamMemberFilter(teamMemberIds, filter, "UserId");
+            // An empty team-member array adds no user restriction. GetTeamMemberFilter needs a non-empty array.
+            if (teamMemberIds.Length > 0) GetTeamMemberFilter(teamMemberIds, filter, "UserId");
             filter.Append(" AND IsIterationTemplate = 1 AND (IsDeleted is NULL OR IsDeleted=0)");
             filter.Append(filterExtension);
             var templatesFromTimespan = Datalayer.SelectDataObjects(
@@ -1770,8 +1770,8 @@ namespace EvmeVio.Application.Calendar.Repositories
             // instance replacement were handled above.
             if (appointmentIterationTemplate.IterationType == Application.CalendarSync.IterationType.Daily) { return true; }
 
-            // Iteration types not handled below, including non-custom Yearly, leave result false,
-            // so this method never shows them.
+            // Non-custom Yearly templates match on the begin day and month. Templates without
+            // recurrence and unknown types match only on their own begin day.
             var result = false;
             if (appointmentIterationTemplate.IterationType == Application.CalendarSync.IterationType.Weekly)
             {
@@ -1818,6 +1818,14 @@ namespace EvmeVio.Application.Calendar.Repositories
                 {
                     result = CheckYearlyCustomIteration(appointmentIterationTemplate, date, iteration);
                 }
+            }
+            else if (appointmentIterationTemplate.IterationType == Application.CalendarSync.IterationType.Yearly)
+            {
+                result = date.Day == appointmentIterationTemplate.Begin.Day && date.Month == appointmentIterationTemplate.Begin.Month;
+            }
+            else
+            {
+                result = date.Date == appointmentIterationTemplate.Begin.Date;
             }
 
             return result;
@@ -1934,9 +1942,9 @@ namespace EvmeVio.Application.Calendar.Repositories
                         return true;
                     }
 
-                    // In this branch every occurrence of a listed weekday in the month matches,
-                    // not only the first one.
-                    if (iteration.DaysOfWeek.Any(dayOfWeek => dayOfWeek == date.DayOfWeek))
+                    // Only the first occurrence of a listed weekday in the month matches, which
+                    // always falls within days 1 to 7.
+                    if (date.Day <= 7 && iteration.DaysOfWeek.Any(dayOfWeek => dayOfWeek == date.DayOfWeek))
                     {
                         return true;
                     }

@@ -407,6 +407,14 @@ namespace EvmeVio.Application.Calendar.Services
                                   customIterationTemplate);
                 }
             }
+            else if (appointmentIterationTemplate.IterationType == IterationType.Yearly)
+            {
+                result = date.Day == appointmentIterationTemplate.Begin.Day && date.Month == appointmentIterationTemplate.Begin.Month;
+            }
+            else
+            {
+                result = date.Date == appointmentIterationTemplate.Begin.Date;
+            }
 
             return result;
         }
