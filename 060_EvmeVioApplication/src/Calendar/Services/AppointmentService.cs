@@ -249,9 +249,9 @@ namespace EvmeVio.Application.Calendar.Services
                 {
                     // An empty daysOfWeek means every weekday; otherwise results are filtered in
                     // memory by the weekday of Begin. If GetAppointments fails it returns null,
-                    // and the Where branch then throws on this thread.
+                    // and the callback then receives null.
                     var appointments = daysOfWeek.Any()
-                        ? GetAppointments(begin, end, daytime, categories, teamMembers).Where(ap => daysOfWeek.Contains(ap.Begin.DayOfWeek))
+                        ? GetAppointments(begin, end, daytime, categories, teamMembers)?.Where(ap => daysOfWeek.Contains(ap.Begin.DayOfWeek))
                         : GetAppointments(begin, end, daytime, categories, teamMembers);
 
                     appointmentsLoadedCallback(appointments);
@@ -741,9 +741,9 @@ namespace EvmeVio.Application.Calendar.Services
         public static WorkShift GetPrimaryWorkshift(List<WorkShift> workshiftsOfTheDay, Appointment appointment)
         {
             
-                if (workshiftsOfTheDay.Any(ws => !ws.IsDeleted && ws.Begin <= appointment.ActualBegin && ws.End >= appointment.End))
+                if (workshiftsOfTheDay.Any(ws => !ws.IsDeleted && ws.Begin <= appointment.ActualBegin && ws.End >= appointment.ActualEnd))
                 {
-                    return workshiftsOfTheDay.FirstOrDefault(ws => !ws.IsDeleted && ws.Begin <= appointment.ActualBegin && ws.End >= appointment.End);
+                    return workshiftsOfTheDay.FirstOrDefault(ws => !ws.IsDeleted && ws.Begin <= appointment.ActualBegin && ws.End >= appointment.ActualEnd);
                 }
                 else if (workshiftsOfTheDay.Any(ws => !ws.IsDeleted && ws.Begin <= appointment.ActualBegin && ws.End >= appointment.ActualBegin))
                 {
