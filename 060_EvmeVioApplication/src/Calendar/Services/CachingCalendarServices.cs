@@ -92,8 +92,8 @@ namespace EvmeVio.Application.Calendar.Services
 
         private static void ReLoadDayDataCache(DateTime date)
         {
-            // A second caller waits in 50 ms steps until the running load finishes and then uses
-            // its result, even if that load was for another date.
+            // A second caller waits in 50 ms steps until the running load finishes and then checks
+            // again, reloading if that load was for another date.
             if (cacheAlreadyLoading)
             {
                 while (cacheAlreadyLoading)
@@ -101,13 +101,14 @@ namespace EvmeVio.Application.Calendar.Services
                     // kurz warten wir sind schon am laden
                     Thread.Sleep(50);
                 }
+                ValidateCache(date);
                 return;
             }
 
-            // The flag is reset only after a load succeeds; if a repository call throws, it stays
-            // set and every later reload waits forever.
+            // The flag is reset when the load ends, whether it succeeds or throws.
             cacheAlreadyLoading = true;
-
+            try
+            {
             var localCache = new DayDataStorage();
 
             using (var session = new DatabaseSession())
@@ -170,8 +171,11 @@ namespace EvmeVio.Application.Calendar.Services
             DayDataCacheTimeStamp = DateTime.Now.Ticks;
             DayDataCacheDate = date;
             DayDataCache = localCache;
-
-            cacheAlreadyLoading = false;
+            }
+            finally
+            {
+                cacheAlreadyLoading = false;
+            }
             EvmeVioApplication.Instance.SetStatusBarText(EvmeVio.Localization.Application.StatusBar_DayCacheLoaded);
         }
 
