@@ -155,6 +155,8 @@ namespace EvmeVio.Application.Calendar.Services
                 hashkey = cacheEntry.Hashkey;
                 customIterationTemplate.IterationTemplateId = hashkey;
             }
+            else if (string.IsNullOrEmpty(customIterationTemplate.IterationTemplateId))
+                customIterationTemplate.IterationTemplateId = hashkey;
 
             // If a row with this id already exists, that row is reused and no duplicate is
             // written.
