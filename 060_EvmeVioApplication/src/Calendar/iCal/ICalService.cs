@@ -285,9 +285,9 @@ namespace EvmeVio.Application.Calendar.iCal
 
         private void CreateCalendarsForTeamMembers(ITeamMember[] teamMembers)
         {
-            // A new list is assigned rather than cleared, so a refresh already iterating the old
-            // list finishes on it.
-            ICalCalendars = new List<ICalWrapper>();
+            // A new list is filled completely and only then assigned rather than cleared, so a
+            // refresh already iterating the old list finishes on it.
+            var calendars = new List<ICalWrapper>();
             bool status = true;
             bool hasICalCalendars = false;
             foreach (ITeamMember tm in teamMembers)
@@ -298,7 +298,7 @@ namespace EvmeVio.Application.Calendar.iCal
                     hasICalCalendars = true;
                     var filename = CreateICalFilename(tm.TeamMemberId);
                     bool s;
-                    ICalCalendars.Add(
+                    calendars.Add(
                         new ICalWrapper(tm, tm.ICSAccount, filename, out s)
                         );
                     status &= s;
@@ -308,12 +308,13 @@ namespace EvmeVio.Application.Calendar.iCal
                     hasICalCalendars = true;
                     var filename = CreateICalFilename(tm.TeamMemberId);
                     bool s;
-                    ICalCalendars.Add(
+                    calendars.Add(
                         new ICalWrapper(tm, tm.ICalApiId, filename, out s)
                         );
                     status &= s;
                 }
             }
+            ICalCalendars = calendars;
             // The icon is removed when no member has a feed, and otherwise shows whether every
             // initial download worked.
             if (hasICalCalendars)
