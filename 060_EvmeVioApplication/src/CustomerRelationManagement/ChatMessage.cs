@@ -89,9 +89,9 @@ namespace EvmeVio.Application.CustomerRelationManagement
         public string GenerateHash()
         {
             // The timestamp is cut to the hour, so the same text and type within the same hour of
-            // the same customer give the same hash. The "hh" pattern is a 12-hour clock, so 09:00
-            // and 21:00 also match.
-            var hashString = Text + MessageType.ToString() + ServerTimestamp.ToString("yyyyMMddhh");
+            // the same customer give the same hash. The "HH" pattern is a 24-hour clock, so 09:00
+            // and 21:00 differ.
+            var hashString = Text + MessageType.ToString() + ServerTimestamp.ToString("yyyyMMddHH");
             // The customer id is the key, so identical messages of different customers hash
             // differently.
             Hash = Tools.Cryptography.HMACCreator.CreateHMAC(hashString, CustomerId);
