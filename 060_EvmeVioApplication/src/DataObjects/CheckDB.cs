@@ -166,14 +166,15 @@ namespace EvmeVio.Application.DataObjects
         /// </summary>
         public void CreateCustomerList(int session, List<Customer> customers)
         {
-            // This overload does not set CheckCreated or CheckDate, so those fields keep their
-            // DateTime.Now defaults. Ordering by CheckCreated or CheckDate in the customer queries
-            // then reflects insert time.
+            // This overload copies the check's created time and check date onto each relation,
+            // which the customer-side queries sort by.
             foreach (Customer customer in customers)
             {
                 var relation = new CheckCustomerRelationDB();
                 relation.CustomerId = customer.Internal.InternalId;
                 relation.CheckId = Internal.CheckID;
+                relation.CheckCreated = Internal.Created;
+                relation.CheckDate = CheckDate;
                 EvmeVioApplication.Instance.Datalayer.InsertDataObject(session, relation);
             }
         }
