@@ -149,7 +149,11 @@ namespace EvmeVio.Application.DataObjects
                 foreach (GroupCustomerRelationDB rel in instances)
                 {
                     if (!lockedGroups.ContainsKey(rel.GroupId))
-                        lockedGroups.Add(rel.GroupId, FromDb(session, rel.GroupId));
+                    {
+                        var lockedGroup = FromDb(session, rel.GroupId);
+                        if (lockedGroup != null)
+                            lockedGroups.Add(rel.GroupId, lockedGroup);
+                    }
                 }
             }
             return new List<Group>(lockedGroups.Values);
