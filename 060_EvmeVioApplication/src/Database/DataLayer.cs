@@ -420,18 +420,21 @@ namespace EvmeVio.Application.Database
         {
             try
             {
-                // The lookup and read happen outside the lock; only the removal is locked.
-                if (!_sessions.ContainsKey(sessionKey))
+                // The lookup and read happen under the lock, and so does the removal.
+                SessonInfo info;
+                lock (_sessions)
                 {
-                    if (Logger.IsWarnEnabled)
+                    if (!_sessions.TryGetValue(sessionKey, out info))
                     {
-                        Logger.Warn("Close session requested but no session found for sessionKey " + sessionKey);
-                    }
+                        if (Logger.IsWarnEnabled)
+                        {
+                            Logger.Warn("Close session requested but no session found for sessionKey " + sessionKey);
+                        }
 
-                    return;
+                        return;
+                    }
                 }
 
-                SessonInfo info = _sessions[sessionKey];
                 Connector.CloseConnection(info.Connection);
                 info.Dispose();
 
@@ -736,15 +739,19 @@ namespace EvmeVio.Application.Database
             // Set before the work and cleared only on success, so it is read right after a call to
             // tell an empty result from a failed one.
             SelectDataObjectsFailed = true;
-            if (_sessions.ContainsKey(sessionKey))
+            SessonInfo info;
+            bool sessionFound;
+            lock (_sessions)
+            {
+                sessionFound = _sessions.TryGetValue(sessionKey, out info);
+            }
+            if (sessionFound)
             {
                 bool success = false;
                 while (!success)
                 {
                     try
                     {
-                        SessonInfo info = _sessions[sessionKey];
-
                         // Only a Broken connection is reopened; a closed one is passed on as it
                         // is.
                         if (info.Connection.State == ConnectionState.Broken)
@@ -999,9 +1006,14 @@ namespace EvmeVio.Application.Database
         /// </summary>
         public int SelectDataObjectCount(int sessionKey, Type type, string filter, bool byPassFilterByLocation = false)
         {
-            if (_sessions.ContainsKey(sessionKey))
+            SessonInfo info;
+            bool sessionFound;
+            lock (_sessions)
             {
-                SessonInfo info = _sessions[sessionKey];
+                sessionFound = _sessions.TryGetValue(sessionKey, out info);
+            }
+            if (sessionFound)
+            {
                 Table table = TableManager.GetTable(type);
                 if (table == null)
                 {
