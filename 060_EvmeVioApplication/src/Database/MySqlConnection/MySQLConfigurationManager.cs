@@ -49,11 +49,12 @@ namespace EvmeVio.Application.Database.MySqlConnection
         }
 
         /// <summary>
-        /// Unlike the error handler, this one has no null check for the panel.
+        /// Unlike the error handler, this one drops the output when there is no panel.
         /// </summary>
         void _serverprocess_OutputDataReceived(object sender, DataReceivedEventArgs e)
         {
-            ((IMySqlConfigUIInterface)_control).AppendOutput(e.Data);
+            if (_control != null)
+                ((IMySqlConfigUIInterface)_control).AppendOutput(e.Data);
         }
 
         public UserConfigurationControl CreateControl()
