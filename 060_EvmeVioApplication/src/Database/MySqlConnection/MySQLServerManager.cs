@@ -120,7 +120,7 @@ namespace EvmeVio.Application.Database.MySqlConnection
                 UseShellExecute = false,
                 CreateNoWindow = true,
                 FileName = Path.Combine(new FileInfo(_config.InternalServerBin).DirectoryName, "mysqladmin.exe"),
-                Arguments = "--user=root shutdown"
+                Arguments = " --defaults-file=\"" + _iniFile + "\" --port=" + _config.InternalServerPort + " --user=root shutdown"
             };
             var shutdownproc = new Process();
             try
@@ -159,7 +159,7 @@ namespace EvmeVio.Application.Database.MySqlConnection
                 proc.StartInfo = process;
                 proc.EnableRaisingEvents = true;
                 proc.OutputDataReceived += ProcessOutputDataReceived;
-                proc.ErrorDataReceived += ProcessOutputDataReceived;
+                proc.ErrorDataReceived += (sender, e) => { if (e.Data != null) Logger.Error(e.Data); };
                 // These settings are made on the same start info object already assigned, so they
                 // still apply when the process starts.
                 process.RedirectStandardOutput = true;
@@ -169,6 +169,7 @@ namespace EvmeVio.Application.Database.MySqlConnection
 
                 proc.Start();
                 proc.BeginOutputReadLine();
+                proc.BeginErrorReadLine();
                 // Blocks until mysqldump exits, so the file is complete before the dumper is
                 // disposed.
                 proc.WaitForExit();
