@@ -204,8 +204,12 @@ namespace EvmeVio.Application.Database.SQLite
             catch (Exception exception)
             {
                 // Errors come back as the returned text, so callers must inspect the string to
-                // tell success from failure. The connection opened above is never closed here.
+                // tell success from failure.
                 return exception.ToString();
+            }
+            finally
+            {
+                connection.Dispose();
             }
         }
 
