@@ -685,7 +685,7 @@ namespace EvmeVio.Application.Database
 	    private DateTime DatabaseOperationTimestamp = DateTime.Now;
 
         /// <summary>
-        /// Logs the database error and throws an exception carrying a localized description of it.
+        /// Logs the database error and shows a localized description of it.
         /// </summary>
         /// <param name="warningID">ID of the warning</param>
         /// <param name="error">Exception</param>
@@ -703,7 +703,7 @@ namespace EvmeVio.Application.Database
 
             Logger.Fatal(error);
 
-            throw new Exception(head + "\r\n\r\n" + description + "\r\n________________________________________________________\r\n\r\n" + errordesc, error);
+            MessageBox.Show(head + "\r\n\r\n" + description + "\r\n________________________________________________________\r\n\r\n" + errordesc);
         }
 
 		public int DeleteDataObjects(IDbConnection con, string filter)
