@@ -253,6 +253,8 @@ namespace EvmeVio.Application.Database
         {
             Version applicationVersion = ApplicationHelperTools.GetVersion();
             Version databaseVersion = ParseVersion(databaseVersionAttribute);
+            if (databaseVersion == null)
+                return true;
             // If the database is newer than the code, no schema changes are made and the mismatch
             // is only logged.
             if (databaseVersion > applicationVersion)
