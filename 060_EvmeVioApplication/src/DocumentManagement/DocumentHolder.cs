@@ -147,7 +147,7 @@ namespace EvmeVio.Application.DocumentManagement
                                        CustomerId = customerId,
                                        PrintDocumentInCheck = info.PrintInThisCheck
                                    };
-                    // The relation is inserted even if add or update failed and was only logged.
+                    // The relation is inserted only after add or update succeeded.
                     EvmeVioApplication.Instance.Datalayer.InsertDataObject(session, link);
 
 
@@ -173,6 +173,7 @@ namespace EvmeVio.Application.DocumentManagement
             catch (Exception e)
             {
                 Logger.Error(e);
+                throw;
             }
         }
 
@@ -190,6 +191,7 @@ namespace EvmeVio.Application.DocumentManagement
             catch (Exception e)
             {
                 Logger.Error(e);
+                throw;
             }
         }
 
