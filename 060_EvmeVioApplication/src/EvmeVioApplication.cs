@@ -522,8 +522,8 @@ namespace EvmeVio.Application
         private EvmeVioApplication(IEnumerable<string> args)
         {
             // Arguments are parsed before the ini file, which may supply the iniPath folder. Ini
-            // values are added with Add, so a key that was already given as an argument throws
-            // instead of being overridden.
+            // values are only added for keys not already present, so a key that was already given
+            // as an argument keeps its argument value.
             ParseArgs(args);
             ParseIniFile();
         }
@@ -705,21 +705,24 @@ namespace EvmeVio.Application
             {
                 // A two-element entry becomes key=value. A three-element entry becomes
                 // section.key=value, or just key when the section is empty. Entries of any other
-                // length are dropped. A duplicate key throws ArgumentException.
+                // length are dropped. A key that is already present keeps its existing value.
                 switch (iniVariable.Length)
                 {
                     case 2:
-                        StartUpParameter.Add(iniVariable[0], iniVariable[1]);
+                        if (!StartUpParameter.ContainsKey(iniVariable[0]))
+                            StartUpParameter.Add(iniVariable[0], iniVariable[1]);
                         break;
 
                     case 3:
                         if (iniVariable[0] == string.Empty)
                         {
-                            StartUpParameter.Add(iniVariable[1], iniVariable[2]);
+                            if (!StartUpParameter.ContainsKey(iniVariable[1]))
+                                StartUpParameter.Add(iniVariable[1], iniVariable[2]);
                         }
                         else
                         {
-                            StartUpParameter.Add(iniVariable[0] + "." + iniVariable[1], iniVariable[2]);
+                            if (!StartUpParameter.ContainsKey(iniVariable[0] + "." + iniVariable[1]))
+                                StartUpParameter.Add(iniVariable[0] + "." + iniVariable[1], iniVariable[2]);
                         }
 
                         break;
@@ -1235,6 +1238,8 @@ namespace EvmeVio.Application
         /// </summary>
         void _userManager_UserLoggedIn(object sender, EventArgs e)
         {
+            if (_crmManager == null || _reminder == null)
+            { return; }
             if (EvmeVioApplication.Instance.IsVTC)
             { return; } //vtc gets all reminders always
 
