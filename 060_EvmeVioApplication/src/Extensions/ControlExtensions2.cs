@@ -201,11 +201,9 @@ namespace EvmeVio.Application.Extensions
             {
                 // An InvalidOperationException (for instance no window handle yet) is counted;
                 // only after ten counted failures is it kept for InvokeSafe to rethrow.
-                if(action.Count < 10)
-                {
-                    action.Count++;
-                }
-                else
+                action.Count++;
+
+                if(action.Count >= 10)
                 {
                     lock(Lock)
                     {
@@ -225,15 +223,27 @@ namespace EvmeVio.Application.Extensions
             {
                 Logger?.Error(e);
 
+                action.Count++;
+
                 return false;
             }
             catch(Exception e)
             {
                 Logger?.Error(e);
 
-                // Any other exception ends the worker thread, leaving its entries in the queue and
-                // thread tables.
-                throw;
+                // Any other exception is kept for InvokeSafe to rethrow and the action is dropped.
+                lock(Lock)
+                {
+                    if(!Exceptions.ContainsKey(ctl))
+                        Exceptions.Add(ctl, new List<Exception>());
+
+                    if(Exceptions[ctl] == null)
+                        Exceptions[ctl] = new List<Exception>();
+
+                    Exceptions[ctl].Add(e);
+                }
+
+                return true;
             }
 
             return true;
@@ -257,9 +267,9 @@ namespace EvmeVio.Application.Extensions
                     {
                         var action = actionQueue.Peek();
 
-                        // A failed action is appended again only while its failure count is at
-                        // most 3, so it gets at most four failed attempts before being dropped.
-                        if(!SingleThreadMethod(ctl, action) && action?.Count <= 3)
+                        // A failed action is appended again only while its failure count is
+                        // below 10, so it gets at most ten failed attempts before being dropped.
+                        if(!SingleThreadMethod(ctl, action) && action?.Count < 10)
                         {
                             lock(Lock)
                             {

@@ -50,7 +50,10 @@ namespace EvmeVio.Tests.AccessDevices
             controller.GetField("ScaleData", Members).SetValue(null, data);
             controller.GetField("SerialPort", Members).SetValue(null, serial);
             controller.GetField("_userInfo", Members).SetValue(null, new Member_Info { strMemberID = "7", strMemberName = "Muster, Anna", strGender = "0", strAge = "46", strHeight = "175", strWeight = "0" });
-            controller.GetField("_control", Members).SetValue(null, new EvderelMeasurementControl());
+            // The control is shown while measuring, so it has its window handle.
+            var control = new EvderelMeasurementControl();
+            control.CreateControl();
+            controller.GetField("_control", Members).SetValue(null, control);
 
             // The record: command, date, id, sex, age, height and weight in tenths, the rest zero.
             var record = Enumerable.Repeat("0", 120).ToArray();
