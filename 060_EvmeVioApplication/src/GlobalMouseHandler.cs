@@ -277,6 +277,18 @@ namespace EvmeVio.Application
                             new MouseEventArgs(MouseButtons.None, 0, mousePosition.X, mousePosition.Y, 0));
                     }
                 }
+
+                if (ActiveControl != null && !IsOverControl(mousePosition, ActiveControl))
+                {
+                    //pointer is over no registered control, so the old one just left
+                    if (_events[ActiveControl].ContainsKey(MouseEventType.MouseLeft))
+                    {
+                        _events[ActiveControl][MouseEventType.MouseLeft](ActiveControl,
+                            new MouseEventArgs(MouseButtons.None, 0, mousePosition.X, mousePosition.Y, 0));
+                    }
+
+                    ActiveControl = null;
+                }
             }
             else if (_events[ActiveControl].ContainsKey(MouseEventType.MouseMove))
             {
@@ -294,9 +306,8 @@ namespace EvmeVio.Application
             }
 
             // PointToClient turns the screen point into client coordinates, which are then tested
-            // against Bounds, which is in parent coordinates; both come from the same control so a
-            // control at a non-zero offset is tested against a shifted area.
-            return control.Bounds.Contains(control.PointToClient(point));
+            // against ClientRectangle, which is in the same client coordinates.
+            return control.ClientRectangle.Contains(control.PointToClient(point));
         }
 
         #endregion
