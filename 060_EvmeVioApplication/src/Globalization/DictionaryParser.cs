@@ -66,12 +66,15 @@ namespace EvmeVio.Application.Globalization
             // The current key prefix, kept as a dotted path ending in "." while inside elements.
             string group = "";
 
-            while (reader.Read())
+            bool more = reader.Read();
+            while (more)
             {
+                bool consumed = reader.NodeType == XmlNodeType.Element && reader.Name == "string";
                 if (reader.NodeType == XmlNodeType.Element)
                     group = ProcessElement(dic, reader, group);
                 else if (reader.NodeType == XmlNodeType.EndElement)
                     group = ProcessEndElement(reader, group);
+                more = consumed ? !reader.EOF : reader.Read();
             }
         }
          
