@@ -344,7 +344,7 @@ namespace EvmeVio.Application.Interfaces.Thedex
             }
             if (evmevioCustomer.Name.Trim() == ClientNewData.CLastName.Trim() &&
                 evmevioCustomer.GivenName.Trim() == ClientNewData.CFirstName.Trim() &&
-                (evmevioCustomer.Birthday == ClientNewData.CBirthday || !ClientData.CBirthdayIsValid))
+                (evmevioCustomer.Birthday == ClientNewData.CBirthday || !ClientNewData.CBirthdayIsValid))
             {
                 return true;
             }
