@@ -37,9 +37,8 @@ namespace EvmeVio.Application.Interfaces.Thedex
 
         public static Encoding ThedexEncoding
         {
-            // Reads the field directly rather than Configuration, so it depends on the
-            // configuration having been loaded before the first file access.
-            get { return _config.ThedexEncoding(); }
+            // Reads through Configuration, so the configuration is loaded on first file access.
+            get { return Configuration.ThedexEncoding(); }
         }
 
         public static bool IsAvailable
@@ -75,7 +74,7 @@ namespace EvmeVio.Application.Interfaces.Thedex
         {
             // Returns a clone of the first provider with the given id, so callers can edit it
             // without touching the loaded configuration; an empty verification matches any.
-            return _config.Provider.Where(config => config.Id == id && (string.IsNullOrEmpty(verification) || config.Verification == verification)).Select(config => config.Clone() as ThedexProviderConfiguration).FirstOrDefault();
+            return Configuration.Provider.Where(config => config.Id == id && (string.IsNullOrEmpty(verification) || config.Verification == verification)).Select(config => config.Clone() as ThedexProviderConfiguration).FirstOrDefault();
         }
 
         public static void SaveConfiguration(ThedexConfiguration config)
