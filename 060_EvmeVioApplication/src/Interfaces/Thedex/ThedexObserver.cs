@@ -164,13 +164,15 @@ namespace EvmeVio.Application.Interfaces.Thedex
                 if (path != null && Directory.Exists(path))
                 {
                     // Lists the inbox again after every pass, because files can arrive during a
-                    // pass. This only ends once every .tdx file has been deleted, since the
-                    // dispatcher deletes each file it handles.
-                    while (Directory.GetFiles(path, "*.tdx").Length != 0 &&
+                    // pass. Each file is dispatched at most once, so a file that cannot be
+                    // deleted does not keep the loop running.
+                    var attempted = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                    while (Directory.GetFiles(path, "*.tdx").Any(f => !attempted.Contains(f)) &&
                            !_processWaitingFilesWorker.CancellationPending)
                     {
                         foreach (var filename in Directory.GetFiles(path, "*.tdx"))
                         {
+                            if (!attempted.Add(filename)) continue;
                             // Reuses the watcher's code path, so a file found by the scan is
                             // handled exactly like a freshly created one.
                             ThedexDatatypeDispatcher(WatcherChangeTypes.Created, filename);
@@ -242,13 +244,16 @@ namespace EvmeVio.Application.Interfaces.Thedex
             {
                 // Stores the arrival time so ProcessQueueDoWork can hold the file until the sender
                 // has had time to finish writing it.
-                ThedexQueue.Enqueue(new QueuedThedexMessage(e.FullPath, DateTime.Now));
-
-                // If the worker is busy, its while loop will still pick up this entry, because it
-                // keeps going until the queue is empty.
-                if (!ProcessThedexQueueWorker.IsBusy)
+                lock (ThedexQueue)
                 {
-                    ProcessThedexQueueWorker.RunWorkerAsync();
+                    ThedexQueue.Enqueue(new QueuedThedexMessage(e.FullPath, DateTime.Now));
+
+                    // If the worker is busy, its while loop will still pick up this entry, because it
+                    // keeps going until the queue is empty.
+                    if (!ProcessThedexQueueWorker.IsBusy)
+                    {
+                        ProcessThedexQueueWorker.RunWorkerAsync();
+                    }
                 }
             }
         }
@@ -261,6 +266,11 @@ namespace EvmeVio.Application.Interfaces.Thedex
         /// <param name="e">The <see cref="RunWorkerCompletedEventArgs"/> instance containing the event data.</param>
         private static void QueueWorkCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            lock (ThedexQueue)
+            {
+                if (ThedexQueue.Count > 0 && !ProcessThedexQueueWorker.IsBusy)
+                    ProcessThedexQueueWorker.RunWorkerAsync();
+            }
         }
 
         /// <summary>
@@ -277,7 +287,12 @@ namespace EvmeVio.Application.Interfaces.Thedex
                 if (_sessionID == -1) _sessionID = EvmeVioApplication.Instance.Datalayer.OpenSession();
                 while (ThedexQueue.Count > 0)
                 {
-                    var topMessage = ThedexQueue.Dequeue();
+                    QueuedThedexMessage topMessage;
+                    lock (ThedexQueue)
+                    {
+                        if (ThedexQueue.Count == 0) break;
+                        topMessage = ThedexQueue.Dequeue();
+                    }
 
                     // Holds each file until it is at least ThedexOpenFileDelay milliseconds old,
                     // checking every 100 ms. For example, with a 2000 ms delay, a file dequeued
@@ -364,7 +379,7 @@ namespace EvmeVio.Application.Interfaces.Thedex
                                 break;
                         }
 
-                        // Errors from processing are logged only when Debug is enabled. Either way
+                        // Errors from processing are logged. Either way
                         // the file is deleted in finally, so a failed message is not retried.
                         try
                         {
@@ -385,7 +400,7 @@ namespace EvmeVio.Application.Interfaces.Thedex
                         }
                         catch (Exception exception)
                         {
-                            if (Logger.IsDebugEnabled) Logger.Error("The Thedex message could not be processed:\r\n" + thedexMessage + "\r\n" + exception);
+                            Logger.Error("The Thedex message could not be processed:\r\n" + thedexMessage + "\r\n" + exception);
                         }
                         finally
                         {
@@ -750,7 +765,7 @@ namespace EvmeVio.Application.Interfaces.Thedex
             }
             catch (Exception ex)
             {
-                if (Logger.IsDebugEnabled) Logger.Error("Error handling Thedex Update-Message concerning Customer " + thedexCustomer.ClientData.CFirstName + ", " + thedexCustomer.ClientData.CLastName + ":" + ex);
+                Logger.Error("Error handling Thedex Update-Message concerning Customer " + thedexCustomer.ClientData.CFirstName + ", " + thedexCustomer.ClientData.CLastName + ":" + ex);
             }
         }
 
