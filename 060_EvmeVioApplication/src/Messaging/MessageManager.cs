@@ -37,15 +37,26 @@ namespace EvmeVio.Application.Messaging
         {
             var id = ApplicationHelperTools.CreateId();
             // Ids come from CreateId, so Add is expected never to collide here.
-            _messages.Add(id, msg);
+            lock (_messages)
+            {
+                _messages.Add(id, msg);
+            }
             return id;
         }
 
         public void UpdateMessageText(string id, string text)
         {
-            if (_messages.ContainsKey(id))
+            bool found;
+            lock (_messages)
             {
-                _messages[id].MessageText = text;
+                found = _messages.ContainsKey(id);
+                if (found)
+                {
+                    _messages[id].MessageText = text;
+                }
+            }
+            if (found)
+            {
                 // MessageUpdated fires only for a known id. Unknown ids are ignored silently.
                 if (MessageUpdated != null)
                 {
@@ -56,7 +67,10 @@ namespace EvmeVio.Application.Messaging
 
         public void RemoveMessage(string id)
         {
-            _messages.Remove(id);
+            lock (_messages)
+            {
+                _messages.Remove(id);
+            }
         }
 
         public void RefreshMessages()
@@ -67,12 +81,12 @@ namespace EvmeVio.Application.Messaging
         public Message[] Messages
         {
             // A snapshot copy is returned, so callers cannot alter the dictionary through it.
-            get { return (new List<Message>(_messages.Values)).ToArray(); }
+            get { lock (_messages) { return (new List<Message>(_messages.Values)).ToArray(); } }
         }
 
         /// <summary>
-        /// The refresh runs on a worker thread and writes _messages without a lock. Reads from the
-        /// UI may overlap it.
+        /// The refresh runs on a worker thread and writes _messages under a lock on it. Reads from
+        /// the UI take the same lock.
         /// </summary>
         internal void RefreshMessagesAsync()
         {
@@ -90,8 +104,11 @@ namespace EvmeVio.Application.Messaging
             // is removed and rebuilt from that file. If the download fails, the previous cache is
             // used again.
             LoadNewsFeed();
-            ClearOnlineMessages();
-            CreateOnlineMessages();
+            lock (_messages)
+            {
+                ClearOnlineMessages();
+                CreateOnlineMessages();
+            }
         }
 
         private void CreateOnlineMessages()
