@@ -73,8 +73,8 @@ namespace EvmeVio.Application.Messaging
                 if (exception != null)
                 {
                     // When a transport exception exists, the raw response body is returned to the
-                    // caller as the error text.
-                    response = result.Content;
+                    // caller as the error text, or the no-connection text when no body arrived.
+                    response = !string.IsNullOrEmpty(result.Content) ? result.Content : string.Format(EvmeVio.Localization.Application.Messaging_EmailJobResponseNoConnection, exception.Message);
                     LogManager.GetLogger(typeof(MessagingService)).Error("Submit messaging job failed:" + response);
                     return response;
 
