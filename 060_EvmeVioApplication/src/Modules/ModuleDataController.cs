@@ -31,12 +31,19 @@ namespace EvmeVio.Application.Modules
             this.Module = module;
             this.DataModuleTypes = dataObjectTypes;
             // Any exception thrown here, including the one for a type that is not a module data
-            // subclass, is raised on the worker thread and not in the caller.
+            // subclass, is raised on the worker thread and not in the caller, where it is logged.
             ThreadPool.QueueUserWorkItem((state) =>
                                              {
-                                                 using (DatabaseSession session = new DatabaseSession())
+                                                 try
                                                  {
-                                                     this.RegisterDataTypes(session.SessionId);
+                                                     using (DatabaseSession session = new DatabaseSession())
+                                                     {
+                                                         this.RegisterDataTypes(session.SessionId);
+                                                     }
+                                                 }
+                                                 catch (Exception ex)
+                                                 {
+                                                     Logger.Error("Registering data types failed", ex);
                                                  }
                                              });
         }
@@ -131,7 +138,7 @@ namespace EvmeVio.Application.Modules
                     {
                         var res = set.Select(md =>
                                                  {
-                                                     AbstractModuleData obj = Activator.CreateInstance(md.WrappedType) as AbstractModuleData;
+                                                     AbstractModuleData obj = Activator.CreateInstance(type) as AbstractModuleData;
                                                      obj.FromWrappedData(md);
                                                      return obj;
                                                  });
@@ -281,8 +288,7 @@ namespace EvmeVio.Application.Modules
         /// <summary>
         /// Syncs the pool to the database for each customer. An item whose InternalId matches a
         /// stored row is updated, an item without a match is inserted with a new id, and stored
-        /// rows missing from the pool are deleted. A customer with a null check makes the
-        /// checks[customer] lookup throw.
+        /// rows missing from the pool are deleted. A customer with a null check is skipped.
         /// </summary>
         public bool UpdateDatabaseEntry(int session, Dictionary<Customer, Check> checks)
         {
@@ -294,6 +300,8 @@ namespace EvmeVio.Application.Modules
                 {
                     foreach (Customer customer in _customers)
                     {
+                        if (checks[customer] == null)
+                            continue;
                         String checkId = checks[customer].Internal.CheckID;
                         AbstractDataObject[] objects = AbstractModuleData.LoadData(session, type, checkId, customer.Internal.InternalId, Module.ID);
                         var existingObjects = objects == null
@@ -301,9 +309,9 @@ namespace EvmeVio.Application.Modules
                                                   : new List<AbstractDataObject>(objects);
 
                         List<AbstractModuleData> dataset;
-                        // _datapool[type] throws for a type that has no pool entry, such as a
-                        // wrapping type after LoadData.
-                        if (_datapool[type].ContainsKey(customer.Internal.InternalId))
+                        // A type that has no pool entry, such as a wrapping type after LoadData,
+                        // is skipped.
+                        if (_datapool.ContainsKey(type) && _datapool[type].ContainsKey(customer.Internal.InternalId))
                         {
                             dataset = _datapool[type][customer.Internal.InternalId];
                             foreach (AbstractModuleData data in dataset)
