@@ -318,7 +318,7 @@ namespace EvmeVio.Application.Modules
 					List<ModuleDescriptionStatisticsConfig> statsList = new List<ModuleDescriptionStatisticsConfig>();
                     // The statistics declared in the file are kept, and a generated provider is
                     // appended to them.
-                    statsList.AddRange(file.StatisticsProvider);
+                    statsList.AddRange(file.StatisticsProvider ?? new ModuleDescriptionStatisticsConfig[0]);
 
 					// Add Generic Report Statistic if any configuration present!
 					if (config != null)
@@ -648,10 +648,12 @@ namespace EvmeVio.Application.Modules
 
 							if (conDep.CombineType == CombinedModuleDependency.CombineTypes.OR)
 							{
+								bool orVal = false;
 								foreach (ModuleDependency sdep in conDep.ModuleDependencies)
 								{
-									r_val |= CheckSingleDep(id, sdep, m1);
+									orVal |= CheckSingleDep(id, sdep, m1);
 								}
+								r_val &= orVal;
 							}
 							else if (conDep.CombineType == CombinedModuleDependency.CombineTypes.AND)
 							{
@@ -663,10 +665,10 @@ namespace EvmeVio.Application.Modules
 						}
 						else
 						{
-							// A plain dependency overwrites the result instead of combining it, so
-							// only the last plain dependency decides; an OR group only ORs into
-							// the running result.
-							r_val = CheckSingleDep(id, dep, m1);
+							// A plain dependency is combined with the running result, so any
+							// failing dependency decides; an OR group is evaluated on its own and
+							// then combined with the running result.
+							r_val &= CheckSingleDep(id, dep, m1);
 						}
 					}
 				}
@@ -710,6 +712,10 @@ namespace EvmeVio.Application.Modules
             if (Logger.IsDebugEnabled)
             {
                 Logger.Debug("Module " + module.ID + " set inactive!");
+            }
+            if (module.DependenciesFrom == null)
+            {
+                return;
             }
             foreach (ModuleDependency dep in module.DependenciesFrom)
 			{
