@@ -106,6 +106,7 @@ namespace EvmeVio.Application.Modules
 		{
 			this.UnitSteps = 0;
 			this.Color = "#000000";
+			this.Parameter = "numericaxis";
 		}
 
 		[XmlAttribute("type")]
