@@ -292,9 +292,9 @@ namespace EvmeVio.Application.Modules
 			{
 				callback.NextStep(GlobalizationManager.Instance.GetString(GetType(), "saveState_step", new object[] { step, moduleCount, module.Info.DisplayName }));
 			}
-			// This loops for as long as UpdateDatabaseEntry keeps returning false. A module that
-			// always returns false therefore never lets the save finish.
-			while (!module.DataController.UpdateDatabaseEntry(session, checks))
+			// A false from UpdateDatabaseEntry is logged and marks the save as failed, and the
+			// save moves on to the next module.
+			if (!module.DataController.UpdateDatabaseEntry(session, checks))
 			{
 				Logger.Error("SaveModuleState in module " + module.ID + " has failed");
 				ok = false;
