@@ -382,7 +382,7 @@ namespace EvmeVio.Application.Modules
             foreach (var dependantModule in module.DependenciesFrom)
             {
                 //Das benötigte Modul in der Importierten ModuleList finden.
-                var depEntry = entries.FirstOrDefault(entry => entry.Id == dependantModule.ID);
+                var depEntry = entries.FirstOrDefault(entry => entry != null && entry.Id == dependantModule.ID);
 
                 if (depEntry != null)
                 {
