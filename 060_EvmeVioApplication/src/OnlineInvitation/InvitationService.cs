@@ -10,6 +10,7 @@ namespace EvmeVio.Application.OnlineInvitation
     using RestSharp.Serializers.Newtonsoft.Json;
 
     using System;
+    using System.Globalization;
     using System.Net;
 
     /// <summary>
@@ -88,9 +89,9 @@ namespace EvmeVio.Application.OnlineInvitation
             var client = this.CreateClient();
             client.Timeout = 8000;
 
-            // DateTime.ToString uses the current culture's format, so this path text depends on
-            // the machine's locale.
-            var request = new RestRequest("/changeScopes=" + changedAfter.ToString(), Method.GET);
+            // The date is written in the round-trip format with the invariant culture and escaped,
+            // so this path text does not depend on the machine's locale.
+            var request = new RestRequest("/changeScopes=" + Uri.EscapeDataString(changedAfter.ToString("o", CultureInfo.InvariantCulture)), Method.GET);
             request.AddUrlSegment(HeaderNameRequestId, Guid.NewGuid().ToString());
 
             var result = client.Execute<AccountUpdateResultDTO>(request);
