@@ -212,9 +212,9 @@ namespace EvmeVio.Application.OnlineInvitation
         {
             var currentScopes = customer.OnlineServices;
 
-            // True only when each side holds a scope the other lacks; a pure addition or pure
-            // removal alone does not set it, so those are stored only when an id also changed.
-            bool customerChanged = customer.OnlineServices.Any(scope => !scopes.Contains(scope)) && scopes.Any(scope => !currentScopes.Contains(scope));
+            // True when either side holds a scope the other lacks, so any addition or removal
+            // is stored.
+            bool customerChanged = customer.OnlineServices.Any(scope => !scopes.Contains(scope)) || scopes.Any(scope => !currentScopes.Contains(scope));
 
             // A null stored id always counts as a change, so the first check after linking always
             // writes the customer to the database.
@@ -447,8 +447,7 @@ namespace EvmeVio.Application.OnlineInvitation
                 return new List<OnlineServices>();
             }
             // Strings that are not known scopes become Unknwown, so an input of n strings always
-            // gives n entries. The Pro scope string is not matched here, so it also comes back as
-            // Unknwown and does not round-trip through EnumToScope.
+            // gives n entries.
             return scopes.Select(s => ScopeToEnum(s)).ToList();
         }
 
@@ -460,6 +459,8 @@ namespace EvmeVio.Application.OnlineInvitation
                     return OnlineServices.Common;
                 case OnlineServicesScopeLanvaRioV3:
                     return OnlineServices.LanvaRioV3;
+                case OnlineServicesScopeLanvaRioV3Pro:
+                    return OnlineServices.LanvaRioV3Pro;
                 default:
                     return OnlineServices.Unknwown;
             }
