@@ -13,7 +13,7 @@ namespace EvmeVio.Application.Printing {
 
       var pars = parameters.Split( new[] { ' ' } );
       if( pars.Length > 0 ) {
-        var name     = pars[0];
+        var name     = Path.GetFileName( pars[0] );
         var filename = printingConfig.DefaultImagePath+Path.DirectorySeparatorChar+name;
         filename = ApplicationHelperTools.ProcessPath( filename );
         var writer = HttpServer.CreateWriter( con );
