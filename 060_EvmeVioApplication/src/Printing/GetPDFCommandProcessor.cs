@@ -8,16 +8,22 @@ namespace EvmeVio.Application.Printing {
     #region IHTTPCommandProcessor Member
 
     private bool ProcessorAlreadyActive = false;
+    private readonly object processorLock = new object();
 
     public void ProcessCommand( WebConnection con, string parameters ) {
-      if ( ProcessorAlreadyActive ) { // Lack of concurrency in DocDB connections.
-        for ( int x = 0 ; x < 8 ; x++ )
-          if(!ProcessorAlreadyActive)
-            break;
+      lock ( processorLock ) {
+        if ( ProcessorAlreadyActive ) { // Lack of concurrency in DocDB connections.
+          for ( int x = 0 ; x < 8 ; x++ )
+            if(!ProcessorAlreadyActive)
+              break;
+        }
+        ProcessorAlreadyActive = true;
+        try {
+          CreatePDFPage( con, parameters );
+        } finally {
+          ProcessorAlreadyActive = false;
+        }
       }
-      ProcessorAlreadyActive = true;
-      CreatePDFPage( con, parameters );
-      ProcessorAlreadyActive = false;
     }
 
     private void CreatePDFPage( WebConnection connection, string parameters ) {
