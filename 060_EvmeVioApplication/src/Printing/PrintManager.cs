@@ -688,7 +688,7 @@ namespace EvmeVio.Application.Printing
         /// </summary>
         public void RefreshConfiguration(string xml)
         {
-            _userConfig = PrintingUserConfiguration.FromXml(xml);
+            _userConfig = PrintingUserConfiguration.FromXml(xml) ?? new PrintingUserConfiguration();
         }
 
         #endregion
