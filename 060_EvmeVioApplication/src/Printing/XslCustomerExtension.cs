@@ -21,8 +21,9 @@ namespace EvmeVio.Application.Printing
 
         public string GetId()
         {
-            // Unlike the other getters this one does not check the customer or Internal for null,
-            // so a null customer throws here.
+            // Like the other getters this one checks the customer and Internal for null.
+            if (_customer == null) return "";
+            if (_customer.Internal == null) return "";
             return _customer.Internal.InternalId;
         }
 
@@ -117,7 +118,8 @@ namespace EvmeVio.Application.Printing
             if (_customer == null) return "";
             if (_customer.Contact == null) return "";
             // Addresses containing "@MC.local" are left off the printout. A null Contact.Email
-            // throws here, because Contains is called on it directly.
+            // prints as an empty string.
+            if (_customer.Contact.Email == null) return "";
             if (_customer.Contact.Email.Contains("@MC.local")) return "";
             return _customer.Contact.Email;
         }
