@@ -233,7 +233,7 @@ namespace EvmeVio.Application.Reminder
         {
             get
             {
-                return Old.Equals(New);
+                return !Old.Equals(New);
             }
         }
     
