@@ -345,6 +345,14 @@ namespace EvmeVio.Application.Reminder
             catch (Exception ex)
             {
                 LogManager.GetLogger(typeof(ReminderItemsBuilder)).Error("Error creating reminder items:\r\n" + ex + "\r\n" + ex.StackTrace);
+                try
+                {
+                    Completed();
+                }
+                catch (Exception completedEx)
+                {
+                    Logger.Error(completedEx);
+                }
             }
         }
 
