@@ -226,7 +226,7 @@ namespace EvmeVio.Application.SyncServices.ApiConnector
                 LogManager.GetLogger(GetType()).Error("GetCustomerImage (" + imageFileId + ") Content:" + responseMessage.Content);
                 return Properties.Resources.NoImage_thumb;
             }
-            return null;
+            return Image.FromStream(new MemoryStream(responseMessage.RawBytes));
         }
 
 
