@@ -151,9 +151,17 @@ namespace EvmeVio.Application.SyncServices.Chat
             // in other cases parse response content for error, see what happened
             if (!string.IsNullOrEmpty(response.Content))
             {
-                var errorResponse = JsonConvert.DeserializeObject<ErrorResponseDTO>(response.Content);
+                ErrorResponseDTO errorResponse = null;
+                try
+                {
+                    errorResponse = JsonConvert.DeserializeObject<ErrorResponseDTO>(response.Content);
+                }
+                catch (Exception ex)
+                {
+                    LogManager.GetLogger(typeof(ChatService)).Error("GetChatFeed: Could not parse ErrorResponseDTO:" + ex.ToString());
+                }
                 LogManager.GetLogger(typeof(ChatService)).Error("GetChatFeed: Got no response, endpoint unreachable?");
-                errorInfo = errorResponse.Message;
+                errorInfo = errorResponse?.Message;
                 return null;
             }
             else
