@@ -446,7 +446,7 @@ namespace EvmeVio.Application.SyncServices
             if (appointmentDTO.IsAllDay)
             {
                 // All-day events run from local midnight of the start date to the day's end.
-                appointment.Begin = ApplicationHelperTools.SetSecondsToZero(appointmentDTO.Start.Date.ToLocalTime());
+                appointment.Begin = ApplicationHelperTools.SetSecondsToZero(appointmentDTO.Start.ToLocalTime().Date);
                 appointment.End = ApplicationHelperTools.SetSecondsToZero(appointment.Begin.DayEnd());
             }
 
@@ -518,9 +518,9 @@ namespace EvmeVio.Application.SyncServices
                     string attendeeName = Localization.Tools.GetFullName(attendee.Lastname, attendee.Firstname);
 
                     // The e-mail acts as a duplicate marker. An attendee already named in the note
-                    // is not appended again. A null note makes this comparison false, so nothing
-                    // is added then.
-                    if (appointment.Note?.Contains(attendee.Email) == false)
+                    // is not appended again. A null note counts as not containing the e-mail, so
+                    // the attendee is added then.
+                    if (appointment.Note?.Contains(attendee.Email) != true)
                     {
                         ApplicationHelperTools.SvensDebugs("Case 1: NOT Appointment.Note.Containts(attendee.Email)");
                         appointment.Note = (appointment.Note ?? "") + (string.IsNullOrEmpty(appointment.Note?.Trim()) ? "" : "\r\n") + attendeeName + "\r\n(" + attendee.Email + ")";
@@ -887,10 +887,10 @@ namespace EvmeVio.Application.SyncServices
                 weekdays = new List<DayOfWeek> { appointment.Begin.DayOfWeek };
 
             DateTime endDate = ApplicationHelperTools.SetSecondsToZero(appointment.IterationEnd);
-            // The step comes from IterationSequenceValue and falls back to 1 when that is zero.
-            // UpdateCustomIterationTemplate zeroes this value before the count rule is checked, so
-            // there the step is always 1.
-            int interruption = customIterationTemplate.IterationSequenceValue != 0 ? customIterationTemplate.IterationSequenceValue : 1;
+            // The step comes from Interruption and falls back to 1 when that is zero.
+            // UpdateCustomIterationTemplate reads the interval into it before the count rule is
+            // checked.
+            int interruption = customIterationTemplate.Interruption != 0 ? customIterationTemplate.Interruption : 1;
 
             int counter = 0;
             // Ends once iterationCount dates are collected. Because the count clause is already in
@@ -1493,7 +1493,7 @@ namespace EvmeVio.Application.SyncServices
                     }
 
                     //If found by email -> Maybe duplicates exist -> save the onlineserviceuserid
-                    customer.OnlineServiceUserId = attendee.RelatedUserId;
+                    customer.OnlineServiceUserId = attendee.RelatedUserId ?? customer.OnlineServiceUserId;
                     ApplicationHelperTools.SvensDebugs("Set OnlineServiceUserId for"+ attendee.Email + " to RelatedUserId " + attendee.RelatedUserId);
 
                     customer.UpdateDbEntry(session.SessionId, Customer.SyncDirective.NoSyncNeeded);
