@@ -264,7 +264,6 @@ namespace EvmeVio.Application.SyncServices {
       if (_signalRConnection != null) {
         _signalRConnection.Stop();
       }
-      Status = SyncServiceStatus.Inactive;
       if (Status == SyncServiceStatus.ActiveRunning) {
         EvmeVioApplication.Instance.SetStatusBarIcon( Localization.Application.SyncService_StatusStopPending, "SyncService", Properties.Resources.SyncServiceActive );
       }
@@ -451,7 +450,7 @@ namespace EvmeVio.Application.SyncServices {
       bool syncEventWasHandled = false;
       if (RequestIdTrackingService.IsKnownRequestId(syncEvent.EventId, session.SessionId)) { // do not handle events from myself
         // Statuswechsel setzten
-        if (!GlobalSyncSettings.Instance.SetCurrentSyncPointId(lastSyncEventId, syncEvent.EventId.ToString())) { log4net.LogManager.GetLogger( typeof( MCSyncService ) ).Error( $"Failed to set current syncpoint to {syncEvent.EventId}!" ); };
+        if (!GlobalSyncSettings.Instance.SetCurrentSyncPointId(lastSyncEventId, syncEvent.EventId.ToString())) { log4net.LogManager.GetLogger( typeof( MCSyncService ) ).Error( $"Failed to set current syncpoint to {syncEvent.EventId}!" ); } else { lastSyncEventId = syncEvent.EventId.ToString(); }
         return;
       }
 
@@ -461,7 +460,7 @@ namespace EvmeVio.Application.SyncServices {
       // The sync point moves only when the handler reports success. A missing handler, a false
       // result or an exception leaves it on the previous event, and only a log line records it.
       if (syncEventWasHandled == true) {
-        if (!GlobalSyncSettings.Instance.SetCurrentSyncPointId(lastSyncEventId, syncEvent.EventId.ToString())) { log4net.LogManager.GetLogger( typeof( MCSyncService ) ).Error( $"Failed to set current syncpoint to {syncEvent.EventId}!" ); };
+        if (!GlobalSyncSettings.Instance.SetCurrentSyncPointId(lastSyncEventId, syncEvent.EventId.ToString())) { log4net.LogManager.GetLogger( typeof( MCSyncService ) ).Error( $"Failed to set current syncpoint to {syncEvent.EventId}!" ); } else { lastSyncEventId = syncEvent.EventId.ToString(); }
       }
       else {
         log4net.LogManager.GetLogger( typeof( MCSyncService ) ).Error( "Syncevent NOT handled: " + syncEvent.EventType );
