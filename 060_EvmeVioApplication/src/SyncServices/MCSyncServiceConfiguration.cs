@@ -19,11 +19,19 @@ namespace EvmeVio.Application.SyncServices
         
         [XmlElement]
         private bool _enabled;
+        [XmlIgnore]
         public bool Enabled
         {
             // Reports disabled whenever no sync token is available, even if the stored flag is
             // true, so the serialized value can differ from what callers read.
             get { return _enabled && !string.IsNullOrEmpty(SyncTools.GetSyncToken()); }
+            set { _enabled = value; }
+        }
+
+        [XmlElement("Enabled")]
+        public bool EnabledStored
+        {
+            get { return _enabled; }
             set { _enabled = value; }
         }
 
