@@ -72,8 +72,8 @@ namespace EvmeVio.Application.SyncServices.SignalR
         {
             try
             {
-                // An existing connection blocks the attempt, so a timer reconnect after an error
-                // does nothing while the old object is still set.
+                // An existing connection blocks the attempt; a timer reconnect clears the old
+                // object first.
                 if (_hubConnection != null)
                 {
                     return false;
@@ -142,6 +142,13 @@ namespace EvmeVio.Application.SyncServices.SignalR
         private void TryReconnect(object sender, ElapsedEventArgs e)
         {
             _reconnectTimer.Stop();
+            if (_hubConnection != null)
+            {
+                _hubConnection.StateChanged -= ConnectionStateChanged;
+                _hubConnection.Error -= ConnectionError;
+                _hubConnection.Closed -= ConnectionClosed;
+            }
+            Stop();
             Connect();
         }
 
