@@ -329,9 +329,17 @@ namespace EvmeVio.Application.SyncServices.TrainingFeedback
                     // The body is URL-unescaped before parsing. A 400 with a body is always
                     // treated as MissingExercise, and the error's Data is handed back in
                     // errorInfo.
-                    var item = JsonConvert.DeserializeObject<ErrorResponseDTO>(Uri.UnescapeDataString(response.Content));
-                    errorInfo = item.Data;
-                    return LanvaRioV3UploadResult.MissingExercise;
+                    try
+                    {
+                        var item = JsonConvert.DeserializeObject<ErrorResponseDTO>(Uri.UnescapeDataString(response.Content));
+                        errorInfo = item.Data;
+                        return LanvaRioV3UploadResult.MissingExercise;
+                    }
+                    catch
+                    {
+                        errorInfo = "";
+                        return LanvaRioV3UploadResult.Error;
+                    }
                 }
                 else
                 {
@@ -344,8 +352,14 @@ namespace EvmeVio.Application.SyncServices.TrainingFeedback
 
                 if (response != null && response.Content != null)
                 {
-                    var item = JsonConvert.DeserializeObject<ErrorResponseDTO>(response.Content);
-                    errorInfo = item.Message;
+                    try
+                    {
+                        var item = JsonConvert.DeserializeObject<ErrorResponseDTO>(response.Content);
+                        if (item != null) errorInfo = item.Message;
+                    }
+                    catch
+                    {
+                    }
                 }
                 LogManager.GetLogger(typeof(TrainingFeedbackService)).Error("V3 upload response was internalServerError " + response?.Content + " URI:" + response.ResponseUri);
                 return LanvaRioV3UploadResult.Error;
@@ -402,9 +416,16 @@ namespace EvmeVio.Application.SyncServices.TrainingFeedback
             }
             else if (response != null && response.Content != null)
             {
-                // The body is parsed before the status is checked, so a body that is not JSON
-                // throws out of this method whatever the status was.
-                respse = JsonConvert.DeserializeObject<ErrorResponseDTO>(response.Content);
+                // The body is parsed before the status is checked. A body that is not JSON
+                // leaves respse null.
+                try
+                {
+                    respse = JsonConvert.DeserializeObject<ErrorResponseDTO>(response.Content);
+                }
+                catch
+                {
+                    respse = null;
+                }
             }
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
             {
