@@ -52,6 +52,9 @@ namespace EvmeVio.Application.SyncServices
                 }
             }
 
+            if (IterationType != IterationType.Daily && IterationType != IterationType.Monthly && !(IterationType == IterationType.Weekly && DaysOfWeek.Count > 0))
+                return res;
+
             int cnt = 0;
 
             // With IterationCount above zero the end date is ignored and exactly that many dates
@@ -65,6 +68,17 @@ namespace EvmeVio.Application.SyncServices
                     // A step of 0 makes the remainder NaN, so no daily date matches and with a
                     // positive count the loop never ends.
                     if (actDif % IterationSequenceValue == 0)
+                    {
+                        res.Add(curr);
+                        lastDate = curr;
+                        cnt++;
+                        continue;
+                    }
+                }
+                if (IterationType == IterationType.Monthly)
+                {
+                    // The start's day of the month, every IterationSequenceValue months.
+                    if (curr.Day == tmp.Day && ((curr.Year - tmp.Year) * 12 + curr.Month - tmp.Month) % IterationSequenceValue == 0)
                     {
                         res.Add(curr);
                         lastDate = curr;
