@@ -113,12 +113,20 @@ namespace EvmeVio.Application.Tools.CSV {
                 rows++;
 
                 // Skips any text after the closing quote up to the next separator. A line ending
-                // in a separator therefore yields no empty final field.
+                // in a separator yields an empty final field.
                 while(pos < row.LineText.Length && row.LineText[pos] != Seperator) {
                     pos++;
                 }
                 if(pos < row.LineText.Length) {
                     pos++;
+                    if(pos == row.LineText.Length) {
+                        if(rows < row.Count) {
+                            row[rows] = string.Empty;
+                        } else {
+                            row.Add(string.Empty);
+                        }
+                        rows++;
+                    }
                 }
             }
             // Removes values left over from an earlier, longer line when a CsvRow object is
