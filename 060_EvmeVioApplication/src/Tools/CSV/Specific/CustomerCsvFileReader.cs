@@ -193,6 +193,8 @@ namespace EvmeVio.Application.Tools.CSV.Specific
                         _logger.Error("CSV-Import: Unable to map property " + propertyToSet + " with value " + (targetObject==null?null:targetObject.ToString()) + " or default value "+ ((defaultValue==null)?null:defaultValue.ToString()) + " to customer " + targetCustomer.GivenName + " " + targetCustomer.Name + "!");
                     else
                         _logger.Error("CSV-Import: Unable to map property " + propertyToSet + " with value " + (targetObject == null ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer NULL!");
+                    if (!string.IsNullOrEmpty(value))
+                        _errorList += string.Format(EvmeVio.Localization.Application.CSV_MissingValidMapping, propertyPath) + "\r\n" + LastLine + "\r\n";
                 }
             }
             else if (fieldToSet != null)
@@ -227,6 +229,8 @@ namespace EvmeVio.Application.Tools.CSV.Specific
                         _logger.Error("CSV-Import: Unable to map field " + fieldToSet + " with value " + ((targetObject == null) ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer " + targetCustomer.GivenName + " " + targetCustomer.Name + "!");
                     else
                         _logger.Error("CSV-Import: Unable to map field " + fieldToSet + " with value " + (targetObject == null ? null : targetObject.ToString()) + " or default value " + ((defaultValue == null) ? null : defaultValue.ToString()) + " to customer NULL!");
+                    if (!string.IsNullOrEmpty(value))
+                        _errorList += string.Format(EvmeVio.Localization.Application.CSV_MissingValidMapping, propertyPath) + "\r\n" + LastLine + "\r\n";
                 }
             }
             else
