@@ -31,16 +31,16 @@ namespace EvmeVio.Application.Tools.DLLTests {
     }
     class TestForPDFArchitectViewer
     {
-        [DllImport("AxPDFReader.dll")]
+        [DllImport("kernel32.dll")]
         public static extern bool FreeLibrary(int hLibModule);
 
-        [DllImport("AxPDFReader.dll")]
+        [DllImport("kernel32.dll")]
         public static extern int LoadLibrary(String lpLibFileName);
 
         public bool IsDllRegistered(String DllName)
         {
-            // LoadLibrary is bound to an entry point in the named DLL rather than the system
-            // library, so this call throws if that DLL cannot be found.
+            // LoadLibrary is bound to the system library, so this call reports whether
+            // the named DLL can be loaded.
             int result = LoadLibrary(DllName);
             if (result > 0)
                 FreeLibrary(result);
@@ -50,10 +50,10 @@ namespace EvmeVio.Application.Tools.DLLTests {
 
     class TestForPDFArchitectPreview
     {
-        [DllImport("ax-pdf-viewer.dll")]
+        [DllImport("kernel32.dll")]
         public static extern bool FreeLibrary(int hLibModule);
 
-        [DllImport("ax-pdf-viewer.dll")]
+        [DllImport("kernel32.dll")]
         public static extern int LoadLibrary(String lpLibFileName);
 
         public bool IsDllRegistered(String DllName)
@@ -67,10 +67,10 @@ namespace EvmeVio.Application.Tools.DLLTests {
 
     class TestForPDFArchitectIEPreview
     {
-        [DllImport("ie-pdf-previewer.dll")]
+        [DllImport("kernel32.dll")]
         public static extern bool FreeLibrary(int hLibModule);
 
-        [DllImport("ie-pdf-previewer.dll")]
+        [DllImport("kernel32.dll")]
         public static extern int LoadLibrary(String lpLibFileName);
 
         public bool IsDllRegistered(String DllName)
