@@ -114,8 +114,8 @@ namespace EvmeVio.Application.Tools.Email {
         }
 
         /// <summary>
-        /// Values are kept across sends; customers added by SendMessage also stay in the list until
-        /// ClearPlaceHolderValues is called.
+        /// Values are kept across sends until ClearPlaceHolderValues is called; the customer passed to
+        /// SendMessage is used for that send only.
         /// </summary>
         public void AddPlaceholderValueObject(object valueObject) {
             _placeholderValueObjects.Add(valueObject);
@@ -150,6 +150,7 @@ namespace EvmeVio.Application.Tools.Email {
                         // placeholders are resolved in list order.
                         _placeholderValueObjects.Add(customer);
                         var body = _placeholderManager.FillTemplatePlaceholder(emailTemplate.Body, _placeholderValueObjects.ToArray());
+                        _placeholderValueObjects.RemoveAt(_placeholderValueObjects.Count - 1);
                         SendMessage(MailConfiguration.ServerConfiguration, customer.Contact.Email, emailTemplate.Subject, body,
                             attachments);
                         if(MailConfiguration.LogMailInCustomerHistory) {
@@ -175,6 +176,7 @@ namespace EvmeVio.Application.Tools.Email {
                     try {
                         _placeholderValueObjects.Add(customer);
                         var body = _placeholderManager.FillTemplatePlaceholder(emailTemplate.Body, _placeholderValueObjects.ToArray());
+                        _placeholderValueObjects.RemoveAt(_placeholderValueObjects.Count - 1);
                         SendMessage(MailConfiguration.ServerConfiguration, customer.Contact.Email, emailTemplate.Subject, body,
                             attachments);
                     } catch(Exception exception) {
@@ -294,8 +296,8 @@ namespace EvmeVio.Application.Tools.Email {
 
         /// <summary>
         /// Reduces the error to its innermost exception, which usually holds the real SMTP or
-        /// socket cause. On success the wait handle is released only when a SendCompleted handler
-        /// is attached; with no handler the worker thread keeps waiting until the timeout fires.
+        /// socket cause. On success the wait handle is released and any attached SendCompleted
+        /// handler is notified.
         /// </summary>
         private void ClientSendCompleted(object sender, AsyncCompletedEventArgs e) {
             _sendTimer?.Dispose();
@@ -310,9 +312,9 @@ namespace EvmeVio.Application.Tools.Email {
                     _sendError = _sendError.InnerException;
                 }
                 _waitEvent.Set();
-            } else if(SendCompleted != null) {
+            } else {
                 _waitEvent.Set();
-                SendCompleted.Invoke(this, e);
+                SendCompleted?.Invoke(this, e);
             }
         }
 
@@ -464,16 +466,16 @@ namespace EvmeVio.Application.Tools.Email {
                         replaceLine = replaceLine.Replace(placeholder.PlaceholderCode, string.Empty);
                     }
                 }
-                // A line containing the line-feed code is appended without a trailing newline. In
-                // plain-text mode the code is dropped, so the text parts run together and the line
-                // joins the next template line.
+                // In HTML mode a line containing the line-feed code is appended without a trailing
+                // newline and joins the next template line. In plain-text mode each code becomes a
+                // line break.
                 if(replaceLine.Contains(placeholderLineFeed)) {
                     if(sendAsHtml) {
                         returnString.Append(replaceLine.Replace(placeholderLineFeed, "<br/>"));
                     } else {
                         var lines = replaceLine.Replace(placeholderLineFeed, "\n").Split('\n');
                         foreach(var line in lines) {
-                            returnString.Append(line);
+                            returnString.AppendLine(line);
                         }
                     }
                 } else {
@@ -555,7 +557,7 @@ namespace EvmeVio.Application.Tools.Email {
                         return true;
                     } else {
                         placeholderReplaceText = string.Empty;
-                        return true;
+                        return false;
                     }
                 case PlaceholderType.Date:
                     DateTime date;
