@@ -337,10 +337,10 @@ namespace EvmeVio.Application.Tools.Imaging
         {
             using (var session = new DatabaseSession())
             {
-                // With the cache off, this overload drops the caller's loader and uses only the
-                // LoadImage delegate; the session overload below passes it on.
+                // With the cache off, this overload loads directly with the caller's loader or the
+                // LoadImage delegate, as the session overload below does.
                 if (!this._isInitialized || !this._isActive)
-                    return LoadBaseImage(session.SessionId, id, null);
+                    return LoadBaseImage(session.SessionId, id, loadImage);
 
                 var status = CheckCacheItemValid(id);
                 switch (status)
@@ -458,7 +458,11 @@ namespace EvmeVio.Application.Tools.Imaging
 					{
 						if (stream != null)
 						{
-							var image = new Bitmap(stream);
+							Bitmap image;
+							using (var source = new Bitmap(stream))
+							{
+								image = new Bitmap(source);
+							}
 							if (stream != null)
 							{
 								stream.Close();
