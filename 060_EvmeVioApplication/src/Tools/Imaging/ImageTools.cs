@@ -44,8 +44,9 @@ namespace EvmeVio.Application.Tools.Imaging
             if (img == null) return img;
             // Drawing into a fresh bitmap detaches the result from the source stream or file,
             // which is why the loaders below copy before the stream closes. An indexed PixelFormat
-            // source makes Graphics.FromImage throw.
-            Bitmap bmp = new Bitmap(img.Width, img.Height, img.PixelFormat);
+            // source is copied into a 32 bpp ARGB bitmap, since Graphics.FromImage cannot draw on it.
+            Bitmap bmp = new Bitmap(img.Width, img.Height,
+                                    (img.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : img.PixelFormat);
             Graphics graphics;
             graphics = Graphics.FromImage(bmp);
             graphics.DrawImage(img, new Rectangle(0, 0, bmp.Width, bmp.Height),
@@ -291,8 +292,10 @@ namespace EvmeVio.Application.Tools.Imaging
                         return null;
                     }
                     // Load the stream and return the resulting image
-                    var image = new Bitmap(stream);
-                    return image;
+                    using (var image = new Bitmap(stream))
+                    {
+                        return CopyImage(image);
+                    }
                 }
             }
         }
