@@ -101,7 +101,7 @@ namespace EvmeVio.Application.Tools.Imaging
                 PointF[] points = new PointF[empty];
 
                 // First point is in center
-                points[0] = new PointF((rect.X + rect.Width / 2), (rect.Height / 2));
+                points[0] = new PointF((rect.X + rect.Width / 2), (rect.Y + rect.Height / 2));
 
                 // Calculate points
                 int i = 0;
