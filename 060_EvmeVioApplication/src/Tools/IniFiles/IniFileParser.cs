@@ -248,10 +248,10 @@ namespace EvmeVio.Application.Tools.IniFiles
                                 Match m = r.Match(line);
                                 if (m.Success)
                                 {
-                                    // Splitting on every '=' keeps only the text up to the second
-                                    // '=', so "a=b=c" stores value "b". Key and value are not
+                                    // Splitting at the first '=' keeps the rest of the line as the
+                                    // value, so "a=b=c" stores value "b=c". Key and value are not
                                     // trimmed: "a = b" gives key "a " and value " b".
-                                    var keyValuepair = m.ToString().Split('=');
+                                    var keyValuepair = m.ToString().Split(new[] { '=' }, 2);
                                     var line2 = new[] { currentRoot, keyValuepair[0], keyValuepair[1] };
                                     this._iniList.Add(line2);
                                 }
