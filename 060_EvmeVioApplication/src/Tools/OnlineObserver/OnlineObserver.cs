@@ -124,6 +124,9 @@ namespace EvmeVio.Application.Tools.OnlineObserver
                     return;
 
                 _running = true;
+            }
+            try
+            {
                 int numberOfUserObjects = ApplicationHelperTools.GetUserObjects();
 
                 Logger.Error("Checking MaximumUserObjects: " + (numberOfUserObjects + 2000) + " >= " + MaximumUserObjects + " = " + ((numberOfUserObjects + 2000) >= MaximumUserObjects));
@@ -139,7 +142,7 @@ namespace EvmeVio.Application.Tools.OnlineObserver
                     if (Ts.TotalSeconds > 60 && !WarningIsOpen)
                     {
                         WarningIsOpen = true;
-                        // ShowConfirm runs on the timer thread while _lock is held, so this tick
+                        // ShowConfirm runs on the timer thread, so this tick
                         // does not finish until the dialog returns.
                         ApplicationHelperTools.ShowConfirm(Localization.Application.OnlineObserver_MaximumUserObjectsWarning);
                         MaximumObjectsWarningLastShownAt = System.DateTime.Now;
@@ -165,6 +168,13 @@ namespace EvmeVio.Application.Tools.OnlineObserver
                             SendUserData();
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+            finally
+            {
                 lock (_lock)
                     _running = false;
             }
