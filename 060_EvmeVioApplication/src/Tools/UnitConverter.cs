@@ -8,13 +8,13 @@ namespace EvmeVio.Application.Tools
     {
         public static double MphToKmh(double kmh)
         {
-            // 1 mile is 1.609344 km, so 160.9344 gives 100.
-            return (kmh/1.609344);
+            // 1 mile is 1.609344 km, so 100 gives 160.9344.
+            return (kmh*1.609344);
         }
 
         public static double KmhToMph(double mph)
         {
-            return (mph*1.609344);
+            return (mph/1.609344);
         }
 
         public static double kmhToMs(double kmh)
