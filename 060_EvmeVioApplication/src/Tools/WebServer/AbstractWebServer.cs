@@ -74,7 +74,7 @@ namespace EvmeVio.Application.Tools.WebServer
                 finally
                 {
                     _runningThread = null;
-                    if (_serverSock.Connected)
+                    if (_serverSock != null)
                         _serverSock.Close();
                     if (_logger.IsInfoEnabled)
                         _logger.Info("Webserver::run() terminated safe");
@@ -137,9 +137,8 @@ namespace EvmeVio.Application.Tools.WebServer
             }
             finally
             {
-                // A listening socket is never Connected, so the close here depends on that flag.
-                if (_serverSock.Connected)
-                    _serverSock.Close();
+                // A listening socket is never Connected, so the close here does not depend on that flag.
+                _serverSock.Close();
                 if (_logger.IsInfoEnabled)
                     _logger.Info("Webserver::run() terminated");
             }
