@@ -62,7 +62,7 @@ namespace EvmeVio.Application.Tools.WebServer.Commands
                 TrainingFeedbackFullDTO trainingFeedbackContent =
                     TrainingFeedbackService.Instance.GetDetailedFeedbackById(new Guid(feedbackFromDB.TrainingPlanId));
 
-                ApplicationHelperTools.ExternalBrowserNavigate(@"http://www.evmevio.example");
+                WriteFeedbackToXSL(writer, feedbackFromDB, trainingFeedbackContent, customer);
             }
         }
 
