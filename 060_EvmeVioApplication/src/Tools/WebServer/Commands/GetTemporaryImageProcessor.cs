@@ -228,10 +228,12 @@ namespace EvmeVio.Application.Tools.WebServer.Commands
                 return Guid.Empty.ToString();
 
             var id = Guid.NewGuid().ToString();
-            _images.Add(id, img);
+            lock (_lock) {
+                _images.Add(id, img);
 
-            if (addToImageLifecycle)
-                _imagesLifeCycle.Add(id, DateTime.Now);
+                if (addToImageLifecycle)
+                    _imagesLifeCycle.Add(id, DateTime.Now);
+            }
 
             return id;
         }
