@@ -75,11 +75,10 @@ namespace EvmeVio.Application.Tools
                     {
                         while (stream.GetNextEntry() != null)
                         {
-                            // Each entry is read into a buffer sized from the entry's Length,
-                            // which must be known for this to work.
-                            var partialResult = new byte[stream.Length];
-                            stream.Read(partialResult, 0, (int) stream.Length);
-                            result.Write(partialResult, 0, partialResult.Length);
+                            // Each entry is copied in chunks until the end of its data, so its
+                            // Length does not need to be known.
+                            var partialResult = new byte[4096];
+                            StreamUtils.Copy(stream, result, partialResult);
                         }
                         result.Flush();
                         return result.ToArray();
@@ -134,13 +133,12 @@ namespace EvmeVio.Application.Tools
         }
 
         /// <summary>
-        /// Reads the current entry in a single Read call sized to the entry's Length.
+        /// Copies the current entry in chunks until the end of its data.
         /// </summary>
         private static void UnzipEntry(Stream output, ZipInputStream zipInputStream)
         {
-            var result = new byte[zipInputStream.Length];
-            zipInputStream.Read(result, 0, (int) zipInputStream.Length);
-            output.Write(result, 0, result.Length);
+            var result = new byte[4096];
+            StreamUtils.Copy(zipInputStream, output, result);
         }
 
         /// <summary>
