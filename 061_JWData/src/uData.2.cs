@@ -67,12 +67,11 @@ namespace JW_Data
 			// 1725 becomes 172.5. A divisor of 0 is used throughout for fields that are passed on
 			// without scaling.
 			SetInterData("Height", GetDivide(GetMP("Height"), 10, 1));
-			// strHeight is filled from the "Weight" field, so "Weight" and "inter_Weight" both
-			// carry the scaled weight. Anything that reads typeMemberInfo.strHeight gets the
-			// weight value.
-			typeMemberInfo.strHeight = GetDivide(GetMP("Weight"), 10, 1);
-			SetInterData("Weight", typeMemberInfo.strHeight);
-			SetInterData("inter_Weight", typeMemberInfo.strHeight);
+			// strHeight holds the scaled height, while "Weight" and "inter_Weight" both carry
+			// the scaled weight.
+			typeMemberInfo.strHeight = GetDivide(GetMP("Height"), 10, 1);
+			SetInterData("Weight", GetDivide(GetMP("Weight"), 10, 1));
+			SetInterData("inter_Weight", GetDivide(GetMP("Weight"), 10, 1));
 
 			// The raw "sex" code is stored as given. Only "inter_sex" goes through GetSex.
 			typeMemberInfo.strGender = GetMP("sex");
