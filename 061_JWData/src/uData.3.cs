@@ -33,7 +33,8 @@ namespace JW_Data
             PointF tDstPoint = new PointF(0f, 0f);
             // A 1x1 bitmap gives a Graphics that can measure text without a printer. Its PageUnit
             // must match the print unit, or the measured widths would be in the wrong units.
-            Graphics graphics = Graphics.FromImage((Image)new Bitmap(1, 1));
+            Bitmap measureBitmap = new Bitmap(1, 1);
+            Graphics graphics = Graphics.FromImage((Image)measureBitmap);
             graphics.PageUnit = m_COM.gn_PrintUnit;
             graphics.ScaleTransform(1f, 1f);
             switch (nAlignHor)
@@ -66,6 +67,8 @@ namespace JW_Data
                     tDstPoint.Y = drawPoint.Y;
                     break;
             }
+            graphics.Dispose();
+            measureBitmap.Dispose();
             return tDstPoint;
         }
 
