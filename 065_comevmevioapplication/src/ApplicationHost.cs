@@ -3,6 +3,7 @@ using System.Net;
 using Autofac.Integration.SignalR;
 using log4net;
 using Microsoft.AspNet.SignalR;
+using Microsoft.AspNet.SignalR.Hubs;
 using Microsoft.Owin;
 using Microsoft.Owin.Cors;
 using Nancy.Owin;
@@ -74,13 +75,14 @@ namespace com.evmevio.application
                     app.UseCors(CorsOptions.AllowAll);
                 }
 
-                GlobalHost.HubPipeline.AddModule(new SignalRErrorHandler());
                 // The same bootstrapper instance is reused so hubs share the container Nancy
                 // builds.
+                var resolver = new AutofacDependencyResolver(bootstrapper.GetContainer());
+                resolver.Resolve<IHubPipeline>().AddModule(new SignalRErrorHandler());
                 app.MapSignalR("/signalR", new HubConfiguration
                 {
                     EnableDetailedErrors = true,
-                    Resolver = new AutofacDependencyResolver(bootstrapper.GetContainer())
+                    Resolver = resolver
                 });
             }
         }
