@@ -71,6 +71,7 @@ namespace EvmeVio.Modules.TheraBalance.Auswertung
             _tbDescription.Text = result.Text;
             _tbBeurteilung.Text = result.Beurteilung.ToString();
             _pictureScale.Value = result.Index;
+            _imagesSwitched = false;
             _picture1.Image = result.ResultImage;
             _picture2.Image = result.AnalysisImage; 
         }
