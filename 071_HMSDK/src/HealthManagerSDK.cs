@@ -408,12 +408,12 @@ namespace HMSDK
         }
 
         /// <summary>
-        /// Strings are copied as ASCII into buffers the length of the string with no terminating
-        /// zero byte added; characters outside ASCII become '?'.
+        /// Strings are copied as ASCII into buffers one byte longer than the string, leaving a
+        /// terminating zero byte; characters outside ASCII become '?'.
         /// </summary>
         unsafe private static bool ManagerWebServiceUnsafe(WebServiceType webService, bool enabled, string user, string pass)
         {
-            fixed (byte* userUnsafe = new byte[user.Length], passUnsafe = new byte[pass.Length])
+            fixed (byte* userUnsafe = new byte[user.Length + 1], passUnsafe = new byte[pass.Length + 1])
             {
                 ASCIIEncoding asciiEncoding = new ASCIIEncoding();
                 CopyArray(asciiEncoding.GetBytes(user), userUnsafe, user.Length);
@@ -423,12 +423,12 @@ namespace HMSDK
         }
 
         /// <summary>
-        /// Same ASCII conversion as the web-service credentials: one byte per character and no
-        /// added terminator.
+        /// Same ASCII conversion as the web-service credentials: one byte per character and a
+        /// terminating zero byte.
         /// </summary>
         unsafe private static bool SetUnsafeLogFilename(string fileName)
         {
-            fixed (byte* fileNameUnsafe = new byte[fileName.Length])
+            fixed (byte* fileNameUnsafe = new byte[fileName.Length + 1])
             {
                 ASCIIEncoding asciiEncoding = new ASCIIEncoding();
                 CopyArray(asciiEncoding.GetBytes(fileName), fileNameUnsafe, fileName.Length);

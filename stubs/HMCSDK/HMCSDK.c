@@ -339,7 +339,7 @@ unsigned char *HMCSDK_GetLastErrorDescription(void)
     return (unsigned char *)lastErrorText;
 }
 
-/* The name comes without a terminating zero (the wrapper copies only its characters), so it is not read. */
+/* The stand-in keeps no log, so the name is not read. */
 int HMCSDK_SetLogFileName(unsigned char *fileName)
 {
     return 1;
