@@ -48,7 +48,7 @@ namespace com.evmevio.applicationframework.Mapping.EntityMerger
 				{
 					// Same-type map with a null condition on every member: only non-null values
 					// from the new entity are copied.
-					ConfigureCustomMaps<TEntity, TId>(cfg.CreateMap(type, type)).ForAllMembers(opt => opt.Condition(src => (src != null)));
+					ConfigureCustomMaps<TEntity, TId>(cfg.CreateMap(type, type)).ForAllMembers(opt => opt.Condition((src, dest, srcMember) => (srcMember != null)));
 				}).CreateMapper();
 			// Callers must hold the lock on Mappers; a second Add for the same type throws.
 			Mappers.Add(type.FullName, mapper);
