@@ -74,10 +74,13 @@ namespace EvmeVio.Application.Interfaces.GATReader
         {
             // Configuration changes only take effect live once the service has started; before
             // that StartUpService reads the stored value.
+            var previousConfiguration = _configuration;
             _configuration = UserConfiguration.FromXml(userConfig);
             if (_isStarted)
             {
-                if (_deviceRegistered && !_configuration.IsActive) UnregisterDevice();
+                if (_deviceRegistered && (!_configuration.IsActive
+                    || !Equals(previousConfiguration.DeviceType, _configuration.DeviceType)
+                    || !Equals(previousConfiguration.AuthCode, _configuration.AuthCode))) UnregisterDevice();
                 if (!_deviceRegistered && _configuration.IsActive) RegisterDevice();
             }
         }
