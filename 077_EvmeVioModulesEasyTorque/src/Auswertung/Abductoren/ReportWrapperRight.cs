@@ -52,7 +52,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung.Abductoren
             }
 
             // ProzentR is truncated toward zero before rating, so 79.9 is rated as 79.
-            return new ReportParameter(InternalId, relatedCheck.CheckDate, MaximalNewtonR.GetType(), Math.Round(MaximalNewtonR, 2),
+            return new ReportParameter(providerId, relatedCheck.CheckDate, MaximalNewtonR.GetType(), Math.Round(MaximalNewtonR, 2),
                 MCCalculator.GetScaleValue((int)ProzentR, false)
                 );
         }
