@@ -41,8 +41,10 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
                         else
                         {
                             unzipped = new byte[entry.Size];
-                            // A single Read call is assumed to fill the whole buffer.
-                            zipIn.Read(unzipped, 0, unzipped.Length);
+                            // Read is repeated until the buffer is full or the entry ends.
+                            int total = 0, read;
+                            while (total < unzipped.Length && (read = zipIn.Read(unzipped, total, unzipped.Length - total)) > 0)
+                                total += read;
                         }
                     }
                 }
