@@ -90,6 +90,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
         private EasyCheckRecheckData DoGetModuleRecheckData(string customerId)
         {
             EasyCheckRecheckData data = new EasyCheckRecheckData();
+            _checkUps = null;
 
             using (DatabaseSession session = new DatabaseSession())
             {
@@ -99,8 +100,8 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
 
                     if (provider != null)
                     {
-                        // The customer and the sorted checks are cached across calls and across
-                        // reports, and are reloaded only when a different customer is requested.
+                        // The customer and the sorted checks are cached across the reports of one
+                        // call, and are reloaded at the start of each call.
                         if (_currentCustomer?.Internal?.InternalId != customerId ||
                             _checkUps == null)
                         {
