@@ -244,10 +244,10 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule {
                 if (data != null) {
                     foreach (var set in data) {
                         if (set != null) {
-                            // This passes this module's ID, whereas CreateMeasurement forwards the
-                            // caller's moduleId. Results created from entered values are therefore
-                            // attributed to this module.
-                            _watcher.OnNewEasyTorqueData(ID, measurementId, set);
+                            // This forwards the caller's moduleId, as CreateMeasurement does.
+                            // Results created from entered values are therefore attributed to the
+                            // calling test module.
+                            _watcher.OnNewEasyTorqueData(moduleId, measurementId, set);
                         }
                     }
                 }
