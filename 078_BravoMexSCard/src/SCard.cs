@@ -243,28 +243,27 @@ namespace BravoMex.SCard
 		}
 
 		/// <summary>
-		/// Copies the characters that BinaryWriter wrote after its length prefix, one byte each.
-		/// The result matches the text only while that prefix takes one byte (under 128 encoded
-		/// bytes) and every character encodes to a single byte; e.g. "Card" gives prefix 4, then
-		/// the four letter bytes.
+		/// Copies the UTF-8 bytes that BinaryWriter wrote after its length prefix, whatever the
+		/// size of that prefix; e.g. "Card" gives prefix 4, then the four letter bytes.
 		/// </summary>
 		private byte[] GetBytesFromString(string input) 
 		{
 			byte[] buffer;
-			int nLen = input.Length;
+			int nLen = Encoding.UTF8.GetByteCount(input);
 
 			// write the string, skip the length prefix and copy the characters
 			MemoryStream stream = new MemoryStream();
 			BinaryWriter writer = new BinaryWriter(stream);
 			writer.Write(input);
 			writer.Close();
-			buffer = stream.GetBuffer();
+			buffer = stream.ToArray();
 
 			byte[] result = new byte[nLen];
-			// Starts at 1 to skip the length prefix at buffer[0].
+			// Skips the length prefix, which takes the bytes before the last nLen.
+			int nPrefix = buffer.Length - nLen;
 			for (int i = 1; i <= nLen; i++)
 			{
-				result[i - 1] = buffer[i];
+				result[i - 1] = buffer[nPrefix + i - 1];
 			}
 
 			return result;
@@ -285,8 +284,12 @@ namespace BravoMex.SCard
 				t.Write("{0:X}", nError);
 				t.Close();
 				string sError = s.ToString();
-				// The error text comes from the driver itself. If this conversion fails too, it
-				// recurses with the new code until a conversion succeeds.
+				// The error text comes from the driver itself. If this conversion fails too, the
+				// hex code itself becomes the error text.
+				if (this.m_sCmd.StartsWith("System,ConvertErrCode,"))
+				{
+					throw new SCardCommandExecutionException(sError);
+				}
 				SCardCommand c = new SCardCommand(this.m_SCardConnection, "System,ConvertErrCode,"+sError, (string)null);
 				string sErrText = c.Execute();
 				
