@@ -143,6 +143,12 @@ namespace EvmeVio.Installation.DataImport.GUI
 
         private void _runImportWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // The error is shown in the log; the finish button still comes on, so the dialog can
+            // be closed.
+            if (e.Error != null)
+            {
+                AddLogText(e.Error.ToString());
+            }
             Finish();
         }
 
