@@ -82,9 +82,8 @@ namespace EvmeVio.Installation.DataImport.Imports
             {
                 FileInfo srcInfo = new FileInfo(image);
                 callback.AddLogText("Übertrage Bild " + count + "/" + images.Length + ": " + srcInfo.Name);
-                // Copy does not overwrite, so a picture already present in the target stops the
-                // loop and leaves later pictures uncopied.
-                File.Copy(image, Path.Combine(targetPath, srcInfo.Name));
+                // Copy overwrites, so a picture already present in the target is replaced.
+                File.Copy(image, Path.Combine(targetPath, srcInfo.Name), true);
                 count++;
             }
         }
