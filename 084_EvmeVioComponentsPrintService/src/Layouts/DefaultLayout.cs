@@ -25,7 +25,11 @@ namespace EvmeVio.Components.PrintService.Layouts
             LayoutPath = layoutPath;
             _styleName = styleName;
             // Relative links in the template, such as images, resolve against the layout folder.
-            BaseUrl = "file://" + layoutPath;
+            BaseUrl = "file://" + layoutPath
+                + (layoutPath != null && !layoutPath.EndsWith(Path.DirectorySeparatorChar.ToString())
+                   && !layoutPath.EndsWith(Path.AltDirectorySeparatorChar.ToString())
+                    ? Path.DirectorySeparatorChar.ToString()
+                    : string.Empty);
         }
 
         public DefaultLayout(string layoutPath):this(layoutPath, null)
