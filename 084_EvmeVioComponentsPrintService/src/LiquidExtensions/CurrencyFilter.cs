@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using Liquid.NET;
 using Liquid.NET.Constants;
@@ -12,7 +13,13 @@ namespace EvmeVio.Components.PrintService.LiquidExtensions
         {
             // Formatting follows the current thread culture, so the symbol and separators differ
             // by server culture.
-            return LiquidExpressionResult.Success(((double)liquidExpression.Value).ToString("c", CultureInfo.CurrentCulture));
+            string text = Convert.ToString(liquidExpression.Value, CultureInfo.CurrentCulture);
+            double amount;
+            if (!double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out amount))
+            {
+                return LiquidExpressionResult.Success(text);
+            }
+            return LiquidExpressionResult.Success(amount.ToString("c", CultureInfo.CurrentCulture));
         }
 
         public override LiquidExpressionResult Apply(ITemplateContext ctx, LiquidNumeric expr)
