@@ -11,7 +11,7 @@ namespace EvmeVio.Components.PrintService.LiquidExtensions
         public override LiquidExpressionResult ApplyTo(ITemplateContext ctx, LiquidString liquidExpression)
         {
             // Value is a number of minutes, e.g. 135 gives "2:15".
-            var timespan = TimeSpan.FromMinutes((int)liquidExpression.Value);
+            var timespan = TimeSpan.FromMinutes(Convert.ToInt32(liquidExpression.Value));
 
             // Hours are total hours, so durations of a day or more keep counting, e.g. 1500
             // minutes gives "25:00".
