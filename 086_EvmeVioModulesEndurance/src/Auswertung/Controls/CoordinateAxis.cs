@@ -173,9 +173,9 @@ namespace EvmeVio.Modules.Endurance.Auswertung.Controls
         /// <returns>screen coordinate with y axis pointing down</returns>
         public double ValueToCoordinate(double value)
         {
-            // With ValuePerPixel stored as value per pixel, this multiplies by it. For the example
-            // above, value 100 gives (100-0)*-0.5+400 = 350, not the midpoint 200.
-            return (value - LowEndValue) * ValuePerPixel + LowEndCoordinate;
+            // With ValuePerPixel stored as value per pixel, this divides by it. For the example
+            // above, value 100 gives (100-0)/-0.5+400 = 200, the midpoint.
+            return (value - LowEndValue) / ValuePerPixel + LowEndCoordinate;
         }
 
         /// <summary>
@@ -191,9 +191,9 @@ namespace EvmeVio.Modules.Endurance.Auswertung.Controls
             // A zero ratio, for example before the constants have been calculated, yields 0
             // instead of infinity.
             if (ValuePerPixel == 0) return 0.0;
-            // This divides by the same ratio, so it is not the inverse of ValueToCoordinate. With
-            // the example, coordinate 200 gives (200-400)/-0.5+0 = 400.
-            return (coordinate - LowEndCoordinate) / ValuePerPixel + LowEndValue;
+            // This multiplies by the same ratio, so it is the inverse of ValueToCoordinate. With
+            // the example, coordinate 200 gives (200-400)*-0.5+0 = 100.
+            return (coordinate - LowEndCoordinate) * ValuePerPixel + LowEndValue;
         }
 
         /// <summary>
@@ -228,13 +228,12 @@ namespace EvmeVio.Modules.Endurance.Auswertung.Controls
                             case (VerticalAxisPositions.Left):
                                 _canvas.DrawString(Label, LabelFont, textBrush, _clippingRectangle.X + width2 + this.StandardSpace, (float)(_clippingRectangle.Y));
                                 // The second line is drawn one and a half label-font heights below
-                                // the first, truncated to whole pixels, and it draws Label again
-                                // instead of Unit.
-                                _canvas.DrawString(Label, LabelFont, textBrush, _clippingRectangle.X + width2 + this.StandardSpace, (float)(_clippingRectangle.Y + (int)(this.LabelFont.Height * 1.5)));
+                                // the first, truncated to whole pixels, and it draws the Unit.
+                                _canvas.DrawString(Unit, UnitFont, textBrush, _clippingRectangle.X + width2 + this.StandardSpace, (float)(_clippingRectangle.Y + (int)(this.LabelFont.Height * 1.5)));
                                 break;
                             case (VerticalAxisPositions.Right):
                                 _canvas.DrawString(Label, LabelFont, textBrush, _clippingRectangle.X + _clippingRectangle.Width - width2, (float)(_clippingRectangle.Y));
-                                _canvas.DrawString(Label, LabelFont, textBrush, _clippingRectangle.X + _clippingRectangle.Width - width2, (float)(_clippingRectangle.Y + (int)(this.LabelFont.Height * 1.5)));
+                                _canvas.DrawString(Unit, UnitFont, textBrush, _clippingRectangle.X + _clippingRectangle.Width - width2, (float)(_clippingRectangle.Y + (int)(this.LabelFont.Height * 1.5)));
                                 break;
                         }
                         break;
@@ -255,15 +254,14 @@ namespace EvmeVio.Modules.Endurance.Auswertung.Controls
         void RenderAxis()
         {
             // For a vertical axis the x value is the fixed AxisPosition and the line spans Low to
-            // HighEndCoordinate along y. Here, however, the point puts HighEndCoordinate into X
-            // and AxisPosition into Y, so the vertical case draws along x.
-            Point p = new Point(this.HighEndCoordinate, this.AxisPosition);
+            // HighEndCoordinate along y; for a horizontal axis the roles of x and y are exchanged.
+            Point p = (this.AxisType == AxisTypes.Vertical) ? new Point(this.AxisPosition, this.HighEndCoordinate) : new Point(this.HighEndCoordinate, this.AxisPosition);
             using (Pen pen = new Pen(this.Color, this.PenWidth))
             {
                 switch (this.AxisType)
                 {
                     case (AxisTypes.Vertical):
-                        _canvas.DrawLine(pen, new Point(this.LowEndCoordinate, this.AxisPosition), p);
+                        _canvas.DrawLine(pen, new Point(this.AxisPosition, this.LowEndCoordinate), p);
                         if (this.DrawArrow)
                         {
                             // The arrowhead arms are 5 pixels to each side and 5 pixels back from
@@ -273,13 +271,13 @@ namespace EvmeVio.Modules.Endurance.Auswertung.Controls
                         }
                         break;
                     case (AxisTypes.Horizontal):
-                        // This case uses AxisPosition as x and draws the line along y, while the
-                        // arrow uses point p from above.
-                        _canvas.DrawLine(pen, new Point(this.AxisPosition, this.LowEndCoordinate), new Point(this.AxisPosition, this.HighEndCoordinate));
+                        // This case uses AxisPosition as y and draws the line along x, ending in
+                        // point p from above.
+                        _canvas.DrawLine(pen, new Point(this.LowEndCoordinate, this.AxisPosition), p);
                         if (this.DrawArrow)
                         {
                             // The arrow arms are measured from HighEndCoordinate on x, matching
-                            // p's X rather than the line drawn just before.
+                            // p's X and the line drawn just before.
                             _canvas.DrawLine(pen, p, new Point(this.HighEndCoordinate - 5, p.Y - 5));
                             _canvas.DrawLine(pen, p, new Point(this.HighEndCoordinate - 5, p.Y + 5));
                         }
