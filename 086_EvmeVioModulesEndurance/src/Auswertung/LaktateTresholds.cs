@@ -14,8 +14,8 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 			double result = -1;
 
 			// Uses the first step as the baseline, e.g. 1.2 + 0.5 = 1.7; an empty Entries array
-			// throws here.
-			if (stufentestData != null && stufentestData.Entries != null)
+			// gives -1.
+			if (stufentestData != null && stufentestData.Entries != null && stufentestData.Entries.Length > 0)
 				result = stufentestData.Entries[0].Laktat + 0.5;
 
 			return result;
@@ -45,7 +45,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 		{
 			double result = -1;
 
-			if (stufentestData != null && stufentestData.Entries != null)
+			if (stufentestData != null && stufentestData.Entries != null && stufentestData.Entries.Length > 0)
 				result = stufentestData.Entries[0].Laktat + 1.5;
 
 			return result;
