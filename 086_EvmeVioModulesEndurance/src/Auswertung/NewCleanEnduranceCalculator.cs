@@ -123,6 +123,10 @@ namespace EvmeVio.Modules.Endurance.Auswertung
             var newEntry    = stufentestData.Entries[newIndex];
             var powerDiff   = newEntry.Power - oldEntry.Power;
             var pulsDiff    = newEntry.Puls - oldEntry.Puls;
+            if (pulsDiff == 0)
+            {
+                return -1.0;
+            }
             var pulsDiff2   = pwcThreshold - oldEntry.Puls;
             // Linear interpolation between the two stages. Example: 100 W at 120 bpm, 150 W at 140
             // bpm, target 130 gives 100 + 50 * 10 / 20 = 125 W; with 75 kg that is about 1.67
