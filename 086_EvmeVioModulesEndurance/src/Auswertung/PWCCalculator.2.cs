@@ -802,11 +802,11 @@ namespace EvmeVio.Modules.Endurance.Auswertung
             {
                 if (Nodes[i].X >= x && Nodes[i - 1].X <= x)
                 {
-                    float a = _h[i] * (Nodes[i-1].X - x) / (Nodes[i].X - Nodes[i-1].X);
+                    float a = _h[i] * (x - Nodes[i-1].X) / (Nodes[i].X - Nodes[i-1].X);
                     float b = _h[i] - a;
                     return new Point(
                         (int)(Nodes[i-1].X + a), 
-                        (int)(((-_a[i-1] / 6f * (b + _h[i]) * a + Nodes[i-1].X) * b
+                        (int)(((-_a[i-1] / 6f * (b + _h[i]) * a + Nodes[i-1].Y) * b
                                 + (-_a[i] / 6f * (a + _h[i]) * b + Nodes[i].Y) * a) / _h[i])
                         );
                 }
@@ -835,9 +835,9 @@ namespace EvmeVio.Modules.Endurance.Auswertung
                 {
                     float a = _h[i] * j / precision;
                     float b = _h[i] - a;
-                    points[i] = new Point(
+                    points[(i - 1) * precision + j - 1] = new Point(
                         (int)(Nodes[i - 1].X + a), 
-                        (int)(((-_a[i - 1] / 6f * (b + _h[i]) * a + Nodes[i - 1].X) * b 
+                        (int)(((-_a[i - 1] / 6f * (b + _h[i]) * a + Nodes[i - 1].Y) * b 
                                 + (-_a[i] / 6f * (a + _h[i]) * b + Nodes[i].Y) * a) / _h[i])
                         );
                 }
@@ -862,7 +862,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
             var supF = new float[Nodes.Count - 1];
             // One unknown per inner node, from index 1 to Count - 2. The end values stay 0, which
             // gives a natural spline.
-            _a = new float[Nodes.Count - 1];
+            _a = new float[Nodes.Count];
 
             for (int i = 1; i <= Nodes.Count - 2; i++)
             {
