@@ -528,6 +528,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 
                 // Entries are walked in order. Only the first step where the pulse rises from
                 // below the target to the target or above is used.
+                if (stufentestData.Entries != null)
                 foreach (EntryData e in stufentestData.Entries)
                 {
                     if (e is null) { continue; }

@@ -110,7 +110,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 				int diagrammType = 0;
 
 				// In this branch Entries may be null and null rows are skipped; the pulse/time
-				// branch below has no such null check on Entries.
+				// branch below does the same.
 				if (stufentestData.Entries != null)
 				{
 					foreach (EntryData data in stufentestData.Entries)
@@ -153,6 +153,7 @@ namespace EvmeVio.Modules.Endurance.Auswertung
 				diagramm.SetDiagramParameters(2, "Puls/Zeit Analyse", xUnitString, yUnitString, stufentestData.PowerUnit, stufentestData.ShowBorg, "");
 
 
+				if (stufentestData.Entries != null)
 				foreach (EntryData data in stufentestData.Entries)
 				{
 					if (data != null)
