@@ -9,10 +9,10 @@ namespace EvmeVio.Modules.Endurance.HarvardStep
             // Sum of the three pulses minus 200, divided by 10; for example 70 + 120 + 90 = 280
             // gives (280 - 200) / 10 = 8.
             double index = ((rp + bp + ep) - 200) / 10;
-            // A negative result becomes the -1 sentinel, which GetIndexValue passes straight back.
+            // A negative result is clamped to 0, so it still gets the top rating.
             // A result of exactly 0 is kept.
             if (index < 0)
-	            index = -1;
+	            index = 0;
 	        else
 	            index = Math.Round(index,2);
         	return index;
