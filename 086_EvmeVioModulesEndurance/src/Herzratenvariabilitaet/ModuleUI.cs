@@ -28,6 +28,11 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 		/// from recomputing the scale and summary.
 		/// </summary>
 		private bool _processData = true;
+		/// <summary>
+		/// Percentage that belongs to the shown scale value when it was not computed from age,
+		/// or -1 if the percentage is computed from age and HRV.
+		/// </summary>
+		private double _measuredPercent = -1;
 
 		#endregion
 
@@ -98,6 +103,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 			// With _processData false, clearing the text does not trigger recalculation or a
 			// summary update. Animation is also off, so the reset value is set without animating.
 			_processData = false;
+			_measuredPercent = -1;
 
 			_textRSA.Text = "";
 			_pictureScale.Value = -1;
@@ -161,9 +167,9 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 					// The scale value is taken from the control, not recomputed. This keeps the
 					// device-supplied scale set in ButtonTallanexClick.
 					data.ScaleValue = _pictureScale.Value;
-					// Percent is recomputed from age and HRV, so a device-supplied percentage is
-					// not what gets stored.
-					data.Percent = HerzratenvariabilitaetCalculator.GetPercent(ModuleBroker.Instance.CurrentCustomer.GetAge(), data.HRV);
+					// Percent is recomputed from age and HRV unless a percentage belongs to the
+					// shown scale value.
+					data.Percent = _measuredPercent != -1 ? _measuredPercent : HerzratenvariabilitaetCalculator.GetPercent(ModuleBroker.Instance.CurrentCustomer.GetAge(), data.HRV);
 				}
 			}
 
@@ -178,6 +184,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 		public override bool FillData(System.Collections.Generic.List<ModuleDataSet> datasets)
 		{
 			_processData = false;
+			_measuredPercent = -1;
 			_pictureScale.Animate = false;
 			if (datasets != null && datasets.Count > 0)
 			{
@@ -189,6 +196,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 					// CollectData.
 					_textRSA.Text = (data.HRV == -1) ? "" : data.HRV.ToString();
 					_pictureScale.Value = data.ScaleValue;
+					_measuredPercent = data.Percent;
 				}
 				else
 				{
@@ -223,6 +231,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 			if (!_processData)
 				return;
 
+			_measuredPercent = -1;
 			// Invalid input yields -1, which still flows through ProcessData. That sets the scale
 			// and clears the summary.
 			double hrv = -1;
@@ -280,6 +289,7 @@ namespace EvmeVio.Modules.Endurance.Herzratenvariabilitaet
 			{
 				// The device percentage sets the scale directly. The age-based GetPercent is not
 				// used on this path.
+				_measuredPercent = result.Percentage;
 				_textRSA.Text = result.RSA.ToString();
 				SetScaleValue(HerzratenvariabilitaetCalculator.GetScaleValue(result.Percentage));
 				EvmeVioUI.Instance.CheckUpController.AddDocument(result.ReportExt, DocumentType.PDF);
