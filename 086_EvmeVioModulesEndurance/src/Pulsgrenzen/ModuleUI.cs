@@ -282,8 +282,6 @@ namespace EvmeVio.Modules.Endurance.Pulsgrenzen
             _tbAerobicTLak.Text =
                 _tbAerobicLeistung.Text =
                     _tbAnaerobicLeistung.Text =
-                        _tbMaxPuls1.Text =
-                            _tbMaxPuls2.Text =
                                     _tbMaxFett1.Text =
                             _tbMaxFett2.Text =
                                    _tbAerobicTPuls.Text =
@@ -408,6 +406,11 @@ namespace EvmeVio.Modules.Endurance.Pulsgrenzen
                EvmeVioApplication.Instance.Modules.IsModuleInUse("LeistungsdiagnostikAuswertung");
             // Runs after the loop so that editability matches the last loaded source type.
             ProcessSourceType();
+            if (_currentSourceType == StufentestSourceType.MedizinischerFilter && _tbMedMaxpulse.Text != string.Empty)
+            {
+                _tbMedMaxpulse.ReadOnly = true;
+                _tbMaxPuls1.ReadOnly = _tbMaxPuls2.ReadOnly = !_ignoreMaxPulse;
+            }
             return true;
         }
 
