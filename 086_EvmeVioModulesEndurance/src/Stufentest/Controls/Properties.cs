@@ -1080,9 +1080,11 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
             }
             template.ShowBloodpressure = _cbBlutdruck.Checked;
             template.BorgType = _BorgType;
-            template.ShowBorg = _cbBorg.Checked;
+            template.ShowBorg = _BorgType == 0 ? _cbBorg.Checked : _cbRPE.Checked;
             template.ShowLaktat = _cbLaktat.Checked;
             template.ShowPWC = _cbPWC.Checked;
+            template.StartWithZero = _cbStartWithZero.Checked;
+            template.ShowAsPulseTime = _cbPulsZeit.Checked;
             template.ShowSpiro = _cbSpirometrie.Checked;
             template.Stufendauer = _cbStufendauer.SelectedIndex;
             // Energy display is never saved in a template; this overrides the earlier assignment.
@@ -1131,7 +1133,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
                 _cbRPE.Checked = template.ShowBorg;
                 _BorgType = 1;
             }
-            _cbLaktat.Checked = template.ShowLaktat;
+            _cbLaktat.Checked = template.ShowLaktat && !_simpleMode;
             _cbPWC.Checked = template.ShowPWC;
             _cbSpirometrie.Checked = template.ShowSpiro;
             _cbStufendauer.SelectedIndex = template.Stufendauer;
@@ -1303,16 +1305,16 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
         private void SetPWCiTargetPulse(string title, int pwciTargetPulse)
         {
             _PWCiTargetPulse = pwciTargetPulse;
-            if (pwciTargetPulse > 30)
+            if (pwciTargetPulse > 30 && this._cbPWCType.Items.Count > 3)
             {
                 this.PWCi = true;
-                // Assumes a fourth list entry exists, which SetPWCTypeEntriesForCheckbox adds only
+                // Needs a fourth list entry, which SetPWCTypeEntriesForCheckbox adds only
                 // while the PWCi configuration is active.
                 this._cbPWCType.Items[3] = title + ": " + pwciTargetPulse.ToString();
                 this._cbPWCType.SelectedIndex = 3;
                 this._cbPWC.Checked = true;
             }
-            else
+            else if (pwciTargetPulse <= 30)
             {
                 this._cbPWC.Checked = false;
                 this._cbPWCType.SelectedIndex = 0;
