@@ -566,6 +566,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
             _cbBorg.BorgValue = entry.BorgValue;
             // Throughout, -1 or less marks a missing value and becomes an empty field.
             _tbLaktat.Text = entry.Laktat > -1 ? entry.Laktat.ToString() : string.Empty;
+            _Laktat = entry.Laktat > -1 ? entry.Laktat : -1;
 
             if (entry.Power > -1)
             {
