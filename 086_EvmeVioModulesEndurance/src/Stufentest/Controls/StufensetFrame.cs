@@ -257,6 +257,11 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
             // Column positions are read from _SE1 after the show flags are applied, because they
             // depend on which columns are visible. _SE1 is the designer-created entry, and it may
             // already have been cleared from Controls.
+            _SE1.ShowSpiro = _showSpiro;
+            _SE1.ShowBlutdruck = _showBlutdruck;
+            _SE1.ShowBorg = _showBorg;
+            _SE1.ShowLaktat = _showLaktat;
+            _SE1.ShowEnergy = _showEnergy;
             _laktatXPos = _SE1.LaktatXPos;
             _blutdruckXPos = _SE1.BlutdruckXPos;
             _borgXPos = _SE1.BorgXPos;
@@ -315,6 +320,7 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
                     ShowBlutdruck = _showBlutdruck,
                     ShowBorg = _showBorg,
                     ShowLaktat = _showLaktat,
+                    BorgType = _borgType,
                     ShowEnergy = _showEnergy
                 };
                 newEntry.FillData(entry);
@@ -464,6 +470,10 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ReDrawTimer.Elapsed -= TriggerReDrawDiagram;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
