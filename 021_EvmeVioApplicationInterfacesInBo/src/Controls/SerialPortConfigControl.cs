@@ -79,10 +79,10 @@ namespace EvmeVio.Application.Interfaces.InBody2017.Controls
 
         public String SelectedComPort()
         {
-            return _cbCOMPorts.SelectedItem.ToString();
+            return GetComConfig();
         }
         /// <summary>
-        /// Returns an empty string when no port is selected, where SelectedComPort would throw.
+        /// Returns an empty string when no port is selected.
         /// </summary>
         public String GetComConfig()
         {

@@ -49,7 +49,7 @@ namespace EvmeVio.Application.Interfaces.Tanita.Controls {
         }
 
         public string SelectedComPort() {
-            return _cbCOMPorts.SelectedItem.ToString();
+            return GetComConfig();
         }
 
         public string GetComConfig() {
