@@ -847,7 +847,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
             result.TrunkMuscleMass = ParseSaveDouble(toks[37], out success);
 
             // proteine is: muscle minus body water
-            result.ProteineMass = result.MuscleMass - result.BodyWaterMass;
+            if (result.MuscleMass != -1d)
+            {
+                result.ProteineMass = result.MuscleMass - result.BodyWaterMass;
+            }
             return result;
         }
 
