@@ -118,8 +118,9 @@ namespace EvmeVio.Application.Interfaces.Tanita
             _communications.OpenSerialPort(_comParameters);
             // Autostop is enabled before results are expected.
             _communications.Autostop = true;
-            // Each call adds another handler. Calling InitPort repeatedly on the same connection
-            // raises OnReceivedResultEvent once per call for each result.
+            // The handler is removed before it is added, so calling InitPort repeatedly on the
+            // same connection still raises OnReceivedResultEvent once for each result.
+            _communications.ReceivedResultEvent -= this.OnReceivedResultEvent;
             _communications.ReceivedResultEvent += this.OnReceivedResultEvent;
             return _communications.CheckPortStatus;
         }

@@ -102,8 +102,8 @@ namespace EvmeVio.Application.Interfaces.Tanita
         };
 
         /// <summary>
-        /// A body-fat result with any other field count is still parsed after a warning, so a
-        /// shorter string can throw on indexing.
+        /// A body-fat result with any other field count is logged with a warning; a shorter string
+        /// is returned as an error, a longer one is still parsed.
         /// </summary>
         private const int NummberOfResultComponents = 12;
 
@@ -151,8 +151,9 @@ namespace EvmeVio.Application.Interfaces.Tanita
             _communications.OpenSerialPort(_comParameters);
 
             _communications.Autostop = false;
-            // This handler is added on every call, so calling InitPort twice makes each result
-            // fire twice.
+            // The handler is removed before it is added, so calling InitPort twice still fires
+            // each result once.
+            _communications.ReceivedResultEvent -= OnReceivedResultEvent;
             _communications.ReceivedResultEvent += OnReceivedResultEvent;
             return (_communications.CheckPortStatus);
         }
@@ -236,8 +237,8 @@ namespace EvmeVio.Application.Interfaces.Tanita
         }
 
         /// <summary>
-        /// Sends the parameters, checks them, then starts the scale. It returns true once the start
-        /// command has been sent, even if the scale refuses it.
+        /// Sends the parameters, checks them, then starts the scale. It returns true only once the
+        /// scale has accepted the start command.
         /// </summary>
         public bool StartMeasurement(BodyFatParameterSet parameters)
         {
@@ -262,6 +263,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
 
             // Start measurement. Measurement can be quit using the escape key on the scale.
             StartMeasurement(parameters.WeightOnly);
+            if (InterfaceStatus != @"Port listener activated.")
+            {
+                return false;
+            }
             // Stored so the asynchronous result handler knows which result format to parse.
             _lastMeasurementWeightOnly = parameters.WeightOnly;
             InterfaceStatus = "Parameters sent and accepted. Measurement started.";
@@ -533,6 +538,12 @@ namespace EvmeVio.Application.Interfaces.Tanita
             if (resultStringComponents.Length != NummberOfResultComponents)
             {
                 Logger.Warn("Tanita BF 350:Unexpected number of fields in result string.\r\n" + resultString);
+                if (resultStringComponents.Length < NummberOfResultComponents)
+                {
+                    result.ErrorOccured = true;
+                    result.ErrorString = resultString;
+                    return result;
+                }
             }
             // The scale does not send a timestamp, so the time of receipt is used.
             result.DateOfMeasurement = DateTime.Now;  // Date and time of measurement is not transmitted by BF350

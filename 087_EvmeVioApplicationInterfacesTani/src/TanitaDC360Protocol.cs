@@ -744,8 +744,9 @@ namespace EvmeVio.Application.Interfaces.Tanita
             _communications.OpenSerialPort(ComPortSettings);
             _communications.Autostop = false;
 
-            // A handler is added on every call, so calling InitPort repeatedly registers the
-            // handler more than once and each result is then handled several times.
+            // The handler is removed before it is added, so calling InitPort repeatedly still
+            // handles each result once.
+            _communications.ReceivedResultEvent -= OnReceivedResultEvent;
             _communications.ReceivedResultEvent += OnReceivedResultEvent;
 
             return _communications.CheckPortStatus;
@@ -848,6 +849,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 InterfaceStatus = "Parameters sent and accepted.";
 
                 StartMeasurement(parameters.WeightOnly);
+                if (InterfaceStatus != "Port listener activated.")
+                {
+                    return false;
+                }
                 // Stored after starting the measurement; ProcessResult uses this flag to choose
                 // weight-only or full parsing of the next results.
                 _lastMeasurementWeightOnly = parameters.WeightOnly;

@@ -436,10 +436,11 @@ namespace EvmeVio.Application.Interfaces.Tanita
 
             _comParameters.Handshake = Handshake.None;
 
-            // The handler is attached on every call, so calling InitPort twice subscribes twice
-            // and each reply is handled twice.
+            // The handler is removed before it is attached, so calling InitPort twice still
+            // handles each reply once.
             _communications.OpenSerialPort(_comParameters);
             _communications.Autostop = false;
+            _communications.ReceivedResultEvent -= OnReceivedResultEvent;
             _communications.ReceivedResultEvent += OnReceivedResultEvent;
             return _communications.CheckPortStatus;
         }
@@ -1104,6 +1105,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 // The weight-only flag is stored after the start command is sent. A reply that
                 // arrives very quickly is still parsed with the previous value.
                 StartMeasurement(parameters.WeightOnly);
+                if (InterfaceStatus != "Port listener activated.")
+                {
+                    return false;
+                }
                 _lastMeasurementWeightOnly = parameters.WeightOnly;
                 this.InterfaceStatus = "Parameters sent and accepted. Measurement started.";
                 return true;

@@ -118,7 +118,8 @@ namespace EvmeVio.Application.Interfaces.Tanita
             // decides when to stop it.
             _communications.Autostop = false;
 
-            // We need that!
+            // We need that! Removed first, so a repeated InitPort still handles each reply once.
+            _communications.ReceivedResultEvent -= OnReceivedResultEvent;
             _communications.ReceivedResultEvent += OnReceivedResultEvent;
 
             // The subscription above must be in place before this return; without it no reply
@@ -234,6 +235,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
             {
                 InterfaceStatus =  "Parameters sent and accepted.";
                 StartMeasurement(parameters.WeightOnly);
+                if (InterfaceStatus != "Port listener activated.")
+                {
+                    return false;
+                }
                 // Stored after the start command and read when a reply arrives.
                 _lastMeasurementWeightOnly = parameters.WeightOnly;
 

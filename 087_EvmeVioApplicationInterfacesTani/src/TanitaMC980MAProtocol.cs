@@ -290,10 +290,11 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 _communications = new TanitaSerialCommunication();
             }
 
-            // Every call adds the handler again, so calling InitPort twice without closing
-            // delivers each result twice.
+            // The handler is removed before it is added, so calling InitPort twice without
+            // closing still delivers each result once.
             _communications.OpenSerialPort(_comParameters);
             _communications.Autostop = false;
+            _communications.ReceivedResultEvent -= this.OnReceivedResultEvent;
             _communications.ReceivedResultEvent += this.OnReceivedResultEvent;
 
 
@@ -342,9 +343,12 @@ namespace EvmeVio.Application.Interfaces.Tanita
             {
                 InterfaceStatus = "Parameters sent and accepted.";
 
-                // The status below reports the measurement as started even if StartMeasurement
-                // logged a refusal from the scale.
+                // A refusal from the scale ends here, with the refusal as the status.
                 this.StartMeasurement(parameters.WeightOnly);
+                if (InterfaceStatus != "Port listener activated.")
+                {
+                    return false;
+                }
                 // The mode is stored only after the start command was sent. OnReceivedResultEvent
                 // reads it to decide between weight-only and full parsing.
                 _lastMeasurementWeightOnly = parameters.WeightOnly;

@@ -73,8 +73,9 @@ namespace EvmeVio.Application.Interfaces.Tanita
             // Autostop is turned off because the listener has to stay active through several
             // status replies. OnReceivedResultEvent stops it once a final result arrives.
             _communications.Autostop = false;
-            // The handler is added on every call, so repeated InitPort calls on the same
-            // communication object receive each reply several times.
+            // The handler is removed before it is added, so repeated InitPort calls on the same
+            // communication object receive each reply once.
+            _communications.ReceivedResultEvent -= OnReceivedResultEvent;
             _communications.ReceivedResultEvent += OnReceivedResultEvent;
             bool portIsOpen = _communications.CheckPortStatus;
             return portIsOpen;
@@ -204,6 +205,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
             {
                 InterfaceStatus = "Parameters sent and accepted.";
                 StartMeasurement(parameters.WeightOnly);
+                if (InterfaceStatus != "Port listgener activated.")
+                {
+                    return false;
+                }
                 // Stored for the parsing in OnReceivedResultEvent, which receives no parameters.
                 // Replies that arrive before this assignment are parsed with the previous value.
                 _lastMeasurementWeightOnly = parameters.WeightOnly;
