@@ -109,6 +109,14 @@ namespace EvmeVio.Application.Interfaces.Tanita
         private void CreateInterface(ProtocolType protocol, string protocolConfig)
         {
             _protocol = protocol;
+            if (_currentInterface != null)
+            {
+                _currentInterface.ReceiveTanitaResult -= ReceiveTanitaResultFromInterface;
+                _currentInterface.ConnectionLostEvent -= ReceiveConnectionLost;
+                // The protocols' Dispose leaves the port open; CloseConnection releases it.
+                _currentInterface.CloseConnection();
+                _currentInterface.Dispose();
+            }
             switch (protocol)
             {
                 case ProtocolType.TanitaMC980MA:
@@ -144,8 +152,8 @@ namespace EvmeVio.Application.Interfaces.Tanita
             }
             if (_currentInterface == null) return;
             _currentInterface.Configure(protocolConfig);
-            // StartService adds this handler a second time, so each result is forwarded twice
-            // after both have run.
+            // StartService removes this handler before adding it again, so each result is
+            // forwarded once.
             _currentInterface.ReceiveTanitaResult += ReceiveTanitaResultFromInterface;
         }
 
@@ -260,6 +268,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
             // Handlers are only attached when the port opens.
             if (!_currentInterface.InitPort()) return;
 
+            _currentInterface.ReceiveTanitaResult -= ReceiveTanitaResultFromInterface;
             _currentInterface.ReceiveTanitaResult +=ReceiveTanitaResultFromInterface;
             _currentInterface.ConnectionLostEvent += ReceiveConnectionLost;
         }
