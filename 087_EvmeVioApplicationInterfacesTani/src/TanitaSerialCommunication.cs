@@ -31,7 +31,9 @@ namespace EvmeVio.Application.Interfaces.Tanita {
         public bool CheckPortStatus => _port != null && _port.IsOpen;
         public string ResultString { get; private set; }
 
-        public void Dispose() {}
+        public void Dispose() {
+            CloseSerialPort();
+        }
 
         /// <summary>
         /// Returns false when the port name is not among the ports currently reported by the
@@ -50,7 +52,7 @@ namespace EvmeVio.Application.Interfaces.Tanita {
                 _port.DataBits = comParameters.DataBits;
                 _port.Encoding = comParameters.Encoding;
                 _port.Handshake = comParameters.Handshake;
-                _port.NewLine = comParameters.NewLineCode;
+                _port.NewLine = comParameters.NewLineCode == "" ? "\r\n" : comParameters.NewLineCode;
                 _port.Parity = comParameters.Parity;
                 _port.StopBits = comParameters.StopBits;
 
