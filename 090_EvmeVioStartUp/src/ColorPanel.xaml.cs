@@ -24,7 +24,7 @@ namespace EvmeVio.StartUp
             // Create a rectangle and pass it to the    
             // DrawRectangle method.    
             new Rect(0, 0,
-                this.Width, this.Height));
+                this.ActualWidth, this.ActualHeight));
         }
     }
 }
