@@ -282,6 +282,16 @@ namespace EvmeVio.StartUp
                 {
                     try
                     {
+                        // Awareness is per thread, so the main window created on this thread needs it too.
+                        if ((!skipDpiAware & isDpiAware) | forceDpiAware)
+                            DPIAwarenessTools.SetThreadDpiAwarenessContext(DPIAwarenessTools.DPI_AWARENESS.DPI_AWARENESS_SYSTEM_AWARE);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogManager.GetLogger(typeof(DPIAwarenessTools)).Error("Error setting DPI-Awarenes: " + ex);
+                    }
+                    try
+                    {
                         app = EvmeVioApplication.Create(splashScreen, args, Dispatcher, new StartUpErrorHandler());
                         ServiceTools.RegisterInstance(ApplicationHelperTools.ProcessPath("$COMMON_USER_PATH"));
                         if (!EvmeVioApplication.IsInQuitState)
