@@ -33,6 +33,7 @@ namespace EvmeVio.StartUp
 		private const int TIMER_INTERVAL = 2000;
 		private string _text = "";
 		private static Thread _msOThread;
+		private static readonly ManualResetEvent _msOHandleReady = new ManualResetEvent(false);
 		/// <summary>
 		/// Keeps progress set through the static Progress before any form exists, so a new form
 		/// starts from that value.
@@ -146,7 +147,9 @@ namespace EvmeVio.StartUp
 				return;
 			}
 
+			_msOHandleReady.Reset();
 			SplashScreen.SplashForm = new SplashScreen {_mainForm = mainForm};
+			SplashScreen.SplashForm.HandleCreated += (sender, e) => _msOHandleReady.Set();
 
 			// Background thread, so an open splash cannot keep the process alive after the main
 			// thread ends.
@@ -157,8 +160,9 @@ namespace EvmeVio.StartUp
 
 		private static void ShowForm()
 		{
-			SplashForm.BringToFront();
-			System.Windows.Forms.Application.Run(SplashForm);
+			var form = SplashForm;
+			form.BringToFront();
+			System.Windows.Forms.Application.Run(form);
 		}
 
 		/// <summary>
@@ -169,6 +173,7 @@ namespace EvmeVio.StartUp
 		{
 			if (SplashForm != null && !SplashForm.IsDisposed)
 			{
+				_msOHandleReady.WaitOne();
 				SplashForm.OnClose();
 			}
 
