@@ -62,9 +62,9 @@ namespace EvmeVio.Application.Interfaces.DravoNo
             _listener = listener;
             // wirte to file
             try {
-                // The writer's parameters are (customer, weight, height), so this call passes
-                // height into the weight slot and weight into the height slot.
-                ThedexFilename = SellazoThedexFileWriter.WriteThedexFile(customer, height, weight);
+                // The writer's parameters are (customer, weight, height), so weight is passed
+                // before height.
+                ThedexFilename = SellazoThedexFileWriter.WriteThedexFile(customer, weight, height);
                 CallMeasurement(configuration, "dravono", ThedexFilename);
 
             }
