@@ -84,8 +84,14 @@ namespace EvmeVio.Application.Interfaces.DravoNo
             var measure = new DravoNoMeasure();
             // If a measure is already running for this customer, the new one is dropped silently.
             // The measure is added before starting, so the finished callback can remove it.
-            if (!_measures.ContainsKey(customer.Internal.InternalId)) {
-                _measures.Add(customer.Internal.InternalId, measure);
+            bool added;
+            lock (_measures) {
+                added = !_measures.ContainsKey(customer.Internal.InternalId);
+                if (added) {
+                    _measures.Add(customer.Internal.InternalId, measure);
+                }
+            }
+            if (added) {
                 // -1 for height and weight means the values are unknown, and the writer leaves
                 // those fields empty.
                 measure.StartMeasure(listener, _config, customer, -1, -1, RemoveMeasurementFromMap);
@@ -105,18 +111,26 @@ namespace EvmeVio.Application.Interfaces.DravoNo
                 return;
             }
             var measure = new BackCheckMeasure();
-            if (!_measures.ContainsKey(customer.Internal.InternalId)) {
-                _measures.Add(customer.Internal.InternalId, measure);
+            bool added;
+            lock (_measures) {
+                added = !_measures.ContainsKey(customer.Internal.InternalId);
+                if (added) {
+                    _measures.Add(customer.Internal.InternalId, measure);
+                }
+            }
+            if (added) {
                 measure.StartMeasure(listener, _config, customer, height, weight, RemoveMeasurementFromMap);
             }
         }
 
         /// <summary>
-        /// The finished callback can run on a watcher thread, and the dictionary is not locked.
+        /// The finished callback can run on a watcher thread, so the dictionary is locked.
         /// </summary>
         private void RemoveMeasurementFromMap(string customerId) {
-            if (_measures.ContainsKey(customerId)) {
-                _measures.Remove(customerId);
+            lock (_measures) {
+                if (_measures.ContainsKey(customerId)) {
+                    _measures.Remove(customerId);
+                }
             }
         }
 
@@ -126,8 +140,12 @@ namespace EvmeVio.Application.Interfaces.DravoNo
         /// </summary>
         public void FinishMeasurement(string customerId)
         {
-            if (_measures.ContainsKey(customerId)) {
-                _measures[customerId].CancelMeasure();
+            Measure measure;
+            lock (_measures) {
+                _measures.TryGetValue(customerId, out measure);
+            }
+            if (measure != null) {
+                measure.CancelMeasure();
             }
         }
 
