@@ -176,6 +176,66 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         /// <summary>
+        /// Saves a yearly series (10 March 2025 on) and a custom monthly series on the first Monday
+        /// of each month (2 March 2026 on), then loads 9 and 10 March and 6 April 2026 as the day
+        /// view (day cache) and the cockpit's day list do. Returns the titles each shows per day.
+        /// </summary>
+        public string[] SaveYearlyAndFirstMondaySeriesAndLoadDays(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                var yearly = new Appointment
+                {
+                    AppointmentId = Guid.NewGuid().ToString(),
+                    TeamMemberId = "tm-calendar",
+                    Title = "Annual review",
+                    Begin = new DateTime(2025, 3, 10, 9, 0, 0),
+                    End = new DateTime(2025, 3, 10, 10, 0, 0),
+                    IsIterationTemplate = true,
+                    IterationType = IterationType.Yearly
+                };
+                var firstMonday = new Appointment
+                {
+                    AppointmentId = Guid.NewGuid().ToString(),
+                    TeamMemberId = "tm-calendar",
+                    Title = "Monthly class",
+                    Begin = new DateTime(2026, 3, 2, 18, 0, 0),
+                    End = new DateTime(2026, 3, 2, 19, 30, 0),
+                    IsIterationTemplate = true,
+                    IterationType = IterationType.Custom
+                };
+                // What the monthly builder saves for "every first" + Monday, every month.
+                var rule = new CustomIterationTemplate
+                {
+                    IterationType = IterationType.Monthly, Interruption = 1, UseSequence = true,
+                    IterationSequence = IterationSequence.First, WorkDays = WorkDay.Monday
+                };
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    IterationTemplateCacheService.Instance.SaveCustomIterationTemplate(rule, firstMonday, session);
+                    yearly.UpdateParticipantsAndSaveAppointment(new AppointmentCustomerRelation[0], new AppointmentCustomerRelation[0], session, true);
+                    firstMonday.UpdateParticipantsAndSaveAppointment(new AppointmentCustomerRelation[0], new AppointmentCustomerRelation[0], session, true);
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+
+                var teamMemberType = typeof(ITeamMember).Assembly.GetType("EvmeVio.Application.Dongle.UserManagement.TeamMemberImpl");
+                var teamMember = (ITeamMember)Activator.CreateInstance(teamMemberType, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { "tm-calendar" }, null);
+                return new[] { new DateTime(2026, 3, 9), new DateTime(2026, 3, 10), new DateTime(2026, 4, 6) }.Select(day =>
+                    string.Join(",", CachingCalendarServices.LoadDayWithCache(day, teamMember).Appointments.Select(a => a.Title)) + " | " +
+                    string.Join(",", AppointmentService.GetAppointments("tm-calendar", day, false).Select(a => a.Title))).ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Exports the series as an iCal file (as mailed to customers), reads the file and imports
         /// its event the way the iCal import does, then loads the stored appointment. Returns the
         /// exported text and the appointment found.

@@ -41,6 +41,15 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         [Fact]
+        public void YearlySeriesAndFirstMondayRuleShowOnlyOnTheirDays()
+        {
+            // Day view | cockpit day list: 9 March is the second Monday, 10 March the yearly day,
+            // 6 April the first Monday of April.
+            Assert.Equal(new[] { " | ", "Annual review | Annual review", "Monthly class | Monthly class" },
+                DesktopStart.CreateDomain<CalendarRun>().SaveYearlyAndFirstMondaySeriesAndLoadDays(_dataFolder));
+        }
+
+        [Fact]
         public void SeriesExportedAsICalIsImportedAsItsFirstAppointment()
         {
             var result = DesktopStart.CreateDomain<CalendarRun>().ExportSeriesAndImport(_dataFolder);
