@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using EvmeVio.Application.CustomerRelationManagement;
 using EvmeVio.Tests.DesktopCore;
 using Xunit;
 
@@ -24,6 +25,15 @@ namespace EvmeVio.Tests.DesktopCalendar
             Assert.Equal("anna@example.org", stored.Email);
             Assert.Equal("Visit", stored.JournalHeadline);
             Assert.Equal("knee,running", stored.Keywords);
+        }
+
+        [Fact]
+        public void SameChatTextInTheMorningAndTheEveningAreTwoMessages()
+        {
+            // The hash is what the chat fetch compares to drop messages it already stored.
+            var morning = new ChatMessage { CustomerId = "customer-anna", Text = "See you", ServerTimestamp = new DateTime(2026, 3, 9, 9, 0, 0) };
+            var evening = new ChatMessage { CustomerId = "customer-anna", Text = "See you", ServerTimestamp = new DateTime(2026, 3, 9, 21, 0, 0) };
+            Assert.NotEqual(morning.GenerateHash(), evening.GenerateHash());
         }
     }
 }
