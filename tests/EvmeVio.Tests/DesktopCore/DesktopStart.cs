@@ -3,6 +3,7 @@
 // fresh static state; the results come back as plain values.
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using EvmeVio.Application;
 using EvmeVio.Application.Database;
@@ -28,11 +29,12 @@ namespace EvmeVio.Tests.DesktopCore
         public static string ProgramConfigFile => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvmeVio.StartUp.exe.config");
 
         /// <summary>
-        /// Starts the program with its common user folder in <paramref name="dataFolder"/>.
+        /// Starts the program with its common user folder in <paramref name="dataFolder"/> and the further start
+        /// <paramref name="arguments"/>.
         /// </summary>
-        public static StartResult Run(string dataFolder)
+        public static StartResult Run(string dataFolder, params string[] arguments)
         {
-            return CreateDomain<DesktopStart>().StartProgram(dataFolder);
+            return CreateDomain<DesktopStart>().StartProgram(dataFolder, arguments);
         }
 
         /// <summary>
@@ -50,18 +52,18 @@ namespace EvmeVio.Tests.DesktopCore
         /// Starts the program (in the calling domain) as the desktop start does; errors of the start
         /// are recorded in <paramref name="result"/>.
         /// </summary>
-        public static IEvmeVioApplication CreateApplication(string dataFolder, StartResult result)
+        public static IEvmeVioApplication CreateApplication(string dataFolder, StartResult result, params string[] arguments)
         {
-            var application = EvmeVioApplication.Create(new SilentInitCallback(), new[] { "/iniPath=" + dataFolder },
+            var application = EvmeVioApplication.Create(new SilentInitCallback(), new[] { "/iniPath=" + dataFolder }.Concat(arguments).ToArray(),
                 System.Windows.Threading.Dispatcher.CurrentDispatcher, new RecordingErrorHandler(result));
             result.QuitRequested = EvmeVioApplication.IsInQuitState;
             return application;
         }
 
-        public StartResult StartProgram(string dataFolder)
+        public StartResult StartProgram(string dataFolder, string[] arguments)
         {
             var result = new StartResult();
-            var application = CreateApplication(dataFolder, result);
+            var application = CreateApplication(dataFolder, result, arguments);
 
             var datalayer = application.Datalayer;
             result.DatalayerUp = datalayer != null;

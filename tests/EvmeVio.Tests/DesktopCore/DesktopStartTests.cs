@@ -16,7 +16,10 @@ namespace EvmeVio.Tests.DesktopCore
         [Fact]
         public void StartCreatesSqliteDatabaseAndStopsAtTheLicenceCheck()
         {
-            var result = DesktopStart.Run(_dataFolder);
+            // A setting given both in settings.ini and as a start argument.
+            Directory.CreateDirectory(_dataFolder);
+            File.WriteAllText(Path.Combine(_dataFolder, "settings.ini"), "pingDisabled=true\r\n[data]\r\ncommonApplicationData=" + _dataFolder + "\r\n");
+            var result = DesktopStart.Run(_dataFolder, "/pingDisabled");
 
             Assert.True(File.Exists(Path.Combine(_dataFolder, "data", "evmevio.db")));
             Assert.True(result.DatalayerUp);
