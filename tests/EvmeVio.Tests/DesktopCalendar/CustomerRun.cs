@@ -1,10 +1,12 @@
 // Runs the customer jobs of the desktop program (060) in an application domain of its own,
 // started as DesktopCore's DesktopStart starts it (the start stops at the licence check).
 using System;
+using System.IO;
 using System.Linq;
 using EvmeVio.Application;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.Interfaces.Thedex;
 using EvmeVio.Tests.DesktopCore;
 
 namespace EvmeVio.Tests.DesktopCalendar
@@ -69,6 +71,38 @@ namespace EvmeVio.Tests.DesktopCalendar
                     application.Datalayer.CloseSession(session);
                 }
                 return result;
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Stores the customer Anna Muster, born 1 May 1980, and tells for each Thedex message file text whether
+        /// the message's customer is taken to be her.
+        /// </summary>
+        public bool[] ThedexIdentityChecks(string dataFolder, params string[] messages)
+        {
+            var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
+            try
+            {
+                var customer = new Customer { Name = "Muster", GivenName = "Anna", Birthday = new DateTime(1980, 5, 1) };
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    customer.CreateDbEntry(session);
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+                return messages.Select(text =>
+                {
+                    var file = Path.Combine(dataFolder, "message.tdx");
+                    File.WriteAllText(file, text);
+                    return new ThedexCustomer(new ThedexMessage(file)).IdentityCheck(customer);
+                }).ToArray();
             }
             finally
             {

@@ -35,5 +35,14 @@ namespace EvmeVio.Tests.DesktopCalendar
             var evening = new ChatMessage { CustomerId = "customer-anna", Text = "See you", ServerTimestamp = new DateTime(2026, 3, 9, 21, 0, 0) };
             Assert.NotEqual(morning.GenerateHash(), evening.GenerateHash());
         }
+
+        [Fact]
+        public void ThedexChangeNamingTheCustomerWithAnotherBirthdayDoesNotMatchHer()
+        {
+            const string change = "[Client]\r\nCLastName=Alt\r\nCFirstName=Anna\r\n[ClientNewData]\r\nCLastName=Muster\r\nCFirstName=Anna\r\nCBirthday=";
+            var matches = DesktopStart.CreateDomain<CustomerRun>().ThedexIdentityChecks(_dataFolder, change + "01051980\r\n", change + "01011990\r\n");
+
+            Assert.Equal(new[] { true, false }, matches);
+        }
     }
 }
