@@ -40,5 +40,16 @@ namespace EvmeVio.Tests.DesktopCore
             Read("<module id=\"Broken\"><info><displayName>x</displayName><colour>red</colour></info></module>", errors);
             Assert.Equal(2, errors.Count);
         }
+
+        [Fact]
+        public void UserModuleChartAxisKeepsItsParameterWhenSavedAndLoaded()
+        {
+            var saved = new UserDefinedModulesConfiguration { ModuleFiles = new[] { new ModuleDescriptionFile { Id = "Eigen",
+                StatisticsProvider = new[] { new ModuleDescriptionStatisticsConfig { Axes = new[] { new Axis { Parameter = "numericaxis" } } } } } } };
+
+            var loaded = UserDefinedModulesConfiguration.FromXml(saved.ToXml());
+
+            Assert.Equal("numericaxis", loaded.ModuleFiles[0].StatisticsProvider[0].Axes[0].Parameter);
+        }
     }
 }
