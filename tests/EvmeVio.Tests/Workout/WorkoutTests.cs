@@ -48,6 +48,10 @@ namespace EvmeVio.Tests.Workout
 
             Assert.Equal(EvmeVio.Application.CalendarSync.IterationType.Monthly, read.IterationType);
             Assert.Equal("FREQ=MONTHLY;INTERVAL=2", again);
+
+            // A plan of three sessions every second month ends on its third session.
+            Assert.Equal(new DateTime(2025, 5, 15), EvmeVio.GUI.Workout.ApiTools.RecurrenceTools.GetLastWorkoutReccurrence(
+                "FREQ=MONTHLY;INTERVAL=2;COUNT=3", new DateTime(2025, 1, 15), new DateTime(2025, 2, 12)));
         }
 
         [Fact]
