@@ -19,6 +19,7 @@ namespace EvmeVio.Tests.DesktopCore
         public bool DatalayerUp;
         public string StoredValue;
         public string WaitPageAnswer;
+        public bool WebServerPortClosedAfterStop;
     }
 
     public class DesktopStart : MarshalByRefObject
@@ -82,7 +83,16 @@ namespace EvmeVio.Tests.DesktopCore
                 stream.Write(request, 0, request.Length);
                 result.WaitPageAnswer = reader.ReadLine() + " " + reader.ReadLine();
             }
+            var port = application.HttpService.Port;
             ((IDisposable)application).Dispose();
+            try
+            {
+                using (new System.Net.Sockets.TcpClient("127.0.0.1", port)) { }
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                result.WebServerPortClosedAfterStop = true;
+            }
             return result;
         }
 

@@ -25,6 +25,8 @@ namespace EvmeVio.Tests.DesktopCore
             Assert.True(result.DatalayerUp);
             Assert.Equal("stored", result.StoredValue);
             Assert.Equal("HTTP/1.1 200 OK Content-type: text/html", result.WaitPageAnswer);
+            // Stopped with the program, the web server no longer takes connections on its port.
+            Assert.True(result.WebServerPortClosedAfterStop);
             // No licence file: the user manager refuses (600108) and the start quits.
             Assert.Equal("UsermanagerException", result.ErrorType);
             Assert.Equal(600108, result.ErrorCode);
