@@ -201,6 +201,16 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         /// <summary>
+        /// The size of the picture stored with the customer of that name, or null.
+        /// </summary>
+        public string StoredPicture(string givenName, string name)
+        {
+            var customer = Customer.GetCustomerByName(givenName, name).Single();
+            using (var picture = customer.GetImage())
+                return picture == null ? null : picture.Width + "x" + picture.Height;
+        }
+
+        /// <summary>
         /// Starts the auto check-in watcher with check-in and cockpit refresh switched on, lets it
         /// poll with one customer checked in, checks in a second one and lets it poll again;
         /// returns whether the watcher runs and the names it has reported after each poll.

@@ -139,7 +139,7 @@ namespace EvmeVio.Tests.AccessDevices
                 "{\"_id\":\"ml-2\",\"firstname\":\"Carl\",\"lastname\":\"Neu\",\"birthday\":\"1990-01-02\",\"gender\":\"male\",\"studio_id\":\"7\",\"image\":\"IMAGE\"}]",
                 new Dictionary<string, string> { { "ml-1", "[{\"rfid\":\"303538\"}]" } }))
             {
-                service.Members = service.Members.Replace("IMAGE", service.Url + "/images/carl.png");
+                service.Members = service.Members.Replace("IMAGE", service.Url + "/images/carl.gif");
                 var run = CreateDomainWithSetting("MagicLineBaseUrl", service.Url + "/members/");
                 run.Start(Path.Combine(_dataFolder, "magicline"));
                 try
@@ -159,7 +159,9 @@ namespace EvmeVio.Tests.AccessDevices
                     Assert.Contains("/members/YOUR_PARTNER_KEY/C100/customers", service.Paths);
                     Assert.Contains(service.Paths, p => p.StartsWith("/members/YOUR_PARTNER_KEY/C100/customers/"));
                     Assert.Contains("/members/YOUR_PARTNER_KEY/C100/customer/ml-1/rfids", service.Paths);
-                    Assert.Contains("/images/carl.png", service.Paths);
+                    Assert.Contains("/images/carl.gif", service.Paths);
+                    // The member photo, a GIF, is stored as the customer's picture.
+                    Assert.Equal("8x8", run.StoredPicture("Carl", "Neu"));
                 }
                 finally
                 {

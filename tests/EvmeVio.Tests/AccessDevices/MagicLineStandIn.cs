@@ -2,7 +2,7 @@
 // It listens on 127.0.0.1 and answers the member calls the MagicLine interface makes:
 //   GET {base}{partnerKey}/{customerCode}/customers[/{since}]     the members (JSON array)
 //   GET {base}{partnerKey}/{customerCode}/customer/{id}/rfids     a member's RFID cards
-//   GET /images/{name}                                           a member photo (PNG)
+//   GET /images/{name}                                           a member photo (PNG, GIF for a .gif name)
 // The interface is pointed at it by the app setting "MagicLineBaseUrl" = Url + "/members/".
 using System;
 using System.Collections.Generic;
@@ -74,11 +74,12 @@ namespace EvmeVio.Tests.AccessDevices
                 }
                 else if (parts.Length == 2 && parts[0] == "images")
                 {
-                    type = "image/png";
+                    var gif = parts[1].EndsWith(".gif");
+                    type = gif ? "image/gif" : "image/png";
                     using (var photo = new Bitmap(8, 8))
                     using (var png = new MemoryStream())
                     {
-                        photo.Save(png, ImageFormat.Png);
+                        photo.Save(png, gif ? ImageFormat.Gif : ImageFormat.Png);
                         body = png.ToArray();
                     }
                 }
