@@ -46,6 +46,10 @@ namespace EvmeVio.Tests.InbodyService
             var found = _service.Post("inbodyapi/getuserinfo", $"{{\"Id\":\"{id}\"}}").json;
             Assert.True((bool) found["isResult"]);
             Assert.Equal("168", (string) found["users"].Single()["height"]);
+
+            // Sent again without a height, the user keeps the stored one.
+            _service.Post("evmevio/inbody/user", $"{{\"Id\":\"{id}\",\"Name\":\"Erika Muster\"}}");
+            Assert.Equal("168", (string) _service.Post("inbodyapi/getuserinfo", $"{{\"Id\":\"{id}\"}}").json["users"].Single()["height"]);
         }
 
         /// <summary>
