@@ -49,6 +49,7 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
         public string Stored;
         public string Rated;
         public string Recorded;
+        public string RecordedByValue;
     }
 
     public class BackCheckEasyTorqueRun : MarshalByRefObject
@@ -152,6 +153,13 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
 
                 var records = (System.Collections.IEnumerable)modules[0].GetType().GetProperty("StoredMeasurements", Members).GetValue(modules[0]);
                 outcome.Recorded = string.Join(",", records.Cast<object>().Select(r => r.GetType().GetProperty("MeasurementID", Members).GetValue(r) + ":" + r.GetType().GetProperty("TypMessung", Members).GetValue(r)));
+
+                // A maximum of 40 kg typed in on the right, as the evaluation's result view hands it on.
+                ModuleBroker.Instance.AddModuleService("Koerperdaten.persistent",
+                    new KoerperdatenPersistentService(id => new KoerperdatenResult { Height = 180, Weight = 70 }));
+                ((EvmeVio.Modules.EasyTorque.InterfaceModule.CreateMeasurementDataHandler)ModuleBroker.Instance.GetModuleService("EasyTorqueInterface.createMeasurementData"))(
+                    "EasyTorqueKnieFlexion", "EasyTorqueKnieFlexion", "Knie", EvmeVio.Application.Interfaces.EasyTorque.Measurement.NormvalueMeasureType.Right, 40);
+                outcome.RecordedByValue = string.Join(",", records.Cast<object>().Select(r => r.GetType().GetProperty("MeasurementID", Members).GetValue(r) + ":" + r.GetType().GetProperty("TypMessung", Members).GetValue(r)));
                 return outcome;
             }
         }

@@ -70,6 +70,8 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
             // For the export: knee flexion 911, one side alone + 2; shown again after the reload, both
             // sides are filled in as measurements of their own.
             Assert.Equal("EasyTorqueKnieFlexion:913,EasyTorqueKnieFlexionL:913,EasyTorqueKnieFlexionR:913", outcome.Recorded);
+            // A maximum typed in on the right is recorded with the code of the test that took it (911 + 2).
+            Assert.Equal("EasyTorqueKnieFlexion:913,EasyTorqueKnieFlexionL:913,EasyTorqueKnieFlexionR:913", outcome.RecordedByValue);
         }
     }
 }
