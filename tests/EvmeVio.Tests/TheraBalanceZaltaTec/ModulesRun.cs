@@ -29,6 +29,7 @@ namespace EvmeVio.Tests.TheraBalanceZaltaTec
         public string[] SchemaErrors;
         public string Shown;
         public bool ImagesShown;
+        public bool ImagesStoredInTheirColumns;
         public string Stored;
         public string Printed;
         public bool PrintedImage;
@@ -78,8 +79,15 @@ namespace EvmeVio.Tests.TheraBalanceZaltaTec
                     + "/" + scale.GetType().GetProperty("Value").GetValue(scale);
                 outcome.ImagesShown = CheckSession.Find<PictureBox>(ui, "_picture1").Image != null && CheckSession.Find<PictureBox>(ui, "_picture2").Image != null;
 
+                // The user swaps the two images by clicking the small one, then measures again.
+                typeof(Control).GetMethod("OnClick", Members).Invoke(CheckSession.Find<PictureBox>(ui, "_picture2"), new object[] { EventArgs.Empty });
+                using (var dialog = new MeasurementDialogDriver())
+                    CheckSession.Find<Button>(ui, "_buttonStartMeasurement").PerformClick();
+                var resultImage = EvmeVio.Application.Tools.Imaging.ImageTools.ImageToByteArray(CheckSession.Find<PictureBox>(ui, "_picture1").Image);
+
                 run.SaveAndReload(modules[1]);
                 var stored = (BaseModuleData)run.Stored(modules[1], typeof(EvmeVio.Modules.TheraBalance.Auswertung.DieAcht.ModuleData))[0];
+                outcome.ImagesStoredInTheirColumns = ((byte[])stored.ResultImageData).SequenceEqual(resultImage);
                 outcome.Stored = string.Format(CultureInfo.InvariantCulture, "{0}/{1}/{2}/{3}", stored.Points, stored.MeasureIndex, stored.Beurteilung, stored.Text);
 
                 var print = (GetTheraBalancePrintData)ModuleBroker.Instance.GetModuleService("TheraBalanceDieAcht.printDefinition");

@@ -38,6 +38,8 @@ namespace EvmeVio.Tests.TheraBalanceZaltaTec
             Assert.Equal("93/" + 1.7 + "/Sehr gut/5", result.Shown);
             Assert.True(result.ImagesShown);
             Assert.Equal("93/5/1.7/Sehr gut", result.Stored);
+            // Measured again after swapping the images, the new result image is stored as the result image.
+            Assert.True(result.ImagesStoredInTheirColumns);
             Assert.Equal("93/5/Sehr gut/TheraBalanceDieAcht", result.Printed);
             Assert.True(result.PrintedImage);
             // The measurement was the other exercise's: the spiral has nothing to print.
