@@ -27,6 +27,9 @@ namespace EvmeVio.Tests.Installation
                 run.Old(@"Configuration/system/workout.xml", "<workout><exercise id=\"ex1\" name=\"Kniebeuge\" level=\"2\" nr=\"17\" active=\"false\"/></workout>");
                 run.Old(@"userpool/User.xml", "<userpool><exercise id=\"u1\" name=\"Eigene Übung\" level=\"1\"><description>meine</description></exercise></userpool>");
                 run.OldBytes(@"userpool/User/u1.png", Picture);
+                // A picture an earlier import left in the target is replaced.
+                Directory.CreateDirectory(run.New("configuration/userpool/images"));
+                File.WriteAllText(run.New("configuration/userpool/images/u1.png"), "earlier");
                 run.Old("license.lic", "licence");
                 using (var logo = new Bitmap(100, 40))
                 using (var bytes = new MemoryStream())
