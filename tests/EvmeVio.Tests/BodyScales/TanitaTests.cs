@@ -104,6 +104,8 @@ namespace EvmeVio.Tests.BodyScales
 
             Assert.True(Call<BodyfatResult>(type, "ProcessResult", "E2", false).ErrorOccured);
             Assert.True(Call<BodyfatResult>(type, "ProcessResult", "W0abc", true).ErrorOccured);
+            // A line cut short is an error result, not an exception in the port's receive handler.
+            Assert.True(Call<BodyfatResult>(type, "ProcessResult", "0,1,180,80.5,500", false).ErrorOccured);
         }
 
         [Fact]
