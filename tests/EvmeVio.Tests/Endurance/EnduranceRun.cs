@@ -50,6 +50,7 @@ namespace EvmeVio.Tests.Endurance
         public double StoredVolume;
         public double StoredNorm;
         public int StoredLungScale;
+        public int FitHarvardScale;
     }
 
     public class EnduranceRun : MarshalByRefObject
@@ -99,6 +100,11 @@ namespace EvmeVio.Tests.Endurance
                 run.SaveAndReload(cooper);
 
                 Control harvardUi = harvard.Controller.GetControl();
+                // A fit subject first: 50 + 85 + 60 lies below 200, which the scale rates best.
+                CheckSession.Find<Control>(harvardUi, "_textRuhepuls").Text = "50";
+                CheckSession.Find<Control>(harvardUi, "_textBelastungspuls").Text = "85";
+                CheckSession.Find<Control>(harvardUi, "_textErholungspuls").Text = "60";
+                int fitHarvardScale = CheckSession.Find<EvmeVio.GUI.Controls.Common.ScaleControl>(harvardUi, "_pictureScale").Value;
                 CheckSession.Find<Control>(harvardUi, "_textRuhepuls").Text = "70";
                 CheckSession.Find<Control>(harvardUi, "_textBelastungspuls").Text = "120";
                 CheckSession.Find<Control>(harvardUi, "_textErholungspuls").Text = "90";
@@ -134,6 +140,7 @@ namespace EvmeVio.Tests.Endurance
                 var harvardData = (EvmeVio.Modules.Endurance.HarvardStep.ModuleData)run.Stored(harvard, typeof(EvmeVio.Modules.Endurance.HarvardStep.ModuleData)).Single();
                 result.StoredHarvardIndex = harvardData.Leistungsindex;
                 result.StoredHarvardScale = harvardData.ScaleValue;
+                result.FitHarvardScale = fitHarvardScale;
                 var lungData = (EvmeVio.Modules.Endurance.Lungenspirometrie.ModuleData)run.Stored(spirometry, typeof(EvmeVio.Modules.Endurance.Lungenspirometrie.ModuleData)).Single();
                 result.StoredVolume = lungData.Vitalkapazitaet;
                 result.StoredNorm = lungData.Normwert;

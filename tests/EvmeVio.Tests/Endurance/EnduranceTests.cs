@@ -75,6 +75,8 @@ namespace EvmeVio.Tests.Endurance
             // (70 + 120 + 90 - 200) / 10
             Assert.Equal(8, _result.StoredHarvardIndex);
             Assert.Equal(4, _result.StoredHarvardScale);
+            // (50 + 85 + 60 - 200) / 10 is below 0: the top rating, not none.
+            Assert.Equal(4, _result.FitHarvardScale);
         }
 
         [Fact]
