@@ -51,6 +51,7 @@ namespace EvmeVio.Tests.Endurance
         public double StoredNorm;
         public int StoredLungScale;
         public int FitHarvardScale;
+        public int NoStepsChartWidth;
     }
 
     public class EnduranceRun : MarshalByRefObject
@@ -120,6 +121,10 @@ namespace EvmeVio.Tests.Endurance
                 var chart = ((Auswertung.GetDiagrammImage)ModuleBroker.Instance.GetModuleService("LeistungsdiagnostikAuswertung.diagrammImage")).Invoke(saved, 2100, 900, 3);
                 result.PrintedChartWidth = chart.Image.Width;
                 result.PrintedGA1Load = chart.PZones.Visible && chart.PZones.GA1 != null ? chart.PZones.GA1.Load : -1;
+                // A step test whose settings are saved but no step yet, with Dickhut's thresholds.
+                var noSteps = new Stufentest.StufentestDataset { ShowLaktat = true, AnalysisType = 7 };
+                try { result.NoStepsChartWidth = ((Auswertung.GetDiagrammImage)ModuleBroker.Instance.GetModuleService("LeistungsdiagnostikAuswertung.diagrammImage")).Invoke(noSteps, 700, 300, 1).Image.Width; }
+                catch (IndexOutOfRangeException) { result.NoStepsChartWidth = -1; }
                 result.StoredSteps = run.Stored(step, typeof(Stufentest.ModuleDataEntries)).Count;
                 var pwc = (Auswertung.ModuleData)run.Stored(evaluation, typeof(Auswertung.ModuleData)).Single();
                 result.StoredPWCType = pwc.PWCType;

@@ -62,6 +62,12 @@ namespace EvmeVio.Tests.Endurance
         }
 
         [Fact]
+        public void AStepTestWithoutStepsIsChartedWithoutThresholds()
+        {
+            Assert.Equal(700, _result.NoStepsChartWidth);
+        }
+
+        [Fact]
         public void CooperTestIsRatedAndSaved()
         {
             Assert.Equal(2500, _result.StoredStrecke);
