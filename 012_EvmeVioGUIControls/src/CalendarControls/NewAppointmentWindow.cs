@@ -492,37 +492,37 @@ public class NewAppointmentWindow : EditAppointmentControl
 	/// </summary>
 	private IEnumerable<Category> GetAllowedCategories()
 	{
-		IEnumerable<Category> enumerable = ResourceService.FilterAllowedCategoriesForResource(new List<Category>(AppointmentTypeConfiguration.StaticInstance.GetVisibleCategories(true)), Appointment.Resource);
-		bool flag = CalendarManager.Configuration.UseWorkShifts;
-		bool flag2 = flag && WorkShift != null;
-		bool flag3 = flag && HasWorkshift;
+		IEnumerable<Category> categories = ResourceService.FilterAllowedCategoriesForResource(new List<Category>(AppointmentTypeConfiguration.StaticInstance.GetVisibleCategories(true)), Appointment.Resource);
+		bool useWorkShifts = CalendarManager.Configuration.UseWorkShifts;
+		bool hasSingleWorkShift = useWorkShifts && WorkShift != null;
+		bool hasWorkShifts = useWorkShifts && HasWorkshift;
 		if (IsResourceAppointment)
 		{
-			return enumerable;
+			return categories;
 		}
 		// An explicit shift with its own allowed list overrides all later filters and returns
 		// immediately.
-		if (flag2 && WorkShift.Category.CanAddAppointments && WorkShift.Category.AllowedAppointments.Count > 0)
+		if (hasSingleWorkShift && WorkShift.Category.CanAddAppointments && WorkShift.Category.AllowedAppointments.Count > 0)
 		{
-			return enumerable.Intersect(WorkShift.Category.AllowedAppointmentCategories).ToList();
+			return categories.Intersect(WorkShift.Category.AllowedAppointmentCategories).ToList();
 		}
 		if (ShowTeamMember && SelectedResource != null && Appointment.CategoryObject.AllowedResources.Count > 0)
 		{
-			IEnumerable<Category> second = AppointmentTypeConfiguration.StaticInstance.Categories.Where((Category c) => c.AllowedResources.Contains(SelectedResource));
-			enumerable = enumerable.Intersect(second).ToList();
+			IEnumerable<Category> resourceCategories = AppointmentTypeConfiguration.StaticInstance.Categories.Where((Category c) => c.AllowedResources.Contains(SelectedResource));
+			categories = categories.Intersect(resourceCategories).ToList();
 		}
 		// The shift filter applies only when every shift has a non-empty allowed list. Only shifts
 		// that fully contain Begin..End and allow appointments contribute.
-		if (flag3 && WorkShifts.All((WorkShift ws) => ws.Category.AllowedAppointmentCategories.Count > 0))
+		if (hasWorkShifts && WorkShifts.All((WorkShift ws) => ws.Category.AllowedAppointmentCategories.Count > 0))
 		{
-			IEnumerable<Category> second2 = WorkShifts.Where((WorkShift ws) => ws.Begin <= Begin && ws.End >= End && ws.Category.CanAddAppointments).SelectMany((WorkShift ws) => ws.Category.AllowedAppointmentCategories);
-			enumerable = enumerable.Intersect(second2).ToList();
+			IEnumerable<Category> workShiftCategories = WorkShifts.Where((WorkShift ws) => ws.Begin <= Begin && ws.End >= End && ws.Category.CanAddAppointments).SelectMany((WorkShift ws) => ws.Category.AllowedAppointmentCategories);
+			categories = categories.Intersect(workShiftCategories).ToList();
 		}
 		if (SelectedResource != null && SelectedResource.AllowedAppointmentCategories.Count > 0)
 		{
-			enumerable = enumerable.Intersect(SelectedResource.AllowedAppointmentCategories).ToList();
+			categories = categories.Intersect(SelectedResource.AllowedAppointmentCategories).ToList();
 		}
-		return enumerable;
+		return categories;
 	}
 
 	/// <summary>
@@ -531,21 +531,21 @@ public class NewAppointmentWindow : EditAppointmentControl
 	/// </summary>
 	private void UpdateAllowedCategories()
 	{
-		Category category = null;
+		Category previousCategory = null;
 		if (_comboBoxCategory.SelectedItem != null)
 		{
-			category = (Category)((SimpleTextListItem)_comboBoxCategory.SelectedItem)?.DataObject;
+			previousCategory = (Category)((SimpleTextListItem)_comboBoxCategory.SelectedItem)?.DataObject;
 		}
 		_comboBoxCategory.Items.Clear();
 		AllowedCategories = GetAllowedCategories().ToArray();
 		Category[] allowedCategories = AllowedCategories;
-		foreach (Category category2 in allowedCategories)
+		foreach (Category category in allowedCategories)
 		{
-			SimpleTextListItem simpleTextListItem = new SimpleTextListItem(category2.Title, category2);
-			if (category2.IsActive || category2.Id == Appointment.CategoryId)
+			SimpleTextListItem simpleTextListItem = new SimpleTextListItem(category.Title, category);
+			if (category.IsActive || category.Id == Appointment.CategoryId)
 			{
 				_comboBoxCategory.Items.Add(simpleTextListItem);
-				if (category != null && category.Id == category2.Id)
+				if (previousCategory != null && previousCategory.Id == category.Id)
 				{
 					_comboBoxCategory.SelectedItem = simpleTextListItem;
 				}
@@ -560,7 +560,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 	private void InitializeCategoryElements()
 	{
 		AllowedCategories = GetAllowedCategories().ToArray();
-		bool flag = false;
+		bool firstAdded = false;
 		Category[] allowedCategories = AllowedCategories;
 		foreach (Category category in allowedCategories)
 		{
@@ -572,9 +572,9 @@ public class NewAppointmentWindow : EditAppointmentControl
 			_comboBoxCategory.Items.Add(simpleTextListItem);
 			if (IsResourceAppointment)
 			{
-				if (!flag)
+				if (!firstAdded)
 				{
-					flag = true;
+					firstAdded = true;
 					_comboBoxCategory.SelectedItem = simpleTextListItem;
 					_textBoxTitle.Text = category.Title;
 				}
@@ -622,9 +622,9 @@ public class NewAppointmentWindow : EditAppointmentControl
 
 	private void InitializeResourceElements()
 	{
-		bool flag = EvmeVioApplication.Instance.CalendarManager.Configuration.UseResources && ShowResources;
-		_labelResource.Visible = flag;
-		_comboBoxResource.Visible = flag;
+		bool resourcesVisible = EvmeVioApplication.Instance.CalendarManager.Configuration.UseResources && ShowResources;
+		_labelResource.Visible = resourcesVisible;
+		_comboBoxResource.Visible = resourcesVisible;
 		SetResources();
 		if (!string.IsNullOrEmpty(Appointment.ResourceId))
 		{
@@ -644,9 +644,9 @@ public class NewAppointmentWindow : EditAppointmentControl
 		Appointment.ActualEnd = End;
 		// The split result is expected to have two entries: the private note first, then the
 		// public notes.
-		string[] array = ApplicationHelperTools.SplitAppointmentNotes(_textBoxNotes.Text);
-		Appointment.Note = array[0];
-		Appointment.PublicNotes = array[1];
+		string[] notes = ApplicationHelperTools.SplitAppointmentNotes(_textBoxNotes.Text);
+		Appointment.Note = notes[0];
+		Appointment.PublicNotes = notes[1];
 		Appointment.IterationType = SelectedIterationType;
 		// Only an appointment that does not come from a template becomes a template, and only when
 		// it repeats.
@@ -771,11 +771,11 @@ public class NewAppointmentWindow : EditAppointmentControl
 		}
 		if (_comboBoxResource.SelectedItem == ResourceNone && _comboBoxResource.Items.Count > 1 && _desiredResourceId != null)
 		{
-			foreach (object item2 in _comboBoxResource.Items)
+			foreach (object item in _comboBoxResource.Items)
 			{
-				if (((Resource)((SimpleTextListItem)item2)?.DataObject)?.Id == _desiredResourceId)
+				if (((Resource)((SimpleTextListItem)item)?.DataObject)?.Id == _desiredResourceId)
 				{
-					_comboBoxResource.SelectedItem = item2;
+					_comboBoxResource.SelectedItem = item;
 					break;
 				}
 			}
@@ -793,7 +793,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 		IsInitializing = true;
 		// The selection is read before Clear, because SelectedTeamMemberId throws without a
 		// selected item.
-		string text = ((_comboBoxTeamMember.Items.Count <= 0 || _comboBoxTeamMember.SelectedItem == null) ? null : SelectedTeamMemberId);
+		string previousTeamMemberId = ((_comboBoxTeamMember.Items.Count <= 0 || _comboBoxTeamMember.SelectedItem == null) ? null : SelectedTeamMemberId);
 		_comboBoxTeamMember.Items.Clear();
 		if (IsResourceAppointment)
 		{
@@ -820,15 +820,15 @@ public class NewAppointmentWindow : EditAppointmentControl
 		// not silently reassigned.
 		if (_comboBoxTeamMember.Items.Count == 0 && !string.IsNullOrEmpty(Appointment.TeamMemberId))
 		{
-			ITeamMember teamMember2 = CalendarManager.TeamMembers.FirstOrDefault((ITeamMember tm) => tm.TeamMemberId == Appointment.TeamMemberId);
-			if (teamMember2 != null)
+			ITeamMember assignedTeamMember = CalendarManager.TeamMembers.FirstOrDefault((ITeamMember tm) => tm.TeamMemberId == Appointment.TeamMemberId);
+			if (assignedTeamMember != null)
 			{
-				_comboBoxTeamMember.Items.Add(new SimpleTextListItem(teamMember2.DisplayName, teamMember2));
+				_comboBoxTeamMember.Items.Add(new SimpleTextListItem(assignedTeamMember.DisplayName, assignedTeamMember));
 			}
 		}
-		if (text != null)
+		if (previousTeamMemberId != null)
 		{
-			SelectedTeamMemberId = text;
+			SelectedTeamMemberId = previousTeamMemberId;
 		}
 		else if (!string.IsNullOrEmpty(Appointment.TeamMemberId))
 		{
@@ -1002,10 +1002,10 @@ public class NewAppointmentWindow : EditAppointmentControl
 		// The end time set below must not recompute the resources through the To handler, because
 		// SetResources does that once afterwards.
 		IsInitializing = true;
-		DateTime val = _dateTimePickerFrom.Value.Add(AppointmentTypeConfiguration.StaticInstance.GetDurationForCategory(category.Id));
+		DateTime end = _dateTimePickerFrom.Value.Add(AppointmentTypeConfiguration.StaticInstance.GetDurationForCategory(category.Id));
 		if (!_isManualChanged)
 		{
-			_dateTimePickerTo.Value = val;
+			_dateTimePickerTo.Value = end;
 		}
 		UpdateGui();
 		if (EvmeVioApplication.Instance.CalendarManager.Configuration.UseResources)
