@@ -445,7 +445,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             Controller.CurrentPanel.SetCalendarLocations();
         }
 
-        private void EvmeVioToolbarButtonImportIcalClick(object arg1, EventArgs arg2)
+        private void EvmeVioToolbarButtonImportIcalClick(object sender, EventArgs e)
         {
             var gcw = new AppointmentImportControl();
             gcw.Close += CloseIcalImport;
@@ -681,8 +681,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                 {
                     if (item is TextListItem)
                     {
-                        var tmp = (ITeamMember)(item as TextListItem)?.DataObject;
-                        if (tmp?.TeamMemberId == lastId)
+                        var teamMember = (ITeamMember)(item as TextListItem)?.DataObject;
+                        if (teamMember?.TeamMemberId == lastId)
                         {
                             _teamMembersListBox.SelectedItem = item;
 
@@ -914,7 +914,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             _rbFullSizeView.Checked = !(_rbSlimSizeView.Checked = EvmeVioApplication.Instance.UserManager.GetCurrentTeamMember(false).CalendarDisplayMode == CalendarDisplayModes.SlimSize);
         }
 
-        private void SyncCustomersToMCSyncApiClick(object arg1, EventArgs arg2)
+        private void SyncCustomersToMCSyncApiClick(object sender, EventArgs e)
         {
             // Returns with no effect when service functions are off.
             if (!EvmeVioApplication.Instance.ServiceFunctionsEnabled)
@@ -931,7 +931,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             _progress = null;
         }
 
-        private void FullSyncToMCSyncApiClick(object arg1, EventArgs arg2)
+        private void FullSyncToMCSyncApiClick(object sender, EventArgs e)
         {
             if (!EvmeVioApplication.Instance.ServiceFunctionsEnabled)
                 return;
