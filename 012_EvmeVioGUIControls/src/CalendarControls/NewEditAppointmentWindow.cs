@@ -382,16 +382,16 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 
             if (Appointment.Begin.Date == DateTime.Now.Date && !Appointment.CategoryObject.IsFixedParticipants && Appointment.CategoryObject.HasParticipants)
             {
-                var num = 0;
+                var participantCount = 0;
                 if (string.IsNullOrEmpty(Appointment.ManuallyEnteredNumberOfParticipants))
                 {
                     Appointment.ManuallyEnteredNumberOfParticipants = "0";
                 }
 
-                int.TryParse(Appointment.ManuallyEnteredNumberOfParticipants, out num);
+                int.TryParse(Appointment.ManuallyEnteredNumberOfParticipants, out participantCount);
                 // For example, "4" becomes "5", and an empty value becomes "1". Text that is not a
                 // number counts as 0.
-                Appointment.ManuallyEnteredNumberOfParticipants = (++num).ToString();
+                Appointment.ManuallyEnteredNumberOfParticipants = (++participantCount).ToString();
             }
         }
 
