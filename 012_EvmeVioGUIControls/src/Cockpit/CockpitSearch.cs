@@ -166,10 +166,10 @@ namespace EvmeVio.GUI.Controls.Cockpit
 
 			try
 			{
-				// 0x1500 + 1 is the Win32 EM_SETCUEBANNER message, which shows the localized
+				// The Win32 EM_SETCUEBANNER message shows the localized
 				// prompt as grey placeholder text while the box is empty. Reading Handle forces
 				// the handle to exist, so this must run at load or later, not in the constructor.
-				GUITools.SendMessage(new HandleRef(_textSearch, _textSearch.Handle), 0x1500 + 1, IntPtr.Zero, EvmeVio.Localization.Application.Cockpit_SearchQuestion);
+				GUITools.SendMessage(new HandleRef(_textSearch, _textSearch.Handle), Common.SearchList.SearchBoxConstants.EM_SETCUEBANNER, IntPtr.Zero, EvmeVio.Localization.Application.Cockpit_SearchQuestion);
 			}
 			catch (Exception ex)
 			{
