@@ -113,7 +113,7 @@ namespace EvmeVio.GUI.Controls.Common
 
                 try
                 {
-                    GUITools.SendMessage(new System.Runtime.InteropServices.HandleRef(_textbox, _textbox.Handle), 0x1501, IntPtr.Zero, _defaultText);
+                    GUITools.SendMessage(new System.Runtime.InteropServices.HandleRef(_textbox, _textbox.Handle), SearchList.SearchBoxConstants.EM_SETCUEBANNER, IntPtr.Zero, _defaultText);
                 }
                 catch (Exception ex)
                 {
