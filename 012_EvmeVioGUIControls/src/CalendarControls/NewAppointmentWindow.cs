@@ -538,8 +538,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 		}
 		_comboBoxCategory.Items.Clear();
 		AllowedCategories = GetAllowedCategories().ToArray();
-		Category[] allowedCategories = AllowedCategories;
-		foreach (Category category in allowedCategories)
+		foreach (Category category in AllowedCategories)
 		{
 			SimpleTextListItem simpleTextListItem = new SimpleTextListItem(category.Title, category);
 			if (category.IsActive || category.Id == Appointment.CategoryId)
@@ -561,8 +560,7 @@ public class NewAppointmentWindow : EditAppointmentControl
 	{
 		AllowedCategories = GetAllowedCategories().ToArray();
 		bool firstAdded = false;
-		Category[] allowedCategories = AllowedCategories;
-		foreach (Category category in allowedCategories)
+		foreach (Category category in AllowedCategories)
 		{
 			SimpleTextListItem simpleTextListItem = new SimpleTextListItem(category.Title, category);
 			if (!category.IsActive && category.Id != Appointment.CategoryId)
