@@ -551,8 +551,8 @@ namespace EvmeVio.GUI.Controls.CalendarControls
                                        participant.HasAttended == false ? Color.FromArgb(32, EvmeVioStyle.Red) : item.BackgroundColor;
             }
             item.CustomMouseOverIcon = icon;
-            item.NoImageIcon = (Image)icon;
-            item.NoImageIconOver = (Image)icon;
+            item.NoImageIcon = icon;
+            item.NoImageIconOver = icon;
         }
 
         protected void SaveCustomIterationTemplate(CustomIterationTemplate template, Int32 sessionId)
