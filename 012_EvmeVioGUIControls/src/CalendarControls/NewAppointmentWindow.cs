@@ -900,10 +900,10 @@ public class NewAppointmentWindow : EditAppointmentControl
 
 	private void DateTimePickerDayValueChanged(object sender, EventArgs e)
 	{
-		DateTime value = _dateTimePickerDay.Value;
+		DateTime date = _dateTimePickerDay.Value;
 		// Only the date part is replaced; the start and end times of day are kept.
-		Begin = new DateTime(value.Year, value.Month, value.Day, Begin.Hour, Begin.Minute, Begin.Second);
-		End = new DateTime(value.Year, value.Month, value.Day, End.Hour, End.Minute, End.Second);
+		Begin = new DateTime(date.Year, date.Month, date.Day, Begin.Hour, Begin.Minute, Begin.Second);
+		End = new DateTime(date.Year, date.Month, date.Day, End.Hour, End.Minute, End.Second);
 		bool wasInitializing = IsInitializing;
 		IsInitializing = true;
 		_dateTimePickerFrom.Value = Begin;
@@ -927,14 +927,14 @@ public class NewAppointmentWindow : EditAppointmentControl
 	/// </summary>
 	private void DateTimePickerFromValueChanged(object sender, EventArgs e)
 	{
-		TimeSpan timeSpan = End - Begin;
+		TimeSpan duration = End - Begin;
 		Begin = _dateTimePickerFrom.Value;
 		if (!IsInitializing)
 		{
 			CheckDates();
 			CheckAppointmentOverlap();
 			HasChanges = true;
-			_dateTimePickerTo.Value = Begin.Add(timeSpan);
+			_dateTimePickerTo.Value = Begin.Add(duration);
 			if (EvmeVioApplication.Instance.CalendarManager.Configuration.UseResources)
 			{
 				UpdateAvailableResources();
