@@ -107,11 +107,11 @@ namespace EvmeVio.Server.WebApplication.StartUp
                 context.Request.Headers.All(header => header.Key != "MC-ContentLevel")
             )
                 return;
-            var header1 = context.Request.Headers.First(header => header.Key == "MC-Authorization");
-            var values = header1.Value.FirstOrDefault()?.Split(";".ToCharArray());
+            var authorizationHeader = context.Request.Headers.First(header => header.Key == "MC-Authorization");
+            var values = authorizationHeader.Value.FirstOrDefault()?.Split(";".ToCharArray());
             var id = values?.FirstOrDefault();
-            var header2 = context.Request.Headers.First(header => header.Key == "MC-ContentLevel");
-            var contentLevel = Int32.Parse(header2.Value.FirstOrDefault() ?? "0");
+            var contentLevelHeader = context.Request.Headers.First(header => header.Key == "MC-ContentLevel");
+            var contentLevel = Int32.Parse(contentLevelHeader.Value.FirstOrDefault() ?? "0");
             if (String.IsNullOrWhiteSpace(id))
                 return;
             var name = HttpUtility.UrlDecode(values.Length > 1 ? values[1] : "system");
