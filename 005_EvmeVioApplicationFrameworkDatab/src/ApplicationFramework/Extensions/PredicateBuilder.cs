@@ -17,8 +17,8 @@ namespace EvmeVio.ApplicationFramework.Extensions
 
         public static Expression<Func<T, bool>> And<T>(this Expression<Func<T, bool>> left, Expression<Func<T, bool>> right)
         {
-            var right2 = new ParameterReplacer(right.Parameters[0], left.Parameters[0]).Visit(right.Body);
-            return Expression.Lambda<Func<T, bool>>(Expression.AndAlso(left.Body, right2), left.Parameters);
+            var rightBody = new ParameterReplacer(right.Parameters[0], left.Parameters[0]).Visit(right.Body);
+            return Expression.Lambda<Func<T, bool>>(Expression.AndAlso(left.Body, rightBody), left.Parameters);
         }
 
         private class ParameterReplacer : ExpressionVisitor
