@@ -25,8 +25,7 @@ namespace EvmeVio.Components.APIWrapper
             var interceptor = new ApiCallInterceptor(this.CreateApiConfiguration(), this.GetTokenStore(),
                 this.GetApiLogger());
             var options = new ProxyGenerationOptions(new ApiProxyGenerationHook());
-            var proxy = ((object) DefaultApiWrapper.Generator.CreateClassProxy(typeof(TProxyType), options, interceptor)) as TProxyType;
-            return proxy;
+            return DefaultApiWrapper.Generator.CreateClassProxy(typeof(TProxyType), options, interceptor) as TProxyType;
         }
 
         protected virtual ITokenStore GetTokenStore()
