@@ -48,16 +48,16 @@ namespace EvmeVio.BL.Services.BackOffice.Classes
 
 		public static CustomerProfileConfigurationRoot FromXml(Stream stream)
 		{
-			var serializer1 = new XmlSerializer(typeof(CustomerProfileConfigurationRoot));
-			return (CustomerProfileConfigurationRoot)serializer1.Deserialize(stream);
+			var serializer = new XmlSerializer(typeof(CustomerProfileConfigurationRoot));
+			return (CustomerProfileConfigurationRoot)serializer.Deserialize(stream);
 		}
 
 		public static CustomerProfileConfigurationRoot FromXml(string xml)
 		{
 			using (var reader = new StringReader(xml))
 			{
-				var serializer1 = new XmlSerializer(typeof(CustomerProfileConfigurationRoot));
-				return (CustomerProfileConfigurationRoot)serializer1.Deserialize(reader);
+				var serializer = new XmlSerializer(typeof(CustomerProfileConfigurationRoot));
+				return (CustomerProfileConfigurationRoot)serializer.Deserialize(reader);
 			}
 		}
 	}
