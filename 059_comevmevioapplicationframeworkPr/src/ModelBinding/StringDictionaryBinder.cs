@@ -11,25 +11,25 @@ namespace com.evmevio.applicationframework.Processing.ModelBinding
     {
         public object Bind(NancyContext context, Type modelType, object instance, BindingConfig configuration, params string[] blackList)
         {
-            var m = (instance as Dictionary<string, string>) ?? new Dictionary<string, string>();
+            var dictionary = (instance as Dictionary<string, string>) ?? new Dictionary<string, string>();
 
             if (context.Request.Body == null)
-                return m;
+                return dictionary;
 
             // Rewinding lets the body be read again after earlier reads moved the position.
             context.Request.Body.Position = 0;
             var streamReader = new StreamReader(context.Request.Body);
-            var temp = streamReader.ReadToEnd();
+            var body = streamReader.ReadToEnd();
 
             // A JSON "null" body deserializes to null, so it falls back to an empty map and binds
             // nothing.
-            foreach (var keyValue in JsonConvert.DeserializeObject<Dictionary<string, string>>(temp) ?? new Dictionary<string, string>())
+            foreach (var keyValue in JsonConvert.DeserializeObject<Dictionary<string, string>>(body) ?? new Dictionary<string, string>())
             {
                 var value = Convert.ChangeType(keyValue.Value, typeof(string)) as string;
                 // Add throws when the incoming map already holds a key from the body.
-                m.Add(keyValue.Key, value);
+                dictionary.Add(keyValue.Key, value);
             }
-            return m;
+            return dictionary;
         }
 
         public bool CanBind(Type modelType)
