@@ -26,9 +26,9 @@ namespace EvmeVio.ApplicationFramework.Nancy
 
             foreach (var pair in deserializedDictionary)
             {
-                var s = Convert.ChangeType(pair.Value, typeof(string)) as string;
+                var value = Convert.ChangeType(pair.Value, typeof(string)) as string;
                 // Add throws if a key already exists in a reused instance.
-                dictionary.Add(pair.Key, s);
+                dictionary.Add(pair.Key, value);
             }
 
             return dictionary;
