@@ -37,9 +37,9 @@ namespace EvmeVio.Components.APIWrapper.OAuth
             {
                 var parser = new JsmParser();
                 var tokens = parser.Parse(json.ToCharArray(), json.Length);
-                var t = parser.BuildValueTokens(tokens, json);
+                var valueTokens = parser.BuildValueTokens(tokens, json);
                 var user = new AuthUser();
-                t.FirstOrDefault()?.Children.ForEach(c =>
+                valueTokens.FirstOrDefault()?.Children.ForEach(c =>
                 {
                     if (c.Value == "username")
                         user.Username = c.Children.FirstOrDefault()?.Value;

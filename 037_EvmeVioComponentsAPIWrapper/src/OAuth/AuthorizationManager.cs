@@ -96,12 +96,12 @@ namespace EvmeVio.Components.APIWrapper.OAuth
                 var json = reader.ReadToEnd();
                 var parser = new JsmParser();
                 var tokens = parser.Parse(json.ToCharArray(), json.Length);
-                var t = parser.BuildValueTokens(tokens, json);
+                var valueTokens = parser.BuildValueTokens(tokens, json);
                 var authorization = new Authorization();
                 // Keys missing from the reply leave their properties at default. expires_in is
                 // seconds from now in local time: 3600 gives one hour ahead, a field with no value
                 // gives now, and a non-integer throws.
-                t.FirstOrDefault()?.Children.ForEach(c =>
+                valueTokens.FirstOrDefault()?.Children.ForEach(c =>
                 {
                     if (c.Value == "access_token")
                         authorization.AccessToken = c.Children.FirstOrDefault()?.Value;
@@ -149,9 +149,9 @@ namespace EvmeVio.Components.APIWrapper.OAuth
             var json = reader.ReadToEnd();
             var parser = new JsmParser();
             var tokens = parser.Parse(json.ToCharArray(), json.Length);
-            var t = parser.BuildValueTokens(tokens, json);
+            var valueTokens = parser.BuildValueTokens(tokens, json);
             var authorization = new Authorization();
-            t.FirstOrDefault()?.Children.ForEach(c =>
+            valueTokens.FirstOrDefault()?.Children.ForEach(c =>
             {
                 if (c.Value == "access_token")
                     authorization.AccessToken = c.Children.FirstOrDefault()?.Value;
@@ -190,9 +190,9 @@ namespace EvmeVio.Components.APIWrapper.OAuth
             var json = reader.ReadToEnd();
             var parser = new JsmParser();
             var tokens = parser.Parse(json.ToCharArray(), json.Length);
-            var t = parser.BuildValueTokens(tokens, json);
+            var valueTokens = parser.BuildValueTokens(tokens, json);
             var authorization = new Authorization();
-            t.FirstOrDefault()?.Children.ForEach(c =>
+            valueTokens.FirstOrDefault()?.Children.ForEach(c =>
             {
                 if (c.Value == "access_token")
                     authorization.AccessToken = c.Children.FirstOrDefault()?.Value;
