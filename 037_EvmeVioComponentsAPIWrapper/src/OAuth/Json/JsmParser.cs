@@ -332,7 +332,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
         /// </summary>
         public List<JToken> BuildValueTokens(JsmToken[] jsmTokens, string json)
         {
-            var retr = new List<JToken>();
+            var mainTokens = new List<JToken>();
             var id = 0;
             foreach (var jsmToken in jsmTokens)
             {
@@ -343,15 +343,15 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                 };
                 if (jsmToken.Parent != -1)
                 {
-                    Find(retr, jsmToken.Parent)?.Children.Add(token);
+                    Find(mainTokens, jsmToken.Parent)?.Children.Add(token);
                 }
                 else
                 {
-                    retr.Add(token);
+                    mainTokens.Add(token);
                 }
             }
 
-            return retr;
+            return mainTokens;
         }
 
         /// <summary>
@@ -360,10 +360,10 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
         /// </summary>
         private static JToken? Find(List<JToken> tokens, int id)
         {
-            JToken? retr = tokens.FirstOrDefault(t => t.Id == id);
-            retr ??= tokens.Where(t => t.Children.Count > 0).Select(t => Find(t.Children, id))
+            JToken? found = tokens.FirstOrDefault(t => t.Id == id);
+            found ??= tokens.Where(t => t.Children.Count > 0).Select(t => Find(t.Children, id))
                 .FirstOrDefault(t => t != null);
-            return retr;
+            return found;
         }
     }
 }
