@@ -23,8 +23,8 @@ namespace EvmeVio.Entities.Services.BackOffice
         /// </summary>
         public override MCInvoiceLayout Update(IUnitOfWork unitOfWork, int id, MCInvoiceLayout entity)
         {
-            var loc = CreateRepository(unitOfWork);
-            var existingEntity = loc.GetById(id);
+            var repository = CreateRepository(unitOfWork);
+            var existingEntity = repository.GetById(id);
             var svgPageOneBytes = existingEntity?.BackgroundPageOne;
             var svgOtherPagesBytes = existingEntity?.BackgroundOtherPages;
             if (existingEntity != null)
@@ -32,7 +32,7 @@ namespace EvmeVio.Entities.Services.BackOffice
                 var mergedEntity = MergeEntities(existingEntity, entity);
                 mergedEntity.BackgroundOtherPages = svgOtherPagesBytes;
                 mergedEntity.BackgroundPageOne = svgPageOneBytes;
-                return loc.Update(mergedEntity);
+                return repository.Update(mergedEntity);
             }
 
             throw new Exception(string.Format("Entity not found by id {0}", id));
