@@ -65,14 +65,14 @@ namespace EvmeVio.InbodyService.Console {
 
       // The cast assumes the named appender is a FileAppender; a different appender type with that
       // name throws InvalidCastException.
-      var b = (log4net.Appender.FileAppender)appenders.FirstOrDefault(a => a.Name == "CommunicationFileLogger");
-      if(b == null) {
+      var fileAppender = (log4net.Appender.FileAppender)appenders.FirstOrDefault(a => a.Name == "CommunicationFileLogger");
+      if(fileAppender == null) {
         throw new Exception("Appender not found");
       }
       // The file path is set at runtime because it depends on the data folder; ActivateOptions
       // must follow or the appender keeps its old file.
-      b.File = _communicationLog;
-      b.ActivateOptions();
+      fileAppender.File = _communicationLog;
+      fileAppender.ActivateOptions();
     }
 
     public static void StopService() {
