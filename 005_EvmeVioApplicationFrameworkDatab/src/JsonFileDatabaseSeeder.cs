@@ -89,16 +89,16 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate
 
                 // Type.GetType needs an assembly-qualified name unless the type is in this
                 // assembly or mscorlib.
-                var t = Type.GetType(seed.Repository);
+                var repositoryType = Type.GetType(seed.Repository);
 
-                if (t == null)
+                if (repositoryType == null)
                 {
                     Logger.Warn(
                         String.Format("Repository not found: {0}", seed.Repository));
                     return;
                 }
 
-                if (!t.IsSubclassOf(typeof(Repository)))
+                if (!repositoryType.IsSubclassOf(typeof(Repository)))
                 {
                     Logger.Warn(
                         String.Format("No repository type: {0}", seed.Repository));
@@ -112,10 +112,10 @@ namespace EvmeVio.ApplicationFramework.Database.NHibernate
                     {
                         // The repository type needs a public constructor that takes the unit of
                         // work.
-                        var repo = Activator.CreateInstance(t, unitOfWork);
+                        var repo = Activator.CreateInstance(repositoryType, unitOfWork);
 
-                        var createMethod = t.GetMethods().FirstOrDefault(m => m.Name == "Create" && m.GetParameters().Length == 1);
-                        var deleteAllMethod = t.GetMethods().FirstOrDefault(m => m.Name == "DeleteAll" && m.GetParameters().Length == 0);
+                        var createMethod = repositoryType.GetMethods().FirstOrDefault(m => m.Name == "Create" && m.GetParameters().Length == 1);
+                        var deleteAllMethod = repositoryType.GetMethods().FirstOrDefault(m => m.Name == "DeleteAll" && m.GetParameters().Length == 0);
 
                         // All existing rows are deleted before inserting, so running the seed
                         // again replaces the data instead of duplicating it.
