@@ -38,16 +38,16 @@ namespace EvmeVio.BL.Services.Evaluation
             var profiles = this._customerService.GetAvailableProfiles(unitOfWork).OrderBy(p => p.DisplayName).ToList();
             var defaultProfile = profiles.FirstOrDefault(p => p.StandardProfileType == StandardProfileType.CreateCustomer);
 
-            var rs = new ActivationEvaluationResponse();
+            var result = new ActivationEvaluationResponse();
 
             // Each step fills its own part of the response and reads only the loaded customers, so
             // the order of these calls does not change the result.
-            CreateProfileEvaluation(rs, customers, defaultProfile, profiles);
-            CreateProfileGenderEvaluation(rs, customers, defaultProfile, profiles);
-            CreateProfileAgesEvaluation(rs, customers, defaultProfile, profiles);
-            CreateProfileAktivierungswegeEvaluation(rs, customers, defaultProfile, profiles);
+            CreateProfileEvaluation(result, customers, defaultProfile, profiles);
+            CreateProfileGenderEvaluation(result, customers, defaultProfile, profiles);
+            CreateProfileAgesEvaluation(result, customers, defaultProfile, profiles);
+            CreateProfileAktivierungswegeEvaluation(result, customers, defaultProfile, profiles);
   
-            return rs;
+            return result;
         }
 
         private static void CreateProfileEvaluation(
