@@ -90,8 +90,7 @@ namespace com.evmevio.applicationframework.Domain
             if (foundEntity != null)
             {
                 var updatedEntity = MergeEntities(foundEntity, entity);
-                var updatedEntityResult = repository.Update(updatedEntity);
-                return updatedEntityResult;
+                return repository.Update(updatedEntity);
             }
 
             if (!AutoCreateIfNotExistsOnUpdate)
