@@ -31,8 +31,7 @@ namespace EvmeVio.BL.Services.Evaluation.Classes
             }
             var serializer = new XmlSerializer(typeof(CalendarDefaultConfiguration));
             // Returns null if the XML root does not deserialize to this type.
-            var result = serializer.Deserialize(new StringReader(xml)) as CalendarDefaultConfiguration;
-            return result;
+            return serializer.Deserialize(new StringReader(xml)) as CalendarDefaultConfiguration;
         }
 
         public static CalendarDefaultConfiguration Get()
