@@ -279,17 +279,17 @@ namespace EvmeVio.BL.Services.Evaluation
             foreach (var key in keys)
             {
                 var date = DateTime.ParseExact(key, "yyyy-MM", CultureInfo.InvariantCulture);
-                var y = result.Fms.Years.FirstOrDefault(d => d.Year == date.Year);
-                if (y == null)
+                var yearCount = result.Fms.Years.FirstOrDefault(d => d.Year == date.Year);
+                if (yearCount == null)
                 {
-                    y = new YearCountData { Year = date.Year };
-                    result.Fms.Years.Add(y);
+                    yearCount = new YearCountData { Year = date.Year };
+                    result.Fms.Years.Add(yearCount);
                 }
 
-                y.Count += monthCount[key];
+                yearCount.Count += monthCount[key];
                 // Each key is a distinct month, so the month slot is assigned while the year total
                 // accumulates; MonthsCount must have twelve slots for the Month - 1 index.
-                y.MonthsCount[date.Month - 1] = monthCount[key];
+                yearCount.MonthsCount[date.Month - 1] = monthCount[key];
             }
         }
 
@@ -298,15 +298,15 @@ namespace EvmeVio.BL.Services.Evaluation
             foreach (var key in keys)
             {
                 var date = DateTime.ParseExact(key, "yyyy-MM", CultureInfo.InvariantCulture);
-                var y = result.FirstCheck.Years.FirstOrDefault(d => d.Year == date.Year);
-                if (y == null)
+                var yearCount = result.FirstCheck.Years.FirstOrDefault(d => d.Year == date.Year);
+                if (yearCount == null)
                 {
-                    y = new YearCountData { Year = date.Year };
-                    result.FirstCheck.Years.Add(y);
+                    yearCount = new YearCountData { Year = date.Year };
+                    result.FirstCheck.Years.Add(yearCount);
                 }
 
-                y.Count += monthCount[key];
-                y.MonthsCount[date.Month - 1] = monthCount[key];
+                yearCount.Count += monthCount[key];
+                yearCount.MonthsCount[date.Month - 1] = monthCount[key];
             }
         }
 
