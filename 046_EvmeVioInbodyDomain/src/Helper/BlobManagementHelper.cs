@@ -54,9 +54,9 @@ namespace EvmeVio.Inbody.Domain.Helper
         /// </summary>
         internal static InbodyData GetDataFromBlob(IApplicationContext context, string measureId)
         {
-            using (var bhs = ReadBlob(context, measureId + ".data"))
+            using (var blobStream = ReadBlob(context, measureId + ".data"))
             {
-                using (var sr = new StreamReader(bhs))
+                using (var sr = new StreamReader(blobStream))
                 {
                     return JsonConvert.DeserializeObject<InbodyData>(sr.ReadToEnd());
                 }
