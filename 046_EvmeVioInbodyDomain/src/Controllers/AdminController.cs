@@ -57,9 +57,9 @@ namespace EvmeVio.Inbody.Domain.Controllers
                     html.Append("<html><head><title>Logfile</title></head><body><table border=\"1\"><tr><th>Timestamp</th><th>Sender</th><th>Text</th></tr>");
                     // SenderId and LogText are HTML-encoded because they come from logged request
                     // data. The timestamp uses the sortable "s" format and needs no encoding.
-                    foreach (var le in logData.LogEntries)
+                    foreach (var logEntry in logData.LogEntries)
                     {
-                        html.Append($"<tr><td>{le.Timestamp:s}</td><td>{System.Net.WebUtility.HtmlEncode(le.SenderId)}</td><td>{System.Net.WebUtility.HtmlEncode(le.LogText)}</td></tr>");
+                        html.Append($"<tr><td>{logEntry.Timestamp:s}</td><td>{System.Net.WebUtility.HtmlEncode(logEntry.SenderId)}</td><td>{System.Net.WebUtility.HtmlEncode(logEntry.LogText)}</td></tr>");
                     }
                     html.Append("</table></body></html>");
                     return Response.AsText(html.ToString(), "text/html");
