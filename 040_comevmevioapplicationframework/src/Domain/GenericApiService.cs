@@ -29,7 +29,7 @@ namespace com.evmevio.applicationframework.Domain
             Logger.Debug($"Calling GetAll({typeof(TDto).FullName})");
             return EntityService
                 .GetAll(unitOfWork)
-                .Select(entity => (TDto)Mapper.Map<TDto>(entity))
+                .Select(entity => Mapper.Map<TDto>(entity))
                 .Select(dto => ProcessResultItem(unitOfWork, dto))
                 .ToList();
         }
