@@ -81,7 +81,7 @@ namespace com.evmevio.applicationframework.Processing
             try
             {
                 var model = this.Bind<TDto>(new BindingConfig(){BodyOnly = true,Overwrite = true});
-                ((Stream) Request.Body).Position = 0;
+                Request.Body.Position = 0;
                 var idModel = TryBind<IdArgumentModel<TId>>();
                 if (idModel == null)
                 {
@@ -94,9 +94,9 @@ namespace com.evmevio.applicationframework.Processing
             }
             catch (Exception ex)
             {
-                ((Stream)Request.Body).Position = 0;
+                Request.Body.Position = 0;
                 Logger.Error(ex);
-                using (var reader = new StreamReader((Stream)Request.Body))
+                using (var reader = new StreamReader(Request.Body))
                 {
                     Logger.Warn(reader.ReadToEnd());
                 }
