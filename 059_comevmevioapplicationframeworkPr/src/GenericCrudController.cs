@@ -30,8 +30,8 @@ namespace com.evmevio.applicationframework.Processing
 
         private void CreateRoutes()
         {
-            var param = MethodBehaviour;
-            Func<object, object> post = param == HttpMethodBeahavior.IfPutThenCreateIfPostThenUpdate ? (Func<object, object>)Update : Create, put = param == HttpMethodBeahavior.IfPutThenCreateIfPostThenUpdate ? (Func<object, object>)Create : Update;
+            var behaviour = MethodBehaviour;
+            Func<object, object> post = behaviour == HttpMethodBeahavior.IfPutThenCreateIfPostThenUpdate ? (Func<object, object>)Update : Create, put = behaviour == HttpMethodBeahavior.IfPutThenCreateIfPostThenUpdate ? (Func<object, object>)Create : Update;
 
             this.Get["/"] = GetAll;
             this.Get["/{id}"] = GetById;
