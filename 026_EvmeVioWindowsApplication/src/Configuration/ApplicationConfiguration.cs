@@ -88,12 +88,12 @@ namespace EvmeVio.Windows.Application.Configuration
             {
                 Instance = new ApplicationConfiguration();
                 Parser.Default.ParseArguments(new string[0], Instance);
-                foreach (var er in config.LastParserState.Errors)
+                foreach (var error in config.LastParserState.Errors)
                 {
-                    if (er.ViolatesRequired)
-                        Console.WriteLine("Missig required option: " + er.BadOption.LongName);
-                    if (er.ViolatesFormat)
-                        Console.WriteLine("Bad format: " + er.BadOption.LongName);
+                    if (error.ViolatesRequired)
+                        Console.WriteLine("Missig required option: " + error.BadOption.LongName);
+                    if (error.ViolatesFormat)
+                        Console.WriteLine("Bad format: " + error.BadOption.LongName);
                 }
             }
         }
