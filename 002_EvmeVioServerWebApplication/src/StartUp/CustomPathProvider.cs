@@ -24,10 +24,10 @@ namespace EvmeVio.Server.WebApplication.StartUp
                 ressource = @"./";
             ressource = ressource.Replace("/", $@"{Path.DirectorySeparatorChar}");
             ressource = Environment.ExpandEnvironmentVariables(ressource);
-            var repath = new DirectoryInfo(ressource);
-            if (!Directory.Exists(repath.FullName))
-                throw new Exception("root path not found: " + repath.FullName);
-            return repath.FullName;
+            var rootDirectory = new DirectoryInfo(ressource);
+            if (!Directory.Exists(rootDirectory.FullName))
+                throw new Exception("root path not found: " + rootDirectory.FullName);
+            return rootDirectory.FullName;
         }
 
         #endregion
