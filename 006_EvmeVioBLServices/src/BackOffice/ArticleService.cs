@@ -43,10 +43,10 @@ namespace EvmeVio.BL.Services.BackOffice
 			{
 				// Referenced articles that no longer resolve are skipped silently, so the result
 				// can be shorter than the stored list.
-				var art = EntityService.GetByDomainId(unitOfWork, collectedArticle.ArticleId);
-				if (art != null)
+				var articleEntity = EntityService.GetByDomainId(unitOfWork, collectedArticle.ArticleId);
+				if (articleEntity != null)
 				{
-					yield return Mapper.Map<Article>(art);
+					yield return Mapper.Map<Article>(articleEntity);
 				}
 			}
 
