@@ -22,9 +22,9 @@ namespace EvmeVio.OAuth
             var decryptString = aes.DecryptString(apiKey);
             try
             {
-                var jsmParser = new JsmParser();
-                var parse = jsmParser.Parse(decryptString.ToCharArray(), decryptString.Length);
-                var jToken = jsmParser.BuildValueTokens(parse, decryptString);
+                var jsmnParser = new JsmnParser();
+                var parse = jsmnParser.Parse(decryptString.ToCharArray(), decryptString.Length);
+                var jToken = jsmnParser.BuildValueTokens(parse, decryptString);
                 var user = new AuthUser();
                 jToken.FirstOrDefault()?.Children.ForEach(
                     c =>

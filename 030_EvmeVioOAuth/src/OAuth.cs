@@ -118,9 +118,9 @@ namespace EvmeVio.OAuth
                 using (var reader = new StreamReader(tokenRequest.GetResponse().GetResponseStream()))
                 {
                     var result = reader.ReadToEnd();
-                    var jsmParser = new JsmParser();
-                    var parse = jsmParser.Parse(result.ToCharArray(), result.Length);
-                    var jToken = jsmParser.BuildValueTokens(parse, result);
+                    var jsmnParser = new JsmnParser();
+                    var parse = jsmnParser.Parse(result.ToCharArray(), result.Length);
+                    var jToken = jsmnParser.BuildValueTokens(parse, result);
                     var authorization = new Authorization();
                     jToken.FirstOrDefault()?.Children.ForEach(
                         c =>
@@ -172,9 +172,9 @@ namespace EvmeVio.OAuth
             using (var reader = new StreamReader(tokenRequest.GetResponse().GetResponseStream()))
             {
                 var result = reader.ReadToEnd();
-                var jsmParser = new JsmParser();
-                var parse = jsmParser.Parse(result.ToCharArray(), result.Length);
-                var jToken = jsmParser.BuildValueTokens(parse, result);
+                var jsmnParser = new JsmnParser();
+                var parse = jsmnParser.Parse(result.ToCharArray(), result.Length);
+                var jToken = jsmnParser.BuildValueTokens(parse, result);
                 var authorization = new Authorization();
                 jToken.FirstOrDefault()?.Children.ForEach(
                     c =>
@@ -221,9 +221,9 @@ namespace EvmeVio.OAuth
             using (var reader = new StreamReader(tokenRequest.GetResponse().GetResponseStream()))
             {
                 var result = reader.ReadToEnd();
-                var jsmParser = new JsmParser();
-                var parse = jsmParser.Parse(result.ToCharArray(), result.Length);
-                var jToken = jsmParser.BuildValueTokens(parse, result);
+                var jsmnParser = new JsmnParser();
+                var parse = jsmnParser.Parse(result.ToCharArray(), result.Length);
+                var jToken = jsmnParser.BuildValueTokens(parse, result);
                 var authorization = new Authorization();
                 jToken.FirstOrDefault()?.Children.ForEach(
                     c =>

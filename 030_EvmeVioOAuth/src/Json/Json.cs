@@ -4,7 +4,7 @@ namespace EvmeVio.OAuth.Json
     /// Error codes are zero or negative, so a non-negative result can carry a count while a
     /// negative one reports failure.
     /// </summary>
-    public enum JsmError
+    public enum JsmnError
     {
         /// <summary>
         /// No error
@@ -13,25 +13,25 @@ namespace EvmeVio.OAuth.Json
         /// <summary>
         /// Not enough tokens were provided
         /// </summary>
-        JSM_ERROR_NOMEM = -1,
+        JSMN_ERROR_NOMEM = -1,
         /// <summary>
         /// Invalid character inside JSON string
         /// </summary>
-        JSM_ERROR_INVAL = -2,
+        JSMN_ERROR_INVAL = -2,
         /// <summary>
         /// The string is not a full JSON packet, more bytes expected
         /// </summary>
-        JSM_ERROR_PART = -3
+        JSMN_ERROR_PART = -3
     }
     /// <summary>
     /// Token kinds, numbered 0 to 4 in declaration order.
     /// </summary>
-    public enum JsmType
+    public enum JsmnType
     {
-        JSM_PRIMITIVE,
-        JSM_OBJECT,
-        JSM_ARRAY,
-        JSM_STRING,
-        JSM_FIELD
+        JSMN_PRIMITIVE,
+        JSMN_OBJECT,
+        JSMN_ARRAY,
+        JSMN_STRING,
+        JSMN_FIELD
     }
 }

@@ -35,7 +35,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth
             var json = simpleAes.DecryptString(apiKey);
             try
             {
-                var parser = new JsmParser();
+                var parser = new JsmnParser();
                 var tokens = parser.Parse(json.ToCharArray(), json.Length);
                 var valueTokens = parser.BuildValueTokens(tokens, json);
                 var user = new AuthUser();

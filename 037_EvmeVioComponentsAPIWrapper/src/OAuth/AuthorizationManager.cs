@@ -94,7 +94,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth
                 // logger and rethrows unchanged.
                 using var reader = new StreamReader(request.GetResponse().GetResponseStream());
                 var json = reader.ReadToEnd();
-                var parser = new JsmParser();
+                var parser = new JsmnParser();
                 var tokens = parser.Parse(json.ToCharArray(), json.Length);
                 var valueTokens = parser.BuildValueTokens(tokens, json);
                 var authorization = new Authorization();
@@ -147,7 +147,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth
             // Failures here are not logged; they propagate to the caller.
             using var reader = new StreamReader(request.GetResponse().GetResponseStream());
             var json = reader.ReadToEnd();
-            var parser = new JsmParser();
+            var parser = new JsmnParser();
             var tokens = parser.Parse(json.ToCharArray(), json.Length);
             var valueTokens = parser.BuildValueTokens(tokens, json);
             var authorization = new Authorization();
@@ -188,7 +188,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth
 
             using var reader = new StreamReader(request.GetResponse().GetResponseStream());
             var json = reader.ReadToEnd();
-            var parser = new JsmParser();
+            var parser = new JsmnParser();
             var tokens = parser.Parse(json.ToCharArray(), json.Length);
             var valueTokens = parser.BuildValueTokens(tokens, json);
             var authorization = new Authorization();

@@ -74,7 +74,7 @@ namespace EvmeVio.Tests.Leaves
         public void TokenAnswerWithLineBreaksIsParsed()
         {
             const string answer = "{\n\"access_token\":\"at-1\",\n\"expires_in\":3600\n}";
-            var parser = new JsmParser();
+            var parser = new JsmnParser();
             var tokens = parser.BuildValueTokens(parser.Parse(answer.ToCharArray(), answer.Length), answer);
 
             Assert.Equal("3600", tokens[0].Children.Single(c => c.Value == "expires_in").Children[0].Value);

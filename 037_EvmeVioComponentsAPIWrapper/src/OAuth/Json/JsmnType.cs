@@ -1,14 +1,14 @@
 namespace EvmeVio.Components.APIWrapper.OAuth.Json
 {
-    internal enum JsmType
+    internal enum JsmnType
     {
-        JSM_PRIMITIVE,
-        JSM_OBJECT,
-        JSM_ARRAY,
-        JSM_STRING,
+        JSMN_PRIMITIVE,
+        JSMN_OBJECT,
+        JSMN_ARRAY,
+        JSMN_STRING,
         /// <summary>
         /// A key string whose only child is its value.
         /// </summary>
-        JSM_FIELD
+        JSMN_FIELD
     }
 }

@@ -4,17 +4,17 @@ using System.Linq;
 
 namespace EvmeVio.OAuth.Json
 {
-    public class JsmParser
+    public class JsmnParser
     {
         private int _pos;
         private int _tokenNext;
         private int _tokenSuper = -1;
 
-        private JsmToken AllocToken(List<JsmToken> tokens)
+        private JsmnToken AllocToken(List<JsmnToken> tokens)
         {
             if (_tokenNext >= tokens.Count)
             {
-                tokens.Add(new JsmToken());
+                tokens.Add(new JsmnToken());
             }
             var token = tokens[_tokenNext++];
             token.End = token.Parent = -1;
@@ -23,7 +23,7 @@ namespace EvmeVio.OAuth.Json
             return token;
         }
 
-        private void FillToken(JsmToken token, JsmType type, int start, int end)
+        private void FillToken(JsmnToken token, JsmnType type, int start, int end)
         {
             token.Type = type;
             token.Start = start;
@@ -31,7 +31,7 @@ namespace EvmeVio.OAuth.Json
             token.Size = 0;
         }
 
-        private JsmError ParsePrimitive(char[] js, int length, List<JsmToken> tokens)
+        private JsmnError ParsePrimitive(char[] js, int length, List<JsmnToken> tokens)
         {
             int start = _pos;
             var found = false;
@@ -53,7 +53,7 @@ namespace EvmeVio.OAuth.Json
                 if (!found && (js[_pos] < 32 || js[_pos] > 127))
                 {
                     _pos = start;
-                    return JsmError.JSM_ERROR_INVAL;
+                    return JsmnError.JSMN_ERROR_INVAL;
                 }
                 if (found)
                 {
@@ -64,28 +64,28 @@ namespace EvmeVio.OAuth.Json
             if (!found)
             {
                 _pos = start;
-                return JsmError.JSM_ERROR_PART;
+                return JsmnError.JSMN_ERROR_PART;
             }
 
             /* Found a token */
             if (tokens == null)
             {
                 _pos--;
-                return JsmError.NO_ERROR;
+                return JsmnError.NO_ERROR;
             }
             var token = AllocToken(tokens);
             if (token == null)
             {
                 _pos = start;
-                return JsmError.JSM_ERROR_NOMEM;
+                return JsmnError.JSMN_ERROR_NOMEM;
             }
-            FillToken(token, JsmType.JSM_PRIMITIVE, start, _pos);
+            FillToken(token, JsmnType.JSMN_PRIMITIVE, start, _pos);
             token.Parent = _tokenSuper;
             _pos--;
-            return JsmError.NO_ERROR;
+            return JsmnError.NO_ERROR;
         }
 
-        private JsmError ParseString(char[] js, int length, List<JsmToken> tokens)
+        private JsmnError ParseString(char[] js, int length, List<JsmnToken> tokens)
         {
             int start = _pos;
 
@@ -103,11 +103,11 @@ namespace EvmeVio.OAuth.Json
                     if (token == null)
                     {
                         _pos = start;
-                        return JsmError.JSM_ERROR_NOMEM;
+                        return JsmnError.JSMN_ERROR_NOMEM;
                     }
-                    FillToken(token, JsmType.JSM_STRING, start + 1, _pos);
+                    FillToken(token, JsmnType.JSMN_STRING, start + 1, _pos);
                     token.Parent = _tokenSuper;
-                    return JsmError.NO_ERROR;
+                    return JsmnError.NO_ERROR;
                 }
                 /* Backslash: Quoted symbol expected */
                 if (c == '\\' && _pos + 1 < length)
@@ -136,7 +136,7 @@ namespace EvmeVio.OAuth.Json
                                       (js[_pos] >= 97 && js[_pos] <= 102))) /* a-f */
                                 {
                                     _pos = start;
-                                    return JsmError.JSM_ERROR_INVAL;
+                                    return JsmnError.JSMN_ERROR_INVAL;
                                 }
                                 _pos++;
                             }
@@ -145,22 +145,22 @@ namespace EvmeVio.OAuth.Json
                         /* Unexpected symbol */
                         default:
                             _pos = start;
-                            return JsmError.JSM_ERROR_INVAL;
+                            return JsmnError.JSMN_ERROR_INVAL;
                     }
                 }
                 _pos++;
             }
             _pos = start;
-            return JsmError.JSM_ERROR_PART;
+            return JsmnError.JSMN_ERROR_PART;
         }
 
-        public JsmToken[] Parse(char[] js, int length)
+        public JsmnToken[] Parse(char[] js, int length)
         {
-            var jsonData = new List<JsmToken>();
+            var jsonData = new List<JsmnToken>();
             while (_pos < length && js.Length > _pos)
             {
                 var currentChar = js[_pos];
-                JsmToken token;
+                JsmnToken token;
                 switch (currentChar)
                 {
                     case '{':
@@ -171,16 +171,16 @@ namespace EvmeVio.OAuth.Json
                             jsonData[_tokenSuper].Size++;
                             token.Parent = _tokenSuper;
                         }
-                        token.Type = (currentChar == '{' ? JsmType.JSM_OBJECT : JsmType.JSM_ARRAY);
+                        token.Type = (currentChar == '{' ? JsmnType.JSMN_OBJECT : JsmnType.JSMN_ARRAY);
                         token.Start = _pos;
                         _tokenSuper = _tokenNext - 1;
                         break;
                     case '}':
                     case ']':
-                        var type = (currentChar == '}' ? JsmType.JSM_OBJECT : JsmType.JSM_ARRAY);
+                        var type = (currentChar == '}' ? JsmnType.JSMN_OBJECT : JsmnType.JSMN_ARRAY);
                         if (_tokenNext < 1)
                         {
-                            throw new JsmException(JsmError.JSM_ERROR_INVAL);
+                            throw new JsmnException(JsmnError.JSMN_ERROR_INVAL);
                         }
                         token = jsonData[_tokenNext - 1];
                         for (;;)
@@ -189,7 +189,7 @@ namespace EvmeVio.OAuth.Json
                             {
                                 if (token.Type != type)
                                 {
-                                    throw new JsmException(JsmError.JSM_ERROR_INVAL);
+                                    throw new JsmnException(JsmnError.JSMN_ERROR_INVAL);
                                 }
                                 token.End = _pos + 1;
                                 _tokenSuper = token.Parent;
@@ -205,9 +205,9 @@ namespace EvmeVio.OAuth.Json
                         break;
                     case '\"':
                         var error = ParseString(js, length, jsonData);
-                        if (error != JsmError.NO_ERROR)
+                        if (error != JsmnError.NO_ERROR)
                         {
-                            throw new JsmException(error);
+                            throw new JsmnException(error);
                         }
                         if (_tokenSuper != -1)
                             jsonData[_tokenSuper].Size++;
@@ -219,16 +219,16 @@ namespace EvmeVio.OAuth.Json
                         break;
                     case ':':
                         _tokenSuper = _tokenNext - 1;
-                        jsonData[_tokenSuper].Type = JsmType.JSM_FIELD;
+                        jsonData[_tokenSuper].Type = JsmnType.JSMN_FIELD;
                         break;
                     case ',':
-                        if (jsonData[_tokenSuper].Type != JsmType.JSM_ARRAY && jsonData[_tokenSuper].Type != JsmType.JSM_OBJECT)
+                        if (jsonData[_tokenSuper].Type != JsmnType.JSMN_ARRAY && jsonData[_tokenSuper].Type != JsmnType.JSMN_OBJECT)
                         {
                             _tokenSuper = jsonData[_tokenSuper].Parent;
 
                             for (var i = _tokenNext - 1; i >= 0; i--)
                             {
-                                if (jsonData[i].Type == JsmType.JSM_ARRAY || jsonData[i].Type == JsmType.JSM_OBJECT)
+                                if (jsonData[i].Type == JsmnType.JSMN_ARRAY || jsonData[i].Type == JsmnType.JSMN_OBJECT)
                                 {
                                     if (jsonData[i].Start != -1 && jsonData[i].End == -1)
                                     {
@@ -255,22 +255,22 @@ namespace EvmeVio.OAuth.Json
                     case 'n':
                     case 't':
                         token = jsonData[_tokenSuper];
-                        if (token.Type == JsmType.JSM_OBJECT ||
-                            (token.Type == JsmType.JSM_STRING && token.Size != 0))
+                        if (token.Type == JsmnType.JSMN_OBJECT ||
+                            (token.Type == JsmnType.JSMN_STRING && token.Size != 0))
                         {
-                            throw new JsmException(JsmError.JSM_ERROR_INVAL);
+                            throw new JsmnException(JsmnError.JSMN_ERROR_INVAL);
                         }
                         var primitiveError = ParsePrimitive(js, length, jsonData);
-                        if (primitiveError != JsmError.NO_ERROR)
+                        if (primitiveError != JsmnError.NO_ERROR)
                         {
-                            throw new JsmException(primitiveError);
+                            throw new JsmnException(primitiveError);
                         }
                         if (_tokenSuper != -1)
                             jsonData[_tokenSuper].Size++;
                         break;
                     /* Unexpected char */
                     default:
-                        throw new JsmException(JsmError.JSM_ERROR_INVAL);
+                        throw new JsmnException(JsmnError.JSMN_ERROR_INVAL);
                 }
                 _pos++;
             }
@@ -280,13 +280,13 @@ namespace EvmeVio.OAuth.Json
                 /* Unclosed object */
                 if (jsonData[i].Start != -1 && jsonData[i].End == -1)
                 {
-                    throw new JsmException(JsmError.JSM_ERROR_PART);
+                    throw new JsmnException(JsmnError.JSMN_ERROR_PART);
                 }
             }
             return jsonData.ToArray();
         }
 
-        public List<JToken> BuildValueTokens(JsmToken[] jsmTokens, string json)
+        public List<JToken> BuildValueTokens(JsmnToken[] jsmTokens, string json)
         {
             var mainTokens = new List<JToken>();
             var id = 0;

@@ -9,7 +9,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
     /// parent's index. Position and nesting state live in fields and are never reset, so use a new
     /// instance per document.
     /// </summary>
-    internal class JsmParser
+    internal class JsmnParser
     {
         /// <summary>
         /// Index of the token now receiving children; -1 at top level.
@@ -22,10 +22,10 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
         /// Reuses the slot at _tokenNext if one exists, otherwise appends one. Offsets are reset to
         /// -1 because Start set with End still -1 marks an open container.
         /// </summary>
-        private JsmToken AllocToken(IList<JsmToken> tokens)
+        private JsmnToken AllocToken(IList<JsmnToken> tokens)
         {
             if (_tokenNext >= tokens.Count)
-                tokens.Add(new JsmToken());
+                tokens.Add(new JsmnToken());
             var token = tokens[_tokenNext++];
             token.End = token.Parent = -1;
             token.Start = -1;
@@ -33,7 +33,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
             return token;
         }
 
-        private static void FillToken(JsmToken token, JsmType type, int start, int end)
+        private static void FillToken(JsmnToken token, JsmnType type, int start, int end)
         {
             token.Type = type;
             token.Start = start;
@@ -44,9 +44,9 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
         /// <summary>
         /// Reads up to the next ':', ',', ']', '}' or space without consuming it. In {"a":1} the
         /// token spans offsets 5 to 6, and the '}' is left for Parse. Input that ends before a
-        /// delimiter gives JSM_ERROR_PART.
+        /// delimiter gives JSMN_ERROR_PART.
         /// </summary>
-        private JsmError ParsePrimitive(IReadOnlyList<char> js, int length, IList<JsmToken> tokens)
+        private JsmnError ParsePrimitive(IReadOnlyList<char> js, int length, IList<JsmnToken> tokens)
         {
             var start = _pos;
             var done = false;
@@ -61,7 +61,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                 if (!done && (js[_pos] < 32 || js[_pos] > 127))
                 {
                     _pos = start;
-                    return JsmError.JSM_ERROR_INVAL;
+                    return JsmnError.JSMN_ERROR_INVAL;
                 }
 
                 if (done)
@@ -72,36 +72,36 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
             if (!done)
             {
                 _pos = start;
-                return JsmError.JSM_ERROR_PART;
+                return JsmnError.JSMN_ERROR_PART;
             }
 
             if (tokens == null)
             {
                 _pos--;
-                return JsmError.NO_ERROR;
+                return JsmnError.NO_ERROR;
             }
 
             var token = AllocToken(tokens);
             if (token == null)
             {
                 _pos = start;
-                return JsmError.JSM_ERROR_NOMEM;
+                return JsmnError.JSMN_ERROR_NOMEM;
             }
 
-            FillToken(token, JsmType.JSM_PRIMITIVE, start, _pos);
+            FillToken(token, JsmnType.JSMN_PRIMITIVE, start, _pos);
             token.Parent = _tokenSuper;
 
             // Parse advances after every step, so stop on the value's last character.
             _pos--;
-            return JsmError.NO_ERROR;
+            return JsmnError.NO_ERROR;
         }
 
         /// <summary>
         /// The token covers the text between the quotes. Escapes are checked but not decoded, so
         /// "a\"b" yields a\"b. Returns with _pos on the closing quote; a missing closing quote
-        /// gives JSM_ERROR_PART.
+        /// gives JSMN_ERROR_PART.
         /// </summary>
-        private JsmError ParseString(IReadOnlyList<char> js, int length, IList<JsmToken> tokens)
+        private JsmnError ParseString(IReadOnlyList<char> js, int length, IList<JsmnToken> tokens)
         {
             var start = _pos;
             _pos++;
@@ -114,12 +114,12 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                     if (token == null)
                     {
                         _pos = start;
-                        return JsmError.JSM_ERROR_NOMEM;
+                        return JsmnError.JSMN_ERROR_NOMEM;
                     }
 
-                    FillToken(token, JsmType.JSM_STRING, start + 1, _pos);
+                    FillToken(token, JsmnType.JSMN_STRING, start + 1, _pos);
                     token.Parent = _tokenSuper;
-                    return JsmError.NO_ERROR;
+                    return JsmnError.NO_ERROR;
                 }
 
                 if (c == '\\' && _pos + 1 < length)
@@ -144,7 +144,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                                       js[_pos] >= 97 && js[_pos] <= 102))
                                 {
                                     _pos = start;
-                                    return JsmError.JSM_ERROR_INVAL;
+                                    return JsmnError.JSMN_ERROR_INVAL;
                                 }
 
                                 _pos++;
@@ -155,7 +155,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                             break;
                         default:
                             _pos = start;
-                            return JsmError.JSM_ERROR_INVAL;
+                            return JsmnError.JSMN_ERROR_INVAL;
                     }
                 }
 
@@ -163,17 +163,17 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
             }
 
             _pos = start;
-            return JsmError.JSM_ERROR_PART;
+            return JsmnError.JSMN_ERROR_PART;
         }
 
 
         /// <summary>
-        /// Errors are thrown as JsmException rather than returned. Parents always come before their
+        /// Errors are thrown as JsmnException rather than returned. Parents always come before their
         /// children in the result.
         /// </summary>
-        public JsmToken[] Parse(char[] js, int length)
+        public JsmnToken[] Parse(char[] js, int length)
         {
-            var tokens = new List<JsmToken>();
+            var tokens = new List<JsmnToken>();
             while (_pos < length && js.Length > _pos)
             {
                 var c = js[_pos];
@@ -189,7 +189,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                             token.Parent = _tokenSuper;
                         }
 
-                        token.Type = c == '{' ? JsmType.JSM_OBJECT : JsmType.JSM_ARRAY;
+                        token.Type = c == '{' ? JsmnType.JSMN_OBJECT : JsmnType.JSMN_ARRAY;
                         token.Start = _pos;
                         // The new container receives everything that follows until its closing
                         // bracket.
@@ -199,10 +199,10 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                     case '}':
                     case ']':
                     {
-                        JsmType type = c == '}' ? JsmType.JSM_OBJECT : JsmType.JSM_ARRAY;
+                        JsmnType type = c == '}' ? JsmnType.JSMN_OBJECT : JsmnType.JSMN_ARRAY;
                         if (_tokenNext < 1)
                         {
-                            throw new JsmException(JsmError.JSM_ERROR_INVAL);
+                            throw new JsmnException(JsmnError.JSMN_ERROR_INVAL);
                         }
 
                         // Walk up from the newest token to the innermost open container. A
@@ -214,7 +214,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                             {
                                 if (token.Type != type)
                                 {
-                                    throw new JsmException(JsmError.JSM_ERROR_INVAL);
+                                    throw new JsmnException(JsmnError.JSMN_ERROR_INVAL);
                                 }
 
                                 token.End = _pos + 1;
@@ -231,9 +231,9 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                     case '\"':
                     {
                         var r = ParseString(js, length, tokens);
-                        if (r != JsmError.NO_ERROR)
+                        if (r != JsmnError.NO_ERROR)
                         {
-                            throw new JsmException(r);
+                            throw new JsmnException(r);
                         }
 
                         if (_tokenSuper != -1) tokens[_tokenSuper].Size++;
@@ -249,20 +249,20 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                     // parent 1.
                     case ':':
                         _tokenSuper = _tokenNext - 1;
-                        tokens[_tokenSuper].Type = JsmType.JSM_FIELD;
+                        tokens[_tokenSuper].Type = JsmnType.JSMN_FIELD;
                         break;
                     case ',':
                     {
                         // Once a field's value is done, return to the innermost open container so
                         // the next key attaches to it.
-                        if (tokens[_tokenSuper].Type != JsmType.JSM_ARRAY &&
-                            tokens[_tokenSuper].Type != JsmType.JSM_OBJECT)
+                        if (tokens[_tokenSuper].Type != JsmnType.JSMN_ARRAY &&
+                            tokens[_tokenSuper].Type != JsmnType.JSMN_OBJECT)
                         {
                             _tokenSuper = tokens[_tokenSuper].Parent;
                             for (var i = _tokenNext - 1; i >= 0; i--)
                             {
-                                if (tokens[i].Type == JsmType.JSM_ARRAY ||
-                                    tokens[i].Type == JsmType.JSM_OBJECT)
+                                if (tokens[i].Type == JsmnType.JSMN_ARRAY ||
+                                    tokens[i].Type == JsmnType.JSMN_OBJECT)
                                 {
                                     if (tokens[i].Start != -1 && tokens[i].End == -1)
                                     {
@@ -292,22 +292,22 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
                     {
                         // A bare value directly inside an object, with no key, is rejected.
                         var s = tokens[_tokenSuper];
-                        if (s.Type == JsmType.JSM_OBJECT || s.Type == JsmType.JSM_STRING && s.Size != 0)
+                        if (s.Type == JsmnType.JSMN_OBJECT || s.Type == JsmnType.JSMN_STRING && s.Size != 0)
                         {
-                            throw new JsmException(JsmError.JSM_ERROR_INVAL);
+                            throw new JsmnException(JsmnError.JSMN_ERROR_INVAL);
                         }
 
                         var r = ParsePrimitive(js, length, tokens);
-                        if (r != JsmError.NO_ERROR)
+                        if (r != JsmnError.NO_ERROR)
                         {
-                            throw new JsmException(r);
+                            throw new JsmnException(r);
                         }
 
                         if (_tokenSuper != -1) tokens[_tokenSuper].Size++;
                         break;
                     }
                     default:
-                        throw new JsmException(JsmError.JSM_ERROR_INVAL);
+                        throw new JsmnException(JsmnError.JSMN_ERROR_INVAL);
                 }
 
                 _pos++;
@@ -318,7 +318,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
             {
                 if (tokens[i].Start != -1 && tokens[i].End == -1)
                 {
-                    throw new JsmException(JsmError.JSM_ERROR_PART);
+                    throw new JsmnException(JsmnError.JSMN_ERROR_PART);
                 }
             }
 
@@ -330,7 +330,7 @@ namespace EvmeVio.Components.APIWrapper.OAuth.Json
         /// is the raw source slice: string contents without quotes, or the whole text with brackets
         /// for containers.
         /// </summary>
-        public List<JToken> BuildValueTokens(JsmToken[] jsmTokens, string json)
+        public List<JToken> BuildValueTokens(JsmnToken[] jsmTokens, string json)
         {
             var mainTokens = new List<JToken>();
             var id = 0;

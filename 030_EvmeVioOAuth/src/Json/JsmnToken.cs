@@ -1,8 +1,8 @@
 namespace EvmeVio.OAuth.Json
 {
-    public class JsmToken
+    public class JsmnToken
     {
-        public JsmType Type { get; set; }
+        public JsmnType Type { get; set; }
         public int Start { get; set; } = -1;
         public int End { get; set; } = -1;
         public int Size { get; set; }

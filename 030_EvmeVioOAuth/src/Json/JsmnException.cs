@@ -1,0 +1,11 @@
+using System;
+
+namespace EvmeVio.OAuth.Json
+{
+    public class JsmnException : Exception
+    {
+        public JsmnException(JsmnError jsmErrorPart) : base($"{jsmErrorPart}")
+        {
+        }
+    }
+}
