@@ -120,14 +120,12 @@ namespace EvmeVio.GUI.Controls.Configuration.CheckIn {
         }
 
         private void ProcessEnabling() {
-            YesNoConfigurationControl enabled = this._showInCockpit;
-            YesNoConfigurationControl enabled2 = this._createTasks;
-            bool flag, flag2;
+            bool checkInUsed;
             // UseCheckIn gates check-out, automatic check-in, cockpit display and task creation
             // all at once. Each dependent field also needs its own parent option to be on.
-            this._useCheckOut.Enabled = flag2 = this._yesNoAutomaticCheckIn.Enabled = this._useCheckIn.Value;
-            enabled.Enabled = flag = flag2;
-            enabled2.Enabled = flag;
+            this._useCheckOut.Enabled = checkInUsed = this._yesNoAutomaticCheckIn.Enabled = this._useCheckIn.Value;
+            this._showInCockpit.Enabled = checkInUsed;
+            this._createTasks.Enabled = checkInUsed;
             this._afterDays.Enabled = this._useCheckIn.Value && this._createTasks.Value;
             this._lastCheckInCount.Enabled = this._useCheckIn.Value && this._showInCockpit.Value;
             // The minutes field is editable only while check-out is off.
