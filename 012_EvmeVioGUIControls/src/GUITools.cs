@@ -261,10 +261,10 @@ namespace EvmeVio.GUI.Controls
             catch
             {
                 // The error code is shown only when it is non-zero.
-                int num = Marshal.GetLastWin32Error();
-                if (num != 0)
+                int lastError = Marshal.GetLastWin32Error();
+                if (lastError != 0)
                 {
-                    MessageBox.Show("Error " + num, "PlaySound() failed", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Error " + lastError, "PlaySound() failed", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
