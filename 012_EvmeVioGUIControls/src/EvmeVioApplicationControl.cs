@@ -213,16 +213,16 @@ namespace EvmeVio.GUI.Controls
 		{
 			// The query is deferred, so the filter runs each time the result is enumerated, not
 			// here.
-			var array = EvmeVioApplication.Instance.UserManager.GetTeamMembers(false);
+			var teamMembers = EvmeVioApplication.Instance.UserManager.GetTeamMembers(false);
 			if (!showInternals)
 			{
-				return from m in array
+				return from m in teamMembers
 				       where m.IsActive && !m.IsInternal
 				             && (showUsers || m.UserState == UserState.Administrator)
 				       orderby m.ToString()
 				       select m;
 			}
-			return from m in array
+			return from m in teamMembers
 			       where m.IsActive && (showUsers || m.UserState == UserState.Administrator)
 			       orderby m.ToString()
 			       select m;
