@@ -357,8 +357,8 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
         private void FillComboBox<Enumeration>( ComboBox box ) {
             box.Items.Clear();
 
-            String[] array = typeof(Enumeration).ToString().Split( '.' );
-            String prefix = array[array.Length - 1] + "Enum_";
+            String[] typeNameParts = typeof(Enumeration).ToString().Split( '.' );
+            String prefix = typeNameParts[typeNameParts.Length - 1] + "Enum_";
             foreach ( object iter in Enum.GetValues( typeof( Enumeration ) ) ) {
                 box.Items.Add( new Style.Controls.ListBox.SimpleTextListItem( Tools.GetLocalizedSystemString( iter.ToString(), prefix ), iter ) );
             }
