@@ -1484,24 +1484,24 @@ namespace EvmeVio.GUI.Controls.Modules
             parentItem.IsOpened = true;
             // ListBox items cannot be inserted in the middle here, so the whole list is rebuilt
             // with the sub items placed right after their parent.
-            List<Object> array = new List<object>();
+            List<Object> items = new List<object>();
             foreach (Object item in this._listBoxGroups.Items)
             {
-                array.Add(item);
+                items.Add(item);
                 if (item == parentItem)
                 {
                     foreach (NavigationListItem subitem in parentItem.SubItems)
                     {
-                        array.Add(subitem);
+                        items.Add(subitem);
                     }
                 }
             }
             _listBoxGroups.Items.Clear();
-            if (array == null || array.Count == 0)
+            if (items == null || items.Count == 0)
             {
                 return;
             }
-            this._listBoxGroups.Items.AddRange(array.ToArray());
+            this._listBoxGroups.Items.AddRange(items.ToArray());
         }
 
         private void RemoveSubitems(NavigationListItem parentItem)
