@@ -84,12 +84,12 @@ namespace EvmeVio.GUI.Controls.Customer
       var preHashElement = hashPosition > 0 ? messageItems[ 0 ].Substring( 0, hashPosition ) : messageItems[ 0 ];
       // With no space-separated second token the id list is treated as empty, so a request without
       // a trailing part always gets the empty document.
-      var array          = messageItems.Length <= 1 ? new String[ 0 ] : preHashElement.Split( ",".ToCharArray() );
+      var idAndOptions   = messageItems.Length <= 1 ? new String[ 0 ] : preHashElement.Split( ",".ToCharArray() );
 
       Thread.Sleep( 20 );
       // An id alone, without a render option, is accepted: at least one comma-separated value is
       // required, and the first must be non-empty.
-      if ( array.Length < 1 || array[ 0 ] == String.Empty )
+      if ( idAndOptions.Length < 1 || idAndOptions[ 0 ] == String.Empty )
       {
         writer.WriteLine( "HTTP/1.1 200 OK" );
         writer.WriteLine( "Content-type: text/xml" );
@@ -116,7 +116,7 @@ namespace EvmeVio.GUI.Controls.Customer
         var custInCache = ModuleBroker.Instance.LastSelectedCustomer;
         // Reuses the customer already selected in the GUI when the ids match, to avoid a database
         // read; otherwise loads it through the open session.
-        var customer = custInCache != null && custInCache.Internal.InternalId == array[ 0 ] ? custInCache : DataObjects.Customer.GetCustomerById( session, array[ 0 ] );
+        var customer = custInCache != null && custInCache.Internal.InternalId == idAndOptions[ 0 ] ? custInCache : DataObjects.Customer.GetCustomerById( session, idAndOptions[ 0 ] );
         // History is loaded before the headers are written, so a failure while loading can still
         // end in no response at all.
         var historyItems = CreateHistoryItems( session, customer );
@@ -129,16 +129,16 @@ namespace EvmeVio.GUI.Controls.Customer
           writer.Flush();
         // Only the "therapy" render option disables date filtering; every other option filters
         // statistics and items by the date range.
-        var filter13Param = array.Length > 1 && array[ 1 ] != "therapy";
+        var filterByDate = idAndOptions.Length > 1 && idAndOptions[ 1 ] != "therapy";
 
         // The "statistics" option writes only the statistics element as the document root, without
         // the customerFile wrapper.
-        if ( array.Length > 1 && array[ 1 ] == "statistics" && customer != null )
+        if ( idAndOptions.Length > 1 && idAndOptions[ 1 ] == "statistics" && customer != null )
         {
           XmlWriter xw = new XmlTextWriter( writer );
           xw.WriteStartDocument();                            // <?xml version="1.0" encoding="utf-8">
           xw.WriteProcessingInstruction( "xml-stylesheet", "type=\"text/xsl\" href=\"/getXsltFile:CustomerFile.xslt\"" );		// Angabe für XSLT-Stylesheet
-          WriteStatistics( xw, historyItems, customer, DateTime.Now.Date.AddMonths( -12 ), DateTime.Now.Date, filter13Param );
+          WriteStatistics( xw, historyItems, customer, DateTime.Now.Date.AddMonths( -12 ), DateTime.Now.Date, filterByDate );
           xw.WriteEndDocument();
           if ( writer.BaseStream.CanWrite )
             writer.Flush();
@@ -150,7 +150,7 @@ namespace EvmeVio.GUI.Controls.Customer
           xw.WriteStartDocument();							// <?xml version="1.0" encoding="utf-8">
           xw.WriteProcessingInstruction( "xml-stylesheet", "type=\"text/xsl\" href=\"/getXsltFile:CustomerFile.xslt\"" );		// Angabe für XSLT-Stylesheet
           xw.WriteStartElement( "customerFile" );
-          xw.WriteAttributeString( "renderOption", array.Length > 1 ? array[ 1 ] : "" );
+          xw.WriteAttributeString( "renderOption", idAndOptions.Length > 1 ? idAndOptions[ 1 ] : "" );
           var user = EvmeVioApplication.Instance.UserManager.GetCurrentUser();
           if ( user != null )
           {
@@ -163,18 +163,18 @@ namespace EvmeVio.GUI.Controls.Customer
           var endDate = DateTime.Now.Date.Ticks;
           // "history" with two more values overrides the range with raw DateTime ticks; a value
           // that fails to parse becomes 0 ticks, which is 1 January 0001.
-          if ( array.Length > 3 && array[ 1 ] == "history" )
+          if ( idAndOptions.Length > 3 && idAndOptions[ 1 ] == "history" )
           {
-            long.TryParse( array[ 2 ], out beginDate );
-            long.TryParse( array[ 3 ], out endDate );
+            long.TryParse( idAndOptions[ 2 ], out beginDate );
+            long.TryParse( idAndOptions[ 3 ], out endDate );
           }
           var begin = new DateTime( beginDate );
           var end = new DateTime( endDate );
 
-          WriteStatistics( xw, historyItems, customer, begin, end, filter13Param );
+          WriteStatistics( xw, historyItems, customer, begin, end, filterByDate );
           WriteCustomerData( customer, xw );
           WriteCustomerTasks( customer, xw, session );
-          WriteItems( xw, historyItems, begin, end, filter13Param );
+          WriteItems( xw, historyItems, begin, end, filterByDate );
           xw.WriteEndElement(); // end of root
           xw.WriteEndDocument();
           if ( writer.BaseStream.CanWrite )
