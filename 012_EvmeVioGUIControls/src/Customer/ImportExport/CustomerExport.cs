@@ -112,7 +112,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport
         {
             string Errormessage = null;
             if (args.Result is string)
-                Errormessage = (string)(object)args.Result;
+                Errormessage = (string)args.Result;
 
             List<KeyValuePair<Application.DataObjects.Customer, string>> failedUploads = args.Result as List<KeyValuePair<Application.DataObjects.Customer, string>> ??
                                           new List<KeyValuePair<Application.DataObjects.Customer, string>>();
