@@ -666,23 +666,23 @@ namespace EvmeVio.GUI.Controls
 
             // The left piece uses the height of the right image. This assumes the shadow images
             // share one height.
-            var left1 = new Rectangle(clip.X, clip.Y, bmLeft.Width, bmRight.Height);
-            var left2 = new Rectangle(clip.X + clip.Width - bmRight.Width, clip.Y, bmRight.Width, bmRight.Height);
-            var left3 = new Rectangle(clip.X + left1.Width, clip.Y, clip.Width - left1.Width - left2.Width + 1,
+            var leftRect = new Rectangle(clip.X, clip.Y, bmLeft.Width, bmRight.Height);
+            var rightRect = new Rectangle(clip.X + clip.Width - bmRight.Width, clip.Y, bmRight.Width, bmRight.Height);
+            var centerRect = new Rectangle(clip.X + leftRect.Width, clip.Y, clip.Width - leftRect.Width - rightRect.Width + 1,
                 bmCenter.Height);
 
-            g.DrawImage(bmLeft, left1, new Rectangle(0, 0, bmLeft.Width, bmLeft.Height), GraphicsUnit.Pixel);
-            g.DrawImage(bmRight, left2, new Rectangle(0, 0, bmRight.Width, bmRight.Height), GraphicsUnit.Pixel);
-            g.DrawImage(bmCenter, left3, new Rectangle(0, 0, bmCenter.Width, bmCenter.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bmLeft, leftRect, new Rectangle(0, 0, bmLeft.Width, bmLeft.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bmRight, rightRect, new Rectangle(0, 0, bmRight.Width, bmRight.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bmCenter, centerRect, new Rectangle(0, 0, bmCenter.Width, bmCenter.Height), GraphicsUnit.Pixel);
 
             // The same strip is drawn again at the bottom edge, clip.Height - 1 below the top.
-            left1.Offset(0, clip.Height - 1);
-            left2.Offset(0, clip.Height - 1);
-            left3.Offset(0, clip.Height - 1);
+            leftRect.Offset(0, clip.Height - 1);
+            rightRect.Offset(0, clip.Height - 1);
+            centerRect.Offset(0, clip.Height - 1);
 
-            g.DrawImage(bmLeft, left1, new Rectangle(0, 0, bmLeft.Width, bmLeft.Height), GraphicsUnit.Pixel);
-            g.DrawImage(bmRight, left2, new Rectangle(0, 0, bmRight.Width, bmRight.Height), GraphicsUnit.Pixel);
-            g.DrawImage(bmCenter, left3, new Rectangle(0, 0, bmCenter.Width, bmCenter.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bmLeft, leftRect, new Rectangle(0, 0, bmLeft.Width, bmLeft.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bmRight, rightRect, new Rectangle(0, 0, bmRight.Width, bmRight.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bmCenter, centerRect, new Rectangle(0, 0, bmCenter.Width, bmCenter.Height), GraphicsUnit.Pixel);
 
             g.ResetClip();
         }
