@@ -649,8 +649,8 @@ namespace EvmeVio.GUI.Controls.Customer
 			if (item != null)
 				return;
 
-			var item3 = (ImageTextListItem) _listHistory.Items[_listHistory.SelectedIndex];
-			var document = (HistoryItemDocument) item3.DataObject;
+			var documentItem = (ImageTextListItem) _listHistory.Items[_listHistory.SelectedIndex];
+			var document = (HistoryItemDocument) documentItem.DataObject;
 			if (document != null)
 				ShowCustomDocument(document);
 		}
