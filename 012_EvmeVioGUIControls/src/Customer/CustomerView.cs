@@ -1170,11 +1170,11 @@ namespace EvmeVio.GUI.Controls.Customer
 
                 if (_dataPanel.SelectedTab == _tabTherapie && _refreshHistory && _browserTherapy != null && !_browserTherapy.IsBusy)
                 {
-                    var url2 = @"http://127.0.0.1:" +
+                    var therapyUrl = @"http://127.0.0.1:" +
                                EvmeVioApplication.Instance.HttpService.Port + "/" +
                                "getCustomerFile:" +
                                _currentCustomer.Internal.InternalId;
-                    _browserTherapy.Navigate(url2 + ",therapy");
+                    _browserTherapy.Navigate(therapyUrl + ",therapy");
                 }
             }
 
