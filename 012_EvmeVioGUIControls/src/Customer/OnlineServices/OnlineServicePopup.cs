@@ -377,8 +377,8 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                 CheckLanvaRio2Account();
                 return;
             }
-            var accountResult1 = OnlineInvitationService.Instance.CheckAccountByID(CurrentCustomer, out HttpCode);
-            if (accountResult1 == null)
+            var accountResult = OnlineInvitationService.Instance.CheckAccountByID(CurrentCustomer, out HttpCode);
+            if (accountResult == null)
             {
                 // A timeout (408) or gateway timeout (504) on the id lookup marks the service as
                 // offline. The email fallback below can still clear that flag.
@@ -387,21 +387,21 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                     SetCustomerStatusFlags(CustomerStatusFlags.ServiceOffline);
                 }
             }
-            if (accountResult1 == null && !string.IsNullOrEmpty(CurrentEmail))
+            if (accountResult == null && !string.IsNullOrEmpty(CurrentEmail))
             {
-                accountResult1 = OnlineInvitationService.Instance.CheckAccountByEmail(CurrentEmail, out HttpCode);
+                accountResult = OnlineInvitationService.Instance.CheckAccountByEmail(CurrentEmail, out HttpCode);
             }
-            if (accountResult1 != null)
+            if (accountResult != null)
             {
                 ClearCustomerStatusFlags(CustomerStatusFlags.ServiceOffline);
-                CheckAccountIDMismatch(accountResult1);
+                CheckAccountIDMismatch(accountResult);
                 // The stored ids are filled in and saved only when the customer lacks one of them
                 // and the account is not already linked to another customer.
-                if (accountResult1.AccountId != null && accountResult1.AccountId != Guid.Empty)
+                if (accountResult.AccountId != null && accountResult.AccountId != Guid.Empty)
                 {
                     // When another local customer already holds this user id, the result is
                     // dropped (CurrentAccount becomes null) and the dialog shows who blocks it.
-                    if (CheckAlreadyInUse(accountResult1, out BlockingUserName))
+                    if (CheckAlreadyInUse(accountResult, out BlockingUserName))
                     {
                         SetCustomerStatusFlags(CustomerStatusFlags.AccountConnectedWithAnotherCustomer);
                         EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.AlreadyInUse;
@@ -413,11 +413,11 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                     {
                         if (CurrentCustomer != null)
                         {
-                            CurrentCustomer.OnlineServiceUserId = accountResult1.UserId;
+                            CurrentCustomer.OnlineServiceUserId = accountResult.UserId;
                             if (CurrentCustomer.OnlineServiceAccountId == null)
                             {
-                                CurrentCustomer.OnlineServiceAccountId = accountResult1.AccountId;
-                                CurrentCustomer.OnlineServiceUserId = accountResult1.UserId;
+                                CurrentCustomer.OnlineServiceAccountId = accountResult.AccountId;
+                                CurrentCustomer.OnlineServiceUserId = accountResult.UserId;
                             }
 
                             using (var session = new DatabaseSession())
@@ -429,38 +429,38 @@ namespace EvmeVio.GUI.Controls.Customer.OnlineServices
                             }
                         }
                     }
-                    CurrentEmail = accountResult1.Email;
-                    osktb_Email.Text = accountResult1.Email;
+                    CurrentEmail = accountResult.Email;
+                    osktb_Email.Text = accountResult.Email;
                     SetCustomerStatusFlags(CustomerStatusFlags.HasAccount);
                 }
                 OnlineInvitationService.Instance.CheckCustomerOnlineStatus(CurrentCustomer);
 
-                Scopes = OnlineInvitationService.GetEnumListFromScopes(accountResult1.Scopes);
+                Scopes = OnlineInvitationService.GetEnumListFromScopes(accountResult.Scopes);
                 if (Scopes != null && Scopes?.Count > 0)
                 {
                     SetCustomerStatusFlags(CustomerStatusFlags.AccountConnected);
                 }
-                DisplayAccountStatus(accountResult1.Status);
+                DisplayAccountStatus(accountResult.Status);
                 DisplayScopes(Scopes);
                 // Raised around the programmatic email update, so the TextChanged handler does not
                 // treat it as a user edit.
                 _emailSetByAccount = true;
-                osktb_Email.Text = CurrentEmail = accountResult1.Email;
+                osktb_Email.Text = CurrentEmail = accountResult.Email;
                 _emailSetByAccount = false;
 
                 // A result with no account id still counts as a reply. It becomes AccountUnknown
                 // but is kept as CurrentAccount, so its scopes and kiosk state are still used.
-                if (accountResult1.AccountId != null && accountResult1.AccountId != Guid.Empty)
+                if (accountResult.AccountId != null && accountResult.AccountId != Guid.Empty)
                 {
                     SetCustomerStatusFlags(CustomerStatusFlags.HasAccount);
-                    EvmeVioV3AccountStatus = accountResult1.Status;
-                    CurrentAccount = accountResult1;
+                    EvmeVioV3AccountStatus = accountResult.Status;
+                    CurrentAccount = accountResult;
                 }
                 else
                 {
                     ClearCustomerStatusFlags(CustomerStatusFlags.HasAccount);
                     EvmeVioV3AccountStatus = Application.OnlineInvitation.AccountStatus.AccountUnknown;
-                    CurrentAccount = accountResult1;
+                    CurrentAccount = accountResult;
                 }
             }
             else
