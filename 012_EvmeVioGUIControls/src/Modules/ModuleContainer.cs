@@ -488,12 +488,12 @@ namespace EvmeVio.GUI.Controls.Modules {
 						tp.BackColor = GUITools.GetColor(EvmeVioColors.Background);
 						tp.Padding = new Padding(0, 20, 0, 0);
 
-						var p2 = new Panel();
-						tp.Controls.Add(p2);
-						p2.Dock = DockStyle.Fill;
-						p2.AutoScroll = true;
+						var scrollPanel = new Panel();
+						tp.Controls.Add(scrollPanel);
+						scrollPanel.Dock = DockStyle.Fill;
+						scrollPanel.AutoScroll = true;
 
-						p2.Controls.Add(c);
+						scrollPanel.Controls.Add(c);
 
 						c.Top = 0;
 						c.Left = 0;
