@@ -600,17 +600,17 @@ namespace EvmeVio.GUI.Controls.Reminder
 					return;
 				}
 
-				var text2 = text;
+				var entryText = text;
 				if (status >= 0)
 				{
-					text2 = text + " - " + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.status_" + status);
+					entryText = text + " - " + GlobalizationManager.Instance.GetString("controls", DictionaryType.UI, "HomeControl.Reminder.status_" + status);
 				}
 
 				// A save failure is shown to the user, and the journal view is refreshed
 				// afterwards anyway.
 				try
 				{
-					EvmeVioApplication.Instance.Reminder.AddJournalEntry(ReminderItemId, CustomerData.GivenName + " " + CustomerData.Name, text2, followUp, status, CustomerData.Internal.InternalId);
+					EvmeVioApplication.Instance.Reminder.AddJournalEntry(ReminderItemId, CustomerData.GivenName + " " + CustomerData.Name, entryText, followUp, status, CustomerData.Internal.InternalId);
 				}
 				catch (Exception exception)
 				{
