@@ -52,9 +52,9 @@ namespace EvmeVio.GUI.Controls
                             // may ignore it.
                             EncoderParameter param = new EncoderParameter(Encoder.Quality,
                                 EvmeVioApplication.Instance.Configuration.CommonConfig.PrintingConfig.ImageQuality);
-                            EncoderParameters parameters1 = new EncoderParameters(1);
-                            parameters1.Param[0] = param;
-                            image.Save(memoryStream, info, parameters1);
+                            EncoderParameters encoderParameters = new EncoderParameters(1);
+                            encoderParameters.Param[0] = param;
+                            image.Save(memoryStream, info, encoderParameters);
                             
                             byte[] imageData = memoryStream.ToArray();
 
