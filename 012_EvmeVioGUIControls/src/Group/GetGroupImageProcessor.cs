@@ -53,9 +53,9 @@ namespace EvmeVio.GUI.Controls.Group {
                         ImageCodecInfo res = GetEncoderInfo("image/png");
                         // The quality setting is passed on to the PNG encoder as it is.
                         EncoderParameter qualityEncoder = new EncoderParameter(Encoder.Quality, EvmeVioApplication.Instance.Configuration.CommonConfig.PrintingConfig.ImageQuality);
-                        EncoderParameters parameters2 = new EncoderParameters(1);
-                        parameters2.Param[0] = qualityEncoder;
-                        image.Save(memStream, res, parameters2);
+                        EncoderParameters encoderParameters = new EncoderParameters(1);
+                        encoderParameters.Param[0] = qualityEncoder;
+                        image.Save(memStream, res, encoderParameters);
 
                         // Buffered first, so Content-Length can be sent before the body.
                         byte[] buf = memStream.ToArray();
