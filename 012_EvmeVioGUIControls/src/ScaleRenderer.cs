@@ -250,9 +250,9 @@ namespace EvmeVio.GUI.Controls
             // This draws a bar 10*scalar wide, centered on the value rectangle and as tall as it.
             // The alpha argument does not affect the color.
             RectangleF drawRectTop = new RectangleF(drawRect.X + drawRect.Width / 2 - 5 * scalar, drawRect.Y, 10 * scalar, drawRect.Height);
-            using (SolidBrush brush1 = new SolidBrush(EvmeVioStyle.Gray_90))
+            using (SolidBrush brush = new SolidBrush(EvmeVioStyle.Gray_90))
             {
-                g.FillRectangle(brush1, drawRectTop);
+                g.FillRectangle(brush, drawRectTop);
             }
         }
 
@@ -276,7 +276,7 @@ namespace EvmeVio.GUI.Controls
             // The triangle box is 21*scalar wide, centered on the value rectangle. For example, X
             // 40, width 20 and scalar 1 give a box from x 40, 21 wide.
             Rectangle drawRectTopBounds = new Rectangle((int)drawRect.X + (int)(drawRect.Width / 2 - 10 * scalar), (int)drawRect.Y, 21 * scalar, (int)drawRect.Height);
-            using (SolidBrush brush1 = new SolidBrush(EvmeVioStyle.Gray_90))
+            using (SolidBrush brush = new SolidBrush(EvmeVioStyle.Gray_90))
             {
                 Point[] points;
                 if (topDown)
@@ -297,7 +297,7 @@ namespace EvmeVio.GUI.Controls
                 new Point(drawRectTopBounds.X + drawRectTopBounds.Width - scalar, drawRectTopBounds.Y),
             };
                 }
-                g.FillPolygon(brush1, points);
+                g.FillPolygon(brush, points);
                 if (text != null)
                 {
                     // A new 6*scalar point font is created on every call.
