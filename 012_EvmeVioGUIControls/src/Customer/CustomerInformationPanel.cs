@@ -83,19 +83,19 @@ namespace EvmeVio.GUI.Controls.Customer
             // Shadow is drawn at +1,+1 and then +1,-1, which leaves a dark edge above and below
             // the text.
             textBounds.Offset(1.0f, 1.0f);
-            using(Brush b0 = new SolidBrush(Color.FromArgb(100, Color.Black)))
+            using(Brush shadowBrush = new SolidBrush(Color.FromArgb(100, Color.Black)))
             {
-                graphics.DrawString(text, font, b0, textBounds);
+                graphics.DrawString(text, font, shadowBrush, textBounds);
                 textBounds.Offset(0.0f, -2.0f);
-                graphics.DrawString(text, font, b0, textBounds);
+                graphics.DrawString(text, font, shadowBrush, textBounds);
             }
 
             // Returns to the unshifted position (net 0,0) so the light text lies over both shadow
             // copies.
             textBounds.Offset(-1.0f, 1.0f);
-            using(Brush b1 = new SolidBrush(Color.FromArgb(250, 250, 250)))
+            using(Brush textBrush = new SolidBrush(Color.FromArgb(250, 250, 250)))
             {
-                graphics.DrawString(text, font, b1, textBounds);
+                graphics.DrawString(text, font, textBrush, textBounds);
             }
         }
     }
