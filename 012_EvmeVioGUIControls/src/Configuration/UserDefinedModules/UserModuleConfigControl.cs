@@ -29,7 +29,7 @@ namespace EvmeVio.GUI.Controls.Configuration.UserDefinedModules
                     EvmeVioStyle.Icons.ActionNew, new Action(CreateNewModule));
             }
 
-            ((ButtonBase)this.evmeVioToolbarButton1).Text = EvmeVio.Localization.Common.Delete;
+            this.evmeVioToolbarButton1.Text = EvmeVio.Localization.Common.Delete;
             this._buttonDelete.Text = EvmeVio.Localization.Common.Delete;
          }
 
