@@ -108,7 +108,7 @@ namespace EvmeVio.GUI.Controls.Customer
             _listBoxProfiles.Items.CopyTo(all, 0);
 
             // Only unlocked categories are ever listed, so this set never includes locked ones.
-            EvmeVioApplication.Instance.CRM.UpdateCategories(all.Select(i => (CustomerCategory)((SimpleTextListItem)i).DataObject).ToArray());
+            EvmeVioApplication.Instance.CRM.UpdateCategories(all.Select(i => (CustomerCategory)i.DataObject).ToArray());
            
             FillProfileList();
         }
