@@ -867,7 +867,7 @@ namespace EvmeVio.GUI.Controls.Customer
             // It is removed and disposed in the callback.
             var placeholder = new Control(string.Empty, mousePosition.X, mousePosition.Y, 1, 1);
             Controls.Add(placeholder);
-            ((IResolvableReminderItem)reminderItem).Resolve(placeholder, (resolvedItem, calendarEvent) =>
+            reminderItem.Resolve(placeholder, (resolvedItem, calendarEvent) =>
             {
                 Controls.Remove(placeholder);
                 placeholder.Dispose();
@@ -1429,7 +1429,7 @@ namespace EvmeVio.GUI.Controls.Customer
             var customerhistoryText =
                 string.Format(
                     Application.CustomerView_SendEmailHistoryBody,
-                    _documents.DocumentInfos.DocumentTitle, ((AbstractDataObject)_documents.DocumentInfos).Created.ToString(LocalizationProperties.LocalizedShortDatePattern),
+                    _documents.DocumentInfos.DocumentTitle, _documents.DocumentInfos.Created.ToString(LocalizationProperties.LocalizedShortDatePattern),
                     _currentCustomer.Contact.Email);
             var mailMessenger = new MailMessenger();
             MemoryStream memoryStream = null;
@@ -1696,7 +1696,7 @@ namespace EvmeVio.GUI.Controls.Customer
                     return;
                 // Each list item carries the Action to run. The popup closes before the action
                 // starts, so import and export dialogs do not open behind it.
-                var action = (Action)((SimpleTextListItem)(TextListItem)list.SelectedItem).DataObject;
+                var action = (Action)((TextListItem)list.SelectedItem).DataObject;
                 popup.Close();
                 action?.Invoke();
             };
