@@ -118,7 +118,7 @@ namespace EvmeVio.GUI.Controls.Customer {
 
             // Control.Invoke calls an EventHandler with this control as sender and
             // EventArgs.Empty, on the UI thread, before returning.
-            if (this.CloseWindow != null) this.Invoke((EventHandler)this.CloseWindow);
+            if (this.CloseWindow != null) this.Invoke(this.CloseWindow);
         }
 
         private void _buttonCancel_Click(object sender, EventArgs e) {
@@ -127,7 +127,7 @@ namespace EvmeVio.GUI.Controls.Customer {
             this.SendToMC3 = StoreDocument = false;
             this.Title = null;
 
-            if (this.CloseWindow != null) this.Invoke((EventHandler)this.CloseWindow);
+            if (this.CloseWindow != null) this.Invoke(this.CloseWindow);
         }
 
         #endregion
