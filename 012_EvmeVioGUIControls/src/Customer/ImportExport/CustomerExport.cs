@@ -90,7 +90,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport
             InvoiceService.StartBackOffice(
                 "/evaluation/customers?query=" + System.Web.HttpUtility.UrlEncode(searchSearchText),
                 sender.FindForm(),
-                (Action)null
+                null
             );
         }
 
