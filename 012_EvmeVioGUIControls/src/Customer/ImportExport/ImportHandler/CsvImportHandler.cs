@@ -644,7 +644,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
                                                                                (wndProgressDialog.Value + 2) + ": " + line2temp + "\r\n" + ex.Message, ex, allowSupportEmail: true);
 
                                         //Break on 5% errors or 5 errors
-                                        if ((double)errors > toBeImports.Count * 0.05 || (errors > 5 && errors >= wndProgressDialog.Value))
+                                        if (errors > toBeImports.Count * 0.05 || (errors > 5 && errors >= wndProgressDialog.Value))
                                         {
                                             break;
                                         }
