@@ -15,7 +15,7 @@ namespace EvmeVio.GUI.Controls.Customer.ImportExport.ImportHandler
             EvmeVio.Application.DataObjects.Customer importedCustomer = VCardImportExport.ImportFromVCardFile(descriptor);
             if (importedCustomer != null)
             {
-                ((ModuleBroker)ModuleBroker.Instance).LastSelectedCustomer = importedCustomer;
+                ModuleBroker.Instance.LastSelectedCustomer = importedCustomer;
             }
         }   
     }
