@@ -212,7 +212,7 @@ namespace EvmeVio.GUI.Controls.Documents
 				this.Document = PdfReader.Open(memoryStreams, PdfDocumentOpenMode.ReadOnly);
 				// Integer division, so sizes below 1024 bytes show as "0 Kb"; for example 5000
 				// bytes shows as "4 Kb".
-				this._tbFileSize.Text = string.Concat((this.Document.FileSize / (long)1024), " Kb");
+				this._tbFileSize.Text = string.Concat((this.Document.FileSize / 1024), " Kb");
 				this._tbPages.Text = this.Document.PageCount.ToString();
 			}
 			this._buttonLoad.Enabled = false;
@@ -609,7 +609,7 @@ namespace EvmeVio.GUI.Controls.Documents
 					str = this._documentName;
 				}
 				this._tbFilename.Text = (this._tbDisplayName.Text = str);
-				this._tbFileSize.Text = string.Concat((this.Document.FileSize / (long)1024), " Kb");
+				this._tbFileSize.Text = string.Concat((this.Document.FileSize / 1024), " Kb");
 				// A PDF title longer than two characters replaces the file-derived display name.
 				// Shorter titles are ignored.
 				if (this.Document.Info.Title != null && this.Document.Info.Title.Length > 2)
