@@ -505,9 +505,9 @@ namespace EvmeVio.GUI.Controls.Group {
         }
         var selectedItem = (TextListItem)list.Items[list.SelectedIndex];
         // Items without a delegate only close nothing and do nothing on selection.
-        if (((SimpleTextListItem)selectedItem).DataObject != null) {
+        if (selectedItem.DataObject != null) {
           popup.Close();
-          ((Action<IEnumerable<Application.DataObjects.Customer>>)((SimpleTextListItem)selectedItem).DataObject)(customers);
+          ((Action<IEnumerable<Application.DataObjects.Customer>>)selectedItem.DataObject)(customers);
         }
       };
 
