@@ -205,7 +205,7 @@ namespace EvmeVio.GUI.Controls.Modules {
 		internal bool SwitchCustomer(Customer customer) {
 			// The previous customer is kept so it can be restored if saving or loading fails for
 			// any module.
-			var mb = (ModuleBroker)ModuleBroker.Instance;
+			var mb = ModuleBroker.Instance;
 			var oldCustomer = mb.CurrentCustomer;
 
 			var allsuccess = true;
