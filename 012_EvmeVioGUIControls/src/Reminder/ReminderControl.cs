@@ -383,7 +383,7 @@ namespace EvmeVio.GUI.Controls.Reminder
 
             if (item != null)
             {
-                ((IResolvableReminderItem) item).Resolve(ctrl, (reminderItem, b) =>
+                item.Resolve(ctrl, (reminderItem, b) =>
                 {
                     // The anchor control is removed only on success; when b is false it stays in
                     // Controls.
