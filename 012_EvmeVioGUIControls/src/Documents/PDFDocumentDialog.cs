@@ -253,12 +253,7 @@ namespace EvmeVio.GUI.Controls.Documents
 			}
 			catch (Exception exception)
 			{
-				EvmeVioUI instance = EvmeVioUI.Instance;
-				string pDFDocumentDialogPDFUnreadableMessage = EvmeVio.Localization.Application.PDFDocumentDialog_PDFUnreadableMessage;
-				string message = exception.Message;
-				string str = "\r\n";
-				Exception exception1 = exception;
-				instance.ShowWarning(pDFDocumentDialogPDFUnreadableMessage, string.Concat(message, str, (exception1 != null ? exception1.ToString() : null)), false);
+				EvmeVioUI.Instance.ShowWarning(EvmeVio.Localization.Application.PDFDocumentDialog_PDFUnreadableMessage, string.Concat(exception.Message, "\r\n", (exception != null ? exception.ToString() : null)), false);
 			}
 		}
 
@@ -534,12 +529,7 @@ namespace EvmeVio.GUI.Controls.Documents
 			}
 			catch (Exception exception)
 			{
-				EvmeVioUI instance = EvmeVioUI.Instance;
-				string pDFDocumentDialogPDFUnreadableMessage = EvmeVio.Localization.Application.PDFDocumentDialog_PDFUnreadableMessage;
-				string message = exception.Message;
-				string str = "\r\n";
-				Exception exception1 = exception;
-				instance.ShowWarning(pDFDocumentDialogPDFUnreadableMessage, string.Concat(message, str, (exception1 != null ? exception1.ToString() : null)), false);
+				EvmeVioUI.Instance.ShowWarning(EvmeVio.Localization.Application.PDFDocumentDialog_PDFUnreadableMessage, string.Concat(exception.Message, "\r\n", (exception != null ? exception.ToString() : null)), false);
 			}
 		}
 
