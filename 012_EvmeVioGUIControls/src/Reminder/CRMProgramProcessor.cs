@@ -70,29 +70,29 @@ namespace EvmeVio.GUI.Controls.Reminder {
                 return QuitProgramReturnNothing(customer);
             }
             var programPointer = customer.CRMInformation.CRMProgramState.ProgramPointer;
-            var cRMProgram = CRMProgramConfiguration.GetCRMProgram(customerCategory.CRMProgramID);
+            var crmProgram = CRMProgramConfiguration.GetCRMProgram(customerCategory.CRMProgramID);
             // A pointer past the last command counts as a finished program, not as an error.
-            if (cRMProgram == null || cRMProgram.CRMCommands.Count == 0 || programPointer >= cRMProgram.CRMCommands.Count) {
+            if (crmProgram == null || crmProgram.CRMCommands.Count == 0 || programPointer >= crmProgram.CRMCommands.Count) {
                 return QuitProgramReturnNothing(customer);
             }
             if (BailOut(customer.CRMInformation.CRMProgramState.BailOutCounter)) {
                 customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.BailOut;
-                return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, cRMProgram.DisplayName);
+                return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, crmProgram.DisplayName);
             }
             // A negative pointer marks a program that has not started. Its triggers are prepared
             // from command 0 before that command is evaluated.
             if (programPointer < 0) {
                 customer.CRMInformation.CRMProgramState.ProgramPointer = 0;
                 customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.init;
-                PrepareNewCommand(dbSession, customer, cRMProgram);
+                PrepareNewCommand(dbSession, customer, crmProgram);
             }
-            if (customer.CRMInformation.CRMProgramState.ProgramPointer >= cRMProgram.CRMCommands.Count) {
+            if (customer.CRMInformation.CRMProgramState.ProgramPointer >= crmProgram.CRMCommands.Count) {
                 return QuitProgramReturnNothing(customer);
             }
-            var cRMCommand = cRMProgram.CRMCommands[customer.CRMInformation.CRMProgramState.ProgramPointer];
+            var crmCommand = crmProgram.CRMCommands[customer.CRMInformation.CRMProgramState.ProgramPointer];
             // BranchOnClickNext stops the program here. It is also the placeholder command used
             // when a program is empty.
-            if (cRMCommand.CommandType == CRMProgramCommandTypes.END) {
+            if (crmCommand.CommandType == CRMProgramCommandTypes.END) {
                 return QuitProgramReturnNothing(customer);
             }
 
@@ -100,21 +100,21 @@ namespace EvmeVio.GUI.Controls.Reminder {
             // when an appointment or an Immediate trigger already decides the branch.
             var checkInTrigger = CheckInCountReached(customer);
             var timeTrigger = TimeTriggerReached(customer);
-            if (AppointmentTriggered(customer) || checkInTrigger || timeTrigger || cRMCommand.TriggerType == CRMProgramTriggerTypes.Immidiate) {
-                var eventTrigger = CheckIfEventIsTriggered(cRMCommand.TriggerType, timeTrigger, checkInTrigger, customer.CRMInformation.CRMProgramState.AppointmentTrigger);
+            if (AppointmentTriggered(customer) || checkInTrigger || timeTrigger || crmCommand.TriggerType == CRMProgramTriggerTypes.Immidiate) {
+                var eventTrigger = CheckIfEventIsTriggered(crmCommand.TriggerType, timeTrigger, checkInTrigger, customer.CRMInformation.CRMProgramState.AppointmentTrigger);
                 customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.NextCommand;
-                switch (cRMCommand.CommandType) {
+                switch (crmCommand.CommandType) {
                     case CRMProgramCommandTypes.RaiseEvent:
-                        return ProcessEventCommand(dbSession, customer, cRMProgram, cRMCommand, eventTrigger);
+                        return ProcessEventCommand(dbSession, customer, crmProgram, crmCommand, eventTrigger);
                     case CRMProgramCommandTypes.SwitchCategoryCRMScheduleOrProgram:
                         // A category change counts twice against the bail-out limit, which makes
                         // loops between categories stop sooner.
                         customer.CRMInformation.CRMProgramState.BailOutCounter++;
-                        return ProcessCRMChangeCommand(dbSession, customer, cRMProgram, cRMCommand, eventTrigger);
+                        return ProcessCRMChangeCommand(dbSession, customer, crmProgram, crmCommand, eventTrigger);
                     default:
                         // Land on next intended regular command
                         customer.CRMInformation.CRMProgramState.ProgramPointer++;
-                        return ProcessCommand(dbSession, customer, cRMProgram, cRMCommand, eventTrigger);
+                        return ProcessCommand(dbSession, customer, crmProgram, crmCommand, eventTrigger);
                 }
             }
             customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.WaitingForTrigger;
@@ -140,7 +140,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
         /// Branch targets are stored one less than OnSuccessGoto, because callers increment the
         /// pointer afterwards. For example, OnSuccessGoto 5 is stored as 4.
         /// </summary>
-        static CRMProgramResult ProcessCommand(int dbSession, Customer customer, CRMProgramScheme cRMProgram, CRMProgramCommand command, bool triggered) {
+        static CRMProgramResult ProcessCommand(int dbSession, Customer customer, CRMProgramScheme crmProgram, CRMProgramCommand command, bool triggered) {
             switch (command.CommandType) {
                 case CRMProgramCommandTypes.Branch:
                     // Both targets are reduced by one, like the other jump commands.
@@ -149,25 +149,25 @@ namespace EvmeVio.GUI.Controls.Reminder {
                 case CRMProgramCommandTypes.Gosub:
                     if (triggered) {
                         if (CheckBailout(ref customer)) {
-                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, cRMProgram.DisplayName);
+                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, crmProgram.DisplayName);
                         }
                         ClearTriggers(customer.CRMInformation.CRMProgramState);
                         // The pointer is pushed before the jump, so a later Return resumes at the
                         // command after this branch.
                         PushStatus(customer);
                         customer.CRMInformation.CRMProgramState.ProgramPointer = command.OnSuccessGoto - 1;
-                        PrepareNewCommand(dbSession, customer, cRMProgram);
+                        PrepareNewCommand(dbSession, customer, crmProgram);
                         return ProcessCustomer(dbSession, customer);
                     }
                     break;
                 case CRMProgramCommandTypes.Goto:
                     if (triggered) {
                         if (CheckBailout(ref customer)) {
-                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, cRMProgram.DisplayName);
+                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, crmProgram.DisplayName);
                         }
                         ClearTriggers(customer.CRMInformation.CRMProgramState);
                         customer.CRMInformation.CRMProgramState.ProgramPointer = command.OnSuccessGoto - 1;
-                        PrepareNewCommand(dbSession, customer, cRMProgram);
+                        PrepareNewCommand(dbSession, customer, crmProgram);
                         return ProcessCustomer(dbSession, customer);
                     }
                     break;
@@ -177,9 +177,9 @@ namespace EvmeVio.GUI.Controls.Reminder {
                         // caller's position restored.
                         PullStatus(customer);
                         if (CheckBailout(ref customer)) {
-                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, cRMProgram.DisplayName);
+                            return new CRMProgramResult(CRMProgramSchemeReminderTypes.BailOut, crmProgram.DisplayName);
                         }
-                        PrepareNewCommand(dbSession, customer, cRMProgram);
+                        PrepareNewCommand(dbSession, customer, crmProgram);
                         return ProcessCustomer(dbSession, customer);
                     }
                     break;
@@ -204,10 +204,10 @@ namespace EvmeVio.GUI.Controls.Reminder {
         /// <summary>
         /// A CheckInTrigger of -1 means there is no check-in trigger.
         /// </summary>
-        private static void ClearTriggers(CRMProgramState cRMProgramState) {
-            cRMProgramState.AppointmentTrigger = null;
-            cRMProgramState.CheckInTrigger = -1;
-            cRMProgramState.DateTimeTrigger = null;
+        private static void ClearTriggers(CRMProgramState crmProgramState) {
+            crmProgramState.AppointmentTrigger = null;
+            crmProgramState.CheckInTrigger = -1;
+            crmProgramState.DateTimeTrigger = null;
         }
 
         static bool BailOut(int bailOutCounter) {
@@ -216,19 +216,19 @@ namespace EvmeVio.GUI.Controls.Reminder {
         }
 
         private static void PullStatus(Customer customer) {
-            var cRMStack = customer.CRMInformation.CRMProgramState.Stack;
-            if (cRMStack == null) {
+            var crmStack = customer.CRMInformation.CRMProgramState.Stack;
+            if (crmStack == null) {
                 // With nothing to return to, execution restarts at the first command.
                 customer.CRMInformation.CRMProgramState.ProgramPointer = 0;
                 return;
             }
-            if (cRMStack.Count < 1) {
+            if (crmStack.Count < 1) {
                 customer.CRMInformation.CRMProgramState.ProgramPointer = 0;
                 return;
             }
-            var last = cRMStack[cRMStack.Count - 1];
+            var last = crmStack[crmStack.Count - 1];
             customer.CRMInformation.CRMProgramState.ProgramPointer = last;
-            cRMStack.RemoveAt(cRMStack.Count - 1);
+            crmStack.RemoveAt(crmStack.Count - 1);
         }
 
         private static void PushStatus(Customer customer) {
@@ -242,7 +242,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
         /// keeps the bail-out counter. Otherwise it moves on to the next command of the current
         /// program.
         /// </summary>
-        static CRMProgramResult ProcessCRMChangeCommand(int dbSession, Customer customer, CRMProgramScheme cRMProgram, CRMProgramCommand command, bool triggered) {
+        static CRMProgramResult ProcessCRMChangeCommand(int dbSession, Customer customer, CRMProgramScheme crmProgram, CRMProgramCommand command, bool triggered) {
             if (command.EventType == CRMProgramSchemeReminderTypes.NewCategoryEvent) {
                 if (triggered) {
                     var oldCategory = EvmeVioApplication.Instance.CRM.GetCustomerCategory(customer.CRMInformation.CRMCategoryId);
@@ -272,7 +272,7 @@ namespace EvmeVio.GUI.Controls.Reminder {
                 }
                 // Land on next intended regular command
                 customer.CRMInformation.CRMProgramState.ProgramPointer++;
-                PrepareNewCommand(dbSession, customer, cRMProgram);
+                PrepareNewCommand(dbSession, customer, crmProgram);
                 return ProcessCustomer(dbSession, customer);
             }
             // A CRMCategory command that is not a category change does not move the pointer.
@@ -280,15 +280,15 @@ namespace EvmeVio.GUI.Controls.Reminder {
             return ProcessCustomer(dbSession, customer);
         }
 
-        static CRMProgramResult ProcessEventCommand(int dbSession, Customer customer, CRMProgramScheme cRMProgram, CRMProgramCommand command, bool eventTriggered) {
+        static CRMProgramResult ProcessEventCommand(int dbSession, Customer customer, CRMProgramScheme crmProgram, CRMProgramCommand command, bool eventTriggered) {
             // Land on next intended regular command
             customer.CRMInformation.CRMProgramState.ProgramPointer++;
             // The state is cloned after the pointer moves but before the next command's triggers
             // are prepared, so the result carries the triggers that fired.
-            var cRMState = customer.CRMInformation.CRMProgramState.Clone();
-            PrepareNewCommand(dbSession, customer, cRMProgram);
+            var crmState = customer.CRMInformation.CRMProgramState.Clone();
+            PrepareNewCommand(dbSession, customer, crmProgram);
             if (eventTriggered) {
-                return new CRMProgramResult(command, cRMState);
+                return new CRMProgramResult(command, crmState);
             }
             return new CRMProgramResult(CRMProgramSchemeReminderTypes.Nothing);
         }
@@ -297,29 +297,29 @@ namespace EvmeVio.GUI.Controls.Reminder {
         /// Arms the triggers of the command at the pointer and saves the customer. Pointers that
         /// are negative or past the end leave the triggers unchanged.
         /// </summary>
-        static void PrepareNewCommand(int dbSession, Customer customer, CRMProgramScheme CRMProgram) {
-            if (CRMProgram == null || CRMProgram.CRMCommands.Count == 0) {
+        static void PrepareNewCommand(int dbSession, Customer customer, CRMProgramScheme crmProgram) {
+            if (crmProgram == null || crmProgram.CRMCommands.Count == 0) {
                 PrepareTriggers(customer, customer.CRMInformation.CRMProgramState, new CRMProgramCommand(CRMProgramCommandTypes.END, "Empty Program"));
                 customer.UpdateDbEntry(dbSession, Customer.SyncDirective.NoSyncNeeded);
                 return;
             }
 
             customer.CRMInformation.CRMProgramState.Status = CRMProgramStatus.NextCommand;
-            var cRMState = customer.CRMInformation.CRMProgramState;
-            if (cRMState.ProgramPointer < 0) {
+            var crmState = customer.CRMInformation.CRMProgramState;
+            if (crmState.ProgramPointer < 0) {
                 return;
             }
-            if (cRMState.ProgramPointer >= CRMProgram.CRMCommands.Count) {
-                LogManager.GetLogger(typeof(CRMProgramProcessor)).Warn("Trying to fetch behind last line! ProgramPointer=" + cRMState.ProgramPointer + " for " + customer.GivenName + " " + customer.Name + " STATUS " + (customer.CRMInformation.CRMProgramState.Status).ToString());
+            if (crmState.ProgramPointer >= crmProgram.CRMCommands.Count) {
+                LogManager.GetLogger(typeof(CRMProgramProcessor)).Warn("Trying to fetch behind last line! ProgramPointer=" + crmState.ProgramPointer + " for " + customer.GivenName + " " + customer.Name + " STATUS " + (customer.CRMInformation.CRMProgramState.Status).ToString());
                 return;
             }
-            var cRMCommand = CRMProgram.CRMCommands[cRMState.ProgramPointer];
-            LogManager.GetLogger(typeof(CRMProgramProcessor)).Debug("Prepare " + cRMCommand.CommandToText + ", for " + customer.GivenName + " " + customer.Name + " STATUS " + (customer.CRMInformation.CRMProgramState.Status).ToString());
+            var crmCommand = crmProgram.CRMCommands[crmState.ProgramPointer];
+            LogManager.GetLogger(typeof(CRMProgramProcessor)).Debug("Prepare " + crmCommand.CommandToText + ", for " + customer.GivenName + " " + customer.Name + " STATUS " + (customer.CRMInformation.CRMProgramState.Status).ToString());
 
-            if (cRMCommand.CommandType == CRMProgramCommandTypes.RaiseEvent) {
-                PrepareTriggers(customer, cRMState, cRMCommand);
+            if (crmCommand.CommandType == CRMProgramCommandTypes.RaiseEvent) {
+                PrepareTriggers(customer, crmState, crmCommand);
             } else {
-                PrepareTriggers(customer, cRMState, cRMCommand);
+                PrepareTriggers(customer, crmState, crmCommand);
             }
             customer.UpdateDbEntry(dbSession, Customer.SyncDirective.NoSyncNeeded);
         }
