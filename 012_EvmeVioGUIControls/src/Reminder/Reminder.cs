@@ -516,20 +516,20 @@ namespace EvmeVio.GUI.Controls.Reminder
 
 			private void ComputeNewCRMProgramItems(int dbSession, List<IReminderItem> items, EvmeVio.Application.DataObjects.Customer customer)
 			{
-					List<ProgramReminderObject> cRMProgramEvents = CRMProgramProcessor.ProcessCRMProgram(dbSession, customer);
-					if (cRMProgramEvents != null && cRMProgramEvents.Count > 0)
+					List<ProgramReminderObject> crmProgramEvents = CRMProgramProcessor.ProcessCRMProgram(dbSession, customer);
+					if (crmProgramEvents != null && crmProgramEvents.Count > 0)
 					{
-							StoreNewCRMProgramEvents(cRMProgramEvents, dbSession);
-							foreach (ProgramReminderObject programReminder in cRMProgramEvents)
+							StoreNewCRMProgramEvents(crmProgramEvents, dbSession);
+							foreach (ProgramReminderObject programReminder in crmProgramEvents)
 							{
 									items.Add(ProgramReminderToReminderItem(programReminder));
 							}
 					}
 			}
 
-			private void StoreNewCRMProgramEvents(List<ProgramReminderObject> cRMProgramEvents, int dbSession)
+			private void StoreNewCRMProgramEvents(List<ProgramReminderObject> crmProgramEvents, int dbSession)
 			{
-					foreach (ProgramReminderObject programReminder in cRMProgramEvents)
+					foreach (ProgramReminderObject programReminder in crmProgramEvents)
 					{
 							programReminder.ReminderId = ApplicationHelperTools.CreateId();
 							programReminder.StoreInDB(dbSession);
