@@ -552,7 +552,7 @@ namespace EvmeVio.GUI.Controls.Customer
             this.DrawButtons(e.Graphics);
         }
 
-        private void DrawContractData(PaintEventArgs e, System.DateTime date, int xPOs, System.Drawing.Rectangle timelineBounds)
+        private void DrawContractData(PaintEventArgs e, System.DateTime date, int xPos, System.Drawing.Rectangle timelineBounds)
         {
             if (!this.HasContract(date))
             {
@@ -563,7 +563,7 @@ namespace EvmeVio.GUI.Controls.Customer
             // it.
             using (var markerBrush = new SolidBrush(Color.FromArgb(38, EvmeVioStyle.Green)))
             {
-                var markerRect = new Rectangle(xPOs, timelineBounds.Y, DEFAULT_DAY_WITH, timelineBounds.Height);
+                var markerRect = new Rectangle(xPos, timelineBounds.Y, DEFAULT_DAY_WITH, timelineBounds.Height);
 
                 e.Graphics.FillRectangle(markerBrush, markerRect);
             }
