@@ -589,16 +589,16 @@ namespace EvmeVio.GUI.Controls.Documents
 		{
 			if (this.Document != null)
 			{
-				string str = "unbenannt";
+				string displayName = "unbenannt";
 				if (!string.IsNullOrEmpty(this._currentSelectedFile))
 				{
-					str = (new FileInfo(this._currentSelectedFile)).Name;
+					displayName = (new FileInfo(this._currentSelectedFile)).Name;
 				}
 				else if (!string.IsNullOrEmpty(this._documentName))
 				{
-					str = this._documentName;
+					displayName = this._documentName;
 				}
-				this._tbFilename.Text = (this._tbDisplayName.Text = str);
+				this._tbFilename.Text = (this._tbDisplayName.Text = displayName);
 				this._tbFileSize.Text = string.Concat((this.Document.FileSize / 1024), " Kb");
 				// A PDF title longer than two characters replaces the file-derived display name.
 				// Shorter titles are ignored.
@@ -608,7 +608,7 @@ namespace EvmeVio.GUI.Controls.Documents
 				}
 				else
 				{
-					this._tbDisplayName.Text = str;
+					this._tbDisplayName.Text = displayName;
 				}
 				this._tbPages.Text = this.Document.PageCount.ToString();
 				this._buttonPreview.Enabled = true;
