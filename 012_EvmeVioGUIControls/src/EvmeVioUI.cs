@@ -666,7 +666,7 @@ namespace EvmeVio.GUI.Controls
 		{
 			if (_appControl.InvokeRequired)
 			{
-				return (DialogResult) _appControl.Invoke(new ShowQuestionDelegate2(DoShowQuestion), owner, text);
+				return (DialogResult) _appControl.Invoke(new ShowQuestionWithOwnerDelegate(DoShowQuestion), owner, text);
 			}
 			else
 			{
@@ -690,7 +690,7 @@ namespace EvmeVio.GUI.Controls
 		{
 			if (_appControl.InvokeRequired)
 			{
-				return (string) _appControl.Invoke(new ShowQueryDelegate2(DoShowQuery), owner, text, query);
+				return (string) _appControl.Invoke(new ShowQueryWithOwnerDelegate(DoShowQuery), owner, text, query);
 			}
 			else
 			{
@@ -1089,11 +1089,11 @@ namespace EvmeVio.GUI.Controls
 			_appControl.SubMenu.GoToMenu(id, () => callback(_appControl.ActionPanel.CurrentActionForm));
 		}
 
-		#region Nested type: ShowQueryDelegate2
-		private delegate string ShowQueryDelegate2(IWin32Window owner, string text, string query);
+		#region Nested type: ShowQueryWithOwnerDelegate
+		private delegate string ShowQueryWithOwnerDelegate(IWin32Window owner, string text, string query);
 		#endregion
-		#region Nested type: ShowQuestionDelegate2
-		private delegate DialogResult ShowQuestionDelegate2(IWin32Window owner, string text);
+		#region Nested type: ShowQuestionWithOwnerDelegate
+		private delegate DialogResult ShowQuestionWithOwnerDelegate(IWin32Window owner, string text);
 		#endregion
 
 		#region Nested type: ShowQueryDelegate
