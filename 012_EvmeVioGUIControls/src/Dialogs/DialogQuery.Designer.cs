@@ -97,7 +97,7 @@ namespace EvmeVio.GUI.Controls.Dialogs
             this._buttonOk.TabIndex = 0;
             this._buttonOk.Text = "Ok";
             this._buttonOk.UseVisualStyleBackColor = true;
-            this._buttonOk.Click += new System.EventHandler(this.ButtonOkClick1);
+            this._buttonOk.Click += new System.EventHandler(this.ButtonOkClick);
             // 
             // verticalControlSpace1
             // 

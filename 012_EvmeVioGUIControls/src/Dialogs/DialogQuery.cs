@@ -60,7 +60,7 @@ namespace EvmeVio.GUI.Controls.Dialogs
             return query;
         }
 
-        private void ButtonOkClick1(object sender, EventArgs e)
+        private void ButtonOkClick(object sender, EventArgs e)
         {
             DialogResult = DialogResult.OK;
             Close();
