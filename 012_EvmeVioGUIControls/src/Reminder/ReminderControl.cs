@@ -383,11 +383,11 @@ namespace EvmeVio.GUI.Controls.Reminder
 
             if (item != null)
             {
-                item.Resolve(ctrl, (reminderItem, b) =>
+                item.Resolve(ctrl, (reminderItem, resolved) =>
                 {
-                    // The anchor control is removed only on success; when b is false it stays in
+                    // The anchor control is removed only on success; otherwise it stays in
                     // Controls.
-                    if (!b) return;
+                    if (!resolved) return;
 
                     ShowItemLevel(item.GetDisplayType());
 
