@@ -42,8 +42,7 @@ namespace EvmeVio.GUI.Controls.MainFrame
 		// Navigates on every activation, so the page is reloaded each time the view comes to the
 		// front, even though the control itself is kept.
 		base.SetActive();
-		string navigateTo = _navigateURL;
-		_browser.ShowUrl(navigateTo);
+		_browser.ShowUrl(_navigateURL);
 	  }
 
 	  #endregion
