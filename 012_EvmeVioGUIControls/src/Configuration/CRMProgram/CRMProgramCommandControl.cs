@@ -120,8 +120,8 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
 
                 if ( itemType == typeof( CustomerCategory ) ) {
                     foreach ( object item in cbParameter.Items ) {
-                        var tmp = ( (Style.Controls.ListBox.SimpleTextListItem)item ).DataObject as CustomerCategory;
-                        if ( tmp.CategoryId == eventParameter ) {
+                        var customerCategory = ( (Style.Controls.ListBox.SimpleTextListItem)item ).DataObject as CustomerCategory;
+                        if ( customerCategory.CategoryId == eventParameter ) {
                             cbParameter.SelectedItem = item;
                             return;
                         }
@@ -130,8 +130,8 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
 
                 if ( itemType == typeof( PeriodTemplate ) ) {
                     foreach ( object item in cbParameter.Items ) {
-                        var tmp = ( (Style.Controls.ListBox.SimpleTextListItem)item ).DataObject as PeriodTemplate;
-                        if ( tmp.PeriodTemplateID == eventParameter ) {
+                        var periodTemplate = ( (Style.Controls.ListBox.SimpleTextListItem)item ).DataObject as PeriodTemplate;
+                        if ( periodTemplate.PeriodTemplateID == eventParameter ) {
                             cbParameter.SelectedItem = item;
                             return;
                         }
@@ -140,8 +140,8 @@ namespace EvmeVio.GUI.Controls.Configuration.CRMProgram {
 
                 if ( itemType == typeof( EvmeVio.Application.Calendar.Configuration.Category ) ) {
                     foreach ( object item in cbParameter.Items ) {
-                        var tmp = ( (Style.Controls.ListBox.SimpleTextListItem)item ).DataObject as EvmeVio.Application.Calendar.Configuration.Category;
-                        if ( tmp.Id == eventParameter ) {
+                        var appointmentCategory = ( (Style.Controls.ListBox.SimpleTextListItem)item ).DataObject as EvmeVio.Application.Calendar.Configuration.Category;
+                        if ( appointmentCategory.Id == eventParameter ) {
                             cbParameter.SelectedItem = item;
                             return;
                         }
