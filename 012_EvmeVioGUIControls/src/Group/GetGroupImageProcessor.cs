@@ -50,12 +50,12 @@ namespace EvmeVio.GUI.Controls.Group {
 
                     using (source != null ? image : null)
                     using (var memStream = new MemoryStream()) {
-                        ImageCodecInfo res = GetEncoderInfo("image/png");
+                        ImageCodecInfo codecInfo = GetEncoderInfo("image/png");
                         // The quality setting is passed on to the PNG encoder as it is.
                         EncoderParameter qualityEncoder = new EncoderParameter(Encoder.Quality, EvmeVioApplication.Instance.Configuration.CommonConfig.PrintingConfig.ImageQuality);
                         EncoderParameters encoderParameters = new EncoderParameters(1);
                         encoderParameters.Param[0] = qualityEncoder;
-                        image.Save(memStream, res, encoderParameters);
+                        image.Save(memStream, codecInfo, encoderParameters);
 
                         // Buffered first, so Content-Length can be sent before the body.
                         byte[] buf = memStream.ToArray();
