@@ -135,7 +135,7 @@ namespace EvmeVio.GUI.Controls
                 }
 
                 UserInterfaceConfiguration userConfig = UserInterfaceConfiguration.FromXml
-                    (EvmeVioApplication.Instance.Configuration.LoadUserConfiguration("UserInterfaceProperties"));
+                    (EvmeVioApplication.Instance.Configuration.LoadUserConfiguration(UserInterfaceProperties.ID));
 
                 // A null result falls back to a fresh configuration, and its ColorThemeId then
                 // names the file.
