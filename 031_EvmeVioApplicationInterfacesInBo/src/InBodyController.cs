@@ -98,7 +98,7 @@ namespace EvmeVio.Application.Interfaces.InBody
 			// With debug on, the raw result is written to a temp file named by tick count so runs
 			// do not overwrite each other.
 			if (EvmeVioApplication.Instance.Configuration.CommonConfig.Debug)
-				File.WriteAllText (Path.Combine (Path.GetTempPath (), string.Format ("InbodyResult_{0}.txt", (object) DateTime.Now.Ticks)), result);
+				File.WriteAllText (Path.Combine (Path.GetTempPath (), string.Format ("InbodyResult_{0}.txt", DateTime.Now.Ticks)), result);
 			if (inbodyScaleType != null)
 				return inbodyScaleType.ProcessInBodyResult (result);
 			return (InBodyResult) null;

@@ -86,7 +86,7 @@ namespace EvmeVio.Application.Interfaces.InBody
 		
 		private void SetStatusBarIcon ()
 		{
-			EvmeVioUI.Instance.PerformStatusInfoChange ((object)this, new StateInfoEventArgs ( StatusInfoType.IconText, this.IsActive ? GlobalizationManager.Instance.GetString ( typeof(InBodyInterface), "IconActive" ) : GlobalizationManager.Instance.GetString ( typeof(InBodyInterface), "IconInActive" ), "InBody", (System.Drawing.Image)(this.IsActive ? EvmeVio.Application.Interfaces.InBody.Properties.Resources.InBodyIconActive : EvmeVio.Application.Interfaces.InBody.Properties.Resources.InBodyIconInactive) ));
+			EvmeVioUI.Instance.PerformStatusInfoChange (this, new StateInfoEventArgs ( StatusInfoType.IconText, this.IsActive ? GlobalizationManager.Instance.GetString ( typeof(InBodyInterface), "IconActive" ) : GlobalizationManager.Instance.GetString ( typeof(InBodyInterface), "IconInActive" ), "InBody", this.IsActive ? EvmeVio.Application.Interfaces.InBody.Properties.Resources.InBodyIconActive : EvmeVio.Application.Interfaces.InBody.Properties.Resources.InBodyIconInactive ));
 		}
 
 		protected override void ProcessUserConfiguration ( string userConfig )

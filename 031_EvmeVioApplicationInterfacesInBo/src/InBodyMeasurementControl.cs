@@ -43,7 +43,7 @@ namespace EvmeVio.Application.Interfaces.InBody
 			}
 			// Skips localisation and images when no application instance exists, so the control
 			// can be built without one.
-			if ((object) EvmeVioApplication.Instance == null)
+			if (EvmeVioApplication.Instance == null)
 				return;
 			this.Initialize ();
 		}
