@@ -109,7 +109,7 @@ namespace EvmeVio.Application.Interfaces.InBody
 		{
 			this._tbLogBox.AppendText ( e.nFlag + ": " + e.strData + "\r\n" );
 			string nFlag = e.nFlag;
-			double num;
+			double progress;
 			switch (nFlag) {
 			case "1000":
 				switch (e.strData) {
@@ -141,10 +141,10 @@ namespace EvmeVio.Application.Interfaces.InBody
 				break;
 			case "1100":
 				this._statusError = false;
-				if (!double.TryParse ( e.strData.Trim (), out num ))
+				if (!double.TryParse ( e.strData.Trim (), out progress ))
 					break;
 				// A value outside the bar's range makes the ProgressBar setter throw.
-				this._pbProgressBar.Value = (int) Math.Round ( num, 0 );
+				this._pbProgressBar.Value = (int) Math.Round ( progress, 0 );
 				break;
 			default:
 				this.ScaleID = e.nFlag;
