@@ -201,7 +201,7 @@ namespace EvmeVio.Application.Interfaces.FaceDetect
                         // one, so it is never painting a disposed image.
                         var oldImage = _captureImage != null ? _captureImage.Image : null;
 
-                        _captureImage.Image = (System.Drawing.Image)img.ToBitmap();
+                        _captureImage.Image = img.ToBitmap();
 
                         if (oldImage != null)
                         {
