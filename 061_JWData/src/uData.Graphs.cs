@@ -34,7 +34,7 @@ namespace JW_Data
             // A 1x1 bitmap gives a Graphics that can measure text without a printer. Its PageUnit
             // must match the print unit, or the measured widths would be in the wrong units.
             Bitmap measureBitmap = new Bitmap(1, 1);
-            Graphics graphics = Graphics.FromImage((Image)measureBitmap);
+            Graphics graphics = Graphics.FromImage(measureBitmap);
             graphics.PageUnit = m_COM.gn_PrintUnit;
             graphics.ScaleTransform(1f, 1f);
             switch (nAlignHor)
