@@ -191,16 +191,16 @@ namespace DataCompatiableLib
 						return;
 					}
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					while (num < count)
+					int index = 0;
+					while (index < count)
 					{
-						_DDataCompatiableEvents_SinkHelper sinkHelper = (_DDataCompatiableEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+						_DDataCompatiableEvents_SinkHelper sinkHelper = (_DDataCompatiableEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 						// Each add advises its own sink with only one delegate set, so removal
 						// unadvises the first sink whose delegate equals the handler; adding the
 						// same handler twice needs two removes.
 						if (sinkHelper.m_EvtRcvDataDelegate != null && sinkHelper.m_EvtRcvDataDelegate.Equals(value))
 						{
-							this.m_aEventSinkHelpers.RemoveAt(num);
+							this.m_aEventSinkHelpers.RemoveAt(index);
 							// Unadvise takes the cookie that Advise returned for this sink, which
 							// is why the cookie is stored on the helper.
 							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -215,7 +215,7 @@ namespace DataCompatiableLib
 							}
 							break;
 						}
-						num++;
+						index++;
 					}
 				}
 				finally
@@ -258,13 +258,13 @@ namespace DataCompatiableLib
 						return;
 					}
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					while (num < count)
+					int index = 0;
+					while (index < count)
 					{
-						_DDataCompatiableEvents_SinkHelper sinkHelper = (_DDataCompatiableEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+						_DDataCompatiableEvents_SinkHelper sinkHelper = (_DDataCompatiableEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 						if (sinkHelper.m_EvtActionResultDelegate != null && sinkHelper.m_EvtActionResultDelegate.Equals(value))
 						{
-							this.m_aEventSinkHelpers.RemoveAt(num);
+							this.m_aEventSinkHelpers.RemoveAt(index);
 							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// Same teardown as the EvtRcvData remove: count was read before
 							// removal, so 1 means the last sink is gone.
@@ -276,7 +276,7 @@ namespace DataCompatiableLib
 							}
 							break;
 						}
-						num++;
+						index++;
 					}
 				}
 				finally
