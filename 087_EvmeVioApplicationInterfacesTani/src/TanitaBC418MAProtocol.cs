@@ -857,18 +857,18 @@ namespace EvmeVio.Application.Interfaces.Tanita
 
         private static int ParseSaveInt(string s, out bool result)
         {
-            int a;
-            // On failure TryParse leaves a at 0, so 0 is returned together with result == false.
-            result = Int32.TryParse(s, out a);
-            return a;
+            int value;
+            // On failure TryParse leaves value at 0, so 0 is returned together with result == false.
+            result = Int32.TryParse(s, out value);
+            return value;
         }
 
         private static double ParseSaveDouble(string s, out bool result)
         {
-            double a;
+            double value;
             // Fixed en-us culture, so parsing does not depend on the machine's locale.
-            result = Double.TryParse(s, NumberStyles.Any, new CultureInfo("en-us"), out a);
-            return a;
+            result = Double.TryParse(s, NumberStyles.Any, new CultureInfo("en-us"), out value);
+            return value;
         }
 
         private static DateTime ParseSaveDateTime(string dateString, string timeString, out bool result)
