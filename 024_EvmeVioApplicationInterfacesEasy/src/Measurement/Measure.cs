@@ -320,7 +320,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 
 			//Measurement Info free
 			MccService.WinBufFreeEx(_currentMembuffer);
-			_currentMembuffer = (IntPtr)0;
+			_currentMembuffer = IntPtr.Zero;
 			_measurementConfig = null;
 
 			_statusTimer.Change(Count, Count);
