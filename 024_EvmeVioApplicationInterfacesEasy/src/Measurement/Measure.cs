@@ -40,7 +40,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Measurement
 		private readonly MccBoard _board;
 		private readonly MeasurementConfigurationRoot _config;
 		private MeasurementConfiguration _measurementConfig;
-		private nint _currentMembuffer = IntPtr.Zero;
+		private IntPtr _currentMembuffer = IntPtr.Zero;
 		private Timer _statusTimer;
 		private bool _timerRunning = false;
 		private TonusDeviceTypeEnum _deviceType;
