@@ -257,8 +257,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
 
         private ITanitaScale GetInterface()
         {
-            ITanitaScale scale = this;
-            return scale;
+            return this;
         }
 
 
