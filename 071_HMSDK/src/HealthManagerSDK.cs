@@ -707,8 +707,7 @@ namespace HMSDK
             {
                 propertiesUnsafe.sleepThread[i] = propertiesSafe.sleepThread[i];
             }
-            bool result = Convert.ToBoolean(Wrapper.HMCSDK_SetProperties(&propertiesUnsafe));
-            return result;
+            return Convert.ToBoolean(Wrapper.HMCSDK_SetProperties(&propertiesUnsafe));
         }
 
         /// <summary>
