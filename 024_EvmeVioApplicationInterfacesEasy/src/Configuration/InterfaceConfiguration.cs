@@ -210,7 +210,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Configuration
             return Config.Instance.ToXml();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void _buttonStartInsCal_Click(object sender, EventArgs e)
         {
             StartInsCal();
         }
@@ -525,7 +525,7 @@ namespace EvmeVio.Application.Interfaces.EasyTorque.Configuration
             this._buttonStartInsCal.Text = "EasyTorque Konfigurationsprogramm starten...";
             this._buttonStartInsCal.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this._buttonStartInsCal.UseVisualStyleBackColor = true;
-            this._buttonStartInsCal.Click += new System.EventHandler(this.button1_Click);
+            this._buttonStartInsCal.Click += new System.EventHandler(this._buttonStartInsCal_Click);
             // 
             // _progressMeasure
             // 
