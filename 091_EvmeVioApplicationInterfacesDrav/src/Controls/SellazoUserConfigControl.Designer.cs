@@ -242,7 +242,7 @@ namespace EvmeVio.Application.Interfaces.DravoNo.Controls
             this._cbDravoNoActive.TabIndex = 22;
             this._cbDravoNoActive.Text = "dravono aktivieren";
             this._cbDravoNoActive.UseVisualStyleBackColor = true;
-            this._cbDravoNoActive.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this._cbDravoNoActive.CheckedChanged += new System.EventHandler(this._cbDravoNoActive_CheckedChanged);
             // 
             // _cbBackCheckEnabled
             // 

@@ -120,7 +120,7 @@ namespace EvmeVio.Application.Interfaces.DravoNo.Controls
             _labelWait.Enabled = _waitTime.Enabled = _rbProcessDocumentsYes.Checked;
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void _cbDravoNoActive_CheckedChanged(object sender, EventArgs e)
         {
 
         }
