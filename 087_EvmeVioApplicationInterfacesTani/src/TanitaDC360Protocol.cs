@@ -985,7 +985,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
 
         private static BodyfatResult ProcessResult(string resultString, bool weightonly)
         {
-            var tmp = new BodyfatResult(resultString)
+            var result = new BodyfatResult(resultString)
                           {
                               ContainsStatusMessage = false,
                               ErrorString = resultString,
@@ -994,70 +994,70 @@ namespace EvmeVio.Application.Interfaces.Tanita
 
             // Status strings return early with ContainsStatusMessage set, and the caller then
             // keeps listening.
-            tmp.ContainsStatusMessage = true;
+            result.ContainsStatusMessage = true;
 
             if (resultString == "S6")
             {
-                return tmp;
+                return result;
             }
             if (resultString == "z0")
             {
-                return tmp;
+                return result;
             }
             if (resultString == "z1")
             {
-                return tmp;
+                return result;
             }
             if (resultString.StartsWith("Wn"))
             {
-                return tmp;
+                return result;
             }
             if (resultString.StartsWith(CMD_EXECUTEWEIGHTONLY))
             {
-                return tmp;
+                return result;
             }
             if (resultString.StartsWith("I"))
             {
-                return tmp;
+                return result;
             }
             if (resultString.StartsWith("F5"))
             {
-                return tmp;
+                return result;
             }
             if (resultString.StartsWith("F6"))
             {
-                return tmp;
+                return result;
             }
             if (resultString.StartsWith("FC"))
             {
-                return tmp;
+                return result;
             }
             if (resultString.StartsWith("F2"))
             {
-                return tmp;
+                return result;
             }
 
             // Errors and "#" return with ErrorOccured set and the raw string in ErrorString.
-            tmp.ContainsStatusMessage = false;
-            tmp.ErrorOccured = true;
+            result.ContainsStatusMessage = false;
+            result.ErrorOccured = true;
 
             if (resultString == "E9" || resultString == "E8" || resultString == "E7" || resultString == "E6" ||
                 resultString == "E5" || resultString == "E4" || resultString == "E3" || resultString == "E2" ||
                 resultString == "E1" || resultString == "E0")
             {
-                return tmp;
+                return result;
             }
 
             if (resultString == RCV_ERROR)
             {
-                return tmp;
+                return result;
             }
 
             string[] splitted = resultString.Split(',');
 
-            tmp.ContainsStatusMessage = false;
-            tmp.ErrorOccured = false;
-            tmp.ErrorString = "";
+            result.ContainsStatusMessage = false;
+            result.ErrorOccured = false;
+            result.ErrorString = "";
 
             bool found;
 
@@ -1065,15 +1065,15 @@ namespace EvmeVio.Application.Interfaces.Tanita
             {
                 // A weight-only result needs just the Wk field; a missing field gives "-1", which
                 // parses, so only an unparseable value sets the error.
-                tmp.Weight = ParseSaveDouble(FindValueByIdentifyer("Wk", splitted), out found);
+                result.Weight = ParseSaveDouble(FindValueByIdentifyer("Wk", splitted), out found);
 
                 if (!found)
                 {
-                    tmp.ErrorOccured = true;
-                    tmp.ErrorString = "Weight only: Could not parse weight!";
+                    result.ErrorOccured = true;
+                    result.ErrorString = "Weight only: Could not parse weight!";
                 }
 
-                return tmp;
+                return result;
             }
 
             if (NummberOfResultComponents != splitted.Length)
@@ -1081,35 +1081,35 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 Logger.Warn("TanitaDC-360/DC430MA:Unexpected number of fields in result string.\r\n" + resultString);
             }
 
-            tmp.DateOfMeasurement = ParseSaveDateTime(FindValueByIdentifyer("Da", splitted),
+            result.DateOfMeasurement = ParseSaveDateTime(FindValueByIdentifyer("Da", splitted),
                                                       FindValueByIdentifyer("Ti", splitted), out found);
-            tmp.Mode = -1;
+            result.Mode = -1;
 
             // The found flag is overwritten by each call, so parse failures in full results are
             // not reported; a failed parse leaves 0.
-            tmp.Gender = (TanitaController.TanitaGender) ParseSaveInt(FindValueByIdentifyer("GE", splitted), out found);
-            tmp.SizeInCm = ParseSaveInt(FindValueByIdentifyer("Hm", splitted), out found);
-            tmp.Weight = ParseSaveDouble(FindValueByIdentifyer("Wk", splitted), out found);
-            tmp.BodyFatPercentage = ParseSaveDouble(FindValueByIdentifyer("FW", splitted), out found);
-            tmp.BodyFatAbsolute = ParseSaveDouble(FindValueByIdentifyer("fW", splitted), out found);
-            tmp.LeanBodyMass = ParseSaveDouble(FindValueByIdentifyer("MW", splitted), out found);
-            tmp.BodyWaterMass = ParseSaveDouble(FindValueByIdentifyer("wW", splitted), out found);
-            tmp.Age = ParseSaveInt(FindValueByIdentifyer("AG", splitted), out found);
-            tmp.BMI = ParseSaveDouble(FindValueByIdentifyer("MI", splitted), out found);
-            tmp.BasalMetabolicRateKCal = ParseSaveInt(FindValueByIdentifyer("rB", splitted), out found);
-            tmp.LevelVisceralFat = ParseSaveInt(FindValueByIdentifyer("IF", splitted), out found);
+            result.Gender = (TanitaController.TanitaGender) ParseSaveInt(FindValueByIdentifyer("GE", splitted), out found);
+            result.SizeInCm = ParseSaveInt(FindValueByIdentifyer("Hm", splitted), out found);
+            result.Weight = ParseSaveDouble(FindValueByIdentifyer("Wk", splitted), out found);
+            result.BodyFatPercentage = ParseSaveDouble(FindValueByIdentifyer("FW", splitted), out found);
+            result.BodyFatAbsolute = ParseSaveDouble(FindValueByIdentifyer("fW", splitted), out found);
+            result.LeanBodyMass = ParseSaveDouble(FindValueByIdentifyer("MW", splitted), out found);
+            result.BodyWaterMass = ParseSaveDouble(FindValueByIdentifyer("wW", splitted), out found);
+            result.Age = ParseSaveInt(FindValueByIdentifyer("AG", splitted), out found);
+            result.BMI = ParseSaveDouble(FindValueByIdentifyer("MI", splitted), out found);
+            result.BasalMetabolicRateKCal = ParseSaveInt(FindValueByIdentifyer("rB", splitted), out found);
+            result.LevelVisceralFat = ParseSaveInt(FindValueByIdentifyer("IF", splitted), out found);
 
-            tmp.FullBodyImpedance = -1;
-            tmp.ImpedanceRightLeg = -1;
-            tmp.ImpedanceLeftLeg = -1;
-            tmp.ImpedanceRightArm = -1;
-            tmp.ImpedanceLeftArm = -1;
+            result.FullBodyImpedance = -1;
+            result.ImpedanceRightLeg = -1;
+            result.ImpedanceLeftLeg = -1;
+            result.ImpedanceRightArm = -1;
+            result.ImpedanceLeftArm = -1;
 
-            tmp.BoneMass = ParseSaveDouble(FindValueByIdentifyer("bW", splitted), out found);
-            tmp.MuscleMass = ParseSaveDouble(FindValueByIdentifyer("mW", splitted), out found);
-            tmp.ProteineMass = tmp.MuscleMass - tmp.BodyWaterMass;
+            result.BoneMass = ParseSaveDouble(FindValueByIdentifyer("bW", splitted), out found);
+            result.MuscleMass = ParseSaveDouble(FindValueByIdentifyer("mW", splitted), out found);
+            result.ProteineMass = result.MuscleMass - result.BodyWaterMass;
 
-            return tmp;
+            return result;
         }
 
         /// <summary>
