@@ -60,7 +60,7 @@ namespace EvmeVio.Application.Interfaces.InBody
 
 		private IInbodyScale GetInterface ()
 		{
-			return (IInbodyScale)this;
+			return this;
 		}
 
 		protected override void ProcessInternalConfiguration ( XmlNode xmlNode )
