@@ -260,7 +260,7 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this.RefreshSummary(md);
         }
 
-        // #CASE1278: Allow input of limb lengths only
+        // With fillOnlyLimbLengths set, only the limb lengths are filled in.
         private void FillMeasurementFields(ModuleData md, bool fillOnlyLimbLengths)
         {
             // While this flag is set, the change handlers can tell that field values are being
@@ -292,7 +292,6 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             // scores are not recomputed.
             if (fillOnlyLimbLengths)
             {
-                // #CASE1278
                 FillResultFields(md);
                 this._isInitializing = false;
                 return;
