@@ -413,26 +413,26 @@ namespace EvmeVio.Modules.OptionalModules.BalanceTest
             this.FillTextField(this.tbDifferenzPosteroMedial, md.SeitendifferenzPM);
             this.FillTextField(this.tbDifferenzSuperiorLateral, md.SeitendifferenzSL);
 
-            double percentag = FillResultBoxes(md.ReachDistancePMLeft, md.ReachDistancePMRight, this._tbSDPPosteroMedial, this.tbLSIPosteroMedial, this.badSideIndicatorPMl, this.badSideIndicatorPMr);
-            double pza = FillResultBoxes(md.ReachDistanceANLeft, md.ReachDistanceANRight, this._tbSDPAnterior, this.tbLSIAnterior, this.badSideIndicatorANl, this.badSideIndicatorANr);
-            double percentbl = FillResultBoxes(md.ReachDistancePLLeft, md.ReachDistancePLRight, this._tbSDPPosteroLateral, this.tbLSIPosteroLateral, this.badSideIndicatorPLl, this.badSideIndicatorPLr);
-            double pze = FillResultBoxes(md.ReachDistanceMELeft, md.ReachDistanceMERight, this._tbSDPMedial, this.tbLSIMedial, this.badSideIndicatorMEl, this.badSideIndicatorMEr);
-            double percentos = FillResultBoxes(md.ReachDistanceSLLeft, md.ReachDistanceSLRight, this._tbSDPSuperiorLateral, this.tbLSISuperiorLateral, this.badSideIndicatorSLl, this.badSideIndicatorSLr);
-            double percentuil = FillResultBoxes(md.ReachDistanceILLeft, md.ReachDistanceILRight, this._tbSDPInferiorLateral, this.tbLSIInferiorLateral, this.badSideIndicatorILl, this.badSideIndicatorILr);
-            double percental = FillResultBoxes(md.ArmlaengeL, md.ArmlaengeR, this._tbSDPArmlaenge, this.tbLSIArmlaenge, this.badSideIndicatorALl, this.badSideIndicatorALr);
-            double percentbel = FillResultBoxes(md.BeinlaengeL, md.BeinlaengeR, this._tbSDPBeinlaenge, this.tbLSIBeinlaenge, this.badSideIndicatorBLl, this.badSideIndicatorBLr);
+            double percentPosteroMedial = FillResultBoxes(md.ReachDistancePMLeft, md.ReachDistancePMRight, this._tbSDPPosteroMedial, this.tbLSIPosteroMedial, this.badSideIndicatorPMl, this.badSideIndicatorPMr);
+            double percentAnterior = FillResultBoxes(md.ReachDistanceANLeft, md.ReachDistanceANRight, this._tbSDPAnterior, this.tbLSIAnterior, this.badSideIndicatorANl, this.badSideIndicatorANr);
+            double percentPosteroLateral = FillResultBoxes(md.ReachDistancePLLeft, md.ReachDistancePLRight, this._tbSDPPosteroLateral, this.tbLSIPosteroLateral, this.badSideIndicatorPLl, this.badSideIndicatorPLr);
+            double percentMedial = FillResultBoxes(md.ReachDistanceMELeft, md.ReachDistanceMERight, this._tbSDPMedial, this.tbLSIMedial, this.badSideIndicatorMEl, this.badSideIndicatorMEr);
+            double percentSuperiorLateral = FillResultBoxes(md.ReachDistanceSLLeft, md.ReachDistanceSLRight, this._tbSDPSuperiorLateral, this.tbLSISuperiorLateral, this.badSideIndicatorSLl, this.badSideIndicatorSLr);
+            double percentInferiorLateral = FillResultBoxes(md.ReachDistanceILLeft, md.ReachDistanceILRight, this._tbSDPInferiorLateral, this.tbLSIInferiorLateral, this.badSideIndicatorILl, this.badSideIndicatorILr);
+            double percentArmLength = FillResultBoxes(md.ArmlaengeL, md.ArmlaengeR, this._tbSDPArmlaenge, this.tbLSIArmlaenge, this.badSideIndicatorALl, this.badSideIndicatorALr);
+            double percentLegLength = FillResultBoxes(md.BeinlaengeL, md.BeinlaengeR, this._tbSDPBeinlaenge, this.tbLSIBeinlaenge, this.badSideIndicatorBLl, this.badSideIndicatorBLr);
 
             // Each scale position comes from that measure's percentage side difference. This
             // includes -1 when there is no result; in that case md.GetScaleValue decides how the
             // scale is placed.
-            this._scaleControlAnterior.Value1st = md.GetScaleValue(pza);
-            this._scaleControlInferiorLateral.Value1st = md.GetScaleValue(percentuil);
-            this._scaleControlMedial.Value1st = md.GetScaleValue(pze);
-            this._scaleControlPosteroLateral.Value1st = md.GetScaleValue(percentbl);
-            this._scaleControlPosteroMedial.Value1st = md.GetScaleValue(percentag);
-            this._scaleControlSuperiorLateral.Value1st = md.GetScaleValue(percentos);
-            this._scaleControlArmlaenge.Value1st = md.GetScaleValue(percental);
-            this._scaleControlBeinlange.Value1st = md.GetScaleValue(percentbel);
+            this._scaleControlAnterior.Value1st = md.GetScaleValue(percentAnterior);
+            this._scaleControlInferiorLateral.Value1st = md.GetScaleValue(percentInferiorLateral);
+            this._scaleControlMedial.Value1st = md.GetScaleValue(percentMedial);
+            this._scaleControlPosteroLateral.Value1st = md.GetScaleValue(percentPosteroLateral);
+            this._scaleControlPosteroMedial.Value1st = md.GetScaleValue(percentPosteroMedial);
+            this._scaleControlSuperiorLateral.Value1st = md.GetScaleValue(percentSuperiorLateral);
+            this._scaleControlArmlaenge.Value1st = md.GetScaleValue(percentArmLength);
+            this._scaleControlBeinlange.Value1st = md.GetScaleValue(percentLegLength);
 
             this.CheckErrorIndicators(md);
 
