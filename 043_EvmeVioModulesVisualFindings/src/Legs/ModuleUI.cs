@@ -33,7 +33,7 @@ namespace EvmeVio.Modules.VisualFindings.Legs
 
             // The application colors are only looked up when the application instance exists and
             // the designer is not hosting the control; otherwise the designer defaults stay.
-            if ((object)EvmeVio.Application.EvmeVioApplication.Instance != null && !DesignMode)
+            if (EvmeVio.Application.EvmeVioApplication.Instance != null && !DesignMode)
             {
                 this.BackColor = GUITools.GetColor(EvmeVioColors.Background);
                 this._groupSelection.ForeColor = this._groupText.ForeColor = GUITools.GetColor(EvmeVioColors.EvmeVioCI);
@@ -47,7 +47,7 @@ namespace EvmeVio.Modules.VisualFindings.Legs
         {
             // Localized texts replace the designer's German captions only when the application is
             // running; base.OnLoad runs afterwards, with the texts already set.
-            if ((object)EvmeVio.Application.EvmeVioApplication.Instance != null)
+            if (EvmeVio.Application.EvmeVioApplication.Instance != null)
             {
                 this._groupSelection.Text = GlobalizationManager.Instance.GetUIString(this.GetType(), "selection");
                 this._radioNormal.Text = GlobalizationManager.Instance.GetUIString(this.GetType(), "normal");
