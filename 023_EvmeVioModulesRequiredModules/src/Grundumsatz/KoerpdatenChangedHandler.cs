@@ -18,11 +18,11 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
         public void KoerperdatenChanged(object sender, DataChangeEventArgs args)
         {
             // Args of any other type, or not yet entered, are ignored without error.
-            var a = args as KoerperdatenChangedEventArgs;
+            var koerperdaten = args as KoerperdatenChangedEventArgs;
 
-            if (a != null && a.Entered)
+            if (koerperdaten != null && koerperdaten.Entered)
             {
-                _ui.SetKoerperdaten(a.Size, a.Weight, a.BMI);
+                _ui.SetKoerperdaten(koerperdaten.Size, koerperdaten.Weight, koerperdaten.BMI);
             }
         }
 
@@ -31,11 +31,11 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
         /// </summary>
         public void GrundumsatzChanged(object sender, DataChangeEventArgs args)
         {
-            var a = args as GrundumsatzData;
+            var grundumsatz = args as GrundumsatzData;
 
-            if (a != null)
+            if (grundumsatz != null)
             {
-                _ui.SetGrundumsatz(a.Sender, a.Value, a.Evalutation);
+                _ui.SetGrundumsatz(grundumsatz.Sender, grundumsatz.Value, grundumsatz.Evalutation);
             }
         }
     }
