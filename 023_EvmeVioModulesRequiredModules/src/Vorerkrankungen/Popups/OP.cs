@@ -83,7 +83,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
 
                 // The order of these periods defines the IDs 0 to 10 that AilmentAge returns, and
                 // the acute preset in CheckDialogFinished relies on the first two.
-                string[] array =  new string[] 
+                string[] periods =  new string[] 
                 {
                     Globalization.GlobalizationManager.Instance.GetUIString(GetType(), "Zeitraum0"),
                     Globalization.GlobalizationManager.Instance.GetUIString(GetType(), "Zeitraum1"),
@@ -100,7 +100,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
 
                 _lbAlter.Items.Clear();
                 int i = 0;
-                foreach (string s in array)
+                foreach (string s in periods)
                 {
                     IdLbObject item = new IdLbObject();
                     item.ID = i;
