@@ -111,9 +111,9 @@ namespace EvmeVio.Modules.OptionalModules.SitAndReach
 
             // Assumes every Parameter is a boxed double, which ToReportParameter produces from
             // SARValue.
-            double num = Math.Round( parameter.Sum( param => (double) param.Parameter ) / (double) parameter.Length, 2 );
+            double meanValue = Math.Round( parameter.Sum( param => (double) param.Parameter ) / (double) parameter.Length, 2 );
             
-            return SARLogic.ScaleIndexToText( (int)average ) + ", " + num;
+            return SARLogic.ScaleIndexToText( (int)average ) + ", " + meanValue;
         }
 
         protected override XmlNode AbstractContentAsXmlNode( IModule module, XmlDocument doc, Dictionary<string, Image> images )
