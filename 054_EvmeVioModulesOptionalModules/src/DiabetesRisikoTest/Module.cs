@@ -261,8 +261,7 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
             // Records without an evaluated risk index produce no report parameter and are left out
             // of the statistics.
             if (RisikoIndex == -1) return null;
-            var result = new Application.Statistics.ReportParameter(InternalId, relatedCheck.CheckDate, typeof (int), Punkte, 3 - RisikoIndex);
-            return result;
+            return new Application.Statistics.ReportParameter(InternalId, relatedCheck.CheckDate, typeof (int), Punkte, 3 - RisikoIndex);
         }
 
         public override Application.Statistics.IScale CreateReportScale()
