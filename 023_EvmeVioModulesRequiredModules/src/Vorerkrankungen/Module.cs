@@ -183,8 +183,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen {
 		/// <returns>An array with names.</returns>
 		private String[] GetCompleteAilmentNameList() {
 			// An empty search string is passed through to the structure to get every ailment name.
-			string[] names = _ailmentStructure.GetPossibleAilments( "" );
-			return names;
+			return _ailmentStructure.GetPossibleAilments( "" );
 		}
 
 		/// <summary>
