@@ -16,8 +16,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen
         /// </summary>
         protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc, Dictionary<string, Image> images)
         {
-            XmlElement xmlElement = doc.CreateElement("vorerkrankungen");
-            return xmlElement;
+            return doc.CreateElement("vorerkrankungen");
         }
     }
 }
