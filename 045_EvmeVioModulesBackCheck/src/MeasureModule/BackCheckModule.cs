@@ -241,8 +241,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
             {
                 return null;
             }
-            var data = (BackCheckModuleData)set.DataSet[0];
-            return data;
+            return (BackCheckModuleData)set.DataSet[0];
         }
         private MCData DoGetMCModuleData(string customerId)
         {
