@@ -241,8 +241,7 @@ namespace EvmeVio.Modules.DravoNo.ResultModule
             {
                 return null;
             }
-            var data = (SellazoModuleData)set.DataSet[0];
-            return data;
+            return (SellazoModuleData)set.DataSet[0];
         }
         private MCData DoGetMCModuleData(string customerId)
         {
