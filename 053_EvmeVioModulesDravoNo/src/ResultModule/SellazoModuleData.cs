@@ -50,8 +50,7 @@ namespace EvmeVio.Modules.DravoNo.ResultModule
         /// </summary>
         protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc, Dictionary<string, Image> images)
         {
-            XmlElement element = doc.CreateElement("dataitem");
-            return element;
+            return doc.CreateElement("dataitem");
         }
 
         /// <summary>
