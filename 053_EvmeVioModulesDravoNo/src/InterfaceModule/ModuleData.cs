@@ -37,67 +37,67 @@ namespace EvmeVio.Modules.DravoNo.InterfaceModule
         protected override XmlNode AbstractContentAsXmlNode( IModule module, XmlDocument doc,
                                                              Dictionary<string, Image> images )
         {
-            var book = doc.CreateElement( "dataitem" );
+            var node = doc.CreateElement( "dataitem" );
 
             // "N1" uses the current culture's digit grouping and decimal separator, so the
             // exported text depends on the machine's locale.
-            book.SetAttribute( "totalScore", String.Format( "{0:N1}", TotalScore.TruncateDigits( 1 ) ) );
-            book.SetAttribute( "harmonieScore", String.Format( "{0:N1}", HarmonieScore.TruncateDigits( 1 ) ) );
-            book.SetAttribute( "isHarmonyValid", String.Format( "{0}", IsHarmonieValid ) );
-            book.SetAttribute( "symmetrieScore", String.Format( "{0:N1}", SymmetrieScore.TruncateDigits( 1 ) ) );
-            book.SetAttribute( "RoMScore", String.Format( "{0:N1}", RoMScore.TruncateDigits( 1 ) ) );
+            node.SetAttribute( "totalScore", String.Format( "{0:N1}", TotalScore.TruncateDigits( 1 ) ) );
+            node.SetAttribute( "harmonieScore", String.Format( "{0:N1}", HarmonieScore.TruncateDigits( 1 ) ) );
+            node.SetAttribute( "isHarmonyValid", String.Format( "{0}", IsHarmonieValid ) );
+            node.SetAttribute( "symmetrieScore", String.Format( "{0:N1}", SymmetrieScore.TruncateDigits( 1 ) ) );
+            node.SetAttribute( "RoMScore", String.Format( "{0:N1}", RoMScore.TruncateDigits( 1 ) ) );
             // -1 marks a score that was not measured. The value attributes above are still written
             // for it, so the "Available" flag is what tells the report whether to show the score.
             if (TotalScore != -1)
             {
-                book.SetAttribute("totalScoreAvailable", "true");
-                book.SetAttribute("totalScaleId", "sellazo.totalScore");
+                node.SetAttribute("totalScoreAvailable", "true");
+                node.SetAttribute("totalScaleId", "sellazo.totalScore");
                 CreateScale(TotalScore, "sellazo.totalScore", images);
             }
             else
             {
-                book.SetAttribute("totalScoreAvailable", "false");
+                node.SetAttribute("totalScoreAvailable", "false");
             }
 
             if (HarmonieScore != -1)
             {
-                book.SetAttribute("harmonyScoreAvailable", "true");
-                book.SetAttribute("harmonyScaleId", "sellazo.harmonyScore");
+                node.SetAttribute("harmonyScoreAvailable", "true");
+                node.SetAttribute("harmonyScaleId", "sellazo.harmonyScore");
                 CreateScale(HarmonieScore, "sellazo.harmonyScore", images);
             }
             else
             {
-                book.SetAttribute("harmonyScoreAvailable", "false");
+                node.SetAttribute("harmonyScoreAvailable", "false");
             }
 
             if (SymmetrieScore != -1)
             {
-                book.SetAttribute("symmetrieScoreAvailable", "true");
-                book.SetAttribute("symmetrieScaleId", "sellazo.symmetrieScore");
+                node.SetAttribute("symmetrieScoreAvailable", "true");
+                node.SetAttribute("symmetrieScaleId", "sellazo.symmetrieScore");
                 CreateScale(SymmetrieScore, "sellazo.symmetrieScore", images);
             }
             else
             {
-                book.SetAttribute("symmetrieScoreAvailable", "false");
+                node.SetAttribute("symmetrieScoreAvailable", "false");
             }
 
             if (RoMScore != -1)
             {
-                book.SetAttribute("RoMScoreAvailable", "true");
-                book.SetAttribute("romScaleId", "sellazo.romScore");
+                node.SetAttribute("RoMScoreAvailable", "true");
+                node.SetAttribute("romScaleId", "sellazo.romScore");
                 CreateScale(RoMScore, "sellazo.romScore", images);
             }
             else
             {
-                book.SetAttribute("RoMScoreAvailable", "false");
+                node.SetAttribute("RoMScoreAvailable", "false");
             }
             
 
-            book.SetAttribute( "mobeelogo", "mobeelogo" );
+            node.SetAttribute( "mobeelogo", "mobeelogo" );
             // This also throws if images already holds "mobeelogo". Each call therefore needs a
             // fresh dictionary.
             images.Add( "mobeelogo", Resources.sellazoLogo_de );
-            return book;
+            return node;
         }
 
         private void CreateScale(double value, String scaleId, Dictionary<string, Image> images)
