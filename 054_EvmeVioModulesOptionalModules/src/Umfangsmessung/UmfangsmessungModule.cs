@@ -397,8 +397,8 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung
                     Graphics gr = Graphics.FromImage(img);
                     gr.Clear(Color.White);
                     var rect = new Rectangle(0, 0, img.Width / 3, img.Height / 3);
-                    var r2 = r.RenderScale(gr, rect, true, 0xFF, 3);
-                    r.RenderValue(gr, r2, 0xFF, 3);
+                    var scaleRect = r.RenderScale(gr, rect, true, 0xFF, 3);
+                    r.RenderValue(gr, scaleRect, 0xFF, 3);
                     gr.Dispose();
                     images.Add(scaleIdWHR, img);
                 }
@@ -414,8 +414,8 @@ namespace EvmeVio.Modules.OptionalModules.Umfangsmessung
                     Graphics gr = Graphics.FromImage(img);
                     gr.Clear(Color.White);
                     var rect = new Rectangle(0, 0, img.Width / 3, img.Height / 3);
-                    var r2 = r.RenderScale(gr, rect, true, 0xFF, 3);
-                    r.RenderValue(gr, r2, 0xFF, 3);
+                    var scaleRect = r.RenderScale(gr, rect, true, 0xFF, 3);
+                    r.RenderValue(gr, scaleRect, 0xFF, 3);
                     gr.Dispose();
                     images.Add(scaleIdTaille, img);
                 }
