@@ -107,8 +107,8 @@ namespace EvmeVio.Modules.OptionalModules.ViszeralFett
                 // The target rectangle is a third of the bitmap in each direction, matching the
                 // factor 3 passed to the render calls.
                 var rect = new Rectangle(0, 0, img.Width / 3, img.Height / 3);
-                var r2 = r.RenderScale(gr, rect, true, 0xFF, 3);
-                r.RenderValue(gr, r2, 0xFF, 3);
+                var scaleRect = r.RenderScale(gr, rect, true, 0xFF, 3);
+                r.RenderValue(gr, scaleRect, 0xFF, 3);
                 gr.Dispose();
                 images.Add(scaleId, img);
             }
