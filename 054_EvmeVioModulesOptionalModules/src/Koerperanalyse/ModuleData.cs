@@ -1038,12 +1038,12 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
         {
             ScaleRenderer sr = new ScaleRenderer(scaleType, value);
             Image scale = new Bitmap(900, 60);
-            var temp = Graphics.FromImage(scale);
-            temp.Clear(Color.White);
+            var graphics = Graphics.FromImage(scale);
+            graphics.Clear(Color.White);
             Rectangle dimension = new Rectangle(0, 0, scale.Width / 3, scale.Height / 3);
-            RectangleF scaleRect = sr.RenderScale(temp, dimension, true, 255, 3);
-            sr.RenderValue(temp, scaleRect, 255, 3);
-            temp.Dispose();
+            RectangleF scaleRect = sr.RenderScale(graphics, dimension, true, 255, 3);
+            sr.RenderValue(graphics, scaleRect, 255, 3);
+            graphics.Dispose();
             return scale;
         }
         /// <summary>
@@ -1055,28 +1055,28 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
         {
             double total = fM + fFM;
             Image image = new Bitmap(width, height);
-            var temp = Graphics.FromImage(image);
+            var graphics = Graphics.FromImage(image);
             // A white placeholder is returned when muscle exceeds fat-free mass or when there is
             // no mass at all, instead of drawing segments with negative or undefined widths.
             if (fFM < mM || total <= 0)
                 return ModuleUI.WhiteImage(width, height);
-            temp.Clear(Color.White);
+            graphics.Clear(Color.White);
             // draw fat mass
             Rectangle rect = new Rectangle(0, 0, (int)((double)image.Width * (fM / total)), image.Height);
             using (var brush = new SolidBrush(Color.FromArgb(192, 0, 0)))
-                temp.FillRectangle(brush, rect);
-            DrawCompositionBarText(temp, "FM", rect, textsize);
+                graphics.FillRectangle(brush, rect);
+            DrawCompositionBarText(graphics, "FM", rect, textsize);
             // draw fat free mass
             rect = new Rectangle(rect.Width, 0, (int)((double)image.Width * ((fFM - mM) / total)), image.Height);
             using (var brush = new SolidBrush(Color.FromArgb(0, 192, 0)))
-                temp.FillRectangle(brush, rect);
-            DrawCompositionBarText(temp, "FFM", rect, textsize);
+                graphics.FillRectangle(brush, rect);
+            DrawCompositionBarText(graphics, "FFM", rect, textsize);
             // draw muscle mass
             rect = new Rectangle(rect.X + rect.Width, 0, image.Width - rect.X + rect.Width, image.Height);
             using (var brush = new SolidBrush(Color.FromArgb(0, 100, 0)))
-                temp.FillRectangle(brush, rect);
-            DrawCompositionBarText(temp, "MM", rect, textsize);
-            temp.Dispose();
+                graphics.FillRectangle(brush, rect);
+            DrawCompositionBarText(graphics, "MM", rect, textsize);
+            graphics.Dispose();
             return image;
         }
         /// <summary>
@@ -1090,40 +1090,40 @@ namespace EvmeVio.Modules.OptionalModules.Koerperanalyse
         {
             double total = value1 + value2 + value3;
             Image image = new Bitmap(width, height);
-            var temp = Graphics.FromImage(image);
-            temp.Clear(Color.White);
+            var graphics = Graphics.FromImage(image);
+            graphics.Clear(Color.White);
             // draw value1
             Rectangle rect = new Rectangle(0, 0, (int)(image.Width * (value1 / total)), image.Height);
             using (var brush = new SolidBrush(color1))
-                temp.FillRectangle(brush, rect);
-            DrawCompositionBarText(temp, name1, rect, textSize);
+                graphics.FillRectangle(brush, rect);
+            DrawCompositionBarText(graphics, name1, rect, textSize);
             // draw value2
             rect = new Rectangle(rect.Width, 0, (int)(image.Width * (value2 / total)), image.Height);
             using (var brush = new SolidBrush(color2))
-                temp.FillRectangle(brush, rect);
-            DrawCompositionBarText(temp, name2, rect, textSize);
+                graphics.FillRectangle(brush, rect);
+            DrawCompositionBarText(graphics, name2, rect, textSize);
             // draw value3
             rect = new Rectangle(rect.X + rect.Width, 0, image.Width, image.Height);
             using (var brush = new SolidBrush(color3))
-                temp.FillRectangle(brush, rect);
-            DrawCompositionBarText(temp, name3, rect, textSize);
-            temp.Dispose();
+                graphics.FillRectangle(brush, rect);
+            DrawCompositionBarText(graphics, name3, rect, textSize);
+            graphics.Dispose();
             return image;
         }
         /// <summary>
         /// White text is vertically centred and left-aligned. It is left out when it is wider than
         /// its segment, so narrow or zero-width segments stay unlabelled.
         /// </summary>
-        private static void DrawCompositionBarText(Graphics temp, string text, Rectangle rect, float textSize = 8f)
+        private static void DrawCompositionBarText(Graphics graphics, string text, Rectangle rect, float textSize = 8f)
         {
             using (Font font = new Font("Tahoma", textSize, System.Drawing.FontStyle.Regular))
             using (Brush brush = new SolidBrush(Color.White))
             {
-                SizeF size = temp.MeasureString(text, font);
+                SizeF size = graphics.MeasureString(text, font);
                 if (size.Width > rect.Width)
                     return;
                 float y = rect.Y + (rect.Height - size.Height) / 2;
-                temp.DrawString(text, font, brush, rect.X, y);
+                graphics.DrawString(text, font, brush, rect.X, y);
             }
         }
 
