@@ -350,12 +350,10 @@ namespace EvmeVio.Modules.RequiredModules.Grundumsatz
 
 			if (Module.DataController.GetTempStore(ModuleBroker.Instance.CurrentCustomer) != null)
 			{
-				object temp = Module.DataController.GetTempStore(ModuleBroker.Instance.CurrentCustomer);
-
 				// The temp store holds a two-element array: the basal rate at index 0 and the
 				// source rank, as a double, at index 1. It is cleared right after reading so it is
 				// applied only once, and it overrides any value loaded or computed above.
-				double[] val = (double[])temp;
+				double[] val = (double[])Module.DataController.GetTempStore(ModuleBroker.Instance.CurrentCustomer);
 				_minimumVolume = val[0];
 				_sourceConfidence = (int) val[1];
 				Module.DataController.SetTempStore(ModuleBroker.Instance.CurrentCustomer, null);
