@@ -260,9 +260,9 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 		/// </summary>
 		private KeyValuePair<string, string> ParseLine (string line)
 		{
-			var temp = line.Split("=".ToCharArray());
+			var parts = line.Split("=".ToCharArray());
 
-			var res = new KeyValuePair<string, string>(temp[0].Trim(), temp[1].Trim());
+			var res = new KeyValuePair<string, string>(parts[0].Trim(), parts[1].Trim());
 
 			return res;
 		}
