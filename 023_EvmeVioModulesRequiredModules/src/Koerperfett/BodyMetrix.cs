@@ -262,9 +262,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 		{
 			var parts = line.Split("=".ToCharArray());
 
-			var res = new KeyValuePair<string, string>(parts[0].Trim(), parts[1].Trim());
-
-			return res;
+			return new KeyValuePair<string, string>(parts[0].Trim(), parts[1].Trim());
 		}
 
 		/// <summary>
