@@ -537,11 +537,11 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
                                 // The side list is replaced by one entry naming the chosen
                                 // intervertebral joint. _preselectedLokationID = 4 then makes
                                 // LokationID report 4 rather than the list index, which is now 0.
-                                IdLbObject tmp = new IdLbObject();
-                                tmp.Name = Tools.IntravertebralIDToString(this._intravertebralgelenk, false);
-                                tmp.ID = 4;
+                                IdLbObject locationItem = new IdLbObject();
+                                locationItem.Name = Tools.IntravertebralIDToString(this._intravertebralgelenk, false);
+                                locationItem.ID = 4;
                                 _lbLokation.Items.Clear();
-                                _lbLokation.Items.Add(tmp);                                
+                                _lbLokation.Items.Add(locationItem);                                
                                 _lbLokation.SelectedIndex = 0;
                                 _preselectedLokationID = 4;
                             }
@@ -590,11 +590,11 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen.Popups
                                 // As in the joint branch, the side list shows only the chosen
                                 // vertebra. The fixed preselected location 4 overrides the list
                                 // index.
-                                IdLbObject tmp = new IdLbObject();
-                                tmp.Name = Tools.WirbelIDToString(this._wirbelID, false);
-                                tmp.ID = 4;
+                                IdLbObject locationItem = new IdLbObject();
+                                locationItem.Name = Tools.WirbelIDToString(this._wirbelID, false);
+                                locationItem.ID = 4;
                                 _lbLokation.Items.Clear();
-                                _lbLokation.Items.Add(tmp);                                
+                                _lbLokation.Items.Add(locationItem);                                
                                 _lbLokation.SelectedIndex = 0;
                                 _preselectedLokationID = 4;
                             }
