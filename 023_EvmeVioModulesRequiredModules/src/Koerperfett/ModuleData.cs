@@ -183,8 +183,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 
 		void RenderScale(string scaleId, Dictionary<string, Image> images)
 		{
-			var fatValue = FatValue;
-			var s = new ScaleRenderer(ScaleType.RedYellowGreenYellowRed, fatValue);
+			var s = new ScaleRenderer(ScaleType.RedYellowGreenYellowRed, FatValue);
 			var img = new Bitmap(900, 60);
 			var gr = Graphics.FromImage(img);
 			gr.Clear(Color.White);
