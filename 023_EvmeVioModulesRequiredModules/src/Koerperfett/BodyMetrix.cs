@@ -228,8 +228,7 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 					line = reader.ReadLine();
 					kvline = this.ParseLine(line);
 
-					double bfr = double.Parse(kvline.Value);
-					result.BFR = bfr;
+					result.BFR = double.Parse(kvline.Value);
 				}
 
 				if (exitCode != 2)
