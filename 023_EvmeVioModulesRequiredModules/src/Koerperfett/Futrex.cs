@@ -137,14 +137,14 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
                         // Ergebnisse auslesen
                         string[] split = inputLine.Split(SplitTokens);
 
-                        foreach (string var in split)
+                        foreach (string token in split)
                         {
                             // Splitting into at most two parts keeps any further colons inside the
-                            // value. A token without a colon yields a one-element array, and s[1]
-                            // then throws for the known keys.
-                            string[] s = var.Split(SplitCharacter, 2);
+                            // value. A token without a colon yields a one-element array, and
+                            // keyValue[1] then throws for the known keys.
+                            string[] keyValue = token.Split(SplitCharacter, 2);
 
-                            switch (s[0])
+                            switch (keyValue[0])
                             {
                                 case "BMI":
                                     // Result values arrive as digit strings with an implied
@@ -152,33 +152,33 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
                                     // characters before parsing; "2345" becomes "23.45". A value
                                     // shorter than two characters makes Substring throw, which the
                                     // outer catch turns into fdecUnknownError.
-                                    s[1] = s[1].Substring(0, s[1].Length - 2) + "." + s[1].Substring(s[1].Length - 2);
+                                    keyValue[1] = keyValue[1].Substring(0, keyValue[1].Length - 2) + "." + keyValue[1].Substring(keyValue[1].Length - 2);
                                     // Parsed with the invariant culture so the inserted dot is
                                     // read as the decimal separator even on a German system.
-                                    values.bmi = Convert.ToDouble(s[1], CultureInfo.InvariantCulture);
+                                    values.bmi = Convert.ToDouble(keyValue[1], CultureInfo.InvariantCulture);
                                     break;
                                 case "BFR":
-                                    s[1] = s[1].Substring(0, s[1].Length - 2) + "." + s[1].Substring(s[1].Length - 2);
-                                    values.bfr = Convert.ToDouble(s[1], CultureInfo.InvariantCulture);
+                                    keyValue[1] = keyValue[1].Substring(0, keyValue[1].Length - 2) + "." + keyValue[1].Substring(keyValue[1].Length - 2);
+                                    values.bfr = Convert.ToDouble(keyValue[1], CultureInfo.InvariantCulture);
                                     break;
                                 case "BFA":
-                                    s[1] = s[1].Substring(0, s[1].Length - 2) + "." + s[1].Substring(s[1].Length - 2);
-                                    values.bfa = Convert.ToDouble(s[1], CultureInfo.InvariantCulture);
+                                    keyValue[1] = keyValue[1].Substring(0, keyValue[1].Length - 2) + "." + keyValue[1].Substring(keyValue[1].Length - 2);
+                                    values.bfa = Convert.ToDouble(keyValue[1], CultureInfo.InvariantCulture);
                                     break;
                                 case "BWR":
-                                    s[1] = s[1].Substring(0, s[1].Length - 2) + "." + s[1].Substring(s[1].Length - 2);
-                                    values.bwr = Convert.ToDouble(s[1], CultureInfo.InvariantCulture);
+                                    keyValue[1] = keyValue[1].Substring(0, keyValue[1].Length - 2) + "." + keyValue[1].Substring(keyValue[1].Length - 2);
+                                    values.bwr = Convert.ToDouble(keyValue[1], CultureInfo.InvariantCulture);
                                     break;
                                 case "BWA":
-                                    s[1] = s[1].Substring(0, s[1].Length - 2) + "." + s[1].Substring(s[1].Length - 2);
-                                    values.bwa = Convert.ToDouble(s[1], CultureInfo.InvariantCulture);
+                                    keyValue[1] = keyValue[1].Substring(0, keyValue[1].Length - 2) + "." + keyValue[1].Substring(keyValue[1].Length - 2);
+                                    values.bwa = Convert.ToDouble(keyValue[1], CultureInfo.InvariantCulture);
                                     break;
                                 case "FFM":
-                                    s[1] = s[1].Substring(0, s[1].Length - 2) + "." + s[1].Substring(s[1].Length - 2);
-                                    values.ffm = Convert.ToDouble(s[1], CultureInfo.InvariantCulture);
+                                    keyValue[1] = keyValue[1].Substring(0, keyValue[1].Length - 2) + "." + keyValue[1].Substring(keyValue[1].Length - 2);
+                                    values.ffm = Convert.ToDouble(keyValue[1], CultureInfo.InvariantCulture);
                                     break;
                                 case "ERR":
-                                    err = s[1];
+                                    err = keyValue[1];
                                     break;
                                 case "DES":
                                     // The description may contain spaces, so it is taken from the
