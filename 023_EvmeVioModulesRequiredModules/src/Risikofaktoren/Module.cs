@@ -163,8 +163,8 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
 				// The scale is laid out at a third of the 900x60 bitmap and drawn with a factor of
 				// 3, so it fills the whole image.
 				Rectangle rect = new Rectangle(0, 0, img.Width / 3, img.Height / 3);
-				RectangleF realRect = rend.RenderScale(gfx, rect, true, (byte) 255, 3);
-				rend.RenderValue(gfx, realRect, (byte)255, 3);
+				RectangleF realRect = rend.RenderScale(gfx, rect, true, 255, 3);
+				rend.RenderValue(gfx, realRect, 255, 3);
 				gfx.Dispose();
 				images.Add(scaleId, img);
 			}
