@@ -1186,8 +1186,7 @@ namespace EvmeVio.GUI.Workout.Exercises
                 exercisePoolListControl.SetExerciseCounts(dic);
             }
 
-            var num = dic.Keys.Sum(key => dic[key]);
-            SetSumCount(num);
+            SetSumCount(dic.Keys.Sum(key => dic[key]));
         }
 
         private void SetExerciseCount(Dictionary<int, int> dic, int simpleExerciseNumber)
@@ -1318,21 +1317,18 @@ namespace EvmeVio.GUI.Workout.Exercises
 
         public DateTime GetOldWorkoutDate()
         {
-            var d = FindEarliestDateInCurrentExerciseSet();
-            return d;
+            return FindEarliestDateInCurrentExerciseSet();
         }
 
 
         private DateTime FindEarliestDateInCurrentExerciseSet()
         {
-            var d = _workoutScheduleExerciseListControl.FindEarliestDateInCurrentExerciseSet();
-            return d;
+            return _workoutScheduleExerciseListControl.FindEarliestDateInCurrentExerciseSet();
         }
 
         public DateTime GetCurrentWorkoutDate()
         {
-            var d = CurrentWorkout.StartDate;
-            return d;
+            return CurrentWorkout.StartDate;
         }
 
         private void SetSecondaryIndications(bool p)
