@@ -198,8 +198,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 		#region private Methods
 		private TemplateSetDefinition GetSet()
 		{
-			TemplateSetDefinition templateSetDefinition = _template.GetSet(_setId ?? (_exercise.Info.Groups != null && _exercise.Info.Groups.Length > 0 ? _exercise.Info.Groups[0].Category : "strength"));
-			return templateSetDefinition;
+			return _template.GetSet(_setId ?? (_exercise.Info.Groups != null && _exercise.Info.Groups.Length > 0 ? _exercise.Info.Groups[0].Category : "strength"));
 		}
 		#endregion
 
