@@ -124,8 +124,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         {
             // With no set id, the first group's category picks the set, falling back to "strength"
             // when there are no groups.
-            TemplateSetDefinition ts = _template.GetSet(_setId ??  (_exercise.Info.Groups != null && _exercise.Info.Groups.Length>0? _exercise.Info.Groups[0].Category : "strength"));
-            return ts;
+            return _template.GetSet(_setId ??  (_exercise.Info.Groups != null && _exercise.Info.Groups.Length>0? _exercise.Info.Groups[0].Category : "strength"));
         }
 
         public void DrawAttributes(Graphics g, Rectangle clip, bool over, int x, int top, Brush textBrush, Pen pen)
