@@ -167,8 +167,7 @@ namespace EvmeVio.Application.Workout
             {
                 try
                 {
-                    var layout = (IExerciseLayout)typeLayout.TryCreateInstance();
-                    return layout;
+                    return (IExerciseLayout)typeLayout.TryCreateInstance();
                 }
                 catch (Exception)
                 {
