@@ -99,10 +99,10 @@ namespace EvmeVio.GUI.Workout.Actions
 				{
 					// Single quotes are doubled because the block id is placed inside a quoted
 					// filter string.
-					var array = (from x in EvmeVioApplication.Instance
+					var contentObjects = (from x in EvmeVioApplication.Instance
 						.Datalayer.SelectDataObjects(databaseSession.SessionId, typeof(WorkoutContentDBObject), "BlockId='" + Convert.ToString(workout.Block.Id)?.Replace("'", "''") + "'", "BlockNumber", false).Cast<WorkoutContentDBObject>()
 						select x).ToArray();
-					foreach (WorkoutContentDBObject workoutContentDBObject in array)
+					foreach (WorkoutContentDBObject workoutContentDBObject in contentObjects)
 					{
 						IXmlConvertable xmlConvertable = TypeExtensions.TryCreateInstance(typeof(IXmlConvertable).Assembly, workoutContentDBObject.RepresentingType) as IXmlConvertable;
 						if (xmlConvertable != null)
