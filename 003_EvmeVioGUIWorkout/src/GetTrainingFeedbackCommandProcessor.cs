@@ -172,8 +172,8 @@ namespace EvmeVio.GUI.Workout
         /// </summary>
         private string CreateTypeName(int ratingValueType)
         {
-            string tmp = ((ExerciseDataType)ratingValueType).ToString().ToLowerInvariant();
-            return GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "attributes." + tmp);
+            string typeName = ((ExerciseDataType)ratingValueType).ToString().ToLowerInvariant();
+            return GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "attributes." + typeName);
         }
     }
 }
