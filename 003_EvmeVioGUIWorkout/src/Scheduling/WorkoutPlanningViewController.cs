@@ -28,7 +28,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 			{
 				// The customer id has single quotes doubled before it is placed in the query;
 				// dates go through the data layer's own format.
-				var tmp = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof (WorkoutPeriodData),
+				var periods = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof (WorkoutPeriodData),
 																					string.Format("customerId='{0}' AND periodType={1} AND startDate>={2} AND startDate<={3}",
 																									(customer.Internal.InternalId + string.Empty).Replace("'", "''"),
 																									(int)PeriodTypes.Mikro,
@@ -37,7 +37,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 																									"startDate", false);
 				// A null result becomes an empty sequence so callers can enumerate without a null
 				// check.
-				return (tmp != null) ? tmp.Cast<WorkoutPeriodData>() : (new WorkoutPeriodData[0]);
+				return (periods != null) ? periods.Cast<WorkoutPeriodData>() : (new WorkoutPeriodData[0]);
 			}
 		}
 
