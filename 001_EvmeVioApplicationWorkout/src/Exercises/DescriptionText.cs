@@ -62,11 +62,11 @@ namespace EvmeVio.Application.Workout.Exercises
 
             try
             {
-                var obj = _serializer.Deserialize(sr) as DescriptionText;
+                var description = _serializer.Deserialize(sr) as DescriptionText;
 
-                if (obj != null)
+                if (description != null)
                 {
-                    this.Text = obj.Text;
+                    this.Text = description.Text;
                 }
             }
             finally
