@@ -109,13 +109,13 @@ namespace EvmeVio.Application.Workout.Params
 
 		public static TrainingsaufteilungParamSet LoadFromDB( int session, string workoutId )
 		{
-			TrainingsaufteilungParamSet tmp = new TrainingsaufteilungParamSet();
-			tmp._elements.Clear();
+			TrainingsaufteilungParamSet paramSet = new TrainingsaufteilungParamSet();
+			paramSet._elements.Clear();
 			foreach ( TrainingsaufteilungDB element in EvmeVioApplication.Instance.Datalayer.SelectDataObjects( session, typeof(TrainingsaufteilungDB), "WorkoutId='" + EscapeSql( workoutId ) + "'", null, false ) )
 			{
-				tmp._elements.Add( element );
+				paramSet._elements.Add( element );
 			}
-			return tmp;
+			return paramSet;
 		}
 
 		internal void DeleteFromDb(int session, string workoutId)
