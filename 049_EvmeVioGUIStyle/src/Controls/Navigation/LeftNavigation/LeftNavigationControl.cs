@@ -68,10 +68,10 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
                 {
                     if (control is LeftNavigationButton)
                     {
-                        LeftNavigationButton button2 = control as LeftNavigationButton;
+                        LeftNavigationButton panelButton = control as LeftNavigationButton;
                         // A modal action leaves only its own button enabled; a non-modal action
                         // enables every button.
-                        button2.Enabled = !this._activeButton.IsModalActionButton || ((button2 == button) && button2.IsSelected) || !button.IsSelected;
+                        panelButton.Enabled = !this._activeButton.IsModalActionButton || ((panelButton == button) && panelButton.IsSelected) || !button.IsSelected;
                     }
                 }
                 this.IsCurrentActionModal = button.IsModalActionButton;
