@@ -50,7 +50,7 @@ namespace EvmeVio.GUI.Workout.Configuration
 
         public void CreateTree(string filter)
         {
-            _treeview.RootNode = (TreeNode)EditorTools.CreateTree(filter);
+            _treeview.RootNode = EditorTools.CreateTree(filter);
         }
 
         private void TreeviewTreeNodeDoubleClicked(TreeNode node)
