@@ -73,7 +73,7 @@ namespace EvmeVio.GUI.Workout.Configuration.UserPool
         {
             string category = "";
 
-            GroupNode group = (GroupNode)node;
+            GroupNode group = node;
             CategoryNode cat = group.Parent as CategoryNode;
 
             category = group.Name;
