@@ -120,7 +120,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             var g = System.Drawing.Graphics.FromImage(TmpImage);
             var sset =
                 g.MeasureString(_ziele?.Sekundaer, Font, BoundingRect.Width - 300);
-            var h2 = (int) sset.ToSize().Height;
+            var h2 = sset.ToSize().Height;
             g.Dispose();
             _textHeight = h2;
             // 60 covers the 40 px offset of the secondary row plus a bottom margin. For example,
