@@ -63,7 +63,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             {
                 _allowedPeriodType = value;
                 _groupTitle.Text = CreatePeriodTitle();
-                ((EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioToolbarButton)this.evmeVioToolbarButtonEmptySchedule).Text = (EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? ((value == PeriodTypes.Makro) ? Localization.Application.PeriodDataControl_NewCRMPlan : Localization.Application.PeriodDataControl_NewCRMPeriod) : Localization.Application.PeriodDataControl_NewPeriod;
+                this.evmeVioToolbarButtonEmptySchedule.Text = (EvmeVio.Application.Reminder.Configuration.GetConfiguration(false).UseWorkoutPeriodsAsCRMSchedule) ? ((value == PeriodTypes.Makro) ? Localization.Application.PeriodDataControl_NewCRMPlan : Localization.Application.PeriodDataControl_NewCRMPeriod) : Localization.Application.PeriodDataControl_NewPeriod;
                 ConfigureButtons();
                 SetColor();    
             }
