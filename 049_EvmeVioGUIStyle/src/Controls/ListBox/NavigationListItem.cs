@@ -66,7 +66,7 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
         {
             int width = (itemBounds.Width - textPadding.Left) - textPadding.Right;
             // Top-level entries are bold and nested ones regular.
-            using (Font font = new Font(EvmeVioStyle.DefaultText.FontFamily, 9f, (FontStyle) ((this.Level > 0) ? FontStyle.Regular : FontStyle.Bold)))
+            using (Font font = new Font(EvmeVioStyle.DefaultText.FontFamily, 9f, (this.Level > 0) ? FontStyle.Regular : FontStyle.Bold))
             {
                 RectangleF ef = EvmeVioRendererHelper.GetContentPosition(graphics.MeasureString(base.Text, font, width, this.NoWrapFormat), itemBounds, textPadding, alignment);
                 // Clipped to the measured text box so that long text does not spill over its
