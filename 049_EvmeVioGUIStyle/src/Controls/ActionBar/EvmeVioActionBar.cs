@@ -43,7 +43,7 @@ namespace EvmeVio.GUI.Style.Controls.ActionBar
 			// Controls while it is being walked.
 			foreach (Control disposableControl in Controls.Cast<Control>().ToArray())
 			{
-				IDisposable d = disposableControl as IDisposable;
+				IDisposable d = disposableControl;
 				d?.Dispose();
 			}
 
