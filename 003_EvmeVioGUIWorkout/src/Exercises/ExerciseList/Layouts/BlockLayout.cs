@@ -148,11 +148,11 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
             // 4 columns, index row × 4 + column) are filled. For example, 4 attributes give 17
             // slots with 5 left null. At least four attributes are required.
             var data = new ExerciseDataSet[attr.Length * 4 + 1];
-            for (var i = 0; i < 4; i++)
+            for (var i = 0; i < ColumnsInTable; i++)
             {
-                for (var j = 0; j < 3; j++)
+                for (var j = 0; j < RowsInTable; j++)
                 {
-                    data[j * 4 + i] = new ExerciseDataSet(attr[i].Type);
+                    data[j * ColumnsInTable + i] = new ExerciseDataSet(attr[i].Type);
                 }
             }
             return data;
@@ -228,9 +228,9 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
                 var newValues = new List<string>();
 
-                for (var j = 0; j < 3; j++)
+                for (var j = 0; j < RowsInTable; j++)
                 {
-                    var index = j * 4 + cols;
+                    var index = j * ColumnsInTable + cols;
 
                     // Null cells and null content become empty strings, so every values list
                     // always has exactly three entries.
@@ -455,7 +455,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
                 // above it.
                 var yPos = TableRowHeight + currentRow * TableRowHeight - 1;
 
-                for (var colCol = 0; colCol < 4; colCol++)
+                for (var colCol = 0; colCol < ColumnsInTable; colCol++)
                 {
                     this._editableAreas[cols + colCol] = new Rectangle(colCol * ColumnWidth, yPos, ColumnWidth, TableRowHeight);
                 }
@@ -523,7 +523,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
 
             // The header row holds the first four attribute names, so at least four attributes are
             // required.
-            for (var i = 0; i < 4; i++)
+            for (var i = 0; i < ColumnsInTable; i++)
             {
                 var rectColumnX = x + i * ColumnWidth;
 
@@ -597,12 +597,12 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.Layouts
         {
             if (this._exercise.Data != null)
             {
-                for (var i = 0; i < 3; i++)
+                for (var i = 0; i < RowsInTable; i++)
                 {
-                    for (var j = 0; j < 4; j++)
+                    for (var j = 0; j < ColumnsInTable; j++)
                     {
                         // Row-major index, matching Initialize and GetValuesAsJson.
-                        var index = i * 4 + j;
+                        var index = i * ColumnsInTable + j;
                         if (this._exercise.Data[index] != null)
                         {
                             if (this._exercise.Data[index].Content != null)
