@@ -68,16 +68,16 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
             // Top-level entries are bold and nested ones regular.
             using (Font font = new Font(EvmeVioStyle.DefaultText.FontFamily, 9f, (this.Level > 0) ? FontStyle.Regular : FontStyle.Bold))
             {
-                RectangleF ef = EvmeVioRendererHelper.GetContentPosition(graphics.MeasureString(base.Text, font, width, this.NoWrapFormat), itemBounds, textPadding, alignment);
+                RectangleF textBounds = EvmeVioRendererHelper.GetContentPosition(graphics.MeasureString(base.Text, font, width, this.NoWrapFormat), itemBounds, textPadding, alignment);
                 // Clipped to the measured text box so that long text does not spill over its
                 // neighbours.
-                graphics.SetClip(ef);
+                graphics.SetClip(textBounds);
                 using (Brush brush = EvmeVioRendererHelper.CreateBrushFromColor(textcolor))
                 {
-                    graphics.DrawString(base.Text, font, brush, ef, this.NoWrapFormat);
+                    graphics.DrawString(base.Text, font, brush, textBounds, this.NoWrapFormat);
                 }
                 graphics.ResetClip();
-                return (int) ef.Bottom;
+                return (int) textBounds.Bottom;
             }
         }
 
