@@ -131,19 +131,19 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
                 g.DrawString(this.Text, this.Font, brush, TextPosition);
             }
             g.SmoothingMode = SmoothingMode.None;
-            Image i = (this.IsSelected || this.IsMouseOver) ? this.ImageSelected : this.ImageDefault;
-            if (i != null)
+            Image image = (this.IsSelected || this.IsMouseOver) ? this.ImageSelected : this.ImageDefault;
+            if (image != null)
             {
-                g.DrawImage(i, new RectangleF(ImagePosition, new SizeF((float) i.Width, (float) i.Height)), new RectangleF(0f, 0f, (float) i.Width, (float) i.Height), GraphicsUnit.Pixel);
+                g.DrawImage(image, new RectangleF(ImagePosition, new SizeF((float) image.Width, (float) image.Height)), new RectangleF(0f, 0f, (float) image.Width, (float) image.Height), GraphicsUnit.Pixel);
             }
             if (this.IsSelected)
             {
-                using (Brush brush2 = EvmeVioRendererHelper.CreateBrushFromColor(EvmeVioStyle.EvmeVio_Product))
+                using (Brush barBrush = EvmeVioRendererHelper.CreateBrushFromColor(EvmeVioStyle.EvmeVio_Product))
                 {
                     // A selected button gets a 10-pixel bar in the product colour along its right
                     // edge, covering the full height.
                     Rectangle rect = new Rectangle((cs.X + cs.Width) - 10, cs.Y, 10, cs.Height);
-                    g.FillRectangle(brush2, rect);
+                    g.FillRectangle(barBrush, rect);
                 }
             }
             else
