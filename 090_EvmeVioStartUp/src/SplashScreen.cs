@@ -32,8 +32,8 @@ namespace EvmeVio.StartUp
 
 		private const int TIMER_INTERVAL = 2000;
 		private string _text = "";
-		private static Thread _msOThread;
-		private static readonly ManualResetEvent _msOHandleReady = new ManualResetEvent(false);
+		private static Thread _splashThread;
+		private static readonly ManualResetEvent _handleReady = new ManualResetEvent(false);
 		/// <summary>
 		/// Keeps progress set through the static Progress before any form exists, so a new form
 		/// starts from that value.
@@ -41,8 +41,8 @@ namespace EvmeVio.StartUp
 		private static double _tempFraction;
 		private LicenseData _licenseData;
 		private bool _licenseSet;
-		private double _mDblCompletionFraction;
-		private Rectangle _mRProgress;
+		private double _completionFraction;
+		private Rectangle _progressRect;
 		private Image _startLogo;
 		private Image _licensedLogo;
 		private System.ComponentModel.IContainer components;
@@ -79,7 +79,7 @@ namespace EvmeVio.StartUp
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 
 			// Takes over progress that was reported before this instance was created.
-			_mDblCompletionFraction = SplashScreen._tempFraction;
+			_completionFraction = SplashScreen._tempFraction;
 
 			_startLogo = Resources.logo_intro_blank;
 		}
@@ -98,12 +98,12 @@ namespace EvmeVio.StartUp
 			{
 				// With no splash form, progress reads as 100.
 				if (SplashForm == null) return 100;
-				return SplashForm._mDblCompletionFraction;
+				return SplashForm._completionFraction;
 			}
 			set
 			{
 				_tempFraction = value;
-				if (SplashForm != null) SplashForm._mDblCompletionFraction = value;
+				if (SplashForm != null) SplashForm._completionFraction = value;
 			}
 		}
 
@@ -147,15 +147,15 @@ namespace EvmeVio.StartUp
 				return;
 			}
 
-			_msOHandleReady.Reset();
+			_handleReady.Reset();
 			SplashScreen.SplashForm = new SplashScreen {_mainForm = mainForm};
-			SplashScreen.SplashForm.HandleCreated += (sender, e) => _msOHandleReady.Set();
+			SplashScreen.SplashForm.HandleCreated += (sender, e) => _handleReady.Set();
 
 			// Background thread, so an open splash cannot keep the process alive after the main
 			// thread ends.
-			_msOThread = new Thread(ShowForm) {IsBackground = true};
-			_msOThread.SetApartmentState(ApartmentState.MTA);
-			_msOThread.Start();
+			_splashThread = new Thread(ShowForm) {IsBackground = true};
+			_splashThread.SetApartmentState(ApartmentState.MTA);
+			_splashThread.Start();
 		}
 
 		private static void ShowForm()
@@ -173,11 +173,11 @@ namespace EvmeVio.StartUp
 		{
 			if (SplashForm != null && !SplashForm.IsDisposed)
 			{
-				_msOHandleReady.WaitOne();
+				_handleReady.WaitOne();
 				SplashForm.OnClose();
 			}
 
-			_msOThread = null;
+			_splashThread = null;
 			SplashForm = null;
 		}
 
@@ -234,13 +234,13 @@ namespace EvmeVio.StartUp
 			{
 				// The completion fraction is 0 to 1 here and spans 399 pixels; for example 0.5
 				// gives a width of 199. At zero the previous rectangle is kept.
-				var width = (int)Math.Floor(399 * _mDblCompletionFraction);
+				var width = (int)Math.Floor(399 * _completionFraction);
 				const int height = 43;
 				const int x = 0;
 				const int y = 260;
 				if (width > 0 && height > 0)
 				{
-					_mRProgress = new Rectangle(x, y, width, height - 1);
+					_progressRect = new Rectangle(x, y, width, height - 1);
 				}
 			}
 			catch (Exception)
@@ -272,7 +272,7 @@ namespace EvmeVio.StartUp
 			// The grey bar is drawn in full first, then the red bar only inside the progress
 			// rectangle, so the red part shows how far startup has got.
 			e.Graphics.DrawImage(Resources.ladenbalken_grau, 0, 260);
-			e.Graphics.SetClip(_mRProgress);
+			e.Graphics.SetClip(_progressRect);
 			e.Graphics.DrawImage(Resources.ladenbalken_rot, 0, 260);
 			e.Graphics.ResetClip();
 
@@ -340,7 +340,7 @@ namespace EvmeVio.StartUp
 		public void SetProgress(double progress)
 		{
 			// Converts 0 to 100 into the 0 to 1 fraction used when painting.
-			_mDblCompletionFraction = (progress / 100);
+			_completionFraction = (progress / 100);
 		}
 
 		/// <summary>
@@ -348,7 +348,7 @@ namespace EvmeVio.StartUp
 		/// </summary>
 		public double CurrentProgress
 		{
-			get { return (_mDblCompletionFraction * 100); }
+			get { return (_completionFraction * 100); }
 		}
 
 		/// <summary>
