@@ -424,16 +424,16 @@ namespace EvmeVio.StartUp
             base.OnClosing(e);
         }
 
-        private bool _mBLayoutCalled;
+        private bool _layoutCalled;
         /// <summary>
         /// Runs only on the first layout pass to bring the window and UI to the front once after
         /// startup.
         /// </summary>
         private void _form_Layout(object sender, LayoutEventArgs e)
         {
-            if (!_mBLayoutCalled)
+            if (!_layoutCalled)
             {
-                _mBLayoutCalled = true;
+                _layoutCalled = true;
                 Activate();
                 if (EvmeVioUI.Instance != null) EvmeVioUI.Instance.BringToFront();
             }
