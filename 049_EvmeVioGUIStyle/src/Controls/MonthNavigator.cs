@@ -43,34 +43,34 @@ namespace EvmeVio.GUI.Style.Controls
             }
             set
             {
-                var value1 = value;
+                var newValue = value;
                 if (this.MinRefDate != DateTime.MinValue)
                 {
                     // First() and Last() come from EvmeVio.Application; the comparisons read them
                     // as the first and last day of the value's month.
-                    var first = value1.First();
+                    var first = newValue.First();
                     // Only applies when a real minimum was set; a month that starts before the
                     // minimum snaps to the minimum itself.
                     if (first.Date < this.MinRefDate)
                     {
-                        value1 = this.MinRefDate;
+                        newValue = this.MinRefDate;
                     }
                 }
                 if (this.MaxRefDate != _maxDate)
                 {
-                    var last = value1.Last();
+                    var last = newValue.Last();
                     // Compares against the day after the maximum, so a month whose last day equals
                     // MaxRefDate is still allowed.
                     if (last.Date >= this.MaxRefDate.AddDays(1).Date)
                     {
-                        value1 = this.MaxRefDate;
+                        newValue = this.MaxRefDate;
                     }
                 }
 
                 // Compares dates only, so a change of time of day alone neither updates the label
                 // nor raises ValueChanged.
-                if (value1.Date == this._value.Date) return;
-                this._value = value1;
+                if (newValue.Date == this._value.Date) return;
+                this._value = newValue;
                 this._labelDate.Text = this._value.ToString("MMMM yyyy");
                 this.OnValueChanged();
             }
