@@ -1399,17 +1399,17 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
                 // The drag coordinates are screen coordinates. They are converted to client
                 // coordinates and shifted by the scroll offset before hit testing.
                 var clientPoint = PointToClient(new Point(x, y - autoScroll.Y));
-                var element2 = GetElementOnPosition(clientPoint.X, clientPoint.Y);
-                if (element2 == null)
+                var targetElement = GetElementOnPosition(clientPoint.X, clientPoint.Y);
+                if (targetElement == null)
                 {
                     _elements.Add(element);
                     RefreshStructure();
                 }
                 else
                 {
-                    int index = _elements.IndexOf(element2);
+                    int index = _elements.IndexOf(targetElement);
                     // Dropping on the lower half of a row places the placeholder after it.
-                    if (clientPoint.Y - element2.BoundingRect.Y > element2.BoundingRect.Height / 2)
+                    if (clientPoint.Y - targetElement.BoundingRect.Y > targetElement.BoundingRect.Height / 2)
                     {
                         index++;
                     }
