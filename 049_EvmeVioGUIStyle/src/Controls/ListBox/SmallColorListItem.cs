@@ -217,16 +217,16 @@ namespace EvmeVio.GUI.Style.Controls.ListBox
             try
             {
                 g.SmoothingMode = SmoothingMode.None;
-                var position2 = EvmeVioRendererHelper.GetContentPosition(new SizeF(image.Width, image.Height), new Rectangle((int)position.X, (int)position.Y, (int)position.Width, (int)position.Height), new System.Windows.Forms.Padding(2, 0, 0, 0), ContentAlignment.MiddleCenter);
+                var iconBounds = EvmeVioRendererHelper.GetContentPosition(new SizeF(image.Width, image.Height), new Rectangle((int)position.X, (int)position.Y, (int)position.Width, (int)position.Height), new System.Windows.Forms.Padding(2, 0, 0, 0), ContentAlignment.MiddleCenter);
                 g.SmoothingMode = mode;
-                g.DrawImage(image, position2.Location);
+                g.DrawImage(image, iconBounds.Location);
             }
             catch (System.ArgumentException)
             {
                 image = Properties.Resources.icon_noImage_white;
-                var position2 = EvmeVioRendererHelper.GetContentPosition(new SizeF(image.Width, image.Height), new Rectangle((int)position.X, (int)position.Y, (int)position.Width, (int)position.Height), new System.Windows.Forms.Padding(2, 0, 0, 0), ContentAlignment.MiddleCenter);
+                var iconBounds = EvmeVioRendererHelper.GetContentPosition(new SizeF(image.Width, image.Height), new Rectangle((int)position.X, (int)position.Y, (int)position.Width, (int)position.Height), new System.Windows.Forms.Padding(2, 0, 0, 0), ContentAlignment.MiddleCenter);
                 g.SmoothingMode = mode;
-                g.DrawImage(image, position2.Location);
+                g.DrawImage(image, iconBounds.Location);
             }
         }
     }
