@@ -177,10 +177,10 @@ namespace EvmeVio.GUI.Workout.Actions
         {
             sender.ActionFinished -= ActionActionFinished;
             
-            var a = args as CreateWorkoutContentActionEventArgs;
-            if (a != null && a.Result == ActionFormResult.Ok)
+            var contentArgs = args as CreateWorkoutContentActionEventArgs;
+            if (contentArgs != null && contentArgs.Result == ActionFormResult.Ok)
             {
-                Finish(true, a.Workout);
+                Finish(true, contentArgs.Workout);
             }
             else
             {
