@@ -160,7 +160,6 @@ namespace EvmeVio.GUI.Workout.Actions
                         workout.Block.AttributeTemplate = baseWorkout.Blocks[0].AttributeTemplate;
 
                         bool isWorkoutForMC3User = workout.Block.AttributeTemplate == "lanvario";
-                        var session1 = session;
                         // If the first template block has no content, nothing is saved or uploaded
                         // for the customer and no error is recorded.
                         if (baseWorkout.Blocks[0].Content != null)
@@ -184,7 +183,7 @@ namespace EvmeVio.GUI.Workout.Actions
                                 if (wc.BlockNumber == -1)
                                     wc.BlockNumber = wcCount;
                                 wcCount++;
-                                EvmeVioApplication.Instance.Datalayer.InsertDataObject(session1.SessionId, wc);
+                                EvmeVioApplication.Instance.Datalayer.InsertDataObject(session.SessionId, wc);
                             }
                             workout.SaveToDb(workout.CheckId, customer.Internal.InternalId, session.SessionId);
                             if (isworkoutForMC3)
