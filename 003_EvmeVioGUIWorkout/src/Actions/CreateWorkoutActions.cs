@@ -298,7 +298,7 @@ namespace EvmeVio.GUI.Workout.Actions
 			{
 				// A result is printed only on success with a plan. Every other outcome goes
 				// straight to Finish.
-				action.ActionFinished += delegate(IAction sender1, ActionEventArgs args)
+				action.ActionFinished += delegate(IAction sender, ActionEventArgs args)
 				{
 					_extendedArgs = args as ExtendedCreateWorkoutContentActionEventArgs;
 					if (args.Success && args.Result != null)
