@@ -340,9 +340,8 @@ namespace EvmeVio.GUI.Workout.ApiTools
         {
             var dtStart = rrules.Split(';')?.FirstOrDefault(p => p.ToUpper().Contains("DTSTART"));
             var dt = dtStart.Substring(dtStart.IndexOf('=') + 1);
-            var sdt = dt;
 
-            var result = ApplicationHelperTools.ReadZuluDateTimeString(sdt);
+            var result = ApplicationHelperTools.ReadZuluDateTimeString(dt);
             if(result.HasValue)
             {
                 return result.Value;
