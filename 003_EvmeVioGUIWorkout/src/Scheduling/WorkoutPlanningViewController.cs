@@ -57,7 +57,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
 					CustomerId = customer.Internal.InternalId
 				};
 
-			var _select = new TrainingElementSelection
+			var selection = new TrainingElementSelection
 				{
 					HideDetailViewButton = hideDetailViewButton,
 					Dock = DockStyle.Fill,
@@ -67,12 +67,12 @@ namespace EvmeVio.GUI.Workout.Scheduling
 					AllowedWorkoutPeriodType = PeriodTypes.Mikro,
 					PeriodData = period
 				};
-			var res = EvmeVioUI.Instance.ShowDialog(_select, Localization.Application.Workout_NewMicrocycle, 600, 545, false, false);
+			var res = EvmeVioUI.Instance.ShowDialog(selection, Localization.Application.Workout_NewMicrocycle, 600, 545, false, false);
 
 			if (res != DialogResult.OK)
 				return;
 
-			period = _select.PeriodData;
+			period = selection.PeriodData;
 			if (period != null)
 				_control.AddMicrocycle(period, Check.GetLastCheckForCustomer(customer));
 		}
