@@ -104,9 +104,9 @@ namespace EvmeVio.GUI.Workout.Actions
                 session = EvmeVioApplication.Instance.Datalayer.OpenSession();
                 // This query runs outside the opened session. Content is ordered by BlockNumber,
                 // not creation time.
-                var _contentObjects = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(typeof(WorkoutContentDBObject), "BlockId='" + System.Convert.ToString(from.Block.Id)?.Replace("'", "''") + "'", "BlockNumber");
+                var contentObjects = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(typeof(WorkoutContentDBObject), "BlockId='" + System.Convert.ToString(from.Block.Id)?.Replace("'", "''") + "'", "BlockNumber");
 
-                foreach (WorkoutContentDBObject wc in _contentObjects)
+                foreach (WorkoutContentDBObject wc in contentObjects)
                 {
                     wc.BlockId = to.Block.Id;
                     EvmeVioApplication.Instance.Datalayer.InsertDataObject(session, wc);
