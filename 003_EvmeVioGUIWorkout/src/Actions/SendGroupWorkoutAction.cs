@@ -260,10 +260,10 @@ namespace EvmeVio.GUI.Workout.Actions
                     // The block id is quoted and single quotes are doubled before it goes into the
                     // filter text. Rows come ordered by Created, so copies keep their original
                     // order.
-                    var _contentObjects =
+                    var contentObjects =
                      EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof(WorkoutContentDBObject), "BlockId='" + Convert.ToString(from.Block.Id)?.Replace("'", "''") + "'", "Created", false);
 
-                    foreach (WorkoutContentDBObject wc in _contentObjects)
+                    foreach (WorkoutContentDBObject wc in contentObjects)
                     {
                         wc.BlockId = to.Block.Id;
 
