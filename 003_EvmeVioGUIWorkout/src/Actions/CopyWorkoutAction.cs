@@ -88,9 +88,9 @@ namespace EvmeVio.GUI.Workout.Actions
                 {
                     // Content is read in Created order and the same objects are inserted under the
                     // copy's block id.
-                    var _contentObjects = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof(WorkoutContentDBObject), "BlockId='" + Convert.ToString(from.Block.Id)?.Replace("'", "''") + "'", "Created", false);
+                    var contentObjects = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof(WorkoutContentDBObject), "BlockId='" + Convert.ToString(from.Block.Id)?.Replace("'", "''") + "'", "Created", false);
 
-                    foreach (WorkoutContentDBObject wc in _contentObjects)
+                    foreach (WorkoutContentDBObject wc in contentObjects)
                     {
                         wc.BlockId = to.Block.Id;
 
