@@ -345,9 +345,9 @@ namespace EvmeVio.GUI.Style.Controls.Navigation.LeftNavigation
         /// </summary>
         public void Reset()
         {
-            foreach (object obj2 in this.buttonPanel.Controls)
+            foreach (object control in this.buttonPanel.Controls)
             {
-                ((LeftNavigationButton) obj2).Enabled = true;
+                ((LeftNavigationButton) control).Enabled = true;
             }
             if (this._activeButton != null)
             {
