@@ -262,15 +262,15 @@ namespace EvmeVio.GUI.Workout.Exercises.ScheduleProgress
             {
                 if (categoryTabPage == null) continue;
 
-                foreach (object o1 in categoryTabPage.Controls)
+                foreach (object pageControl in categoryTabPage.Controls)
                 {
                     // Exact type comparison: subclasses of GroupBox are not searched.
-                    if (o1 == null || o1.GetType() != typeof(GroupBox)) continue;
+                    if (pageControl == null || pageControl.GetType() != typeof(GroupBox)) continue;
 
-                    foreach (object o2 in ((GroupBox)o1).Controls)
-                        if (o2 != null && o2.GetType() == typeof(AttributeActionSelectorControl) && ((AttributeActionSelectorControl)o2).AttributeType == ExerciseDataType.Datum)
+                    foreach (object groupChild in ((GroupBox)pageControl).Controls)
+                        if (groupChild != null && groupChild.GetType() == typeof(AttributeActionSelectorControl) && ((AttributeActionSelectorControl)groupChild).AttributeType == ExerciseDataType.Datum)
                         {
-                            ((AttributeActionSelectorControl)o2).SetDateAdjustmentAction(numberOfDaysToAdjust);
+                            ((AttributeActionSelectorControl)groupChild).SetDateAdjustmentAction(numberOfDaysToAdjust);
                         }
                 }
             }
