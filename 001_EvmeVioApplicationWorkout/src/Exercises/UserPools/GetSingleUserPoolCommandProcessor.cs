@@ -57,8 +57,8 @@ namespace EvmeVio.Application.Workout.Exercises.UserPools
     {
       var parms = paremeters.Split(" ".ToCharArray());
       int index = parms[0].IndexOf("#", StringComparison.Ordinal);
-      var par0 = index > 0 ? parms[0].Substring(0, index) : parms[0];
-      return parms.Length > 1 ? par0.Split(",".ToCharArray()) : new string[0];
+      var firstToken = index > 0 ? parms[0].Substring(0, index) : parms[0];
+      return parms.Length > 1 ? firstToken.Split(",".ToCharArray()) : new string[0];
     }
     #endregion
     #region Output writing
