@@ -241,7 +241,7 @@ namespace EvmeVio.GUI.Workout.Exercises
         {
             // Tags equal to one of these texts, ignoring case, are hidden from the tag cloud;
             // partial matches are kept.
-            string[] filter = new[]{"Ernst", "$__top", "§__standard" };
+            string[] filter = new[]{"Ernst", ExerciseInfo.TagWord_Top, ExerciseInfo.TagWord_Standard };
             // ToList forces the filter at once, so later changes to tagWords do not alter the
             // returned list.
             return tagWords.Where(w => filter.All(f => !f.Equals(w.Text, System.StringComparison.InvariantCultureIgnoreCase))).ToList();
