@@ -155,8 +155,7 @@ namespace EvmeVio.StartUp
 					{
 						// Progress is 0 to 100 and maps onto the panel's MaxWidth of 600; for
 						// example 25 gives a target width of 150.
-						var newWidthValued = (ProgressBarPanel.MaxWidth * (progress / 100.0));
-						_newWidth = newWidthValued;
+						_newWidth = (ProgressBarPanel.MaxWidth * (progress / 100.0));
 					}
 
 					// Stopping the running storyboard before starting a new one keeps two
