@@ -22,39 +22,39 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 	[DataTable("ClueMedical")]
 	public class ModuleData : AbstractReportModuleData {
 		private static readonly ILog Logger = LogManager.GetLogger(typeof(ModuleData));
-		[DataField("MeasurementDateNew", false, (DataFieldTypes) 0, 25)]
+		[DataField("MeasurementDateNew", false, DataFieldTypes.VarChar, 25)]
 		public string MeasurementDate;
-		[DataField("MeasurementDate", false, (DataFieldTypes) 0, 15)]
+		[DataField("MeasurementDate", false, DataFieldTypes.VarChar, 15)]
 		public string MeasurementDateDeprecated;
-		[DataField("JournamNr", false, (DataFieldTypes) 0, 15)]
+		[DataField("JournamNr", false, DataFieldTypes.VarChar, 15)]
 		public string JournalNr;
-		[DataField("VHFData", false, (DataFieldTypes) 5)]
+		[DataField("VHFData", false, DataFieldTypes.Double)]
 		public double VHFData;
-		[DataField("VHFScaleValue", false, (DataFieldTypes) 2)]
+		[DataField("VHFScaleValue", false, DataFieldTypes.Integer)]
 		public int VHFScaleValue;
-		[DataField("VHFResult", false, (DataFieldTypes) 2)]
+		[DataField("VHFResult", false, DataFieldTypes.Integer)]
 		public int VHFResult;
-		[DataField("HRVData", false, (DataFieldTypes) 5)]
+		[DataField("HRVData", false, DataFieldTypes.Double)]
 		public double HRVData;
-		[DataField("HRVScaleValue", false, (DataFieldTypes) 2)]
+		[DataField("HRVScaleValue", false, DataFieldTypes.Integer)]
 		public int HRVScaleValue;
-		[DataField("HRVResult", false, (DataFieldTypes) 2)]
+		[DataField("HRVResult", false, DataFieldTypes.Integer)]
 		public int HRVResult;
-		[DataField("StressScaleValue", false, (DataFieldTypes) 2)]
+		[DataField("StressScaleValue", false, DataFieldTypes.Integer)]
 		public int StressScaleValue;
-		[DataField("StressResult", false, (DataFieldTypes) 2)]
+		[DataField("StressResult", false, DataFieldTypes.Integer)]
 		public int StressResult;
-		[DataField("BalanceData", false, (DataFieldTypes) 2)]
+		[DataField("BalanceData", false, DataFieldTypes.Integer)]
 		public double BalanceData;
-		[DataField("BalanceScaleValue", false, (DataFieldTypes) 2)]
+		[DataField("BalanceScaleValue", false, DataFieldTypes.Integer)]
 		public int BalanceScaleValue;
-		[DataField("BalanceResult", false, (DataFieldTypes) 2)]
+		[DataField("BalanceResult", false, DataFieldTypes.Integer)]
 		public int BalanceResult;
-		[DataField("GesamtScaleValue", false, (DataFieldTypes) 2)]
+		[DataField("GesamtScaleValue", false, DataFieldTypes.Integer)]
 		public int GesamtScaleValue;
-		[DataField("GesagtResult", false, (DataFieldTypes) 2)]
+		[DataField("GesagtResult", false, DataFieldTypes.Integer)]
 		public int GesamtResult;
-		[DataField("ImageData", false, (DataFieldTypes) 8)]
+		[DataField("ImageData", false, DataFieldTypes.Blob)]
 		public object ImageData = new Byte[0];
 
 		internal Image MeasurementImage {
