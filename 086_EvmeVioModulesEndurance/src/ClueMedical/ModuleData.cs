@@ -59,13 +59,13 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 
 		internal Image MeasurementImage {
 			get {
-				Byte[] array = ImageData as Byte[];
-				if (array == null || array.Length == 0) {
+				Byte[] imageBytes = ImageData as Byte[];
+				if (imageBytes == null || imageBytes.Length == 0) {
 					return null;
 				}
 				Image result = null;
 				try {
-					using (MemoryStream memoryStream = new MemoryStream(array)) {
+					using (MemoryStream memoryStream = new MemoryStream(imageBytes)) {
 						// The image is copied before the stream is disposed, because an Image from
 						// FromStream needs its stream kept open.
 						result = ImageTools.CopyImage(Image.FromStream(memoryStream));
@@ -143,9 +143,9 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 			// The getter decodes a new Image from the bytes on every access, so this check and the
 			// Add below each build their own copy.
 			if (MeasurementImage != null) {
-				string text = "cluemedical.measure";
-				element.SetAttribute("measureImageId", text);
-				images.Add(text, MeasurementImage);
+				string imageId = "cluemedical.measure";
+				element.SetAttribute("measureImageId", imageId);
+				images.Add(imageId, MeasurementImage);
 			}
 			IClueMedical iface = CreateInterface();
 			if (iface == null) {
@@ -167,11 +167,11 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 			// and result text are still written.
 			if (scaleValue > -1) {
 				Image image = CreateScale(scaleType, scaleValue);
-				string text = "scale." + clueMedicalTypes;
+				string imageId = "scale." + clueMedicalTypes;
 				// Dictionary.Add throws on a duplicate key, so each result type may be added only
 				// once per images dictionary.
-				images.Add(text, image);
-				xmlElement.SetAttribute("imageId", text);
+				images.Add(imageId, image);
+				xmlElement.SetAttribute("imageId", imageId);
 			}
 			// ToString uses the current culture, so the decimal separator follows the machine
 			// settings.
@@ -203,14 +203,14 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 		private static Image CreateScale(ScaleType scaleType, int value) {
 			ScaleRenderer scaleRenderer = new ScaleRenderer(scaleType, value);
 			Image image = new Bitmap(900, 60);
-			Graphics language = Graphics.FromImage(image);
-			language.Clear(Color.White);
+			Graphics graphics = Graphics.FromImage(image);
+			graphics.Clear(Color.White);
 			// The canvas is a third of the bitmap and the render calls pass 3, so a 300x20 scale
 			// drawn at factor 3 fills the 900x60 bitmap.
 			Rectangle canvas = new Rectangle(0, 0, image.Width / 3, image.Height / 3);
-			RectangleF dest = scaleRenderer.RenderScale(language, canvas, true, 255, 3);
-			scaleRenderer.RenderValue(language, dest, 255, 3);
-			language.Dispose();
+			RectangleF dest = scaleRenderer.RenderScale(graphics, canvas, true, 255, 3);
+			scaleRenderer.RenderValue(graphics, dest, 255, 3);
+			graphics.Dispose();
 			return image;
 		}
 	}
