@@ -299,8 +299,7 @@ namespace EvmeVio.Modules.EasyTorque.InterfaceModule {
 
         protected override XmlNode AbstractContentAsXmlNode(IModule module, XmlDocument doc, Dictionary<string, Image> images) {
             string imageName = "easytorque.image." + DBId;
-            var xmlNode = doc.CreateElement("dataitem");
-            return xmlNode;   
+            return doc.CreateElement("dataitem");
             
         }
     }
