@@ -96,8 +96,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
             // The node is returned without child content.
             string imageId = "easytorque.image." + DBId;
             
-            XmlNode n = doc.CreateElement("dataitem");
-            return n;
+            return doc.CreateElement("dataitem");
         }
     }
 }
