@@ -217,8 +217,7 @@ namespace EvmeVio.Modules.EasyTorque.Auswertung
 											 sourceData.RelativKraftR,
 											 sourceData.ProzentR);
 
-				EasyTorqueData result = new EasyTorqueData(sourceData.ProzentL, sourceData.ProzentR, Config.Input.SingleSided, m1, m2);
-				return result;
+				return new EasyTorqueData(sourceData.ProzentL, sourceData.ProzentR, Config.Input.SingleSided, m1, m2);
 			}
 			return null;
 		}
