@@ -21,8 +21,7 @@ namespace PrideVo.EvmeVio.Vorerkrankungen.Data.Relations
      /// </summary>
      public virtual int Refactor()
         {
-            int count = 0;
-            return count;
+            return 0;
         }
 
 
