@@ -162,12 +162,12 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
         foreach (var q in tmpl.Questions)
           if (q != null && q.Id == QuestionId)
           {
-            var icon = q.CreateDisplayControl();
-            if (icon == null) continue;
-            icon.Question = q;
-            icon.SetContent(Content, Points);
-            result = icon.GetKeywordsToSet();
-            icon.Dispose();
+            var displayControl = q.CreateDisplayControl();
+            if (displayControl == null) continue;
+            displayControl.Question = q;
+            displayControl.SetContent(Content, Points);
+            result = displayControl.GetKeywordsToSet();
+            displayControl.Dispose();
           }
       }
       return result;
@@ -189,13 +189,13 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
         foreach (var q in tmpl.Questions)
           if (q.Id == QuestionId)
           {
-            var icon = q.CreateDisplayControl();
-            if (icon != null)
+            var displayControl = q.CreateDisplayControl();
+            if (displayControl != null)
             {
-              icon.Question = q;
-              icon.SetContent(Content, Points);
-              result = icon.GetKeywordsToRemove();
-              icon.Dispose();
+              displayControl.Question = q;
+              displayControl.SetContent(Content, Points);
+              result = displayControl.GetKeywordsToRemove();
+              displayControl.Dispose();
             }
           }
       }
