@@ -48,10 +48,10 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
     {
       var results= new List<AbstractModuleData>();
 
-      var temp = (Module) module;
+      var anamnesisModule = (Module) module;
 
       Template template = null;
-      foreach(Template tmpl in temp.Templates.Templates)
+      foreach(Template tmpl in anamnesisModule.Templates.Templates)
         if (tmpl.Id == IMPORT_TEMPLATE_ID)
           template = tmpl;
 
@@ -68,7 +68,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
           if (xmlDatasets != null)
             foreach (XmlNode xmlNod in xmlDatasets)
             {
-              var dat = temp.CreateDataObject() as ModuleData;
+              var dat = anamnesisModule.CreateDataObject() as ModuleData;
               dat.CheckId = check.Internal.CheckID;
               dat.InternalId = ApplicationHelperTools.CreateId();
               dat.QuestionId = ImportTools.GetValue(xmlNod, "QuestionId");
