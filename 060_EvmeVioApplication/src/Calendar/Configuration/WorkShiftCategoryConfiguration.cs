@@ -118,8 +118,8 @@ namespace EvmeVio.Application.Calendar.Configuration
             var colors = (KnownColor[])Enum.GetValues(typeof(KnownColor));
             // Seeding with the millisecond means two categories created within the same
             // millisecond get the same color.
-            int num = new Random(DateTime.Now.Millisecond).Next(0, colors.Length - 1);
-            _color = Color.FromKnownColor(colors[num]);
+            int colorIndex = new Random(DateTime.Now.Millisecond).Next(0, colors.Length - 1);
+            _color = Color.FromKnownColor(colors[colorIndex]);
         }
 
         #endregion Constructor
