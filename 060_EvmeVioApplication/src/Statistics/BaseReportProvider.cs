@@ -221,50 +221,50 @@ namespace EvmeVio.Application.Statistics
         /// </summary>
         private string CreateRows()
         {
-            var list = new List<string>();
-            var num = 0;
-            foreach (var current in Columns)
+            var columnIds = new List<string>();
+            var maxRowCount = 0;
+            foreach (var column in Columns)
             {
-                if (current.Rows.Count > num)
+                if (column.Rows.Count > maxRowCount)
                 {
-                    num = current.Rows.Count;
+                    maxRowCount = column.Rows.Count;
                 }
-                if (!list.Contains(current.ColumnID))
+                if (!columnIds.Contains(column.ColumnID))
                 {
-                    list.Add(current.ColumnID);
+                    columnIds.Add(column.ColumnID);
                 }
             }
-            var empty = string.Empty;
+            var rows = string.Empty;
             for (var row = 0; row <= NumberOfCompletedRows; row++)
             {
-                var flag = false;
-                foreach (var current2 in Columns)
+                var rowHasValue = false;
+                foreach (var column in Columns)
                 {
                     // Assumes every column has at least NumberOfCompletedRows + 1 cells, which
                     // CompleteRow ensures.
-                    if (!string.IsNullOrEmpty(current2.Rows[row]))
+                    if (!string.IsNullOrEmpty(column.Rows[row]))
                     {
-                        flag = true;
+                        rowHasValue = true;
                     }
                 }
-                if (flag)
+                if (rowHasValue)
                 {
                     string text = null;
-                    foreach (var current3 in Columns)
+                    foreach (var column in Columns)
                     {
                         if (text == null)
                         {
-                            text = current3.Rows[row];
+                            text = column.Rows[row];
                         }
                         else
                         {
-                            text = text + ";" + current3.Rows[row];
+                            text = text + ";" + column.Rows[row];
                         }
                     }
-                    empty = empty + text + "\r\n";
+                    rows = rows + text + "\r\n";
                 }
             }
-            return empty;
+            return rows;
         }
 
         /// <summary>
