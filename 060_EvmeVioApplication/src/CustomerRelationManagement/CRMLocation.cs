@@ -218,12 +218,12 @@ namespace EvmeVio.Application.CustomerRelationManagement
         {
             get
             {
-                string[] obj = _object.Positionen?.Split("," .ToCharArray()).Select((string t) => t.Trim()).ToArray();
-                if (obj == null)
+                string[] entries = _object.Positionen?.Split("," .ToCharArray()).Select((string t) => t.Trim()).ToArray();
+                if (entries == null)
                 {
                     return new string[0];
                 }
-                return obj;
+                return entries;
             }
             set
             {
@@ -235,12 +235,12 @@ namespace EvmeVio.Application.CustomerRelationManagement
         {
             get
             {
-                string[] obj = _object.Taetigkeiten?.Split("," .ToCharArray()).Select((string t) => t.Trim()).ToArray();
-                if (obj == null)
+                string[] entries = _object.Taetigkeiten?.Split("," .ToCharArray()).Select((string t) => t.Trim()).ToArray();
+                if (entries == null)
                 {
                     return new string[0];
                 }
-                return obj;
+                return entries;
             }
             set
             {
@@ -335,12 +335,12 @@ namespace EvmeVio.Application.CustomerRelationManagement
         /// </summary>
         internal static CRMLocation[] GetLocations()
         {
-            int num = -1;
+            int session = -1;
             CRMLocation[] result = null;
             try
             {
-                num = EvmeVioApplication.Instance.Datalayer.OpenSession();
-                result = GetLocations(num);
+                session = EvmeVioApplication.Instance.Datalayer.OpenSession();
+                result = GetLocations(session);
             }
             catch (Exception ex)
             {
@@ -348,9 +348,9 @@ namespace EvmeVio.Application.CustomerRelationManagement
             }
             finally
             {
-                if (num != -1)
+                if (session != -1)
                 {
-                    EvmeVioApplication.Instance.Datalayer.CloseSession(num);
+                    EvmeVioApplication.Instance.Datalayer.CloseSession(session);
                 }
             }
             return result ?? new CRMLocation[0];
@@ -371,11 +371,11 @@ namespace EvmeVio.Application.CustomerRelationManagement
 
         public void Delete()
         {
-            int num = -1;
+            int session = -1;
             try
             {
-                num = EvmeVioApplication.Instance.Datalayer.OpenSession();
-                Delete(num);
+                session = EvmeVioApplication.Instance.Datalayer.OpenSession();
+                Delete(session);
             }
             catch (Exception ex)
             {
@@ -383,9 +383,9 @@ namespace EvmeVio.Application.CustomerRelationManagement
             }
             finally
             {
-                if (num != -1)
+                if (session != -1)
                 {
-                    EvmeVioApplication.Instance.Datalayer.CloseSession(num);
+                    EvmeVioApplication.Instance.Datalayer.CloseSession(session);
                 }
             }
         }
@@ -396,12 +396,12 @@ namespace EvmeVio.Application.CustomerRelationManagement
         /// </summary>
         internal static CRMLocation GetLocation(string id)
         {
-            int num = -1;
+            int session = -1;
             CRMLocation result = null;
             try
             {
-                num = EvmeVioApplication.Instance.Datalayer.OpenSession();
-                result = GetLocation(num, id);
+                session = EvmeVioApplication.Instance.Datalayer.OpenSession();
+                result = GetLocation(session, id);
             }
             catch (Exception ex)
             {
@@ -409,9 +409,9 @@ namespace EvmeVio.Application.CustomerRelationManagement
             }
             finally
             {
-                if (num != -1)
+                if (session != -1)
                 {
-                    EvmeVioApplication.Instance.Datalayer.CloseSession(num);
+                    EvmeVioApplication.Instance.Datalayer.CloseSession(session);
                 }
             }
             return result;
