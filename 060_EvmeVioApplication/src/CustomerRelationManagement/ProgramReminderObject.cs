@@ -98,19 +98,19 @@ namespace EvmeVio.Application.CustomerRelationManagement
             {
                 return;
             }
-            bool flag = true;
+            bool usesCallerSession = true;
             if (dbSession < 0)
             {
-                flag = false;
+                usesCallerSession = false;
                 dbSession = EvmeVioApplication.Instance.Datalayer.OpenSession();
             }
             // Single quotes are doubled because the id is put straight into the filter text.
-            AbstractDataObject[] array = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(dbSession, typeof(ProgramReminderDB), "reminderId='" + externalId.Replace("'", "''") + "'", false);
-            foreach (AbstractDataObject obj in array)
+            AbstractDataObject[] reminders = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(dbSession, typeof(ProgramReminderDB), "reminderId='" + externalId.Replace("'", "''") + "'", false);
+            foreach (AbstractDataObject reminder in reminders)
             {
-                EvmeVioApplication.Instance.Datalayer.DeleteDataObject(obj);
+                EvmeVioApplication.Instance.Datalayer.DeleteDataObject(reminder);
             }
-            if (!flag)
+            if (!usesCallerSession)
             {
                 EvmeVioApplication.Instance.Datalayer.CloseSession(dbSession);
             }
