@@ -290,23 +290,23 @@ namespace EvmeVio.Application.CustomerRelationManagement
             // Setting the list before loading means readers during a reload see a partial list,
             // not the old one.
             Categories = new List<CustomerCategory>();
-            string text = Path.Combine("$INTERNAL_CONFIG_PATH", "crmschemes");
-            text = Path.Combine(text, "$LANGUAGE");
-            text = ApplicationHelperTools.ProcessPath(text);
-            if (!Directory.Exists(text))
+            string directory = Path.Combine("$INTERNAL_CONFIG_PATH", "crmschemes");
+            directory = Path.Combine(directory, "$LANGUAGE");
+            directory = ApplicationHelperTools.ProcessPath(directory);
+            if (!Directory.Exists(directory))
             {
                 // Every early return has to clear the running flag, or the list would never
                 // refresh again.
                 _refreshCategoriesRunning = false;
                 return;
             }
-            string text2 = Path.Combine(text, "defaultCategories.xml");
-            if (!File.Exists(text2))
+            string defaultCategoriesFile = Path.Combine(directory, "defaultCategories.xml");
+            if (!File.Exists(defaultCategoriesFile))
             {
                 _refreshCategoriesRunning = false;
                 return;
             }
-            using (FileStream stream = new FileStream(text2, FileMode.Open, FileAccess.Read))
+            using (FileStream stream = new FileStream(defaultCategoriesFile, FileMode.Open, FileAccess.Read))
             {
                 // A parse error here throws past the flag reset, so refreshing stays disabled from
                 // then on.
@@ -316,16 +316,16 @@ namespace EvmeVio.Application.CustomerRelationManagement
                     Categories.AddRange(customerCategoryConfiguration.Categories);
                 }
             }
-            string text3 = EvmeVioApplication.Instance.Configuration.LoadUserConfiguration(CONFIG_ID);
-            if (string.IsNullOrEmpty(text3))
+            string userConfiguration = EvmeVioApplication.Instance.Configuration.LoadUserConfiguration(CONFIG_ID);
+            if (string.IsNullOrEmpty(userConfiguration))
             {
                 _refreshCategoriesRunning = false;
                 return;
             }
-            CustomerCategoryConfiguration customerCategoryConfiguration2 = CustomerCategoryConfiguration.FromXml(text3);
-            if (customerCategoryConfiguration2 != null && customerCategoryConfiguration2.Categories != null)
+            CustomerCategoryConfiguration userCategoryConfiguration = CustomerCategoryConfiguration.FromXml(userConfiguration);
+            if (userCategoryConfiguration != null && userCategoryConfiguration.Categories != null)
             {
-                CustomerCategory[] categories = customerCategoryConfiguration2.Categories;
+                CustomerCategory[] categories = userCategoryConfiguration.Categories;
                 for (int i = 0; i < categories.Length; i++)
                 {
                     CustomerCategory category = categories[i];
@@ -342,24 +342,24 @@ namespace EvmeVio.Application.CustomerRelationManagement
 
         private void LoadLocation()
         {
-            string text = string.Empty;
+            string locationFile = string.Empty;
             try
             {
                 // location.dat holds only the id of the last selected site. If that id is unknown,
                 // the current site stays null.
-                text = ApplicationHelperTools.ProcessPath("$COMMON_USER_PATH\\temp\\location.dat");
-                if (File.Exists(text))
+                locationFile = ApplicationHelperTools.ProcessPath("$COMMON_USER_PATH\\temp\\location.dat");
+                if (File.Exists(locationFile))
                 {
-                    string text2 = File.ReadAllText(text, Encoding.UTF8);
-                    if (!string.IsNullOrEmpty(text2))
+                    string locationId = File.ReadAllText(locationFile, Encoding.UTF8);
+                    if (!string.IsNullOrEmpty(locationId))
                     {
-                        _currentLocation = GetLocation(text2);
+                        _currentLocation = GetLocation(locationId);
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error($"Failed to open last location id from: '{text}'{Environment.NewLine}{ex.Message}");
+                Logger.Error($"Failed to open last location id from: '{locationFile}'{Environment.NewLine}{ex.Message}");
             }
         }
 
@@ -369,25 +369,25 @@ namespace EvmeVio.Application.CustomerRelationManagement
         /// </summary>
         private static void LocationChanged()
         {
-            string text = string.Empty;
+            string path = string.Empty;
             try
             {
-                text = ApplicationHelperTools.ProcessPath("$COMMON_USER_PATH\\temp");
-                if (!Directory.Exists(text))
+                path = ApplicationHelperTools.ProcessPath("$COMMON_USER_PATH\\temp");
+                if (!Directory.Exists(path))
                 {
-                    Directory.CreateDirectory(text);
+                    Directory.CreateDirectory(path);
                 }
-                text += "\\location.dat";
+                path += "\\location.dat";
                 string contents = string.Empty;
                 if (_currentLocation != null)
                 {
                     contents = _currentLocation.Id;
                 }
-                File.WriteAllText(text, contents, Encoding.UTF8);
+                File.WriteAllText(path, contents, Encoding.UTF8);
             }
             catch (Exception ex)
             {
-                Logger.Error($"Failed to save selected location id to: '{text}'{Environment.NewLine}{ex.Message}");
+                Logger.Error($"Failed to save selected location id to: '{path}'{Environment.NewLine}{ex.Message}");
             }
         }
 
