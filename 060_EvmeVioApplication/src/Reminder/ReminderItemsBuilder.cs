@@ -592,8 +592,8 @@ namespace EvmeVio.Application.Reminder
                     // the database, whether or not it was queued for rebuild.
                     if (cacheInfo.LastChange.Date.AddDays(2) < DateTime.Now.Date)
                     {
-                        var num = EvmeVioApplication.Instance.Datalayer.DeleteDataObject(session, cacheInfo);
-                        ReminderDebugCommandProcessor.AddLog("Deleted DBObjects: " + num);
+                        var deletedCount = EvmeVioApplication.Instance.Datalayer.DeleteDataObject(session, cacheInfo);
+                        ReminderDebugCommandProcessor.AddLog("Deleted DBObjects: " + deletedCount);
                     }
 
                 }
