@@ -138,9 +138,9 @@ namespace EvmeVio.Application.Modules
                     {
                         var res = set.Select(md =>
                                                  {
-                                                     AbstractModuleData obj = Activator.CreateInstance(type) as AbstractModuleData;
-                                                     obj.FromWrappedData(md);
-                                                     return obj;
+                                                     AbstractModuleData moduleData = Activator.CreateInstance(type) as AbstractModuleData;
+                                                     moduleData.FromWrappedData(md);
+                                                     return moduleData;
                                                  });
 
                         return res.ToList();
