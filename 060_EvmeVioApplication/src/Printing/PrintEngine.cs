@@ -267,8 +267,8 @@ namespace EvmeVio.Application.Printing
                     }
                     catch (java.io.IOException e)
                     {
-                        vjRedistError = ((object)e).ToString();
-                        MessageBox.Show(Localization.Application.PrintEngine_VJRedistFixNeeded + "\r\n\r\n\r\n" + ((object)e).ToString());
+                        vjRedistError = e.ToString();
+                        MessageBox.Show(Localization.Application.PrintEngine_VJRedistFixNeeded + "\r\n\r\n\r\n" + e.ToString());
                     }
                     catch (IOException e)
                     {
