@@ -74,9 +74,9 @@ namespace EvmeVio.Application.Interfaces.EvmeVioImport
                 // CheckType 0 gives "Erstcheck", 1 gives "Re-check", and any other value gives
                 // "Trainingsplanänderung".
                 result.Title = "Import: " +
-                               (result.CheckType == 0
+                               (result.CheckType == Check.CHECKTYPE_FIRSTCHECK
                                     ? "Erstcheck"
-                                    : result.CheckType == 1 ? "Re-check" : "Trainingsplanänderung") + " vom " +
+                                    : result.CheckType == Check.CHECKTYPE_RECHECK ? "Re-check" : "Trainingsplanänderung") + " vom " +
                                result.CheckDate.ToShortDateString();
                 return result;
             }
