@@ -117,8 +117,7 @@ namespace EvmeVio.Application.Calendar.Repositories
 
             // No row on that day has a shift type, so the first row is returned as it is, or null
             // when there are none.
-            var e = entities.FirstOrDefault() as Anwesenheit;
-            return e;
+            return entities.FirstOrDefault() as Anwesenheit;
         }
 
         private static Anwesenheit[] GetTrainerSchichten(string teamMemberId, DateTime startDateTime, DateTime endDateTime, int sessionId)
