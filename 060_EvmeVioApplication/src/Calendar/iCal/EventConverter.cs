@@ -166,8 +166,7 @@ namespace EvmeVio.Application.Calendar.iCal
       {
         return null;
       }
-      ICalendarProperty theProperty = properties.FirstOrDefault(p => p.Name == propertyName);
-      return theProperty;
+      return properties.FirstOrDefault(p => p.Name == propertyName);
     }
 
     private static string GetServiceId(IEvent theEvent)
