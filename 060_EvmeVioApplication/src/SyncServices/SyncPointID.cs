@@ -31,8 +31,7 @@ namespace EvmeVio.Application.SyncServices
             var props = EvmeVioApplication.Instance.Datalayer.SelectDataObjects(session.SessionId, typeof(DatabaseProperties), whereClause, false);
             if (props == null) return null;
             // Only the first matching row is used if several share the key.
-            var prop = props.Cast<DatabaseProperties>().FirstOrDefault();
-            return prop;
+            return props.Cast<DatabaseProperties>().FirstOrDefault();
         }
 
         private static string GetSyncPointPropertyId()
