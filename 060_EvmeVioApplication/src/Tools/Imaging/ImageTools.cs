@@ -242,8 +242,7 @@ namespace EvmeVio.Application.Tools.Imaging
                 // keep the stream open for as long as the image is used.
                 return Image.FromStream(stream);
             }
-            Image img = CopyImage(Image.FromStream(stream));
-            return img;
+            return CopyImage(Image.FromStream(stream));
         }
 
         public static byte[] ImageToByteArray(Image img)
