@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using EvmeVio.Application.Configuration;
 
 namespace EvmeVio.Application.Modules
 {
@@ -177,7 +178,7 @@ namespace EvmeVio.Application.Modules
 
             // Destination 0 means the user templates are read from the user configuration, not
             // from the user template directory.
-            if ((int)EvmeVioApplication.Instance.Configuration.CommonConfig.UserConfigurationConfig.Destination == 0)
+            if (EvmeVioApplication.Instance.Configuration.CommonConfig.UserConfigurationConfig.Destination == UserFileDestination.Database)
             {
                 GetTemplatesFromUserConfig(userTemplates);
             }
@@ -231,7 +232,7 @@ namespace EvmeVio.Application.Modules
         {
             SaveTemplateEnableTemplate(templates);
 
-            if ((int)EvmeVioApplication.Instance.Configuration.CommonConfig.UserConfigurationConfig.Destination == 0)
+            if (EvmeVioApplication.Instance.Configuration.CommonConfig.UserConfigurationConfig.Destination == UserFileDestination.Database)
             {
                 SaveTemplatesToUserConfig(templates);
             }
