@@ -16,8 +16,8 @@ namespace EvmeVio.Application.Reminder
           {
             return conditionCompare;
           }
-          var dateA = (a.Status == 2) || (a.Status == 3) ? a.FollowUpDate : a.DueDate;
-          var dateB = (b.Status == 2) || (b.Status == 3) ? b.FollowUpDate : b.DueDate;
+          var dateA = (a.Status == (int)ReminderItemStatus.FollowUp) || (a.Status == (int)ReminderItemStatus.AppointmentGiven) ? a.FollowUpDate : a.DueDate;
+          var dateB = (b.Status == (int)ReminderItemStatus.FollowUp) || (b.Status == (int)ReminderItemStatus.AppointmentGiven) ? b.FollowUpDate : b.DueDate;
           return dateA.CompareTo(dateB);
         });
     }
@@ -27,11 +27,11 @@ namespace EvmeVio.Application.Reminder
       var displayName = item.ItemName;
 
       // Replace item name for special items
-      if (item.Status == 2)
+      if (item.Status == (int)ReminderItemStatus.FollowUp)
       {
         displayName = string.Format("{0}\r\n{1}", Localization.Application.Appointment_Resubmission, displayName);
       }
-      if (item.Status == 3)
+      if (item.Status == (int)ReminderItemStatus.AppointmentGiven)
       {
         displayName = string.Format("{0}\r\n{1}", Localization.Application.Appointment_Date, displayName);
       }
