@@ -78,7 +78,7 @@ namespace EvmeVio.Application.Reminder
 			var displayType = this.GetDisplayType();
 			xw.WriteAttributeString("ext-displayType", displayType.ToString(CultureInfo.InvariantCulture));
 			// Statuses 2 and 3 show the follow-up date, all others show the due date.
-			DateTime displayDate = Status == 2 || Status == 3 ? this.FollowUpDate : this.DueDate;
+			DateTime displayDate = Status == (int)ReminderItemStatus.FollowUp || Status == (int)ReminderItemStatus.AppointmentGiven ? this.FollowUpDate : this.DueDate;
 			xw.WriteAttributeString("date-year", displayDate.ToString("yyyy"));
 			xw.WriteAttributeString("date-month", displayDate.ToString("MMM", LocalizationProperties.CurrentCulture));
 			xw.WriteAttributeString("date-day", displayDate.ToString("dd"));
@@ -91,12 +91,12 @@ namespace EvmeVio.Application.Reminder
 		/// </summary>
 		public int GetDisplayType()
 		{
-			var displayType = -1;
+			var displayType = DisplayType.NONE;
 			switch (this.Status)
 			{
 				case (int)ReminderItemStatus.Finished:
 				case (int)ReminderItemStatus.Discard:
-					displayType = -1;
+					displayType = DisplayType.NONE;
 					break;
 				case (int)ReminderItemStatus.Current:
 					displayType = 1;
@@ -106,14 +106,14 @@ namespace EvmeVio.Application.Reminder
 						displayType = 0;
 					break;
 				case (int)ReminderItemStatus.FollowUp:
-					displayType = -1;
+					displayType = DisplayType.NONE;
 					if (DateTime.Now.Date == this.FollowUpDate.Date)
 						displayType = 1;
 					if (DateTime.Now.Date > this.FollowUpDate.Date)
 						displayType = 2;
 					break;
 				case (int)ReminderItemStatus.AppointmentGiven:
-					displayType = -1;
+					displayType = DisplayType.NONE;
 					// Appointments are never shown as due today, only as overdue once the day has
 					// passed.
 					if (DateTime.Now.Date >= this.FollowUpDate.Date.AddDays(1))
