@@ -18,7 +18,7 @@ namespace EvmeVio.Application.Actions
         /// </summary>
         public object Execute(params object[] parameter)
         {
-            ((ActionManager)EvmeVioApplication.Instance.Actions).PushCurrentAction((IAction)this);
+            ((ActionManager)EvmeVioApplication.Instance.Actions).PushCurrentAction(this);
             return OnExecute(parameter);
         }
 
