@@ -123,7 +123,7 @@ namespace EvmeVio.Tests.AccessDevices
         public void TordaTraDocumentATrainingGoalNamesIsStoredWithTheCheck()
         {
             var goals = new System.Xml.XmlDocument();
-            goals.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "023_EvmeVioModulesRequiredModules", "modules", "requiredmodules", "Trainingsziele.xml"));
+            goals.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "EvmeVio.Modules.RequiredModules", "modules", "requiredmodules", "Trainingsziele.xml"));
             var attachment = (System.Xml.XmlElement)goals.SelectSingleNode("//attachment[@provider='TORDATRA']");
 
             Assert.Equal("TORDATRA Empfehlung", _run.CheckDocuments("TordaTra", "<TORDATRAConfiguration isActive=\"true\" />", "TORDATRA",

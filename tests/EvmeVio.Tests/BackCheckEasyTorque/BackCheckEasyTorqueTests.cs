@@ -40,7 +40,7 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
             var result = Path.Combine(_dataFolder, "backcheck-result.xml");
             File.WriteAllText(result, BackCheckResult);
             var outcome = DesktopStart.CreateDomain<BackCheckEasyTorqueRun>().BackCheckMeasurement(_dataFolder,
-                RepositoryFile(Path.Combine("091_EvmeVioApplicationInterfacesDrav", "configuration", "interfaces", "DravoNo.interface.xml")), result);
+                RepositoryFile(Path.Combine("EvmeVio.Application.Interfaces.DravoNo", "configuration", "interfaces", "DravoNo.interface.xml")), result);
 
             Assert.Empty(outcome.SchemaErrors);
             // Scores are cut to one decimal; areas the result lacks stay empty.
@@ -61,7 +61,7 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
         public void EasyTorqueMeasurementIsShownRatedSavedAndRecorded()
         {
             var outcome = DesktopStart.CreateDomain<BackCheckEasyTorqueRun>().EasyTorqueMeasurement(_dataFolder,
-                RepositoryFile(Path.Combine("024_EvmeVioApplicationInterfacesEasy", "configuration", "interfaces", "EasyTorque.interface.xml")));
+                RepositoryFile(Path.Combine("EvmeVio.Application.Interfaces.EasyTorque", "configuration", "interfaces", "EasyTorque.interface.xml")));
 
             Assert.Empty(outcome.SchemaErrors);
             Assert.Equal("600;50;490;7;82/3", outcome.Shown);

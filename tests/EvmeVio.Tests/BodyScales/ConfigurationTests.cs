@@ -33,7 +33,7 @@ namespace EvmeVio.Tests.BodyScales
             try
             {
                 var description = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..",
-                    "014_EvmeVioApplicationInterfacesLook", "configuration", "interfaces", "Lookinbody.interface.xml"));
+                    "EvmeVio.Application.Interfaces.Lookinbody", "configuration", "interfaces", "Lookinbody.interface.xml"));
                 var result = run.ConfigureInSettings(description, new LookinbodyConfig { IsActive = true, ServiceHost = "127.0.0.1:9999" }.ToXml(),
                     control => ((TextBox)control.GetType().GetField("_textHost", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control)).Text = "127.0.0.1:19999",
                     iface => ((ILookinbodyConnector)iface).InterfaceReady.ToString());
@@ -53,7 +53,7 @@ namespace EvmeVio.Tests.BodyScales
         [Fact]
         public void InBody2017SettingsKeepTheChosenPort()
         {
-            var inbody = new DescribedInterface("021_EvmeVioApplicationInterfacesInBo", "InBody2017.interface.xml");
+            var inbody = new DescribedInterface("EvmeVio.Application.Interfaces.InBody2017", "InBody2017.interface.xml");
             Assert.Equal("InBody2017", inbody.Interface.Id);
             var control = (Inbody2017ConfigControl)inbody.Settings.CreateControl();
             var port = System.IO.Ports.SerialPort.GetPortNames()[0];
@@ -67,7 +67,7 @@ namespace EvmeVio.Tests.BodyScales
         [Fact]
         public void InBodySettingsStayOffWithoutLicence()
         {
-            var inbody = new DescribedInterface("031_EvmeVioApplicationInterfacesInBo", "InBody.interface.xml");
+            var inbody = new DescribedInterface("EvmeVio.Application.Interfaces.InBody", "InBody.interface.xml");
             Assert.Equal("InBody", inbody.Interface.Id);
             var control = (UserControl)inbody.Settings.CreateControl();
             Assert.Equal("EvmeVio.Application.Interfaces.InBody.Controls.InBodyUserConfigControl", control.GetType().FullName);
@@ -77,7 +77,7 @@ namespace EvmeVio.Tests.BodyScales
         [Fact]
         public void TanitaSettingsAreTakenByTheScaleController()
         {
-            var tanita = new DescribedInterface("087_EvmeVioApplicationInterfacesTani", "Tanita.interface.xml");
+            var tanita = new DescribedInterface("EvmeVio.Application.Interfaces.Tanita", "Tanita.interface.xml");
             Assert.Equal("Tanita", tanita.Interface.Id);
             var control = (TanitaUserConfigControl)tanita.Settings.CreateControl();
             // Built without the running program the control lists no scale types (they are added

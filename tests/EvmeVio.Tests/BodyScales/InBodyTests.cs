@@ -63,7 +63,7 @@ namespace EvmeVio.Tests.BodyScales
             // part ships in its description file.
             var description = new XmlDocument();
             description.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..",
-                "031_EvmeVioApplicationInterfacesInBo", "configuration", "interfaces", "InBody.interface.xml"));
+                "EvmeVio.Application.Interfaces.InBody", "configuration", "interfaces", "InBody.interface.xml"));
             var config = InBodyConfig.FromXml(description.SelectSingleNode("interface/configuration/inBodyConfig"));
             var factoryType = typeof(InBodyConfig).Assembly.GetType("EvmeVio.Application.Interfaces.InBody.InBodyFactory");
             var factory = Activator.CreateInstance(factoryType, BindingFlags.Instance | BindingFlags.NonPublic, null,

@@ -160,7 +160,7 @@ namespace EvmeVio.Tests.BodyScales
             // The MC980 configured as the desktop stores it; the line the port hands on is given to
             // the port reader's event (no serial stand-in runs under Mono), from there on the
             // code's own path: protocol, controller, interface, measurement control.
-            var tanita = new DescribedInterface("087_EvmeVioApplicationInterfacesTani", "Tanita.interface.xml");
+            var tanita = new DescribedInterface("EvmeVio.Application.Interfaces.Tanita", "Tanita.interface.xml");
             var scale = (TanitaInterface)tanita.Interface;
             var controller = tanita.Field<TanitaController>(scale, "_tanitaController");
             var mc980 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaMC980MAProtocol");

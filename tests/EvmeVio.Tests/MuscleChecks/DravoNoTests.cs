@@ -45,7 +45,7 @@ namespace EvmeVio.Tests.MuscleChecks
             DravoNoResult result;
             using (var template = new PrintTemplate())
                 result = DesktopStart.CreateDomain<DravoNoRun>().Measure(_dataFolder,
-                    RepositoryFile(Path.Combine("091_EvmeVioApplicationInterfacesDrav", "configuration", "interfaces", "DravoNo.interface.xml")), resultFile, template.File);
+                    RepositoryFile(Path.Combine("EvmeVio.Application.Interfaces.DravoNo", "configuration", "interfaces", "DravoNo.interface.xml")), resultFile, template.File);
 
             Assert.Empty(result.SchemaErrors);
             // Scores are cut to one decimal and rated 0..9.

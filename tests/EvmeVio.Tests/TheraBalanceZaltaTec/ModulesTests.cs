@@ -31,7 +31,7 @@ namespace EvmeVio.Tests.TheraBalanceZaltaTec
             File.WriteAllLines(input, new[] { "1.7;93;Sehr gut" }.Concat(Enumerable.Range(0, 200).Select(i => (250 + i) + ";" + (300 + i % 7))));
 
             var result = DesktopStart.CreateDomain<ModulesRun>().TheraBalanceMeasurement(_dataFolder,
-                RepositoryFile(Path.Combine("008_EvmeVioApplicationInterfacesTher", "configuration", "interfaces", "TheraBalance.interface.xml")), input);
+                RepositoryFile(Path.Combine("EvmeVio.Application.Interfaces.TheraBalance", "configuration", "interfaces", "TheraBalance.interface.xml")), input);
 
             Assert.Empty(result.SchemaErrors);
             // Rating 1.7 lies on index 6 - 1 = 5 of the scale.

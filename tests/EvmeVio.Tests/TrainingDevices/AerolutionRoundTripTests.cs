@@ -54,7 +54,7 @@ namespace EvmeVio.Tests.TrainingDevices
                     + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Aerolution.exe") + "</aerolutionExePath></aerolutionUserConfig>", true);
                 var factory = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceFactory");
                 var iface = (IEvmeVioInterface)factory.GetMethod("CreateInterface", Members, null, new[] { typeof(string) }, null)
-                    .Invoke(null, new object[] { Path.Combine(Descriptions.RepositoryRoot, "052_EvmeVioApplicationInterfacesAero", "configuration", "interfaces", "Aerolution.interface.xml") });
+                    .Invoke(null, new object[] { Path.Combine(Descriptions.RepositoryRoot, "EvmeVio.Application.Interfaces.Aerolution", "configuration", "interfaces", "Aerolution.interface.xml") });
                 var managerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceManager");
                 var manager = FormatterServices.GetUninitializedObject(managerType);
                 managerType.GetField("_interfaces", Members).SetValue(manager, new Dictionary<string, IEvmeVioInterface> { { iface.Id, iface } });

@@ -29,7 +29,7 @@ namespace EvmeVio.Tests.TrainingDevices
             var path = Directory.GetFiles(RepositoryRoot, file + ".interface.xml", SearchOption.AllDirectories);
             foreach (var candidate in path)
             {
-                if (candidate.Contains(Path.DirectorySeparatorChar + part + "_"))
+                if (candidate.Contains(Path.DirectorySeparatorChar + part + Path.DirectorySeparatorChar))
                 {
                     var doc = new XmlDocument();
                     var text = File.ReadAllText(candidate);

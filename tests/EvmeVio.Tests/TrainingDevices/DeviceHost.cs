@@ -48,7 +48,7 @@ namespace EvmeVio.Tests.TrainingDevices
         public string DravoNoMeasurement(string resultFile)
         {
             Environment.SetEnvironmentVariable("SELLAZO_STANDIN_RESULT", resultFile);
-            var iface = Descriptions.Configure(new SellazoInterface(), Descriptions.Load("091", "DravoNo"));
+            var iface = Descriptions.Configure(new SellazoInterface(), Descriptions.Load("EvmeVio.Application.Interfaces.DravoNo", "DravoNo"));
             var config = new SellazoConfiguration
             {
                 IsActive = true, MobeFitActvice = true, WaitForPdfFile = 0,
@@ -86,7 +86,7 @@ namespace EvmeVio.Tests.TrainingDevices
         /// </summary>
         public string ClueMedicalMeasurement(string report)
         {
-            var iface = Descriptions.Configure(new ClueMedicalInterface(), Descriptions.Load("035", "ClueMedical"));
+            var iface = Descriptions.Configure(new ClueMedicalInterface(), Descriptions.Load("EvmeVio.Application.Interfaces.ClueMedical", "ClueMedical"));
             var temp = Path.Combine(_dataFolder, "cluemedical");
             Directory.CreateDirectory(temp);
             var xml = Path.Combine(temp, "r.pdf.xml");

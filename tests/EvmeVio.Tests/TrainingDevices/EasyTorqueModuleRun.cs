@@ -41,7 +41,7 @@ namespace EvmeVio.Tests.TrainingDevices
                 run.Application.Configuration.SaveUserConfiguration("EasyTorque", "<EasyTorqueConfig IsActive=\"true\" />", true);
                 var factory = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceFactory");
                 var iface = (IEvmeVioInterface)factory.GetMethod("CreateInterface", Members, null, new[] { typeof(string) }, null)
-                    .Invoke(null, new object[] { Path.Combine(Descriptions.RepositoryRoot, "024_EvmeVioApplicationInterfacesEasy", "configuration", "interfaces", "EasyTorque.interface.xml") });
+                    .Invoke(null, new object[] { Path.Combine(Descriptions.RepositoryRoot, "EvmeVio.Application.Interfaces.EasyTorque", "configuration", "interfaces", "EasyTorque.interface.xml") });
                 var managerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceManager");
                 var manager = FormatterServices.GetUninitializedObject(managerType);
                 managerType.GetField("_interfaces", Members).SetValue(manager, new Dictionary<string, IEvmeVioInterface> { { iface.Id, iface } });

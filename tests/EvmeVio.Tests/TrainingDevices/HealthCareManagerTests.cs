@@ -164,7 +164,7 @@ namespace EvmeVio.Tests.TrainingDevices
             run.Application.Configuration.SaveUserConfiguration("HealthcareManager", "<HealthCareManager isActive=\"true\" />", true);
             var factory = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceFactory");
             var iface = (IEvmeVioInterface)factory.GetMethod("CreateInterface", Members, null, new[] { typeof(string) }, null)
-                .Invoke(null, new object[] { Path.Combine(Descriptions.RepositoryRoot, "027_EvmeVioApplicationInterfacesTall", "configuration", "interfaces", "HealthcareManager.interface.xml") });
+                .Invoke(null, new object[] { Path.Combine(Descriptions.RepositoryRoot, "EvmeVio.Application.Interfaces.TallaNex", "configuration", "interfaces", "HealthcareManager.interface.xml") });
             var managerType = typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Interfaces.InterfaceManager");
             var manager = FormatterServices.GetUninitializedObject(managerType);
             managerType.GetField("_interfaces", Members).SetValue(manager, new Dictionary<string, IEvmeVioInterface> { { iface.Id, iface } });

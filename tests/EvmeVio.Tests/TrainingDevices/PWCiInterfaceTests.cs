@@ -25,7 +25,7 @@ namespace EvmeVio.Tests.TrainingDevices
             using (var run = new CheckSession(dataFolder))
             {
                 BehindLicenceCheck.Enter(run.Application);
-                var description = Descriptions.Load("034", "PWCi");
+                var description = Descriptions.Load("EvmeVio.Application.Interfaces.PWCi", "PWCi");
                 var iface = Descriptions.Configure(new PWCiInterface(), description);
                 var settings = (UserConfigurationControl)Activator.CreateInstance(Type.GetType(Descriptions.ControlType(description), true));
                 settings.SetConfiguration(run.Application.Configuration.LoadUserConfiguration(iface.Id, false));
@@ -65,7 +65,7 @@ namespace EvmeVio.Tests.TrainingDevices
             using (var run = new CheckSession(dataFolder))
             {
                 BehindLicenceCheck.Enter(run.Application);
-                var description = Descriptions.Load("034", "PWCi");
+                var description = Descriptions.Load("EvmeVio.Application.Interfaces.PWCi", "PWCi");
                 var settings = (UserConfigurationControl)Activator.CreateInstance(Type.GetType(Descriptions.ControlType(description), true));
                 settings.SetConfiguration(configuration);
                 var list = (System.Windows.Forms.ListBox)settings.GetType().GetField("_listBoxConfig", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(settings);
