@@ -1,7 +1,7 @@
 #!/bin/sh
-# Stand-in for the InBody device side of the InBody service (080): sends one measurement for a user
+# Stand-in for the InBody device side of the InBody service (EvmeVio.InbodyService.Console): sends one measurement for a user
 # as the device does (POST /inbodyapi/setinbodydata), so that the desktop's Lookinbody interface
-# (014) finds it through /evmevio/inbody/checks/byUser/<id>/latest/fetch. The values are the ones
+# (EvmeVio.Application.Interfaces.Lookinbody) finds it through /evmevio/inbody/checks/byUser/<id>/latest/fetch. The values are the ones
 # given; body fat mass is worked out from weight and body fat %, the BMI from weight and height.
 # Usage: inbody-device.sh <user id> <weight kg> <height cm> <body fat %> <muscle mass kg> <body water l> [host:port]
 #        (default host 127.0.0.1:9999)

@@ -71,8 +71,8 @@ namespace DeepWinter.RRuleParserNet.Tokenizer.Token.FreqToken
         }
 
         /// <summary>
-        /// The same values under the names the application (060) uses (FreqToken.FreqValue.Daily);
-        /// the workout part (003) names them FreqValue.DAILY.
+        /// The same values under the names the application (EvmeVio.Application) uses (FreqToken.FreqValue.Daily);
+        /// the workout part (EvmeVio.GUI.Workout) names them FreqValue.DAILY.
         /// </summary>
         public static class FreqValue
         {

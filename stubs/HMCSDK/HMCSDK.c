@@ -1,6 +1,6 @@
 /*
  * Stand-in for the vendor's native health manager SDK HMCSDK.dll (not served here; this is not the SDK):
- * it lets the TallaNex health care manager interface (027, through the wrapper 071 HMSDK) run without
+ * it lets the TallaNex health care manager interface (EvmeVio.Application.Interfaces.TallaNex, through the wrapper HMSDK HMSDK) run without
  * the gateway and its devices. It plays the device side: once started, its own thread reports the
  * gateway as plugged, then one new, unbound device; bound by the caller, the device goes online and
  * answers the caller's requests for its serial number and user parameters (those the caller sent last,

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the TheraBalance driver HgaDisp.dll (a native library, not served here): it lets the
- * TheraBalance interface (008) run a measurement without the balance platform. No platform is read:
+ * TheraBalance interface (EvmeVio.Application.Interfaces.TheraBalance) run a measurement without the balance platform. No platform is read:
  * the exercise "ends" at once and the driver hands back the points, rating, text and score of the
  * file named by HGADISP_STANDIN_INPUT (first line "rating;score;text", then one "x;y" point per line,
  * in pixels of the 600 x 600 exercise field), or without that file a circle of 120 points of radius

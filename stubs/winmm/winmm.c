@@ -1,5 +1,5 @@
 /*
- * Stand-in for Windows' multimedia library winmm.dll (not on this machine): the desktop's GUITools.PlaySound (012)
+ * Stand-in for Windows' multimedia library winmm.dll (not on this machine): the desktop's GUITools.PlaySound (EvmeVio.GUI.Controls)
  * calls its PlaySound for the beeps of a measurement's countdown. This is not the library: there is no sound
  * device here, so nothing is played. As the real call with SND_FILENAME, it answers whether the sound file could be
  * opened. Only that call is here.

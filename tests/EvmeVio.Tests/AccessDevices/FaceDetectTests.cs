@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EvmeVio.Tests.AccessDevices
 {
-    // The face detection interface's capture frame (042) with the stand-in camera (stubs/DShowNET,
+    // The face detection interface's capture frame (EvmeVio.Application.Interfaces.FaceDetect) with the stand-in camera (stubs/DShowNET,
     // stubs/Emgu.CV: it draws a face-like oval that moves a little from frame to frame), run under
     // Xvfb.
     public class FaceDetectTests

@@ -1,4 +1,4 @@
-// Jobs of the anamnesis questionnaires (018) run in the program's domain, started as the desktop start starts it
+// Jobs of the anamnesis questionnaires (EvmeVio.Modules.Anamnesis) run in the program's domain, started as the desktop start starts it
 // (behind the licence check): each questionnaire is loaded from its description file with its built-in catalogue,
 // its questions answered in their controls, scored, saved, loaded back and shown again.
 using System;

@@ -1,6 +1,6 @@
-// Back check (045) and EasyTorque (077) jobs run in the program's domain, behind the licence check, each
+// Back check (EvmeVio.Modules.BackCheck) and EasyTorque (EvmeVio.Modules.EasyTorque) jobs run in the program's domain, behind the licence check, each
 // module loaded from its description file as the host loads it. The back check is measured through the
-// DravoNo interface (091) made of its description file, whose Sellazo caller stand-in answers with a back
+// DravoNo interface (EvmeVio.Application.Interfaces.DravoNo) made of its description file, whose Sellazo caller stand-in answers with a back
 // check result file; the EasyTorque evaluation gets the data set the interface module hands on.
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace EvmeVio.Tests.ChartInterface
 {
-    // The chart renderer interface (013) as the desktop's InterfaceManager gets it: created by the
+    // The chart renderer interface (EvmeVio.Application.Interfaces.ChartRenderer) as the desktop's InterfaceManager gets it: created by the
     // InterfaceFactory from its description file in configuration/interfaces (the manager itself loads
     // interfaces only behind the Professional licence check; other interfaces' files there need
     // the running program, so only this file is read), registered with the module broker, then

@@ -1,4 +1,4 @@
-// Medical check job (056) run in the program's domain: a finding is entered, saved, loaded back and
+// Medical check job (EvmeVio.Modules.MedicalChecks) run in the program's domain: a finding is entered, saved, loaded back and
 // shown in the body view summary and
 // the print node.
 using System;

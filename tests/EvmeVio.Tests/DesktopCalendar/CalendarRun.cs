@@ -1,4 +1,4 @@
-// Runs calendar jobs of the desktop program (060) in an application domain of its own: the
+// Runs calendar jobs of the desktop program (EvmeVio.Application) in an application domain of its own: the
 // program starts as DesktopCore's DesktopStart starts it (SQLite database in a temp folder; the
 // start stops at the licence check, which stays in force) and the jobs then use its data layer.
 using System;

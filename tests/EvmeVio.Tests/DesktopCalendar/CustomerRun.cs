@@ -1,4 +1,4 @@
-// Runs the customer jobs of the desktop program (060) in an application domain of its own,
+// Runs the customer jobs of the desktop program (EvmeVio.Application) in an application domain of its own,
 // started as DesktopCore's DesktopStart starts it (the start stops at the licence check).
 using System;
 using System.IO;

@@ -1,5 +1,5 @@
 // Runs the desktop program's start (EvmeVioApplication.Create) in an application domain of its own,
-// so that it reads the program configuration 090 ships (its sections in configuration/) and starts with
+// so that it reads the program configuration EvmeVio.StartUp ships (its sections in configuration/) and starts with
 // fresh static state; the results come back as plain values.
 using System;
 using System.IO;
@@ -25,7 +25,7 @@ namespace EvmeVio.Tests.DesktopCore
     public class DesktopStart : MarshalByRefObject
     {
         /// <summary>
-        /// The program configuration 090 ships (its App.config beside the program).
+        /// The program configuration EvmeVio.StartUp ships (its App.config beside the program).
         /// </summary>
         public static string ProgramConfigFile => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvmeVio.StartUp.exe.config");
 

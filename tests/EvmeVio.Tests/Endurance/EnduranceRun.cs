@@ -1,4 +1,4 @@
-// Endurance jobs (086) run in the program's domain, the modules loaded from their description files
+// Endurance jobs (EvmeVio.Modules.Endurance) run in the program's domain, the modules loaded from their description files
 // as the host loads them: a step test is entered with pulse, power and lactate per step, saved and
 // shown again; the evaluation takes it from the step test, calculates the PWC per kilogram of the
 // weight the body data service gives, rates it and is saved; its chart sends the training zones to

@@ -1,4 +1,4 @@
-// The screens of 012 as their callers make them, in a program started behind the licence check (DesktopMainWindow's
+// The screens of EvmeVio.GUI.Controls as their callers make them, in a program started behind the licence check (DesktopMainWindow's
 // MainWindowRun.BehindTheCheck: the licence data read, the licence invalid) in an application domain of its own. The
 // main window's control (whose constructor makes the WPF login screen, which Mono cannot) is left unbuilt as in
 // GuiControls' ScreenStart; each screen is hosted in a window of its own as the main window's action panel hosts it.
@@ -75,7 +75,7 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         /// <summary>
-        /// The program's module manager, made as the start makes it, over the knee finding module (056) only (its
+        /// The program's module manager, made as the start makes it, over the knee finding module (EvmeVio.Modules.MedicalChecks) only (its
         /// description file in modules/), with the studio's display structure (a group holding that module) and check
         /// template "Knie" saved as the template configuration saves it. Behind the licence check the module is loaded
         /// but not activated (its activation code is checked against the licence).
@@ -468,7 +468,7 @@ namespace EvmeVio.Tests.GuiScreens
 
         /// <summary>
         /// The group statistic of two customers as CreateGroupStatisticsAction asks for it, as a PDF file; its text. The body
-        /// data module (023, loaded by the start with the modules/ it finds) holds a finished check's BMI for each.
+        /// data module (EvmeVio.Modules.RequiredModules, loaded by the start with the modules/ it finds) holds a finished check's BMI for each.
         /// </summary>
         public string Statistic(string dataFolder)
         {

@@ -144,7 +144,7 @@ namespace EvmeVio.Tests.GuiScreens
             // The check print (detailed), the anamnesis and the summary, as the printing settings have them by default.
             Assert.Equal(new[] { "Anamnesis", "Check", "Summary" }, result.Printed.Keys.OrderBy(k => k));
             Assert.Contains("Erika Probe", result.Printed["Check"]);
-            // The knee module's part (056's module data hands the print an empty <data/> per stored row) and its finding,
+            // The knee module's part (EvmeVio.Modules.MedicalChecks's module data hands the print an empty <data/> per stored row) and its finding,
             // which reaches the print through the body view the print structure lists.
             Assert.Contains("MedicalGCKnie\ndata", result.Printed["Check"]);
             Assert.Contains("Erguss links", result.Printed["Check"]);

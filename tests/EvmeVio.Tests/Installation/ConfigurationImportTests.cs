@@ -7,7 +7,7 @@ using Xunit;
 
 namespace EvmeVio.Tests.Installation
 {
-    // The configuration import form (082) on an evmevio 1.x installation folder made here.
+    // The configuration import form (EvmeVio.Installation.DataImport) on an evmevio 1.x installation folder made here.
     public class ConfigurationImportTests
     {
         private static readonly byte[] Picture = System.Convert.FromBase64String(

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace EvmeVio.Tests.Installation
 {
-    // The settings editor (025) as the installer starts it: the wizard pages in turn, each
+    // The settings editor (EvmeVio.Installation.UserSettingsEditor) as the installer starts it: the wizard pages in turn, each
     // taking input, the finish page writing settings.ini and the userSettings.config the program
     // reads at start.
     public class UserSettingsWizardTests : IDisposable

@@ -1,6 +1,6 @@
-// DravoNo job (053) run in the program's domain, behind the licence check: the interface module and two
+// DravoNo job (EvmeVio.Modules.DravoNo) run in the program's domain, behind the licence check: the interface module and two
 // result modules are loaded from their description files as the host loads them; the measurement runs
-// through the DravoNo interface (091) made of its description file, whose Sellazo caller stand-in
+// through the DravoNo interface (EvmeVio.Application.Interfaces.DravoNo) made of its description file, whose Sellazo caller stand-in
 // answers with a result file; the interface module shows the scores, the result modules their muscle,
 // all is saved and loaded back, rated for the summary and printed to a PDF.
 using System;

@@ -1,4 +1,4 @@
-// Functional movement screen job (028) run in the program's domain: the body view handler, the sum
+// Functional movement screen job (EvmeVio.Modules.FunctionalMovementScreen) run in the program's domain: the body view handler, the sum
 // score, the seven screens and the four clearing tests are loaded as the host loads them; each
 // screen takes its left and right score, the sum score and the body view follow, the scores are
 // saved and loaded back, and the FMS print section (FMSPrintDefinition) prints to a PDF.

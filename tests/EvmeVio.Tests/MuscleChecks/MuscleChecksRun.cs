@@ -1,4 +1,4 @@
-// Muscle check job (007) run in the program's domain: every strength (Kraft) and flexibility (Flex)
+// Muscle check job (EvmeVio.Modules.MuscleChecks) run in the program's domain: every strength (Kraft) and flexibility (Flex)
 // check is loaded from its description file as the host loads it, takes its left and right values,
 // is saved and loaded back; its data service (which the summary and the report read) rates the
 // values, its body view service colours the summary, and the checks' report prints to a PDF.

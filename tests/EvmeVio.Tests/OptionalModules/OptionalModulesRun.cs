@@ -1,4 +1,4 @@
-// Jobs of the optional modules (054) run in the program's domain, started as the desktop start starts it (behind the
+// Jobs of the optional modules (EvmeVio.Modules.OptionalModules) run in the program's domain, started as the desktop start starts it (behind the
 // licence check): each module is loaded from its description file, its input entered in its controls, rated, saved,
 // loaded back and shown again, and printed.
 using System;
@@ -103,7 +103,7 @@ namespace EvmeVio.Tests.OptionalModules
         }
 
         /// <summary>
-        /// Work ability index: the WAI questionnaire (018) answered, its points reach the evaluation through the risk
+        /// Work ability index: the WAI questionnaire (EvmeVio.Modules.Anamnesis) answered, its points reach the evaluation through the risk
         /// factor watcher, the index rated; the evaluation saved, loaded back and shown.
         /// </summary>
         public RatingResult WorkAbility(string dataFolder, string[] answers)

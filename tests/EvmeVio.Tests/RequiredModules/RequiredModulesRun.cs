@@ -1,4 +1,4 @@
-// Jobs of the required modules (023) run in the program's domain, started as the desktop start starts it
+// Jobs of the required modules (EvmeVio.Modules.RequiredModules) run in the program's domain, started as the desktop start starts it
 // (behind the licence check): each module is loaded from its description file, its input entered in its
 // controls, saved, loaded back and shown again, and read from the summary, the warnings and the print node.
 using System;

@@ -1,7 +1,7 @@
-// TheraBalance (069) and ZaltaTec (070) jobs run in the program's domain (CheckModules.CheckSession: the
+// TheraBalance (EvmeVio.Modules.TheraBalance) and ZaltaTec (EvmeVio.Modules.ZaltaTec) jobs run in the program's domain (CheckModules.CheckSession: the
 // desktop start up to its licence check, the modules loaded from their description files).
 // TheraBalance begins behind the licence check: the interface manager a licensed start makes holds the
-// TheraBalance interface (008) the InterfaceFactory makes of its description file; the program's GUI
+// TheraBalance interface (EvmeVio.Application.Interfaces.TheraBalance) the InterfaceFactory makes of its description file; the program's GUI
 // (EvmeVioUI, without its main window, which needs WPF) opens the interface's measurement dialog, worked
 // here as the user works it; the driver is the HgaDisp stand-in.
 using System;

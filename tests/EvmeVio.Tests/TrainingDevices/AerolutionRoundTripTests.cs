@@ -1,5 +1,5 @@
-// The Aerolution round trip (052 with 023's Grundumsatz module), in the program's domain behind the licence
-// check (CheckModules' CheckSession; its local web service runs with the command processors of 060's
+// The Aerolution round trip (EvmeVio.Application.Interfaces.Aerolution with EvmeVio.Modules.RequiredModules's Grundumsatz module), in the program's domain behind the licence
+// check (CheckModules' CheckSession; its local web service runs with the command processors of EvmeVio.Application's
 // common.config): the interface is made by the desktop's InterfaceFactory from its description file and started
 // as the interface manager starts it, its user settings pointing at the Aerolution program stand-in. The module's
 // Aerolution button hands the customer and the body data to the program, which works out the session, leaves its

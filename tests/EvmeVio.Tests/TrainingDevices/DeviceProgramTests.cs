@@ -11,8 +11,8 @@ using Xunit;
 
 namespace EvmeVio.Tests.TrainingDevices
 {
-    // The Stresspilot measurement (027) as the interface starts the program and reads its result folder,
-    // and the rule on which Aerolution result files (052) are read.
+    // The Stresspilot measurement (EvmeVio.Application.Interfaces.TallaNex) as the interface starts the program and reads its result folder,
+    // and the rule on which Aerolution result files (EvmeVio.Application.Interfaces.Aerolution) are read.
     public class DeviceProgramTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "devices-" + Guid.NewGuid().ToString("N"));

@@ -1,5 +1,5 @@
 // An EasyTorque measurement from the DAQ board stand-in (MccDaq) through the interface's measuring
-// dialog (024) into its module (077), run in the program's domain behind the licence check
+// dialog (EvmeVio.Application.Interfaces.EasyTorque) into its module (EvmeVio.Modules.EasyTorque), run in the program's domain behind the licence check
 // (CheckModules.CheckSession): the interface is made by the InterfaceFactory of its description file
 // and started as the interface manager starts it; the module's start button opens the dialog, which
 // is worked as the user works it.

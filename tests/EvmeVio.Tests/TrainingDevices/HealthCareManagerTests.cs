@@ -1,5 +1,5 @@
 // A TallaNex scale measurement from the health manager SDK stand-in (stubs/HMCSDK) through the wrapper
-// (071) and the health care manager interface (027) into the body data module (023), run in the program's
+// (HMSDK) and the health care manager interface (EvmeVio.Application.Interfaces.TallaNex) into the body data module (EvmeVio.Modules.RequiredModules), run in the program's
 // domain behind the licence check (CheckModules.CheckSession): the interface is made by the
 // InterfaceFactory of its description file and started as the interface manager starts it; the module's
 // TallaNex button opens the measurement dialog, the person steps on the scale when it asks for it and the

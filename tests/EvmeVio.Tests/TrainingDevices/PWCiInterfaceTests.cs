@@ -10,10 +10,10 @@ using Xunit;
 
 namespace EvmeVio.Tests.TrainingDevices
 {
-    // The PWCi interface (034) in the program's domain behind the licence check, configured from its description file
+    // The PWCi interface (EvmeVio.Application.Interfaces.PWCi) in the program's domain behind the licence check, configured from its description file
     // (the exchange folder is $COMMON_USER_PATH\PWCi, in the data folder): its settings page holds the table rows a
     // studio fills for the woman it rates and is switched on; the settings are saved and applied as the configuration
-    // dialog does. The controller then writes the preparation and table files, runs PWCi (067) from thirdparty/ and
+    // dialog does. The controller then writes the preparation and table files, runs PWCi (PWCi) from thirdparty/ and
     // reads back what PWCi wrote.
     public class PWCiSettingsRun : MarshalByRefObject
     {

@@ -1,4 +1,4 @@
-// Visual findings job (043) run in the program's domain: the module is loaded from its description
+// Visual findings job (EvmeVio.Modules.VisualFindings) run in the program's domain: the module is loaded from its description
 // file as the host loads it; on each page (back, feet, hip, legs, scoliosis, shoulder) a finding is
 // chosen, the findings are saved, loaded back and shown again, and the body view print takes them.
 using System;

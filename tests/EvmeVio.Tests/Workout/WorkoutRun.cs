@@ -1,6 +1,6 @@
-// Runs training plan jobs (001) in an application domain of its own. The program starts as
+// Runs training plan jobs (EvmeVio.Application.Workout) in an application domain of its own. The program starts as
 // DesktopCore's DesktopStart starts it (SQLite database in a temp folder); its configuration gets
-// the "workout" section 001 ships. The start stops at the licence check, which stays in force: the
+// the "workout" section EvmeVio.Application.Workout ships. The start stops at the licence check, which stays in force: the
 // run begins behind it (DesktopCore's BehindLicenceCheck) with a reminder manager.
 using System;
 using System.Collections.Generic;
@@ -183,7 +183,7 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
-        /// The saved plan printed by the plan action's print (its DoPrint: the plan's rows read back, 003's
+        /// The saved plan printed by the plan action's print (its DoPrint: the plan's rows read back, EvmeVio.GUI.Workout's
         /// PrintController.Print through the shipped template) and the stored PDF loaded back.
         /// </summary>
         public byte[] PrintPlan(string dataFolder)
@@ -204,7 +204,7 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
-        /// The saved plan's rows printed through 003's PrintController.Print with no plan given (its null check
+        /// The saved plan's rows printed through EvmeVio.GUI.Workout's PrintController.Print with no plan given (its null check
         /// lets a print go without one) and the stored PDF loaded back.
         /// </summary>
         public byte[] PrintRowsWithoutPlan(string dataFolder)

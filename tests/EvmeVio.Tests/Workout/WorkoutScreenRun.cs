@@ -1,4 +1,4 @@
-// The training plan screens (003) in WorkoutRun's domain: the program started as WorkoutRun.Start
+// The training plan screens (EvmeVio.GUI.Workout) in WorkoutRun's domain: the program started as WorkoutRun.Start
 // starts it, with the main window's EvmeVioUI as the screen tests of GuiControls make it (its
 // application control uninitialised, since its WPF login screen does not load here).
 using System;
