@@ -1,189 +1,102 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Windows.Forms;
-using log4net;
-using EvmeVio.Application.CustomerRelationManagement;
-using EvmeVio.Application.DataObjects;
-using EvmeVio.Localization;
-
 namespace EvmeVio.GUI.Controls.Customer.Addons
 {
-    public partial class CRMAddonBooking : UserControl
+    using System.Windows.Forms;
+
+    partial class CRMAddonBooking
     {
-        #region Members
+        #region Methods
 
-        private Application.DataObjects.Customer _customer;
-        private string _selectedAddonType;
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Erforderliche Methode für die Designerunterstützung. 
+        /// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this._comboTypes = new System.Windows.Forms.ComboBox();
+            this._comboUnits = new System.Windows.Forms.ComboBox();
+            this._buttonGo = new Style.Controls.Toolbar.EvmeVioToolbarButton();
+            this.flowLayoutPanel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // flowLayoutPanel1
+            // 
+            this.flowLayoutPanel1.Controls.Add(this._comboTypes);
+            this.flowLayoutPanel1.Controls.Add(this._comboUnits);
+            this.flowLayoutPanel1.Controls.Add(this._buttonGo);
+            this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
+            this.flowLayoutPanel1.Size = new System.Drawing.Size(881, 69);
+            this.flowLayoutPanel1.TabIndex = 0;
+            // 
+            // _comboTypes
+            // 
+            this._comboTypes.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this._comboTypes.FormattingEnabled = true;
+            this._comboTypes.Location = new System.Drawing.Point(0, 10);
+            this._comboTypes.Margin = new System.Windows.Forms.Padding(0, 10, 10, 3);
+            this._comboTypes.Name = "_comboTypes";
+            this._comboTypes.Size = new System.Drawing.Size(217, 21);
+            this._comboTypes.TabIndex = 0;
+            this._comboTypes.SelectedIndexChanged += this._comboTypes_SelectedIndexChanged;
+            // 
+            // _comboUnits
+            // 
+            this._comboUnits.FormattingEnabled = true;
+            this._comboUnits.Location = new System.Drawing.Point(227, 10);
+            this._comboUnits.Margin = new System.Windows.Forms.Padding(0, 10, 10, 3);
+            this._comboUnits.Name = "_comboUnits";
+            this._comboUnits.Size = new System.Drawing.Size(94, 21);
+            this._comboUnits.TabIndex = 1;
+            // 
+            // _buttonGo
+            // 
+            this._buttonGo.ButtonStyle = EvmeVio.GUI.Style.Controls.Toolbar.EvmeVioButtonStyle.Default;
+            this.flowLayoutPanel1.SetFlowBreak(this._buttonGo, true);
+            this._buttonGo.ImageId = "icon_okay";
+            this._buttonGo.IsSelected = true;
+            this._buttonGo.Location = new System.Drawing.Point(331, 3);
+            this._buttonGo.Margin = new System.Windows.Forms.Padding(0, 3, 10, 3);
+            this._buttonGo.Name = "_buttonGo";
+            this._buttonGo.Size = new System.Drawing.Size(99, 37);
+            this._buttonGo.TabIndex = 2;
+            this._buttonGo.Text = "Buchen";
+            this._buttonGo.UseVisualStyleBackColor = true;
+            this._buttonGo.Click += this._buttonGo_Click;
+            // 
+            // CRMAddonBooking
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.White;
+            this.Controls.Add(this.flowLayoutPanel1);
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.Name = "CRMAddonBooking";
+            this.Size = new System.Drawing.Size(881, 69);
+            this.flowLayoutPanel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+        
+        #endregion
         #endregion
 
-        #region Events
-
-        public event EventHandler BookingFinished;
-
-        #endregion
-
-        #region Construction
-        public CRMAddonBooking()
-        {
-            this.InitializeComponent();
-
-            this._buttonGo.Enabled = false;
-
-            Init();
-        }
-
-        private void Init()
-        {
-            if (DesignMode)
-            {
-                return;
-            }
-
-            this._buttonGo.Text = Localization.Application.BookAddon_BookButton;
-        }
-
-        #endregion
-
-        #region Public Methods
-
-        public Application.DataObjects.Customer Customer
-        {
-            get { return this._customer; }
-            set
-            {
-                try
-                {
-                    if (DesignMode)
-                    {
-                        return;
-                    }
-
-                    if (Application.EvmeVioApplication.Instance == null) return;
-
-                    this._customer = value;
-
-                    this._buttonGo.Enabled = this._customer != null;
-                }
-                catch (Exception ex)
-                {
-                    LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                }
-            }
-        }
-
-        #endregion
-
-        #region Overrides
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-
-            try
-            {
-                if (this.DesignMode || Application.EvmeVioApplication.Instance == null)
-                {
-                    return;
-                }
-
-                this.FillComboData();
-            }
-            catch (Exception ex)
-            {
-                LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-            }
-        }
-
-        private void FillComboData()
-        {
-            this._comboTypes.Items.Clear();
-
-            CRMAddonPrototype[] addonTypes = CRMAddonFactory.GetAvailableAddonTypes();
-
-            this._comboTypes.Items.AddRange((from i in addonTypes select (object)i).ToArray());
-            this._comboTypes.Enabled = true;
-
-            if (this._comboTypes.Items.Count <= 0) 
-                return;
-            
-            if (this._selectedAddonType == null)
-            {
-                this._comboTypes.SelectedIndex = 0;
-            }
-            else
-            {
-                this._comboTypes.SelectedItem = addonTypes.FirstOrDefault(a => a.AddonTypeId == this._selectedAddonType);
-                this._comboTypes.Enabled = false;
-            }
-        }
-
-        #endregion
-
-        #region Event Handling
-
-        private void _comboTypes_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            this._comboUnits.Items.Clear();
-
-            CRMAddonPrototype selectedAddonType = this._comboTypes.SelectedItem as CRMAddonPrototype;
-            
-            if (selectedAddonType == null) 
-                return;
-
-            this._comboUnits.Items.AddRange((from unit in selectedAddonType.Units select (object) unit).ToArray());
-        }
-
-        private void _buttonGo_Click(object sender, EventArgs e)
-        {
-            UInt32 units;
-
-            if (!UInt32.TryParse(this._comboUnits.Text, out units))
-            {
-                EvmeVioUI.Instance.ShowConfirm(this, EvmeVio.Localization.Application.CRM_BookTrainingUnitsQuestion);
-                return;
-            }
-
-            CRMAddonPrototype addonPrototype = this._comboTypes.SelectedItem as CRMAddonPrototype;
-            string confirmMessage = String.Format(Localization.Application.BookAddon_BookQuestion, this.Customer.GivenName, this.Customer.Name,
-                   this._comboUnits.Text, addonPrototype);
-
-            if (EvmeVioUI.Instance.ShowQuestion(this,
-                    confirmMessage) ==
-                DialogResult.Yes)
-            {
-                CRMAddonFactory.CreateAndBook(addonPrototype, (int)units, this.Customer, DateTime.Now);
-
-                if (this.BookingFinished != null)
-                {
-                    this.BookingFinished(this, EventArgs.Empty);
-                }
-            }
-        }
-
-        #endregion
-
-        #region Public Properties
-
-        public string SelectedAddonType
-        {
-            get { return this._selectedAddonType; }
-            set
-            {
-                if (Application.EvmeVioApplication.Instance == null) return;
-                
-                this._selectedAddonType = value;
-                FillComboData();
-            }
-        }
-
-        public bool InEditMode
-        {
-            get { return this.Enabled; }
-            set { this.Enabled = value; }
-        }
-
+        #region Variables
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
+        private System.Windows.Forms.ComboBox _comboTypes;
+        private System.Windows.Forms.ComboBox _comboUnits;
+        private Style.Controls.Toolbar.EvmeVioToolbarButton _buttonGo;
         #endregion
     }
 }
