@@ -343,10 +343,10 @@ namespace JW_Data
 				// The lookups read "Sex" and "Age" with capital letters, while the stores above
 				// wrote "sex" and "age". The results hold only if GetInterData matches these keys
 				// in the same way.
-				typeWeightMeasureInfo.sngStructureWeightMax = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 4, m_COM.CInt(0), false));
-				typeWeightMeasureInfo.sngStructureWeightTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, m_COM.CInt(0), false));
-				typeWeightMeasureInfo.sngStructureWeightLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, m_COM.CInt(0), false));
-				typeWeightMeasureInfo.sngStructureWeightMin = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 0, m_COM.CInt(0), false));
+				typeWeightMeasureInfo.sngStructureWeightMax = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 4, cintMEASURE_WEIGHT, false));
+				typeWeightMeasureInfo.sngStructureWeightTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, cintMEASURE_WEIGHT, false));
+				typeWeightMeasureInfo.sngStructureWeightLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, cintMEASURE_WEIGHT, false));
+				typeWeightMeasureInfo.sngStructureWeightMin = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 0, cintMEASURE_WEIGHT, false));
 			}
 			else
 			{
@@ -400,11 +400,11 @@ namespace JW_Data
 			// Item 7 is used in the table lookup for body fat percentage.
 			if (GetMachineCalcNameToValue("calcPBFRATE") == 1)
 			{
-				typePBFRATEMeasureInfo.sngStructurePBFRATEMax = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 4, m_COM.CInt(7), false));
-				typePBFRATEMeasureInfo.sngStructurePBFRATETop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, m_COM.CInt(7), false));
-				typePBFRATEMeasureInfo.sngStructurePBFRATELow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, m_COM.CInt(7), false));
-				typePBFRATEMeasureInfo.sngStructurePBFRATEMin = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 0, m_COM.CInt(7), false));
-				typePBFRATEMeasureInfo.sngStructurePBFRATEStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, m_COM.CInt(7), false));
+				typePBFRATEMeasureInfo.sngStructurePBFRATEMax = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 4, cintMEASURE_PBFRATE, false));
+				typePBFRATEMeasureInfo.sngStructurePBFRATETop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, cintMEASURE_PBFRATE, false));
+				typePBFRATEMeasureInfo.sngStructurePBFRATELow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, cintMEASURE_PBFRATE, false));
+				typePBFRATEMeasureInfo.sngStructurePBFRATEMin = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 0, cintMEASURE_PBFRATE, false));
+				typePBFRATEMeasureInfo.sngStructurePBFRATEStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, cintMEASURE_PBFRATE, false));
 			}
 			else if (GetMachineCalcNameToValue("calcPBFRATE") == 0)
 			{
@@ -426,9 +426,9 @@ namespace JW_Data
 
 			if (GetMachineCalcNameToValue("calcSLM") == 1)
 			{
-				typeSLMMeasureInfo.sngStructureSLMTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, m_COM.CInt(2), false));
-				typeSLMMeasureInfo.sngStructureSLMStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, m_COM.CInt(2), false));
-				typeSLMMeasureInfo.sngStructureSLMLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, m_COM.CInt(2), false));
+				typeSLMMeasureInfo.sngStructureSLMTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, cintMEASURE_SLM, false));
+				typeSLMMeasureInfo.sngStructureSLMStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, cintMEASURE_SLM, false));
+				typeSLMMeasureInfo.sngStructureSLMLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, cintMEASURE_SLM, false));
 				// Max and min are extrapolated from the spread around std, because there is no
 				// table level for them. For example, top 30, std 28 and low 26 give max 30 + 2 × 8
 				// = 46 and min 26 − 2 × 10.5 = 5.
@@ -443,7 +443,7 @@ namespace JW_Data
 				typeSLMMeasureInfo.sngStructureSLMMin = GetInterData("muscle_min_limit");
 				// Even when the device limits are used, the SLM standard still comes from the
 				// table, because the device record provides no midpoint for muscle.
-				typeSLMMeasureInfo.sngStructureSLMStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, m_COM.CInt(2), false));
+				typeSLMMeasureInfo.sngStructureSLMStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, cintMEASURE_SLM, false));
 			}
 
 			typeSLMMeasureInfo.sngStructureSLMMax = GetDivide(typeSLMMeasureInfo.sngStructureSLMMax, 0, 1);
@@ -461,9 +461,9 @@ namespace JW_Data
 				// The table gives only top and low for this item. Max, min and std stay empty, and
 				// GetDivide then receives empty strings.
 				typeLBMMeasureInfo.sngStructureLBMMax = string.Empty;
-				typeLBMMeasureInfo.sngStructureLBMTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, m_COM.CInt(1), false));
+				typeLBMMeasureInfo.sngStructureLBMTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, cintMEASURE_LBM, false));
 				typeLBMMeasureInfo.sngStructureLBMStd = string.Empty;
-				typeLBMMeasureInfo.sngStructureLBMLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, m_COM.CInt(1), false));
+				typeLBMMeasureInfo.sngStructureLBMLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, cintMEASURE_LBM, false));
 				typeLBMMeasureInfo.sngStructureLBMMin = string.Empty;
 			}
 			else if (GetMachineCalcNameToValue("calcLBM") == 0)
@@ -488,9 +488,9 @@ namespace JW_Data
 			if (GetMachineCalcNameToValue("calcTBW") == 1)
 			{
 				typeTBWMeasureInfo.sngStructureTBWMax = string.Empty;
-				typeTBWMeasureInfo.sngStructureTBWTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, m_COM.CInt(3), false));
-				typeTBWMeasureInfo.sngStructureTBWStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, m_COM.CInt(3), false));
-				typeTBWMeasureInfo.sngStructureTBWLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, m_COM.CInt(3), false));
+				typeTBWMeasureInfo.sngStructureTBWTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, cintMEASURE_TBW, false));
+				typeTBWMeasureInfo.sngStructureTBWStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, cintMEASURE_TBW, false));
+				typeTBWMeasureInfo.sngStructureTBWLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, cintMEASURE_TBW, false));
 				typeTBWMeasureInfo.sngStructureTBWMin = string.Empty;
 			}
 			else if (GetMachineCalcNameToValue("calcTBW") == 0)
@@ -517,9 +517,9 @@ namespace JW_Data
 				// The mineral max and min limits are read here, but no mineral_max_limit or
 				// mineral_min_limit field is stored from the record above.
 				typeMINERALMeasureInfo.sngStructureMINERALMax = string.Empty;
-				typeMINERALMeasureInfo.sngStructureMINERALTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, m_COM.CInt(5), false));
+				typeMINERALMeasureInfo.sngStructureMINERALTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, cintMEASURE_MINERAL, false));
 				typeMINERALMeasureInfo.sngStructureMINERALStd = string.Empty;
-				typeMINERALMeasureInfo.sngStructureMINERALLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, m_COM.CInt(5), false));
+				typeMINERALMeasureInfo.sngStructureMINERALLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, cintMEASURE_MINERAL, false));
 				typeMINERALMeasureInfo.sngStructureMINERALMin = string.Empty;
 			}
 			else if (GetMachineCalcNameToValue("calcMINERAL") == 0)
@@ -545,11 +545,11 @@ namespace JW_Data
 			// come from the device standard fields.
 			if (GetMachineCalcNameToValue("calcMBF") == 1)
 			{
-				typeMBFMeasureInfo.sngStructureMBFMax = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 4, m_COM.CInt(8), false));
-				typeMBFMeasureInfo.sngStructureMBFTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, m_COM.CInt(8), false));
-				typeMBFMeasureInfo.sngStructureMBFLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, m_COM.CInt(8), false));
-				typeMBFMeasureInfo.sngStructureMBFMin = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 0, m_COM.CInt(8), false));
-				typeMBFMeasureInfo.sngStructureMBFStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, m_COM.CInt(8), false));
+				typeMBFMeasureInfo.sngStructureMBFMax = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 4, cintMEASURE_MBF, false));
+				typeMBFMeasureInfo.sngStructureMBFTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, cintMEASURE_MBF, false));
+				typeMBFMeasureInfo.sngStructureMBFLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, cintMEASURE_MBF, false));
+				typeMBFMeasureInfo.sngStructureMBFMin = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 0, cintMEASURE_MBF, false));
+				typeMBFMeasureInfo.sngStructureMBFStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 2, cintMEASURE_MBF, false));
 			}
 			else if (GetMachineCalcNameToValue("calcMBF") == 0)
 			{
@@ -561,10 +561,10 @@ namespace JW_Data
 			}
 			else if (GetMachineCalcNameToValue("calcMBF") == 2)
 			{
-				typeMBFMeasureInfo.sngStructureMBFMax = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 4, m_COM.CInt(8), false));
+				typeMBFMeasureInfo.sngStructureMBFMax = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 4, cintMEASURE_MBF, false));
 				typeMBFMeasureInfo.sngStructureMBFTop = GetInterData("mbf_standard_over");
 				typeMBFMeasureInfo.sngStructureMBFLow = GetInterData("mbf_standard_under");
-				typeMBFMeasureInfo.sngStructureMBFMin = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 0, m_COM.CInt(8), false));
+				typeMBFMeasureInfo.sngStructureMBFMin = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 0, cintMEASURE_MBF, false));
 				typeMBFMeasureInfo.sngStructureMBFStd = GetInterData("mbf_standard");
 			}
 
@@ -592,9 +592,9 @@ namespace JW_Data
 			if (GetMachineCalcNameToValue("calcPROTEIN") == 1)
 			{
 				typePROTEINMeasureInfo.sngStructurePROTEINMax = string.Empty;
-				typePROTEINMeasureInfo.sngStructurePROTEINTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, m_COM.CInt(4), false));
+				typePROTEINMeasureInfo.sngStructurePROTEINTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 3, cintMEASURE_PROTEIN, false));
 				typePROTEINMeasureInfo.sngStructurePROTEINStd = string.Empty;
-				typePROTEINMeasureInfo.sngStructurePROTEINLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, m_COM.CInt(4), false));
+				typePROTEINMeasureInfo.sngStructurePROTEINLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(typeWeightMeasureInfo.sngStructureWeightStd), 1, cintMEASURE_PROTEIN, false));
 				typePROTEINMeasureInfo.sngStructurePROTEINMin = string.Empty;
 			}
 			else if (GetMachineCalcNameToValue("calcPROTEIN") == 0)
@@ -672,21 +672,21 @@ namespace JW_Data
 			// The practical ranges use the measured weight, not the standard weight. They are not
 			// rounded.
 			typePraticalTBWMeasureInfo.sngStructurePraticalTBWMax = string.Empty;
-			typePraticalTBWMeasureInfo.sngStructurePraticalTBWTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 3, m_COM.CInt(3), false));
-			typePraticalTBWMeasureInfo.sngStructurePraticalTBWStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 2, m_COM.CInt(3), false));
-			typePraticalTBWMeasureInfo.sngStructurePraticalTBWLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 1, m_COM.CInt(3), false));
+			typePraticalTBWMeasureInfo.sngStructurePraticalTBWTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 3, cintMEASURE_TBW, false));
+			typePraticalTBWMeasureInfo.sngStructurePraticalTBWStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 2, cintMEASURE_TBW, false));
+			typePraticalTBWMeasureInfo.sngStructurePraticalTBWLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 1, cintMEASURE_TBW, false));
 			typePraticalTBWMeasureInfo.sngStructurePraticalTBWMin = string.Empty;
 
 			typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINMax = string.Empty;
-			typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 3, m_COM.CInt(4), false));
-			typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 1, m_COM.CInt(4), false));
+			typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 3, cintMEASURE_PROTEIN, false));
+			typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 1, cintMEASURE_PROTEIN, false));
 			typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINMin = string.Empty;
 			typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINStd = Get_Middle_Value(typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINTop, typePraticalPROTEINMeasureInfo.sngStructurePraticalPROTEINLow, 1);
 
 			typePraticalMINERALMeasureInfo.sngStructurePraticalMINERALMax = string.Empty;
-			typePraticalMINERALMeasureInfo.sngStructurePraticalMINERALTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 3, m_COM.CInt(5), false));
-			typePraticalMINERALMeasureInfo.sngStructurePraticalMINERALStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 2, m_COM.CInt(5), false));
-			typePraticalMINERALMeasureInfo.sngStructurePraticalMINERALLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 1, m_COM.CInt(5), false));
+			typePraticalMINERALMeasureInfo.sngStructurePraticalMINERALTop = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 3, cintMEASURE_MINERAL, false));
+			typePraticalMINERALMeasureInfo.sngStructurePraticalMINERALStd = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 2, cintMEASURE_MINERAL, false));
+			typePraticalMINERALMeasureInfo.sngStructurePraticalMINERALLow = m_COM.CStr(Get_Measure_Data_Limit_Value(GetInterData("Sex"), m_COM.CInt(GetInterData("Age")), m_COM.CSng(GetInterData("Weight")), 1, cintMEASURE_MINERAL, false));
 			typePraticalMINERALMeasureInfo.sngStructurePraticalMINERALMin = string.Empty;
 
 			// These lookups pass true as the last argument, unlike every structure lookup above.
