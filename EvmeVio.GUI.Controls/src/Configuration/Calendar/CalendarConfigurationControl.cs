@@ -26,7 +26,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
         private global::EvmeVio.Application.Calendar.Configuration.CalendarConfiguration _config;
         private readonly List<ListItem<EditingMode>> _editingModeItems = new List<ListItem<EditingMode>>();
         private readonly List<ListItem<NotifyParticipant>> _notifyParticipantsItems = new List<ListItem<NotifyParticipant>>();
-        private readonly List<ListItem<DefaultCalendarView>> _defaultViewItems = new List<ListItem<DefaultCalendarView>>(); //#1495
+        private readonly List<ListItem<DefaultCalendarView>> _defaultViewItems = new List<ListItem<DefaultCalendarView>>();
 
         /// <summary>
         /// CTOR
@@ -45,7 +45,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
             // Comboboxen initialisieren
             ListItem.FillListWithEnum<EditingMode>(_editingModeItems, "UserConfig_Enum");
             ListItem.FillListWithEnum<NotifyParticipant>(_notifyParticipantsItems, "UserConfig_Enum");
-            ListItem.FillListWithEnum<DefaultCalendarView>(_defaultViewItems, "UserConfig_Enum"); //#1495
+            ListItem.FillListWithEnum<DefaultCalendarView>(_defaultViewItems, "UserConfig_Enum");
             // The item lists are filled before binding so each combo box shows all enum entries
             // from the start; FillInterface later selects items out of these same lists by value.
             _comboBoxConfigurationEditMode.DataSource = _editingModeItems;
@@ -61,7 +61,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
             _headlineOpeningTimes.Text =  EvmeVio.Localization.Application.CalendarConfiguration_OpeningTimesHeader;
 
             _comboBoxConfigurationNotifyParticipants.Label =  EvmeVio.Localization.Application.CalendarConfiguration_NotifyParticipants;
-            _comboBoxConfigurationControlDefaultCalendarView.Label = EvmeVio.Localization.Application.CalendarConfiguration_DefaultCalendarView; //#1495
+            _comboBoxConfigurationControlDefaultCalendarView.Label = EvmeVio.Localization.Application.CalendarConfiguration_DefaultCalendarView;
             _yesNoConfigurationUseWorkShifts.Label =  EvmeVio.Localization.Application.UserConfig_ShiftsUseWorkShifts;
             _yesNoShowShiftsInOrga.Label =  EvmeVio.Localization.Application.UserConfig_ShiftsShowShiftsInOrgaView;
             _yesNoConfigurationFilterByLocation.Label =  EvmeVio.Localization.Application.UserConfig_CalendarLocationFilter;
@@ -82,13 +82,12 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
             _timeSpanConfigurationSaturday.Label =  EvmeVio.Localization.Common.Weekdays_Saturday;
             _timeSpanConfigurationSunday.Label =  EvmeVio.Localization.Common.Weekdays_Sunday;
 
-            //#0188
             _comboBoxConfigurationWeekStart.Label =  EvmeVio.Localization.Common.StartOfWeek;
 
             // bei Singl-User Limitierung den Konfigurierbaren Wert Deaktivieren
             _yesNoConfigurationUseWorkShifts.Enabled = !ContentConfiguration.IsSingleUser;
             _yesNoConfigurationUserResources.Enabled = !ContentConfiguration.IsSingleUser;
-            _comboBoxConfigurationControlDefaultCalendarView.Enabled = !ContentConfiguration.IsSingleUser; //#1495
+            _comboBoxConfigurationControlDefaultCalendarView.Enabled = !ContentConfiguration.IsSingleUser;
 
             //fill help
             if (EvmeVioApplication.Instance != null)
@@ -163,7 +162,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
             // the combo box without a selection.
             _comboBoxConfigurationEditMode.Value = _editingModeItems.FirstOrDefault(emi => emi.Value == _config.EditingMode);
             _comboBoxConfigurationNotifyParticipants.Value = _notifyParticipantsItems.FirstOrDefault(npi => npi.Value == _config.NotifyParticipant);
-            _comboBoxConfigurationControlDefaultCalendarView.Value = _defaultViewItems.FirstOrDefault(dvm => dvm.Value == _config.DefaultView); //#1495
+            _comboBoxConfigurationControlDefaultCalendarView.Value = _defaultViewItems.FirstOrDefault(dvm => dvm.Value == _config.DefaultView);
 
             // In single-user mode every multi-user option is shown as off regardless of the stored
             // value, and the matching controls are disabled in Initialize, so saving writes them
@@ -252,7 +251,7 @@ namespace EvmeVio.GUI.Controls.Configuration.Calendar
             // null.
             _config.EditingMode = ((ListItem<EditingMode>)_comboBoxConfigurationEditMode.Value).Value;
             _config.NotifyParticipant = ((ListItem<NotifyParticipant>)_comboBoxConfigurationNotifyParticipants.Value).Value;
-            _config.DefaultView = ((ListItem<DefaultCalendarView>)_comboBoxConfigurationControlDefaultCalendarView.Value).Value; //#1495
+            _config.DefaultView = ((ListItem<DefaultCalendarView>)_comboBoxConfigurationControlDefaultCalendarView.Value).Value;
 
             _config.UseWorkShifts = _yesNoConfigurationUseWorkShifts.Value;
             _config.ShowWorkShiftsInOrganisation = _yesNoShowShiftsInOrga.Value;
