@@ -183,7 +183,7 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
             // watcher.
             if (EvmeVioApplication.Instance.UserManager.DongleUnplugInProgress == false)
             {
-                Module.Watcher.SetRiscFactorData(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId, // [#5135]
+                Module.Watcher.SetRiscFactorData(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId,
                                                  "cholesterin", _points);
             }
         }

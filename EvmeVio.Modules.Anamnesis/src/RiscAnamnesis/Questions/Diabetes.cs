@@ -137,7 +137,7 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
 
             // Risk points are sent for every checked item, including ones set from code, unlike
             // the ailment entry above; skipped during a dongle unplug.
-            if ((item.Checked == true) && (EvmeVioApplication.Instance.UserManager.DongleUnplugInProgress == false)) // [#5135]
+            if ((item.Checked == true) && (EvmeVioApplication.Instance.UserManager.DongleUnplugInProgress == false))
             {
                 // The answer value is cast to int to be used as the risk points for "diabetes".
                 Module.Watcher.SetRiscFactorData(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId,

@@ -81,13 +81,13 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
         {
             // In edit mode the question stays enabled whatever the customer's gender, so it can
             // still be set up.
-            if (EditMode == true) // [#5503]
+            if (EditMode == true)
             {
                 this.Enabled = true; // Frauen-Frage kann nicht für männerliche Kund*innen unhabled werden
             }
             else
             {
-                // [#5477] Frauenfrage nur für Frauen Freischalten
+                // Frauenfrage nur für Frauen Freischalten
                 if (ModuleBroker.Instance.CurrentCustomer != null)
                 {
                     // Only customers with Gender 1 can answer; for others the question is

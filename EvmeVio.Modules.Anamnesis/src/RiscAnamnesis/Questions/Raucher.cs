@@ -136,7 +136,7 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
             {
                 if (q.Checked == true && q.Answer.Value != 0)
                 {
-                    return new string[] { "Raucher" }; // [#5477]
+                    return new string[] { "Raucher" };
                 }
             }
             return base.GetKeywordsToSet();
@@ -154,7 +154,7 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
             {
                 if (q.Checked == true && q.Answer.Value == 0)
                 {
-                    return new string[] { "Raucher" }; // [#5477]
+                    return new string[] { "Raucher" };
                 }
             }
             return base.GetKeywordsToRemove();
@@ -171,7 +171,7 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
         protected override void ProcessItemSelected(SingleSelectionTextItem item)
         {
             // Only checked items are scored, and nothing is sent during a dongle unplug.
-            if ((item.Checked == true) && (EvmeVioApplication.Instance.UserManager.DongleUnplugInProgress == false)) // [#5135]
+            if ((item.Checked == true) && (EvmeVioApplication.Instance.UserManager.DongleUnplugInProgress == false))
             {
                 // Answers other than the count answer use their value directly as points.
                 if (item.Answer.Value != 2)
@@ -198,7 +198,7 @@ namespace EvmeVio.Modules.Anamnesis.RiscAnamnesis.Questions
             base.OnItemTextChanged(item);
 
             // Text changes of the count answer update _points and are sent straight to the watcher.
-            if (item.Answer.Value == 2 && (EvmeVioApplication.Instance.UserManager.DongleUnplugInProgress == false)) // [#5135]
+            if (item.Answer.Value == 2 && (EvmeVioApplication.Instance.UserManager.DongleUnplugInProgress == false))
             {
                 _points = ProcessZigarettenAnzahl(item);
                 Module.Watcher.SetRiscFactorData(ModuleBroker.Instance.CurrentCustomer.Internal.InternalId,
