@@ -317,7 +317,7 @@ namespace EvmeVio.Application.OnlineInvitation
                 return false;
             }
 
-            // DAAVE-276: Status 200 with errorMessage is the same as above status 200 with error:
+            // Status 200 with errorMessage is the same as above status 200 with error:
             if (invitationResult != null)
             {
                 // An error message that is only whitespace is treated as absent and the raw
@@ -626,7 +626,7 @@ namespace EvmeVio.Application.OnlineInvitation
                 checkAccountDTO = Instance.CheckAccountByEmail(customer.Contact.Email, out httpStatusCode);
                 if (checkAccountDTO != null)
                 {
-                    // [DAAVE-216] Update customer info (scopes & id check) - it is not hindering the result that contact email has changed
+                    // Update customer info (scopes & id check) - it is not hindering the result that contact email has changed
                     UpdateCustomerOnlineInfo(customer, checkAccountDTO, sesionId);                    
                 }
             }
