@@ -42,29 +42,57 @@ namespace EvmeVio.OAuth.Deferred
     {
         /// <summary>
         /// Each registration method appends to its own list and returns this, so calls can be
-        /// chained; duplicates are kept and run once per registration.
+        /// chained; duplicates are kept and run once per registration. Done, fail and always
+        /// callbacks registered after the promise is done or failed run at once with its outcome.
         /// </summary>
         public IPromise<TSuccess, TFail, TProgress> Done(Action<TSuccess> callback)
         {
-            _done.Add(callback);
+            lock (_sync)
+            {
+                if (!_finished)
+                {
+                    _done.Add(callback);
+                    return this;
+                }
+            }
+            if (!_failed)
+                callback(_success);
             return this;
         }
 
         public IPromise<TSuccess, TFail, TProgress> Fail(Action<TFail> callback)
         {
-            _fail.Add(callback);
+            lock (_sync)
+            {
+                if (!_finished)
+                {
+                    _fail.Add(callback);
+                    return this;
+                }
+            }
+            if (_failed)
+                callback(_failure);
             return this;
         }
 
         public IPromise<TSuccess, TFail, TProgress> Progress(Action<TProgress> callback)
         {
-            _progress.Add(callback);
+            lock (_sync)
+                _progress.Add(callback);
             return this;
         }
 
         public IPromise<TSuccess, TFail, TProgress> Always(Action<TSuccess, TFail, TProgress> callback)
         {
-            _always.Add(callback);
+            lock (_sync)
+            {
+                if (!_finished)
+                {
+                    _always.Add(callback);
+                    return this;
+                }
+            }
+            callback(_success, _failure, default(TProgress));
             return this;
         }
 
@@ -81,12 +109,23 @@ namespace EvmeVio.OAuth.Deferred
         /// </summary>
         internal void OnDone(TSuccess success)
         {
+            lock (_sync)
+            {
+                _success = success;
+                _finished = true;
+            }
             _done.ForEach(d => d(success));
             OnAlways(success, default(TFail), default(TProgress));
         }
 
         internal void OnFail(TFail fail)
         {
+            lock (_sync)
+            {
+                _failure = fail;
+                _failed = true;
+                _finished = true;
+            }
             _fail.ForEach(d => d(fail));
             OnAlways(default(TSuccess), fail, default(TProgress));
         }
@@ -97,7 +136,7 @@ namespace EvmeVio.OAuth.Deferred
         /// </summary>
         internal void OnProgress(TProgress progress)
         {
-            _progress.ForEach(d => d(progress));
+            Copy(_progress).ForEach(d => d(progress));
             OnAlways(default(TSuccess), default(TFail), progress);
         }
 
@@ -107,7 +146,13 @@ namespace EvmeVio.OAuth.Deferred
         /// </summary>
         internal void OnAlways(TSuccess success, TFail fail, TProgress progress)
         {
-            _always.ForEach(d => d(success, fail, progress));
+            Copy(_always).ForEach(d => d(success, fail, progress));
+        }
+
+        private List<T> Copy<T>(List<T> callbacks)
+        {
+            lock (_sync)
+                return new List<T>(callbacks);
         }
 
         internal void OnThen(TSuccess success)
@@ -120,5 +165,10 @@ namespace EvmeVio.OAuth.Deferred
         readonly List<Action<TProgress>> _progress = new List<Action<TProgress>>();
         readonly List<Action<TSuccess, TFail, TProgress>> _always = new List<Action<TSuccess, TFail, TProgress>>();
         readonly List<Action<TSuccess>> _then = new List<Action<TSuccess>>();
+        readonly object _sync = new object();
+        bool _finished;
+        bool _failed;
+        TSuccess _success;
+        TFail _failure;
     }
 }

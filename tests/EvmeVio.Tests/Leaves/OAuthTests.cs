@@ -116,5 +116,21 @@ namespace EvmeVio.Tests.Leaves
             Assert.Equal(42, done);
             Assert.Equal("no token", failed.Message);
         }
+
+        /// <summary>
+        /// Callbacks registered after the work has already finished still get its result.
+        /// </summary>
+        [Fact]
+        public void CallbacksRegisteredAfterTheWorkFinishedStillRun()
+        {
+            Thread worker = null;
+            var promise = DefferedHelper.When<int, Exception, double>(() => { worker = Thread.CurrentThread; return 42; });
+            SpinWait.SpinUntil(() => worker != null, 10000);
+            Assert.True(worker.Join(10000));
+
+            int done = 0;
+            promise.Done(r => done = r);
+            Assert.Equal(42, done);
+        }
     }
 }
