@@ -235,8 +235,10 @@ namespace EvmeVio.Installation.UserSettingsEditor
 								Program.AddSetting("cloud_dbname", dbName);
 								Program.AddSetting("cloud_workstationNumber", workstation);
 							}
-
-							Program.AddSetting("database", "MySQL");
+							else
+							{
+								Program.AddSetting("database", "MySQL");
+							}
 							node = userSettings.Datalayer.Configuration.SelectSingleNode("connectionString/text()");
 							if (null != node)
 							{

@@ -99,6 +99,7 @@ namespace EvmeVio.Tests.Installation
             Assert.Equal("MatrixDongle", Program.UserSettings["Dongle"]);
             Assert.Equal("File", Program.UserSettings["UserConfigStore"]);
             Assert.Equal("mc_7", Program.UserSettings["cloud_user"]);
+            Assert.Equal("Cloud", Program.UserSettings["database"]);
         }
 
         [Fact]
