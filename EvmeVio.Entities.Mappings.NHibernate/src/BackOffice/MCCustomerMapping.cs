@@ -53,9 +53,8 @@ namespace EvmeVio.Entities.Mappings.NHibernate.BackOffice
             Map(c => c.ExternalContractDescription).Column("ExternalContractDescription").Length(255);
             Map(c => c.FamilyDoctor).Column("FamilyDoctor").Length(50);
             Map(c => c.Fax).Column("Fax").Length(50);
-            // Gender is stored in a column whose SQL type is taken from NHibernate's byte type,
-            // keeping the column one byte wide.
-            Map(c => c.Gender).Column("Gender").CustomSqlType(global::NHibernate.NHibernateUtil.Byte.SqlType.ToString());
+            // Gender is stored in a one byte wide TINYINT column.
+            Map(c => c.Gender).Column("Gender").CustomSqlType("TINYINT");
             Map(c => c.FirstName).Column("GivenName").Length(50).Index("MCCustomer_firstname");
             Map(c => c.GroupFitnessOnly).Column("GroupFitnessOnly");
             // Length 42 leaves room above the longest IBANs, including ones written with spaces.

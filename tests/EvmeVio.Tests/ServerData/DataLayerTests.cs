@@ -7,6 +7,10 @@ using EvmeVio.Entities.Common;
 using EvmeVio.Entities.CoursePlanner;
 using EvmeVio.Entities.Evaluation;
 using EvmeVio.BL.Entities;
+using EvmeVio.Entities.Mappings.NHibernate.BackOffice;
+using FluentNHibernate.Cfg;
+using FluentNHibernate.Cfg.Db;
+using NHibernate.Dialect;
 using Xunit;
 
 namespace EvmeVio.Tests.ServerData
@@ -85,6 +89,14 @@ namespace EvmeVio.Tests.ServerData
 
             using (var unitOfWork = _db.Factory.Create())
                 Assert.Null(new TestRepository<MCAeBone>(unitOfWork).GetById(bone.Id));
+        }
+
+        [Fact]
+        public void TheCustomerTableIsCreatedWithMySqlColumnTypes()
+        {
+            var configuration = Fluently.Configure().Database(MySQLConfiguration.Standard)
+                .Mappings(m => m.FluentMappings.Add<MCCustomerMapping>()).BuildConfiguration();
+            Assert.Contains("Gender TINYINT,", string.Join(";", configuration.GenerateSchemaCreationScript(new MySQL5Dialect())));
         }
 
         private static MCEntity Stamp(MCEntity entity)
