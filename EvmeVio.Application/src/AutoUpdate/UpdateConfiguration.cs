@@ -11,7 +11,7 @@ namespace EvmeVio.Application.AutoUpdate
         public bool Enabled = true;
 
         [XmlAttribute("service")]
-        public string Service = "http://updates.example/update.php";
+        public string Service = "https://updates.example/update.php";
 
         /// <summary>
         /// Timeout value used for update requests.
