@@ -3,15 +3,14 @@ namespace EvmeVio.Modules.FunctionalMovementScreen
 	public static class FMSCalculator
 	{
 		/// <summary>
-		/// Maps a raw value to a 0..3 scale; -2 and any positive value above 2 give 3, zero and
-		/// other negatives give -1.
+		/// Maps a raw value to a 0..3 scale; -2 and any positive value above 2 give 3, other
+		/// negatives give -1.
 		/// </summary>
 		public static int GetScaleValue(int value)
 		{
 			int scaleValue=-1;
-			if (value > 0 || value == -2)
+			if (value >= 0 || value == -2)
 			{
-				// Never true here, since the outer test excludes zero, so a raw 0 yields -1.
 				if (value == 0)
 				{
 					scaleValue = 0;

@@ -53,5 +53,12 @@ namespace EvmeVio.Tests.MuscleChecks
             Assert.Equal(2, ui.GetCombinedValue(-1, 2));
             Assert.Equal(-1, ui.GetCombinedValue(-1, -1));
         }
+
+        [Fact]
+        public void AScoreOfZeroIsRatedZero()
+        {
+            Assert.Equal(0, FMSCalculator.GetScaleValue(0));
+            Assert.Equal(-1, FMSCalculator.GetScaleValue(-1));
+        }
     }
 }
