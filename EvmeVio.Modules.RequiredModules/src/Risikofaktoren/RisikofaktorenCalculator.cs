@@ -63,11 +63,11 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
 
         private static int GetGenderPoints(int gender, int age, ModuleData data)
         {
-            // Women score by age band only (under 30 gives 0, up to 60 gives 4, older gives 6);
+            // Men score by age band only (under 30 gives 0, up to 60 gives 4, older gives 6);
             // diabetes and ailments are not checked.
             if (gender == 0)
             {
-                // female
+                // male
                 if (age < 30) return 0;
                 if (age <= 40) return 1;
                 if (age <= 45) return 2;
@@ -77,10 +77,10 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
                 return 6;
             }
 
-            // male
+            // female
 
             AilmentDO[] ailment = null;
-            // If the ailments service is absent, men score only from diabetes.
+            // If the ailments service is absent, women score only from diabetes.
             if (ModuleBroker.Instance.ServiceAvailable("Vorerkrankungen.Ailments"))
                 ailment =
                     ((GetAilmentsForCustomerHandler)
@@ -88,7 +88,7 @@ namespace EvmeVio.Modules.RequiredModules.Risikofaktoren
                         ModuleBroker.Instance.CurrentCustomer
                         );
 
-            // Men get no age points here: diabetes adds 6, a recorded I21 ailment adds 5, so the
+            // Women get no age points here: diabetes adds 6, a recorded I21 ailment adds 5, so the
             // maximum is 11.
             int points = 0;
 
