@@ -226,6 +226,7 @@ namespace EvmeVio.Application.Interfaces.RfidReader
 			}
 		    _isStarted = true;
             EvmeVioApplication.Instance.CRM.RegisterCustomerIdentificationDevice(this);
+            _deviceRegistered = true;
         }
 
 		private bool _isStarted = false;
@@ -261,6 +262,7 @@ namespace EvmeVio.Application.Interfaces.RfidReader
 				// Dropping the static reader makes the next access create a fresh one.
 				_reader = null;
 				_isStarted = false;
+				_deviceRegistered = false;
 			}
 			catch (Exception ex)
 			{

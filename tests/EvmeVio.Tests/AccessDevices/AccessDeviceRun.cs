@@ -172,6 +172,19 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         /// <summary>
+        /// Starts the interface with <paramref name="userConfig"/> stored, then applies <paramref name="changed"/> to the
+        /// running interface; returns how many identification devices the customer management holds then.
+        /// </summary>
+        public int RegisteredDevicesAfterChange(string name, string userConfig, string changed)
+        {
+            var iface = CreateInterface(name);
+            _application.Configuration.SaveUserConfiguration(iface.Id, userConfig, true);
+            iface.StartUp();
+            iface.RefreshConfiguration(changed);
+            return _application.CRM.GetAvailableCustomerIdentificationDevices().Length;
+        }
+
+        /// <summary>
         /// A full MagicLine synchronisation as the settings page's "synchronise now" starts it,
         /// then the next (incremental) poll; returns the customers stored afterwards, one line each:
         /// "GivenName Name|birthday|location|customer code|tokens".

@@ -82,6 +82,16 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         [Fact]
+        public void RfidReaderSwitchedOffWhileRunningLeavesTheIdentification()
+        {
+            var count = _run.RegisteredDevicesAfterChange("RfidReader",
+                "<UserConfiguration><DeviceName>Reader 1</DeviceName><IsActive>true</IsActive><Beep>false</Beep></UserConfiguration>",
+                "<UserConfiguration><DeviceName>Reader 1</DeviceName><IsActive>false</IsActive><Beep>false</Beep></UserConfiguration>");
+
+            Assert.Equal(0, count);
+        }
+
+        [Fact]
         public void GatSettingsSaveDeviceAuthCodeAndActivation()
         {
             var saved = _run.ConfigureInSettings("GATReader",
