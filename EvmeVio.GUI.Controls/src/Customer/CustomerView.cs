@@ -143,7 +143,7 @@ namespace EvmeVio.GUI.Controls.Customer
             {
                 try
                 {
-                    // With a live instance, the index comes from the tab's TabIndex through
+                    // With a live instance, the index comes from the tab's position through
                     // GetView, not from the enum value.
                     if (CurrentInstance != null)
                         _preferredView = CurrentInstance.GetView(value);
@@ -1637,21 +1637,21 @@ namespace EvmeVio.GUI.Controls.Customer
         }
 
         /// <summary>
-        /// GetView uses the designer TabIndex of each page. Unknown views map to 0, the master data
-        /// tab.
+        /// GetView uses the position of each page in the tab collection. Unknown views map to 0, the
+        /// master data tab.
         /// </summary>
         private int GetView(CustomerViews customerViews)
         {
             switch (customerViews)
             {
                 case CustomerViews.Documents:
-                    return _tabDocuments.TabIndex;
+                    return _dataPanel.TabPages.IndexOf(_tabDocuments);
                 case CustomerViews.File:
-                    return _tabHistory.TabIndex;
+                    return _dataPanel.TabPages.IndexOf(_tabHistory);
                 case CustomerViews.MainData:
-                    return _tabData.TabIndex;
+                    return _dataPanel.TabPages.IndexOf(_tabData);
                 case CustomerViews.Workout:
-                    return _tabWorkout.TabIndex;
+                    return _dataPanel.TabPages.IndexOf(_tabWorkout);
             }
             return 0;
         }

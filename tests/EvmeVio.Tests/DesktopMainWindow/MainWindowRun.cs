@@ -256,6 +256,9 @@ namespace EvmeVio.Tests.DesktopMainWindow
                             view.ShowWorkout(customer);
                             var tabs = (TabControl)view.GetType().GetField("_dataPanel", Members).GetValue(view);
                             result.Areas += "training plans=" + tabs.SelectedTab.Controls.OfType<EvmeVio.GUI.Controls.Customer.IWorkoutView>().Single().GetType().Name + ";";
+                            // The customer's file (SetView, as a finished check or workout asks for its view): the history tab.
+                            view.GetType().GetMethod("SetView", Members).Invoke(view, new object[] { EvmeVio.GUI.Controls.Customer.CustomerViews.File });
+                            result.Areas += "customer file=" + tabs.SelectedTab.Name + ";";
                         });
                         // Statistics: the check-up statistics of the customer, as the cockpit's search result menu makes them
                         // (CustomerExport.CreateCheckUpStatistics: a temporary group, CreateGroupStatistics).

@@ -30,7 +30,7 @@ namespace EvmeVio.Tests.DesktopMainWindow
             Assert.StartsWith("DialogWarning;WelcomeControl;", result.Dialogs);
             // Every area, from the point after GetAction's check, shows its control in the main window.
             Assert.Equal("customers=CustomerView;calendar=CalendarView;checks=ConfigurationActionControl;back office=EvaluationView;" +
-                "settings=ConfigurationActionControl;messages=NewsView;training plans=WorkoutView;statistics=StatisticsFilterControl;", result.Areas);
+                "settings=ConfigurationActionControl;messages=NewsView;training plans=WorkoutView;customer file=_tabHistory;statistics=StatisticsFilterControl;", result.Areas);
             Assert.Equal("Erika Muster", result.Customer);
             Assert.StartsWith("CheckUpControl:", result.Check);
             Assert.EndsWith(";Blutdruck:True:0;", result.Check);
