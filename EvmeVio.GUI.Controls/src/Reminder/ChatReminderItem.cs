@@ -77,10 +77,8 @@ namespace EvmeVio.GUI.Controls.Reminder {
                 _popup.Show();
             } else {
                 _popup.Show(initiator);
-                // Initialize is only called when there is an initiator control. Without one, the
-                // popup is shown without it.
-                chatControl.Initialize();
             }
+            chatControl.Initialize();
         }
 
         private void FinishReminder() {
