@@ -14,9 +14,9 @@ namespace EvmeVio.GUI.Controls.WPFTools
   public class KeyBinding : InputBinding
   {
     /// <summary>
-    /// Wird genutzt, um die Eigenschaft Command der Basisklasse InputBinding zu überschreiben und dort eine weiterleitung auf Command einzurichten.
+    /// Die Eigenschaft Command der Basisklasse InputBinding. Wird genutzt, um dort eine weiterleitung auf Command einzurichten.
     /// </summary>
-    public static readonly DependencyProperty CommandBaseProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(InputBinding), new FrameworkPropertyMetadata(EvmeVio.GUI.Controls.ViewModel.Generic.Commands.Command.Empty));
+    public static readonly DependencyProperty CommandBaseProperty = InputBinding.CommandProperty;
 
     /// <summary>
     /// Eigenschaft zur Steuerung der Funktion.
