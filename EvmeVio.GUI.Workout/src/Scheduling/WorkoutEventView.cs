@@ -85,7 +85,9 @@ namespace EvmeVio.GUI.Workout.Scheduling
                     return;
                 }
                 // Setting the index raises SelectedIndexChanged, which rebuilds the sub-view for
-                // this event; if the index is unchanged, no event is raised.
+                // this event; if the index is unchanged, no event is raised, so it is rebuilt here.
+                if (_comboType.SelectedIndex == (int) _eventData.EventType)
+                    _comboType_SelectedIndexChanged(_comboType, EventArgs.Empty);
                 _comboType.SelectedIndex = (int) _eventData.EventType;
             }
         }

@@ -297,6 +297,28 @@ namespace EvmeVio.Tests.Workout
             }
         }
 
+        /// <summary>
+        /// A day row showing a strength event gets another strength event, as the planning view loads the stored
+        /// ones. Returns the sets of the event the row gives back.
+        /// </summary>
+        public string EventRowGetsAnotherEventOfItsType(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out var customer);
+            try
+            {
+                var day = new WorkoutEventView { Customer = customer, Date = DateTime.Today };
+                day.Data = WorkoutEventData.CreateNew(WorkoutEventData.WorkoutEventDataType.Strength, day.Date);
+                var stored = (StrengthWorkoutEventData)WorkoutEventData.CreateNew(WorkoutEventData.WorkoutEventDataType.Strength, day.Date);
+                stored.Sets = "3";
+                day.Data = stored;
+                return ((StrengthWorkoutEventData)day.Data).Sets;
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             foreach (Control child in control.Controls)

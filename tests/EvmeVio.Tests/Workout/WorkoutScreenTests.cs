@@ -38,6 +38,12 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void DayRowGivesBackTheStrengthEventItWasGiven()
+        {
+            Assert.Equal("3", WorkoutRun.CreateDomain().EventRowGetsAnotherEventOfItsType(_dataFolder));
+        }
+
+        [Fact]
         public void PoolEditorAddsAnExerciseAndRefusesAnEmptyName()
         {
             var seen = WorkoutRun.CreateDomain().PoolEditorAddsExercise(_dataFolder);
