@@ -319,6 +319,30 @@ namespace EvmeVio.Tests.Workout
             }
         }
 
+        /// <summary>
+        /// A page break row (no copy or paste button) in the full view with the pointer moved just right of its
+        /// move-down button.
+        /// Returns the row's cursor and the tooltips it asked for.
+        /// </summary>
+        public string[] PointerRightOfMoveDown(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out _);
+            try
+            {
+                var row = new EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements.SeitenumbruchListElement(new Control());
+                var seen = new List<string>();
+                row.ToolTipRequested += (text, at) => seen.Add(text);
+                row.SetViewMode(EvmeVio.GUI.Workout.Exercises.ExerciseList.ExerciseViewMode.Full);
+                row.MouseEnter();
+                row.MouseMove(new Point(190, 20));
+                return new[] { row.Cursor.ToString() }.Concat(seen).ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             foreach (Control child in control.Controls)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace EvmeVio.Tests.Workout
@@ -41,6 +42,12 @@ namespace EvmeVio.Tests.Workout
         public void DayRowGivesBackTheStrengthEventItWasGiven()
         {
             Assert.Equal("3", WorkoutRun.CreateDomain().EventRowGetsAnotherEventOfItsType(_dataFolder));
+        }
+
+        [Fact]
+        public void RowWithoutCopyAndPasteOffersNoneRightOfMoveDown()
+        {
+            Assert.Equal(new[] { Cursors.Default.ToString() }, WorkoutRun.CreateDomain().PointerRightOfMoveDown(_dataFolder));
         }
 
         [Fact]

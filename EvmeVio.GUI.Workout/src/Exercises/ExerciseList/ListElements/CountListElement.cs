@@ -221,10 +221,9 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
             redraw = redraw | CheckOverButton(position, _deleteButton, ref _deleteOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipDeleteExercise"));
             redraw = redraw | CheckOverButton(position, _moveDownButton, ref _moveDownOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipMoveExerciseDown"));
             redraw = redraw | CheckOverButton(position, _moveUpButton, ref _moveUpOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipMoveExerciseUp"));
-            // Hover is tracked even when paste or copy is hidden, so a click in their hidden area
-            // still counts.
-            redraw = redraw | CheckOverButton(position, PasteButton, ref _pasteOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipPasteExercise"));
-            redraw = redraw | CheckOverButton(position, CopyButton, ref _copyOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipCopyExercise"));
+            // A hidden paste or copy button is tested with an empty rectangle, so its area arms nothing.
+            redraw = redraw | CheckOverButton(position, PasteButtonVisible ? PasteButton : Rectangle.Empty, ref _pasteOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipPasteExercise"));
+            redraw = redraw | CheckOverButton(position, CopyButtonVisible ? CopyButton : Rectangle.Empty, ref _copyOver, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.CountListElement.tooltipCopyExercise"));
 
             if (redraw)
             {
