@@ -51,7 +51,7 @@ namespace EvmeVio.GUI.Workout
                 // created later picks the style up in ShowWorkoutData.
                 if (Controls != null && value != null)
                 {
-                    foreach (Control control in Controls)
+                    foreach (Control control in _dataPanel.Controls)
                     {
                         if (control is NewWorkoutScheduleControl)
                         {

@@ -320,6 +320,23 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
+        /// The new element dialog's selection given the customer (not an online user) once it shows its plan form.
+        /// Returns the plan style the form then offers.
+        /// </summary>
+        public string SelectionStyleForItsCustomer(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out var customer);
+            try
+            {
+                return new TrainingElementSelection { Customer = customer }.WorkoutStyle.ToString();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// A page break row (no copy or paste button) in the full view with the pointer moved just right of its
         /// move-down button.
         /// Returns the row's cursor and the tooltips it asked for.

@@ -45,6 +45,12 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void NewElementFormTakesThePlanStyleOfTheCustomer()
+        {
+            Assert.Equal("StyleFromOriginal", WorkoutRun.CreateDomain().SelectionStyleForItsCustomer(_dataFolder));
+        }
+
+        [Fact]
         public void RowWithoutCopyAndPasteOffersNoneRightOfMoveDown()
         {
             Assert.Equal(new[] { Cursors.Default.ToString() }, WorkoutRun.CreateDomain().PointerRightOfMoveDown(_dataFolder));
