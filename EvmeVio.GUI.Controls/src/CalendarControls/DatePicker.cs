@@ -62,10 +62,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
       {
         // DateTime.MinValue is ignored and leaves the current week in place.
         if (value == DateTime.MinValue) return;
-        // Snaps to the Monday of the week, because DayOfWeek counts Sunday as 0. A Wednesday (3)
-        // moves by -2 days to the Monday before it. A Sunday (0) moves by +1 day to the following
-        // Monday, so Sunday starts a new week rather than closing the current one.
-        _selectedDate = value.Date.AddDays(((int)value.DayOfWeek - 1) * -1);
+        // Snaps to the Monday of the week. DayOfWeek counts Sunday as 0, so it counts as six days
+        // after Monday: a Wednesday (3) moves by -2 days and a Sunday (0) by -6 days to the Monday
+        // before it, so Sunday closes its week.
+        _selectedDate = value.Date.AddDays(-(((int)value.DayOfWeek + 6) % 7));
         Invalidate(true);
         // Update forces the repaint now, so the button areas are recorded again before DateChanged
         // handlers run.

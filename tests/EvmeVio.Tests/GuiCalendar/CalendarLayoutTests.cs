@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using EvmeVio.GUI.Controls.Calendar;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio;
+using EvmeVio.GUI.Controls.CalendarControls;
 using Xunit;
 
 namespace EvmeVio.Tests.GuiCalendar
@@ -54,6 +55,16 @@ namespace EvmeVio.Tests.GuiCalendar
                 Assert.Same(training, calendar.SelectedItem);
                 Assert.True(training.Selected);
                 Assert.False(checkup.Selected);
+            }
+        }
+
+        [Fact]
+        public void AChosenSundayShowsTheWeekItEnds()
+        {
+            using (var picker = new WeekPicker())
+            {
+                picker.SelectedDate = new DateTime(2026, 12, 20);
+                Assert.Equal(new DateTime(2026, 12, 14), picker.SelectedDate);
             }
         }
     }
