@@ -132,8 +132,7 @@ namespace EvmeVio.GUI.Controls.Actions
         return;
       }      
       _template = checkArgs.Template;      
-      // _currentChecks is never assigned in this class, so Remarks and the module dataset are
-      // built from whatever the field holds.
+      _currentChecks = new Dictionary<Customer, Check> { { checkArgs.Customers[0], checkArgs.Check } };
       _remarks = new Remarks(_currentChecks);
       _documentHolder = DocumentManager.Instance.CreateDocumentHolder();
       EvmeVioApplication.Instance.Modules.CreateModuleDataset(_currentChecks, _template);
