@@ -113,7 +113,7 @@ namespace EvmeVio.GUI.Controls.Actions
       if (createActionCheckDataAction != null)
       {
         createActionCheckDataAction.ActionFinished += CreateCheckDataActionFinished;
-        createActionCheckDataAction.Execute(_customers);
+        createActionCheckDataAction.Execute(_customers[0], null);
       }
       else
       {
