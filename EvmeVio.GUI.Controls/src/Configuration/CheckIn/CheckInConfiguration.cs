@@ -281,7 +281,6 @@ namespace EvmeVio.GUI.Controls.Configuration.CheckIn {
                             {
                                 // The first resolved service stops the timeout, so the callback
                                 // can no longer reset the toggle after a host has been found.
-                                _timer.Change(-1, -1);
                                 _timer.Dispose();
 
 								IResolvableService service = resolveArgs.Service;
