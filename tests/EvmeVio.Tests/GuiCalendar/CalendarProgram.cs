@@ -30,6 +30,9 @@ namespace EvmeVio.Tests.GuiCalendar
 
         public override object InitializeLifetimeService() { return null; }
 
+        /// <summary>The Monday of the current week.</summary>
+        public static DateTime WeekMonday => DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
+
         /// <summary>The program in a domain of its own.</summary>
         public static CalendarProgram Create()
         {
@@ -76,8 +79,9 @@ namespace EvmeVio.Tests.GuiCalendar
                                 StoreAppointment("Rückenkurs", CourseCategory, DateTime.Today.AddHours(16), DateTime.Today.AddHours(17));
                                 // The evening course at 18:00.
                                 StoreAppointment("Abendkurs", CourseCategory, DateTime.Today.AddHours(18), DateTime.Today.AddHours(19));
-                                // An older one at 8:00 whose title still holds its note on a second line, its public notes short.
-                                StoreAppointment("Rückenfit" + Environment.NewLine + "Matte mitbringen", TrainingCategory, DateTime.Today.AddHours(8), DateTime.Today.AddHours(9), "Ab 8 Uhr");
+                                // An older one on the week's Monday at 8:00 (its first column, in view whatever the day) whose title
+                                // still holds its note on a second line, its public notes short.
+                                StoreAppointment("Rückenfit" + Environment.NewLine + "Matte mitbringen", TrainingCategory, WeekMonday.AddHours(8), WeekMonday.AddHours(9), "Ab 8 Uhr");
                                 // A customer of the studio.
                                 using (var session = new EvmeVio.Application.Database.DatabaseSession())
                                 {

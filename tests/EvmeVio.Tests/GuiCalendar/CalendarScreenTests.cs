@@ -77,7 +77,7 @@ namespace EvmeVio.Tests.GuiCalendar
         [Fact]
         public void AnOldTwoLineTitleOpensInTheEditor()
         {
-            var shown = _program.NotesInEditor(DateTime.Today.AddHours(8));
+            var shown = _program.NotesInEditor(CalendarProgram.WeekMonday.AddHours(8));
             Assert.True(_program.Error == null, _program.Error);
 
             Assert.Equal(new[] { "Matte mitbringen", "Ab 8 Uhr" }, shown);
