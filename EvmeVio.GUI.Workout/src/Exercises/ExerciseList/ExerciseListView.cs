@@ -1861,7 +1861,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
 
             _editor.ValidateForLanvaRio = !string.IsNullOrEmpty(WorkoutManager.Instance.CurrentCustomer.ApiId)
                 || WorkoutManager.Instance.CurrentCustomer.OnlineServiceAccountId.HasValue
-                || WorkoutManager.Instance.CurrentCustomer.OnlineServiceAccountId != Guid.Empty;
+                && WorkoutManager.Instance.CurrentCustomer.OnlineServiceAccountId != Guid.Empty;
             _editor.ValidatedFormat = numbersOnly;
 
             _editor.MultiLine = multiline;
