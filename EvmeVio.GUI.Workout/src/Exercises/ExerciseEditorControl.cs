@@ -1111,7 +1111,7 @@ namespace EvmeVio.GUI.Workout.Exercises
                 Application.Globalization.DictionaryType.UI, "printExerciseAction.headline");
 
 
-            _printWorker.RunWorkerAsync();
+            _printWorker.RunWorkerAsync(new object[] { _workoutScheduleExerciseListControl.ToXmlConvertable(), Workout });
         }
 
 
@@ -1122,11 +1122,12 @@ namespace EvmeVio.GUI.Workout.Exercises
 
         private void PrintWorkerDoWork(object sender, DoWorkEventArgs e)
         {
-            // This runs on the worker thread, while Workout reads the controls. Those reads are
-            // sent to the UI thread through the InvokeRequired checks.
+            // This runs on the worker thread. The rows and Workout read the controls, so Print reads
+            // them on the UI thread and hands them over in the argument.
             var images = new Dictionary<string, Image>();
-            var id = PrintController.Print(_workoutScheduleExerciseListControl.ToXmlConvertable(), images,
-                _currentBlock.Name, PrintType.Workout, Workout);
+            var data = (object[]) e.Argument;
+            var id = PrintController.Print((IXmlConvertable[]) data[0], images,
+                _currentBlock.Name, PrintType.Workout, (EvmeVio.Application.Workout.Workout) data[1]);
             e.Result = id;
         }
 
