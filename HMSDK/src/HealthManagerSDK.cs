@@ -482,15 +482,12 @@ namespace HMSDK
             }
         }
 
-        /// <summary>
-        /// Calls the same native function as ClearDeviceMemoryUnsafe.
-        /// </summary>
         unsafe private static bool SetDeviceResetTransmitFlagUnsafe(byte[] deviceId)
         {
             fixed (byte* deviceIdUnsafe = new byte[2])
             {
                 CopyArray(deviceId, deviceIdUnsafe, 2);
-                return (bool)Convert.ToBoolean(Wrapper.HMCSDK_ClearDeviceMemory(deviceIdUnsafe));
+                return (bool)Convert.ToBoolean(Wrapper.HMCSDK_SetDeviceResetTransmitFlag(deviceIdUnsafe));
             }
         }
 
