@@ -37,7 +37,7 @@ namespace EvmeVio.Application.Interfaces.Tanita {
 
         /// <summary>
         /// Returns false when the port name is not among the ports currently reported by the
-        /// system. Same port name: reapplies the settings. Port already open: reuses it. Otherwise
+        /// system. Same port name: reapplies the settings. Another port name: closes the old one. Otherwise
         /// a new port is built and opened.
         /// </summary>
         public bool OpenSerialPort(ComParameters comParameters) {
@@ -77,8 +77,11 @@ namespace EvmeVio.Application.Interfaces.Tanita {
                 }
             }
 
-            // Reached when the port is open under a different name than requested. It is still
-            // reused as it is, with only the timeouts and handlers reset.
+            // A port under a different name than requested is closed, so the requested one is built
+            // below. The next block is reached only when that close failed: the port is reused as it is.
+            if (_port != null && _port.PortName != comParameters.PortName) {
+                CloseSerialPort();
+            }
             if (_port != null && _port.IsOpen) {
                 _port.ReadTimeout = 2000;
                 _port.WriteTimeout = 500;
