@@ -12,6 +12,7 @@ using EvmeVio.Application.Calendar.Configuration;
 using EvmeVio.Application.Calendar.iCal;
 using EvmeVio.Application.Calendar.Services;
 using EvmeVio.Application.CalendarSync;
+using EvmeVio.Application.DataObjects;
 using DDay.iCal;
 using EvmeVio.Tests.DesktopCore;
 using EvmeVio.Application.Dongle.UserManagement;
@@ -268,6 +269,45 @@ namespace EvmeVio.Tests.DesktopCalendar
                 }
                 var stored = AppointmentService.GetAppointment(series.AppointmentId);
                 return Tuple.Create(ics, stored == null ? null : ToFound(new[] { stored })[0]);
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Stores the customer Anna Muster and imports, the way the iCal import does, an event naming her as
+        /// attendee. Returns the participant count stored with the appointment and her relation rows.
+        /// </summary>
+        public int[] ImportEventWithCustomerAsAttendee(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                var customer = new Customer { Name = "Muster", GivenName = "Anna" };
+                customer.Contact.Email = "anna@example.org";
+                string file = Path.Combine(dataFolder, "check-up.ics");
+                File.WriteAllText(file, "BEGIN:VCALENDAR\r\nVERSION:2.0\r\nBEGIN:VEVENT\r\nUID:check-up-anna\r\nDTSTART:20260410T090000Z\r\n" +
+                    "DTEND:20260410T100000Z\r\nSUMMARY:Check-up\r\nATTENDEE;CN=Anna Muster:mailto:anna@example.org\r\nEND:VEVENT\r\nEND:VCALENDAR\r\n");
+                var teamMemberType = typeof(ITeamMember).Assembly.GetType("EvmeVio.Application.Dongle.UserManagement.TeamMemberImpl");
+                var teamMember = (ITeamMember)Activator.CreateInstance(teamMemberType, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { "tm-calendar" }, null);
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    customer.CreateDbEntry(session);
+                    Appointment appointment = null;
+                    foreach (IICalendar calendar in iCalendar.LoadFromFile(file))
+                        foreach (IEvent theEvent in calendar.Events)
+                            appointment = EventConverter.EventToAppointment(theEvent, teamMember, "", Category.GetImportCategoryId, false, out bool updated, session);
+                    return new[] { AppointmentService.GetAppointment(session, appointment.AppointmentId).NumberOfParticipants,
+                        application.Datalayer.SelectDataObjects(session, typeof(AppointmentCustomerRelation),
+                            $"AppointmentId='{appointment.AppointmentId}' AND CustomerId='{customer.Internal.InternalId}' AND (IsDeleted is NULL OR IsDeleted=0)").Length };
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
             }
             finally
             {

@@ -63,5 +63,12 @@ namespace EvmeVio.Tests.DesktopCalendar
             Assert.Equal(new DateTime(2026, 3, 2, 19, 30, 0), result.Item2.End);
             Assert.False(result.Item2.IsIterationTemplate);
         }
+
+        [Fact]
+        public void EventImportedWithACustomerAsAttendeeIsStoredWithHerAsParticipant()
+        {
+            // Participant count stored with the appointment | her relation rows.
+            Assert.Equal(new[] { 1, 1 }, DesktopStart.CreateDomain<CalendarRun>().ImportEventWithCustomerAsAttendee(_dataFolder));
+        }
     }
 }

@@ -133,10 +133,10 @@ namespace EvmeVio.Application.Calendar.iCal
       var participantRemoveList = appoint.Participants.Where(p => participantsFromIcsFile.All(p2 => p.CustomerId != p2.Internal.InternalId)).ToList();
       appoint.UnknownParticipantsString = unknownParticipantsString;
       appoint.RemoveParticipants(participantRemoveList, sessionId, false, false);
-      appoint.Participants.Clear();
 
       // Only this overload writes to the database; the other returns an unsaved appointment.
       appoint.UpdateDb(sessionId, false);
+      appoint.Participants.Clear();
       return appoint;
     }
 
