@@ -3,11 +3,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using EvmeVio.Application;
 using EvmeVio.Application.Database;
 using EvmeVio.Application.DataObjects;
+using EvmeVio.Application.Interfaces.EvmeVioImport;
 using EvmeVio.Application.Interfaces.Thedex;
 using EvmeVio.Tests.DesktopCore;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace EvmeVio.Tests.DesktopCalendar
 {
@@ -103,6 +106,35 @@ namespace EvmeVio.Tests.DesktopCalendar
                     File.WriteAllText(file, text);
                     return new ThedexCustomer(new ThedexMessage(file)).IdentityCheck(customer);
                 }).ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Writes an old-format export file (index and customer XML in a zip) naming who created and who last
+        /// changed Anna Muster, and reads her from it as the customer import form does; returns both names.
+        /// </summary>
+        public string[] ImportFromOldExport(string dataFolder)
+        {
+            var application = (EvmeVioApplication)DesktopStart.CreateApplication(dataFolder, new StartResult());
+            try
+            {
+                string file = Path.Combine(dataFolder, "export.mce");
+                using (var zip = new ZipOutputStream(File.Create(file)))
+                    foreach (var entry in new[] { Tuple.Create("index.txt", "Muster, Anna:ABCDEF_1"), Tuple.Create("ABCDEF.xml",
+                        "<evmevio><CustomerDo><Name>Muster</Name><GivenName>Anna</GivenName><CreatedBy>Tom</CreatedBy><ChangedBy>Eva</ChangedBy></CustomerDo></evmevio>") })
+                    {
+                        zip.PutNextEntry(new ZipEntry(entry.Item1));
+                        byte[] bytes = Encoding.UTF8.GetBytes(entry.Item2);
+                        zip.Write(bytes, 0, bytes.Length);
+                    }
+                application.Configuration.SaveUserConfiguration(EvmeVioInterface.ID,
+                    new EvmeVio.Application.Interfaces.EvmeVioImport.Configuration.Config { FileName = file, IsActive = true }.ToXml());
+                var customer = EvmeVioInterface.GetCustomer(EvmeVioInterface.GetImportCustomers().Single());
+                return new[] { customer.Internal.CreatedBy, customer.Internal.ChangedBy };
             }
             finally
             {

@@ -44,5 +44,11 @@ namespace EvmeVio.Tests.DesktopCalendar
 
             Assert.Equal(new[] { true, false }, matches);
         }
+
+        [Fact]
+        public void CustomerReadFromAnOldExportKeepsWhoCreatedAndWhoChangedHer()
+        {
+            Assert.Equal(new[] { "Tom", "Eva" }, DesktopStart.CreateDomain<CustomerRun>().ImportFromOldExport(_dataFolder));
+        }
     }
 }

@@ -123,7 +123,7 @@ namespace EvmeVio.Application.Interfaces.EvmeVioImport
                 result.Internal.Created = GetDate(customerDo, "Created");
                 result.Internal.CreatedBy = GetValue(customerDo, "CreatedBy");
                 result.Internal.LastChange = GetDate(customerDo, "LastChange");
-                result.Internal.CreatedBy = GetValue(customerDo, "ChangedBy");
+                result.Internal.ChangedBy = GetValue(customerDo, "ChangedBy");
 
                 // The large photo wins when present, the small photo is used only as a fallback,
                 // and with neither the held image is cleared.
