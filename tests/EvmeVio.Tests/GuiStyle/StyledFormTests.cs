@@ -98,5 +98,17 @@ namespace EvmeVio.Tests.GuiStyle
                 }
             }
         }
+
+        [Fact]
+        public void ProgressToolbarDrawsItsStripOverTheToolbar()
+        {
+            // At 100 % the strip along the top runs out in the product colour, up to its top row.
+            using (var toolbar = new EvmeVioProgressToolBar { Size = new Size(200, 40), DrawProgress = true, Percent = 100 })
+            using (var bitmap = new Bitmap(200, 40))
+            {
+                toolbar.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 40));
+                Assert.True(HasColor(bitmap, new Rectangle(190, 0, 10, 1), EvmeVioStyle.GetProductColor(ColorGraduations.ColorFull), 30));
+            }
+        }
     }
 }

@@ -46,6 +46,9 @@ namespace EvmeVio.GUI.Style.Controls.Toolbar
         protected override void OnPaint(PaintEventArgs pe)
         {
             pe.Graphics.Clear(EvmeVioStyle.Background);
+            // Drawn before the bar with the background always on, and without the DPI scaling of
+            // the base toolbar.
+            EvmeVioRenderer.ToolbarRenderer.RenderToolbar(pe.Graphics, new Rectangle(0, 0, this.Width, this.Height), this.DrawBottomLine, true);
             if (DrawProgress)
             {
                 // A 5-pixel-high strip along the top, at least 1 pixel wide so the gradient brush
@@ -58,9 +61,6 @@ namespace EvmeVio.GUI.Style.Controls.Toolbar
                     pe.Graphics.FillRectangle(linBrush, rectFill);
                 }
             }
-            // Drawn after the bar with the background always on, and without the DPI scaling of
-            // the base toolbar.
-            EvmeVioRenderer.ToolbarRenderer.RenderToolbar(pe.Graphics, new Rectangle(0, 0, this.Width, this.Height), this.DrawBottomLine, true);
         }
 
         #region Designer
