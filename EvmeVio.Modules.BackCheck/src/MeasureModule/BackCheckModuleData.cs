@@ -184,7 +184,7 @@ namespace EvmeVio.Modules.BackCheck.MeasureModule
                 // The relation uses the two-sided A/B scale and the single forces use the ten-block
                 // scale. The relation index also takes the inversion derived from both forces and
                 // the recommendation.
-                CreateScale(BackCheckScaleConverter.GetScaleIndex(BackCheckScaleConverter.GetRelationScaleIndex(ForceRelationScore, BackCheckDataTools.GetForceRelationInvert(ForceA, ForceB, ForceRelationRecommendation))), scaleIdForceRelation, images, ScaleType.RedToGreenToRed0To10Scale);
+                CreateScale(BackCheckScaleConverter.GetRelationScaleIndex(ForceRelationScore, BackCheckDataTools.GetForceRelationInvert(ForceA, ForceB, ForceRelationRecommendation)), scaleIdForceRelation, images, ScaleType.RedToGreenToRed0To10Scale);
             }
 
             return moduleMuscleCheckNode;

@@ -37,6 +37,7 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
         public string Stored;
         public string Rated;
         public string Printed;
+        public int PrintedOuterRelation;
         public string ManualShown;
         public string ManualAfterReset;
     }
@@ -108,6 +109,12 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
                 outcome.Printed = Item(modules[1].PrintController.CreatePrintNode(doc, run.CustomerId, images), "print", "totalScore", "coreScore", "cervicalScore", "upperBodyScoreAvailable")
                     + " " + Item(modules[2].PrintController.CreatePrintNode(doc, run.CustomerId, images), "dataSource", "forceA", "forceAIndex", "forceB", "forceRelationRecommendation")
                     + " " + string.Join(",", images.Keys.OrderBy(k => k, StringComparer.Ordinal).Select(k => string.Join(".", k.Split('.').Take(2))).Distinct());
+                // A record at the outer end of the inverted side (30 kg against 10 kg, relation score 0): the block
+                // the report's A/B scale (11 blocks of 81 pixels) marks with its pointer above the colours.
+                var outer = new Dictionary<string, Image>();
+                new EvmeVio.Modules.BackCheck.MeasureModule.HWSExtensionFlexion.ModuleData { ForceA = 30, ForceB = 10, ForceRelationScore = 0, ForceRelationRecommendation = 1 }.AsXmlNode(modules[2], doc, outer);
+                var scale = (Bitmap)outer.Values.Single();
+                outcome.PrintedOuterRelation = Enumerable.Range(0, 11).First(b => scale.GetPixel(b * 81 + 39, 2).ToArgb() != Color.White.ToArgb());
 
                 // By hand on the other measure module: 30 kg against 24 kg with the optimal ratio 1.
                 Control manual = modules[3].Controller.GetControl();

@@ -52,6 +52,8 @@ namespace EvmeVio.Tests.BackCheckEasyTorque
             // The module without a result in its area is unrated.
             Assert.Equal("7/5/-1", outcome.Rated);
             Assert.Equal("true;7.8;8.1;6.4;false FromInterface;24;7.5;20;100 backCheck.BackCheckHWSExtensionFlexion,backcheck.cervicalScore,backcheck.coreScore,backcheck.totalScore,backcheckLogo", outcome.Printed);
+            // As in the measure view, the outer end of the inverted side is the last block.
+            Assert.Equal(10, outcome.PrintedOuterRelation);
             // By hand: 30 : 24 = 1.25 against the optimal 1 gives 10 - 0.25 / 0.5 * 10 = 5.
             Assert.Equal("1.3;5.0;100:80/8", outcome.ManualShown);
             Assert.Equal(";;", outcome.ManualAfterReset);
