@@ -312,13 +312,13 @@ namespace EvmeVio.Modules.OptionalModules.DiabetesRisikoTest
 
             if (result == 2)
             {
-                text += Application.Diabetes_EduHighRisk;
+                text += Application.Diabetes_EduModerateRisk;
                 text += "\r\n\r\n";
             }
 
             if (result == 3)
             {
-                text += Application.Diabetes_EduModerateRisk;
+                text += Application.Diabetes_EduHighRisk;
                 text += "\r\n\r\n";
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using EvmeVio.Tests.DesktopCore;
 using Xunit;
 
@@ -142,6 +143,15 @@ namespace EvmeVio.Tests.OptionalModules
             Assert.Equal(scales, result.Rated);
             Assert.Equal("DiabetesRisikoTest.Alter=7;DiabetesRisikoTest.Taillenumfang=16;DiabetesRisikoTest.Punkte=23;DiabetesRisikoTest.Risiko=0;DiabetesRisikoTest.ScaleIndex=9;DiabetesRisikoTest.RisikoIndex=0", result.Printed);
             Assert.Equal("92|" + scales, result.Shown);
+        }
+
+        [Fact]
+        public void DiabetesEducationFollowsTheResult()
+        {
+            // Result 2 is the moderate risk and 3 the high risk, as their result texts say.
+            var education = typeof(Modules.OptionalModules.DiabetesRisikoTest.DiabetesRisikoCalculator).GetMethod("GetResultEducation", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Equal(Localization.Application.Diabetes_EduModerateRisk + "\r\n\r\n", education.Invoke(null, new object[] { 2, false }));
+            Assert.Equal(Localization.Application.Diabetes_EduHighRisk + "\r\n\r\n", education.Invoke(null, new object[] { 3, false }));
         }
     }
 }
