@@ -219,10 +219,8 @@ namespace EvmeVio.Application.Calendar
             }
             set
             {
-                // Status is written first, but the HasAttended setter below overwrites it with 0,
-                // 1 or 2. So WaitingList and NotSet end up stored as 0, the same as None, and only
-                // the default branch keeps the raw value.
-                this.Status = (int)value;
+                // The HasAttended setter below writes 0, 1 or 2 into Status, so Status is written
+                // after it and WaitingList and NotSet keep their own values.
                 switch (value)
                 {
                     case ParticipationStatus.Noshowup:
@@ -243,6 +241,7 @@ namespace EvmeVio.Application.Calendar
                     default:
                         break;
                 }
+                this.Status = (int)value;
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using EvmeVio.Application.Calendar;
+using EvmeVio.Application.SyncServices;
 using EvmeVio.Tests.DesktopCore;
 using Xunit;
 
@@ -47,6 +49,13 @@ namespace EvmeVio.Tests.DesktopCalendar
             // 6 April the first Monday of April.
             Assert.Equal(new[] { " | ", "Annual review | Annual review", "Monthly class | Monthly class" },
                 DesktopStart.CreateDomain<CalendarRun>().SaveYearlyAndFirstMondaySeriesAndLoadDays(_dataFolder));
+        }
+
+        [Fact]
+        public void WaitingListParticipantIsSyncedAsWaitingList()
+        {
+            var participant = new AppointmentCustomerRelation { ParticipationStatus = ParticipationStatus.WaitingList };
+            Assert.Equal("waitinglist", ItemConverters.ParticipantToAttendeeDTO(participant, -1).Status);
         }
 
         [Fact]
