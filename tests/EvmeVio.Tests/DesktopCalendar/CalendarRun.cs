@@ -237,6 +237,27 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         /// <summary>
+        /// Caches the week overviews of 23 February, 2 and 9 March 2026, then deletes all work shifts
+        /// following 4 March as the day view does. Returns whether each week is still cached.
+        /// </summary>
+        public bool[] CacheThreeWeeksAndDeleteFollowingWorkShifts(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                WeekOverviewCacheService.CacheWeekOverview(new DateTime(2026, 2, 23), "week-0", "<week/>");
+                WeekOverviewCacheService.CacheWeekOverview(new DateTime(2026, 3, 2), "week-1", "<week/>");
+                WeekOverviewCacheService.CacheWeekOverview(new DateTime(2026, 3, 9), "week-2", "<week/>");
+                WorkshiftService.DeleteAllFollowingWorkShifts(new DateTime(2026, 3, 4));
+                return new[] { "week-0", "week-1", "week-2" }.Select(WeekOverviewCacheService.IsWeekOverviewChached).ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Exports the series as an iCal file (as mailed to customers), reads the file and imports
         /// its event the way the iCal import does, then loads the stored appointment. Returns the
         /// exported text and the appointment found.

@@ -52,6 +52,12 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         [Fact]
+        public void DeletingFollowingWorkShiftsDropsTheCachedOverviewsOfLaterWeeks()
+        {
+            Assert.Equal(new[] { true, false, false }, DesktopStart.CreateDomain<CalendarRun>().CacheThreeWeeksAndDeleteFollowingWorkShifts(_dataFolder));
+        }
+
+        [Fact]
         public void WaitingListParticipantIsSyncedAsWaitingList()
         {
             var participant = new AppointmentCustomerRelation { ParticipationStatus = ParticipationStatus.WaitingList };

@@ -222,7 +222,9 @@ namespace EvmeVio.Application.Calendar.Repositories
         Datalayer.DeleteDataObjects(session.SessionId, typeof (Anwesenheit), anwesenheitQueryPart);
         // Cached week overviews from the week of startDate on are dropped so they don't show
         // deleted shifts.
-        WeekOverviewCacheRepository.RemoveWeekOverviewCacheItems(startDate.GetFirstDayOfWeek());
+        foreach (var item in Datalayer.SelectDataObjects(session.SessionId, typeof (WeekOverviewCacheItem), "Date >= @date", null, null, -1, true,
+          new[] { Datalayer.Connector.CreateParameter(DataFieldTypes.Date, "@date", startDate.GetFirstDayOfWeek()) }))
+          Datalayer.DeleteDataObject(session.SessionId, item);
       }
     }
   }
