@@ -161,16 +161,13 @@ namespace EvmeVio.Application.Calendar
         }
 
         /// <summary>
-        /// The hash also mixes Name and the list reference, so two equal filters can hash
-        /// differently.
+        /// The hash rests on FilterId alone, as equality does.
         /// </summary>
         public override int GetHashCode()
         {
             unchecked
             {
                 var result = FilterId != null ? FilterId.GetHashCode() : 0;
-                result = (result * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                result = (result * 397) ^ (Resources != null ? Resources.GetHashCode() : 0);
                 return result;
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using EvmeVio.Application.Calendar;
 using EvmeVio.Application.SyncServices;
@@ -62,6 +63,12 @@ namespace EvmeVio.Tests.DesktopCalendar
         {
             var participant = new AppointmentCustomerRelation { ParticipationStatus = ParticipationStatus.WaitingList };
             Assert.Equal("waitinglist", ItemConverters.ParticipantToAttendeeDTO(participant, -1).Status);
+        }
+
+        [Fact]
+        public void TwoAllFiltersAreOneInASet()
+        {
+            Assert.Single(new HashSet<ResourceFilter> { ResourceFilter.All, ResourceFilter.All });
         }
 
         [Fact]
