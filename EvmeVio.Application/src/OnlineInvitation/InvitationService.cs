@@ -220,12 +220,12 @@ namespace EvmeVio.Application.OnlineInvitation
             client.Timeout = 8000;
 
             var request = new RestRequest("/api/internal/account/kiosk/setkioskflag", Method.POST);
-            // Casting the nullable AccountId throws InvalidOperationException when it is null.
-            // Callers must pass an account that has an id.
+            // Casting the nullable ids throws InvalidOperationException when one is null.
+            // Callers must pass an account that has both ids.
             request.AddJsonBody(new KioskFlagDTO()
                                     {
                                         AccountId = (Guid)currentAccount.AccountId,
-                                        UserId = (Guid)currentAccount.AccountId,
+                                        UserId = (Guid)currentAccount.UserId,
                                         RfId = rfId
                                     });
 
@@ -271,7 +271,7 @@ namespace EvmeVio.Application.OnlineInvitation
             request.AddJsonBody(new KioskFlagDTO()
             {
                 AccountId = (Guid)currentAccount.AccountId,
-                UserId = (Guid)currentAccount.AccountId,
+                UserId = (Guid)currentAccount.UserId,
                 RfId = rfId
             });
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Threading.Tasks;
 using EvmeVio.Application.DataObjects;
 using EvmeVio.Application.OnlineInvitation;
 using EvmeVio.Application.SyncServices;
@@ -32,6 +34,24 @@ namespace EvmeVio.Tests.DesktopCore
                 ((IDisposable)application).Dispose();
             }
         }
+
+        // The kiosk flag of the account is set and then cleared at the identity service at identificationUrl.
+        public void SetAndClearKioskFlag(string dataFolder, string identificationUrl, Guid account, Guid user)
+        {
+            var application = DesktopStart.CreateApplication(dataFolder, new StartResult());
+            try
+            {
+                MCSyncServiceConfiguration.IdentificationAPIUrl = identificationUrl;
+                var current = new CheckAccountDTO { AccountId = account, UserId = user };
+                string error;
+                InvitationService.Instance.SetKioskFlag(current, "4711", out error);
+                InvitationService.Instance.ClearKioskFlag(current, "4711", out error);
+            }
+            finally
+            {
+                ((IDisposable)application).Dispose();
+            }
+        }
     }
 
     public class OnlineServicesTests : IDisposable
@@ -53,6 +73,38 @@ namespace EvmeVio.Tests.DesktopCore
             });
 
             Assert.Equal("Common,LanvaRioV3,LanvaRioV3Pro", stored);
+        }
+
+        /// <summary>
+        /// Setting and clearing the kiosk flag send the account's user id as the user id (to a
+        /// stand-in of the identity service).
+        /// </summary>
+        [Fact]
+        public void KioskFlagRequestsCarryTheUserId()
+        {
+            int port = Leaves.LocalPort.Free();
+            var bodies = new List<string>();
+            using (var server = new HttpListener())
+            {
+                server.Prefixes.Add($"http://127.0.0.1:{port}/");
+                server.Start();
+                var service = Task.Run(() =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        var context = server.GetContext();
+                        using (var reader = new StreamReader(context.Request.InputStream))
+                            bodies.Add(reader.ReadToEnd());
+                        context.Response.Close();
+                    }
+                });
+                Guid user = Guid.NewGuid();
+
+                DesktopStart.CreateDomain<OnlineServicesRun>().SetAndClearKioskFlag(_dataFolder, $"http://127.0.0.1:{port}", Guid.NewGuid(), user);
+
+                Assert.True(service.Wait(10000));
+                Assert.All(bodies, body => Assert.Contains(user.ToString(), body));
+            }
         }
     }
 }
