@@ -537,7 +537,7 @@ namespace EvmeVio.Application.Interfaces.Evderel
 
         internal void Dispose()
         {
-            Dispose();
+            ShutDownService();
         }
     }
 }

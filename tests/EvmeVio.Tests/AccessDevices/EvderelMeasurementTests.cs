@@ -70,5 +70,16 @@ namespace EvmeVio.Tests.AccessDevices
             Assert.Equal(72.5, result.Weight);
             Assert.Equal(175.0, result.Height);
         }
+
+        [Fact]
+        public void DisposingTheControllerShutsTheScaleSessionDown()
+        {
+            EvderelInterface.Status = EvderelInterface.EvderelInterfaceStatus.Started;
+
+            // Called through a delegate, so a runaway recursion is caught here as an exception.
+            var dispose = (Action)Delegate.CreateDelegate(typeof(Action), EvderelController.Instance, typeof(EvderelController).GetMethod("Dispose", Members));
+            Assert.Null(Record.Exception(dispose));
+            Assert.Equal(EvderelInterface.EvderelInterfaceStatus.Stopped, EvderelInterface.Status);
+        }
     }
 }
