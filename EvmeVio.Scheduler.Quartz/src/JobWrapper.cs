@@ -66,14 +66,14 @@ namespace EvmeVio.Scheduler.Quartz
 				OnBeforeExecute(jobContext);
 				try
 				{
-					// RemoveJob sits inside the try, so a job that throws stays in the jobs list;
-					// the after hook still runs in finally.
+					// RemoveJob and the after hook run in finally, so a job that throws leaves the
+					// jobs list too.
 					scheduler.Jobs.AddJob(_job);
 					_job.Execute(jobContext);
-					scheduler.Jobs.RemoveJob(_job);
 				}
 				finally
 				{
+					scheduler.Jobs.RemoveJob(_job);
 					OnAfterExecute(jobContext);
 				}
 			});

@@ -42,6 +42,12 @@ namespace EvmeVio.Tests.ServerComponents
             }
         }
 
+        [Injectable]
+        public class FailingJob : GreetingJob, IJob
+        {
+            public new void Execute(JobContext context) => throw new InvalidOperationException("failed");
+        }
+
         [Fact]
         public void AJobRunsOnceThroughQuartzAndIsReportedFinished()
         {
@@ -56,6 +62,22 @@ namespace EvmeVio.Tests.ServerComponents
                 Assert.True(tasks.Done.WaitOne(TimeSpan.FromSeconds(30)));
                 Assert.Equal(id, tasks.Finished[0].Id);
                 Assert.Equal("hello Anna", tasks.Finished[0].Result);
+                Assert.Empty(host.Context.GetScheduler().Jobs.RunningJobs);
+            }
+        }
+
+        [Fact]
+        public void AJobThatThrowsIsReportedFinishedAndNoLongerRunning()
+        {
+            using (var host = new ComponentHost(typeof(SchedulerWrapper), typeof(FailingJob)))
+            {
+                var tasks = new FinishedTasks();
+                host.Context.CommunicationHub.AddTarget(tasks);
+                host.Start<SchedulerComponent>();
+
+                host.Context.GetScheduler().ExecuteOnce<FailingJob>("failing");
+
+                Assert.True(tasks.Done.WaitOne(TimeSpan.FromSeconds(30)));
                 Assert.Empty(host.Context.GetScheduler().Jobs.RunningJobs);
             }
         }
