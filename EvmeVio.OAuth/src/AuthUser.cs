@@ -12,7 +12,8 @@ namespace EvmeVio.OAuth
         public string ToApiKey()
         {
             var aes = new SimpleAES();
-            var json = "{\"username\":\"" + Username + "\",\"password\":\"" + Password + "\"}";
+            var json = "{\"username\":\"" + Username?.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\",\"password\":\"" +
+                       Password?.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
             return aes.EncryptToString(json);
         }
 
@@ -31,11 +32,11 @@ namespace EvmeVio.OAuth
                     {
                         if (c.Value == "username")
                         {
-                            user.Username = c.Children.FirstOrDefault()?.Value;
+                            user.Username = c.Children.FirstOrDefault()?.Value.Replace("\\\"", "\"").Replace("\\\\", "\\");
                         }
                         if (c.Value == "password")
                         {
-                            user.Password = c.Children.FirstOrDefault()?.Value;
+                            user.Password = c.Children.FirstOrDefault()?.Value.Replace("\\\"", "\"").Replace("\\\\", "\\");
                         }
                     });
                 return user;

@@ -20,7 +20,8 @@ namespace EvmeVio.Components.APIWrapper.OAuth
         public string ToApiKey()
         {
             var aes = new SimpleAES();
-            var json = "{\"username\":\"" + Username + "\",\"password\":\"" + Password + "\"}";
+            var json = "{\"username\":\"" + Username?.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\",\"password\":\"" +
+                       Password?.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
             var apiKey = aes.EncryptToString(json);
             return apiKey;
         }
@@ -42,9 +43,9 @@ namespace EvmeVio.Components.APIWrapper.OAuth
                 valueTokens.FirstOrDefault()?.Children.ForEach(c =>
                 {
                     if (c.Value == "username")
-                        user.Username = c.Children.FirstOrDefault()?.Value;
+                        user.Username = c.Children.FirstOrDefault()?.Value.Replace("\\\"", "\"").Replace("\\\\", "\\");
                     if (c.Value == "password")
-                        user.Password = c.Children.FirstOrDefault()?.Value;
+                        user.Password = c.Children.FirstOrDefault()?.Value.Replace("\\\"", "\"").Replace("\\\\", "\\");
                 });
                 return user;
             }

@@ -67,6 +67,15 @@ namespace EvmeVio.Tests.Leaves
             }
         }
 
+        [Fact]
+        public void ApiKeyGivesBackCredentialsWithQuotesAndBackslashes()
+        {
+            AuthUser user = AuthUser.CreateFromApiKey(new AuthUser { Username = "an\"na", Password = "ge\\heim\\" }.ToApiKey());
+
+            Assert.Equal("an\"na", user.Username);
+            Assert.Equal("ge\\heim\\", user.Password);
+        }
+
         /// <summary>
         /// A token answer laid out over several lines: a number before a line break is read.
         /// </summary>
