@@ -889,10 +889,6 @@ namespace EvmeVio.GUI.Controls.Modules
             try
             {
                 this._threadRunning = true;
-                // The requested state is copied to the result first. Completion then still acts on
-                // it when a later step fails, because that failure is caught here and never
-                // reaches RunWorkerCompleted.
-                e.Result = e.Argument;
                 this.SaveRemarks();
                 CallbackToBackgroundWorkerConverter callback = new CallbackToBackgroundWorkerConverter(this._saveWorker, 0, 100);
                 // An emergency save shows no status progress and does not print.
@@ -901,6 +897,10 @@ namespace EvmeVio.GUI.Controls.Modules
                     EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.All, "", 0, 0, 100));
                 }
                 EvmeVioApplication.Instance.Modules.SaveModuleStates(this._checks, callback, this._remarks, this._documentHolder);
+                // The requested state is copied to the result once the module states are saved.
+                // Completion then still acts on it when printing fails, because that failure is
+                // caught here and never reaches RunWorkerCompleted; a failed save leaves it null.
+                e.Result = e.Argument;
                 callback = new CallbackToBackgroundWorkerConverter(this._saveWorker, 0, 100);
                 if ((SaveState)e.Argument != SaveState.ForcedByUserManager)
                 {
@@ -917,6 +917,7 @@ namespace EvmeVio.GUI.Controls.Modules
             catch (Exception ex)
             {
                 LogManager.GetLogger(typeof(CheckUpControl)).Error(ex);
+                this._threadRunning = false;
             }
             finally
             {
@@ -1088,6 +1089,7 @@ namespace EvmeVio.GUI.Controls.Modules
 
         private void _printWorker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
+            this._threadRunning = false;
             Controls.Remove(this._actionForm);
             this._modulePanel.Visible = true;
             EvmeVioUI.Instance.PerformStatusInfoChange(this, new StateInfoEventArgs(StatusInfoType.Reset, ""));

@@ -402,6 +402,69 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         /// <summary>
+        /// The check screen for a customer (as in <see cref="CheckScreen"/>): the user finishes the check, then prints it, while
+        /// another program writes to the database, so each save fails; once the database is free she finishes again. The
+        /// screen's result and the check's finished flag after the first finish (Shown) and after the last (Finished).
+        /// </summary>
+        public ScreenResult FinishCheckOnABusyDatabase()
+        {
+            var result = new ScreenResult();
+            var dialogs = ScreenStart.AnswerDialogs(result.Dialogs);
+            try
+            {
+                var customer = StoreCustomer(_application, "Besetzt");
+                var checks = new Dictionary<Customer, Check>();
+                var check = checks[customer] = new Check { TemplateID = _template.Id, ModuleActivationString = _template.ToModuleActivationString(), GroupID = string.Empty, CheckDate = DateTime.Today };
+                check.Internal.CheckID = ApplicationHelperTools.CreateId();
+                int session = _application.Datalayer.OpenSession();
+                try { check.CreateDbEntry(session); check.CreateCustomerList(session, new[] { customer }); }
+                finally { _application.Datalayer.CloseSession(session); }
+                _application.Modules.CreateModuleDataset(checks, _template);
+                using (var form = new CheckUpForm { Size = new System.Drawing.Size(1024, 768), StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) })
+                {
+                    var control = new CheckUpControl { Dock = DockStyle.Fill, Customers = new[] { customer }, Remarks = new Remarks(checks) };
+                    control.SetCheckData(checks, new Dictionary<Customer, Check> { { customer, null } }, DocumentManager.Instance.CreateDocumentHolder());
+                    typeof(CheckUpForm).GetProperty("CheckControl", Members).SetValue(form, control);
+                    ScreenStart.Call(control, "Reset", _template.ToModuleActivationString());
+                    form.Show();
+                    ScreenStart.Pump(() => false, 1, result.Errors);
+                    var save = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(control, "_saveWorker");
+                    var print = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(control, "_printWorker");
+                    using (BusyDatabase())
+                    {
+                        ScreenStart.Call(control, "_buttonFinish_Click", control, EventArgs.Empty);
+                        ScreenStart.Pump(() => !save.IsBusy, 90, result.Errors);
+                        ScreenStart.Pump(() => false, 1, result.Errors);
+                        result.Shown = form.DialogResult + " " + check.IsFinished;
+                        ScreenStart.Call(control, "ButtonPrintClick", control, EventArgs.Empty);
+                        ScreenStart.Pump(() => !print.IsBusy, 90, result.Errors);
+                        ScreenStart.Pump(() => false, 1, result.Errors);
+                    }
+                    ScreenStart.Call(control, "_buttonFinish_Click", control, EventArgs.Empty);
+                    ScreenStart.Pump(() => form.DialogResult != DialogResult.None, 60, result.Errors);
+                    result.Finished = form.DialogResult + " " + check.IsFinished;
+                }
+                return result;
+            }
+            finally
+            {
+                dialogs.Dispose();
+            }
+        }
+
+        /// <summary>Another program's write to the database, open until disposed: the program's own writes wait for it, then fail.</summary>
+        private System.Data.IDbConnection BusyDatabase()
+        {
+            var other = _application.Datalayer.Connector.OpenNewConnection();
+            using (var command = other.CreateCommand())
+            {
+                command.CommandText = "BEGIN IMMEDIATE";
+                command.ExecuteNonQuery();
+            }
+            return other;
+        }
+
+        /// <summary>
         /// The main window's action panel: a screen is pushed (as DoCheckUpAction pushes the shown screen before a check),
         /// the data loading form takes its place, and the pushed screen is popped back. Returns "shown again, disposed".
         /// </summary>

@@ -128,6 +128,16 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void CheckIsFinishedOnlyOnceItsSaveSucceeds()
+        {
+            var result = _run.FinishCheckOnABusyDatabase();
+
+            // The failed saves leave the check open and the screen ready: the finish after them saves and closes with OK.
+            Assert.Equal("None False", result.Shown);
+            Assert.Equal("OK True", result.Finished);
+        }
+
+        [Fact]
         public void ActionPanelShowsThePushedScreenAgainAfterAnother()
         {
             Assert.Equal("True, False", _run.PopPushedScreen());
