@@ -331,6 +331,7 @@ namespace EvmeVio.GUI.Controls.CRMLocations
                 {
                     Logger.Error(ex.Message, ex);
                     e.Result = null;
+                    return;
                 }
 
 				_saveDataWorker.ReportProgress(75, successMessage + GlobalizationManager.Instance.GetString("forms", DictionaryType.UI, "locations.progress.closeDatabase"));
@@ -353,8 +354,8 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 			}
 			finally
 			{
-				// Closes the session only when an exception was thrown after it was opened and
-				// before the normal close.
+				// Closes the session only when saving failed or an exception was thrown after it
+				// was opened and before the normal close.
 				if (dbSessionId != -1)
 					EvmeVioApplication.Instance.Datalayer.CloseSession(dbSessionId);
 			}

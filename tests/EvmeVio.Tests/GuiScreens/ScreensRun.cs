@@ -452,6 +452,34 @@ namespace EvmeVio.Tests.GuiScreens
             }
         }
 
+        /// <summary>
+        /// The location form as CreateNewLocationAction makes it: the user names a new location and confirms while another
+        /// program writes to the database, so the save fails. The form's finish result (Finished, null while it stays open).
+        /// </summary>
+        public ScreenResult SaveLocationOnABusyDatabase()
+        {
+            var result = new ScreenResult();
+            var dialogs = ScreenStart.AnswerDialogs(result.Dialogs);
+            try
+            {
+                using (var form = new EvmeVio.GUI.Controls.CRMLocations.CRMLocationDataForm())
+                using (BusyDatabase())
+                {
+                    ScreenStart.Field<Control>(form, "_textName").Text = "Filiale Nord";
+                    form.ActionFinished += (sender, args) => result.Finished = args.Result.ToString();
+                    var save = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(form, "_saveDataWorker");
+                    ScreenStart.Call(form, "ButtonOkClick", form, EventArgs.Empty);
+                    ScreenStart.Pump(() => !save.IsBusy, 60, result.Errors);
+                    ScreenStart.Pump(() => result.Finished != null, 1, result.Errors);
+                }
+                return result;
+            }
+            finally
+            {
+                dialogs.Dispose();
+            }
+        }
+
         /// <summary>Another program's write to the database, open until disposed: the program's own writes wait for it, then fail.</summary>
         private System.Data.IDbConnection BusyDatabase()
         {

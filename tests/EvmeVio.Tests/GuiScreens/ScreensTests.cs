@@ -138,6 +138,15 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void LocationFormStaysOpenWhenItsSaveFails()
+        {
+            var result = _run.SaveLocationOnABusyDatabase();
+
+            // The form stays open (no result) for the user to try again.
+            Assert.Null(result.Finished);
+        }
+
+        [Fact]
         public void ActionPanelShowsThePushedScreenAgainAfterAnother()
         {
             Assert.Equal("True, False", _run.PopPushedScreen());
