@@ -150,17 +150,17 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 				// example, a 100×80 icon becomes 50×40. Zero-width images are left unchanged to
 				// avoid dividing by zero.
 				if (metaTypeImage.Width > 0)
-					metaTypeImage = new Bitmap(metaTypeImage, XBorder, (int) ((50f/metaTypeImage.Width)*metaTypeImage.Height));
+					using (var icon = metaTypeImage) metaTypeImage = new Bitmap(icon, XBorder, (int) ((50f/metaTypeImage.Width)*metaTypeImage.Height));
 				var sportsTypeImage = ZaltaTecResult.SportsTypeIcon(_zaltaTecResult.ZaltaTecResult.RecommendedSportsType);
 				if (sportsTypeImage.Width > 0)
-					sportsTypeImage = new Bitmap(sportsTypeImage, XBorder, (int) ((50f/sportsTypeImage.Width)*sportsTypeImage.Height));
+					using (var icon = sportsTypeImage) sportsTypeImage = new Bitmap(icon, XBorder, (int) ((50f/sportsTypeImage.Width)*sportsTypeImage.Height));
 				var zaltaTecImage = ZaltaTecResult.ZaltaTecLogo();
 				if (zaltaTecImage.Width > 0)
-					zaltaTecImage = new Bitmap(zaltaTecImage, 170, (int) ((170f/zaltaTecImage.Width)*zaltaTecImage.Height));
+					using (var logo = zaltaTecImage) zaltaTecImage = new Bitmap(logo, 170, (int) ((170f/zaltaTecImage.Width)*zaltaTecImage.Height));
 				// Bar
 				var bar = ZaltaTecResult.RatioBar(_zaltaTecResult.ZaltaTecResult.RecommendedSportsType, _zaltaTecResult.ZaltaTecResult.RatioType);
 				if (bar.Width > 0)
-					bar = new Bitmap(bar, 300, (int) ((300f/bar.Width)*bar.Height));
+					using (var ratioBar = bar) bar = new Bitmap(ratioBar, 300, (int) ((300f/bar.Width)*bar.Height));
 				// Werte malen
 				int x = 200;
 				// The logo is scaled to 170 px wide but then drawn squeezed into a fixed 130×130
@@ -175,6 +175,11 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList.ListElements
 				x += XOffsetLabel + metaTypeImage.Width;
 				int contentX = clipRectangle.X + x;
 				g.DrawImageUnscaled(bar, contentX, y + 110);
+				// Each paint gets new images from the resources and scales them, so they are released here.
+				metaTypeImage.Dispose();
+				sportsTypeImage.Dispose();
+				zaltaTecImage.Dispose();
+				bar.Dispose();
 				using(SolidBrush grayBrush = new SolidBrush(EvmeVioStyle.Gray_50))
 					PlaceText(g, Font, grayBrush, contentX, y, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsTypeDescription." + _zaltaTecResult.ZaltaTecResult.RecommendedSportsType.ToString()));
 				PlaceText(g, Font, brush, contentX, y + 60, GlobalizationManager.Instance.GetString("workout", DictionaryType.System, "Exercises.ExerciseList.ListElements.ZaltaTecListElement.sportsTypeDescription." + _zaltaTecResult.ZaltaTecResult.RecommendedSportsType.ToString() + "." + _zaltaTecResult.ZaltaTecResult.RatioType.ToString()));
