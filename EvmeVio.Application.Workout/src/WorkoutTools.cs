@@ -299,9 +299,9 @@ namespace EvmeVio.Application.Workout
 		/// </summary>
 		private static string Quote(string description)
 		{
-			// HTML-encoding escapes '"', so a quote never appears inside a field. CRLF is encoded
-			// so that each record stays on one physical line.
-			return "\"" + HttpUtility.HtmlEncode(description).Replace("\r\n", "&#13;&#10;") + "\"";
+			// HTML-encoding escapes '"', so a quote never appears inside a field. CRLF and a bare LF
+			// are encoded so that each record stays on one physical line.
+			return "\"" + HttpUtility.HtmlEncode(description).Replace("\r\n", "&#13;&#10;").Replace("\n", "&#10;") + "\"";
 		}
 
 		/// <summary>
