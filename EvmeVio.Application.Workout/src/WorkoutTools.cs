@@ -396,7 +396,7 @@ namespace EvmeVio.Application.Workout
 				bool poolAlreadyExists;
 				// The pool is saved while the header is read, so a later failure in the exercise
 				// block leaves a saved pool behind.
-				ExercisePool exercisePool = ImportHeaderData(importReader, ref relativeImageFilePath, path, out poolAlreadyExists);
+				ExercisePool exercisePool = ImportHeaderData(importReader, ref relativeImageFilePath, path, restoreExistingPool, out poolAlreadyExists);
 
 				// The image folder named in the header is resolved against the folder of the CSV
 				// file.
@@ -423,7 +423,7 @@ namespace EvmeVio.Application.Workout
 			return null;
 		}
 
-		private static ExercisePool ImportHeaderData(StreamReader importReader, ref string relativeImageFilePath, string path, out bool poolAlreadyExists)
+		private static ExercisePool ImportHeaderData(StreamReader importReader, ref string relativeImageFilePath, string path, bool restoreExistingPool, out bool poolAlreadyExists)
 		{
 			poolAlreadyExists = false;
 			relativeImageFilePath = "";
@@ -445,12 +445,13 @@ namespace EvmeVio.Application.Workout
 				exercisePool.Id = hdr[1];
 				poolAlreadyExists = PoolAlreadyExists(exercisePool.Id);
 				// An Id that already belongs to a user-defined pool gets a new Id and a "copy of"
-				// name.
-				if (poolAlreadyExists)
+				// name, unless that pool is restored: then it keeps its Id and its exercises.
+				if (poolAlreadyExists && !restoreExistingPool)
 				{
 					exercisePool.Id = ApplicationHelperTools.CreateId();
 					exercisePool.Name = string.Format(Localization.Common.CopyOf, exercisePool.Name);
 				}
+				else if (poolAlreadyExists) exercisePool.Exercises = WorkoutManager.Instance.Factory.GetExercisePool(exercisePool.Id).Exercises;
 			}
 			if (hdr.Length > 2 && hdr[2] != ExportFormatVersionNumer) msg += "Header mismatch: line 3 has unknown format version" + hdr[2] + "!\r\n";
 			if (hdr.Length > 3 && !int.TryParse(hdr[3], out _numberOfExercises)) msg += "Header error: numberOfExercises could not be parsed: " + hdr[3] + "!\r\n";

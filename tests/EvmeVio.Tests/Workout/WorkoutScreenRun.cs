@@ -268,6 +268,45 @@ namespace EvmeVio.Tests.Workout
         }
 
         /// <summary>
+        /// A user pool with one exercise exported through the pools' export, the exercise renamed, and the pool restored
+        /// from that file (the import with "restore"), the file dialogs answered with the file (any other dialog closed).
+        /// Returns the user pools and their exercises.
+        /// </summary>
+        public string[] PoolRestoredFromItsExport(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out _);
+            string file = System.IO.Path.Combine(dataFolder, "Eigene.csv");
+            var dialogs = EvmeVio.Tests.GuiControls.ScreenStart.AnswerDialogs(new List<string>(), dialog =>
+            {
+                if (dialog.GetType().Name != "DialogForm") return false;
+                var fileDialog = EvmeVio.Tests.GuiControls.ScreenStart.Field<FileDialog>(dialog, "owner");
+                EvmeVio.Tests.GuiControls.ScreenStart.Field<ComboBox>(fileDialog, "fileNameComboBox").Text = file;
+                EvmeVio.Tests.GuiControls.ScreenStart.Field<Button>(fileDialog, "openSaveButton").PerformClick();
+                return true;
+            });
+            try
+            {
+                var factory = WorkoutManager.Instance.Factory;
+                var pool = new EvmeVio.Application.Workout.Exercises.ExercisePool { Id = "pool-own", Name = "Eigene", PoolType = EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined, PoolOwner = "studio", PoolOwnerName = "Studio" };
+                factory.SaveUserPool(pool);
+                factory.SaveExercise(pool, new EvmeVio.Application.Workout.Exercises.ExerciseInfo { Id = "ex-Plank", Name = "Plank", Number = "1", RecommendedSetId = "kraft" }, null, null, null);
+                factory.RefreshPools();
+                WorkoutTools.ExportUserPool(factory.GetExercisePools(EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined).Single());
+                // The exercise renamed since, then the pool restored.
+                factory.SaveExercise(pool, new EvmeVio.Application.Workout.Exercises.ExerciseInfo { Id = "ex-Plank", Name = "Plank neu", Number = "1", RecommendedSetId = "kraft" }, null, null, null);
+                WorkoutTools.ImportUserPool(true);
+                factory.RefreshPools();
+                return factory.GetExercisePools(EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined)
+                    .Select(p => p.Name + ": " + string.Join(", ", p.Exercises.Select(e => e.Name))).ToArray();
+            }
+            finally
+            {
+                dialogs.Dispose();
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// The customer's stored plan handed to the template action (as the customer's view hands the last plan);
         /// the user closes its date dialog without OK. Returns whether the action succeeded and the plans stored
         /// for the customer afterwards.

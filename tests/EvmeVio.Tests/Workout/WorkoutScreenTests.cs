@@ -57,6 +57,12 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void RestoringAnExportedPoolKeepsItsExercisesInThePool()
+        {
+            Assert.Equal(new[] { "Eigene: Plank" }, WorkoutRun.CreateDomain().PoolRestoredFromItsExport(_dataFolder));
+        }
+
+        [Fact]
         public void PoolEditorAddsAnExerciseAndRefusesAnEmptyName()
         {
             var seen = WorkoutRun.CreateDomain().PoolEditorAddsExercise(_dataFolder);
