@@ -557,9 +557,10 @@ namespace EvmeVio.Application.Workout
 				WorkoutManager.Instance.Factory.SaveExercise(exercisePool, exercise, imageFrame, imageThumb, imagePano);
 				exercisePool.AddExercise(exercise);
 			
-				imageFrame.Dispose();
+				// The shared placeholders that stand in for a missing frame or thumb stay undisposed.
+				if (imageFrame != EvmeVioImages.NoImage) imageFrame.Dispose();
 				imageFrame = null;
-				imageThumb.Dispose();
+				if (imageThumb != EvmeVioImages.NoImageThumb) imageThumb.Dispose();
 				imageThumb = null;
 				// A missing panorama image is null, while frame and thumb fall back to placeholder
 				// images.

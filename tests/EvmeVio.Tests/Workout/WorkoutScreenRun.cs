@@ -270,7 +270,8 @@ namespace EvmeVio.Tests.Workout
         /// <summary>
         /// A user pool with one exercise exported through the pools' export, the exercise renamed, and the pool restored
         /// from that file (the import with "restore"), the file dialogs answered with the file (any other dialog closed).
-        /// Returns the user pools and their exercises.
+        /// The exercise has no picture, so the import takes the placeholders. Returns the user pools and their exercises,
+        /// and whether the placeholders can still be read.
         /// </summary>
         public string[] PoolRestoredFromItsExport(string dataFolder)
         {
@@ -297,7 +298,8 @@ namespace EvmeVio.Tests.Workout
                 WorkoutTools.ImportUserPool(true);
                 factory.RefreshPools();
                 return factory.GetExercisePools(EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined)
-                    .Select(p => p.Name + ": " + string.Join(", ", p.Exercises.Select(e => e.Name))).ToArray();
+                    .Select(p => p.Name + ": " + string.Join(", ", p.Exercises.Select(e => e.Name)))
+                    .Concat(new[] { "placeholders: " + (EvmeVio.GUI.Controls.EvmeVioImages.NoImage.Width > 0) + "/" + (EvmeVio.GUI.Controls.EvmeVioImages.NoImageThumb.Width > 0) }).ToArray();
             }
             finally
             {

@@ -59,7 +59,7 @@ namespace EvmeVio.Tests.Workout
         [Fact]
         public void RestoringAnExportedPoolKeepsItsExercisesInThePool()
         {
-            Assert.Equal(new[] { "Eigene: Plank" }, WorkoutRun.CreateDomain().PoolRestoredFromItsExport(_dataFolder));
+            Assert.Equal(new[] { "Eigene: Plank", "placeholders: True/True" }, WorkoutRun.CreateDomain().PoolRestoredFromItsExport(_dataFolder));
         }
 
         [Fact]
