@@ -86,8 +86,8 @@ namespace EvmeVio.Application.Interfaces.RfidReader
 	                {
 	                    Reader.Connect(_configuration.DeviceName, SCARD_SCOPE.SCARD_SCOPE_SYSTEM);
 	                    Reader.SCard.WaitForCardPresent();
-	                    cardConnected = true;
 	                    Reader.ActivateCard(SCARD_SHARE_MODE.SCARD_SHARE_SHARED, SCARD_PROTOCOL.SCARD_PROTOCOL_T0 | SCARD_PROTOCOL.SCARD_PROTOCOL_T1);
+	                    cardConnected = true;
 	                }
 	                catch (GS.SCard.WinSCardException ex)
 	                {
