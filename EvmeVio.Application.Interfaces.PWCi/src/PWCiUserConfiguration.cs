@@ -34,6 +34,8 @@ namespace EvmeVio.Application.Interfaces.PWCi
         private string GetContainedData(string label)
         {
             var beginTag = "<" + label + ">";
+            if (!_configSettingsFromUserConfiguration.Contains(beginTag))
+                return string.Empty;
             var startIndex = _configSettingsFromUserConfiguration.IndexOf(beginTag) + beginTag.Length;
             var endTag = "</" + label + ">";
             var endIndex = _configSettingsFromUserConfiguration.IndexOf(endTag, startIndex);
