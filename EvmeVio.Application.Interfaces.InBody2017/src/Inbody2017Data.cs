@@ -486,11 +486,11 @@ namespace EvmeVio.Application.Interfaces.InBody2017
                 var rawTime = this.GetString(fieldIndexTime);
                 DateTime workingDate;
                 DateTime workingTime;
-                // A null provider means the current culture is used for parsing. Example:
+                // The invariant culture keeps '/' and ':' literal on any machine. Example:
                 // "2017/03/05" with "09:15:30" gives 2017-03-05 09:15:30.
-                bool dateParsed = DateTime.TryParseExact(rawDate, "yyyy/MM/dd", null, DateTimeStyles.None, out workingDate);
+                bool dateParsed = DateTime.TryParseExact(rawDate, "yyyy/MM/dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out workingDate);
                 // 24-hour time, e.g. "14:05:00".
-                bool timeParsed = DateTime.TryParseExact(rawTime, "HH:mm:ss", null, DateTimeStyles.None, out workingTime);
+                bool timeParsed = DateTime.TryParseExact(rawTime, "HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out workingTime);
                 if (dateParsed && timeParsed)
                 {
                     // Only the time-of-day part of workingTime is added, since TryParseExact puts
