@@ -77,8 +77,8 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
 
         public int GetTallaNexFeedback(string customerId, string checkId)
         {
-            // Returns the Constitution of the first ModuleData entry found, or -1 when the
-            // customer has no such data.
+            // Returns the Constitution of the first ModuleData entry of the given check, or -1 when
+            // the customer has no such data.
             var modData = Controller.GetModuleData(customerId);
             if (modData != null)
             {
@@ -88,9 +88,8 @@ namespace EvmeVio.Modules.RequiredModules.Koerperfett
                     {
                         foreach (ModuleData data in datas.DataSet)
                         {
-                            // Returns from inside the loop, so only the first data set is ever
-                            // looked at.
-                            return data.Constitution;
+                            if (data.CheckId == checkId)
+                                return data.Constitution;
                         }
                     }
                 }

@@ -251,17 +251,26 @@ namespace EvmeVio.Tests.RequiredModules
         }
 
         /// <summary>
-        /// Body fat: only the fat share entered, saved, loaded back and printed.
+        /// Body fat: only the fat share entered for an athlete, saved, loaded back and printed; the
+        /// constitution fed back for this check and for the id of another check.
         /// </summary>
         public ModuleResult BodyFat(string dataFolder, string fat)
         {
             using (var run = Start(dataFolder))
             {
-                var module = Load(run, "Koerperfett")[0];
-                module.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                var modules = Load(run, "Konstitution", "Koerperfett");
+                var module = (Modules.RequiredModules.Koerperfett.Module)modules[1];
+                foreach (var m in modules)
+                    m.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                CheckSession.Find<RadioButton>(modules[0].Controller.GetControl(), "_rbAthletic").Checked = true;
                 Enter(module.Controller.GetControl(), "_textFm", fat);
                 run.SaveAndReload(module);
-                return new ModuleResult { SchemaErrors = run.SchemaErrors.ToArray(), Printed = Print(module, run.CustomerId) };
+                return new ModuleResult
+                {
+                    SchemaErrors = run.SchemaErrors.ToArray(), Printed = Print(module, run.CustomerId),
+                    Summary = module.GetTallaNexFeedback(run.CustomerId, run.Checks[run.Customer].Internal.CheckID) + ";"
+                              + module.GetTallaNexFeedback(run.CustomerId, ApplicationHelperTools.CreateId()),
+                };
             }
         }
 

@@ -82,6 +82,8 @@ namespace EvmeVio.Tests.RequiredModules
             Assert.Contains("bf=20;", result.Printed);
             // Without total body water the shares of it are printed as missing.
             Assert.Contains("icwtbw=-1;ecwtbw=-1;", result.Printed);
+            // The athlete's constitution is fed back for this check only; the other check has none.
+            Assert.Equal((int)Modules.RequiredModules.Konstitution.ConstitutionTypes.Athlet + ";-1", result.Summary);
         }
     }
 }
