@@ -203,14 +203,22 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
 
             ResumeLayout(true);
 
-            // Tag words are computed off the UI thread. The try block only catches errors raised
-            // while queueing, not errors inside the work item.
+            // Tag words are computed off the UI thread. The outer try block only catches errors
+            // raised while queueing; errors inside the work item (the control closed meanwhile, or
+            // the tag lookup failing) are logged there, as they would end the program.
             try
             {
                 ThreadPool.QueueUserWorkItem(
                     o =>
                     {
-                        LoadTagCloudDataAsync(exerciseInfos);
+                        try
+                        {
+                            LoadTagCloudDataAsync(exerciseInfos);
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.Error(ex);
+                        }
                     });
             }
             catch (Exception ex)
