@@ -889,7 +889,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
             // Focus is turned into a click at the element's top-left corner, given in
             // element-relative coordinates (0,0 is that corner's own position), so the element
             // opens its first field.
-            args.Element.MouseClick(args.Element.BoundingRect.Location);
+            args.Element.MouseClick(new Point(0, 0));
         }
 
         private void ItemItemMovedUp(object sender, ListElementEventArgs args)
