@@ -105,6 +105,7 @@ namespace EvmeVio.GUI.Workout.Scheduling
             // The old sub-view is disposed before the new one is built, so only one sits in the
             // panel at any time.
             _panelSubcontent.Controls.ClearAndDispose();
+            _view = null;
             CreateEventView((WorkoutEventData.WorkoutEventDataType)((SimpleTextListItem)_comboType.SelectedItem).DataObject);
         }
 

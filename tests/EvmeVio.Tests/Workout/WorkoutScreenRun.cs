@@ -410,5 +410,27 @@ namespace EvmeVio.Tests.Workout
                     yield return grandChild;
             }
         }
+
+        /// <summary>
+        /// A day row showing a stored rehab event with a description; the user picks the free type for the day.
+        /// Returns the description of the event the row then gives back.
+        /// </summary>
+        public string EventRowSwitchedToFree(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out var customer);
+            try
+            {
+                var day = new WorkoutEventView { Customer = customer, Date = DateTime.Today };
+                var stored = (DefaultWorkoutEventData)WorkoutEventData.CreateNew(WorkoutEventData.WorkoutEventDataType.Reha, day.Date);
+                stored.Description = "Lauf 5 km";
+                day.Data = stored;
+                EvmeVio.Tests.GuiControls.ScreenStart.Field<ComboBox>(day, "_comboType").SelectedIndex = 0;
+                return ((DefaultWorkoutEventData)day.Data).Description;
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
     }
 }

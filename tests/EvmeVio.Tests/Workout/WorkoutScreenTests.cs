@@ -71,5 +71,11 @@ namespace EvmeVio.Tests.Workout
             // Only the name is missing.
             Assert.Matches(@"^DialogWarning: [^-]*FillFieldsMessage\s+-  Name\s[^-]*$", seen[0]);
         }
+
+        [Fact]
+        public void DaySwitchedToFreeKeepsNoFieldsOfItsFormerType()
+        {
+            Assert.Equal("", WorkoutRun.CreateDomain().EventRowSwitchedToFree(_dataFolder));
+        }
     }
 }
