@@ -55,7 +55,7 @@ namespace EvmeVio.Modules.MuscleChecks.MCWadeFlex
 				return null;
 			}
 
-			return new ReportParameter(InternalId, relatedCheck.CheckDate, typeof(double), RightValue,
+			return new ReportParameter(InternalId, relatedCheck.CheckDate, typeof(double), (double)RightValue,
 				MCCalculator.GetScaleValue(RightValue, false));
 		}
 	}
