@@ -77,6 +77,10 @@ namespace EvmeVio.GUI.Controls.Configuration.CheckIn {
             InitializeComponent();
 
             Init();
+
+            // The search's timeout and browser call back through Invoke from other threads, so
+            // both are released when the page is disposed.
+            Disposed += (sender, e) => { _timer?.Dispose(); _serviceBrowser?.Dispose(); };
         }
 
         private void Init()
