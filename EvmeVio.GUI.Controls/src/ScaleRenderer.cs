@@ -173,11 +173,11 @@ namespace EvmeVio.GUI.Controls
 
             int count = structure.BlockCount;
             // Integer division, with no scalar and no gap. For example, a width of 100 with 6
-            // blocks gives a unit of 16. X counts from 0, so rect.X is not added.
+            // blocks gives a unit of 16. X counts from rect.X.
             float unit = rect.Width / count;
             if (_value >= 0 && _value < count)
             {
-                resultRect = new RectangleF(_value * unit, rect.Y, unit, rect.Height);
+                resultRect = new RectangleF(rect.X + _value * unit, rect.Y, unit, rect.Height);
             }
             return resultRect;
         }
@@ -227,8 +227,8 @@ namespace EvmeVio.GUI.Controls
 
                 // Each block is inset 5*scalar from the top and is (Height-10)*scalar tall, with a
                 // 1*scalar gap on its right. For example, height 30 and scalar 1 give y+5 and a
-                // height of 20. Positions are measured from x = 0.
-                RectangleF blockRect = new RectangleF(i * unit, rect.Y + 5 * scalar, unit - scalar, (rect.Height - 10) * scalar);
+                // height of 20. Positions are measured from rect.X.
+                RectangleF blockRect = new RectangleF(rect.X + i * unit, rect.Y + 5 * scalar, unit - scalar, (rect.Height - 10) * scalar);
                 bool isFirst = i == 0;
                 bool isLast = i == count - 1;
                 block.DrawBlock(g, blockRect, useColor, alpha, scalar, isFirst, isLast);
