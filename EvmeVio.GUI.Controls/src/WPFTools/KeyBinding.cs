@@ -39,6 +39,11 @@ namespace EvmeVio.GUI.Controls.WPFTools
     public static readonly DependencyProperty GestureProperty = DependencyProperty.Register("Gesture", typeof(InputGesture), typeof(KeyBinding), new FrameworkPropertyMetadata(null));
 
     /// <summary>
+    /// A letter or digit set as Key while there is no gesture yet, kept until Modifiers is set.
+    /// </summary>
+    private Key _key;
+
+    /// <summary>
     /// Eigenschaft für die Tastenkombination.
     /// </summary>
     [ValueSerializer(typeof(KeyGestureValueSerializer))]
@@ -68,10 +73,10 @@ namespace EvmeVio.GUI.Controls.WPFTools
       set
       {
         // A KeyGesture's key and modifiers cannot be changed in place, so every change builds a
-        // new gesture that carries over the other half. Setting Modifiers first passes through
-        // Key.None.
+        // new gesture that carries over the other half. Without a gesture, the key kept by Key
+        // is used, or Key.None if Modifiers is set first.
         if (Gesture == null)
-          Gesture = new KeyGesture(Key.None, value);
+          Gesture = new KeyGesture(_key, value);
         else
           Gesture = new KeyGesture(((KeyGesture)Gesture).Key, value);
       }
@@ -82,12 +87,15 @@ namespace EvmeVio.GUI.Controls.WPFTools
     /// </summary>
     public Key Key
     {
-      get { return Gesture != null ? ((KeyGesture)Gesture).Key : Key.None; }
+      get { return Gesture != null ? ((KeyGesture)Gesture).Key : _key; }
       set
       {
-        // Without an existing gesture the key starts with no modifiers. Setting Modifiers
-        // afterwards keeps this key.
-        if (Gesture == null)
+        // Without an existing gesture the key starts with no modifiers. A letter or digit
+        // without modifiers is no valid KeyGesture, so it is kept until Modifiers is set.
+        // Setting Modifiers afterwards keeps this key.
+        if (Gesture == null && value >= Key.D0 && value <= Key.Z)
+          _key = value;
+        else if (Gesture == null)
           Gesture = new KeyGesture(value, ModifierKeys.None);
         else
           Gesture = new KeyGesture(value, ((KeyGesture)Gesture).Modifiers);
@@ -97,7 +105,7 @@ namespace EvmeVio.GUI.Controls.WPFTools
     #region Generated Code
 
     /// <summary>
-    /// Gesture stays null until Gesture, Key or Modifiers is set.
+    /// Gesture stays null until Gesture, Modifiers or a Key other than a letter or digit is set.
     /// </summary>
     public KeyBinding()
     {
