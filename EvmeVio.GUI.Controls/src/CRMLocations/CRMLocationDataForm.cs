@@ -94,6 +94,7 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 				_editLocation.Zip = _textZip.Text;
 				_editLocation.Mapping = _textMapping.Text;
 				_editLocation.PNumber = _textPNumber.Text;
+				_editLocation.ApplicationId = _tbApplicationId.Text;
 
 				// Expects a selected category. Init selects the first one whenever the list is not
 				// empty.
@@ -435,13 +436,13 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 
 		private void evmeVioToolbarButtonAuthorize_Click(object sender, EventArgs e)
 		{
-			// The token box shows only a mask, never the stored token. So the typed text is
-			// encoded into SyncToken only after the user edited it. Otherwise the stored
-			// credentials are tested unchanged.
+			// The application id is always taken from its box. The token box shows only a mask,
+			// never the stored token. So the typed text is encoded into SyncToken only after the
+			// user edited it. Otherwise the stored token is tested unchanged.
+			_editLocation.ApplicationId = _tbApplicationId.Text;
 			if (_tokenChanged)
 			{
 				_tokenChanged = false;
-				_editLocation.ApplicationId = _tbApplicationId.Text;
 				_editLocation.SyncToken = ApplicationHelperTools.EncodeConnectionString(_tbToken.Text);
 			}
 			this.Authorize();

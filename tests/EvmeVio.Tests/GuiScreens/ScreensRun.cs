@@ -480,6 +480,24 @@ namespace EvmeVio.Tests.GuiScreens
             }
         }
 
+        /// <summary>
+        /// The location form as CreateNewLocationAction makes it for a location: the user types a new application id and
+        /// confirms. The application id stored for the location, read back.
+        /// </summary>
+        public string SaveLocationWithANewApplicationId()
+        {
+            var location = new EvmeVio.Application.CustomerRelationManagement.CRMLocation { DisplayName = "Filiale Süd", ApplicationId = "app-alt" };
+            using (ScreenStart.AnswerDialogs(new List<string>()))
+            using (var form = new EvmeVio.GUI.Controls.CRMLocations.CRMLocationDataForm(location))
+            {
+                ScreenStart.Field<Control>(form, "_tbApplicationId").Text = "app-neu";
+                var save = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(form, "_saveDataWorker");
+                ScreenStart.Call(form, "ButtonOkClick", form, EventArgs.Empty);
+                ScreenStart.Pump(() => !save.IsBusy, 60);
+            }
+            return _application.CRM.GetLocation(location.Id).ApplicationId;
+        }
+
         /// <summary>Another program's write to the database, open until disposed: the program's own writes wait for it, then fail.</summary>
         private System.Data.IDbConnection BusyDatabase()
         {

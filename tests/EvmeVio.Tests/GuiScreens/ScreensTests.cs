@@ -147,6 +147,12 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void LocationFormStoresTheEditedApplicationId()
+        {
+            Assert.Equal("app-neu", _run.SaveLocationWithANewApplicationId());
+        }
+
+        [Fact]
         public void ActionPanelShowsThePushedScreenAgainAfterAnother()
         {
             Assert.Equal("True, False", _run.PopPushedScreen());
