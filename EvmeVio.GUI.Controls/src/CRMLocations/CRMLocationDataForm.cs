@@ -130,8 +130,10 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 
 				_tbApplicationId.Text = _editLocation.ApplicationId;
 				// The real token is never put into the box. A non-empty token is shown as a mask,
-				// an empty one as an empty box.
+				// an empty one as an empty box. As in Authorize, the mask is not taken as a new token.
+				_initializing = true;
 				_tbToken.Text = string.IsNullOrEmpty(_editLocation.SyncToken) ? "" : "*****";
+				_initializing = false;
 
 				// A missing colour shows as white. Otherwise it must be an HTML colour string that
 				// ColorTranslator can parse.

@@ -498,6 +498,25 @@ namespace EvmeVio.Tests.GuiScreens
             return _application.CRM.GetLocation(location.Id).ApplicationId;
         }
 
+        /// <summary>
+        /// The location form for a location with a stored sync token: the user tests the connection (no sync server
+        /// answers here) without touching the token box, and confirms. Whether the stored token is still the one it had.
+        /// </summary>
+        public bool AuthorizeLocationAndSave()
+        {
+            string token = EvmeVio.Application.ApplicationHelperTools.EncodeConnectionString("geheim");
+            var location = new EvmeVio.Application.CustomerRelationManagement.CRMLocation { DisplayName = "Filiale West", ApplicationId = "app", SyncToken = token };
+            using (ScreenStart.AnswerDialogs(new List<string>()))
+            using (var form = new EvmeVio.GUI.Controls.CRMLocations.CRMLocationDataForm(location))
+            {
+                ScreenStart.Call(form, "evmeVioToolbarButtonAuthorize_Click", form, EventArgs.Empty);
+                var save = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(form, "_saveDataWorker");
+                ScreenStart.Call(form, "ButtonOkClick", form, EventArgs.Empty);
+                ScreenStart.Pump(() => !save.IsBusy, 60);
+            }
+            return _application.CRM.GetLocation(location.Id).SyncToken == token;
+        }
+
         /// <summary>Another program's write to the database, open until disposed: the program's own writes wait for it, then fail.</summary>
         private System.Data.IDbConnection BusyDatabase()
         {

@@ -153,6 +153,12 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void LocationFormKeepsTheStoredTokenWhenTheConnectionIsTested()
+        {
+            Assert.True(_run.AuthorizeLocationAndSave());
+        }
+
+        [Fact]
         public void ActionPanelShowsThePushedScreenAgainAfterAnother()
         {
             Assert.Equal("True, False", _run.PopPushedScreen());
