@@ -95,6 +95,10 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 				_editLocation.Mapping = _textMapping.Text;
 				_editLocation.PNumber = _textPNumber.Text;
 				_editLocation.ApplicationId = _tbApplicationId.Text;
+				// A token typed in the box is encoded as the authorize click does; the mask leaves
+				// the stored token as it is.
+				if (_tokenChanged)
+					_editLocation.SyncToken = ApplicationHelperTools.EncodeConnectionString(_tbToken.Text);
 
 				// Expects a selected category. Init selects the first one whenever the list is not
 				// empty.

@@ -482,20 +482,22 @@ namespace EvmeVio.Tests.GuiScreens
 
         /// <summary>
         /// The location form as CreateNewLocationAction makes it for a location: the user types a new application id and
-        /// confirms. The application id stored for the location, read back.
+        /// token and confirms. The application id stored for the location, and whether the typed token was stored.
         /// </summary>
-        public string SaveLocationWithANewApplicationId()
+        public string SaveLocationWithNewCredentials()
         {
             var location = new EvmeVio.Application.CustomerRelationManagement.CRMLocation { DisplayName = "Filiale Süd", ApplicationId = "app-alt" };
             using (ScreenStart.AnswerDialogs(new List<string>()))
             using (var form = new EvmeVio.GUI.Controls.CRMLocations.CRMLocationDataForm(location))
             {
                 ScreenStart.Field<Control>(form, "_tbApplicationId").Text = "app-neu";
+                ScreenStart.Field<Control>(form, "_tbToken").Text = "geheim";
                 var save = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(form, "_saveDataWorker");
                 ScreenStart.Call(form, "ButtonOkClick", form, EventArgs.Empty);
                 ScreenStart.Pump(() => !save.IsBusy, 60);
             }
-            return _application.CRM.GetLocation(location.Id).ApplicationId;
+            var stored = _application.CRM.GetLocation(location.Id);
+            return stored.ApplicationId + " " + (stored.SyncToken == EvmeVio.Application.ApplicationHelperTools.EncodeConnectionString("geheim"));
         }
 
         /// <summary>

@@ -147,9 +147,9 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
-        public void LocationFormStoresTheEditedApplicationId()
+        public void LocationFormStoresTheEditedCredentials()
         {
-            Assert.Equal("app-neu", _run.SaveLocationWithANewApplicationId());
+            Assert.Equal("app-neu True", _run.SaveLocationWithNewCredentials());
         }
 
         [Fact]
