@@ -219,6 +219,9 @@ namespace EvmeVio.GUI.Controls.Modules
         {
             this._moduleActivationString = moduleActivationString;
             this._tbNotices.Text = this._tbRemarks.Text = "";
+            // The groups of an earlier Reset are dropped before the structure is built again.
+            this._usedGroups.Clear();
+            this._displayStructure.Clear();
             this.CreateDisplayStructure();
             this.PrepareModules();
         }
