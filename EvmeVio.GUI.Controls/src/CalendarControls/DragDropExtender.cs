@@ -340,7 +340,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
             // The single changed occurrence is saved as a separate appointment linked to its
             // template by IterationTemplateId.
             draggedTemplate.IterationTemplateId = appointment.AppointmentId;
-            draggedTemplate.OrignalIterationDate = appointment.ActualBegin;
+            draggedTemplate.OrignalIterationDate = originalStartDate.Date.Add(appointment.Begin.TimeOfDay);
             // The ExternalId of the occurrence is the series id plus the original occurrence date,
             // for example "abc_03-05-2024".
             draggedTemplate.ExternalId =

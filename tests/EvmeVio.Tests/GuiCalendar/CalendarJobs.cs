@@ -245,6 +245,37 @@ namespace EvmeVio.Tests.GuiCalendar
             });
         }
 
+        /// <summary>
+        /// A daily series from the week's Monday at 6:00 (stored before); the user drags its Tuesday occurrence in the week
+        /// view to 7:00, for this occurrence only. Returns the moved occurrence's stored original date and external id.
+        /// </summary>
+        public Tuple<DateTime, string> MoveSeriesOccurrenceInWeek()
+        {
+            return OnWindow(() =>
+            {
+                var series = new Appointment { AppointmentId = Guid.NewGuid().ToString(), TeamMemberId = GuestId, Title = "Frühsport", CategoryId = TrainingCategory, ExternalId = "fs", Begin = WeekMonday.AddHours(6), End = WeekMonday.AddHours(7), IsIterationTemplate = true, IterationType = EvmeVio.Application.CalendarSync.IterationType.Daily };
+                AppointmentService.SaveAppointment(series, false, _application.CalendarManager.CurrentUser.Id);
+                CachingCalendarServices.InvalidateCache();
+                ShowWeek();
+                var controller = All(_calendar).OfType<WeekView>().First(v => v.Visible).WeekViewController.CalendarController;
+                controller.SelectedDate = controller.SelectedDate;
+                var week = WeekCalendar();
+                var tuesday = WeekMonday.AddDays(1);
+                Panel.ScrollToTime(tuesday.AddHours(5));
+                Pump(300);
+                // The series question (planning mode): this occurrence only.
+                Answer(dialog =>
+                {
+                    Field<RadioButton>(All(dialog).OfType<AppointmentIterationQuestion>().Single(), "_radioButtonSingleEdit").Checked = true;
+                    Click(Field<Control>(dialog, "_buttonOk"));
+                });
+                Drag(week, Middle(week.GetTimeUnit(tuesday.AddHours(6)).Bounds), Middle(week.GetTimeUnit(tuesday.AddHours(7)).Bounds));
+                Pump(1000);
+                var moved = AppointmentService.GetIterationInstances(series.AppointmentId).Single();
+                return Tuple.Create(moved.OrignalIterationDate, moved.ExternalId);
+            });
+        }
+
         /// <summary>The program's open popups (drop-downs are no forms: the tool strips the window system knows of).</summary>
         private static IEnumerable<EvmeVio.GUI.Controls.Common.PopupControls.Popup> OpenPopups()
         {

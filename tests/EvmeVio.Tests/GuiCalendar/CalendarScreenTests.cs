@@ -98,6 +98,18 @@ namespace EvmeVio.Tests.GuiCalendar
             Assert.Equal("Muster, Anna", course.Participants);
         }
 
+        /// <summary>A daily series' Tuesday occurrence dragged to another hour: stored as the Tuesday occurrence it was.</summary>
+        [Fact]
+        public void ADraggedOccurrenceKeepsItsOwnDate()
+        {
+            var moved = _program.MoveSeriesOccurrenceInWeek();
+            Assert.True(_program.Error == null, _program.Error);
+
+            var tuesday = CalendarProgram.WeekMonday.AddDays(1);
+            Assert.Equal(tuesday, moved.Item1.Date);
+            Assert.Equal("fs_" + tuesday.ToString("dd-MM-yyyy"), moved.Item2);
+        }
+
         /// <summary>A customer taken into today's back course from its popup's customer search: stored and listed as its participant.</summary>
         [Fact]
         public void ACustomerAddedToTheCourseIsFoundAmongItsParticipants()
