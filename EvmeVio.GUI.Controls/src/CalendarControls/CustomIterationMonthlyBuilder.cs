@@ -69,7 +69,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 				// Maximum.
 				_numericUpDownMonthlyIteration.Value = iterationTemplate.Interruption;
 				_comboBoxMonthlyIterationType.SelectedItem = _comboBoxMonthlyIterationTypeItems.FirstOrDefault(i => i.Item == iterationTemplate.IterationSequence);
-				_comboBoxMonthlyDay.SelectedItem = _comboBoxMonthlyDayItems.FirstOrDefault(i => i.Item == iterationTemplate.WorkDays);
+				_comboBoxMonthlyDay.SelectedItem = _comboBoxMonthlyDayItems.FirstOrDefault(i => (i.Item ?? WorkDay.None) == iterationTemplate.WorkDays);
 			}
 		}
 
@@ -105,6 +105,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 				// A null Item is the "day of month" entry, which is the last item in the day list.
 				if (!((ListDisplayItem<WorkDay?>)_comboBoxMonthlyDay.SelectedItem).Item.HasValue)
 				{
+					IterationTemplateWrapper.WorkDays = WorkDay.None;
 					if (IterationTemplateWrapper.IterationSequence == IterationSequence.Every)
 					{
 						// "Every" together with "day of month" saves every day number from 1 to

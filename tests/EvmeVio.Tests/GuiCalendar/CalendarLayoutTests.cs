@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using EvmeVio.Application.Calendar;
+using EvmeVio.Application.CalendarSync;
 using EvmeVio.GUI.Controls.Calendar;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio;
 using EvmeVio.GUI.Controls.CalendarControls;
@@ -55,6 +57,21 @@ namespace EvmeVio.Tests.GuiCalendar
                 Assert.Same(training, calendar.SelectedItem);
                 Assert.True(training.Selected);
                 Assert.False(checkup.Selected);
+            }
+        }
+
+        [Fact]
+        public void AMonthlyRuleOnTheDayOfMonthIsSavedAgainUnchanged()
+        {
+            // What the monthly builder saves for "every first" + "day of month".
+            var rule = new CustomIterationTemplate { IterationType = IterationType.Monthly, Interruption = 1, UseSequence = true, IterationSequence = IterationSequence.First };
+            rule.Days.Add(1);
+            using (var builder = new CustomIterationBuilder())
+            {
+                builder.IterationTemplate = rule;
+                var saved = builder.IterationTemplate;
+                Assert.Equal(WorkDay.None, saved.WorkDays);
+                Assert.Equal(new[] { 1 }, saved.Days);
             }
         }
 
