@@ -128,6 +128,7 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 				}
 				else
 				{
+					IterationTemplateWrapper.Days.Clear();
 					IterationTemplateWrapper.WorkDays = ((ListDisplayItem<WorkDay?>)_comboBoxMonthlyDay.SelectedItem).Item.Value;
 				}
 			}

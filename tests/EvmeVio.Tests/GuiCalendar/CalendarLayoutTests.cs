@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using EvmeVio.Application.Calendar;
+using EvmeVio.Application.Calendar.Repositories;
 using EvmeVio.Application.CalendarSync;
 using EvmeVio.GUI.Controls.Calendar;
 using EvmeVio.GUI.Controls.Calendar.EvmeVio;
@@ -72,6 +73,24 @@ namespace EvmeVio.Tests.GuiCalendar
                 var saved = builder.IterationTemplate;
                 Assert.Equal(WorkDay.None, saved.WorkDays);
                 Assert.Equal(new[] { 1 }, saved.Days);
+            }
+        }
+
+        [Fact]
+        public void AMonthlyRuleOnDaysChangedToTheFirstMondayRepeatsOnTheFirstMonday()
+        {
+            var rule = new CustomIterationTemplate { IterationType = IterationType.Monthly, Interruption = 1 };
+            rule.Days.Add(15);
+            using (var builder = new CustomIterationBuilder())
+            {
+                builder.IterationTemplate = rule;
+                // The user picks "every first" Monday (the first weekday in its list).
+                ((RadioButton)builder.Controls.Find("_radioButtonMonthly", true).Single()).Checked = true;
+                ((ComboBox)builder.Controls.Find("_comboBoxMonthlyIterationType", true).Single()).SelectedIndex = 1;
+                var saved = builder.IterationTemplate;
+                var series = new Appointment { Begin = new DateTime(2027, 1, 4, 9, 0, 0) };
+                Assert.True(AppointmentRepository.CheckMonthlyCustomIteration(series, new DateTime(2027, 2, 1), saved));
+                Assert.False(AppointmentRepository.CheckMonthlyCustomIteration(series, new DateTime(2027, 2, 15), saved));
             }
         }
 
