@@ -122,8 +122,10 @@ namespace EvmeVio.GUI.Controls.CalendarControls
 						IterationTemplateWrapper.Days.Clear();
 						// A position with "day of month" is saved as a single day whose number is
 						// the numeric value of the IterationSequence, so reordering that enum
-						// changes what gets saved.
-						IterationTemplateWrapper.Days.Add((int)IterationTemplateWrapper.IterationSequence);
+						// changes what gets saved; "last" is saved with no day, which the
+						// repetition reads as the last day of the month.
+						if (IterationTemplateWrapper.IterationSequence != IterationSequence.Last)
+							IterationTemplateWrapper.Days.Add((int)IterationTemplateWrapper.IterationSequence);
 					}
 				}
 				else

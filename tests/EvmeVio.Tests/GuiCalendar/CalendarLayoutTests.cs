@@ -95,6 +95,21 @@ namespace EvmeVio.Tests.GuiCalendar
         }
 
         [Fact]
+        public void AMonthlyRuleOnTheLastDayOfMonthRepeatsOnTheLastDay()
+        {
+            using (var builder = new CustomIterationBuilder())
+            {
+                builder.IterationTemplate = new CustomIterationTemplate { IterationType = IterationType.Monthly, Interruption = 1 };
+                // The user picks "every last" + "day of month" (the last entries of their lists).
+                ((RadioButton)builder.Controls.Find("_radioButtonMonthly", true).Single()).Checked = true;
+                ((ComboBox)builder.Controls.Find("_comboBoxMonthlyIterationType", true).Single()).SelectedIndex = 6;
+                ((ComboBox)builder.Controls.Find("_comboBoxMonthlyDay", true).Single()).SelectedIndex = 7;
+                var series = new Appointment { Begin = new DateTime(2027, 1, 31, 9, 0, 0) };
+                Assert.True(AppointmentRepository.CheckMonthlyCustomIteration(series, new DateTime(2027, 2, 28), builder.IterationTemplate));
+            }
+        }
+
+        [Fact]
         public void AChosenSundayShowsTheWeekItEnds()
         {
             using (var picker = new WeekPicker())
