@@ -237,6 +237,56 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         /// <summary>
+        /// Saves, as the appointment window does, a custom series with its rule (begin 18:00 on
+        /// <paramref name="begin"/>).
+        /// </summary>
+        private static void SaveCustomSeries(string title, DateTime begin, CustomIterationTemplate rule, int session)
+        {
+            var series = new Appointment
+            {
+                AppointmentId = Guid.NewGuid().ToString(), TeamMemberId = "tm-calendar", Title = title,
+                Begin = begin.AddHours(18), End = begin.AddHours(19), IsIterationTemplate = true, IterationType = IterationType.Custom
+            };
+            IterationTemplateCacheService.Instance.SaveCustomIterationTemplate(rule, series, session);
+            series.UpdateParticipantsAndSaveAppointment(new AppointmentCustomerRelation[0], new AppointmentCustomerRelation[0], session, true);
+        }
+
+        /// <summary>
+        /// On a machine with <paramref name="culture"/> regional settings: saves (if <paramref name="save"/>) a
+        /// custom series on the first Monday of each month, then loads 6 April 2026 as the cockpit's day list does.
+        /// Returns the titles shown.
+        /// </summary>
+        public string SaveOrLoadFirstMondaySeries(string dataFolder, string culture, bool save)
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+            var application = Start(dataFolder);
+            try
+            {
+                if (save)
+                {
+                    int session = application.Datalayer.OpenSession();
+                    try
+                    {
+                        SaveCustomSeries("Monthly class", new DateTime(2026, 3, 2), new CustomIterationTemplate
+                        {
+                            IterationType = IterationType.Monthly, Interruption = 1, UseSequence = true,
+                            IterationSequence = IterationSequence.First, WorkDays = WorkDay.Monday
+                        }, session);
+                    }
+                    finally
+                    {
+                        application.Datalayer.CloseSession(session);
+                    }
+                }
+                return string.Join(",", AppointmentService.GetAppointments("tm-calendar", new DateTime(2026, 4, 6), false).Select(a => a.Title));
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Caches the week overviews of 23 February, 2 and 9 March 2026, then deletes all work shifts
         /// following 4 March as the day view does. Returns whether each week is still cached.
         /// </summary>

@@ -53,6 +53,15 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         [Fact]
+        public void CustomSeriesKeepsItsRuleAfterAMachineWithOtherRegionalSettingsShowedIt()
+        {
+            // The same database, shown by a German machine, then a British one, then the German one again.
+            Assert.Equal("Monthly class", DesktopStart.CreateDomain<CalendarRun>().SaveOrLoadFirstMondaySeries(_dataFolder, "de-DE", true));
+            Assert.Equal("Monthly class", DesktopStart.CreateDomain<CalendarRun>().SaveOrLoadFirstMondaySeries(_dataFolder, "en-GB", false));
+            Assert.Equal("Monthly class", DesktopStart.CreateDomain<CalendarRun>().SaveOrLoadFirstMondaySeries(_dataFolder, "de-DE", false));
+        }
+
+        [Fact]
         public void DeletingFollowingWorkShiftsDropsTheCachedOverviewsOfLaterWeeks()
         {
             Assert.Equal(new[] { true, false, false }, DesktopStart.CreateDomain<CalendarRun>().CacheThreeWeeksAndDeleteFollowingWorkShifts(_dataFolder));

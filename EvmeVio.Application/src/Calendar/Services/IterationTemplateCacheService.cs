@@ -101,10 +101,11 @@ namespace EvmeVio.Application.Calendar.Services
             {
                 Logger.Error("Adding CacheEntry for key: " + cacheEntry.Hashkey);
                 CacheData.Add(cacheEntry.Hashkey, cacheEntry);
-                // Rewrites the appointment to point at the hash key and saves it. This happens
-                // only the first time this key enters the cache.
+                // Rewrites the appointment to point at the hash key and saves it, after storing the
+                // template under that key. This happens only the first time this key enters the cache.
                 if (appointment.CustomIterationTemplateId != cacheEntry.Hashkey)
                 {
+                    UpsertCustomIterationTemplate(customIterationTemplateFromDb, sessionId);
                     appointment.CustomIterationTemplateId = cacheEntry.Hashkey;
                     appointment.UpdateDb(sessionId, true);
                 }
