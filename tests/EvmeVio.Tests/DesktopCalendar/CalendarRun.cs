@@ -287,6 +287,35 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         /// <summary>
+        /// Saves two custom monthly series: on the second Friday of every month (13 March 2026 on) and on the third
+        /// Monday of every twelfth month (16 March 2026 on). Returns the titles the cockpit's day list shows on 10 April.
+        /// </summary>
+        public string SaveSecondFridayAndTwelveMonthlySeries(string dataFolder)
+        {
+            var application = Start(dataFolder);
+            try
+            {
+                int session = application.Datalayer.OpenSession();
+                try
+                {
+                    SaveCustomSeries("Friday class", new DateTime(2026, 3, 13), new CustomIterationTemplate { IterationType = IterationType.Monthly,
+                        Interruption = 1, UseSequence = true, IterationSequence = IterationSequence.Second, WorkDays = WorkDay.Friday }, session);
+                    SaveCustomSeries("Yearly check", new DateTime(2026, 3, 16), new CustomIterationTemplate { IterationType = IterationType.Monthly,
+                        Interruption = 12, UseSequence = true, IterationSequence = IterationSequence.Third, WorkDays = WorkDay.Monday }, session);
+                }
+                finally
+                {
+                    application.Datalayer.CloseSession(session);
+                }
+                return string.Join(",", AppointmentService.GetAppointments("tm-calendar", new DateTime(2026, 4, 10), false).Select(a => a.Title));
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Caches the week overviews of 23 February, 2 and 9 March 2026, then deletes all work shifts
         /// following 4 March as the day view does. Returns whether each week is still cached.
         /// </summary>

@@ -62,6 +62,12 @@ namespace EvmeVio.Tests.DesktopCalendar
         }
 
         [Fact]
+        public void TwoCustomSeriesWithDifferentRulesKeepTheirOwnRules()
+        {
+            Assert.Equal("Friday class", DesktopStart.CreateDomain<CalendarRun>().SaveSecondFridayAndTwelveMonthlySeries(_dataFolder));
+        }
+
+        [Fact]
         public void DeletingFollowingWorkShiftsDropsTheCachedOverviewsOfLaterWeeks()
         {
             Assert.Equal(new[] { true, false, false }, DesktopStart.CreateDomain<CalendarRun>().CacheThreeWeeksAndDeleteFollowingWorkShifts(_dataFolder));

@@ -284,9 +284,10 @@ namespace EvmeVio.Application.Calendar.Services
 
         public override string ToString()
         {
-            // The fields are joined with no separator and EndDate uses the current culture's
-            // format, so the key depends on that culture.
-            return DaysValues + IterationTypeValue + Interruption + IterationSequenceValue + WorkDaysValue + Month + EndDate + UseSequence;
+            // The fields are joined with a separator, so that e.g. 1 and 12 and 11 and 2 give
+            // different keys. EndDate uses the current culture's format, so the key depends on
+            // that culture.
+            return DaysValues + "|" + IterationTypeValue + "|" + Interruption + "|" + IterationSequenceValue + "|" + WorkDaysValue + "|" + Month + "|" + EndDate + "|" + UseSequence;
         }
     }
 }
