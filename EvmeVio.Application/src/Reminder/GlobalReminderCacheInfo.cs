@@ -76,6 +76,7 @@ namespace EvmeVio.Application.Reminder
             EvmeVioApplication.Instance.Datalayer.InsertDataObject(session, new ReminderCacheInfoDBObject
             {
                 CustomerId = customer.Internal.InternalId,
+                CRMLocation = customer.CRMInformation.CRMLocationId,
                 LastInvalidate = cacheCreationDate,
                 ReminderItemsCount = itemCount,
                 SyncTag = syncTag
