@@ -212,7 +212,7 @@ namespace EvmeVio.Application.SyncServices.Chat
             if (String.IsNullOrEmpty(chatMessage.CustomerId) && chatMessage.Lanvario3CustomerId != null)
             {
                 customer = Customer.GetCustomerByOnlineServiceUserId(chatMessage.Lanvario3CustomerId.Value, sessionId);
-                chatMessage.CustomerId = customer.OnlineServiceUserId.Value.ToString();
+                chatMessage.CustomerId = customer.Internal.InternalId;
             }
             else
             {
