@@ -32,53 +32,53 @@ namespace EvmeVio.Application.Tools.DLLTests {
     class TestForPDFArchitectViewer
     {
         [DllImport("kernel32.dll")]
-        public static extern bool FreeLibrary(int hLibModule);
+        public static extern bool FreeLibrary(IntPtr hLibModule);
 
         [DllImport("kernel32.dll")]
-        public static extern int LoadLibrary(String lpLibFileName);
+        public static extern IntPtr LoadLibrary(String lpLibFileName);
 
         public bool IsDllRegistered(String DllName)
         {
             // LoadLibrary is bound to the system library, so this call reports whether
             // the named DLL can be loaded.
-            int result = LoadLibrary(DllName);
-            if (result > 0)
+            IntPtr result = LoadLibrary(DllName);
+            if (result != IntPtr.Zero)
                 FreeLibrary(result);
-            return (result > 0);
+            return (result != IntPtr.Zero);
         }
     }
 
     class TestForPDFArchitectPreview
     {
         [DllImport("kernel32.dll")]
-        public static extern bool FreeLibrary(int hLibModule);
+        public static extern bool FreeLibrary(IntPtr hLibModule);
 
         [DllImport("kernel32.dll")]
-        public static extern int LoadLibrary(String lpLibFileName);
+        public static extern IntPtr LoadLibrary(String lpLibFileName);
 
         public bool IsDllRegistered(String DllName)
         {
-            int result = LoadLibrary(DllName);
-            if (result > 0)
+            IntPtr result = LoadLibrary(DllName);
+            if (result != IntPtr.Zero)
                 FreeLibrary(result);
-            return (result > 0);
+            return (result != IntPtr.Zero);
         }
     }
 
     class TestForPDFArchitectIEPreview
     {
         [DllImport("kernel32.dll")]
-        public static extern bool FreeLibrary(int hLibModule);
+        public static extern bool FreeLibrary(IntPtr hLibModule);
 
         [DllImport("kernel32.dll")]
-        public static extern int LoadLibrary(String lpLibFileName);
+        public static extern IntPtr LoadLibrary(String lpLibFileName);
 
         public bool IsDllRegistered(String DllName)
         {
-            int result = LoadLibrary(DllName);
-            if (result > 0)
+            IntPtr result = LoadLibrary(DllName);
+            if (result != IntPtr.Zero)
                 FreeLibrary(result);
-            return (result > 0);
+            return (result != IntPtr.Zero);
         }
     }
 }
