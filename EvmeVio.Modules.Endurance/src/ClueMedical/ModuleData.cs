@@ -44,7 +44,7 @@ namespace EvmeVio.Modules.Endurance.ClueMedical {
 		public int StressScaleValue;
 		[DataField("StressResult", false, DataFieldTypes.Integer)]
 		public int StressResult;
-		[DataField("BalanceData", false, DataFieldTypes.Integer)]
+		[DataField("BalanceData", false, DataFieldTypes.Double)]
 		public double BalanceData;
 		[DataField("BalanceScaleValue", false, DataFieldTypes.Integer)]
 		public int BalanceScaleValue;

@@ -3,7 +3,7 @@
 // shown again; the evaluation takes it from the step test, calculates the PWC per kilogram of the
 // weight the body data service gives, rates it and is saved; its chart sends the training zones to
 // the pulse limits; the Cooper and Harvard step tests and the spirometry (with the height the body
-// data module tells) are entered, rated and saved.
+// data module tells) are entered, rated and saved; a ClueMedical measurement is saved.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -52,6 +52,7 @@ namespace EvmeVio.Tests.Endurance
         public int StoredLungScale;
         public int FitHarvardScale;
         public int NoStepsChartWidth;
+        public double StoredBalance;
     }
 
     public class EnduranceRun : MarshalByRefObject
@@ -115,6 +116,12 @@ namespace EvmeVio.Tests.Endurance
                 CheckSession.Find<Control>(spirometry.Controller.GetControl(), "_textVolumen").Text = "4.5";
                 run.SaveAndReload(spirometry);
 
+                // A ClueMedical measurement whose balance value has a fraction.
+                IModule clue = run.Load("ClueMedical")[0];
+                clue.Controller.ShowCheckDataForCustomer(run.CustomerId);
+                CheckSession.Find<Control>(clue.Controller.GetControl(), "_textBalanceData").Text = "2.5";
+                run.SaveAndReload(clue);
+
                 var result = new EnduranceResult { SchemaErrors = run.SchemaErrors.ToArray() };
                 // The print of the evaluation: its chart of the saved step test with the zones.
                 var saved = ((Stufentest.GetStufentestDataset)ModuleBroker.Instance.GetModuleService("Stufentest.stufentestData")).Invoke(run.CustomerId);
@@ -150,6 +157,7 @@ namespace EvmeVio.Tests.Endurance
                 result.StoredVolume = lungData.Vitalkapazitaet;
                 result.StoredNorm = lungData.Normwert;
                 result.StoredLungScale = lungData.ScaleValue;
+                result.StoredBalance = ((EvmeVio.Modules.Endurance.ClueMedical.ModuleData)run.Stored(clue, typeof(EvmeVio.Modules.Endurance.ClueMedical.ModuleData)).Single()).BalanceData;
                 return result;
             }
         }

@@ -93,6 +93,12 @@ namespace EvmeVio.Tests.Endurance
             Assert.Equal(4.748, _result.StoredNorm, 3);
             Assert.Equal(4, _result.StoredLungScale);
         }
+
+        [Fact]
+        public void ClueMedicalBalanceIsSavedWithItsFraction()
+        {
+            Assert.Equal(2.5, _result.StoredBalance);
+        }
     }
 
     public class EnduranceRuleTests
