@@ -404,13 +404,6 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
             {
                 DoInitialize();
             }
-
-            // The header colors are set on the calling thread after the marshalled call.
-            if (EvmeVioApplication.Instance != null)
-            {
-                _headerPanel.BackColor = GUITools.GetColor(EvmeVioColors.EvmeVioCI);
-                _headerPanel.ForeColor = GUITools.GetColor(EvmeVioColors.Background);
-            }
         }
 
         /// <summary>
@@ -445,6 +438,8 @@ namespace EvmeVio.Modules.Endurance.Stufentest.Controls
                 this._labelTextBorgskalaAsRPE = GlobalizationManager.Instance.GetUIString(this.GetType(), "labelBorgskalaAsRPE");
                 this._lFat.Text = GlobalizationManager.Instance.GetUIString(this.GetType(), "fatPercent");
                 this._lFatPercentUnit.Text = GlobalizationManager.Instance.GetUIString(this.GetType(), "fatPercentUnit");
+                _headerPanel.BackColor = GUITools.GetColor(EvmeVioColors.EvmeVioCI);
+                _headerPanel.ForeColor = GUITools.GetColor(EvmeVioColors.Background);
             }
 
             // The labels have just received localized text, which can change their widths, so the
