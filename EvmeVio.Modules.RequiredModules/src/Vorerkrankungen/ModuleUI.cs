@@ -414,8 +414,7 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen
         }
 
         /// <summary>
-        /// Null entries are still added to the lock array; LockModules would fail on them when
-        /// reading the name.
+        /// Null entries are left out of the lock array, as LockModules reads each entry's name.
         /// </summary>
         public override bool PrepareData(List<ModuleDataSet> datasets)
         {
@@ -429,9 +428,9 @@ namespace EvmeVio.Modules.RequiredModules.Vorerkrankungen
 
                         foreach (AilmentDO ai in set.DataSet)
                         {
-                            ais.Add(ai);
                             if (ai != null)
                             {
+                                ais.Add(ai);
                                 // Entries of unknown type go to the summary through the
                                 // two-argument overload with null.
                                 if (ai.AilmentType == "Unbekannte Erkrankung")

@@ -251,6 +251,22 @@ namespace EvmeVio.Tests.RequiredModules
         }
 
         /// <summary>
+        /// Pre-existing conditions prepared for the check screen (as the check screen does for the customer
+        /// chosen) from a data set that holds an ailment and an empty entry.
+        /// </summary>
+        public bool PreExistingConditionsPreparedWithAnEmptyEntry(string dataFolder)
+        {
+            using (var run = Start(dataFolder))
+            {
+                var module = Load(run, "Vorerkrankungen")[0];
+                var set = module.Controller.GetModuleData(run.CustomerId).Single(s => s.DataType == typeof(Modules.RequiredModules.Vorerkrankungen.Dataobjects.AilmentDO)).DataSet;
+                set.Add(new Modules.RequiredModules.Vorerkrankungen.Dataobjects.AilmentDO { AilmentName = "Herzinfarkt", EnteredSynonym = "", AlternativeAdviceText = "", AilmentDescription = "2019", AilmentType = "Herzerkrankung", Parameter7 = 4, Akut = true });
+                set.Add(null);
+                return module.Controller.PrepareDataForCustomer(run.CustomerId);
+            }
+        }
+
+        /// <summary>
         /// Body fat: only the fat share entered for an athlete, saved, loaded back and printed; the
         /// constitution fed back for this check and for the id of another check.
         /// </summary>

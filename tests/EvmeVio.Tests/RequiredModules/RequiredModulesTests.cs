@@ -74,6 +74,12 @@ namespace EvmeVio.Tests.RequiredModules
         }
 
         [Fact]
+        public void AnEmptyEntryAmongTheAilmentsIsPassedOverWhenTheCheckIsPrepared()
+        {
+            Assert.True(Run().PreExistingConditionsPreparedWithAnEmptyEntry(_dataFolder));
+        }
+
+        [Fact]
         public void BodyFatEnteredWithoutBodyWaterPrintsNoWaterShares()
         {
             var result = Run().BodyFat(_dataFolder, "20");
