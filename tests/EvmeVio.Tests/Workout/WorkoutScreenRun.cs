@@ -401,6 +401,48 @@ namespace EvmeVio.Tests.Workout
             }
         }
 
+        /// <summary>
+        /// A plan row of the strength set with sets and an empty reminder date; the schedule progression moves the
+        /// date by 7 days (increase by value), first as the automatic date adjustment, then as chosen by the user.
+        /// Returns the reminder date after each.
+        /// </summary>
+        public string[] ReminderDateAfterProgression(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out var customer);
+            try
+            {
+                var pool = new EvmeVio.Application.Workout.Exercises.ExercisePool { Id = "pool-own", Name = "Eigene", PoolType = EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined, PoolOwner = "studio", PoolOwnerName = "Studio" };
+                WorkoutManager.Instance.Factory.SaveUserPool(pool);
+                WorkoutManager.Instance.Factory.SaveExercise(pool, new EvmeVio.Application.Workout.Exercises.ExerciseInfo { Id = "ex-Plank", Name = "Plank", Number = "1", RecommendedSetId = "kraft" }, null, null, null);
+                WorkoutManager.Instance.Factory.RefreshPools();
+                var info = WorkoutManager.Instance.Factory.GetExercisePools(EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined).Single().Exercises.Single();
+                var exercise = new EvmeVio.Application.Workout.Exercises.ExerciseData(info, "default", customer) { CategoryId = "kraft", Data = new[]
+                {
+                    new EvmeVio.Application.Workout.Exercises.ExerciseDataSet(EvmeVio.Application.Workout.Exercises.ExerciseDataType.Saetze, "3"),
+                    new EvmeVio.Application.Workout.Exercises.ExerciseDataSet(EvmeVio.Application.Workout.Exercises.ExerciseDataType.Datum, "")
+                } };
+                var list = new EvmeVio.GUI.Workout.Exercises.ExerciseList.ExerciseListControl();
+                list.SetContent(new[] { new EvmeVio.Application.Workout.Exercises.WorkoutContentDBObject(exercise) });
+                var step = new EvmeVio.GUI.Workout.Exercises.ScheduleProgress.AttributeAction
+                {
+                    Category = "kraft", Activated = true, SelectedAction = EvmeVio.GUI.Workout.Exercises.ScheduleProgress.AttributeAction.AttributeActions.IncreaseByValue,
+                    Value = "7", SelectedColumnsOrRows = new[] { true }, RowOrColumnOfAttribute = 1, AttributesInCategory = 2, NumberOfFieldsForAttribute = 1,
+                    AttributeOrientation = WorkoutAttributeTemplateManager.WorkoutTemplateAttributeOrientation.AttributesInRows,
+                    AttributeType = EvmeVio.Application.Workout.Exercises.ExerciseDataType.Datum
+                };
+                return new[] { true, false }.Select(automatic =>
+                {
+                    step.AutomaticAction = automatic;
+                    EvmeVio.Tests.GuiControls.ScreenStart.Call(list, "ExecuteWorkoutScheduleProgressAction", step, WorkoutManager.Instance.AttributeTemplates.GetTemplate("default"));
+                    return WorkoutTools.CreateExerciseDataFromDbObjects(list.ToDBObjectArray()).Single().Data[1].Content;
+                }).ToArray();
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             foreach (Control child in control.Controls)

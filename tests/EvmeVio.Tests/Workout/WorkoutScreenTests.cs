@@ -73,6 +73,13 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void EmptyReminderDateMovedByTheUserStartsFromToday()
+        {
+            // The automatic date adjustment leaves an empty reminder date empty.
+            Assert.Equal(new[] { "", DateTime.Today.AddDays(7).ToString("dd.MM.yyyy") }, WorkoutRun.CreateDomain().ReminderDateAfterProgression(_dataFolder));
+        }
+
+        [Fact]
         public void DaySwitchedToFreeKeepsNoFieldsOfItsFormerType()
         {
             Assert.Equal("", WorkoutRun.CreateDomain().EventRowSwitchedToFree(_dataFolder));

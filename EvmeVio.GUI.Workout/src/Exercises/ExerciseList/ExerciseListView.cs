@@ -587,8 +587,9 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseList
             bool monthDayOnly;
             DateTime parsedDate;
 
-            // Unparseable text, including an empty field, is returned unchanged at this point.
-            if (!TryDateTimeParse(oldContent, out parsedDate, out monthDayOnly))
+            // Unparseable text is returned unchanged at this point; an empty field only with an
+            // automatic action.
+            if (!TryDateTimeParse(oldContent, out parsedDate, out monthDayOnly) && (oldContent != "" || automaticAction))
                 return oldContent;
 
             if (oldContent == "" && !automaticAction && double.TryParse(value, out valueDouble))
