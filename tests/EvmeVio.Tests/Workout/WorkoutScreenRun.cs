@@ -443,6 +443,39 @@ namespace EvmeVio.Tests.Workout
             }
         }
 
+        /// <summary>
+        /// The pools' search view of the exercise editor with a user pool exercise: the user searches "plank", then the
+        /// view is initialised as a search view again. Returns the number of rows the tree shows after the search and
+        /// after the new start.
+        /// </summary>
+        public int[] SearchViewStartedAgain(string dataFolder)
+        {
+            var application = StartScreens(dataFolder, out _);
+            try
+            {
+                var factory = WorkoutManager.Instance.Factory;
+                var pool = new EvmeVio.Application.Workout.Exercises.ExercisePool { Id = "pool-own", Name = "Eigene", PoolType = EvmeVio.Application.Workout.Exercises.ExercisePool.PoolTypes.UserDefined, PoolOwner = "studio", PoolOwnerName = "Studio" };
+                factory.SaveUserPool(pool);
+                factory.SaveExercise(pool, new EvmeVio.Application.Workout.Exercises.ExerciseInfo { Id = "ex-Plank", Name = "Plank", Number = "1", RecommendedSetId = "kraft" }, null, null, null);
+                factory.RefreshPools();
+                var view = new EvmeVio.GUI.Workout.Exercises.ExerciseTree.ExercisePoolListControl();
+                view.CreateControl();
+                view.InitializeExercisePoolView(true);
+                var tree = EvmeVio.Tests.GuiControls.ScreenStart.Field<Control>(view, "_exerciseTreeView");
+                Func<int> rows = () => ((EvmeVio.GUI.Workout.Exercises.ExerciseTree.ExerciseTreeView)tree).RootNode.Children.Length;
+                var search = EvmeVio.Tests.GuiControls.ScreenStart.Field<Control>(view, "_search");
+                EvmeVio.Tests.GuiControls.ScreenStart.Field<TextBox>(search, "_textSearch").Text = "plank";
+                EvmeVio.Tests.GuiControls.ScreenStart.Pump(() => rows() > 0 && EvmeVio.Tests.GuiControls.ScreenStart.Field<string>(view, "_currentSearchText") == "plank");
+                int found = rows();
+                view.InitializeExercisePoolView(true);
+                return new[] { found, rows() };
+            }
+            finally
+            {
+                application.Dispose();
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             foreach (Control child in control.Controls)

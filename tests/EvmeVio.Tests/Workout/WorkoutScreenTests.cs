@@ -80,6 +80,15 @@ namespace EvmeVio.Tests.Workout
         }
 
         [Fact]
+        public void SearchViewStartedAgainShowsNoOldResults()
+        {
+            var rows = WorkoutRun.CreateDomain().SearchViewStartedAgain(_dataFolder);
+
+            Assert.True(rows[0] > 0);
+            Assert.Equal(0, rows[1]);
+        }
+
+        [Fact]
         public void DaySwitchedToFreeKeepsNoFieldsOfItsFormerType()
         {
             Assert.Equal("", WorkoutRun.CreateDomain().EventRowSwitchedToFree(_dataFolder));

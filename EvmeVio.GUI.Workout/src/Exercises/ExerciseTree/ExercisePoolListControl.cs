@@ -154,6 +154,7 @@ namespace EvmeVio.GUI.Workout.Exercises.ExerciseTree
             // catalogue.
             if (string.IsNullOrEmpty(_currentSearchText) || _currentSearchText.Length < 2)
             {
+                _exerciseTreeView.RootNode = root;
                 _searchTreeRefreshInProgress = false;
                 ResumeLayout(true);
                 HideTagCloud?.Invoke(this, EventArgs.Empty);
