@@ -61,7 +61,7 @@ namespace EvmeVio.Application.Interfaces.RfidReader
         /// </summary>
         private void BackGroundCheckForCard(object sender, System.ComponentModel.DoWorkEventArgs e)
 	    {
-	        while (_awaitCardWorker != null && _awaitCardWorker?.CancellationPending!=true && _isStarted)
+	        while (_awaitCardWorker == sender && _awaitCardWorker?.CancellationPending!=true && _isStarted)
 	        {
 	            // Resets the context and connection before each card so a stale handle from the
 	            // previous round cannot block the next wait.
@@ -80,7 +80,7 @@ namespace EvmeVio.Application.Interfaces.RfidReader
 	            bool cardConnected = false;
 	            // Retries connect and wait until a card is present; each failed attempt starts a
 	            // new connect.
-	            while (_awaitCardWorker != null && _awaitCardWorker?.CancellationPending != true && _isStarted && !cardConnected)
+	            while (_awaitCardWorker == sender && _awaitCardWorker?.CancellationPending != true && _isStarted && !cardConnected)
 	            {
 	                try
 	                {
@@ -104,7 +104,7 @@ namespace EvmeVio.Application.Interfaces.RfidReader
 	            }
 
                 bool readerConnectionStarted = false;
-                while (_awaitCardWorker != null && _awaitCardWorker?.CancellationPending != true && _isStarted && !readerConnectionStarted)
+                while (_awaitCardWorker == sender && _awaitCardWorker?.CancellationPending != true && _isStarted && !readerConnectionStarted)
 	            {
 	                try
 	                {

@@ -172,6 +172,36 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         /// <summary>
+        /// As <see cref="IdentifyCustomer"/>, but the identification is ended and started again (the check-in closed and
+        /// opened again) while no card lies on the reader; returns how many identifications the card gave within two seconds.
+        /// </summary>
+        public int IdentificationsAfterRestart(string name, string userConfig, string readerFile, string card)
+        {
+            var iface = CreateInterface(name);
+            _application.Configuration.SaveUserConfiguration(iface.Id, userConfig, true);
+            iface.StartUp();
+
+            var handler = new IdentificationHandler();
+            _application.CRM.StartCustomerIdentification(handler);
+            Thread.Sleep(500);
+            _application.CRM.EndCustomerIdentification();
+            _application.CRM.StartCustomerIdentification(handler);
+            try
+            {
+                // The waiting loops read the reader's file, so the write may meet a read and is tried again.
+                for (var laid = false; !laid; )
+                    try { File.WriteAllText(readerFile, card); laid = true; } catch (IOException) { Thread.Sleep(10); }
+                handler.Identified.Wait(10000);
+                Thread.Sleep(2000);
+                return handler.Count;
+            }
+            finally
+            {
+                _application.CRM.EndCustomerIdentification();
+            }
+        }
+
+        /// <summary>
         /// Starts the interface with <paramref name="userConfig"/> stored, then applies <paramref name="changed"/> to the
         /// running interface; returns how many identification devices the customer management holds then.
         /// </summary>
@@ -291,9 +321,11 @@ namespace EvmeVio.Tests.AccessDevices
         {
             public readonly ManualResetEventSlim Identified = new ManualResetEventSlim();
             public string Name;
+            public int Count;
 
             public void CustomerIdentificated(CustomerIdentificationEventArgs args, Customer customer)
             {
+                Interlocked.Increment(ref Count);
                 Name = customer == null ? "(none)" : customer.GivenName + " " + customer.Name;
                 Identified.Set();
             }

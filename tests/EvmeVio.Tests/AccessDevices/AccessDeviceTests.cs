@@ -82,6 +82,18 @@ namespace EvmeVio.Tests.AccessDevices
         }
 
         [Fact]
+        public void RfidIdentificationEndedAndStartedAgainIdentifiesACardOnce()
+        {
+            _run.CreateCustomer("Muster", "Anna", "rfid", "303538");
+
+            var count = _run.IdentificationsAfterRestart("RfidReader",
+                "<UserConfiguration><DeviceName>Reader 1</DeviceName><IsActive>true</IsActive><Beep>false</Beep></UserConfiguration>",
+                Path.Combine(_readers, "Reader 1"), "04 A1 B2");
+
+            Assert.Equal(1, count);
+        }
+
+        [Fact]
         public void RfidReaderSwitchedOffWhileRunningLeavesTheIdentification()
         {
             var count = _run.RegisteredDevicesAfterChange("RfidReader",
