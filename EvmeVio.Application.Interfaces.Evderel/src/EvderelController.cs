@@ -459,7 +459,7 @@ namespace EvmeVio.Application.Interfaces.Evderel
             DisplayCurrentInterfaceStatusInDialog(_control);
 
             // check if device is present. Do not remove otherwise Evderel device will not reply - don't know why.
-            if (SerialPort.SendCheck())
+            if (SerialPort != null && SerialPort.SendCheck())
             {
                 _measurementProgressStatus = MeasurementProgressStatus.Idle;
             }
@@ -527,7 +527,7 @@ namespace EvmeVio.Application.Interfaces.Evderel
             }
 
             // send user data, measurement process will start afterwards automatically
-            SerialPort.SendMember(_userInfo);
+            SerialPort?.SendMember(_userInfo);
         }
 
         internal static void StopMeasurement()

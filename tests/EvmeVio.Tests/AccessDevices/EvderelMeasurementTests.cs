@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text;
+using System.Windows.Forms;
 using EvmeVio.Application.Interfaces.Evderel;
 using EvmeVio.Application.Interfaces.Evderel.Controls;
+using EvmeVio.GUI.Controls;
 using JW_Common;
 using JW_Data;
 using JW_Data.MachineData;
@@ -69,6 +72,38 @@ namespace EvmeVio.Tests.AccessDevices
             var result = (EvderelResult)controller.GetField("_result", Members).GetValue(null);
             Assert.Equal(72.5, result.Weight);
             Assert.Equal(175.0, result.Height);
+        }
+
+        [Fact]
+        public void AScaleWhoseSetUpFailedStillOpensTheMeasurementDialog()
+        {
+            var controller = typeof(EvderelController);
+            controller.GetMethod("Configure", Members).Invoke(EvderelController.Instance, new object[] { new EvderelInterfaceConfig(),
+                EvderelUserConfig.FromXml("<EvderelUserConfig><IsActive>true</IsActive><ComPort>1</ComPort><ScaleModelID>X-CONTACT 357</ScaleModelID></EvderelUserConfig>") });
+            // The program's first measurement: no serial stack yet, and building it fails before the port is made (the test
+            // host has no entry assembly to read the program folder from).
+            controller.GetField("SerialPort", Members).SetValue(null, null);
+            var gui = FormatterServices.GetUninitializedObject(typeof(EvmeVioUI));
+            typeof(EvmeVioUI).GetField("_appControl", Members).SetValue(gui, FormatterServices.GetUninitializedObject(typeof(EvmeVioApplicationControl)));
+            typeof(EvmeVioUI).GetProperty("Instance", Members | BindingFlags.Public).SetValue(null, gui);
+            var show = (Func<EvderelCustomerData, EvderelResult>)Delegate.CreateDelegate(typeof(Func<EvderelCustomerData, EvderelResult>), EvderelController.Instance,
+                controller.GetMethod("ShowMeasurementForm", Members));
+            var shown = false;
+            try
+            {
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    // The user closes the dialog.
+                    timer.Tick += (s, e) => { foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToArray()) { shown = true; form.Close(); } };
+                    timer.Start();
+                    Assert.Null(Record.Exception(() => Assert.Null(show(new EvderelCustomerData { ID = "7", Name = "Muster, Anna", Gender = "0", Age = "46", SizeInCm = "175" }))));
+                }
+                Assert.True(shown);
+            }
+            finally
+            {
+                typeof(EvmeVioUI).GetProperty("Instance", Members | BindingFlags.Public).SetValue(null, null);
+            }
         }
 
         [Fact]
