@@ -760,9 +760,9 @@ namespace EvmeVio.Application.Interfaces.Tanita
                                            ErrorOccured = false
                                        };
 
-            // "S6" is a status line, not a result. ContainsStatusMessage keeps the listener
-            // running in OnReceivedResultEvent.
-            if (resultString == "S6")
+            // "S6" (step-on) and "S1" (step-off) are status lines, not results. ContainsStatusMessage
+            // keeps the listener running in OnReceivedResultEvent.
+            if (resultString == "S6" || resultString == "S1")
             {
                 result.ContainsStatusMessage = true;
                 return result;

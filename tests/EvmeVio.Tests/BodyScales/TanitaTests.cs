@@ -145,6 +145,8 @@ namespace EvmeVio.Tests.BodyScales
                 Assert.True(error.ErrorOccured && !error.ContainsStatusMessage, model.Key);
             }
             var sc330 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaSC330SProtocol");
+            var mc980 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaMC980MAProtocol");
+            Assert.True(Call<BodyfatResult>(mc980, "ProcessResult", "S1", true).ContainsStatusMessage);
 
             // The MC580/MC780 take a line only in their own or the BC418 format; a weight-only
             // result needs a readable weight.
