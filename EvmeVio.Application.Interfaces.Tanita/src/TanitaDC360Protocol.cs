@@ -193,10 +193,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="sizeInCm">Size in centimeters</param>
         /// <returns>True, if parameter was accepted</returns>
-        private bool SendSize(double sizeInCm)
+        private bool SendSize(ref double sizeInCm)
         {
-            // Heights below 90 cm are raised to 90 before sending. CheckParameters compares
-            // against the unclamped value, so a height under 90 never passes the read-back check.
+            // Heights below 90 cm are raised to 90 before sending, and the raised value is handed
+            // back to the caller for the read-back check.
             if (sizeInCm < 90)
                 sizeInCm = 90;
 
@@ -214,11 +214,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="age">Age of the measured person</param>
         /// <returns>True, if parameter was accepted</returns>
-        private bool SendAge(int age)
+        private bool SendAge(ref int age)
         {
             // Age is clamped to 5..99 so it always fits the two-digit field, for example 3 becomes
-            // "D405". The read-back check applies only the upper clamp, so ages under 5 fail
-            // verification.
+            // "D405". The clamped age is handed back to the caller for the read-back check.
             if (age > 99)
                 age = 99;
 
@@ -237,7 +236,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="targetBodyFatPercentage">Desired body fat percentage of measured person</param>
         /// <returns>True, if parameter was accepted</returns>
-        private bool SendTargetBodyFat(int targetBodyFatPercentage)
+        private bool SendTargetBodyFat(ref int targetBodyFatPercentage)
         {
             // Zero is passed through unchanged, 1 to 4 are raised to 5, and anything above 99 is
             // lowered to 99. Negative values are sent as written.
@@ -318,9 +317,9 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 SendClothingWeight(taraWeight);
                 SendGender(gender);
                 SendBodyType(bodytype);
-                SendSize(sizeInCm);
-                SendAge(age);
-                SendTargetBodyFat(bodyFatTargePercentage);
+                SendSize(ref sizeInCm);
+                SendAge(ref age);
+                SendTargetBodyFat(ref bodyFatTargePercentage);
 
                 // Short pause so the device has stored the values before they are queried back.
                 Thread.Sleep(200);

@@ -491,7 +491,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// Heights below 90 cm are raised to 90 before sending. For example, 85 is sent as
         /// "D3090.0".
         /// </summary>
-        private bool SendSize(double sizeInCm)
+        private bool SendSize(ref double sizeInCm)
         {
             if (sizeInCm < 90)
             {
@@ -501,7 +501,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
             return _communications.SendAndReceive(CMD_SIZEINCM + sizeInCm.ToString("000.0", protocolNumberFormat), false, 100) == CMD_SIZEINCM;
         }
 
-        private bool SendAge(int age)
+        private bool SendAge(ref int age)
         {
             // Age is clamped to 5..99 because the field is two digits: 120 is sent as "D499" and 3
             // as "D405".
@@ -571,9 +571,9 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 System.Threading.Thread.Sleep(200);
                 SendBodyType(bodytype).ToString();
                 System.Threading.Thread.Sleep(200);
-                SendSize(sizeInCm).ToString();
+                SendSize(ref sizeInCm).ToString();
                 System.Threading.Thread.Sleep(200);
-                SendAge(age).ToString();
+                SendAge(ref age).ToString();
                 System.Threading.Thread.Sleep(200);
                 // Target body fat is not sent, and it is not part of the check.
                 if (CheckParameters(taraWeight, gender, bodytype, sizeInCm, age) == TanitaController.TanitaResult.OK)
@@ -621,9 +621,8 @@ namespace EvmeVio.Application.Interfaces.Tanita
             {
                 var list = _communications.CheckParameters(CMD_PROCESSPARAMETERS);
 
-                // Each value is formatted exactly as it was sent. SendSize and SendAge clamp,
-                // though, so a height below 90 or an age outside 5..99 never matches and the check
-                // fails.
+                // Each value is formatted exactly as it was sent, with the height and age as
+                // SendSize and SendAge clamped them.
                 if (CheckSingleParameter(ref list, CMD_TARAWEIGHT, taraWeight.ToString("00.0", protocolNumberFormat)))
                 {
                     if (CheckSingleParameter(ref list, CMD_GENDER, ((int)gender).ToString("0")))

@@ -506,7 +506,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="sizeInCm"></param>
         /// <returns></returns>
-        private bool SendSize(double sizeInCm)
+        private bool SendSize(ref double sizeInCm)
         {
             // Heights below 90 are raised to 90 cm. There is no upper clamp, so a value of 1000 or
             // more produces four digits before the point. Example: 175 is sent as "D3175.0".
@@ -520,7 +520,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="age"></param>
         /// <returns></returns>
-        private bool SendAge(int age)
+        private bool SendAge(ref int age)
         {
             // Ages are clamped to 5..99 and padded to two digits. Example: 3 is sent as "D405".
             if (age > 99) age = 99;
@@ -534,7 +534,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="targetBodyFatPercentage"></param>
         /// <returns></returns>
-        private bool SendTargetBodyFat(int targetBodyFatPercentage)
+        private bool SendTargetBodyFat(ref int targetBodyFatPercentage)
         {
             // 0 is passed through unchanged, while 1..4 are raised to 5 and values over 99 are
             // capped. Negative values are also passed through, and "00" formatting turns them into
@@ -607,13 +607,13 @@ namespace EvmeVio.Application.Interfaces.Tanita
                         return false;
                     Thread.Sleep(200);
 
-                    if (!SendSize(sizeInCm))
+                    if (!SendSize(ref sizeInCm))
                         return false;
                     Thread.Sleep(200);
-                    if (!SendAge(age))
+                    if (!SendAge(ref age))
                         return false;
                     Thread.Sleep(200);
-                    if (!SendTargetBodyFat(bodyFatTargePercentage))
+                    if (!SendTargetBodyFat(ref bodyFatTargePercentage))
                         return false;
                     Thread.Sleep(200);
                     // After sending, the device is queried and every value must be found in

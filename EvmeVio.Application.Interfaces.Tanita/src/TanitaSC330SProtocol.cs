@@ -550,15 +550,15 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 {
                     return false;
                 }
-                if (!SendSize(sizeInCm))
+                if (!SendSize(ref sizeInCm))
                 {
                     return false;
                 }
-                if (!SendAge(age))
+                if (!SendAge(ref age))
                 {
                     return false;
                 }
-                if (!SendTargetBodyFat(bodyFatTargePercentage))
+                if (!SendTargetBodyFat(ref bodyFatTargePercentage))
                 {
                     return false;
                 }
@@ -671,10 +671,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="sizeInCm">The size in cm.</param>
         /// <returns></returns>
-        private bool SendSize(double sizeInCm)
+        private bool SendSize(ref double sizeInCm)
         {
             // Heights under 90 cm are raised to 90 before sending. The raised value is then
-            // confirmed and checked, which differs from the caller's value.
+            // confirmed and handed back to the caller for the readback.
             if (sizeInCm < 90)
             {
                 sizeInCm = 90;
@@ -690,7 +690,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="age">The age.</param>
         /// <returns></returns>
-        private bool SendAge(int age)
+        private bool SendAge(ref int age)
         {
             // Age is clamped to 5 through 99. Example: 4 is sent as "D405", and the echo expected
             // back is "D4,AG,5".
@@ -710,7 +710,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
         /// </summary>
         /// <param name="targetBodyFatPercentage">The target body fat percentage.</param>
         /// <returns></returns>
-        private bool SendTargetBodyFat(int targetBodyFatPercentage)
+        private bool SendTargetBodyFat(ref int targetBodyFatPercentage)
         {
             // Zero is passed through unchanged. Other values are clamped to 4 through 55, so 60 is
             // sent as "D655".
@@ -739,8 +739,8 @@ namespace EvmeVio.Application.Interfaces.Tanita
         {
             if (_communications != null)
             {
-                // CheckParameters does not receive the clamped values from SendSize, SendAge and
-                // SendTargetBodyFat, so a clamped input fails this readback.
+                // CheckParameters receives the values as SendSize, SendAge and SendTargetBodyFat
+                // clamped them, so a clamped input passes this readback.
                 List<string> result = _communications.CheckParameters(CMD_PROCESSPARAMETERS);
 
                 // The check is a substring search over all returned lines, so the order of the
