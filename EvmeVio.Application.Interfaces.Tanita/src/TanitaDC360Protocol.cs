@@ -834,16 +834,20 @@ namespace EvmeVio.Application.Interfaces.Tanita
         {
             if (CheckConnectionStatus())
             {
-                // The return value of SendParameters is not checked, so the measurement starts and
-                // true is returned even when verification failed.
-                SendParameters(
+                // A parameter set the device refused or did not read back ends here, before the
+                // measurement starts.
+                if (!SendParameters(
                     parameters.TaraValue,
                     parameters.Gender,
                     parameters.Bodytype,
                     parameters.Size,
                     parameters.Age,
                     parameters.TargetPercentage
-                    );
+                    ))
+                {
+                    InterfaceStatus = "Parameters not accepted. Measurement cancelled.";
+                    return false;
+                }
 
                 InterfaceStatus = "Parameters sent and accepted.";
 
