@@ -581,10 +581,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
         }
 
         /// <summary>
-        /// Classifies a reply. "S6" is a status message. The codes "E0" to "E9" and "!" are errors,
-        /// and the reply string itself becomes the error text. A reply starting with "{0" is parsed
-        /// in the tagged format. A reply starting with a double quote is parsed in the BC-418
-        /// format. Anything else is returned with ErrorOccured set.
+        /// Classifies a reply. "S6" (step-on) and "S1" (step-off) are status messages. The codes "E0"
+        /// to "E9" and "!" are errors, and the reply string itself becomes the error text. A reply
+        /// starting with "{0" is parsed in the tagged format. A reply starting with a double quote
+        /// is parsed in the BC-418 format. Anything else is returned with ErrorOccured set.
         /// </summary>
         private static BodyfatResult ProcessResult(string resultString, Boolean weightonly)
         {
@@ -592,7 +592,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
 
             // Parse Result to status messages
             bodyFatResult.ContainsStatusMessage = true;
-            if (resultString == "S6") // Stepped on the scale
+            if (resultString == "S6" || resultString == "S1") // Stepped on or off the scale
             {
                 return bodyFatResult;
             }

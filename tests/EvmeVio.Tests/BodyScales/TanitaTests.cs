@@ -152,6 +152,7 @@ namespace EvmeVio.Tests.BodyScales
             // result needs a readable weight.
             var mc780 = typeof(TanitaController).Assembly.GetType("EvmeVio.Application.Interfaces.Tanita.TanitaMC780MAProtocol");
             Assert.True(Call<BodyfatResult>(mc780, "ProcessResult", "Wk,64.2,FW,27.4", false).ErrorOccured);
+            Assert.True(Call<BodyfatResult>(mc780, "ProcessResult", "S1", true).ContainsStatusMessage);
             Assert.Equal(80.5, Call<BodyfatResult>(sc330, "ProcessResult", "Wk,80.5", true).Weight);
             Assert.True(Call<BodyfatResult>(sc330, "ProcessResult", "Wk,heavy", true).ErrorOccured);
         }
