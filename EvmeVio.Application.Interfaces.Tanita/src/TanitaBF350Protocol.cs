@@ -355,10 +355,10 @@ namespace EvmeVio.Application.Interfaces.Tanita
             var returnValue = _communications.SendAndReceive(cm_cmd, false, 100);
             return returnValue == command;
         }
-        private bool SendAge(int age)
+        private bool SendAge(ref int age)
         {
             // Age is clamped to 5..99 so it always fits the two-digit field, e.g. 3 is sent as
-            // "D405".
+            // "D405". The clamped age is handed back to the caller for the read-back check.
             if (age > 99)
                 age = 99;
             if (age < 5)
@@ -388,7 +388,7 @@ namespace EvmeVio.Application.Interfaces.Tanita
                 if (!SendGender(gender)) { return false; }
                 if (!SendBodyType(bodytype)) { return false; }
                 if (!SendSize(sizeInCm)) { return false; }
-                if (!SendAge(age)) { return false; }
+                if (!SendAge(ref age)) { return false; }
 
                 // Read back all parameters and check if all equal.
                 TanitaController.TanitaResult res = CheckParameters(taraWeight, gender, bodytype, sizeInCm, age, bodyFatTargePercentage);
@@ -448,8 +448,8 @@ namespace EvmeVio.Application.Interfaces.Tanita
                         {
                             if (CheckSingleParameter(ref retList, CMD_SIZEINCM, ((int)sizeInCm).ToString("00000")))
                             {
-                                // Age is compared unpadded here but was sent padded to two digits
-                                // and clamped, so a clamped age such as 120 fails this check.
+                                // Age is compared unpadded here, as SendAge clamped it, but was
+                                // sent padded to two digits.
                                 if (CheckSingleParameter(ref retList, CMD_AGE, age.ToString("0")))
                                 {
                                     return TanitaController.TanitaResult.OK;
