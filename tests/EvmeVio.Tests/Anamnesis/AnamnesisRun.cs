@@ -3,6 +3,7 @@
 // its questions answered in their controls, scored, saved, loaded back and shown again.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -15,6 +16,7 @@ using EvmeVio.GUI.Controls;
 using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions;
 using EvmeVio.Tests.CheckModules;
 using EvmeVio.Tests.DesktopCore;
+using EvmeVio.Tests.GuiControls;
 
 namespace EvmeVio.Tests.Anamnesis
 {
@@ -144,6 +146,37 @@ namespace EvmeVio.Tests.Anamnesis
                     Shown = Rows(Questions(module)),
                     Service = service == null ? null : Convert.ToString(((Delegate)Application.Broker.ModuleBroker.Instance.GetModuleService(service)).DynamicInvoke()),
                 };
+            }
+        }
+
+        /// <summary>
+        /// Exports the catalogues on the questionnaire's settings page to <paramref name="file"/>, which exists: the save
+        /// dialog is given the file and replacing it is confirmed there and at the program's question. Returns the file's text.
+        /// </summary>
+        public string ExportOverExistingFile(string dataFolder, string id, string file)
+        {
+            using (var run = Start(dataFolder))
+            {
+                var settings = run.Load(id)[0].Controller.GetUserConfigurationElement().CreateControl();
+                settings.SetConfiguration("");
+                ApplicationHelperTools.ShowQuestionFunc = (headline, text) => DialogResult.Yes;
+                bool named = false;
+                using (ScreenStart.AnswerDialogs(new List<string>(), dialog =>
+                {
+                    if (dialog.GetType().Name != "DialogForm")
+                        dialog.DialogResult = DialogResult.Yes;
+                    else if (!named)
+                    {
+                        named = true;
+                        var fileDialog = ScreenStart.Field<FileDialog>(dialog, "owner");
+                        ScreenStart.Field<ComboBox>(fileDialog, "fileNameComboBox").Text = file;
+                        // Clicked after this answer returns: the dialog's own overwrite question is answered next.
+                        dialog.BeginInvoke(new Action(ScreenStart.Field<Button>(fileDialog, "openSaveButton").PerformClick));
+                    }
+                    return true;
+                }))
+                    ScreenStart.Call(settings, "evmeVioToolbarButtonExport_Click", settings, EventArgs.Empty);
+                return File.ReadAllText(file);
             }
         }
     }

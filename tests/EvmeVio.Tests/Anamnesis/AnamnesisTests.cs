@@ -6,8 +6,8 @@ using Xunit;
 namespace EvmeVio.Tests.Anamnesis
 {
     /// <summary>
-    /// The questionnaires through the module as the program loads it: the kinds of answer, an answer left open
-    /// and a count handed to another module.
+    /// The questionnaires through the module as the program loads it: the kinds of answer, an answer left open,
+    /// a count handed to another module and the settings page's catalogue export.
     /// </summary>
     public class AnamnesisTests : IDisposable
     {
@@ -66,6 +66,16 @@ namespace EvmeVio.Tests.Anamnesis
             Assert.Equal("AerolutionFragebogen.q1=AerolutionFragebogen.a1§0;AerolutionFragebogen.a2§0;AerolutionFragebogen.a3§1;AerolutionFragebogen.a4§0;AerolutionFragebogen.a5§0;AerolutionFragebogen.a6§0;AerolutionFragebogen.a7§1;AerolutionFragebogen.a8§0;:0", result.Stored);
             Assert.Equal(result.Stored, result.Shown);
             Assert.Equal("6", result.Service);
+        }
+
+        [Fact]
+        public void ExportOverAnExistingFileReplacesItWhenConfirmed()
+        {
+            Directory.CreateDirectory(_dataFolder);
+            string file = Path.Combine(_dataFolder, "export.anamneseTemplates");
+            File.WriteAllText(file, "alt");
+
+            Assert.Contains("SozialAnamnese.default", Run().ExportOverExistingFile(_dataFolder, "SozialAnamnese", file));
         }
     }
 }

@@ -382,12 +382,11 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis.ConfigurationUI
                 return;
 
 
-            // An existing file is never overwritten here: the question is shown, its answer is
-            // ignored, and the method returns without writing.
+            // An existing file is overwritten only when the question is answered yes.
             if (File.Exists(sfd.FileName))
             {
-                ApplicationHelperTools.ShowQuestion(Localization.Common.OverwriteFileHeadline, string.Format(Localization.Common.OverwriteFileInfo, sfd.FileName));
-                return;
+                if (ApplicationHelperTools.ShowQuestion(Localization.Common.OverwriteFileHeadline, string.Format(Localization.Common.OverwriteFileInfo, sfd.FileName)) != DialogResult.Yes)
+                    return;
             }
             File.WriteAllText(sfd.FileName, exportXml);
         }
