@@ -231,7 +231,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
 
     public DynamicStatisticsProvider CreateStatisticsProvider(Module anamnesisModule)
     {
-      return this.CreateDisplayControl().CreateStatisticsProvider(this, anamnesisModule);
+      return this.CreateDisplayControl()?.CreateStatisticsProvider(this, anamnesisModule);
     }
   }
 

@@ -2,6 +2,7 @@
 // (behind the licence check): each questionnaire is loaded from its description file with its built-in catalogue,
 // its questions answered in their controls, scored, saved, loaded back and shown again.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -9,9 +10,12 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using EvmeVio.Application;
 using EvmeVio.Application.Interfaces;
 using EvmeVio.Application.Modules;
+using EvmeVio.Application.Printing;
+using EvmeVio.Application.Statistics;
 using EvmeVio.GUI.Controls;
 using EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions;
 using EvmeVio.Tests.CheckModules;
@@ -177,6 +181,31 @@ namespace EvmeVio.Tests.Anamnesis
                 }))
                     ScreenStart.Call(settings, "evmeVioToolbarButtonExport_Click", settings, EventArgs.Empty);
                 return File.ReadAllText(file);
+            }
+        }
+
+        /// <summary>
+        /// The statistics groups the questionnaire gives the statistics print (a custom element naming the anamnesis
+        /// creator) once <paramref name="catalogue"/> is stored in its settings and the module is active.
+        /// </summary>
+        public string StatisticsGroups(string dataFolder, string id, string catalogue)
+        {
+            using (var run = Start(dataFolder))
+            {
+                const BindingFlags members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+                run.Application.Configuration.SaveUserConfiguration(id, catalogue);
+                var moduleConfig = (ModuleManagerConfiguration)run.Application.Configuration.GetType().GetProperty("ModuleConfig", members).GetValue(run.Application.Configuration);
+                moduleConfig.FactoryConfiguration.Filter = "none";
+                typeof(EvmeVioApplication).GetField("_moduleManager", members).SetValue(run.Application, Activator.CreateInstance(
+                    typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Modules.ModuleManager", true), members, null,
+                    new object[] { run.Application, moduleConfig, new DesktopStart.SilentInitCallback() }, null));
+                ScreenStart.Field<IDictionary>(ScreenStart.Field<object>(run.Application.Modules, "_factory"), "_activeModules")[id] = run.Load(id)[0];
+                var config = new XmlDocument().CreateElement("config");
+                config.InnerText = id;
+                var element = new CustomElement { CustomType = typeof(Modules.Anamnesis.CommonAnamnesis.DynamicStatisticsProviderCreator).AssemblyQualifiedName, Config = config };
+                var providers = (IDynamicReportProvider[])typeof(EvmeVioApplication).Assembly.GetType("EvmeVio.Application.Statistics.DynamicProviderFactory", true)
+                    .GetMethod("Create", members).Invoke(null, new object[] { element });
+                return string.Join("|", providers.Select(p => p.Id));
             }
         }
     }

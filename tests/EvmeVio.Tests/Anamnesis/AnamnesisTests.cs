@@ -7,7 +7,7 @@ namespace EvmeVio.Tests.Anamnesis
 {
     /// <summary>
     /// The questionnaires through the module as the program loads it: the kinds of answer, an answer left open,
-    /// a count handed to another module and the settings page's catalogue export.
+    /// a count handed to another module, the settings page's catalogue export and the statistics groups.
     /// </summary>
     public class AnamnesisTests : IDisposable
     {
@@ -76,6 +76,19 @@ namespace EvmeVio.Tests.Anamnesis
             File.WriteAllText(file, "alt");
 
             Assert.Contains("SozialAnamnese.default", Run().ExportOverExistingFile(_dataFolder, "SozialAnamnese", file));
+        }
+
+        /// <summary>A stored catalogue with a question of a display type not installed here.</summary>
+        [Fact]
+        public void StatisticsGroupsStayWhenAQuestionTypeIsMissing()
+        {
+            const string question = "<question id=\"{0}\"><text>{0}</text><display>{1}</display><statiscticsId>{0}</statiscticsId>"
+                                    + "<statisticsEnabled>true</statisticsEnabled><definitions><answers><answer id=\"{0}.ja\" value=\"1\">ja</answer></answers></definitions></question>";
+            string catalogue = "<templates default=\"eigen\"><template id=\"eigen\" name=\"Eigen\">"
+                               + string.Format(question, "sport", "EvmeVio.Modules.Anamnesis.CommonAnamnesis.Questions.SingleSelectionQuestion, EvmeVio.Modules.Anamnesis")
+                               + string.Format(question, "puls", "EvmeVio.Modules.Puls.PulsQuestion, EvmeVio.Modules.Puls") + "</template></templates>";
+
+            Assert.Equal("sport", Run().StatisticsGroups(_dataFolder, "SozialAnamnese", catalogue));
         }
     }
 }
