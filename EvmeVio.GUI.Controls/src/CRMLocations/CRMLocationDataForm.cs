@@ -100,9 +100,10 @@ namespace EvmeVio.GUI.Controls.CRMLocations
 				if (_tokenChanged)
 					_editLocation.SyncToken = ApplicationHelperTools.EncodeConnectionString(_tbToken.Text);
 
-				// Expects a selected category. Init selects the first one whenever the list is not
-				// empty.
-				_editLocation.DefaultProfile = ((CustomerCategory)_cbCategories.SelectedItem).CategoryId;
+				// Init selects the first category whenever the list is not empty. Without any
+				// category the location keeps the default profile it has.
+				if (_cbCategories.SelectedItem != null)
+					_editLocation.DefaultProfile = ((CustomerCategory)_cbCategories.SelectedItem).CategoryId;
 				_editLocation.Color = ColorTranslator.ToHtml(_color);
 
 				_editLocation.Taetigkeiten = _listTaetigkeiten.Values;

@@ -519,6 +519,38 @@ namespace EvmeVio.Tests.GuiScreens
             return _application.CRM.GetLocation(location.Id).SyncToken == token;
         }
 
+        /// <summary>
+        /// The location form as CreateNewLocationAction makes it, in a program without customer categories (as the CRM
+        /// manager's load leaves them when no default categories ship for the program's language): the user names a new
+        /// location and confirms. Whether the location was stored.
+        /// </summary>
+        public bool SaveLocationWithoutCategories()
+        {
+            var crm = _application.CRM;
+            var categories = crm.GetType().GetField("_categories2", Members);
+            var timestamp = crm.GetType().GetField("Timestamp", Members);
+            var loaded = categories.GetValue(crm);
+            categories.SetValue(crm, new List<EvmeVio.Application.CustomerRelationManagement.CustomerCategory>());
+            timestamp.SetValue(crm, DateTime.Now.AddHours(1));
+            try
+            {
+                using (ScreenStart.AnswerDialogs(new List<string>()))
+                using (var form = new EvmeVio.GUI.Controls.CRMLocations.CRMLocationDataForm())
+                {
+                    ScreenStart.Field<Control>(form, "_textName").Text = "Filiale Ost";
+                    var save = ScreenStart.Field<System.ComponentModel.BackgroundWorker>(form, "_saveDataWorker");
+                    ScreenStart.Call(form, "ButtonOkClick", form, EventArgs.Empty);
+                    ScreenStart.Pump(() => !save.IsBusy, 60);
+                }
+                return crm.GetAvailableCustomerLocations().Any(location => location.DisplayName == "Filiale Ost");
+            }
+            finally
+            {
+                categories.SetValue(crm, loaded);
+                timestamp.SetValue(crm, DateTime.Now);
+            }
+        }
+
         /// <summary>Another program's write to the database, open until disposed: the program's own writes wait for it, then fail.</summary>
         private System.Data.IDbConnection BusyDatabase()
         {

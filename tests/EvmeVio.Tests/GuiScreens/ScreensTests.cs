@@ -153,6 +153,12 @@ namespace EvmeVio.Tests.GuiScreens
         }
 
         [Fact]
+        public void LocationFormStoresANewLocationWhenNoCustomerCategoriesExist()
+        {
+            Assert.True(_run.SaveLocationWithoutCategories());
+        }
+
+        [Fact]
         public void LocationFormKeepsTheStoredTokenWhenTheConnectionIsTested()
         {
             Assert.True(_run.AuthorizeLocationAndSave());
