@@ -182,6 +182,7 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 {
                     e.Graphics.DrawString(attendance.DisplayText, f, blackBrush, markerRect);
                 }
+                f.Dispose();
             }
         }
 
@@ -276,15 +277,17 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                 var color = workShift != null ? EvmeVioStyle.Gray_90 : Color.LightGray;
                 var rectTypeText = new Rectangle(new Point(e.Unit.Bounds.X - 8, e.Unit.Bounds.Y + 2),
                                                  e.Unit.Bounds.Size);
+                var timeFont = new Font("Tahoma", 9.75f);
                 GUITools.DrawText(e.Graphics,
                                   rectTypeText,
                                   ContentAlignment.TopLeft,
                                   global::EvmeVio.Localization.Tools.GetStartTimeString(e.Unit.Date),
-                                  new Font("Tahoma", 9.75f),
+                                  timeFont,
                                   false,
                                   color,
                                   Color.Transparent
                     );
+                timeFont.Dispose();
             }
 
             if (workShift != null)
