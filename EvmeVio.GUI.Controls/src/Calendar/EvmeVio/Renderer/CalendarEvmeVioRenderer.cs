@@ -299,7 +299,9 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
                     Color myColor = isWorkingHour ? EvmeVioStyle.Gray_20 : Color.LightGray;
                     // Moved 8 pixels to the left so the label starts at the column edge.
                     var rect2 = new Rectangle(e.Unit.Bounds.X - 8, e.Unit.Bounds.Y, e.Unit.Bounds.Width - WorkShiftSpacerWidth, e.Unit.Bounds.Height);
-                    GUITools.DrawText(e.Graphics, rect2, ContentAlignment.TopLeft, global::EvmeVio.Localization.Tools.GetStartTimeString(e.Unit.Date), new Font("Tahoma", 10), false, myColor, highlightColor);
+                    var timeFont = new Font("Tahoma", 10);
+                    GUITools.DrawText(e.Graphics, rect2, ContentAlignment.TopLeft, global::EvmeVio.Localization.Tools.GetStartTimeString(e.Unit.Date), timeFont, false, myColor, highlightColor);
+                    timeFont.Dispose();
                 }
             }
             catch (Exception ex)

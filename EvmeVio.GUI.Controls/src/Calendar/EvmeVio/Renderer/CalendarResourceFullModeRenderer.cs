@@ -116,7 +116,9 @@ namespace EvmeVio.GUI.Controls.Calendar.EvmeVio.Renderer
 				int off = 8;
 				// Shifted 8 pixels left to line up the label with the column edge.
 				Rectangle txtBounds = new Rectangle(e.Unit.Bounds.X - off, e.Unit.Bounds.Y, e.Unit.Bounds.Width, e.Unit.Bounds.Height);
-				GUITools.DrawText(e.Graphics, txtBounds, ContentAlignment.TopLeft, global::EvmeVio.Localization.Tools.GetStartTimeString(e.Unit.Date), new Font("Tahoma", 10), false, fontColor, color);
+				var timeFont = new Font("Tahoma", 10);
+				GUITools.DrawText(e.Graphics, txtBounds, ContentAlignment.TopLeft, global::EvmeVio.Localization.Tools.GetStartTimeString(e.Unit.Date), timeFont, false, fontColor, color);
+				timeFont.Dispose();
 			}
         }
 		public override void OnDrawItemBorder(CalendarRendererItemBoundsEventArgs e)
