@@ -79,7 +79,7 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
               foreach (var q1 in template.Questions)
                 if (q1.Id == dat.QuestionId)
                 {
-                  dat.Content = q1.CreateDisplayControl().ConvertImportData(ImportTools.GetValue(xmlNod, "Value"));
+                  dat.Content = q1.CreateDisplayControl()?.ConvertImportData(ImportTools.GetValue(xmlNod, "Value"));
                   // A null from ConvertImportData marks a value that cannot be converted, so the
                   // row is left out of the result instead of being stored empty.
                   if (dat.Content == null)
@@ -131,8 +131,8 @@ namespace EvmeVio.Modules.Anamnesis.CommonAnamnesis
             // A throwaway display control turns the stored Content and Points into XML, and it is
             // disposed after each use.
             var cont = q.CreateDisplayControl();
-            if (q != null)
-              cont.Question = q;
+            if (cont == null) continue;
+            cont.Question = q;
             cont.SetContent(Content, Points);
             var contentAsXmlNode = cont.GetContentAsXml(doc, images);
             if (contentAsXmlNode != null)
