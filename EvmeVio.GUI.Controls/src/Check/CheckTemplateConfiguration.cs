@@ -527,12 +527,11 @@ namespace EvmeVio.GUI.Controls.Check
             };
            
             if (exportDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
-            // An existing file is never overwritten. The question is shown and then the export
-            // ends.
+            // An existing file is overwritten only when the question is answered yes.
             if (File.Exists(exportDialog.FileName))
             {
-               ApplicationHelperTools.ShowQuestion(Localization.Common.OverwriteFileHeadline, String.Format(Localization.Common.OverwriteFileInfo,exportDialog.FileName));
-               return;
+               if (ApplicationHelperTools.ShowQuestion(Localization.Common.OverwriteFileHeadline, String.Format(Localization.Common.OverwriteFileInfo,exportDialog.FileName)) != DialogResult.Yes)
+                   return;
             }
             File.WriteAllText(exportDialog.FileName, templates);
         }
